@@ -1,0 +1,512 @@
+using UnityEngine;
+using System.Collections.Generic;
+using System;
+
+/// <summary>
+/// CData_MonsterModle类   
+/// 怪物模型
+/// </summary>
+
+//--元素数据存储类
+public class CData_MonsterModle_Element 
+{
+    /// <summary>
+    /// One row of the monster model table, keyed by m_ModleID. UnSerialize and Serialize must read
+    /// and write the fields in the same order, because the binary form carries no field names or
+    /// lengths.
+    /// </summary>
+    public int  m_ModleID;//模型ID
+    public int  m_ShaderType;//材质类型
+    public int  m_IsShowBlood;//是否显示血条
+    public int  m_MonsterPose;//出生动作
+    public int  m_HeroSing;//是否需要战斗结束之后播放起始状态动画
+    public int  m_Sex;//性别
+    public int  m_CampType;//阵营类型
+    public int  m_Nation;//种族
+    public int  m_Family;//品系
+    public int  m_Element;//元素属性
+    public int  m_Weapon;//武器类型
+    public string  m_Info;//介绍
+    public string  m_HeadPic;//头像路径
+    /// <summary>
+    /// Split from a ';' separated cell in the text table, so one cell can hold several effect
+    /// names.
+    /// </summary>
+    public string[]  m_FootEffect;
+    public string  m_UnitName;//名字
+    public float  m_Scale;//制作放大系数
+    public string m_CraneProfeb;//专门用来给天籁弓用的图片资源
+    public float m_CraneScale;
+
+
+
+    /// <summary>
+    /// A default-constructed element reports true here. The loaders set it to false before filling
+    /// it, so true marks an element returned for a missing key.
+    /// </summary>
+    public bool GetError() { return m_bError; }//获取错误状态
+    public void SetError(bool bError) { m_bError = bError; }//改变错误状态
+
+    /// <summary>
+    /// The read order must match Serialize exactly. Adding, removing or reordering a field shifts
+    /// every later value in the packet.
+    /// </summary>
+    public void UnSerialize(Packet sPack)
+    {
+	m_ModleID = sPack.GetInt();
+	m_ShaderType = sPack.GetInt();
+	m_IsShowBlood = sPack.GetInt();
+	m_MonsterPose = sPack.GetInt();
+	m_HeroSing = sPack.GetInt();
+	m_Sex = sPack.GetInt();
+	m_CampType = sPack.GetInt();
+	m_Nation = sPack.GetInt();
+	m_Family = sPack.GetInt();
+	m_Element = sPack.GetInt();
+	m_Weapon = sPack.GetInt();
+	m_Info = sPack.GetString();
+	m_HeadPic = sPack.GetString();
+	// This is the only array field in the row. PutStringArray and GetStringArray must stay paired.
+	m_FootEffect = sPack.GetStringArray();
+	m_UnitName = sPack.GetString();
+	m_Scale = sPack.GetFloat();
+	m_CraneProfeb = sPack.GetString();
+	m_CraneScale = sPack.GetFloat();
+    }
+
+    //数据打包
+    public void Serialize(ref Packet sPack)
+    {
+	sPack.PutInt(m_ModleID);
+	sPack.PutInt(m_ShaderType);
+	sPack.PutInt(m_IsShowBlood);
+	sPack.PutInt(m_MonsterPose);
+	sPack.PutInt(m_HeroSing);
+	sPack.PutInt(m_Sex);
+	sPack.PutInt(m_CampType);
+	sPack.PutInt(m_Nation);
+	sPack.PutInt(m_Family);
+	sPack.PutInt(m_Element);
+	sPack.PutInt(m_Weapon);
+	sPack.PutStringNoZeroEnd(m_Info);
+	sPack.PutStringNoZeroEnd(m_HeadPic);
+	sPack.PutStringArray(m_FootEffect);
+	sPack.PutStringNoZeroEnd(m_UnitName);
+	sPack.PutFloat(m_Scale);
+	sPack.PutStringNoZeroEnd(m_CraneProfeb);
+	sPack.PutFloat(m_CraneScale);
+    }
+
+    //数据成员
+    bool m_bError = true;  //错误处理标志，最后配置不会出现错误
+}
+
+
+
+
+//--管理类
+public class CData_MonsterModle : CData_VirBase
+{
+
+    public CData_MonsterModle() { }
+    public static CData_MonsterModle GetInstance()
+    {
+        if (m_Instance == null)
+            m_Instance = new CData_MonsterModle();
+
+        return m_Instance;
+    }
+
+    //初始化
+    public void Init()
+    {
+        m_Data.Clear();
+        ConfFact.ReqConf("MonsterModle.unity3d", new ResMgr.Resource.OnReqBytesCallback(GetInstance().LoadData));
+    }
+
+    //加载静态表字符串
+    public override void LoadData(string szText)
+    {
+        //读表
+        string[][] szTextData = SystemTextManager.GetTableArray(szText);
+        // Lines 0 to 2 are headers: line 1 holds column titles and line 2 holds column types. Data
+        // starts at line 3, so a table with only headers loads nothing.
+        for (int line = 3; line < szTextData.Length; line++)
+        {
+            // A line whose first cell is exactly a newline counts as blank and is skipped.
+            if (szTextData[line][0].Equals("\n") == true)
+                continue;
+            CData_MonsterModle_Element element = new CData_MonsterModle_Element();
+            element.SetError(false);
+            int row = 0;
+            try
+            {
+	    	string title_str = szTextData[1][row];
+			string type_str = szTextData[ 2 ][ row ];
+			// A column with both an empty title and an empty type is a spacer. At most one spacer
+			// is skipped before each field, so two spacers in a row misalign every later field.
+			if ( title_str == string.Empty && type_str == string.Empty )
+			{
+				row++;
+			}
+			if ( row > szTextData[ 1 ].Length )
+				continue;
+									
+			string strValue = szTextData[ line ][ row ];
+			// Strips the newline that can cling to the first cell of a line before it is parsed as
+			// a number.
+			strValue = strValue.Replace( "\n" , string.Empty );
+			element.m_ModleID = Convert.ToInt32( strValue );
+			row++;
+			
+
+	    	title_str = szTextData[1][row];
+			 type_str = szTextData[ 2 ][ row ];
+			if ( title_str == string.Empty && type_str == string.Empty )
+			{
+				row++;
+			}
+			if ( row > szTextData[ 1 ].Length )
+				continue;
+									
+			strValue = szTextData[ line ][ row ];
+			element.m_ShaderType = Convert.ToInt32( strValue );
+			row++;
+			
+
+	    	title_str = szTextData[1][row];
+			 type_str = szTextData[ 2 ][ row ];
+			if ( title_str == string.Empty && type_str == string.Empty )
+			{
+				row++;
+			}
+			if ( row > szTextData[ 1 ].Length )
+				continue;
+									
+			strValue = szTextData[ line ][ row ];
+			element.m_IsShowBlood = Convert.ToInt32( strValue );
+			row++;
+			
+
+	    	title_str = szTextData[1][row];
+			 type_str = szTextData[ 2 ][ row ];
+			if ( title_str == string.Empty && type_str == string.Empty )
+			{
+				row++;
+			}
+			if ( row > szTextData[ 1 ].Length )
+				continue;
+									
+			strValue = szTextData[ line ][ row ];
+			element.m_MonsterPose = Convert.ToInt32( strValue );
+			row++;
+			
+
+	    	title_str = szTextData[1][row];
+			 type_str = szTextData[ 2 ][ row ];
+			if ( title_str == string.Empty && type_str == string.Empty )
+			{
+				row++;
+			}
+			if ( row > szTextData[ 1 ].Length )
+				continue;
+									
+			strValue = szTextData[ line ][ row ];
+			element.m_HeroSing = Convert.ToInt32( strValue );
+			row++;
+			
+
+	    	title_str = szTextData[1][row];
+			 type_str = szTextData[ 2 ][ row ];
+			if ( title_str == string.Empty && type_str == string.Empty )
+			{
+				row++;
+			}
+			if ( row > szTextData[ 1 ].Length )
+				continue;
+									
+			strValue = szTextData[ line ][ row ];
+			element.m_Sex = Convert.ToInt32( strValue );
+			row++;
+			
+
+	    	title_str = szTextData[1][row];
+			 type_str = szTextData[ 2 ][ row ];
+			if ( title_str == string.Empty && type_str == string.Empty )
+			{
+				row++;
+			}
+			if ( row > szTextData[ 1 ].Length )
+				continue;
+									
+			strValue = szTextData[ line ][ row ];
+			element.m_CampType = Convert.ToInt32( strValue );
+			row++;
+			
+
+	    	title_str = szTextData[1][row];
+			 type_str = szTextData[ 2 ][ row ];
+			if ( title_str == string.Empty && type_str == string.Empty )
+			{
+				row++;
+			}
+			if ( row > szTextData[ 1 ].Length )
+				continue;
+									
+			strValue = szTextData[ line ][ row ];
+			element.m_Nation = Convert.ToInt32( strValue );
+			row++;
+			
+
+	    	title_str = szTextData[1][row];
+			 type_str = szTextData[ 2 ][ row ];
+			if ( title_str == string.Empty && type_str == string.Empty )
+			{
+				row++;
+			}
+			if ( row > szTextData[ 1 ].Length )
+				continue;
+									
+			strValue = szTextData[ line ][ row ];
+			element.m_Family = Convert.ToInt32( strValue );
+			row++;
+			
+
+	    	title_str = szTextData[1][row];
+			 type_str = szTextData[ 2 ][ row ];
+			if ( title_str == string.Empty && type_str == string.Empty )
+			{
+				row++;
+			}
+			if ( row > szTextData[ 1 ].Length )
+				continue;
+									
+			strValue = szTextData[ line ][ row ];
+			element.m_Element = Convert.ToInt32( strValue );
+			row++;
+			
+
+	    	title_str = szTextData[1][row];
+			 type_str = szTextData[ 2 ][ row ];
+			if ( title_str == string.Empty && type_str == string.Empty )
+			{
+				row++;
+			}
+			if ( row > szTextData[ 1 ].Length )
+				continue;
+									
+			strValue = szTextData[ line ][ row ];
+			element.m_Weapon = Convert.ToInt32( strValue );
+			row++;
+			
+
+	    	title_str = szTextData[1][row];
+			 type_str = szTextData[ 2 ][ row ];
+			if ( title_str == string.Empty && type_str == string.Empty )
+			{
+				row++;
+			}
+			if ( row > szTextData[ 1 ].Length )
+				continue;
+									
+			strValue = szTextData[ line ][ row ];
+			// The cell holds a language key, and the stored text is the string it resolves to.
+			strValue = CLanguage.getLanStr( strValue );	
+			element.m_Info = strValue;
+			row++;
+			
+
+	    	title_str = szTextData[1][row];
+			 type_str = szTextData[ 2 ][ row ];
+			if ( title_str == string.Empty && type_str == string.Empty )
+			{
+				row++;
+			}
+			if ( row > szTextData[ 1 ].Length )
+				continue;
+									
+			strValue = szTextData[ line ][ row ];
+			element.m_HeadPic = strValue;
+			row++;
+			
+
+	    	title_str = szTextData[1][row];
+			 type_str = szTextData[ 2 ][ row ];
+			if ( title_str == string.Empty && type_str == string.Empty )
+			{
+				row++;
+			}
+			if ( row > szTextData[ 1 ].Length )
+				continue;
+									
+			strValue = szTextData[ line ][ row ];
+			element.m_FootEffect = SystemTextManager.OnGetStringArray( strValue , ';' );
+			row++;
+			
+
+	    	title_str = szTextData[1][row];
+			 type_str = szTextData[ 2 ][ row ];
+			if ( title_str == string.Empty && type_str == string.Empty )
+			{
+				row++;
+			}
+			if ( row > szTextData[ 1 ].Length )
+				continue;
+									
+			strValue = szTextData[ line ][ row ];
+			element.m_UnitName = strValue;
+			row++;
+			
+
+	    	title_str = szTextData[1][row];
+			 type_str = szTextData[ 2 ][ row ];
+			if ( title_str == string.Empty && type_str == string.Empty )
+			{
+				row++;
+			}
+			if ( row > szTextData[ 1 ].Length )
+				continue;
+									
+			strValue = szTextData[ line ][ row ];
+			// float.Parse follows the current culture's decimal separator.
+			element.m_Scale = float.Parse( strValue );
+			row++;
+			
+
+	    	title_str = szTextData[1][row];
+			 type_str = szTextData[ 2 ][ row ];
+			if ( title_str == string.Empty && type_str == string.Empty )
+			{
+				row++;
+			}
+			if ( row > szTextData[ 1 ].Length )
+				continue;
+									
+			strValue = szTextData[ line ][ row ];
+			element.m_CraneProfeb = strValue;
+			row++;
+			
+
+	    	title_str = szTextData[1][row];
+			 type_str = szTextData[ 2 ][ row ];
+			if ( title_str == string.Empty && type_str == string.Empty )
+			{
+				row++;
+			}
+			if ( row > szTextData[ 1 ].Length )
+				continue;
+									
+			strValue = szTextData[ line ][ row ];
+			element.m_CraneScale = float.Parse( strValue );
+			row++;
+			
+
+	    	// The last field is already read. These two checks only step past trailing spacer
+	    	// columns before the row is stored.
+	    	title_str = szTextData[1][row];
+			 type_str = szTextData[ 2 ][ row ];
+			if ( title_str == string.Empty && type_str == string.Empty )
+			{
+				row++;
+			}
+			if ( row > szTextData[ 1 ].Length )
+				continue;
+			
+
+	    	title_str = szTextData[1][row];
+			 type_str = szTextData[ 2 ][ row ];
+			if ( title_str == string.Empty && type_str == string.Empty )
+			{
+				row++;
+			}
+			if ( row > szTextData[ 1 ].Length )
+				continue;
+	            //是否已经存在
+	            if (_addItem(element.m_ModleID, element) == false)
+	                break;     
+            }
+            catch (FormatException e)
+            {
+                //error 
+                string szError;
+		string tmpValue = szTextData[ line ][ row ];
+		string tmpTitle = szTextData[ 1 ][ row ];
+		string tmpType = szTextData[ 2 ][ row ];
+		szError = "error:table[MonsterModle]" + "row[" + tmpTitle + "] line[" + line + "] data[" + tmpValue + "] change[" + tmpType + "]error!";  
+                Debug.LogError(szError);
+                szError = e.Message;
+                break;
+            }
+            if (m_Data.Count == 0)
+            {
+                string szError = "error:table[MonsterModle size =0 error!";
+                Debug.LogError(szError);                
+                return;
+            }
+        }
+    }
+
+    //增加一条新数据
+    bool _addItem(int ModleID, CData_MonsterModle_Element element)
+    {
+        if (m_Data.ContainsKey(ModleID) == true)
+        {
+            //出错
+            string szError = "error:table[" + "MonsterModle" + "]" + "ModleID[" + ModleID + "] repeat error!";
+            Debug.LogError(szError); 
+            return false;
+        }
+        m_Data[ModleID] = element;
+        return true;
+    }
+
+
+    //获取所有数据
+    public Dictionary<int, CData_MonsterModle_Element> GetAll()
+    {
+        return m_Data;
+    }
+
+        //根据key获取该表值
+    public CData_MonsterModle_Element GetValue_ByModleID( int ModleID )
+    {
+	if (m_Data.ContainsKey(ModleID))
+        {
+            //存在
+            return m_Data[ModleID];
+        } 
+	
+	CData_MonsterModle_Element returnVal = new CData_MonsterModle_Element(  );
+	return returnVal;
+    }
+
+    //加载二进制
+    public override void LoadData(byte[] bytes)
+    {
+        Packet sPack = new Packet(bytes);
+        while (sPack.Position < sPack.Size)
+        {
+            CData_MonsterModle_Element element = new CData_MonsterModle_Element();
+            element.SetError(false);
+
+            element.UnSerialize(sPack);
+
+            //是否已经存在
+            _addItem(element.m_ModleID, element);       
+        }
+    }
+
+    //序列化
+    public override void Serialize(ref Packet sPack)
+    {
+        foreach (KeyValuePair<int, CData_MonsterModle_Element> element in m_Data)
+        {
+            element.Value.Serialize(ref sPack);
+        }
+    }
+
+    //数据成员
+    static CData_MonsterModle m_Instance;
+    Dictionary<int, CData_MonsterModle_Element> m_Data = new Dictionary<int, CData_MonsterModle_Element>(); 
+    
+}

@@ -1,0 +1,728 @@
+/// <summary>
+/// Each member's number is the message code both client and server use on the wire, so renaming a
+/// member is harmless but changing a value breaks the protocol. The values are explicit, so
+/// declaration order does not matter and new codes can be added anywhere. Any new code must differ
+/// from every existing value, because two members sharing a number make the enum's name lookup for
+/// that value ambiguous.
+/// </summary>
+public enum MessageKind
+{
+	/// <summary>
+	/// The _BEGIN and _END members are range markers, not messages. Client-to-server player codes
+	/// sit between 1000 and 2999. Most later C2S codes (1100 upwards) are declared further down but
+	/// still fall inside this range.
+	/// </summary>
+	ID_C2S_PLAYER_BEGIN = 1000,
+	ID_C2S_REQUESTLOGIN = 1001,
+	ID_C2S_REQUESTVERIFYPWD = 1002,
+	ID_C2S_REQUESTLOGOUT = 1003,
+	ID_C2S_REQUESTREGISTER = 1004,
+	ID_C2S_REQUESTHELLO = 1005,
+	ID_C2S_REQUESTTALK = 1006,
+	ID_C2S_REQUESTMOVE = 1007,
+	ID_C2S_REQUESTVERIFYTOKEN = 1008,
+	ID_C2S_REQUESTVERIFYSIGN = 1009,
+	ID_C2S_REQ_VERIFY_RECEIPT = 1010,
+	ID_C2S_REQ_GET_CHARGELIST = 1011,
+	ID_C2S_REQ_ACTIVITY_REWARD = 1012,
+	/// <summary>
+	/// 2999 closes the player range. Any range check written as BEGIN &lt; id &lt; END needs a new
+	/// player code to stay below this.
+	/// </summary>
+	ID_C2S_PLAYER_END = 2999,
+	
+	/// <summary>
+	/// Room requests occupy 3000 to 3099.
+	/// </summary>
+	ID_C2S_ROOM_BEGIN = 3000,
+	ID_C2S_REQUESTCREATEROOM = 3001,
+	ID_C2S_REQUESTENTERROOM = 3002,
+	ID_C2S_REQUESTLEAVEROOM = 3003,
+	ID_C2S_REQUESTCHANGEREADY = 3004,
+	ID_C2S_REQUESTSTARTGAME = 3005,
+	ID_C2S_ROOM_END = 3099,
+	
+	/// <summary>
+	/// 3100 to 3199 is reserved for game-logic requests, but no codes are declared between the
+	/// markers.
+	/// </summary>
+	ID_C2S_GAMELOGIC_BEGIN = 3100,
+	ID_C2S_GAMELOGIC_END = 3199,
+	
+	/// <summary>
+	/// 4999 sits just below the 5000 block, so it falls outside every C2S range marker above.
+	/// </summary>
+	ID_C2S_GMCOMMAND = 4999,
+	
+	/// <summary>
+	/// Server-to-client replies start at 5000. The first few reuse the last digits of their request
+	/// (1001 gets 5001, 1005 gets 5005). There is no 5002, so ID_C2S_REQUESTVERIFYPWD has no
+	/// matching reply code here.
+	/// </summary>
+	ID_S2C_RESPONSELOGIN = 5001,
+	ID_S2C_RESPONSELOGOUT = 5003,
+	ID_S2C_RESPONSEREGISTER = 5004,
+	ID_S2C_RESPONSEHELLO = 5005,
+	ID_S2C_RESPONSETALK = 5006,
+	/// <summary>
+	/// From here on, reply numbers no longer mirror request numbers. For example, 3001 create room
+	/// is answered by 5007, not 5001. Pair a request with its reply by name, never by arithmetic.
+	/// </summary>
+	ID_S2C_RESPONSECREATEROOM = 5007,
+	ID_S2C_RESPONSEENTERROOM = 5008,
+	ID_S2C_RESPONSELEAVEROOM = 5009,
+	ID_S2C_RESPONSECHANGEREADY = 5010,
+	ID_S2C_RESPONSESTARTGAME = 5011,
+	ID_S2C_RESPONSEMOVE = 5012,
+	
+	/// <summary>
+	/// The hero, bag and money codes run 5014 to 5033, while their requests run 1100 to 1118. The
+	/// offset between the two is not constant.
+	/// </summary>
+	ID_S2C_ENTERHEROHALL = 5014,
+	ID_S2C_WEAREQUIP = 5015,
+	ID_S2C_UPDATEQUALITY = 5016,
+	ID_S2C_UPGRID_LEVEL = 5017,
+	ID_S2C_HERO_AWAKE = 5018,
+	ID_S2C_HERO_AWAKE_RECEIVE = 5019,
+	ID_S2C_UP_SKILL_LEVEL = 5020,
+	ID_S2C_CHANGE_BAG = 5021,
+	ID_S2C_CHANGE_MONEY = 5022,
+	ID_S2C_CHANGE_DATA = 5023,
+	ID_S2C_ENTERWORLDMAP = 5024,
+	ID_S2C_RECEIVESTARAWARD = 5025,
+	ID_S2C_COMPOSEEQUIP = 5026,
+	
+	ID_S2C_GETSHOPITEM = 5027,
+	ID_S2C_SHOWMSG = 5028,
+	ID_S2C_PLAYERSHOPITEM = 5029,
+	ID_S2C_ADDHERO = 5030,
+	
+	ID_S2C_BEGIN_BATTLE = 5031,
+	ID_S2C_BATTLE_OVER = 5032,
+	
+	ID_S2C_RECEIVE_ACHIEVE_AWARD = 5033,
+	
+	
+	/// <summary>
+	/// 1118 is declared before 1100. Position in this list says nothing about the numeric order.
+	/// </summary>
+	ID_C2S_RECEIVE_ACHIEVE_AWARD = 1118,
+	
+	ID_C2S_ENTERHEROHALL = 1100,
+	ID_C2S_WEAREQUIP = 1101,
+	ID_C2S_UPDATEQUALITY = 1102,
+	ID_C2S_UPGRID_LEVEL = 1103,
+	ID_C2S_HERO_AWAKE = 1104,
+	ID_C2S_HERO_AWAKE_RECEIVE = 1105,
+	ID_C2S_UP_SKILL_LEVEL = 1106,
+	ID_C2S_REQ_WORLD = 1107,
+	ID_C2S_RECEIVESTARAWARD = 1108,
+	ID_C2S_COMPOSEEQUIP = 1109,
+	ID_C2S_GETSHOPITEM = 1110,
+	
+	ID_C2S_BUY_ITEM = 1111,
+	ID_C2S_PLAYERSHOPITEM = 1112,
+	ID_C2S_BUYPLAYERSHOPITEM = 1113,
+	
+	ID_C2S_CALLHERO = 1114,
+	ID_C2S_USE_ITEM = 1115,
+	
+	ID_C2S_BEGIN_BATTLE = 1116,
+	ID_C2S_BATTLE_OVER = 1117,
+	
+	ID_C2S_CHANGEACHIEVEDATA = 1119,
+	/// <summary>
+	/// 5300 lies far past the neighbouring 5035 to 5040 replies, next to the friend block at 5330.
+	/// </summary>
+	ID_S2C_PLAYERLIST = 5300,//玩家列表结构
+	ID_C2S_OPEMDROPITEM = 1120,//打开掉落物品
+	
+	ID_S2C_COMLETETASK_RET = 5035,
+	ID_S2C_ACCEPT_TASK = 5036,
+	
+	ID_C2S_COMLETETASK_REQ = 1121,
+	
+	ID_S2C_OPEMDROPITEM = 5037,
+	
+	ID_C2S_USEHANDGOLD = 1122,//使用好人卡
+	ID_C2S_GETACTIVITYDATA_REQ = 1123,
+	
+	ID_S2C_BUYPLAYERSHOPITEMRET = 5038,
+	ID_S2C_GETACTIVITYDATA_RET = 5039,
+	ID_C2S_SIGN_REQ = 1125,
+	ID_S2C_USEHANDGOLD = 5041,
+	ID_S2C_SIGN_RET = 5042,
+	
+	ID_C2S_RECEIVE_BOSSTOWER_REQ = 1126, 
+	ID_S2C_UNLOCK_BOSS_TOWER = 5043,
+	ID_S2C_RECEIVE_BOSSTOWER_RET = 5044, 
+	ID_C2S_RESET_BOSS_TOWER_REQ = 1127,
+	ID_S2C_RESET_BOSS_TOWER_RET = 5045,
+	
+	ID_C2S_BOSS_TOWER_REDUCE_HP = 1128,
+	
+	ID_C2S_FEED_DRAGON_REQ = 1129,
+	ID_S2C_FEED_DRAGON_RET = 5046,
+	
+	/// <summary>
+	/// 1130 to 1133 and 1135 are not declared anywhere in this enum, and 1139 and 1143 appear out
+	/// of sequence. Check that a number is absent from the whole enum before reusing it.
+	/// </summary>
+	ID_C2S_RETROACTIVE_SIGN_REQ = 1139, 
+    ID_C2S_SWEEP_REQ = 1143, 
+	
+	/// <summary>
+	/// The PVP requests 1140 to 1142 are answered by 5053 to 5055.
+	/// </summary>
+	ID_C2S_PLUNDER_CASTLE_REQ = 1134,//攻打悬赏城堡
+	ID_C2S_GetPVP = 1140,
+	ID_C2S_EnterPVP = 1141,
+	ID_C2S_PVPEnd = 1142,
+	
+	ID_S2C_GetPVP = 5053,
+	ID_S2C_EnterPVP = 5054,
+	ID_S2C_PVPEnd = 5055,
+	ID_S2C_SWEEP_RET = 5056,
+	
+    ID_C2S_SELL_SOME_ITEM = 1136,//批量出售物品
+    ID_C2S_RECEIVE_VIP_SIGN_AWARD_REQ = 1137,//领取vip月卡奖励
+    ID_C2S_SELL_ITEM = 1138,//出售物品
+    ID_C2S_UP_DRAGON_SKILL_REQ = 1144,//领取龙魂技能升级请求
+    ID_S2C_UP_DRAGON_SKILL_RET = 5057,//领取龙魂技能升级返回
+    ID_C2S_GetGradeInfo = 1145, //单周排位信息
+    ID_C2S_GetGradeMatcher = 1146,// 单周排位配对信息
+    ID_C2S_EnterGradeMatch = 1147,//进入单周排位比赛
+    ID_C2S_GradeMatchEnd = 1148,//单周排位比赛结束
+
+    ID_S2C_GetGradeInfo = 5058,//单周排位信息
+    ID_S2C_GetGradeMatcher = 5059,// 单周排位配对信息
+    ID_S2C_EnterGradeMatch = 5060, //进入单周排位比赛
+    ID_S2C_GradeMatchEnd = 5061,//单周排位比赛结束
+    ID_S2C_GradeInit = 5062,//单周排位赛的时候主动更改对手信息
+    
+    ID_C2S_GradeInit = 1149, //单周排位赛的时候主动更改对手信息
+    
+    ID_C2S_BUY_FATIGUE_REQ = 1150,//购买体力
+    ID_S2C_BUY_FATIGUE_RET = 5063,//购买体力返回
+    ID_C2S_BUY_RESECTYPECOUNT_REQ = 1151,//购买关卡奖励
+    ID_S2C_BUY_RESECTYPECOUNT_RET = 5064,//购买关卡奖励返回
+    ID_C2S_GET_MAIL = 1152,//获取邮件附件
+    ID_S2C_GET_MAIL = 5065,//获取邮件附件返回
+    ID_C2S_DEL_MAIL = 1153,//删除邮件附件
+    ID_S2C_DEL_MAIL = 5066,//删除邮件附件返回
+    ID_C2S_ChangePVPDefence = 1154,//改变PVP防守阵容请求
+	/// <summary>
+	/// The reply is 5068, not 5067, so 5067 is not declared anywhere in this enum.
+	/// </summary>
+	ID_S2C_ChangePVPDefence = 5068,//改变PVP防守阵容返回
+	ID_C2S_ChangeGradeDefence = 1155,//改变单周排位防守阵容请求
+	ID_S2C_ChangeGradeDefence = 5069,//改变单周排位防守阵容返回
+	
+	
+	ID_C2S_RegisterName = 1156,      //登陆请求改名字
+	ID_S2C_RegisterName = 5070,      //登陆请求改名字
+			                
+	ID_C2S_CHANGE_HEAD_REQ = 1157,   //改变头像
+	ID_S2C_CHANGE_HEAD_RET = 5071,   //改变头像
+	
+	ID_C2S_ONE_KEY_EQUIP_REQ = 1158,
+	ID_S2C_ONE_KEY_EQUIP_RET = 5072,
+	ID_C2S_ONE_KEY_COMPOSEEQUIP_REQ = 1159,//一键合成
+	ID_S2C_ONE_KEY_COMPOSEEQUIP_RET = 5073,//一键合成返回
+	
+	ID_C2S_ADD_LORD_EXP_REQ = 1160,		//提升领主经验
+	ID_S2C_ADD_LORD_EXP_RET = 5074,		//提升领主经验
+	
+	ID_C2S_ACTIVITYEVENT = 1161,
+	ID_S2C_ACTIVITYEVENT = 5075,			//活动同步
+	ID_C2S_CALL_FASHION_REQ = 1162,		//召唤配饰
+	ID_S2C_CALL_FASHION_RET = 5076,		//召唤配饰
+	ID_C2S_REQ_RAND_ATTR = 1163,
+	ID_S2C_UP_AURE_LEVEL_RET = 5077,		//提升配饰等级
+	ID_C2S_GETGOLDFLAG = 1164,				//领取金手指
+	ID_S2C_GETGOLDFLAG = 5078,				//领取金手指
+	ID_C2S_CHANGE_FASHION_REQ = 1165,		//更换配饰
+	ID_S2C_CHANGE_FASHION_RET = 5079,		//更换配饰
+	ID_C2S_RECTASKACTYVITY_AWARD_REQ = 1166,//领取活动任务奖励
+	ID_S2C_RECTASKACTYVITY_AWARD_RET = 5080,//领取活动任务奖励
+	ID_C2S_UP_TREASURE_LEVEL_REQ = 1167,	//提升法宝等级
+	ID_S2C_UP_TREASURE_LEVEL_RET = 5081,	//提升法宝等级
+	/// <summary>
+	/// The replies here are swapped relative to declaration order: this one is 5083, while the next
+	/// member, unlock new skill, is 5082.
+	/// </summary>
+	ID_C2S_RECEIVE_FATIGUE_REQ = 1168, 	//领取60级后续体力
+	ID_S2C_RECEIVE_FATIGUE_RET = 5083, 	//领取60级后续体力
+	ID_S2C_UNLOCK_NEW_SKILL = 5082,
+	ID_C2S_RECEIVE_CRUSADE_AWARD_REQ = 1169,
+	ID_S2C_ADD_DRAK_HUNT_ECTYPE = 5084,
+	ID_C2S_CRUSADE_HURT_MONSTER_BLOOD = 1170,
+	ID_C2S_RECEIVE_CRUSADE_PROGRESS_AWARD_REQ = 1171,
+	ID_S2C_RECEIVE_CRUSADE_PROGRESS_AWARD_RET = 5085,
+	ID_C2S_GET_CRUSADE_RANK_REQ = 1172,//出击排行榜请求
+	ID_S2C_GET_CRUSADE_RANK_RET = 5086,//出击排行榜返回
+	ID_C2S_ADDPVPFIGHTCOUNT = 1173,
+	ID_S2C_ADDPVPFIGHTCOUNT = 5087,
+	ID_C2S_REQ_CARD_VERIFY = 1174,
+	ID_S2C_RES_CARD_VERIFY = 5088,
+	ID_C2S_REQ_GET_ORDER = 1175,
+	ID_S2C_RES_GET_ORDER = 5089,
+	ID_C2S_REQ_DRAWINFO = 1176,
+	ID_S2C_RES_DRAWINFO = 5090,
+	ID_C2S_REQ_LUCKDRAW = 1177,
+	ID_S2C_RES_LUCKDRAW = 5091,
+	ID_S2C_RES_VERIFYSIGN = 5092,
+	ID_C2S_REQ_TURN_CARD = 1178,
+	ID_S2C_NOTIFY_TURN_CARD = 5093,
+	ID_S2C_RES_TURN_CARD = 5094,
+	ID_C2S_REQ_PVP_INFO = 1179,
+	ID_S2C_RES_PVP_INFO = 5095,
+	
+	ID_C2S_REQ_ALLCHARGENUM = 1180,
+	ID_S2C_RES_ALLCHARGENUM = 5096,
+	
+	ID_C2S_REQ_SENVEN_DAY = 1181,
+	ID_S2C_RES_SENVEN_DAY = 5097,
+	
+	ID_C2S_REQ_OPEN_PET = 1182,
+	/// <summary>
+	/// 5099 answers open pet, and 5098 (declared next) answers the world request. The two reply
+	/// numbers are crossed relative to their requests.
+	/// </summary>
+	ID_S2C_RES_OPEN_PET = 5099,
+	ID_C2S_REQ_SET_PET = 1183,
+	ID_S2C_RES_WORLD = 5098,
+	
+	ID_C2S_REQ_WORLD_RAND = 1184,
+	ID_S2C_RES_WORLD_RAND = 5100,
+	
+	ID_C2S_REQ_BUS_ACT_REWARD = 1185,
+	ID_S2C_RES_BUS_ACT_REWARD = 5101,
+	
+	ID_C2S_REQ_SAVE_ROOKIE_STEP = 1186,
+	
+	ID_C2S_REQ_BUY_ACHIEVE_SHOP_ITEM = 1187,
+	ID_S2C_RES_BUY_ACHIEVE_SHOP_ITEM = 5102,
+	
+	ID_C2S_REQ_RANK_INFO = 1188,
+	ID_S2C_RES_RANK_INFO = 5103,
+	
+	ID_C2S_REQ_CRUSADE_RESTART = 1189,
+	ID_S2C_RES_CRUSADE_RESTART = 5104,
+	
+	ID_C2S_REQ_BUY_PVP_CD = 1190,
+	ID_S2C_RES_BUY_PVP_CD = 5105,
+	
+	ID_C2S_REQ_CRUSADE_SWEEP = 1191,
+	ID_S2C_RES_CRUSADE_SWEEP = 5106,
+	
+	ID_C2S_REQ_ELITE_FLAG = 1192,
+	ID_S2C_RES_ELITE_FLAG = 5107,
+	
+	/// <summary>
+	/// 1194 and 1193 are declared in reverse. Each reply still follows its own request (5109 and
+	/// 5108).
+	/// </summary>
+	ID_C2S_REQ_UP_GUN = 1194,
+	ID_S2C_RES_UP_GUN = 5109,
+	
+	ID_C2S_REQ_PET_INFO = 1193,
+	ID_S2C_RES_PET_INFO = 5108,
+	
+	ID_C2S_REQ_USE_RAND_ATTR = 1195,
+	ID_S2C_RES_USE_RAND_ATTR = 5110,
+	
+	ID_C2S_REQ_BUY_ACT_SHOP = 1196,
+	ID_S2C_RES_BUY_ACT_SHOP = 5111,
+	
+	ID_C2S_REQ_ACT_SHOP_INFO = 1197,
+	ID_S2C_RES_ACT_SHOP_INFO = 5112,
+	
+	ID_C2S_REQ_ACT_SHOOT_INFO = 1198,
+	ID_S2C_RES_ACT_SHOOT_INFO = 5113,
+	
+	ID_C2S_REQ_ACT_SHOOT = 1199,
+	ID_S2C_RES_ACT_SHOOT = 5114,
+	
+	ID_C2S_REQ_UPLOAD_VOICE = 1200,
+	ID_S2C_RES_UPLOAD_VOICE = 5115,
+	
+	ID_C2S_REQ_DOWNLOAD_VOICE = 1201,
+	ID_S2C_RES_DOWNLOAD_VOICE = 5116,
+	
+	ID_C2S_REQ_HUNTER_INFO = 1202,
+	ID_S2C_RES_HUNTER_INFO = 5117,
+	
+	ID_C2S_REQ_HUNTER_REFRESH = 1203,
+	ID_S2C_RES_HUNTER_REFRESH = 5118,
+	
+	ID_C2S_REQ_EDIT_FAME_SIGN = 1204,
+	ID_S2C_RES_EDIT_FAME_SIGN = 5119,
+	
+	ID_C2S_REQ_ADD_KUDO_TO_FAME = 1205,
+	ID_S2C_RES_ADD_KUDO_TO_FAME = 5120,
+	
+	ID_C2S_REQ_MULTIPVP_OPPONENT = 1206,
+	ID_S2C_RES_MULTIPVP_OPPONENT = 5121,
+	
+	ID_C2S_REQ_MULTIPVP_START = 1207,
+	ID_S2C_RES_MULTIPVP_START = 5122,
+	
+	ID_C2S_REQ_MULTIPVP_END = 1208,
+	ID_S2C_RES_MULTIPVP_END = 5123,
+	
+	ID_C2S_REQ_EDIT_MULTIPVP_HERO = 1209,
+	ID_S2C_RES_EDIT_MULTIPVP_HERO = 5124,
+	
+	ID_C2S_REQ_GET_TERRITORY_INFO = 1210,
+	ID_S2C_RES_GET_TERRITORY_INFO = 5125,
+	
+	ID_C2S_REQ_BEGIN_TERRITORY_PATROL = 1211,
+	ID_S2C_RES_BEGIN_TERRITORY_PATROL = 5126,
+	
+	ID_C2S_REQ_GET_TERRITORY_REWARD = 1212,
+	ID_S2C_RES_GET_TERRITORY_REWARD = 5127,
+	
+	ID_C2S_REQ_UPLOAD_FAME_VOICE = 1213,
+	ID_S2C_RES_UPLOAD_FAME_VOICE = 5128,
+	
+	ID_C2S_REQ_DOWNLOAD_FAME_VOICE = 1214,
+	ID_S2C_RES_DOWNLOAD_FAME_VOICE = 5129,
+	
+	ID_C2S_REQ_GET_BATTLE_REPORT = 1215,
+	ID_S2C_RES_GET_BATTLE_REPORT = 5130,
+	
+	ID_C2S_REQ_GET_GROUP_INFO = 1216,
+	/// <summary>
+	/// The group replies are numbered out of step with their requests. The group list reply is
+	/// 5131, below the player group info reply at 5132, and the search request 1218 maps to 5131.
+	/// </summary>
+	ID_S2C_RES_PLAYER_GROUP_INFO = 5132,
+ 	
+ 	ID_C2S_REQ_CREATE_GROUP = 1217,
+	ID_S2C_RES_CREATE_GROUP = 5133,
+	
+	ID_C2S_REQ_SEARCH_GROUP = 1218,
+	ID_S2C_RES_GROUP_LIST = 5131,
+	
+ 	ID_C2S_REQ_JOIN_GROUP = 1219,
+	ID_S2C_RES_JOIN_GROUP = 5134,
+	
+	ID_C2S_REQ_GET_GROUP_MEMBERS = 1220,
+	ID_S2C_RES_GET_GROUP_MEMBERS = 5135,
+	
+	ID_C2S_REQ_QUIT_GROUP = 1221,
+	ID_S2C_RES_QUIT_GROUP = 5136,
+	
+	ID_C2S_REQ_KICK_GROUP_MEMBER = 1222,
+	ID_S2C_RES_KICK_GROUP_MEMBER = 5137,
+	
+	ID_C2S_REQ_APPOINT_GROUP_JOB = 1223,
+	ID_S2C_RES_APPOINT_GROUP_JOB = 5138,
+	
+	ID_C2S_REQ_DISBAND_GROUP = 1224,
+	ID_S2C_RES_DISBAND_GROUP = 5139,
+	
+	ID_C2S_REQ_GET_GROUP_JOIN_LIST = 1225,
+	ID_S2C_RES_GET_GROUP_LIST = 5140,
+	
+	ID_C2S_REQ_JOIN_GROUP_APPLY_PROCESS = 1226,
+	ID_S2C_RES_JOIN_GROUP_APPLY_PROCESS = 5141,
+	
+	ID_C2S_REQ_MODIFY_GROUP_DECLARE = 1227,
+	ID_S2C_RES_MODIFY_GROUP_DECLARE = 5142,
+	
+	ID_C2S_REQ_MODIFY_GROUP_NOTICE = 1228,
+	ID_S2C_RES_MODIFY_GROUP_NOTICE = 5143,
+	
+	ID_C2S_RES_GROUP_PRAY = 1229,
+	ID_S2C_RES_GROUP_PRAY = 5144,
+	
+	/// <summary>
+	/// The pray reward request is 1232, declared ahead of the holiday codes 1230 and 1231.
+	/// </summary>
+	ID_C2S_REQ_GET_GROUP_PRAY_REWARD = 1232,
+	ID_S2C_RES_GET_GROUP_PRAY_REWARD = 5145,
+	
+	ID_C2S_REQ_GET_HOLIDAY_REWARD = 1230,
+	/// <summary>
+	/// The holiday replies jump to 5150 and 5151. The group money reply, declared later, takes
+	/// 5146.
+	/// </summary>
+	ID_S2C_RES_GET_HOLIDAY_REWARD = 5150,
+	
+	ID_C2S_REQ_GET_HOLIDAY = 1231,
+	ID_S2C_RES_GET_HOLIDAY = 5151,
+	
+	ID_C2S_REQ_GROUP_BATTLE_OPPONENT = 1233,
+	ID_S2C_RES_GROUP_BATTLE_OPPONENT = 5152,
+	
+	ID_C2S_REQ_GROUP_BATTLE_START = 1234,
+	ID_S2C_RES_GROUP_BATTLE_START = 5153,
+	
+	ID_C2S_REQ_GROUP_BATTLE_END = 1235,
+	ID_S2C_RES_GROUP_BATTLE_END = 5154,
+	
+	ID_C2S_REQ_GET_GROUP_MONEY = 1236,
+	ID_S2C_RES_GET_GROUP_MONEY = 5146,
+	
+	ID_C2S_REQ_GROUP_BATTLE_CHANGE_DEF = 1237,
+	ID_S2C_RES_GROUP_BATTLE_CHANGE_DEF = 5155,
+	
+	ID_C2S_REQ_GROUP_BATTLE_INFO = 1238,
+	ID_S2C_RES_GROUP_BATTLE_INFO = 5156,
+	
+	ID_C2S_REQ_GROUP_BATTLE_POINT_REWARD = 1239,
+	ID_S2C_RES_GROUP_BATTLE_POINT_REWARD = 5157,
+	
+	ID_C2S_REQ_BUY_GROUP_BATTLE = 1240,
+	ID_S2C_RES_BUY_GROUP_BATTLE = 5158,
+	
+	ID_C2S_REQ_GET_GROUP_RANK = 1241,
+	ID_S2C_RES_GET_GROUP_RANK = 5159,
+		
+	ID_C2S_REQ_FINAL_POS = 1242,
+	ID_S2C_RES_FINAL_POS = 5160,
+	
+	ID_C2S_REQ_FINAL_DISPTEAM = 1243,
+	ID_S2C_RES_FINAL_DISPTEAM = 5161,
+	
+	ID_C2S_REQ_FINAL_DISPROLE = 1244,
+	ID_S2C_RES_FINAL_DISPROLE = 5162,
+	
+	ID_C2S_REQ_FINAL_DISPPOWER = 1245,
+	ID_S2C_RES_FINAL_DISPPOWER = 5163,
+	
+	ID_C2S_REQ_FINAL_START = 1246,
+	ID_S2C_RES_FINAL_START = 5164,
+	
+	ID_C2S_REQ_FINAL_END = 1247,
+	ID_S2C_RES_FINAL_END = 5165,
+	
+	ID_C2S_REQ_FINAL_GET_MYTEAM = 1248,
+	ID_S2C_RES_FINAL_GET_MYTEAM = 5166,
+	
+	ID_C2S_REQ_FINAL_GET_ALLTEAM = 1249,
+	ID_S2C_RES_FINAL_GET_ALLTEAM = 5167,
+	
+	ID_C2S_REQ_FINAL_CANCELTEAM = 1250,
+	ID_S2C_RES_FINAL_CANCELTEAM = 5168,
+	
+	ID_C2S_REQ_FINAL_SIGNTEAM = 1251,
+	ID_S2C_RES_FINAL_SIGNTEAM = 5169,
+	
+	ID_C2S_REQ_FINAL_KEYDISPTEAM = 1252,
+	ID_S2C_RES_FINAL_KEYDISPTEAM = 5170,
+	
+	ID_C2S_REQ_FINAL_OPPOGROUP = 1253,
+	ID_S2C_RES_FINAL_OPPOGROUP = 5171,
+	
+	ID_C2S_REQ_GET_GROUP_NEWS_LIST = 1254,
+	ID_S2C_RES_GET_GROUP_NEWS_LIST = 5172,
+	
+	ID_C2S_REQ_FINAL_USEDHERO = 1255,
+	ID_S2C_RES_FINAL_USEDHERO = 5173,
+	
+	ID_C2S_REQ_GET_GROUP_TIP = 1256,
+	ID_S2C_RES_GET_GROUP_TIP = 5174,
+	
+	ID_C2S_REQ_MODIFY_GROUP_NAME = 1257,
+	ID_S2C_RES_MODIFY_GROUP_NAME = 5175,
+	
+	ID_C2S_REQ_FINAL_RANK = 1258,
+	ID_S2C_RES_FINAL_RANK = 5176,
+	
+	ID_C2S_REQ_FINAL_LAST_POS = 1259,
+	ID_S2C_RES_FINAL_LAST_POS = 5177,
+	
+	ID_C2S_REQ_FINAL_OPEN_FLAG = 1260,
+	ID_S2C_RES_FINAL_OPEN_FLAG = 5178,
+	
+	ID_C2S_REQ_FINAL_TOP = 1261,
+	ID_S2C_RES_FINAL_TOP = 5179,
+	
+	ID_C2S_REQ_BUY_MALL_ITEM = 1262,
+	ID_S2C_RES_BUY_MALL_ITEM = 5180,
+		
+	ID_C2S_REQ_EQUIP_MONEYS = 1263,
+	ID_S2C_RES_EQUIP_MONEYS = 5181,
+	
+	ID_C2S_REQ_MAELSTROM_INFO = 1264,  //黑暗漩涡信息
+	ID_S2C_RES_MAELSTROM_INFO = 5182,
+	
+	ID_C2S_REQ_BUY_MAELSTROM_CNT = 1265, //购买黑暗漩涡的战斗次数
+	ID_S2C_RES_BUY_MAELSTROM_CNT = 5183,
+	
+	
+	ID_C2S_REQ_GROUP_BOSS_INFO = 1266,  	//军团BOSS信息
+	ID_S2C_RES_GROUP_BOSS_INFO = 5184,  	//军团BOSS信息
+	
+	ID_C2S_REQ_FEED_GROUP_BOSS = 1267,  	//喂养军团BOSS
+	ID_S2C_RES_FEED_GROUP_BOSS = 5185,  	//喂养军团BOSS
+	
+	ID_C2S_REQ_UP_GROUP_BOSS_SKILL = 1268,  	//提升军团BOSS技能
+	ID_S2C_RES_UP_GROUP_BOSS_SKILL = 5186,  	//提升军团BOSS技能
+
+	ID_C2S_REQ_GROUP_SKILL_INFO = 1269,	//军团技能信息
+	ID_S2C_RES_GROUP_SKILL_INFO = 5187,	//军团技能信息
+
+	ID_C2S_REQ_OPEN_FUNCTION_INFO = 1270,		//请求7天开启功能列表
+	ID_S2C_RES_OPEN_FUNCTION_INFO = 5188,		//请求7天开启功能列表
+
+	ID_C2S_REQ_LUCK_DRAW_HOT_INFO = 1271,
+	ID_S2C_RES_LUCK_DRAW_HOT_INFO = 5189,
+
+	ID_C2S_REQ_LUCK_DRAW_HOT = 1272,		//先寻宝
+	ID_S2C_RES_LUCK_DRAW_HOT = 5190,		//先寻宝
+	
+	ID_C2S_REQ_UP_HERO_CHEAT = 1273,		//改变英雄是否作弊
+	ID_S2C_RES_UP_HERO_CHEAT = 5191,		//改变英雄是否作弊
+
+	ID_C2S_REQ_CANCEL_HERO_CHEAT = 1274,	//取消英雄作弊
+	ID_S2C_RES_CANCEL_HERO_CHEAT = 5192,	//取消英雄作弊
+	
+	ID_C2S_REQ_PLAYER_GP_RANK = 1275,		//玩家GP排行榜
+	ID_S2C_RES_PLAYER_GP_RANK = 5193,		//玩家GP排行榜
+	
+	/// <summary>
+	/// This reply has no request of its own in the enum. It sits in the 5000 block next to the GP
+	/// rank reply.
+	/// </summary>
+	ID_S2C_RES_PLAYER_SIMPLE_GP_RANK = 5194,
+	
+	ID_C2S_REQ_NOMANLAND_INFO = 1276,		//无主之地信息
+	ID_S2C_RES_NOMANLAND_INFO = 5195,		//无主之地信息
+	
+	ID_C2S_REQ_NOMANLAND_REFRESH = 1277,	//无主之地刷新
+	ID_S2C_RES_NOMANLAND_REFRESH = 5196,	//无主之地刷新
+	
+	ID_C2S_REQ_NOMANLAND_BUY_TIMES = 1278,	//无主之地剩余次数
+	ID_S2C_RES_NOMANLAND_BUY_TIMES = 5197,	//无主之地剩余次数
+	
+	ID_C2S_REQ_NOMANLAND_RANK = 1279,		//无主之地排行
+	/// <summary>
+	/// One request, 1279, can be answered by two reply codes, 5198 and 5199.
+	/// </summary>
+	ID_S2C_RES_NOMANLAND_RANK_BASE = 5198, //无主之地排行
+	ID_S2C_RES_NOMANLAND_RANK_DETAIL = 5199,//无主之地排行
+	
+	ID_C2S_REQ_GET_RANK_MATCH_NUM = 1280,
+	ID_S2C_RES_GET_RANK_MATCH_NUM = 5200,
+	
+	/// <summary>
+	/// Between 1280 and 1296, and between 5200 and 5215, no codes are declared in this enum.
+	/// </summary>
+	ID_C2S_REQ_KTALK = 1296,
+	ID_S2C_RES_KTALK = 5215,
+	
+	ID_C2S_REQ_ADD_KUDO = 1297,
+	ID_S2C_RES_ADD_KUDO = 5216,
+	
+	ID_C2S_REQ_SHARE = 1298,
+	ID_S2C_RES_SHARE = 5217,
+	
+	/// <summary>
+	/// These 9000-range push codes are declared mid-list, ahead of the push block below. They fill
+	/// 9033 to 9036, while 9031 and 9032 are not declared anywhere in this enum.
+	/// </summary>
+	ID_S2C_NOTIFY_KTALK = 9033,
+	ID_S2C_NOTIFY_AWARD_BEGIN = 9034,
+	ID_S2C_NOTIFY_AWARD_END = 9035,
+	
+	ID_C2S_REQ_BIND_ACCOUNT = 1299,
+	ID_S2C_RES_BIND_ACCOUNT = 5218,
+	
+	/// <summary>
+	/// These replies answer 1010 to 1012, which are declared at the top of the player range.
+	/// </summary>
+	ID_S2C_RES_VERIFY_RECEIPT = 5219,
+	ID_S2C_RES_GET_CHARGELIST = 5220,
+	ID_S2C_RES_ACTIVITY_REWARD = 5221,
+	
+	ID_S2C_NOTIFY_LIMITFLAG = 9036,
+	
+	/// <summary>
+	/// The friend block keeps a fixed pairing. Request 13xx is answered by 53xx with the same last
+	/// two digits (1330 and 5330).
+	/// </summary>
+	ID_C2S_REQ_FRIENDS_LIST = 1330,//好友列表
+	ID_S2C_RES_FRIENDS_LIST = 5330,//好友列表
+	ID_C2S_REQ_RECOM_NEW_FRIENDS = 1331,//请求推荐好友
+	ID_S2C_RES_RECOM_NEW_FRIENDS = 5331,//请求推荐好友返回
+	ID_C2S_REQ_ADD_NEW_FRIEND = 1332,//申请添加好友请求
+	ID_S2C_RES_ADD_NEW_FRIEND = 5332,//申请添加好友返回
+	ID_C2S_REQ_ADD_FRIENDS_LIST = 1333,//拉取好友申请列表
+	ID_S2C_RES_ADD_FRIENDS_LIST = 5333,//拉取好友申请列表返回
+	ID_C2S_REQ_ACCEPT_ADD_FRIEND = 1334,//同意加好友请求
+	ID_S2C_RES_ACCEPT_ADD_FRIEND = 5334,//同意加好友返回
+	ID_C2S_REQ_DENY_ADD_FRIEND = 1335,//拒绝加好友请求
+	ID_S2C_RES_DENY_ADD_FRIEND = 5335,//拒绝加好友返回
+	ID_C2S_REQ_DEL_FRIEND = 1336,//删除好友请求
+	ID_S2C_RES_DEL_FRIEND = 5336,//删除好友返回
+	ID_C2S_REQ_OFFLINE_FRIEND_MSG = 1337,//查看离线消息
+	ID_S2C_RES_OFFLINE_FRIEND_MSG = 5337,//查看离线消息返回
+	ID_C2S_REQ_SEND_MSG_TO_FRIEND = 1338,//发送消息给其他玩家
+	ID_S2C_RES_SEND_MSG_TO_FRIEND = 5338,//发送消息给其他玩家返回
+	ID_C2S_REQ_LAST_TALK_FRIENDS_ST = 1339,//最近聊天的玩家记录
+	ID_S2C_RES_LAST_TALK_FRIENDS_ST = 5339,//最近聊天的玩家记录返回
+	ID_C2S_REQ_SEARCH_FRIEND_INFO = 1340,//搜索玩家列表信息
+	ID_S2C_RES_SEARCH_FRIEND_INFO = 5340,//搜索玩家列表信息返回
+	ID_C2S_REQ_SEND_FRIEND_FATIGUE = 1341,//赠送好友体力体力
+	ID_S2C_RES_SEND_FRIEND_FATIGUE = 5341,//赠送好友体力体力返回
+	ID_C2S_REQ_GET_FRIEND_FATIGUE = 1342,//领取好友体力
+	ID_S2C_RES_GET_FRIEND_FATIGUE = 5342,//领取好友体力返回
+	
+	
+	//推送消息			
+	ID_S2C_NOTIFYSERVERKICK = 9001,
+	ID_S2C_NOTIFYSHOWMSG = 9002,
+	ID_S2C_NOTIFYHORN = 9003,
+	ID_S2C_NOTIFYENTERROOM = 9004,
+	ID_S2C_NOTIFYLEAVEROOM = 9005,
+	ID_S2C_NOTIFYCHANGEREADY = 9006,
+	ID_S2C_WORLDNOTICE = 9007,
+	ID_S2C_NOTIFYSIGN = 9008,
+	ID_S2C_NEW_MAIL = 9009,
+	ID_S2C_NOTIFYGOLDFLAG= 9010,
+	ID_S2C_NOTIFY_PET_INFO = 9011,          //灵兽是否拿取
+	ID_S2C_NOTIFY_TOTALADD_CHANGE =9012,    //Total表改变
+	ID_S2C_NOTIFY_NEWHORN = 9013,  			//是否有新喇叭信息
+	ID_S2C_NOTIFY_FORBID = 9014,            //禁言通知
+	ID_S2C_NOTIFY_TALK = 9015,				//通知游戏中聊天信息
+	ID_S2C_NOTIFY_RESET_DATA = 9016,		//推送每日重置
+	ID_S2C_NOTIFY_SERVER_OPEN_TIME = 9017,			//推送开服时间
+	
+	
+	ID_S2C_NOTIFY_BATTLE_REPORT = 9018,			//推送战报
+	
+	ID_S2C_NOTIFY_JOIN_GROUP_RES = 9019,			//加入军团审核结果通知
+	
+	ID_S2C_NOTIFY_HOLIDAY_FLAG3 = 9020,			//通知节日领取状态
+	
+	ID_S2C_NOTIFY_FINAL_POSSTATUS = 9021,			//通知自己的排兵布阵的信息
+	
+	ID_S2C_NOTIFY_KICK_GROUP_MEMBER = 9022,		//踢人出军团的通知
+	
+	ID_S2C_NOTIFY_GROUP_POINT_CHANGE = 9023,		//军团点数变化的通知
+
+	ID_S2C_NOTIFY_FINAL_DISPROLE = 9024,			//通知排兵布阵队列
+	ID_S2C_NOTIFY_FINAL_DISPPOWER = 9025,			//通知排兵布阵战斗力
+	ID_S2C_NOTIFY_FINAL_DISPTEAM = 9026,			//通知排兵布阵战队
+	ID_S2C_NOTIFY_FINAL_CANCELTEAM = 9027,			//通知排兵布阵取消战队
+	ID_S2C_NOTIFY_FINAL_KEYDISPTEAM = 9028,		//通知排兵布阵重点战队
+	
+	ID_S2C_NOTIFY_CHEST_ITEM = 9029,               //通知开箱子的内容
+	
+	ID_S2C_NOTIFYHORN2 = 9030,						//通知聊天信息 频道2
+	
+	/// <summary>
+	/// 9037 continues after 9036, which is declared earlier in the list, so the push numbers stay
+	/// contiguous across both places.
+	/// </summary>
+	ID_S2C_NTF_ACCEPT_ADD_FRIEND = 9037,  			//通知加好友成功
+	ID_S2C_NTF_DEL_FRIEND = 9038,  				//通知删除好友
+	ID_S2C_NTF_RECV_MSG_FROM_FRIEND = 9039,  		//通知接收到好友消息
+	ID_S2C_NTF_ADD_FRIEND_APPLY = 9040,  			//通知有新加好友申请
+	ID_S2C_NTF_FRIEND_SEND_FATIGUE = 9041,  		//通知有新好友赠送体力申请
+}

@@ -1,0 +1,11 @@
+using System;
+using UnitySystemConf;
+using BattleCalculator;
+using UnityEngine;
+ 
+/// <summary>
+/// Serializable subclass of UnitSkillBase adding no members.
+/// </summary>
+[Serializable]
+public class UnitSkill: UnitySystemConf.UnitSkillBase {
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+using UnitySystemConf;
+
+//粒子系统的管理
+public class PartoceSystemManager : UnitySystemConf.PartoceSystemManagerBase
+{}
