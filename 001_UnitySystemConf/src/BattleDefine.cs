@@ -148,7 +148,7 @@ public struct ClientVerifyInfo
             keyframe.data2 = rPacket.GetUShort();
             // For skill keyframes data3 is filled locally from the hero table, using tm as the
             // hero ID.
-            if (keyframe.type == (byte)KeyFrameType.KeyFrameType_Skill)
+            if (keyframe.type == (byte)KeyFrameType.KF_ActiveSkill)
             {
                 // 更新技能动画类型
                 CData_Hero_Element elment = CData_Hero.GetInstance().GetValue_ByID(keyframe.tm);

@@ -574,25 +574,25 @@ internal class BattleWinFrame : UIBasePanel
                     // become 1500, truncated toward zero.
                     if (UnitySystemConf.SystemData.m_ucVipLv >= 10)
                     {
-                        m_GoldDic.Add((int)(MoneyType.Money_GameMoney), (int)(m_cfgElement.m_CoinReward * 1.5));
+                        m_GoldDic.Add((int)(MoneyType.coin), (int)(m_cfgElement.m_CoinReward * 1.5));
                     }
                     else
                     {
-                        m_GoldDic.Add((int)(MoneyType.Money_GameMoney), m_cfgElement.m_CoinReward);
+                        m_GoldDic.Add((int)(MoneyType.coin), m_cfgElement.m_CoinReward);
                     }
                 }
                 else
                 {
-                    m_GoldDic.Add((int)(MoneyType.Money_GameMoney), m_cfgElement.m_CoinReward);
+                    m_GoldDic.Add((int)(MoneyType.coin), m_cfgElement.m_CoinReward);
                 }
             }
             if (m_cfgElement.m_DiamondReward > 0)
             {
-                m_GoldDic.Add((int)(MoneyType.Money_Diamond), m_cfgElement.m_DiamondReward);
+                m_GoldDic.Add((int)(MoneyType.diamond), m_cfgElement.m_DiamondReward);
             }
             if (m_cfgElement.m_MedalReward > 0)
             {
-                m_GoldDic.Add((int)(MoneyType.Money_Medal), m_cfgElement.m_MedalReward);
+                m_GoldDic.Add((int)(MoneyType.medal), m_cfgElement.m_MedalReward);
             }
             if (m_cfgElement.m_BrandReward > 0)
             {
@@ -613,7 +613,7 @@ internal class BattleWinFrame : UIBasePanel
                 }
 
                 int manny = bTodayIsActive ? 2 : 1;
-                m_GoldDic.Add((int)(MoneyType.Money_Clan), m_cfgElement.m_BrandReward * manny);
+                m_GoldDic.Add((int)(MoneyType.brand), m_cfgElement.m_BrandReward * manny);
             }
         }
         catch (System.Exception ex)
@@ -640,15 +640,15 @@ internal class BattleWinFrame : UIBasePanel
                     {
                         if (element.m_DiamondReward > 0)
                         {
-                            m_HunterRewardDic.Add((int)(MoneyType.Money_Diamond), element.m_DiamondReward);
+                            m_HunterRewardDic.Add((int)(MoneyType.diamond), element.m_DiamondReward);
                         }
                         if (element.m_CoinReward > 0)
                         {
-                            m_HunterRewardDic.Add((int)(MoneyType.Money_GameMoney), element.m_CoinReward);
+                            m_HunterRewardDic.Add((int)(MoneyType.coin), element.m_CoinReward);
                         }
                         if (element.m_HunterExp > 0)
                         {
-                            m_HunterRewardDic.Add((int)(MoneyType.Money_HunterExp), element.m_HunterExp);
+                            m_HunterRewardDic.Add((int)(MoneyType.HunterExp), element.m_HunterExp);
                         }
 
                         // This loop runs inside the match loop. A second matching entry would
@@ -863,7 +863,7 @@ internal class BattleWinFrame : UIBasePanel
 
     public void OnSwitchComplete(SceneType type)
     {
-        if (type == SceneType.Scene_Loading)
+        if (type == SceneType.none)
         {
             return;
         }

@@ -493,7 +493,7 @@ public class BetterCreater : BetterCreaterBase
 			{
 				CData_LeadHero_Element xherofix = CData_LeadHero.GetInstance().GetValue_ByheroID(curHeroId);
 				HeroProperty xheroPro = character.GetComponent<HeroProperty>();
-				xheroPro.m_originalPro[(int)HeroProperty.emProType.MpTimeGrow] = xherofix.m_MpTimeGrowth;
+				xheroPro.m_originalPro[(int)PropertyType.m_MpTimeGrowth] = xherofix.m_MpTimeGrowth;
 				xheroPro.m_MpTimeGrowth = xherofix.m_MpTimeGrowth;
 			}
 
@@ -1021,7 +1021,7 @@ public class BetterCreater : BetterCreaterBase
 				for (int zz = 0; zz < monseterids.Length; ++zz)
 				{
 					CData_Monster_Element monsterinfo = CData_Monster.GetInstance().GetValue_ByID(monseterids[zz]);
-					if (monsterinfo.m_MonsterType == (int)MonsterType.MonsterType_SUMMON)
+					if (monsterinfo.m_MonsterType == (int)MonsterType.Summon)
 					{
 						bHasSummoner = true;
 					}
@@ -1105,7 +1105,7 @@ public class BetterCreater : BetterCreaterBase
 				Vector3 bornPos = calBornPos((byte)modulcfg.m_MonsterPose, poseallcnt[0], (byte)ff, 
 					posidxnum[modulcfg.m_MonsterPose - 1], xbipos, true);
 				//summon not use position
-				if (montcfg.m_MonsterType != (int)MonsterType.MonsterType_SUMMON)
+				if (montcfg.m_MonsterType != (int)MonsterType.Summon)
 				{
 					++posidxnum[modulcfg.m_MonsterPose - 1];
 				}
@@ -1119,7 +1119,7 @@ public class BetterCreater : BetterCreaterBase
 				}
 
 				SetMonster(monseterids[ff], monster, 1);
-				if (monster.GetComponent<HeroProperty>().monsterType == (int)MonsterType.MonsterType_BOSS)
+				if (monster.GetComponent<HeroProperty>().monsterType == (int)MonsterType.Boss)
 				{
 					this.stateCon.bossPass = jj;
 				}
@@ -1135,7 +1135,7 @@ public class BetterCreater : BetterCreaterBase
 				aiobj.monstertype = montcfg.m_MonsterType;
 				aiobj.setTeamType(BaseUnitAI.TeamType.EmenyTeam);
 				aiobj.resetAI(0f, true);
-				if (montcfg.m_MonsterType == (int)MonsterType.MonsterType_SUMMON)
+				if (montcfg.m_MonsterType == (int)MonsterType.Summon)
 				{
 					aiobj.isFightSt = true;
 					monster.GetComponent<RoleStates>().canotMoving = true;
@@ -2572,7 +2572,7 @@ public class BetterCreater : BetterCreaterBase
 		aiobj.monstertype = montcfg.m_MonsterType;
 		aiobj.setTeamType(BaseUnitAI.TeamType.EmenyTeam);
 		aiobj.resetAI(0f, true);
-		if (montcfg.m_MonsterType == (int)MonsterType.MonsterType_SUMMON)
+		if (montcfg.m_MonsterType == (int)MonsterType.Summon)
 		{
 			aiobj.isFightSt = true;
 			monster.GetComponent<RoleStates>().canotMoving = true;

@@ -3,12 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnitySystemConf;
 
-public enum ViewFrom
-{
-    none,
-    ReadDate1_2,
-    ReadDate2_3,
-};
 public class BetterMain : BetterMainBase
 {
     private const float m_fCoverOgrAlpha = 0.88235295f;
@@ -147,7 +141,7 @@ public class BetterMain : BetterMainBase
         //初始化预分配池
         BattleNumberPool.Instance().preInitPool();
         beatingMode = false;
-        SystemGlobal.m_SceneTypeID = (byte)SceneType.Scene_Combat;
+        SystemGlobal.m_SceneTypeID = (byte)SceneType.battle;
         unvalueGridBound();
         tggb = transform.FindChild("tggb").gameObject;
         totleWave = emenyAllList.Count;
@@ -1216,7 +1210,7 @@ public class BetterMain : BetterMainBase
         mapframe.m_lastPassInMap = false;
         mapframe.m_beUnlockNewPass = false;
         bool needUnlock = false;
-        if (element.m_EctypeAbility == (int)PassTypeEnmu.Pass_Story)
+        if (element.m_EctypeAbility == (int)PassTypeEnmu.General)
         {
             // Progress is compared as chapter * 1000 + index, so an ordering holds across
             // chapters. Example: chapter 2 pass 5 is 2005. It only advances if the cleared pass is
@@ -1243,7 +1237,7 @@ public class BetterMain : BetterMainBase
                 }
             }
         }
-        else if (element.m_EctypeAbility == (int)PassTypeEnmu.Pass_Elite)
+        else if (element.m_EctypeAbility == (int)PassTypeEnmu.Elite)
         {
             if (element.m_ChapterID * 1000 + ectypeCfg.m_index >=
                 SystemData.m_ucNowEliteMapID * 1000 + SystemData.m_ucNowEliteEctypeIndex + 1)
@@ -1271,7 +1265,7 @@ public class BetterMain : BetterMainBase
                 Mgr.Prop.WorldMap.PassID, scrivePassNum);
         }
         //成就
-        else if (element.m_EctypeAbility == (int)PassTypeEnmu.Pass_Achieve)
+        else if (element.m_EctypeAbility == (int)PassTypeEnmu.EliteAchieveEctype)
         {
             MapFrame map = Mgr.UI.GetPanel<MapFrame>(FrameID.MAP_FRAME);
             map.m_bFirstEctypeAch = false;
@@ -2742,8 +2736,8 @@ public class BetterMain : BetterMainBase
             int startCount = calBattleStarCount();
             switch (Mgr.Prop.WorldMap.Difficulty)
             {
-                case EctypeType.Elite:
-                case EctypeType.Story: percent = GetAllEnemyHpHurtPercent(); break;
+                case EctypeType.Boss:
+                case EctypeType.Flag: percent = GetAllEnemyHpHurtPercent(); break;
                 case EctypeType.BossTower: sendBossTowerHP2Server(type); break;
                 case EctypeType.Vortex: startCount = GetVortexStarNumByPassId(Mgr.Prop.WorldMap.PassID); break;          
                 default:break;
@@ -3876,7 +3870,7 @@ public class BetterMain : BetterMainBase
         {
             msg
         };
-        AppInvoker.CallServer((uint)MessageKind.ID_C2S_BOSSTOWER_BLOOD, param);
+        AppInvoker.CallServer((uint)MessageKind.ID_C2S_BOSS_TOWER_REDUCE_HP, param);
     }
 	
 	//gun skill try to active.
@@ -4045,6 +4039,15 @@ public class BetterMain : BetterMainBase
         if (null == this)
             return;
         Directback2Hall();
+    }
+    // 战斗结束：0 胜利，1 失败
+    public void OnBattleOver(int nResult)
+    {
+        IsBattleOver = true;
+        m_Fighting = false;
+        RestoreTimeScale();
+        allQuitAI();
+        Mgr.UI.Active(nResult == 0 ? FrameID.BATTLEWIN_FRAME : FrameID.BATTLELOSE_FRAME, null);
     }
     public void OnBattleOverMsgTimeOut(MessageKind msgid)
     {

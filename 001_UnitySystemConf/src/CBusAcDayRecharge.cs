@@ -9,7 +9,7 @@ class CBusAcDayRecharge : UIBasePanel
 {
     UI_BusAcDayRechargeUI m_UIInfo;
 
-    public CBusAcDayRecharge(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_0)
+    public CBusAcDayRecharge(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
          :base(id, resName, impower)  
     {
        

@@ -713,7 +713,7 @@ internal class CFestivalActivity : UIBasePanel
             // m_Discount is a percentage of the full price: 80 shows "8" in TW text, elsewhere
             // "-20%". A value of 100 hides the discount badge.
             mActInfo.m_Label_DiscountNum.text = (enShopActive.m_Discount / 10f).ToString();
-            bool bLanguage = (CLanguage.eLanguage.TW == (CLanguage.eLanguage)CLanguage.m_CurLanguageID) ? true : false;
+            bool bLanguage = (6 == CLanguage.m_CurLanguageID) ? true : false;
             if (!bLanguage)
             {
                 mActInfo.m_Label_DiscountNum.text = -(100 - enShopActive.m_Discount) + "%";

@@ -12,7 +12,7 @@ using UnitySystemConf;
 /// </summary>
 internal class CHallFame : UIBasePanel
 {
-    public  CHallFame(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.UIPrio_Default)
+    public  CHallFame(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
         : base(id, resName, impower)
     {
         bFullScreenUI = true;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Enum_MessageTipType = MessageTip.Enum_MessageTipType;
 
 /// <summary>
 /// Arena entry panel: one choice card per mode from AT_Rank up to At_End, plus opponent and

@@ -17,7 +17,7 @@ class CPvPMoreHeroCheckList : UIBasePanel
     public int m_nRank;
 
     public bool m_bbRankList = true;
-    public CPvPMoreHeroCheckList(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.eUIPrioType_First)
+    public CPvPMoreHeroCheckList(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
         : base(id, resName, impower)
     {
         playerInfo = this;
@@ -165,7 +165,7 @@ class CPvpRankDanAllInfo : UIBasePanel
     private List<GameObject> TopRewardUIList = new List<GameObject>();
     private int m_nListNum;
 
-    public CPvpRankDanAllInfo(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.eUIPrioType_First)
+    public CPvpRankDanAllInfo(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
         : base(id, resName, impower)
     {
 

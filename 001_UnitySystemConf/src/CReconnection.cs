@@ -21,7 +21,7 @@ internal class CReconnection : UIBasePanel
 
     private string musicname = string.Empty;
 
-    public CReconnection(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_None)
+    public CReconnection(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
         : base(id, resName, impower)
     {
         _Script = this;
@@ -145,8 +145,7 @@ internal class CReconnection : UIBasePanel
         {
             // Retry is disabled on the logo screen, with no scene, and in the newbie battle, which
             // leaves Exit as the only way out there.
-            bool bTemp = UISceneLoading.Instance.m_SceneType == SceneType.Logo ||
-                UISceneLoading.Instance.m_SceneType == SceneType.none ||
+            bool bTemp = UISceneLoading.Instance.m_SceneType == SceneType.none ||
                 UISceneLoading.Instance.m_SceneType == SceneType.newbieBattle;
             bt.isEnabled = !bTemp;
         }

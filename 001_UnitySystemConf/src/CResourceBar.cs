@@ -38,7 +38,7 @@ internal class CResourceBar : UIBasePanel
         CT_NoManLand,   //无主地商店
     }
 
-    public CResourceBar(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_None)
+    public CResourceBar(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
         : base(id, resName, impower)
     {
         _Script = this;
@@ -300,7 +300,7 @@ internal class CResourceBar : UIBasePanel
     public void SetFatigue()
     {
 		int iFatigueTemp = 0;
-		CData_Exp_Element ceData = CData_Exp.GetInstance().GetValue_BytypeAndLevel(CData_Exp.ExpType.ET_PlayerLvExp, UnitySystemConf.SystemData.m_ucLevel);
+		CData_Exp_Element ceData = CData_Exp.GetInstance().GetValue_BytypeAndLevel(1, UnitySystemConf.SystemData.m_ucLevel);
 		if (!ceData.GetError())
         {
 			iFatigueTemp = ceData.m_MaxFatigue;

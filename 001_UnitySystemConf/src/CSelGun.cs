@@ -14,7 +14,7 @@ class CSelGun : UIBasePanel
     private int m_nGunInfoNum = 0; // 枪械添加的个数
     private int m_nCurGunID = 0;   // 当前选择的枪械ID
 
-    public CSelGun(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.eImmPow) : base(id, resName, impower)
+    public CSelGun(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default) : base(id, resName, impower)
     {
         bFullScreenUI = true;
     }
@@ -51,14 +51,9 @@ class CSelGun : UIBasePanel
 
     public void OnConfirm(GameObject go)
     {
-        if (CPVPEnter.Instance().m_nPVPActTyp == (int)PVPActType.Boss)
+        if (Mgr.Prop.WorldMap.Config.m_EctypeDifficulty == (int)EctypeType.Vortex)
         {
-            // For the Boss mode the gun is saved only at the top hell difficulty; at other
-            // difficulties confirming saves nothing.
-            if (Mgr.Prop.WorldMap.Config.m_EctypeDifficulty == Mgr.Prop.WorldConfig.s_Max_Hell_DifLevel)
-            {
 				UnitySystemConf.SystemData.m_CurVortexGunID = m_nCurGunID; 
-            }
         }
         else if (CPVPEnter.Instance().m_nPVPActTyp == (int)PVPActType.PVPRankDef)
         {

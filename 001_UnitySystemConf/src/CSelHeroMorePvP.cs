@@ -40,7 +40,7 @@ internal class CSelHeroMorePvP : UIBasePanel {
 	public int m_curTotalAbility ;
     private HeroPosType m_heroPosType = HeroPosType.all;
 
-    public CSelHeroMorePvP(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Always)
+    public CSelHeroMorePvP(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
         : base(id, resName, impower)
     {
     }

@@ -33,7 +33,7 @@ class CSuitCharm : UIBasePanel
     string strEffect4;
     int nCurType = 0;
 
-    public CSuitCharm(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.eUIPrio_CommUI)
+    public CSuitCharm(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
         : base(id, resName, impower)
     {
 	}		

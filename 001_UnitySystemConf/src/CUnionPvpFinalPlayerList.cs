@@ -206,7 +206,7 @@ internal class CUnionPvpFinalPlayerList : UIBasePanel
 		int num = 0;
 		for (int i = 0; i < 3; i++)
 		{
-			CUnionPvpFinalData.CFinalPosInfo cFinalPosInfo = CUnionPvpFinalData.Instance().m_enemyUnionPvpFinalPos.m_astPosInfo[i];
+			CUnionPvpFinalData.STGroupFinalPosInfo cFinalPosInfo = CUnionPvpFinalData.Instance().m_enemyUnionPvpFinalPos.m_astPosInfo[i];
 			CUnionPvpFinalData.CFinalPosData[] astPosData = cFinalPosInfo.m_astPosData;
 			for (int j = 0; j < astPosData.Length; j++)
 			{

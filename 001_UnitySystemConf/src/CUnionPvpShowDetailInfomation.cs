@@ -16,7 +16,7 @@ internal class CUnionPvpShowDetailInfomation : UIBasePanel
     public GameObject mUI_GetPVPPlayer;
 
     public CUnionPvpShowDetailInfomation(FrameID id, Enum_PrefabName resName,
-        eUIPrioType impower = eUIPrioType.eUIPrioType_NormalFrame) : base(id, resName, impower)
+        eUIPrioType impower = eUIPrioType.Prio_Default) : base(id, resName, impower)
     {
     }
 

@@ -129,7 +129,7 @@ class CVortexPass : UIBasePanel
         var duPassData = CData_EctypeCfg.GetInstance().GetAll();
         foreach (var data in duPassData)
         {
-            if (data.Value.m_EctypeDifficulty != (int)CData_EctypeCfg.PassDifficlty.VortexPass)
+            if (data.Value.m_EctypeDifficulty != (int)EctypeType.Vortex)
             {
                 continue;
             }

@@ -123,7 +123,7 @@ public class ChapterHeroTalK
                 mf.m_Leader.run2NextGrid(mGropID);
             }
         }
-        else if (mTriggerPoint == TalkTriggerPoint.ChapterEnd)
+        else if (mTriggerPoint == TalkTriggerPoint.BeforeGo)
         {
             Mgr.RPC.Remote.battleBegin(mbyets, 0, mPassID, (byte)Mgr.Prop.WorldMap.SelHeroID, (byte)Mgr.Prop.WorldMap.Achieve);
             AchievementFrame.SaveAttackHeroAbilityMaxValue(mGetHeroList);

@@ -99,9 +99,9 @@ public class Class_HeroProperty
     /// Rows follow Enum_PropertyPart and columns follow CData_Hero_Element.emAttr. Base, Add and
     /// BaseToAll are derived rows that CountAllBasePro rewrites on every recalculation.
     /// </summary>
-    public float[,] m_heroAllProperty = new float[System.Enum.GetValues(typeof(Enum_PropertyPart)).Length, (int)CData_Hero_Element.emAttr.EA_End];  //用于存储英雄所有属性
+    public float[,] m_heroAllProperty = new float[System.Enum.GetValues(typeof(Enum_PropertyPart)).Length, (int)CData_Hero_Element.emAttr.emAttr_Max];  //用于存储英雄所有属性
     
-    public float[] m_heroFinalProperty = new float[(int)CData_Hero_Element.emAttr.EA_End];  //用于存储英雄所有总属性
+    public float[] m_heroFinalProperty = new float[(int)CData_Hero_Element.emAttr.emAttr_Max];  //用于存储英雄所有总属性
 
     public int m_level;  //英雄等级
 
@@ -203,7 +203,7 @@ public class Class_HeroProperty
         {
             ILog.WarnFormat("Hero.CSV error,id={0}", heroId);
         }
-        for (int i = 0; i < (int)(CData_Hero_Element.emAttr.EA_End); i++)
+        for (int i = 0; i < (int)(CData_Hero_Element.emAttr.emAttr_Max); i++)
         {
             m_heroAllProperty[m_nPropertyPart, i] = m_heroInfo.m_EnumAttr[i];
         }
@@ -223,7 +223,7 @@ public class Class_HeroProperty
         m_Ability[m_nPropertyPart] = m_heroQuality.m_Ability;
         // The quality table has its own attribute enum. Each of its names must also exist in
         // CData_Hero_Element.emAttr, otherwise Enum.Parse throws.
-        for (int i = 0; i < (int)(CData_HeroQuality_Element.emAttr.EA_End); i++)
+        for (int i = 0; i < (int)(CData_HeroQuality_Element.emAttr.emAttr_Max); i++)
         {
             string m_heroPro = ((CData_HeroQuality_Element.emAttr)i).ToString();
             int m_heroAllPro = (int)(CData_Hero_Element.emAttr)System.Enum.Parse(typeof(CData_Hero_Element.emAttr), m_heroPro);
@@ -247,7 +247,7 @@ public class Class_HeroProperty
         // skipped below and would otherwise keep values from the previous stage.
         ClearData(m_nPropertyPart);
         m_Ability[m_nPropertyPart] = m_heroEquip.m_Ability;
-        for (int i = 0; i < (int)(CData_HeroEquip_Element.emAttr.EA_End); i++)
+        for (int i = 0; i < (int)(CData_HeroEquip_Element.emAttr.emAttr_Max); i++)
         {
             string m_HeroEquipPro = ((CData_HeroEquip_Element.emAttr)i).ToString();
             // Equip-table attributes with no matching hero attribute are skipped rather than
@@ -399,7 +399,7 @@ public class Class_HeroProperty
         int m_nPropertyPart = 3 + index;
         m_Ability[m_nPropertyPart] = 0;
         
-        for (int i = 0; i < (int)(CData_Hero_Element.emAttr.EA_End); i++)
+        for (int i = 0; i < (int)(CData_Hero_Element.emAttr.emAttr_Max); i++)
         {
             m_heroAllProperty[m_nPropertyPart, i] = 0;
         }
@@ -627,7 +627,7 @@ public class Class_HeroProperty
         // The rating is set here and is read afterwards by ListSort.
         m_FinalAbility = (int)FinalAbility(pvpInfo);
 
-        for (int i = 0; i < (int)(CData_Hero_Element.emAttr.EA_End); i++)
+        for (int i = 0; i < (int)(CData_Hero_Element.emAttr.emAttr_Max); i++)
         {
             string m_heroAllPro = ((CData_Hero_Element.emAttr)i).ToString();
 
@@ -669,7 +669,7 @@ public class Class_HeroProperty
         for (int i = 0; i < System.Enum.GetValues(typeof(Enum_ExtraAdd)).Length; i++)
         {
             int m_nPartpro = (int)(System.Enum.Parse(typeof(Enum_PropertyPart), ((Enum_ExtraAdd)i).ToString()));
-            for (int j = 0; j < (int)CData_Hero_Element.emAttr.EA_End; j++)
+            for (int j = 0; j < (int)CData_Hero_Element.emAttr.emAttr_Max; j++)
             {
                 m_heroFinalProperty[j] += m_heroAllProperty[m_nPartpro, j];
             }
@@ -743,7 +743,7 @@ public class Class_HeroProperty
         int m_partNumHero = System.Enum.GetValues(typeof(Enum_PropertyPart)).Length;
         //2.把各个区域全部相加，得到最后的数值 + 七% + 一% +一%
 
-        for (int j = 0; j < (int)CData_Hero_Element.emAttr.EA_End; j++)
+        for (int j = 0; j < (int)CData_Hero_Element.emAttr.emAttr_Max; j++)
         {
             float m_HeroAddPro = 0;
             float m_HeroAllPro = 0;
@@ -775,7 +775,7 @@ public class Class_HeroProperty
 
     public void ClearData(int m_part)
     {
-        for (int i = 0; i < (int)(CData_Hero_Element.emAttr.EA_End); i++)
+        for (int i = 0; i < (int)(CData_Hero_Element.emAttr.emAttr_Max); i++)
         {
             m_heroAllProperty[m_part, i] = 0;
         }
@@ -879,7 +879,7 @@ public class Class_HeroProperty
     /// </summary>
     private void SetSkillAdd()
     {
-        float[] skillPro = new float[(int)(CData_Hero_Element.emAttr.EA_End)];
+        float[] skillPro = new float[(int)(CData_Hero_Element.emAttr.emAttr_Max)];
         int m_nPropertyPart = (int)Enum_PropertyPart.Skill;
         int heroId = m_heroInfo.m_ID;
         int[] skillLevel = m_HeroInfos[heroId].m_heroSkills.ToArray();
@@ -969,7 +969,7 @@ public class Class_HeroProperty
     /// </summary>
     public void SetRelationshipAdd(PoolHeroDataDB pvpInfo=null)
     {
-        float[] relationshipPro = new float[(int)(CData_Hero_Element.emAttr.EA_End)];
+        float[] relationshipPro = new float[(int)(CData_Hero_Element.emAttr.emAttr_Max)];
 
         int m_nPropertyPart = (int)Enum_PropertyPart.RelationShip;
         int heroId = m_heroInfo.m_ID;
@@ -1093,7 +1093,7 @@ public class Class_HeroProperty
         }
 
         int m_nPropertyPart = (int)Enum_PropertyPart.Suit;
-        for (int i = 0; i < (int)(CData_Hero_Element.emAttr.EA_End); i++)
+        for (int i = 0; i < (int)(CData_Hero_Element.emAttr.emAttr_Max); i++)
         {
             m_heroAllProperty[(int)m_nPropertyPart, i] = tempArr[i];
         }
@@ -1120,14 +1120,14 @@ public class Class_HeroProperty
             tempArr = new UInt16[4];
         }
 
-        float[] proAddPro = new float[(int)CData_Lords_Element.emAttr.EA_End];
+        float[] proAddPro = new float[(int)CData_Lords_Element.emAttr.emAttr_Max];
 
         proAddPro[(int)CData_Lords_Element.emAttr.EA_HpPer] = tempArr[(int)CData_Lords_Element.emAttr.EA_HpPer];
         proAddPro[(int)CData_Lords_Element.emAttr.EA_LightDefPer] = tempArr[(int)CData_Lords_Element.emAttr.EA_LightDefPer];
         proAddPro[(int)CData_Lords_Element.emAttr.EA_AttPer] = tempArr[(int)CData_Lords_Element.emAttr.EA_AttPer];
         proAddPro[(int)CData_Lords_Element.emAttr.EA_DarkDefPer] = tempArr[(int)CData_Lords_Element.emAttr.EA_DarkDefPer];
 
-        for (int i = 0; i < (int)CData_Lords_Element.emAttr.EA_End; i++)
+        for (int i = 0; i < (int)CData_Lords_Element.emAttr.emAttr_Max; i++)
         {
             string lordsAttribute = ((CData_Lords_Element.emAttr)i).ToString();
             int heroAttrIndex = (int)(CData_Hero_Element.emAttr)System.Enum.Parse(typeof(CData_Hero_Element.emAttr), lordsAttribute);
@@ -1155,7 +1155,7 @@ public class Class_HeroProperty
              tempArr = Data_HeroProperty.GetData().GunSkillAddPro(pvpInfo.m_ucGunMasterLv);
         }
 
-        for (int i = 0; i < (int)(CData_Hero_Element.emAttr.EA_End); i++)
+        for (int i = 0; i < (int)(CData_Hero_Element.emAttr.emAttr_Max); i++)
         {
             m_heroAllProperty[m_nPropertyPart, i] =tempArr[i];
         }
@@ -1180,7 +1180,7 @@ public class Class_HeroProperty
         }
 
 
-        for (int i = 0; i < (int)(CData_Hero_Element.emAttr.EA_End); i++)
+        for (int i = 0; i < (int)(CData_Hero_Element.emAttr.emAttr_Max); i++)
         {
             m_heroAllProperty[m_nPropertyPart, i] = tempArr[i];
         }
@@ -1206,7 +1206,7 @@ public class Class_HeroProperty
             tempArr = Data_HeroProperty.GetData().TreasureAddPro(pvpInfo.m_vecTreasure);
         }
 
-        for (int i = 0; i < (int)CData_Hero_Element.emAttr.EA_End; i++)
+        for (int i = 0; i < (int)CData_Hero_Element.emAttr.emAttr_Max; i++)
         {
             m_heroAllProperty[m_nPropertyPart, i] = tempArr[i];
         }
@@ -1219,7 +1219,7 @@ public class Class_HeroProperty
     public void SetCheatsPro(PoolHeroDataDB pvpInfo = null)
     {
         int m_nPart = (int)Enum_PropertyPart.Cheats;
-        int arrLenth = (int)CData_Hero_Element.emAttr.EA_End;
+        int arrLenth = (int)CData_Hero_Element.emAttr.emAttr_Max;
 
         UnitySystemConf.SystemData.HeroKeyInfo tmpHeroInfo = null;
         if (pvpInfo == null)
@@ -1286,7 +1286,7 @@ public class Class_HeroProperty
 
     public static int[] GetCheatsAllPro(UnitySystemConf.SystemData.HeroKeyInfo heroInfo)
     {
-        int[] heroPro = new int[(int)CData_Hero_Element.emAttr.EA_End];
+        int[] heroPro = new int[(int)CData_Hero_Element.emAttr.emAttr_Max];
         int[] cheatAddPro = GetCheatsAddProAll(heroInfo);
         int[] oderPro = GetCheatsOderPro(heroInfo.m_heroID, heroInfo.m_ucCheatOrder);
 
@@ -1303,7 +1303,7 @@ public class Class_HeroProperty
     /// </summary>
     public static int[] GetCheatsAddProAll(UnitySystemConf.SystemData.HeroKeyInfo heroInfo)
     {
-        int[] heroPro = new int[(int)CData_Hero_Element.emAttr.EA_End];
+        int[] heroPro = new int[(int)CData_Hero_Element.emAttr.emAttr_Max];
 
         Dictionary<int, CData_HeroCheats_Element> cheatInfo = CData_HeroCheats.GetInstance().GetValue_ByHeroId(heroInfo.m_heroID);
         foreach (KeyValuePair<int, CData_HeroCheats_Element> kv in cheatInfo)
@@ -1327,10 +1327,10 @@ public class Class_HeroProperty
 
     public static int[] GetCheatsOderPro(int heroId, int oderLv)
     {
-        int[] heroPro = new int[(int)CData_Hero_Element.emAttr.EA_End];
+        int[] heroPro = new int[(int)CData_Hero_Element.emAttr.emAttr_Max];
         CData_HeroCheatsOder_Element cheatsOderInfo = CData_HeroCheatsOder.GetInstance().GetValue_ByHeroIdAndCheatsOderLv(heroId, oderLv);
 
-        for (int i = 0; i < (int)CData_HeroCheatsOder_Element.emAttr.EA_End; i++)
+        for (int i = 0; i < (int)CData_HeroCheatsOder_Element.emAttr.emAttr_Max; i++)
         {
             if (cheatsOderInfo.m_EnumAttr[i] != 0)
             {
@@ -1350,8 +1350,8 @@ public class Class_HeroProperty
     {
         CData_HeroCheats_Element cheatsInfo = CData_HeroCheats.GetInstance().GetValue_ByHeroIdAndSkillType(heroId, skillType);
 
-        int[] heroPro = new int[(int)CData_Hero_Element.emAttr.EA_End];
-        for (int i = 0; i < (int)CData_HeroCheats_Element.emAttr.EA_End; i++)
+        int[] heroPro = new int[(int)CData_Hero_Element.emAttr.emAttr_Max];
+        for (int i = 0; i < (int)CData_HeroCheats_Element.emAttr.emAttr_Max; i++)
         {
             if (cheatsInfo.m_EnumAttr[i] != 0)
             {

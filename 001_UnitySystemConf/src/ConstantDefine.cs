@@ -7,6 +7,7 @@ public enum MonsterBeHurtType {
     type3 = 3,//滑行结束
     type4 = 4,//跳
     type5 = 5,//词条跳字落点
+    stateImmunity = 6,//只受1点伤害
 }
 
 

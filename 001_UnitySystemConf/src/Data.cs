@@ -92,6 +92,9 @@ public enum HurtType
     multiple,//多击
     one,//单击
     normal,//普通的
+    GROUND,//地面技
+    REMOTE,//远程技
+    HAND,//近程技
 }
 /// <summary>
 /// 吃经验类型

@@ -186,7 +186,7 @@ public class EctypeCondition
                 case (int)EctypeConditionType.MustSelHeroMenh://所需必须武将宿命
                     rec = checkCon_MustSelHeroMenh(condel.m_Param1, condel.m_Param2, selected, checksel);
                     break;
-                case (int)EctypeConditionType.MustHasFightCount://拥有武将数量
+                case (int)EctypeConditionType.MustSelCount://拥有武将数量
                     rec = checkCon_MustSelCount(condel.m_Param1, selected, checksel);
                     break;
                 // Battle-only condition types are ignored here and leave rec unchanged at ECChkOk.
@@ -205,7 +205,7 @@ public class EctypeCondition
     }
     #endregion
     #region 战斗前后
-    public static UnityBattle.BetterMain s_bm = null;
+    public static BetterMain s_bm = null;
     #region 战斗过程中数据
     public static ushort s_MaxActSklCount = UInt16.MaxValue;//最大允许释放主技能数量
     public static ushort s_ActSklCastCount = 0;//主技能施放数量
@@ -340,7 +340,7 @@ public class EctypeCondition
                     s_MaxActSklCount = (UInt16)condel.m_Param1;
                     bfound = true;
                     break;
-                case (int)EctypeConditionType.DeathMonster:
+                case (int)EctypeConditionType.MonsMustDeadInMSec:
                     s_DeadMonsID = (UInt32)(condel.m_Param1);
                     s_SecFromBeginBattle = (UInt32)condel.m_Param2;
                     bfound = true;
@@ -411,7 +411,7 @@ public class EctypeCondition
 
             // This runs for every condition, even one the switch skipped, so a goal type with no
             // case still has to be reached before IsAllGoalReached returns true.
-            if (condel.m_ConditionType >= (int)EctypeConditionType.GoalCondBegin && condel.m_ConditionType < (int)EctypeConditionType.MaxIdx)
+            if (condel.m_ConditionType >= (int)EctypeConditionType.GoalCondBegin && condel.m_ConditionType < (int)EctypeConditionType.GoalCondEnd)
             {
                 // Same 101 offset as GoalCondBegin; any goal type listed for the stage starts
                 // unreached, including ones not shown on screen.
@@ -442,10 +442,10 @@ public class EctypeCondition
     /// One flag per goal condition type, indexed by type minus GoalCondBegin; initBattleCond sets
     /// all to true, so only goals listed for this stage start false and must be reached.
     /// </summary>
-    private static bool[] s_IsCondReached = new bool[(int)(EctypeConditionType.MaxIdx-(byte)(EctypeConditionType.GoalCondBegin))];
+    private static bool[] s_IsCondReached = new bool[(int)(EctypeConditionType.GoalCondEnd-(byte)(EctypeConditionType.GoalCondBegin))];
     private static bool isCondIgnore(byte econd)
     {
-        if (econd >= (byte)EctypeConditionType.GoalCondBegin && econd < (byte)EctypeConditionType.MaxIdx)
+        if (econd >= (byte)EctypeConditionType.GoalCondBegin && econd < (byte)EctypeConditionType.GoalCondEnd)
         {
             return false;
         }
@@ -914,7 +914,7 @@ public class EctypeCondition
         if (s_bm == null || ectypeconds == null)
             return true;
 
-        if ((int)condt < (int)EctypeConditionType.StarConditionBegin || (int)condt >= (int)EctypeConditionType.StarConditionMax)
+        if ((int)condt < (int)EctypeConditionType.StarConditionBegin || (int)condt >= (int)EctypeConditionType.StarConditionEnd)
             return true;
 
         if (ectypeconds.Length < 1)

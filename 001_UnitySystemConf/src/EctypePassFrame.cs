@@ -243,7 +243,7 @@ class EctypePassFrame : UIBasePanel
         DeActive();
         Mgr.Prop.WorldMap.SetPassID(PassID);
 
-        if (SdkConector.g_useAndroidAndIos && SdkConector.GetAdustState((int)SdkConector.AdjustToken.JianZhangPassEnd).Equals("0"))
+        if (SdkConector.g_useAndroidAndIos && SdkConector.GetAdustState(9).Equals("0"))
         {
             CData_EctypeCfg_Element temp = CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(PassID);
             if (UnitySystemConf.SystemData.m_ucNowOrdinaryMapID == 1 && temp.m_index == 9 && UnitySystemConf.SystemData.m_ucNowOrdinaryEctypeIndex == 8)
@@ -252,7 +252,7 @@ class EctypePassFrame : UIBasePanel
 
                 SdkConector.SdkAdjustKeyEvent(SdkConector.adjustToken9);
 
-                SdkConector.SetAdustState((int)SdkConector.AdjustToken.JianZhangPassEnd, "1");
+                SdkConector.SetAdustState(9, "1");
             }
         }
         
@@ -285,7 +285,7 @@ class EctypePassFrame : UIBasePanel
 
         EctypeCondCheckRes res = EctypeCondition.checkCon_Enter(conditions);
 
-        if (res != EctypeCondCheckRes.EctypeCond_Pass)
+        if (res != EctypeCondCheckRes.ECChkOk)
         {
             if (!string.IsNullOrEmpty(EctypeCondition.s_ErrMsg))
             {

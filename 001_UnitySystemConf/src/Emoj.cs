@@ -9,7 +9,7 @@ class Emoj : UIBasePanel
     private float m_XGap = 45;
     private float m_YGap = 45;
     System.Collections.Generic.Dictionary<GameObject,int> m_dicEmojButton = new System.Collections.Generic.Dictionary<GameObject,int>();
-    public Emoj(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.UI_LEVEL_NORMAL)
+    public Emoj(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
         : base(id, resName, impower) { }
 
     

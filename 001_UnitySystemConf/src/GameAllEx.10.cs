@@ -357,7 +357,7 @@ public partial class GameAllEx : GameBaseAll
 		S2CMsgResSevenDay.RetType la_RetType = (S2CMsgResSevenDay.RetType)pack.m_ucResult;
 		switch (la_RetType)
 		{
-			case S2CMsgResSevenDay.RetType.eR_Success:
+			case S2CMsgResSevenDay.RetType.Ret_Success:
 				{
 					// Only a success result sets the seven-day flag, and other results are
 					// silently ignored.

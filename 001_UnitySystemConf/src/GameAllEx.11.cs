@@ -306,10 +306,6 @@ public partial class GameAllEx : GameBaseAll
         Mgr.UI.DeActive(FrameID.FRAME_CHATMININEW);
         switch (type)
         {
-            case SceneType.splashScreen:
-                break;
-            case SceneType.logo:
-                break;
             case SceneType.CreatPlayer:
                 Mgr.UI.GetPanel<LoginServer>(FrameID.FRAME_LOGINSERVER).Close();
                 Mgr.UI.Active(FrameID.FRAME_CREATEPLAYER, null, true);

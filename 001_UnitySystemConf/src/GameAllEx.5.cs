@@ -25,7 +25,7 @@ public partial class GameAllEx : UnitySystemConf.GameBaseAll
         CSMsgResponseActivityReward stRes = (CSMsgResponseActivityReward)PackUtil.Unpack(typeof(CSMsgResponseActivityReward), stPacket);
         switch ((CSMsgRequestActivityReward.eActivityRewardType)stRes.m_ucType)
         {
-            case CSMsgRequestActivityReward.eActivityRewardType.eART_MonthCard:
+            case CSMsgRequestActivityReward.eActivityRewardType.eART_Card:
                 // The month-card index from the server must be a key in the charge info. Unknown
                 // indexes are ignored without any change.
                 if (SystemData.m_DicChargeInfo.ContainsKey(stRes.m_ucIndex))

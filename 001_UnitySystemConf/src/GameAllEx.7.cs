@@ -654,7 +654,7 @@ public partial class GameAllEx:GameBaseAll
         if (msg.m_usResultID == 0)
         {
             //对方是否拉黑了自己
-            if (CreatePlayerChat.GetInstance().IsLaHei(msg.m_uiDstAccID) && msg.m_ucType != (int)ChatInfoType.CHTP_PRIVATECHANNEL)
+            if (CreatePlayerChat.GetInstance().IsLaHei(msg.m_uiDstAccID) && msg.m_ucType != (int)ChatInfoType.PrivateChat)
             {
                 return;
             }
@@ -676,7 +676,7 @@ public partial class GameAllEx:GameBaseAll
             info.m_Time = System.DateTime.Now.ToString("HH:mm");
             // For private chat, the whisper template gets the chat partner's name in placeholder
             // {0}.
-            if (msg.m_ucType == (int)ChatInfoType.CHTP_PRIVATECHANNEL)
+            if (msg.m_ucType == (int)ChatInfoType.PrivateChat)
             {
                 //...正在聊天界面显示时的格式显示
                 string cplp = CreatePlayerChat.GetInstance().GetPrivateChatPlayerName();
@@ -745,7 +745,7 @@ public partial class GameAllEx:GameBaseAll
 
             //添加到聊天记录里
             CreatePlayerChat chatPanel = Mgr.UI.GetPanel<CreatePlayerChat>(FrameID.FRAME_CREATEPLAERCHAT);
-            if (msg.m_ucType == (int)ChatInfoType.CHTP_PRIVATECHANNEL)
+            if (msg.m_ucType == (int)ChatInfoType.PrivateChat)
             {
                 CData_AttributeName_Element attributeName = DataHelper.GetValue_ByIndex_AttributeName("chatWhisperFrom");
                 if (!attributeName.GetError())
@@ -835,7 +835,7 @@ public partial class GameAllEx:GameBaseAll
                     CreatePlayerChat.GetInstance().AddChatMsg(info, CreatePlayerChat.ChatOwner.OtherPeopleChat, CreatePlayerChat.ChatType.PrivateChat);
                 }
             }
-            else if (msg.m_ucType == (int)ChatInfoType.CHTP_GROUPCHANNEL)
+            else if (msg.m_ucType == (int)ChatInfoType.Armychat)
             {//军团聊天
                 if (!SystemData.m_lArmyChatInfo.m_ChatMsg.Contains(info))
                 {

@@ -9,6 +9,7 @@ using UnitySystemConf;
 using UnityEngine.Advertisements;
 using AppNativeSupport;
 using System;
+using Same;
 
 public partial class GameAllEx : GameBaseAll
 {
@@ -653,7 +654,7 @@ public partial class GameAllEx : GameBaseAll
         bool isBattle = UISceneLoading.Instance.m_SceneType == SceneType.battle || UISceneLoading.Instance.m_SceneType == SceneType.initBattle
             || UISceneLoading.Instance.m_SceneType == SceneType.CreatPlayer || UISceneLoading.Instance.m_SceneType == SceneType.login;
 
-        if (enMoneyID == MoneyID.Money_ID_NULL || isBattle )
+        if (enMoneyID == MoneyID.Money_ID_None || isBattle )
         {
             return;
         }

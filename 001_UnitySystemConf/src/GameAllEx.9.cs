@@ -20,11 +20,11 @@ public partial class GameAllEx : GameBaseAll
                 SystemData.m_heroInfos[stData.m_ucHeroID].m_heroExp = (int)uiTempData;
                 {
                     int iLevel = SystemData.m_heroInfos[stData.m_ucHeroID].m_heroLevel;
-                    CData_Exp_Element cee = CData_Exp.GetInstance().GetValue_BytypeAndLevel((int)CData_Exp.Enum_Exptype.Hero, iLevel);
+                    CData_Exp_Element cee = CData_Exp.GetInstance().GetValue_BytypeAndLevel(2, iLevel);
                     while (uiTempData >= cee.m_NeedExp)
                     {
                         iLevel++;
-                        cee = CData_Exp.GetInstance().GetValue_BytypeAndLevel((int)CData_Exp.Enum_Exptype.Hero, iLevel);
+                        cee = CData_Exp.GetInstance().GetValue_BytypeAndLevel(2, iLevel);
                         if (cee.GetError())
                             break;
                     }
@@ -53,11 +53,11 @@ public partial class GameAllEx : GameBaseAll
                     int iLevel = SystemData.m_ucLevel;
                     bool bLvChange = false;
 
-                    CData_Exp_Element cee = CData_Exp.GetInstance().GetValue_BytypeAndLevel((int)CData_Exp.Enum_Exptype.Player, iLevel);
+                    CData_Exp_Element cee = CData_Exp.GetInstance().GetValue_BytypeAndLevel(1, iLevel);
                     while (uiTempData >= cee.m_NeedExp)
                     {
                         iLevel++;
-                        cee = CData_Exp.GetInstance().GetValue_BytypeAndLevel((int)CData_Exp.Enum_Exptype.Player, iLevel);
+                        cee = CData_Exp.GetInstance().GetValue_BytypeAndLevel(1, iLevel);
                         if (cee.GetError())
                             break;
                     }
@@ -407,7 +407,7 @@ public partial class GameAllEx : GameBaseAll
         CPVPRankAct.Instance().freshClearTimeUI();
         SystemData.m_CurEnemyRank = stRet.m_usRank;
         CPVPRankAct.Instance().ChangeMyRank(SystemData.m_PVPWin, stRet.m_usRank);
-        CPVPEnter.Instance().SendGetPVPMsg((int)CPVPEnter.emGetPVPInfoType.ByRank, 0);
+        CPVPEnter.Instance().SendGetPVPMsg(3, 0);
 
         //更新玩家防守信息
 

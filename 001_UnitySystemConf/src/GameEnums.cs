@@ -90,13 +90,6 @@ public enum EctypeChapterID
     Chapter3 = 3,
 }
 
-public enum EctypeCondCheckRes
-{
-    ECChkOk = 0,
-    ECChkHeroOwer = 1,
-    ECChkSel = 2,
-}
-
 /// <summary>
 /// Each group is bounded by a Begin marker that shares its value with the group's first member and
 /// an End marker one past its last member. A range check is Begin &lt;= x &lt; End. Example: limit

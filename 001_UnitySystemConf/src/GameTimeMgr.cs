@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 
-public delegate void TimecallBack(object time);
-public delegate void TimeOverCallBack(object time);
 
 /// <summary>
 /// Frame-driven timer manager. Countdown timers (needTime &gt; 0) tick by frame time; deadline

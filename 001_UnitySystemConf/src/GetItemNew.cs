@@ -11,7 +11,7 @@ class GetItemNew : UIBasePanel
     private float m_curDelayTm = 0;
     private float m_delay = 0.2F;
 	
-	public GetItemNew(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.PRIO1)
+	public GetItemNew(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
 	: base(id, resName, impower)
 	{
 	}

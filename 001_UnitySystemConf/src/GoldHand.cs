@@ -403,7 +403,7 @@ class GoldHand : UIBasePanel
         S2CMsgUseHandGoldRet.RetType ret = (S2CMsgUseHandGoldRet.RetType)temp.m_ucRet;
         switch (ret)
         {
-            case S2CMsgUseHandGoldRet.RetType.RET_OK:
+            case S2CMsgUseHandGoldRet.RetType.Ret_Success:
                 {
 
                     if (temp.m_ucUseTyp == 0)

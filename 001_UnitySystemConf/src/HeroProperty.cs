@@ -110,7 +110,9 @@ public enum MonsterType
 {
     Normal = 0,//普通
     Mini = 1,//小怪
-    Boss = 2//Boss
+    Boss = 2,//Boss
+    RemoteBoss = 3,//远程Boss
+    Summon = 4,//召唤物
 }
 
 //自定义的精神属性枚举类型

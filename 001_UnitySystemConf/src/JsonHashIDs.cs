@@ -81,4 +81,11 @@ class JsonHashIDs
 	public static readonly string ArcSdkAdjustKey = "AdjustKey";
 	public static readonly string VerifyReceipt = "VerifyReceipt";
 	public static readonly string FriendChat = "FriendChat";
+
+	//服务器推荐标志位(ser_recommend)
+	public enum RecommendType
+	{
+		Recom_HaveHouse = 1,	//新服推荐
+		Recom_Maintenance = 2,	//维护中
+	}
 }

@@ -32,7 +32,7 @@ public class MonsterHpBar
     public void InitShow(HeroProperty target)
     {
         //新手教程没有血条..
-        if (Hades.SystemGlobal.s_BattleType == BattleType.BaType_TUTORIAL)
+        if (SystemGlobal.s_BattleType == BattleType.BaType_TUTORIAL)
         {
             return;
         }
@@ -301,7 +301,7 @@ public class HpBarShow : MonoBehaviour
                 mosterLv = monsterAttr.m_Level;
 
                 //type 为BOSS的设置名字
-                if (monsterAttr.m_MonsterType == (int)MonsterType.BOSS)
+                if (monsterAttr.m_MonsterType == (int)MonsterType.Boss)
                 {
                     showName = m_target.heroName;
                 }

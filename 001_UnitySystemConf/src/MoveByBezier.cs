@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public delegate void OnBezierMoveEnd(GameObject obj);
 
 /*
  * 当作单件使用

@@ -319,7 +319,7 @@ public class MusicPlayer : MonoBehaviour
         }
         // Shared assets are released only outside battle. During battle the clip asset stays
         // loaded.
-        if ((int)SystemGlobal.s_BattleType == (int)SystemGlobal.BattleType.NoBattle)
+        if (UISceneLoading.Instance.m_SceneType != SceneType.battle)
         {
             Game.ResourceManager.Instance.UnLoadGeneralArtRes(m_musicName);
         }

@@ -25,7 +25,7 @@ class OpenStarReward : UIBasePanel
 
     private GameObject effObj;
 
-    public OpenStarReward(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.LAYER_ZERO)
+    public OpenStarReward(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
         :base(id, resName, impower)
     {
 

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using UnitySystemConf.SystemData;
+using static UnitySystemConf.SystemData;
 
 public class OtherHeroProperty
 {

@@ -871,8 +871,8 @@ internal class PlayerHead : UIBasePanel
 	{
 		// Only guest and test accounts may bind. For any other type the button is hidden and
 		// nothing is sent.
-		if(	SdkConector.eAccountType.eAccount_Guest!=SdkConector.g_AccountType	&& 
-			SdkConector.eAccountType.eAccount_Test!=SdkConector.g_AccountType)
+		if(	eAccountType.eAccount_Guest!=SdkConector.g_AccountType	&& 
+			eAccountType.eAccount_Test!=SdkConector.g_AccountType)
 		{
 			m_PlayerHeadInfo.m_Button_BindingFB.SetActive(false);
 			return;
@@ -905,12 +905,12 @@ internal class PlayerHead : UIBasePanel
 		if(null!=m_PlayerHeadInfo.m_Button_BindingFB)
 		{
 			// Other account types show neither the bind button nor the completed label.
-			m_PlayerHeadInfo.m_Button_BindingFB.SetActive(SdkConector.eAccountType.eAccount_Guest == SdkConector.g_AccountType
-				||SdkConector.eAccountType.eAccount_Test == SdkConector.g_AccountType);
+			m_PlayerHeadInfo.m_Button_BindingFB.SetActive(eAccountType.eAccount_Guest == SdkConector.g_AccountType
+				||eAccountType.eAccount_Test == SdkConector.g_AccountType);
 		}
 		if(null!=m_PlayerHeadInfo.m_Label_BindingComplete)
 		{
-			m_PlayerHeadInfo.m_Label_BindingComplete.gameObject.SetActive(SdkConector.eAccountType.eAccount_3rdPlat == SdkConector.g_AccountType);
+			m_PlayerHeadInfo.m_Label_BindingComplete.gameObject.SetActive(eAccountType.eAccount_3rdPlat == SdkConector.g_AccountType);
 		}
 	}
 

@@ -160,7 +160,7 @@ public class SceneLoadingShow : MonoBehaviour
     {        
         SceneType sceneType = UISceneLoading.Instance.m_PreSceneType;
         // Bundles for these scene types are kept loaded for reuse.
-        if(sceneType == SceneType.mainCity ||  sceneType == SceneType.map || sceneType == SceneType.BarScene || sceneType == SceneType.LocalPVP)
+        if(sceneType == SceneType.mainCity ||  sceneType == SceneType.map || sceneType == SceneType.BarScene || sceneType == SceneType.ShopScene)
         {
             return;
         }

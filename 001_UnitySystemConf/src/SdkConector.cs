@@ -169,7 +169,7 @@ public class SdkConector : MonoBehaviour
 
             // Resets the loading scene type when it is still game, so the login scene load is not
             // treated as a game scene load.
-            if (UISceneLoading.Instance.m_SceneType == SceneType.game)
+            if (UISceneLoading.Instance.m_SceneType == SceneType.mainCity)
             {
                 UISceneLoading.Instance.m_SceneType = SceneType.none;
             }
@@ -290,7 +290,7 @@ public class SdkConector : MonoBehaviour
             AppInvoker.CallServer(1003, objs);
 
 
-            if (UISceneLoading.Instance.m_SceneType == SceneType.game)
+            if (UISceneLoading.Instance.m_SceneType == SceneType.mainCity)
             {
                 UISceneLoading.Instance.m_SceneType = SceneType.none;
             }

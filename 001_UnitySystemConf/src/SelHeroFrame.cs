@@ -1625,7 +1625,7 @@ class SelHeroFrame : UIBasePanel
             }
 
             EctypeCondCheckRes nRes = EctypeCondition.checkCon_Enter(element.m_Condition, arrHeros, true);
-            if (nRes != EctypeCondCheckRes.CCR_NONE)
+            if (nRes != EctypeCondCheckRes.ECChkOk)
             {
                 if (!string.IsNullOrEmpty(EctypeCondition.s_ErrMsg))
                 {

@@ -30,7 +30,7 @@ internal class ShowHeroExpList : UIBasePanel
     List<int> _endBar = new List<int>();
     List<GameObject> _effectObj = new List<GameObject>();
 
-    public ShowHeroExpList(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Normal)
+    public ShowHeroExpList(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
         : base(id, resName, impower)
     {
 

@@ -52,7 +52,7 @@ public class StateController : MonoBehaviour
             // nor marks the meter full.
             m_PlayerRage = value;
 
-            UIInfo info = UIBattleMain.Instance().m_UIInfo;
+            UI_BattleUIMainUI info = UIBattleMain.Instance().m_UIInfo;
             if (info != null )
             {
                 // Example: 700 / 1000 gives a fill of 0.7; 1150 / 1000 is at least 1, so the value

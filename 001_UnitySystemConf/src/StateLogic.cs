@@ -1014,22 +1014,22 @@ public class StateLogic
                     break;
                 case MonsterBeHurtType.type2:
                     //被击，能伤型，类型二：免疫空中技
-                    if (curStateAcc.m_effectInfo.m_HurtType != (int)HurtType.GROUND && curStateAcc.m_effectInfo.m_HurtType != (int)HurtType.NO)
+                    if (curStateAcc.m_effectInfo.m_HurtType != (int)HurtType.GROUND && curStateAcc.m_effectInfo.m_HurtType != (int)HurtType.none)
                         return false;
                     break;
                 case MonsterBeHurtType.type3:
                     //被击，能伤型，地面型怪物，类型三：免疫远程技
-                    if (curStateAcc.m_effectInfo.m_HurtType != (int)HurtType.REMOTE && curStateAcc.m_effectInfo.m_HurtType != (int)HurtType.NO)
+                    if (curStateAcc.m_effectInfo.m_HurtType != (int)HurtType.REMOTE && curStateAcc.m_effectInfo.m_HurtType != (int)HurtType.none)
                         return false;
                     break;
                 case MonsterBeHurtType.type4:
                     //被击，能伤型，地面型怪物，类型四：免疫近程技
-                    if (curStateAcc.m_effectInfo.m_HurtType != (int)HurtType.HAND && curStateAcc.m_effectInfo.m_HurtType != (int)HurtType.NO)
+                    if (curStateAcc.m_effectInfo.m_HurtType != (int)HurtType.HAND && curStateAcc.m_effectInfo.m_HurtType != (int)HurtType.none)
                         return false;
                     break;
                 case MonsterBeHurtType.type5:
                     //被击，能伤型，地面型怪物，类型五：免疫远程与近程技
-                    if (curStateAcc.m_effectInfo.m_HurtType != (int)HurtType.SINGLESHOT && curStateAcc.m_effectInfo.m_HurtType != (int)HurtType.NO)
+                    if (curStateAcc.m_effectInfo.m_HurtType != (int)HurtType.one && curStateAcc.m_effectInfo.m_HurtType != (int)HurtType.none)
                         return false;
                     break;
                 default:
@@ -1913,7 +1913,7 @@ public class StateLogic
                 }
 
                 // Remote bosses never have canotMoving cleared here.
-                if (curStateAcc.enemy.monsterType != (int)MonsterType.MT_REMOTE_BOSS
+                if (curStateAcc.enemy.monsterType != (int)MonsterType.RemoteBoss
                         && !rs.specials.ContainsKey((int)Enum_Special.dizziness)
                         && !rs.specials.ContainsKey((int)Enum_Special.frozen)
                         && !rs.specials.ContainsKey((int)Enum_Special.knockout)

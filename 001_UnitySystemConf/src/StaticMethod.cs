@@ -1323,14 +1323,12 @@ public class StaticMethod : MonoBehaviour {
         DateTime sevTime = CTools.Instance().TransTimeToServerZone((int)CTools.Instance().GetSeverTime());
         switch (nShopID)
         {
-            case (int)CShopMgr.enShopType.ST_HeroSoulPoint: //将魂商店，分早中晚关闭三种情况
-            case (int)CShopMgr.enShopType.ST_PVPMedal:      //竞技商店
-            case (int)CShopMgr.enShopType.ST_PowerPoint:    //战力商店
-            case (int)CShopMgr.enShopType.ST_UnionPoint:    //军团商店
-            case (int)CShopMgr.enShopType.ST_PVPARMS:       //军备商店
-            case (int)CShopMgr.enShopType.ST_NIGHTMARE:     //噩梦商店
-            case (int)CShopMgr.enShopType.ST_Union3V3:      //3v3军备商店
-            case (int)CShopMgr.enShopType.ST_Grave:         //墓碑商店
+            case 4:     //英雄试炼商店，分早中晚关闭三种情况
+            case 3:     //功勋商店
+            case 6:     //狩魔商店
+            case 8:     //军团商店
+            case 7:     //功能强化3
+            case 5:     //死亡之塔商店
                 {
                     // The value is stored as DDHH, for example the 5th at 14:00 is "0514".
                     // ShopRefFlag splits it back into day = /100 and hour = %100. "-1" means there
@@ -1366,11 +1364,9 @@ public class StaticMethod : MonoBehaviour {
         }
         switch (nShopID)
         {
-            case (int)CShopMgr.enShopType.ST_HeroSoulPoint:
-            case (int)CShopMgr.enShopType.ST_PVPARMS:
-            case (int)CShopMgr.enShopType.ST_NIGHTMARE:
-            case (int)CShopMgr.enShopType.ST_Union3V3:      //3v3军备商店
-            case (int)CShopMgr.enShopType.ST_Grave:         //墓碑商店
+            case 4:
+            case 7:
+            case 5:
                 {//分早中晚关闭三种情况
                     int timestamp = 0;
                     for (int i = 0; i < ShopCfg.m_Time.Length; i++)
@@ -1406,8 +1402,8 @@ public class StaticMethod : MonoBehaviour {
                 }
                 break;
 
-            case (int)CShopMgr.enShopType.ST_PowerPoint:
-            case (int)CShopMgr.enShopType.ST_UnionPoint:
+            case 6:
+            case 8:
                 {
                     int nOpenTime = ShopCfg.m_Time[0];
                     int nDay = nRecord / 100;

@@ -44,7 +44,7 @@ class SweepInfo : UIBasePanel
     /// </summary>
     private bool bFirstInit = true;                      //第一次初始化？
 
-    public SweepInfo(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Null)
+    public SweepInfo(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
         : base(id, resName, impower)
     {
 

@@ -59,7 +59,7 @@ internal class UIEmailPanel : UIBasePanel
             this.m_bIsNeedReq = value;
         }
     }
-    public UIEmailPanel(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.PRIOR_FRAME)
+    public UIEmailPanel(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
         : base(id, resName, impower)
     {
     }

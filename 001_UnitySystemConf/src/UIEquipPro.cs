@@ -1,4 +1,5 @@
 using UnityEngine;
+using Same;
 
 public class UIEquipPro : MonoBehaviour 
 {

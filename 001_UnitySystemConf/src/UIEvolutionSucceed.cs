@@ -306,35 +306,35 @@ class UIEvolutionSucceed : UIBasePanel
             // pair comes first. The percent resists are paired the same way as "BothDefPer".
             if (showdic.ContainsKey(i) == false)
             {
-                if (i == (int)CData_HeroQuality_Element.emAttr.MagicResist)
+                if (i == (int)CData_HeroQuality_Element.emAttr.EA_DarkDef)
                 {
                     //如果显示了物免,不显示装甲,反之亦然
-                    if (showdic.ContainsKey((int)CData_HeroQuality_Element.emAttr.ArmorDef))
+                    if (showdic.ContainsKey((int)CData_HeroQuality_Element.emAttr.EA_LightDef))
                     {
                         continue;
                     }
                     string_AttributeName = "BothDef";
                 }
-                if (i == (int)CData_HeroQuality_Element.emAttr.ArmorDef)
+                if (i == (int)CData_HeroQuality_Element.emAttr.EA_LightDef)
                 {
-                    if (showdic.ContainsKey((int)CData_HeroQuality_Element.emAttr.MagicResist))
+                    if (showdic.ContainsKey((int)CData_HeroQuality_Element.emAttr.EA_DarkDef))
                     {
                         continue;
                     }
                     string_AttributeName = "BothDef";
                 }
 
-                if (i == (int)CData_HeroQuality_Element.emAttr.PhysicResistPer)
+                if (i == (int)CData_HeroQuality_Element.emAttr.EA_LightDefPer)
                 {
-                    if (showdic.ContainsKey((int)CData_HeroQuality_Element.emAttr.MagicResistPer))
+                    if (showdic.ContainsKey((int)CData_HeroQuality_Element.emAttr.EA_DarkDefPer))
                     {
                         continue;
                     }
                     string_AttributeName = "BothDefPer";
                 }
-                if (i == (int)CData_HeroQuality_Element.emAttr.MagicResistPer)
+                if (i == (int)CData_HeroQuality_Element.emAttr.EA_DarkDefPer)
                 {
-                    if (showdic.ContainsKey((int)CData_HeroQuality_Element.emAttr.PhysicResistPer))
+                    if (showdic.ContainsKey((int)CData_HeroQuality_Element.emAttr.EA_LightDefPer))
                     {
                         continue;
                     }
@@ -345,8 +345,8 @@ class UIEvolutionSucceed : UIBasePanel
                 showdic.Add(i, add_attr);
             }
             #endregion
-            if (i == (int)CData_HeroQuality_Element.emAttr.MagicAtkPercent || i == (int)CData_HeroQuality_Element.emAttr.MagicResistPer
-                   || i == (int)CData_HeroQuality_Element.emAttr.PhysicAtkPercent || i == (int)CData_HeroQuality_Element.emAttr.PhysicResistPer)
+            if (i == (int)CData_HeroQuality_Element.emAttr.EA_HpPer || i == (int)CData_HeroQuality_Element.emAttr.EA_DarkDefPer
+                   || i == (int)CData_HeroQuality_Element.emAttr.EA_AttPer || i == (int)CData_HeroQuality_Element.emAttr.EA_LightDefPer)
             {
                 attColor = "[f9dc3e]";
                 // Percent attributes are stored ×10. For example, a raw value of 25 displays as

@@ -275,7 +275,7 @@ class UIHeroCard : UIBasePanel
         // camera renders the whole model.
         for (int i = 0; i < tr.Length; ++i)
         {
-            tr[i].gameObject.layer = (int)StaticMethod.LayerType.UIShow;
+            tr[i].gameObject.layer = (int)GameLayer.GameUI;
         }
 
         go.transform.rotation = Quaternion.Euler(modelRotateV3);

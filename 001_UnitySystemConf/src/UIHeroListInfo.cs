@@ -526,7 +526,7 @@ public class UIHeroListInfo : MonoBehaviour
         c2smsgcallhero_req.m_ucHeroID = (byte)m_heroID;
 
         object[] args = new object[] { c2smsgcallhero_req };
-        AppInvoker.CallServer((ushort)Mgr.EMsgDefine.DefMsgCallHero_Req, args);
+        AppInvoker.CallServer((ushort)MessageKind.ID_C2S_CALLHERO, args);
     }
 
     /// <summary>

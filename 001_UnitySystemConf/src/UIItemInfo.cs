@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Same;
 
 /// <summary>
 /// 物品信息界面

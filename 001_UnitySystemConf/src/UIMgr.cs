@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using AppGame;
+using Same;
 
 /// <summary>
 /// Central registry for UI frames: each FrameID maps to one frame object created at init, and

@@ -51,7 +51,7 @@ class UIPreLoading : BaseFrame
     void resLoadProcessCallBack(string strType, string strLoad)
     {
         // Asset-load names are shown only before any scene or during the login scene.
-        if (UISceneLoading.Instance.m_SceneType == SceneType.none || UISceneLoading.Instance.m_SceneType == SceneType.loginScene)
+        if (UISceneLoading.Instance.m_SceneType == SceneType.none || UISceneLoading.Instance.m_SceneType == SceneType.login)
         {
             Instance.LoadProcessInfo(strType, strLoad);
         }

@@ -426,7 +426,7 @@ internal class UIShop : UIBasePanel
                         tshopItemUI.m_Label_SaleNum.text = tTemp.ToString().Substring(0, 1); //表示折扣
 
                     tshopItemUI.m_Label_Sale.gameObject.SetActive(false);
-                    if (CLanguage.m_CurLanguageID == (int)(CLanguage.LanguageType.Eit_Kr))	// 当前为韩语，进行特殊处理
+                    if (CLanguage.m_CurLanguageID == 6)	// 当前为韩语，进行特殊处理
                     {
                         tshopItemUI.m_Label_Sale.gameObject.SetActive(true);
                     }

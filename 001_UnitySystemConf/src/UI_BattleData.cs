@@ -13,7 +13,7 @@ class UI_BattleData : UIBasePanel
 	private List<GameObject> roleList = new List<GameObject>();
 	private List<GameObject> enemyList = new List<GameObject>();
 
-	public UI_BattleData (FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.eUIprio_Tips) : base(id, resName, impower)
+	public UI_BattleData (FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default) : base(id, resName, impower)
 	{
 	}
 

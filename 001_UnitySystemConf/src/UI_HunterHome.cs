@@ -734,7 +734,7 @@ class UI_HunterHome : UIBasePanel
     {
         Mgr.UI.GetPanel<UIShop>(FrameID.FRAME_SHOP).m_curSelSource = UIShop.ShopSource.HunterShop;
         Mgr.UI.Active(FrameID.FRAME_SHOP, null, true);
-        Mgr.UI.GetPanel<CShopMgr>(FrameID.FRAME_SHOPMGR).ShowRed((int)CShopMgr.ShopType.RedShop, true);
+        Mgr.UI.GetPanel<CShopMgr>(FrameID.FRAME_SHOPMGR).ShowRed(6, true);
     }
 
     /// <summary>

@@ -322,6 +322,17 @@ namespace UnitySystemConf
             public uint uiEctypeID;
         }
         public static List<DarkHunt> m_vecDarkHunt = new List<DarkHunt>();
+        //暗黑秘典槽位
+        public enum EDarkHunt
+        {
+            EDH_DARKHUNT_PLUNDER,       //挑战
+            EDH_DARKHUNT_DEVOUR,        //洗劫
+            EDH_DARKHUNT_HARD1,         //困难
+            EDH_DARKHUNT_HARD2,
+            EDH_DARKHUNT_NIGHTMARE1,    //噩梦
+            EDH_DARKHUNT_NIGHTMARE2,
+            EDH_MAX,
+        }
         //发转盘卡片调用
         public struct ItemShowInfo
         {

@@ -276,13 +276,13 @@ namespace UnitySystemConf
                             // Login responses and logout messages always update the session id and
                             // dialog id that SendData stamps into outgoing headers, and they are
                             // always queued.
-                            if ((stPackHead.uType == (ushort)MessageKind.USER_LOGIN_RES) ||
-                                 (stPackHead.uType == (ushort)MessageKind.LOGOUT_CS))
+                            if ((stPackHead.uType == (ushort)MessageKind.ID_S2C_RESPONSELOGIN) ||
+                                 (stPackHead.uType == (ushort)MessageKind.ID_S2C_RESPONSELOGOUT))
                             {
                                 SystemData.uID = stPackHead.uID;
                                 SystemData.shDialogID = stPackHead.shDialogID;
 
-                                if (stPackHead.uType == (ushort)MessageKind.USER_LOGIN_RES)
+                                if (stPackHead.uType == (ushort)MessageKind.ID_S2C_RESPONSELOGIN)
                                 {
                                     SystemData.g_bIsBigLoginOk = true;
                                 }
@@ -295,8 +295,8 @@ namespace UnitySystemConf
                                 }
 
                             }
-                            else if (SystemData.g_bIsBigLoginOk || (stPackHead.uType == (ushort)MessageKind.USER_GET_ACTIVITY_STEP_REQ) ||
-                                 (stPackHead.uType == (ushort)MessageKind.LOGIN_OFF_CS)) //大登录成功才接受消息 或者是获取引导包
+                            else if (SystemData.g_bIsBigLoginOk || (stPackHead.uType == (ushort)MessageKind.ID_S2C_RES_VERIFYSIGN) ||
+                                 (stPackHead.uType == (ushort)MessageKind.ID_S2C_NOTIFYSERVERKICK)) //大登录成功才接受消息 或者是获取引导包
                             {
                                 lock (SystemData.m_msgQueue)
                                 {
@@ -415,7 +415,7 @@ namespace UnitySystemConf
 
                 // Keep-alive and start-info sends do not clear the pending-message window; every
                 // other completed send does.
-                bool other_test = (iMsgId == (int)MessageKind.TEST_CONN_CS || iMsgId == (int)MessageKind.CLIENT_START_INFO_CS);
+                bool other_test = (iMsgId == (int)MessageKind.ID_C2S_REQUESTHELLO);
                 if (bytesSend > 0 && other_test == false)
                 {
                     CMsgCDWindow window = Mgr.UI.GetPanel<CMsgCDWindow>(FrameID.FRAME_MSGCDWINDOW);

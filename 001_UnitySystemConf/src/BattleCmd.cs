@@ -1,0 +1,16 @@
+/// <summary>
+/// Takes the server's battle answers: the begin answer is kept in SystemGlobal.m_battleAtt for the
+/// drops and the win screen; the over notice is the end of the exchange and leaves it in place for
+/// the result screen.
+/// </summary>
+class BattleCmd
+{
+    public void Begin(BattleBeginWrap battleBeginWrap)
+    {
+        SystemGlobal.m_battleAtt.m_BattleBeginWrap = battleBeginWrap;
+    }
+
+    public void Over(BattleOverWrap battleOverWrap)
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace ResMgr.Resource
+{
+    /// <summary>
+    /// Load state of a UFResourceObject.
+    /// </summary>
+    public enum Status
+    {
+        Invalid,
+        Loading,
+        Decompress,
+        Valid,
+        Failed,
+    }
+}

@@ -1,0 +1,282 @@
+// Stand-in for the Unity engine (UnityEngine): GameObject, its components, activation and the global find.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public sealed class GameObject : Object
+    {
+        /// <summary>Every live GameObject of the scene, in creation order (assets such as loaded prefabs are not in it).</summary>
+        internal static readonly List<GameObject> s_scene = new List<GameObject>();
+
+        internal readonly List<Component> m_components = new List<Component>();
+        internal bool m_activeSelf = true;
+        internal bool m_inScene;
+        internal bool m_dontDestroyOnLoad;
+        /// <summary>A blank stand-in for missing art: a missing child path or component is made on request.</summary>
+        internal bool m_placeholder;
+        readonly Transform m_transform;
+
+        public GameObject() : this("New Game Object") { }
+        public GameObject(string name) : this(name, true) { AttachToScene(); }
+
+        /// <summary>An object outside the scene (an asset or a clone under construction).</summary>
+        internal GameObject(string name, bool detached)
+        {
+            this.name = name;
+            m_transform = new Transform();
+            m_transform.gameObject = this;
+            m_components.Add(m_transform);
+        }
+
+        /// <summary>A blank asset (a missing prefab): answers unknown child paths and components by making them.</summary>
+        internal static GameObject CreatePlaceholder(string name)
+        {
+            GameObject go = new GameObject(name, true);
+            go.m_placeholder = true;
+            return go;
+        }
+
+        public Transform transform { get { return m_transform; } }
+        public GameObject gameObject { get { return this; } }
+        public string tag { get; set; } = "Untagged";
+        public int layer { get; set; }
+        public bool activeSelf { get { return m_activeSelf; } }
+        public bool activeInHierarchy
+        {
+            get { return m_activeSelf && (m_transform.m_parent == null || m_transform.m_parent.gameObject.activeInHierarchy); }
+        }
+
+        public Renderer renderer { get { return GetComponent<Renderer>(); } }
+        public Animation animation { get { return GetComponent<Animation>(); } }
+        public Camera camera { get { return GetComponent<Camera>(); } }
+        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
+        public Collider collider { get { return GetComponent<Collider>(); } }
+
+        /// <summary>Puts this tree into the scene and wakes its active behaviours.</summary>
+        internal void AttachToScene()
+        {
+            List<GameObject> tree = new List<GameObject>();
+            Collect(tree);
+            foreach (GameObject go in tree)
+            {
+                if (!go.m_inScene) { go.m_inScene = true; s_scene.Add(go); }
+            }
+            foreach (GameObject go in tree)
+            {
+                foreach (Component c in go.m_components.ToArray()) { PlayerLoop.Register(c); }
+            }
+            foreach (GameObject go in tree)
+            {
+                if (go.activeInHierarchy) { go.WakeComponents(); }
+            }
+        }
+
+        internal void Collect(List<GameObject> list)
+        {
+            list.Add(this);
+            foreach (Transform c in m_transform.m_children) { c.gameObject.Collect(list); }
+        }
+
+        void WakeComponents()
+        {
+            foreach (Component c in m_components.ToArray())
+            {
+                if (c is Behaviour b && !b.m_destroyed) { PlayerLoop.Activate(b); }
+            }
+        }
+
+        public void SetActive(bool value)
+        {
+            if (m_activeSelf == value) { return; }
+            List<GameObject> tree = new List<GameObject>();
+            Collect(tree);
+            bool[] before = new bool[tree.Count];
+            for (int i = 0; i < tree.Count; i++) { before[i] = tree[i].activeInHierarchy; }
+            m_activeSelf = value;
+            if (!m_inScene) { return; }
+            for (int i = 0; i < tree.Count; i++)
+            {
+                GameObject go = tree[i];
+                if (go.m_destroyed || before[i] == go.activeInHierarchy) { continue; }
+                foreach (Component c in go.m_components.ToArray())
+                {
+                    if (!(c is Behaviour b) || b.m_destroyed) { continue; }
+                    if (value) { PlayerLoop.Activate(b); }
+                    else { PlayerLoop.Deactivate(b); if (b is MonoBehaviour mb) { mb.StopAllCoroutines(); } }
+                }
+            }
+        }
+
+        public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+        /// <summary>Awake and OnEnable run at once on an active scene object; Start runs before its first Update.</summary>
+        public Component AddComponent(Type componentType)
+        {
+            foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
+            {
+                if (GetComponents(req.m_type).Length == 0) { AddComponent(req.m_type); }
+            }
+            Component c = (Component)Activator.CreateInstance(componentType, true);
+            c.gameObject = this;
+            m_components.Add(c);
+            if (m_inScene)
+            {
+                PlayerLoop.Register(c);
+                if (activeInHierarchy && c is Behaviour b) { PlayerLoop.Activate(b); }
+            }
+            return c;
+        }
+
+        /// <summary>By class name, searched in the loaded assemblies; null if no component class has that name.</summary>
+        public Component AddComponent(string className)
+        {
+            foreach (System.Reflection.Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type t = a.GetType(className, false);
+                if (t != null && t.IsSubclassOf(typeof(Component)) && !t.IsAbstract) { return AddComponent(t); }
+            }
+            return null;
+        }
+
+        public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
+        public Component GetComponent(Type type)
+        {
+            foreach (Component c in m_components)
+            {
+                if (!c.m_destroyed && type.IsInstanceOfType(c)) { return c; }
+            }
+            if (m_placeholder && !type.IsAbstract && type.IsSubclassOf(typeof(Component)) && type != typeof(Transform)) { return AddComponent(type); }
+            return null;
+        }
+        public Component GetComponent(string type)
+        {
+            foreach (Component c in m_components)
+            {
+                if (!c.m_destroyed && (c.GetType().Name == type || c.GetType().FullName == type)) { return c; }
+            }
+            return null;
+        }
+        public T[] GetComponents<T>() where T : Component
+        {
+            List<T> list = new List<T>();
+            foreach (Component c in m_components) { if (!c.m_destroyed && c is T t) { list.Add(t); } }
+            return list.ToArray();
+        }
+        public Component[] GetComponents(Type type)
+        {
+            List<Component> list = new List<Component>();
+            foreach (Component c in m_components) { if (!c.m_destroyed && type.IsInstanceOfType(c)) { list.Add(c); } }
+            return list.ToArray();
+        }
+
+        /// <summary>The first match on this object or an active child, depth first.</summary>
+        public T GetComponentInChildren<T>() where T : Component { return (T)GetComponentInChildren(typeof(T)); }
+        public Component GetComponentInChildren(Type type)
+        {
+            if (!activeInHierarchy) { return null; }
+            foreach (Component c in m_components) { if (!c.m_destroyed && type.IsInstanceOfType(c)) { return c; } }
+            foreach (Transform child in m_transform.m_children)
+            {
+                Component found = child.gameObject.GetComponentInChildren(type);
+                if (found != null) { return found; }
+            }
+            return null;
+        }
+        public T GetComponentInParent<T>() where T : Component
+        {
+            for (Transform t = m_transform; t != null; t = t.m_parent)
+            {
+                foreach (Component c in t.gameObject.m_components) { if (!c.m_destroyed && c is T found) { return found; } }
+            }
+            return null;
+        }
+        public T[] GetComponentsInChildren<T>() where T : Component { return GetComponentsInChildren<T>(false); }
+        public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
+        {
+            List<T> list = new List<T>();
+            CollectComponents(list, includeInactive);
+            return list.ToArray();
+        }
+        void CollectComponents<T>(List<T> list, bool includeInactive) where T : Component
+        {
+            if (!includeInactive && !activeInHierarchy) { return; }
+            foreach (Component c in m_components) { if (!c.m_destroyed && c is T t) { list.Add(t); } }
+            foreach (Transform child in m_transform.m_children) { child.gameObject.CollectComponents(list, includeInactive); }
+        }
+
+        /// <summary>Calls the named method on every MonoBehaviour of this object, with value if the method takes one argument.</summary>
+        public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
+        public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
+        public void SendMessage(string methodName, object value, SendMessageOptions options)
+        {
+            bool received = false;
+            foreach (Component c in m_components.ToArray())
+            {
+                if (c is MonoBehaviour mb && !mb.m_destroyed && PlayerLoop.Send(mb, methodName, value, value != null)) { received = true; }
+            }
+            if (!received && options == SendMessageOptions.RequireReceiver)
+            {
+                Debug.LogError("SendMessage " + methodName + " has no receiver!");
+            }
+        }
+
+        /// <summary>An active scene object by name, or by path "a/b" ("/a/b" from a root).</summary>
+        public static GameObject Find(string name)
+        {
+            bool rooted = name.StartsWith("/");
+            string path = rooted ? name.Substring(1) : name;
+            int slash = path.IndexOf('/');
+            string first = slash < 0 ? path : path.Substring(0, slash);
+            foreach (GameObject go in s_scene.ToArray())
+            {
+                if (go.m_destroyed || go.name != first || !go.activeInHierarchy || (rooted && go.m_transform.m_parent != null)) { continue; }
+                if (slash < 0) { return go; }
+                Transform t = go.m_transform.FindPath(path.Substring(slash + 1), false);
+                if (t != null && t.gameObject.activeInHierarchy) { return t.gameObject; }
+            }
+            return null;
+        }
+
+        public static GameObject FindGameObjectWithTag(string tag)
+        {
+            foreach (GameObject go in s_scene)
+            {
+                if (!go.m_destroyed && go.tag == tag && go.activeInHierarchy) { return go; }
+            }
+            return null;
+        }
+
+        internal override void DestroyNow()
+        {
+            if (m_destroyed) { return; }
+            List<GameObject> tree = new List<GameObject>();
+            Collect(tree);
+            foreach (GameObject go in tree)
+            {
+                bool active = go.activeInHierarchy;
+                foreach (Component c in go.m_components.ToArray())
+                {
+                    if (c.m_destroyed) { continue; }
+                    if (go.m_inScene && c is Behaviour b)
+                    {
+                        if (active) { PlayerLoop.Deactivate(b); }
+                        if (b.m_awoken) { PlayerLoop.Send(b, "OnDestroy", null); }
+                    }
+                }
+            }
+            m_transform.DetachFromParent();
+            foreach (GameObject go in tree)
+            {
+                go.m_destroyed = true;
+                foreach (Component c in go.m_components) { c.m_destroyed = true; }
+                if (go.m_inScene) { s_scene.Remove(go); go.m_inScene = false; }
+            }
+        }
+    }
+
+    public enum SendMessageOptions
+    {
+        RequireReceiver = 0,
+        DontRequireReceiver = 1,
+    }
+}
