@@ -208,14 +208,12 @@ public class BaseUnitAI : BaseUnitAIBase
     #region Life and death
 
     /// <summary>
-    /// Dead from the moment DeadMe accepted the death (or HP ran out), even while the body still
-    /// plays its death.
+    /// Dead from the moment the death was taken (unit_statues is UNIT_DEAD), even while the body
+    /// still plays its death; PlayerTeamAI.Revive brings a unit back by leaving that state.
     /// </summary>
     public bool isDead()
     {
-        if (unit_statues == UNIT_DEAD)
-            return true;
-        return m_Pro != null && m_Pro.curHP <= 0f && m_Pro.maxHp > 0f;
+        return unit_statues == UNIT_DEAD;
     }
 
     public bool isRealDead()
@@ -233,8 +231,7 @@ public class BaseUnitAI : BaseUnitAIBase
             return false;
         if (m_Pro != null && m_Pro.curHP > 0f && hit > 0f)
             m_Pro.curHP = 0f;
-        if (m_curSkill != null)
-            EndSkill();
+        stopSkill();
         isAttack = false;
         m_bMoving = false;
         isRunSt = 0;
@@ -744,6 +741,13 @@ public class BaseUnitAI : BaseUnitAIBase
     /// </summary>
     public void EndSkill()
     {
+        stopSkill();
+        if (!isDead())
+            switch2IdleAction();
+    }
+
+    private void stopSkill()
+    {
         m_curSkill = null;
         m_curSkillAct = 0;
         m_SkillTarget = null;
@@ -757,8 +761,6 @@ public class BaseUnitAI : BaseUnitAIBase
         DestoryEffs(effSing, false);
         DesLoopEffAtt();
         settleDeadBeChecked();
-        if (!isDead())
-            switch2IdleAction();
     }
 
     /// <summary>
@@ -1262,7 +1264,7 @@ public class BaseUnitAI : BaseUnitAIBase
     {
         if (eff == null || eff.Length == 0 || !ComFunc.isStringValued(eff[0]))
             return null;
-        GameObject prefab = Game.ResourceManager.Instance.TryGetResObj(eff[0], null, null, true, true, ResMgr.Resource.UFResUseType.Effect) as GameObject;
+        GameObject prefab = Game.ResourceManager.Instance.TryGetResObj(eff[0], null, null, true, true, ResMgr.Resource.UFResUseType.Normal) as GameObject;
         if (prefab == null)
             return null;
         GameObject go = playSkillEffect(prefab, owner, rot, follow);

@@ -6,18 +6,11 @@ public class BattleBeginWrap : Wrapper
 {
     public AwardItemInfoWrap[] m_itemInfo;
 
+    /// <summary>
+    /// Only the server sends this message, so the client writes nothing of it.
+    /// </summary>
     public override void Serialize(Packet pack)
     {
-        if (null == m_itemInfo)
-        {
-            pack.PutShort((short)0);
-            return;
-        }
-        pack.PutShort((short)m_itemInfo.Length);
-        for (int i = 0; i < m_itemInfo.Length; i++)
-        {
-            m_itemInfo[i].Serialize(pack);
-        }
     }
 
     public override void UnSerialize(Packet pack)

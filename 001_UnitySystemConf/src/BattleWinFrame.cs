@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using LitJson;
-using UtilityTool;
 
 internal class BattleWinFrame : UIBasePanel
 {
@@ -217,7 +216,7 @@ internal class BattleWinFrame : UIBasePanel
     {
          string tempName = Data_HeroProperty.MainHeroName;
         Game.ResourceManager.Instance.TryGetResObj(tempName, CreateModel, null, true, true,
-                                                       ResMgr.Resource.UFResUseType.SceneLongTime);
+                                                       ResMgr.Resource.UFResUseType.Prefab_GeneralArt);
         Game.ResourceManager.Instance.AddTaskLoad(m_Effect2,new System.Action<UnityEngine.Object>(CreateEffect2));
         Game.ResourceManager.Instance.AddTaskLoad(_keepStarStartEffectName,new System.Action<UnityEngine.Object>(CreateStarStartEffect));
 		WinSurfacePassHead();     

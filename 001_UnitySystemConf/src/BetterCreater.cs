@@ -1572,7 +1572,7 @@ public class BetterCreater : BetterCreaterBase
 			// Quality tens digit picks the aura prefab, e.g. quality 35 loads common_guangquan3.
 			int qualitylv = heroinfo.m_heroQuality / 10;
 			string propName = "common_guangquan" + qualitylv;
-			UnityEngine.Object prop = Game.ResourceManager.Instance.TryGetResObj(propName, null, null, true, true, ResMgr.Resource.UFResUseType.UFResUseForever);
+			UnityEngine.Object prop = Game.ResourceManager.Instance.TryGetResObj(propName, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_PersistantArt);
 			if (prop)
 			{
 				GameObject proGo = GameObject.Instantiate(prop) as GameObject;
@@ -1940,7 +1940,7 @@ public class BetterCreater : BetterCreaterBase
 				}
 			}
 		}
-		GameObject run = Game.ResourceManager.Instance.TryGetResObj("common_yanchen", null, null, true, true, ResMgr.Resource.UFResUseType.UFResUseForever) as GameObject;
+		GameObject run = Game.ResourceManager.Instance.TryGetResObj("common_yanchen", null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_PersistantArt) as GameObject;
 		if (run != null && basic != null)
 		{
 			basic.setRunEffect(run);
@@ -2176,7 +2176,7 @@ public class BetterCreater : BetterCreaterBase
 		if (null != modulcfg.m_FootEffect && modulcfg.m_FootEffect.Length > 0)
 		{
 			UnityEngine.Object effObj = Game.ResourceManager.Instance.TryGetResObj(modulcfg.m_FootEffect[0]
-				, null, null, true, true, ResMgr.Resource.UFResUseType.UFResUseForever);
+				, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_PersistantArt);
 			if (null != effObj)
 			{
 				GameObject monEff = effObj as GameObject;

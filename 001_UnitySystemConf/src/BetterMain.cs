@@ -767,7 +767,7 @@ public class BetterMain : BetterMainBase
         if (null != move)
             count = move.m_nData;
         GameObject light = Game.ResourceManager.Instance.TryGetResObj("BaoxiangDropStartLight", null, null,
-            true, true, ResMgr.Resource.UFResUseType.Use_Battle) as GameObject;
+            true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt) as GameObject;
         if (null != light)
             Instantiate(light, item.transform.position, Quaternion.identity);
         StateLogic.Instance().m_StateController.CreatDropItemEffect(item, count);
@@ -865,7 +865,7 @@ public class BetterMain : BetterMainBase
                     slomo(0.02f, 0f, 0f, 2.2f);
                 }
                 GameObject glow = Game.ResourceManager.Instance.TryGetResObj("last_mon_kill_glow", null, null,
-                    true, true, ResMgr.Resource.UFResUseType.Use_Battle) as GameObject;
+                    true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt) as GameObject;
                 if (glow != null)
                 {
                     GameObject glowObj = Instantiate(glow, glow.transform.position, glow.transform.rotation) as GameObject;
@@ -1781,7 +1781,7 @@ public class BetterMain : BetterMainBase
         {
             BaseUnitAI bu = obj.GetComponent<BaseUnitAI>();
             if (bu != null)
-                m_cmLockTarget.vHoldPos = bu.PosDef2Transform(PosEff.Body).position;
+                m_cmLockTarget.vHoldPos = bu.PosDef2Transform(PosEff.BODY).position;
             else
                 m_cmLockTarget.vHoldPos = Vector3.zero;
         }
@@ -2061,7 +2061,7 @@ public class BetterMain : BetterMainBase
         if (m_FoucsSight == null)
         {
             UnityEngine.Object res = Game.ResourceManager.Instance.TryGetResObj("UI_Gunskill_yinji", null, null,
-                true, true, ResMgr.Resource.UFResUseType.Use_Battle);
+                true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt);
             if (null != res)
             {
                 GameObject sight = Instantiate(res) as GameObject;
@@ -2085,7 +2085,7 @@ public class BetterMain : BetterMainBase
         if (srcAI != null)
         {
             GameObject model = Game.ResourceManager.Instance.TryGetResObj(srcAI.UnitName, null, null,
-                true, true, ResMgr.Resource.UFResUseType.Use_Battle) as GameObject;
+                true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt) as GameObject;
             if (model != null)
             {
                 GameObject clone = Instantiate(model) as GameObject;
@@ -2970,13 +2970,13 @@ public class BetterMain : BetterMainBase
     public void perDropitem(GameObject dropfrom, byte count, int startidx)
     {
         GameObject box = Game.ResourceManager.Instance.TryGetResObj("BattleDrop_baoxiang", null, null,
-            true, true, ResMgr.Resource.UFResUseType.Use_Battle) as GameObject;
+            true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt) as GameObject;
         if (box == null)
             return;
         Vector3 srcPos = dropfrom.transform.position;
         BaseUnitAI bu = dropfrom.GetComponent<BaseUnitAI>();
         if (bu != null)
-            srcPos = bu.PosDef2Transform(PosEff.Body).position;
+            srcPos = bu.PosDef2Transform(PosEff.BODY).position;
         // Drops are staggered 0.01 s apart. Their scatter grows by 0.5 per drop up to 1.5, and
         // they are kept inside the right bound.
         float totalDelay = count * 0.01f;
@@ -3321,7 +3321,7 @@ public class BetterMain : BetterMainBase
                 if (m_lstPvpPlayerQueue != null && SystemGlobal.s_BattleType == BattleType.BaType_PVP)
                     m_lstPvpPlayerQueue.Add(bu);
                 GameObject eff = Game.ResourceManager.Instance.TryGetResObj("Battle_TiBuChuChang", null, null,
-                    true, true, ResMgr.Resource.UFResUseType.Use_Battle) as GameObject;
+                    true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt) as GameObject;
                 if (null != eff)
                     Instantiate(eff, bornpos, Quaternion.identity);
                 UIBattleMain.Instance().CreateMorePvpHeadEnemy(heroid, hp.name);
@@ -3373,7 +3373,7 @@ public class BetterMain : BetterMainBase
                 if (m_lstPvpPlayerQueue != null && SystemGlobal.s_BattleType == BattleType.BaType_PVP)
                     m_lstPvpPlayerQueue.Add(bu);
                 GameObject eff = Game.ResourceManager.Instance.TryGetResObj("Battle_TiBuChuChang", null, null,
-                    true, true, ResMgr.Resource.UFResUseType.Use_Battle) as GameObject;
+                    true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt) as GameObject;
                 if (null != eff)
                     Instantiate(eff, bornpos, Quaternion.identity);
                 UIBattleMain.Instance().CreateMorePvpHead(heroid, hp.name);
@@ -3399,7 +3399,7 @@ public class BetterMain : BetterMainBase
             for (int i = 0; i < cnt; i++)
             {
                 Game.ResourceManager.Instance.DirectLoadSkillResByID(monsterCfg.m_BornSkill[i], monsterlv, false, -1,
-                    ResMgr.Resource.UFResUseType.Use_Battle);
+                    ResMgr.Resource.UFResUseType.Prefab_GeneralArt);
             }
         }
         else
@@ -3416,7 +3416,7 @@ public class BetterMain : BetterMainBase
                     else
                         skillLv = SystemGlobal.GetInstance().getPvpEnemySklLv(heroCfg.m_BornSkill[i]);
                     Game.ResourceManager.Instance.DirectLoadSkillResByID(heroCfg.m_BornSkill[i], skillLv, false, -1,
-                        ResMgr.Resource.UFResUseType.Use_Battle);
+                        ResMgr.Resource.UFResUseType.Prefab_GeneralArt);
                 }
             }
         }

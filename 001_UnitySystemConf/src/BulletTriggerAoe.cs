@@ -303,7 +303,7 @@ public class BulletTriggerAoe : BulletHurt
 
                 if (ratt.SummonBornEff != null)
                 {
-                    sbu.SummonBornEff = Game.ResourceManager.Instance.TryGetResObj(ratt.SummonBornEff[0][0], null, null, true, true, ResMgr.Resource.UFResUseType.UFResPermanent) as UnityEngine.GameObject;
+                    sbu.SummonBornEff = Game.ResourceManager.Instance.TryGetResObj(ratt.SummonBornEff[0][0], null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_PersistantArt) as UnityEngine.GameObject;
 
                     if (sbu.SummonBornEff != null)
                     {
@@ -739,7 +739,7 @@ public class BulletTriggerAoe : BulletHurt
 				continue;
 			}
 
-            UnityEngine.GameObject dise = Game.ResourceManager.Instance.TryGetResObj(effpath, null, null, true, true, ResMgr.Resource.UFResUseType.UFResPermanent) as UnityEngine.GameObject;
+            UnityEngine.GameObject dise = Game.ResourceManager.Instance.TryGetResObj(effpath, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_PersistantArt) as UnityEngine.GameObject;
             if (dise == null)
             {
                 continue;
@@ -804,7 +804,7 @@ public class BulletTriggerAoe : BulletHurt
                 continue;
             }
 
-            UnityEngine.GameObject dise = Game.ResourceManager.Instance.TryGetResObj(effpath, null, null, true, true, ResMgr.Resource.UFResUseType.UFResPermanent) as UnityEngine.GameObject;
+            UnityEngine.GameObject dise = Game.ResourceManager.Instance.TryGetResObj(effpath, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_PersistantArt) as UnityEngine.GameObject;
             if (dise == null)
             {
                 continue;
@@ -861,7 +861,7 @@ public class BulletTriggerAoe : BulletHurt
                 continue;
             }
 
-            UnityEngine.GameObject dise = Game.ResourceManager.Instance.TryGetResObj(effpath, null, null, true, true, ResMgr.Resource.UFResUseType.UFResPermanent) as UnityEngine.GameObject;
+            UnityEngine.GameObject dise = Game.ResourceManager.Instance.TryGetResObj(effpath, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_PersistantArt) as UnityEngine.GameObject;
             if (dise == null)
             {
                 continue;

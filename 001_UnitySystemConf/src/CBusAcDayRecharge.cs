@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Game.UI;
 
 /// <summary>
 /// Daily top-up event popup for activity type 2, entry 1.

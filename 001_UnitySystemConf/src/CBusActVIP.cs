@@ -1,11 +1,4 @@
-using Engine;
-using Engine.Utility;
 using LitJson;
-using Module.ErrorCode;
-using Module.Log;
-using Protocol;
-using Protocol.Unity;
-using Utility;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

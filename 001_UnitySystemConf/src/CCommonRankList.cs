@@ -1,4 +1,3 @@
-using ScriptableFramework;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

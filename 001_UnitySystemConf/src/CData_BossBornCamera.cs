@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 using ResMgr;
+using Resource = ResMgr.Resource;
 
 /// <summary>
 /// One row of the boss entrance camera table, keyed by m_BornCameraID. m_bError starts true, so a

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using ResMgr;
+using Resource = ResMgr.Resource;
 
 /// <summary>
 /// One treasure box row. m_ShowItem and m_LucyItem are integer lists parsed from ';'-separated

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 using ResMgr;
+using Resource = ResMgr.Resource;
 
 /// <summary>
 /// One limited-time event entry keyed by m_WellID. The times and picture are kept as raw strings

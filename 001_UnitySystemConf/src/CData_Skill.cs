@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ResMgr;
-using Network;
 
 /// <summary>
 /// Holds every skill definition keyed by skill ID. It is filled from a text table or a binary

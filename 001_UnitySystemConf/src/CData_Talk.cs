@@ -1,5 +1,4 @@
 using UnityEngine;
-using ASpeedGame.Data.GameMode;
   
 /// <summary>
 /// Per-talk display settings: speaker monster id, font size, how long the bubble lasts and an

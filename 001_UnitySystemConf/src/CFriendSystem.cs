@@ -102,7 +102,7 @@ public class CFriendSystem
                 CFriendChatSystem.Instance.AddNewMsgOffLine(msg);   //保存信息
                 //UI刷新
                 UI_Friend_Dlg dlg = Mgr.UI.GetPanel<UI_Friend_Dlg>(FrameID.UI_Friend);
-                if (dlg.actived && dlg.m_curPage == UI_Friend_Dlg.PageBtnEnum.Chat)
+                if (dlg.actived && dlg.m_curPage == UI_Friend_Dlg.PageBtnEnum.FriendList)
                 {
                     dlg.RefreshFriendChatView(item);
                 }
@@ -149,7 +149,7 @@ public class CFriendSystem
                     UI_Friend_Dlg dlg = Mgr.UI.GetPanel<UI_Friend_Dlg>(FrameID.UI_Friend);
                     if (dlg.actived)
                     {
-                        if (dlg.m_curPage == UI_Friend_Dlg.PageBtnEnum.Chat)
+                        if (dlg.m_curPage == UI_Friend_Dlg.PageBtnEnum.FriendList)
                         {
                             dlg.RefreshFriendChatView(item);
                         }
@@ -192,7 +192,7 @@ public class CFriendSystem
         UI_Friend_Dlg dlg = Mgr.UI.GetPanel<UI_Friend_Dlg>(FrameID.UI_Friend);
         if (dlg.actived)
         {
-            if (dlg.m_curPage == UI_Friend_Dlg.PageBtnEnum.Chat)
+            if (dlg.m_curPage == UI_Friend_Dlg.PageBtnEnum.FriendList)
             {
                 dlg.RefreshCurChat(msg.m_friendBaseData.m_uiAccountID);
             }
@@ -262,7 +262,7 @@ public class CFriendSystem
         {
             // This checks the Chat page, while the request notification handler refreshes the
             // apply list on the AddFriend page.
-            if (dlg.m_curPage == UI_Friend_Dlg.PageBtnEnum.Chat)
+            if (dlg.m_curPage == UI_Friend_Dlg.PageBtnEnum.FriendList)
             {
                 dlg.RefreshApplyFriendList();
             }
@@ -514,7 +514,7 @@ public class CFriendSystem
                     UI_Friend_Dlg dlg1 = Mgr.UI.GetPanel<UI_Friend_Dlg>(FrameID.UI_Friend);
                     if (dlg1.actived)
                     {
-                        if (dlg1.m_curPage == UI_Friend_Dlg.PageBtnEnum.Chat)
+                        if (dlg1.m_curPage == UI_Friend_Dlg.PageBtnEnum.FriendList)
                         {
                             dlg1.InitOpenView();   //默认打开上一个记录最新的那个
                         }
@@ -538,7 +538,7 @@ public class CFriendSystem
                 UI_Friend_Dlg dlg1 = Mgr.UI.GetPanel<UI_Friend_Dlg>(FrameID.UI_Friend);
                 if (dlg1.actived)
                 {
-                    if (dlg1.m_curPage == UI_Friend_Dlg.PageBtnEnum.Chat)
+                    if (dlg1.m_curPage == UI_Friend_Dlg.PageBtnEnum.FriendList)
                     {
                         dlg1.InitOpenView();   //默认打开上一个记录最新的那个
                     }
@@ -583,7 +583,7 @@ public class CFriendSystem
             UI_Friend_Dlg dlg = Mgr.UI.GetPanel<UI_Friend_Dlg>(FrameID.UI_Friend);
             if (dlg.actived)
             {
-                if (dlg.m_curPage == UI_Friend_Dlg.PageBtnEnum.Chat)
+                if (dlg.m_curPage == UI_Friend_Dlg.PageBtnEnum.FriendList)
                 {
                     dlg.RefreshFriendInfoByID(req.m_uiAccountID);
                 }
@@ -608,7 +608,7 @@ public class CFriendSystem
         UI_Friend_Dlg dlg = Mgr.UI.GetPanel<UI_Friend_Dlg>(FrameID.UI_Friend);
         if (dlg.actived)
         {
-            if (dlg.m_curPage == UI_Friend_Dlg.PageBtnEnum.Chat)
+            if (dlg.m_curPage == UI_Friend_Dlg.PageBtnEnum.FriendList)
             {
                 dlg.RefreshFriendInfoByID(req.m_uiAccountID);
             }
@@ -652,7 +652,7 @@ public class CFriendSystem
             UI_Friend_Dlg dlg = Mgr.UI.GetPanel<UI_Friend_Dlg>(FrameID.UI_Friend);
             if (dlg.actived)
             {
-                if (dlg.m_curPage == UI_Friend_Dlg.PageBtnEnum.Chat)
+                if (dlg.m_curPage == UI_Friend_Dlg.PageBtnEnum.FriendList)
                 {
                     dlg.RefreshFriendInfoByID(req.m_uiAccountID);
                 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Wuxia;
 using Game;
 
 //英雄介绍界面

@@ -146,7 +146,7 @@ class CPVPRankAct : UIBasePanel
                 m_GetPVPRankActInfo.m_Label_PvpPvpShop1Name.text =shopBrushElement.m_TitleText;
             }
 
-            shopBrushElement = CData_ShopBrush.GetInstance().GetValue_ByShopType((int)UIShop.ShopSource.New_PVP);
+            shopBrushElement = CData_ShopBrush.GetInstance().GetValue_ByShopType((int)UIShop.ShopSource.PvPMoreHero);
             if (!shopBrushElement.GetError())
             {
                 m_GetPVPRankActInfo.m_Label_PvpPvpShop2Name.text = shopBrushElement.m_TitleText;

@@ -1,11 +1,7 @@
 using UnityEngine;
-using UnitySystemConf.SystemData;
 using UnityEngine.UI;
 using System;
 using System.Collections.Generic;
-using Account.Pay;
-using msg;
-using User;
 
 class CPlayerInfo : UIBasePanel
 {

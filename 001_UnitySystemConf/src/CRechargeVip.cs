@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Mars;
 using Game;
 using System.Reflection;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using Protocol;
 
 // Message Wrapper ID : 1100 ~ 1200
 

@@ -1,6 +1,4 @@
 using UnityEngine;
-using ASpeedGame.Data.FashionConfig;
-using ASpeedGame.Data.GameMode;
 
 /// <summary>
 /// Panel for rerolling the costume's random bonus stats: it asks the server for a roll, shows the

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
-using ProtoTable;
-using Protocol;
-using Mono.Xml;
 
 /// <summary>
 /// Client-side model of the guild battle finals: team lists and defense positions for both sides,

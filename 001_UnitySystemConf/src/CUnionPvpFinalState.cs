@@ -1,6 +1,4 @@
 using UnityEngine;
-using ProtoTable;
-using Protocol;
 
 /// <summary>
 /// Shared UI state for the finals flow: the current stage, side, area and which defense-line layout

@@ -1,4 +1,3 @@
-using Games.GlobeDefine;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1363,7 +1363,7 @@ internal class CVortex : UIBasePanel
         // it is removed.
         if (_curFlagId == (maxFlagId + 1) || _curFlagId == _data_allPass.Count)
         {
-            Game.ResourceManager.Instance.AddArtPrefab(Data_HeroProperty.MainHeroName, Game.ResMgr.Resource.UFResUseType.Normal, CreatePlayer);
+            Game.ResourceManager.Instance.AddArtPrefab(Data_HeroProperty.MainHeroName, ResMgr.Resource.UFResUseType.Normal, CreatePlayer);
         }
         else
         {

@@ -1,8 +1,6 @@
 using UnityEngine;
-using Messenger_pb;
 using System.Collections.Generic;
 
-using ArmyAnt.GameData;
 /// <summary>
 /// One chapter-talk record; the meaning of each field is given by its comment.
 /// </summary>

@@ -1,8 +1,6 @@
 using System;
 using System.Text;
 
-using Messenger_pb;
-using lx;
 /// <summary>
 /// 聊天的消息对象
 /// </summary>

@@ -15,6 +15,6 @@ class ConfFact
         {
             uri = ResPathMgr.GetRemoteAssetPath(ResPathMgr.ConfigPath, fileName);
         }
-        UFResource.ReqBytes(uri, onConfLoaded, null, true, UFResUseType.UFRUT_Configure);           
+        UFResource.ReqBytes(uri, onConfLoaded, null, true, UFResUseType.Prefab_Document);           
 	}
 }

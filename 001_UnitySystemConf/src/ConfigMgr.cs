@@ -269,7 +269,7 @@ class ConfigMgr
         bComplete = true;
         Mgr.Prop.WorldMap.Init();
         // Raw config bytes and unused assets are released once the tables are parsed.
-        UFResource.ClearUnusedResourceObject(UFResUseType.UFRUT_Configure);
+        UFResource.ClearUnusedResourceObject(UFResUseType.Prefab_Document);
         Resources.UnloadUnusedAssets();
         GC.Collect();
     }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Game.Net;
 
 /// <summary>
 /// Routes server messages to one handler per message kind.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using LC.Protocol.Handler;
 
 class EctypeInfoGeneralFrame : UIBasePanel
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using table;
 
 class EctypePassFrame : UIBasePanel
 {
@@ -128,7 +127,7 @@ class EctypePassFrame : UIBasePanel
         UIEventListener.Get(Script.m_Sprite_baoxiang.gameObject).onClick = OpenStarReward;
 
         // 异步加载星级展示特效
-        __effectShowStar = Game.ResourceManager.Instance.TryGetResObj(_effectNameShowStar, CreateShowStarEffect,null,true, true, ResMgr.Resource.UFResUseType.UFRES_FILECACHE_MATERIAL_ANDDEPEND) as GameObject;
+        __effectShowStar = Game.ResourceManager.Instance.TryGetResObj(_effectNameShowStar, CreateShowStarEffect,null,true, true, ResMgr.Resource.UFResUseType.Prefab_EffDepend) as GameObject;
     }
     void OpenStarReward(GameObject go)
     {
@@ -400,7 +399,7 @@ class EctypePassFrame : UIBasePanel
         {
             if (null == __effectShowStar)
             {
-                __effectShowStar = (Game.ResourceManager.Instance.TryGetResObj(_effectNameShowStar, CreateShowStarEffect, null, true, true, ResMgr.Resource.UFResUseType.UFRES_FILECACHE_MATERIAL_ANDDEPEND)) as GameObject;
+                __effectShowStar = (Game.ResourceManager.Instance.TryGetResObj(_effectNameShowStar, CreateShowStarEffect, null, true, true, ResMgr.Resource.UFResUseType.Prefab_EffDepend)) as GameObject;
                 if (null == __effectShowStar)
                 {
                     // The star effect loads asynchronously. This waits one frame and then

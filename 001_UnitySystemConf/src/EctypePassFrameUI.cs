@@ -1,7 +1,5 @@
 //auto build,don't edit
 using UnityEngine;
-using Ninject;
-using JSTimer;
 
 /// <summary>
 /// Binds named children of the stage-entry screen prefab to fields. Every field is set only by

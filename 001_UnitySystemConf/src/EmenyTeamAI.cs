@@ -134,7 +134,7 @@ public class EmenyTeamAI : BaseUnitAI
         {
             base.DeadMe(hit, killer);
             
-            UnityEngine.GameObject dieBody = Game.ResourceManager.Instance.TryGetResObj(deadEffName, null, null, true, true, ResMgr.Resource.UFResUseType.UFResPermanent) as UnityEngine.GameObject;
+            UnityEngine.GameObject dieBody = Game.ResourceManager.Instance.TryGetResObj(deadEffName, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_PersistantArt) as UnityEngine.GameObject;
             if (dieBody != null)
             {
                 UnityEngine.GameObject newDie = UnityEngine.Object.Instantiate(dieBody) as UnityEngine.GameObject;

@@ -64,7 +64,7 @@ public class FlightComboShow : MonoBehaviour
 		m_UIInfo = GetComponent<UI_FightShowUI>();
 		nEffOrgPos = m_UIInfo.m_GameObject_effectpos.transform.localPosition;
 		// On the low performance level the effect is never loaded, and m_effect stays null.
-		if(PreformanceStrategy.Instance.customPreformanceLv != ePreformanceLv.ePreformanceLv_Low)
+		if(PreformanceStrategy.Instance.customPreformanceLv != ePreformanceLv.Low)
 		{
 			Game.ResourceManager.Instance.AddTaskLoad(effectName,InstEff);
 		}

@@ -4,17 +4,9 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using Engine;
-using Engine.Utility;
-using GCGame.Table;
-using U3D_Render;
 
-using Module.Log;
-using Module.HearbeatMgr;
 
 using UnitySystemConf;
-using UnitySystemConf.CommonScriptingFramework;
-using Module;
 
 using LitJson;
 using System.Security.Cryptography;

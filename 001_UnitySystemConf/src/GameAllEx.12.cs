@@ -3,22 +3,15 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
-using Carriage;
-using Protocol;
-using SDK;
 using ProtoBuf;
 using ProtoBuf.Meta;
-using Town;
 using ResMgr;
 using Game;
 using LitJson;
 using System.Xml.Serialization;
 using ICSharpCode.SharpZipLib.Zip;
-using com.tencent;
 
 using UnitySystemConf;
-using ServerMessages;
-using OSCSCompress;
 
 public partial class GameAllEx : GameBaseAll
 {

@@ -647,7 +647,7 @@ public partial class GameAllEx : UnitySystemConf.GameBaseAll
 
         // Devices at memory level eLow preload only UI resources. Every other level also preloads
         // fight resources here.
-        if (PreformanceStrategy.Instance.memoryPreformanceLv != ePreformanceLv.eLow)
+        if (PreformanceStrategy.Instance.memoryPreformanceLv != ePreformanceLv.Low)
         {
             Game.ResourceManager.Instance.InitPreLoadFightRes();
             // The same readiness check that ended the UI wait ends this one. Fight preload starts

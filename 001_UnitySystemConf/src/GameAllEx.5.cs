@@ -1,10 +1,7 @@
 using System;
 using ProtoBuf;
-using UnityStandardAssets.ImageEffects;
 using UnityEngine;
 using UnitySystemConf;
-using Network;
-using LibMentalHelp;
 //--------------------------------服务器发送消息---------------------------------
 public partial class GameAllEx : UnitySystemConf.GameBaseAll
 { 

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using UnitySystemConf;
-using ProjectLPLUnity;
 using System.Linq;
 /// <summary>
 /// 军团

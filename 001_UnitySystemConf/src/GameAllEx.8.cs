@@ -7,7 +7,6 @@ using LitJson;
 using UnitySystemConf;
 
 using UnityEngine.Advertisements;
-using AppNativeSupport;
 using System;
 using Same;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Engine;
 using UnityEngine;
-using Net;
 using Game;
 
 /// <summary>

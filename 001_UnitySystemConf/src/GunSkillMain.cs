@@ -1,8 +1,5 @@
 using System;
-using Engine;
 using UnityEngine;
-using Engine.Utility;
-using Net;
 using System.IO;
 
 

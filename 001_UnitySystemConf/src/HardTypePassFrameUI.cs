@@ -1,7 +1,5 @@
 //auto build,don't edit
 using UnityEngine;
-using Ninject;
-using JSTimer;
 
 /// <summary>
 /// Binds named children of the hard-mode stage screen prefab to fields. The fields stay null until

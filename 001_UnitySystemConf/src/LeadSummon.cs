@@ -1,4 +1,3 @@
-using ASpeedGame.Data.GameMode;
 using System.Collections.Generic;
 using UnityEngine;
 

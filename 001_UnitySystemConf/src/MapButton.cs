@@ -1,5 +1,4 @@
 using UnityEngine;
-using Widget3D;
 
 /// <summary>
 /// 地图章节按钮，点击后进入地图

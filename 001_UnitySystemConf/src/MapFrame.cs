@@ -767,7 +767,7 @@ class MapFrame : UIBasePanel
 		{
 			// The leader model loads asynchronously; createPlayer sets m_Leader, and
 			// LoadExpression waits for it.
-			Game.ResourceManager.Instance.AddArtPrefab(Data_HeroProperty.MainHeroName, ResMgr.Resource.UFResUseType.RCUT_ROLE, createPlayer);
+			Game.ResourceManager.Instance.AddArtPrefab(Data_HeroProperty.MainHeroName, ResMgr.Resource.UFResUseType.Prefab_GeneralArt, createPlayer);
 		}
 	}
 
@@ -1049,7 +1049,7 @@ class MapFrame : UIBasePanel
 			// Only the current flag gets the light column effect, keyed on effects[0].
 			if (flagId == curFlagId)
 			{
-				UnityEngine.Object obj = Game.ResourceManager.Instance.TryGetResObj(effects[0], null, null, true, true, ResMgr.Resource.UFResUseType.RCUT_WORLDMAP);
+				UnityEngine.Object obj = Game.ResourceManager.Instance.TryGetResObj(effects[0], null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt);
 				if (obj != null)
 				{
 					common_guanka_guangzhu = GameObject.Instantiate(obj, flagObj.transform.position, Quaternion.identity) as GameObject;
@@ -1464,7 +1464,7 @@ class MapFrame : UIBasePanel
 	private GameObject GetMapRes(string name)
 	{
 		return Game.ResourceManager.Instance.TryGetResObj(name,
-											null, null, true, true, ResMgr.Resource.UFResUseType.RCUT_WORLDMAP) as GameObject;
+											null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt) as GameObject;
 	}
 
 	/// <summary>

@@ -1,7 +1,5 @@
 //auto build,don't edit
 using UnityEngine;
-using Ninject;
-using JSTimer;
 
 /// <summary>
 /// Binds named children of the world map screen prefab, including its two cameras, to fields. The

@@ -133,7 +133,7 @@ class OpenRoleFrame : UIBasePanel //打开英雄属性界面
             case eRoleFrameSubType.Type_Tresure://打开宝物界面
                 Tresure(null);
                 break;
-            case eRoleFrameSubType.Type_Null:
+            case eRoleFrameSubType.Type_Default:
             default:
                 break;
         }

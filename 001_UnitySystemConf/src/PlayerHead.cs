@@ -39,7 +39,7 @@ internal class PlayerHead : UIBasePanel
 	public bool m_bPlaySound = true;
 	public bool m_bPushMsg = true;
 	public bool m_bEnergyConserving = true;
-	public int m_nRunEffect = (int)ePreformanceLv.high;
+	public int m_nRunEffect = (int)ePreformanceLv.High;
 	public bool m_bRealTimeShadowON = false;
 	public PlayerHead(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
 		:base(id, resName, impower)
@@ -810,9 +810,9 @@ internal class PlayerHead : UIBasePanel
 		m_PlayerHeadInfo.m_Background_shengdian1.gameObject.SetActive( m_bEnergyConserving );
 		m_PlayerHeadInfo.m_Background_shengdian2.gameObject.SetActive( !m_bEnergyConserving );
 
-		m_PlayerHeadInfo.m_Background_viewsetbt1.gameObject.SetActive(ePreformanceLv.low==(ePreformanceLv)m_nRunEffect);
-		m_PlayerHeadInfo.m_Background_viewsetbt2.gameObject.SetActive(ePreformanceLv.medium==(ePreformanceLv)m_nRunEffect);
-		m_PlayerHeadInfo.m_Background_viewsetbt3.gameObject.SetActive(ePreformanceLv.high==(ePreformanceLv)m_nRunEffect);
+		m_PlayerHeadInfo.m_Background_viewsetbt1.gameObject.SetActive(ePreformanceLv.Low==(ePreformanceLv)m_nRunEffect);
+		m_PlayerHeadInfo.m_Background_viewsetbt2.gameObject.SetActive(ePreformanceLv.Middle==(ePreformanceLv)m_nRunEffect);
+		m_PlayerHeadInfo.m_Background_viewsetbt3.gameObject.SetActive(ePreformanceLv.High==(ePreformanceLv)m_nRunEffect);
 
 		m_PlayerHeadInfo.m_Background_Shadow1.gameObject.SetActive(m_bRealTimeShadowON);
 		m_PlayerHeadInfo.m_Background_Shadow2.gameObject.SetActive(!m_bRealTimeShadowON);

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using AppUtils;
 using UnitySystemConf;
 using UnityEngine;
 

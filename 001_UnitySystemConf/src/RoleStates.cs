@@ -148,7 +148,7 @@ public class RoleStates : MonoBehaviour
 					}
 					
 					//技能图标上特效显示
-					if(PreformanceStrategy.Instance.customPreformanceLv != ePreformanceLv.ePreformanceLv_Low)
+					if(PreformanceStrategy.Instance.customPreformanceLv != ePreformanceLv.Low)
 					{
 						UIBattleMain.Instance().ShowButtonEffect(this);
 					}

@@ -1,8 +1,6 @@
-using Game.UI;
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using Lite.Logging;
 
 class SelHeroFrame : UIBasePanel
 {

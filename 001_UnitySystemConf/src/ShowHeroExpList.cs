@@ -485,7 +485,7 @@ internal class ShowHeroExpList : UIBasePanel
         // The effect is parented to the quality frame and drawn before the head icon widget; every
         // effect is kept in _effectObj so Close can destroy them.
         GameObject effectObj = Game.ResourceManager.Instance.TryGetResObj(_eatEXPEffectName, null, null,
-        true, true, ResMgr.Resource.UFResUseType.Save) as GameObject;
+        true, true, ResMgr.Resource.UFResUseType.Prefab_PersistantArt) as GameObject;
         if (effectObj)
         {
             GameObject effect = BaseGenerate.CreateObject(effectObj, dic_HeroID[_heroId].transform.position,null) as GameObject;

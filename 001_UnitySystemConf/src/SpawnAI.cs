@@ -43,7 +43,7 @@ public class SpawnAI : MonoBehaviour
         {
             // At the Y performance level no heroes are gathered, so nofightIds stays as it was and
             // nothing new spawns.
-            if (PreformanceStrategy.Instance.memoryPreformanceLv != ePreformanceLv.Y && PreformanceStrategy.Instance.customPreformanceLv != ePreformanceLv.Y)
+            if (PreformanceStrategy.Instance.memoryPreformanceLv != ePreformanceLv.Low && PreformanceStrategy.Instance.customPreformanceLv != ePreformanceLv.Low)
             {
                 using (Dictionary<int, UnitySystemConf.SystemData.HeroKeyInfo>.Enumerator enumerator = UnitySystemConf.SystemData.m_heroInfos.GetEnumerator())
                 {

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Games.GlobeDefine;
-using GameUI;
 using UnityEngine;
 /// <summary>
 /// Panel for the next event battle: shows the description, enemy heads with remaining health and

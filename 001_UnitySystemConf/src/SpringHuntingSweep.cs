@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using Games.GlobeDefine;
-using GameUI;
-using ProtoMsg;
 using UnityEngine;
 
 /// <summary>

@@ -192,7 +192,7 @@ public class StateController : MonoBehaviour
     void dropItemMoveOver(GameObject obj)
     {
         UnityEngine.Object prefab2 = ResourceManager.Instance.TryGetResObj("BaoxiangDropEndLight", null, null, true, true,
-            ResMgr.Resource.UFResUseType.UIEffect);
+            ResMgr.Resource.UFResUseType.Normal);
         if (prefab2 != null && UIBattleMain.Instance().m_UIView != null)
         {
             Vector3 pos = UIBattleMain.Instance().m_UIInfo.m_Sprite_BoxNumBG.transform.position;
@@ -258,7 +258,7 @@ public class StateController : MonoBehaviour
         if (!beHaveGun || SystemGlobal.s_BattleType == BattleType.BaType_PVP)
             return;
 
-        Vector3 tar = dead.GetComponent<BaseUnitAI>().PosDef2Transform(UnitySystemConf.PosEff.UNIT_POS_MID).position;
+        Vector3 tar = dead.GetComponent<BaseUnitAI>().PosDef2Transform(UnitySystemConf.PosEff.BODY).position;
         // Either camera can be missing during scene changes, so the effect is skipped rather than
         // thrown.
         if (null == Camera.main)
@@ -288,7 +288,7 @@ public class StateController : MonoBehaviour
     private void XihunMoveOver(GameObject obj)
     {
         UnityEngine.Object prefab = ResourceManager.Instance.TryGetResObj(_xihunEffectName3, null, null, true, true,
-            ResMgr.Resource.UFResUseType.UIEffect);
+            ResMgr.Resource.UFResUseType.Normal);
         if (prefab)
         {
             GameObject obj2= GameObject.Instantiate(prefab, m_RageEffectTargetPos, Quaternion.identity) as GameObject;
@@ -311,7 +311,7 @@ public class StateController : MonoBehaviour
         Worldpos -= new Vector3(0, 0, Worldpos.z);
                          
         UnityEngine.Object prefab = ResourceManager.Instance.TryGetResObj(_xihunEffectName2, 
-            null, null, true, true, ResMgr.Resource.UFResUseType.UIEffect);
+            null, null, true, true, ResMgr.Resource.UFResUseType.Normal);
         if (!prefab) return;
         GameObject obj = GameObject.Instantiate(prefab, Worldpos, Quaternion.identity) as GameObject;
 
@@ -339,7 +339,7 @@ public class StateController : MonoBehaviour
         Worldpos -= new Vector3(0, 0, Worldpos.z);
 
         UnityEngine.Object prefab = ResourceManager.Instance.TryGetResObj("BaoxiangDropTrace",
-            null, null, true, true, ResMgr.Resource.UFResUseType.UIEffect);
+            null, null, true, true, ResMgr.Resource.UFResUseType.Normal);
         if (prefab == null)
         {
             ILog.Debug("BaoxiangDropTrace cannot loaded");

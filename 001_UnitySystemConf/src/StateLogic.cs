@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using ResMgr;
 using Game;
-using utils;
 
 #region STATEENUM
 /// <summary>
@@ -852,7 +851,7 @@ public class StateLogic
                 }
                 if (!ComFunc.isStringValued(strEffectPath)) continue;
 
-                GameObject obj = Game.ResourceManager.Instance.TryGetResObj(strEffectPath, null, null, true, true, ResMgr.Resource.UFResUseType.ResType_Battle) as GameObject;
+                GameObject obj = Game.ResourceManager.Instance.TryGetResObj(strEffectPath, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt) as GameObject;
                 if (null != obj)
                 {
                     float timespeed = 1f;
@@ -890,7 +889,7 @@ public class StateLogic
                     {
                         strEffectPath += curStateAcc.curEffLayer.ToString();
                     }
-                    GameObject obj = Game.ResourceManager.Instance.TryGetResObj(strEffectPath, null, null, true, true, ResMgr.Resource.UFResUseType.ResType_Battle) as GameObject;
+                    GameObject obj = Game.ResourceManager.Instance.TryGetResObj(strEffectPath, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt) as GameObject;
                     if (null != obj)
                     {
                         float timespeed = 1f;
@@ -941,7 +940,7 @@ public class StateLogic
     void PlayElementEff(StateBase curStateAcc)
     {
         string path = "common_spellhit_" + curStateAcc.m_effectInfo.m_Element;
-        GameObject part = Game.ResourceManager.Instance.TryGetResObj(path, null, null, true, true, ResMgr.Resource.UFResUseType.ResType_Battle) as GameObject;
+        GameObject part = Game.ResourceManager.Instance.TryGetResObj(path, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt) as GameObject;
         if (part)
         {
             Transform bindto;
@@ -1765,7 +1764,7 @@ public class StateLogic
                 if(!ComFunc.isStringValued(strEffectPath))
                     continue;
 
-                GameObject obj = Game.ResourceManager.Instance.TryGetResObj(strEffectPath, null, null, true, true, ResMgr.Resource.UFResUseType.ResType_Battle) as GameObject;
+                GameObject obj = Game.ResourceManager.Instance.TryGetResObj(strEffectPath, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt) as GameObject;
                 if (obj == null)
                 {
                     continue;
@@ -2083,7 +2082,7 @@ public class StateLogic
                                     if(!ComFunc.isStringValued(strEffectPath))
                                         continue;
 
-                                    GameObject obj = Game.ResourceManager.Instance.TryGetResObj(strEffectPath, null, null, true, true, ResMgr.Resource.UFResUseType.ResType_Battle) as GameObject;
+                                    GameObject obj = Game.ResourceManager.Instance.TryGetResObj(strEffectPath, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt) as GameObject;
                                     if (null != obj)
                                     {
                                         StaticMethod.playEffectAtGobj(obj, curStateAcc.enemy.gameObject, Quaternion.Euler(effCamera.rotation.eulerAngles), 1f);

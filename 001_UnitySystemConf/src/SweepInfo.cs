@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using LuckyFrame;
 using UnityEngine;
 
 //用于战斗胜利后显示扫荡信息的UI

@@ -1,7 +1,8 @@
 /// <summary>
-/// First number of a Tutorial table step's m_condition: what starts the step.
+/// First number of a Tutorial table step's m_condition for battle guides, after the numbers of
+/// CTutorial.OnTutorCondition: [1] the pass ID, [2] the battle guide kind.
 /// </summary>
 public enum TutorialStepConditionEnum
 {
-    Battle = 1,     //战斗中: 关卡ID, 波次
+    Battle = 6,     //战斗: 关卡ID, 战斗引导类型
 }

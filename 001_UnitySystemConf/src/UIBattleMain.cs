@@ -2219,7 +2219,7 @@ internal class UIBattleMain : UIBasePanel
     }
     public void SkillEffect(GameObject pos)
     {
-        UnityEngine.Object eff = Game.ResourceManager.Instance.TryGetResObj(m_effect_nuqi3, null, null, true, true, ResMgr.Resource.UFResUseType.UFRES_USE_TYPE_NORMAL);
+        UnityEngine.Object eff = Game.ResourceManager.Instance.TryGetResObj(m_effect_nuqi3, null, null, true, true, ResMgr.Resource.UFResUseType.Normal);
         if (!eff)
         {
             Debug.Log("assets---" + m_effect_nuqi3 + "---miss");
@@ -2692,7 +2692,7 @@ internal class UIBattleMain : UIBasePanel
         if (go.effectIsFirst)
         {
             go.effectIsFirst = false;
-            UnityEngine.Object eff = Game.ResourceManager.Instance.TryGetResObj(m_effect_nuqi1, null, null, true, true, ResMgr.Resource.UFResUseType.UFRES_USE_TYPE_NORMAL);
+            UnityEngine.Object eff = Game.ResourceManager.Instance.TryGetResObj(m_effect_nuqi1, null, null, true, true, ResMgr.Resource.UFResUseType.Normal);
             if (eff != null)
             {
                 go.m_effect_1 = UnityEngine.Object.Instantiate(eff, go.m_effPos.position, Quaternion.identity) as GameObject;
@@ -2703,7 +2703,7 @@ internal class UIBattleMain : UIBasePanel
 
         if (go.m_effect_2 == null)
         {
-            UnityEngine.Object eff = Game.ResourceManager.Instance.TryGetResObj(m_effect_nuqi2, null, null, true, true, ResMgr.Resource.UFResUseType.UFRES_USE_TYPE_NORMAL);
+            UnityEngine.Object eff = Game.ResourceManager.Instance.TryGetResObj(m_effect_nuqi2, null, null, true, true, ResMgr.Resource.UFResUseType.Normal);
             if (eff != null)
             {
                 go.m_effect_2 = UnityEngine.Object.Instantiate(eff, btnpos, Quaternion.identity) as GameObject;
@@ -3038,7 +3038,7 @@ internal class UIBattleMain : UIBasePanel
                 m_heroMPCharge[uiInd].enabled = !beFull;
 
                 //释放按钮特效表现
-                bool isHighQuality = (PreformanceStrategy.Instance.customPreformanceLv == ePreformanceLv.LOW);
+                bool isHighQuality = (PreformanceStrategy.Instance.customPreformanceLv == ePreformanceLv.Low);
                 if (isHighQuality)
                 {
                     m_SkillReadyLQ[uiInd].gameObject.SetActive(beFull);
@@ -3102,8 +3102,8 @@ internal class UIBattleMain : UIBasePanel
         // loaded effect.
         if (!_mingqiangEffect)
         {
-            Game.ResourceManager.Instance.TryGetResObj(_mingqiangEffectName, CreatMingQiangEffect, null, true, true, ResMgr.Resource.UFResUseType.UFRES_USE_TYPE_NORMAL);
-            Game.ResourceManager.Instance.TryGetResObj(_mingqiangEffectName2, CreateMingQiangEffect2, null, true, true, ResMgr.Resource.UFResUseType.UFRES_USE_TYPE_NORMAL);
+            Game.ResourceManager.Instance.TryGetResObj(_mingqiangEffectName, CreatMingQiangEffect, null, true, true, ResMgr.Resource.UFResUseType.Normal);
+            Game.ResourceManager.Instance.TryGetResObj(_mingqiangEffectName2, CreateMingQiangEffect2, null, true, true, ResMgr.Resource.UFResUseType.Normal);
         }
         else if (!_mingqiangEffect.activeSelf)
         {
@@ -3139,7 +3139,7 @@ internal class UIBattleMain : UIBasePanel
     /// </summary>
     private void CreateMingQiangEffect2(UnityEngine.Object obj)
     {
-        if (PreformanceStrategy.Instance.customPreformanceLv == ePreformanceLv.LOW)
+        if (PreformanceStrategy.Instance.customPreformanceLv == ePreformanceLv.Low)
         {
             return;
         }

@@ -101,7 +101,7 @@ class UIEctypeUnlockShow : UIBasePanel
 
     private void ShowBgEffect()
     {
-        Game.ResourceManager.Instance.TryGetResObj(_effectNameBg, CreateBgEffect,null,true,true,ResMgr.Resource.UFResUseType.UR_UI);
+        Game.ResourceManager.Instance.TryGetResObj(_effectNameBg, CreateBgEffect,null,true,true,ResMgr.Resource.UFResUseType.Normal);
     }
 
     private void CreateBgEffect(UnityEngine.Object obj)

@@ -1,4 +1,3 @@
-using Engine.Utility;
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;

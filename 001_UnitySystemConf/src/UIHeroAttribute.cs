@@ -1,6 +1,5 @@
 using UnityEngine;
 using Game;
-using Game.UI;
 
 class UIHeroAttribute : UIBasePanel
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Game;
 using System.Xml.Serialization;
 using UnityEngine;
-using Game.UI;
 
 class UIHeroCard : UIBasePanel
 {

@@ -305,7 +305,7 @@ internal class UIHeroEquipUpInfo : UIBasePanel
       }
       showHeroSkill();
       ShowHeroModel();
-      Game.ResourceManager.Instance.TryGetResObj(_effectName, ShowEffect, null, true, true, UFResUseType.e_General);
+      Game.ResourceManager.Instance.TryGetResObj(_effectName, ShowEffect, null, true, true, UFResUseType.Prefab_GeneralArt);
    }
 
    /// <summary>

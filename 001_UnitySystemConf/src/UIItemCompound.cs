@@ -1,12 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Games.Role;
-using Games.GlobeDefine;
-using Game.ResourceManager;
-using GCGame;
-using GCGame.Table;
-using Games.Item;
-using UnitySystem;
 
 /// <summary>
 /// Crafting panel. Page buttons 1 to 5 form a trail of nested recipes, and m_pageID maps each page
@@ -482,7 +475,7 @@ internal class UIItemCompound : UIBasePanel
             C2SMsgComposeEquip_Req cer = new C2SMsgComposeEquip_Req();
             cer.m_uiItemID = (uint)m_itemId;
             object[] param = { cer };
-            GCGame.AppInvoker.CallServer(1109, param);
+            AppInvoker.CallServer(1109, param);
         }
         else
         {

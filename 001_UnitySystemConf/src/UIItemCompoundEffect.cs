@@ -1,10 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Engine;
-using Engine.Utility;
-using Games.Role;
-using Exclude;
-using UnitySystem;
 
 
 /// <summary>

@@ -78,7 +78,7 @@ class UILinkMgr
     /// </summary>
     public UIHistoryData ShowLastLinkPanel(string strTargetSceneName = "")
     {
-        if (UISceneLoading.Instance.m_SceneType == ISceneAssetManager.SceneType.None) return null;
+        if (UISceneLoading.Instance.m_SceneType == SceneType.none) return null;
         int count = LinkList.Count - 1;
         if (count < 0)
         {
@@ -105,7 +105,7 @@ class UILinkMgr
     }
     public UIHistoryData ShowLastPanel(string strTargetSceneName = "")
     {
-        if (UISceneLoading.Instance.m_SceneType == ISceneAssetManager.SceneType.None) return null;
+        if (UISceneLoading.Instance.m_SceneType == SceneType.none) return null;
         bHoldOnPanel = false;
         int count = LinkList.Count - 1;
         if (count < 0)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using AppGame;
 using Same;
 
 /// <summary>
@@ -849,7 +848,7 @@ class UIMgr
     {
         // The asset path is prefabName plus ".unity3d" inside the UIFrames remote folder.
         var path = ResPathMgr.GetRemoteAssetPath(ResPathMgr.UIFrames, prefabName + ".unity3d");
-        ResMgr.Resource.UFResource.ReqGameObject(path, callback, null, true, ResMgr.Resource.UFResUseType.UI);
+        ResMgr.Resource.UFResource.ReqGameObject(path, callback, null, true, ResMgr.Resource.UFResUseType.Prefab_UI);
     }
 
     /// <summary>

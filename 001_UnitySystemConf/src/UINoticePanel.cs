@@ -1,5 +1,6 @@
 using UnityEngine;
 using ResMgr;
+using Resource = ResMgr.Resource;
 
 /// <summary>
 /// Loads the notice background through a state machine run from Update, using a local cached file
@@ -197,7 +198,7 @@ class UINoticePanel : UIBasePanel
         state = eState.State_Unknow;
 
         // 资源释放
-        Resource.UFResource.UnLoadAsset(Resource.UFResUseType.Manual, Resource.UFResourceObjectType.Other, m_strImgPath, true);
+        Resource.UFResource.UnLoadAsset(Resource.UFResUseType.Normal, Resource.UFResourceObjectType.Texture, m_strImgPath, true);
     }
 
 

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using DataCenter;
 using ResMgr;
 
 class UIPreLoading : BaseFrame

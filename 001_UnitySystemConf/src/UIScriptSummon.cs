@@ -1,6 +1,4 @@
 using UnityEngine;
-using Engine;
-using Engine.Utility;
 /// <summary>
 /// Binds the aura level-up notice to its scene nodes. Nothing is bound until InitView runs on a
 /// loaded root.

@@ -1,12 +1,8 @@
 using System;
 using Game;
 using System.Collections.Generic;
-using Game.UI;
-using Protocol;
-using Module.Log;
 using UnityEngine;
 using System.Collections;
-using GameSystem.Runtime;
 
 internal class UIShop : UIBasePanel
 {
@@ -372,25 +368,25 @@ internal class UIShop : UIBasePanel
                 float tMoneySale = -1;
                 switch (SystemGlobal.ShopData[m_shopId].m_vecShopItem[i].ucMoneyID)
                 {
-                    case (int)Protocol.ItemCsvID.eItem_lstItemCsvID_50:       // 星石
+                    case (int)MoneyID.Money_ID_Diamond:       // 星石
                         tMoneySale = tiData.m_BuyMoney50;
                         break;
-                    case (int)Protocol.ItemCsvID.eItem_lstItemCsvID_51:       // 金币
+                    case (int)MoneyID.Money_ID_Gold:       // 金币
                         tMoneySale = tiData.m_BuyMoney51;
                         break;
-                    case (int)Protocol.ItemCsvID.eItem_lstItemCsvID_53:       // 决斗场金币
+                    case (int)MoneyID.Money_ID_ArenaGold:       // 决斗场金币
                         tMoneySale = tiData.m_BuyMoney53;
                         break;
-                    case (int)Protocol.ItemCsvID.eItem_lstItemCsvID_54:       // 死亡高塔金币
+                    case (int)MoneyID.Money_ID_BossGold:       // 死亡高塔金币
                         tMoneySale = tiData.m_BuyMoney54;
                         break;
-                    case (int)Protocol.ItemCsvID.eItem_lstItemCsvID_55:       // 勋章金币
+                    case (int)MoneyID.Money_ID_MedalGold:       // 勋章金币
                         tMoneySale = tiData.m_BuyMoney55;
                         break;
-                    case (int)Protocol.ItemCsvID.eItem_lstItemCsvID_56:       // 狩魔金币
+                    case (int)MoneyID.Money_ID_HunterMoney:       // 狩魔金币
                         tMoneySale = tiData.m_BuyMoney56;
                         break;
-                    case (int)Protocol.ItemCsvID.eItem_lstItemCsvID_58:       // 盟主烙印
+                    case (int)MoneyID.Money_ID_KingMedal:       // 盟主烙印
                         tMoneySale = tiData.m_BuyMoney58;
                         break;
                 }
@@ -788,22 +784,22 @@ internal class UIShop : UIBasePanel
         // succeeds only when the cost is 0. IsRefresh does check gold, so the two can disagree.
         switch (m_ShopBrush_CSV.m_MoneyID)
         {
-            case (int)ItemCsvID.eItem_lstItemCsvID_50:       // 星石
+            case (int)MoneyID.Money_ID_Diamond:       // 星石
                 mUserNowMoney = UnitySystemConf.SystemData.m_uiDamond;
                 break;
-            case (int)ItemCsvID.eItem_lstItemCsvID_53:       // 决斗场金币
+            case (int)MoneyID.Money_ID_ArenaGold:       // 决斗场金币
                 mUserNowMoney = UnitySystemConf.SystemData.m_uiArenaGold;
                 break;
-            case (int)ItemCsvID.eItem_lstItemCsvID_54:       // 死亡高塔金币
+            case (int)MoneyID.Money_ID_BossGold:       // 死亡高塔金币
                 mUserNowMoney = UnitySystemConf.SystemData.m_uiCursadeGold;
                 break;
-            case (int)ItemCsvID.eItem_lstItemCsvID_55:       // 勋章金币
+            case (int)MoneyID.Money_ID_MedalGold:       // 勋章金币
                 mUserNowMoney = UnitySystemConf.SystemData.m_uiMedalGold;
                 break;
-            case (int)ItemCsvID.eItem_lstItemCsvID_56:       // 狩魔金币
+            case (int)MoneyID.Money_ID_HunterMoney:       // 狩魔金币
                 mUserNowMoney = UnitySystemConf.SystemData.m_HunterMoney;
                 break;
-            case (int)ItemCsvID.eItem_lstItemCsvID_58:       // 盟主烙印
+            case (int)MoneyID.Money_ID_KingMedal:       // 盟主烙印
                 mUserNowMoney = UnitySystemConf.SystemData.m_iKingMedal;
                 break;
             default:
@@ -857,7 +853,7 @@ internal class UIShop : UIBasePanel
 
         // Only star-stone prices are checked locally. Other currencies go straight to the
         // item-info panel.
-        if (SystemGlobal.ShopData[m_shopId].m_vecShopItem[index].ucMoneyID == (int)ItemCsvID.eItem_lstItemCsvID_50)
+        if (SystemGlobal.ShopData[m_shopId].m_vecShopItem[index].ucMoneyID == (int)MoneyID.Money_ID_Diamond)
         {
             int tNeedCount = (int)SystemGlobal.ShopData[m_shopId].m_vecShopItem[index].uiMoneyNum;
             if (tNeedCount > UnitySystemConf.SystemData.m_uiDamond)
@@ -1502,7 +1498,7 @@ internal class UIShop : UIBasePanel
             if (element.m_NeedDiamond > 0)
             {
                 ++tMoneyNum;
-                tItemID = (int)ItemCsvID.eItem_lstItemCsvID_50;
+                tItemID = (int)MoneyID.Money_ID_Diamond;
                 tNum = element.m_NeedDiamond;
 
             }
@@ -1584,9 +1580,9 @@ internal class UIShop : UIBasePanel
             //如果是配置accountReward字段配的 有可能该字段配成 /n分割的多个id 目前不需要
             if (element.m_RewardDiamond > 0)
             {
-                tItemIconProp.SetItemPro((int)ItemCsvID.eItem_lstItemCsvID_50);
+                tItemIconProp.SetItemPro((int)MoneyID.Money_ID_Diamond);
 
-                tItemElm = CData_Item.GetInstance().GetValue_ByItemID((int)ItemCsvID.eItem_lstItemCsvID_50);
+                tItemElm = CData_Item.GetInstance().GetValue_ByItemID((int)MoneyID.Money_ID_Diamond);
                 if (tItemElm != null)
                 {
                     tshopItemUI.m_Label_ItemName.text = tItemElm.m_ItemName + "x" + element.m_RewardDiamond.ToString();

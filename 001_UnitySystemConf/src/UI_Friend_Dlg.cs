@@ -1,7 +1,4 @@
 using UnityEngine;
-using UILib;
-using GameClient;
-using ProtoTable;
 using System;
 using System.Collections.Generic;
 

@@ -1,8 +1,6 @@
 using System;
-using DataCenter;
 using UnityEngine;
 using Game;
-using Utils;
 
 public class UI_GetGemEffPos_Dlg : UIBasePanel
 {

@@ -1,8 +1,4 @@
 using UnityEngine;
-using Common.Model;
-using PurpleNetwork.Model;
-using PurpleNetwork.Message;
-using PurpleNetwork.Common;
     /// <summary>
     /// Binds the gold-draw panel's widgets to fields by fixed scene paths; every path must match
     /// the loaded hierarchy exactly or the lookup fails.

@@ -1,8 +1,4 @@
 using UnityEngine;
-using Common.Model;
-using PurpleNetwork.Model;
-using PurpleNetwork.Message;
-using PurpleNetwork.Common;
     /// <summary>
     /// Binds one history row; paths start at GetGoldHandHistory, so this script expects to sit on
     /// the row's parent, not on the row node itself.

@@ -1,8 +1,4 @@
 using UnityEngine;
-using Common.Model;
-using PurpleNetwork.Model;
-using PurpleNetwork.Message;
-using PurpleNetwork.Common;
     /// <summary>
     /// Binds the newer item reward notice; rewards are expected to be placed under m_RewardPos.
     /// </summary>

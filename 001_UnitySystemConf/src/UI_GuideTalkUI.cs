@@ -1,8 +1,4 @@
 using UnityEngine;
-using Common.Model;
-using PurpleNetwork.Model;
-using PurpleNetwork.Message;
-using PurpleNetwork.Common;
     /// <summary>
     /// Binds the tutorial dialogue box; the left and right anchors are separate positions for a
     /// speaker on either side.

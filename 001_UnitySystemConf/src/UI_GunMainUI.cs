@@ -1,8 +1,4 @@
 using UnityEngine;
-using Common.Model;
-using PurpleNetwork.Model;
-using PurpleNetwork.Message;
-using PurpleNetwork.Common;
     /// <summary>
     /// Binds the weapon overview: four weapon slots with matching numeric suffixes, plus two
     /// mastery groups, a normal one and a Max one.

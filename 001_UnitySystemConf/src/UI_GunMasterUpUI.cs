@@ -1,8 +1,4 @@
 using UnityEngine;
-using Common.Model;
-using PurpleNetwork.Model;
-using PurpleNetwork.Message;
-using PurpleNetwork.Common;
     /// <summary>
     /// Binds the mastery level-up notice: confirm button, current and next progress labels, and
     /// three effect anchors.

@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Games.LogicObj;
-using Games.GlobeDefine;
 using Game;
 
 /// <summary>
@@ -586,7 +584,7 @@ internal class UI_HeroLuckDraw : UIBasePanel
         CSMsgReqDrawInfo msg = new CSMsgReqDrawInfo();
         object[] args = new object[] { msg };
         // Asks the server to resend draw info; the reply arrives in S2CBarInfo.
-        Game.AppInvoker.CallServer(1176, args);
+        AppInvoker.CallServer(1176, args);
     }
 
     public void S2CluckDraw(bool bOK, bool bHot = false)
@@ -1939,7 +1937,7 @@ internal class UI_HeroLuckDraw : UIBasePanel
         CSMsgReqLuckDrawHot msg = new CSMsgReqLuckDrawHot();
         msg.m_ucDrawType = (int)BarType.BT_VIP;
         object[] args = new object[] { msg };
-        Game.AppInvoker.CallServer(1272, args);
+        AppInvoker.CallServer(1272, args);
     }
 
     void ClickUltimateBuy10(GameObject go)
@@ -1953,7 +1951,7 @@ internal class UI_HeroLuckDraw : UIBasePanel
         CSMsgReqLuckDrawHot msg = new CSMsgReqLuckDrawHot();
         msg.m_ucDrawType = 22;
         object[] args = new object[] { msg };
-        Game.AppInvoker.CallServer(1272, args);
+        AppInvoker.CallServer(1272, args);
     }
 
     void ClickDiamandBuy1(GameObject go)
@@ -2078,7 +2076,7 @@ internal class UI_HeroLuckDraw : UIBasePanel
             msg.m_ucDrawID = (byte)bType;
             msg.m_bFree = haveFree;
             object[] args = new object[] { msg };
-            Game.AppInvoker.CallServer(1177, args);
+            AppInvoker.CallServer(1177, args);
         }
     }
     private void CheckMnyColor()

@@ -642,7 +642,7 @@ class UI_HunterHome : UIBasePanel
 
                     if (goodInfo.m_RewardDiamond > 0)
                     {
-                        itemPro.SetItemPro((int)UIEquipPro.UIEquipProType.Diamond);
+                        itemPro.SetItemPro((int)MoneyID.Money_ID_Diamond);
 
                         itemPro.ShowNum(goodInfo.m_RewardDiamond, true);
                     }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Game;
-using DataCenter;
 
 /// <summary>
 /// UI脚本管理类。

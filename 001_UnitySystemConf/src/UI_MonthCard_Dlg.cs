@@ -1,10 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using DataCenter;
 using UnityEngine;
 using Game;
-using Utils;
 
 public class UI_MonthCard_Dlg : UIBasePanel
 {

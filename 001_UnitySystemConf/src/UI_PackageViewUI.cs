@@ -1,5 +1,4 @@
 using UnityEngine;
-using TABLE;
 /// <summary>
 /// Binds the package reward popup's widgets by their path under this object's transform, so
 /// renaming or moving a node in the layout breaks the matching lookup here.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TABLE;
 /// <summary>
 /// Binds the stage tile's widgets, all of which sit directly under m_uipos.
 /// </summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TABLE;
 /// <summary>
 /// Binds the patch download screen, including the progress bar and the row of five star sprites.
 /// </summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TABLE;
 /// <summary>
 /// Binds the chat blacklist popup, including one sample row whose child widgets are bound as well.
 /// </summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TABLE;
 /// <summary>
 /// Binds the emoji picker, whose panel and close sprite both sit directly under the root rather
 /// than under an m_uipos node.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TABLE;
 /// <summary>
 /// Binds the main chat window, where every path starts at GameObject_pos, so renaming that root
 /// node breaks every lookup below.

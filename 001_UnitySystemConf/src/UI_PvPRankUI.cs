@@ -1,8 +1,5 @@
 using System;
 using UnityEngine;
-using EC;
-using EC.Data;
-using EC.UI;
 
 /// <summary>
 /// Holds references to every control of the ranking screen, each located by a fixed hierarchy path

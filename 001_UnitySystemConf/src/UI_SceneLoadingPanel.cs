@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Widget3D;
 
 /// <summary>
 /// Loading screen shown between scenes; drives the transition effect, the progress display and the

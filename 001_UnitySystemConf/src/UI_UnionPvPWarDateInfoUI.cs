@@ -1,9 +1,5 @@
 using UnityEngine;
-using Module.Log;
 using LuaInterface;
-using Module.DesignPattern;
-using Module.Manager;
-using AppDto;
 
 /// <summary>
 /// Battle result popup. Every widget path is relative to this object and must match the layout

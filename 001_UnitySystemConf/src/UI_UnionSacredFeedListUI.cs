@@ -1,9 +1,5 @@
 using UnityEngine;
-using Module.Log;
 using LuaInterface;
-using Module.DesignPattern;
-using Module.Manager;
-using AppDto;
 
 /// <summary>
 /// Feeding record popup. It caches the list root, its description label and the close button.

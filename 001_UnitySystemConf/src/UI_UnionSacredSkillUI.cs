@@ -1,9 +1,5 @@
 using UnityEngine;
-using Module.Log;
 using LuaInterface;
-using Module.DesignPattern;
-using Module.Manager;
-using AppDto;
 
 /// <summary>
 /// One guardian skill entry. It holds the icon, level, upgrade button, property labels, the upgrade

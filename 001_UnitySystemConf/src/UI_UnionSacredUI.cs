@@ -1,9 +1,5 @@
 using UnityEngine;
-using Module.Log;
 using LuaInterface;
-using Module.DesignPattern;
-using Module.Manager;
-using AppDto;
 
 /// <summary>
 /// Main guild guardian screen. It covers the title bar, the level, the feed record preview, the

@@ -1,9 +1,5 @@
 using UnityEngine;
-using Module.Log;
 using LuaInterface;
-using Module.DesignPattern;
-using Module.Manager;
-using AppDto;
 
 /// <summary>
 /// Guild search panel. Unlike the other screens it derives from MonoBehaviour and has no InitView,

@@ -1,4 +1,3 @@
-using MG;
 
 /// <summary>
 /// Binds the guild shop window's widgets by hierarchy path when InitView runs. Every path is

@@ -1,4 +1,3 @@
-using MG;
 
 /// <summary>
 /// Binds the guild browser window: create and search buttons, a paged guild list, a search result

@@ -1,4 +1,3 @@
-using MG;
 
 /// <summary>
 /// Binds the guild war top-four board: one block per rank, each with a name label, a leader label

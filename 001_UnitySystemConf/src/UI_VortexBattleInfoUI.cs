@@ -1,4 +1,3 @@
-using MG;
 
 /// <summary>
 /// Binds the battle stage info panel: title, enemy lineup, rewards, star rating, challenge

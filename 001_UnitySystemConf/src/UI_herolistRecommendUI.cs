@@ -1,5 +1,4 @@
 using UnityEngine;
-using ProtoTable;
 /// <summary>
 /// Binds the recommended-heroes view's widgets by hierarchy path; every field is public so callers
 /// read them after InitView.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ProtoTable;
 /// <summary>
 /// Binds the hero list screen: title bar, backgrounds, the scrolling list and five tab buttons
 /// under View/Stance.

@@ -1,6 +1,5 @@
 using System;
 using UnitySystemConf;
-using BattleCalculator;
 using UnityEngine;
  
 /// <summary>

@@ -69,7 +69,6 @@ namespace UnityEngine
     public enum RuntimePlatform
     {
         OSXEditor = 0,
-        OSXPlayer = 1,
         WindowsPlayer = 2,
         OSXWebPlayer = 3,
         WindowsWebPlayer = 5,
@@ -81,11 +80,7 @@ namespace UnityEngine
     /// <summary>Numbered as in Unity: the game uses the number as its language ID.</summary>
     public enum SystemLanguage
     {
-        Chinese = 6,
         English = 10,
-        ChineseSimplified = 40,
-        ChineseTraditional = 41,
-        Unknown = 42,
     }
 
     public enum NetworkReachability
@@ -98,15 +93,12 @@ namespace UnityEngine
     public enum ThreadPriority
     {
         Low = 0,
-        BelowNormal = 1,
         Normal = 2,
-        High = 4,
     }
 
     public enum LogType
     {
         Error = 0,
-        Assert = 1,
         Warning = 2,
         Log = 3,
         Exception = 4,

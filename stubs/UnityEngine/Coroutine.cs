@@ -36,7 +36,6 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; private set; }
-        public float progress { get; private set; }
-        internal void Finish() { isDone = true; progress = 1f; }
+        internal void Finish() { isDone = true; }
     }
 }

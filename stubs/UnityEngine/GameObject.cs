@@ -162,7 +162,7 @@ namespace UnityEngine
             foreach (Component c in m_components) { if (!c.m_destroyed && c is T t) { list.Add(t); } }
             return list.ToArray();
         }
-        public Component[] GetComponents(Type type)
+        internal Component[] GetComponents(Type type)
         {
             List<Component> list = new List<Component>();
             foreach (Component c in m_components) { if (!c.m_destroyed && type.IsInstanceOfType(c)) { list.Add(c); } }
@@ -171,7 +171,7 @@ namespace UnityEngine
 
         /// <summary>The first match on this object or an active child, depth first.</summary>
         public T GetComponentInChildren<T>() where T : Component { return (T)GetComponentInChildren(typeof(T)); }
-        public Component GetComponentInChildren(Type type)
+        Component GetComponentInChildren(Type type)
         {
             if (!activeInHierarchy) { return null; }
             foreach (Component c in m_components) { if (!c.m_destroyed && type.IsInstanceOfType(c)) { return c; } }
@@ -204,17 +204,15 @@ namespace UnityEngine
             foreach (Transform child in m_transform.m_children) { child.gameObject.CollectComponents(list, includeInactive); }
         }
 
-        /// <summary>Calls the named method on every MonoBehaviour of this object, with value if the method takes one argument.</summary>
-        public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
+        /// <summary>Calls the named method on every MonoBehaviour of this object, with value if the method takes one argument; an error is logged if none has it.</summary>
+        public void SendMessage(string methodName, object value)
         {
             bool received = false;
             foreach (Component c in m_components.ToArray())
             {
                 if (c is MonoBehaviour mb && !mb.m_destroyed && PlayerLoop.Send(mb, methodName, value, value != null)) { received = true; }
             }
-            if (!received && options == SendMessageOptions.RequireReceiver)
+            if (!received)
             {
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
             }
@@ -272,11 +270,5 @@ namespace UnityEngine
                 if (go.m_inScene) { s_scene.Remove(go); go.m_inScene = false; }
             }
         }
-    }
-
-    public enum SendMessageOptions
-    {
-        RequireReceiver = 0,
-        DontRequireReceiver = 1,
     }
 }

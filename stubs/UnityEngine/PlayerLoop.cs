@@ -84,6 +84,7 @@ namespace UnityEngine
             QuitRequested = false;
             Time.ResetAll();
             Application.ResetState();
+            Screen.ResetSize();
             PlayerPrefs.Load();
         }
 

@@ -8,12 +8,12 @@ namespace UnityEngine
         public static int sleepTimeout { get; set; }
         /// <summary>Only the reported size changes.</summary>
         public static void SetResolution(int width, int height, bool fullscreen) { Screen.width = width; Screen.height = height; }
+        internal static void ResetSize() { width = 1280; height = 720; sleepTimeout = 0; }
     }
 
     public static class SleepTimeout
     {
         public const int NeverSleep = -1;
-        public const int SystemSetting = -2;
     }
 
     public static class SystemInfo
@@ -44,14 +44,10 @@ namespace UnityEngine
     {
         Began = 0,
         Moved = 1,
-        Stationary = 2,
-        Ended = 3,
-        Canceled = 4,
     }
 
     public enum KeyCode
     {
-        None = 0,
         Escape = 27,
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using ResMgr;
 using ResMgr.Resource;
-using ServerMessages;
 
 namespace Game
 {
@@ -20,13 +19,13 @@ namespace Game
         public Action<UnityEngine.Object> m_Actions;
         public Action<UnityEngine.Object> m_failBack;
         public bool bAutoDestory = true;
-        public ResMgr.Resource.UFResUseType resUseType = ResMgr.Resource.UFResUseType.UF_USE_RUNTIME;
+        public ResMgr.Resource.UFResUseType resUseType = ResMgr.Resource.UFResUseType.Normal;
 
         /// <summary>
         /// Loading starts inside ParseData, so the callbacks must be passed here. Setting them on
         /// the returned object afterwards may be too late if the load completes synchronously.
         /// </summary>
-        public static ResourceLoadTask ParseData(string strFile, UFResUseType resUseType = UFResUseType.UF_USE_RUNTIME, Action<UnityEngine.Object> actions = null, Action<UnityEngine.Object> failBack = null, bool bAutoDestory = true)
+        public static ResourceLoadTask ParseData(string strFile, UFResUseType resUseType = UFResUseType.Normal, Action<UnityEngine.Object> actions = null, Action<UnityEngine.Object> failBack = null, bool bAutoDestory = true)
         {
             ResourceLoadTask data = new ResourceLoadTask();
             data.m_File = strFile;
@@ -47,7 +46,7 @@ namespace Game
 
             // UF_USE_LIMIT resources are loaded as textures and skip dependency loading. All other
             // resources are loaded as GameObjects.
-            if (this.resUseType == ResMgr.Resource.UFResUseType.UF_USE_LIMIT)
+            if (this.resUseType == ResMgr.Resource.UFResUseType.Prefab_EffDepend)
             {
                 UFResource.ReqTextureAsset(this.m_File, OnLoadComplete, OnLoadFail, false);
             }
@@ -59,7 +58,7 @@ namespace Game
 
         public void LoadDependRes()
         {
-            if (this.resUseType != ResMgr.Resource.UFResUseType.UF_USE_LIMIT)
+            if (this.resUseType != ResMgr.Resource.UFResUseType.Prefab_EffDepend)
             {
                 string[] dependencies = InitDependencies.Instance.GetEffDepends(this.m_File);
                 if (dependencies != null)

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using ResMgr.Resource;
-using AssetPipeline;
 using UnitySystemConf;
 using UnityEngine;
 
@@ -89,7 +88,7 @@ namespace Game
             {
                 // bPreformanceLv is false so that on low-memory devices these UI resources keep
                 // the General use type instead of being moved to Do.
-                AddArtPrefab(ResData.preUIRes[i], UFResUseType.General, bPreformanceLv: false);
+                AddArtPrefab(ResData.preUIRes[i], UFResUseType.Prefab_GeneralArt, bPreformanceLv: false);
             }
         }
 
@@ -112,7 +111,7 @@ namespace Game
                 }
                 mainHeroName = cState;
                 heroCached.Add(mainHeroName);
-                AddArtPrefab(mainHeroName, UFResUseType.General, bPreformanceLv: false);
+                AddArtPrefab(mainHeroName, UFResUseType.Prefab_GeneralArt, bPreformanceLv: false);
             }
         }
         
@@ -124,7 +123,7 @@ namespace Game
             // Runs once, except on low-memory devices, where every call passes this guard and
             // queues the list again. ReqLoadGameObject_ChangeMap calls this on each map change for
             // low-memory devices only.
-            if ((int)PreformanceStrategy.Instance.memoryPreformanceLv != (int)ePreformanceLv.ePL_Low && bInitPreResFight == true)
+            if ((int)PreformanceStrategy.Instance.memoryPreformanceLv != (int)ePreformanceLv.Low && bInitPreResFight == true)
             {
                 return;
             }
@@ -150,14 +149,14 @@ namespace Game
 
                         // bPreformanceLv keeps its default of true here, so on low-memory devices
                         // these are loaded as Do rather than General.
-                        AddArtPrefab(effectName, UFResUseType.General);
+                        AddArtPrefab(effectName, UFResUseType.Prefab_GeneralArt);
                     }
                 }
             }
 
             for (int i = 0; i < ResData.preFightRes.Count; i++)
             {
-                AddArtPrefab(ResData.preFightRes[i], UFResUseType.General);
+                AddArtPrefab(ResData.preFightRes[i], UFResUseType.Prefab_GeneralArt);
             }
 
             PreloadGunSkill();
@@ -170,7 +169,7 @@ namespace Game
         {
             for (int i = 0; i < ResData.mapList.Count; i++)
             {
-                AddArtPrefab(ResData.mapList[i], UFResUseType.Do);
+                AddArtPrefab(ResData.mapList[i], UFResUseType.Normal);
             }
         }
 		
@@ -189,7 +188,7 @@ namespace Game
                 return;
             }
 
-            ResMgr.Resource.UFResource.GetResObj(UFResUseType.Audio, UFResourceObjectType.AudioClip, file, action, failback, true, true);
+            ResMgr.Resource.UFResource.GetResObj(UFResUseType.Prefab_Audio, UFResourceObjectType.Audio, file, action, failback, true, true);
 		}
 
         /// <summary>
@@ -201,7 +200,7 @@ namespace Game
         /// <param name="failback"></param>
         /// <param name="bAutoDestory"></param>
         /// <param name="bPreformanceLv"></param>
-        public void AddArtPrefab(string file, UFResUseType resUseType = UFResUseType.Do, Action<UnityEngine.Object> action = null, Action<UnityEngine.Object> failback = null, bool bAutoDestory = true, bool bPreformanceLv = true)
+        public void AddArtPrefab(string file, UFResUseType resUseType = UFResUseType.Normal, Action<UnityEngine.Object> action = null, Action<UnityEngine.Object> failback = null, bool bAutoDestory = true, bool bPreformanceLv = true)
         {
             if (file == "0" || file == string.Empty)
             {
@@ -227,31 +226,31 @@ namespace Game
 
             // On low-memory devices General requests are turned into Do, unless the caller passes
             // bPreformanceLv false.
-            if (bPreformanceLv && PreformanceStrategy.Instance.memoryPreformanceLv == ePreformanceLv.ePL_Low && resUseType == UFResUseType.General)
+            if (bPreformanceLv && PreformanceStrategy.Instance.memoryPreformanceLv == ePreformanceLv.Low && resUseType == UFResUseType.Prefab_GeneralArt)
             {
-                resUseType = UFResUseType.Do;
+                resUseType = UFResUseType.Normal;
             }
 
             object go = null;
 
             // For ordinary requests both the General cache and the Do cache are checked, so an
             // asset already held under either use type is returned without a second load.
-            if (resUseType != UFResUseType.EffDepends)
+            if (resUseType != UFResUseType.Prefab_EffDepend)
             {
-                go = ResMgr.Resource.UFResource.GetResObj(UFResUseType.General, UFResourceObjectType.GameObject, file, bAutoLoad: false);
+                go = ResMgr.Resource.UFResource.GetResObj(UFResUseType.Prefab_GeneralArt, UFResourceObjectType.GameObject, file, bAutoLoad: false);
                 if (go == null)
                 {
-                    go = ResMgr.Resource.UFResource.GetResObj(UFResUseType.Do, UFResourceObjectType.GameObject, file, bAutoLoad: false);
+                    go = ResMgr.Resource.UFResource.GetResObj(UFResUseType.Normal, UFResourceObjectType.GameObject, file, bAutoLoad: false);
                 }
             }
             else
             {
-                go = ResMgr.Resource.UFResource.GetResObj(UFResUseType.EffDepends, UFResourceObjectType.EffDependsObject, file, bAutoLoad: false);
+                go = ResMgr.Resource.UFResource.GetResObj(UFResUseType.Prefab_EffDepend, UFResourceObjectType.Texture, file, bAutoLoad: false);
                 if (go != null)
                 {
                     // An EffDepends object only counts as available while it still has a load
                     // task. Otherwise go is cleared and the object is requested again.
-                    UFResourceObject ufResObj = ResMgr.Resource.UFResource.GetResObjByKey(UFResUseType.EffDepends, file);
+                    UFResourceObject ufResObj = ResMgr.Resource.UFResource.GetResObjByKey(UFResUseType.Prefab_EffDepend, file);
                     if (ResMgr.Resource.UFResource.IsLoadTaskExisted(ufResObj) == false)
                     {
                         go = null;
@@ -268,14 +267,14 @@ namespace Game
             UFResourceObject ufResoure = ResMgr.Resource.UFResource.GetUFResourceObject(resUseType, file);
             // A fresh load task is started only when no resource object exists yet, or when its
             // status is neither Loading nor LoadComplete.
-            if (ufResoure == null || (ufResoure.Status != Status.Loading && ufResoure.Status != Status.LoadComplete))
+            if (ufResoure == null || (ufResoure.Status != Status.Loading && ufResoure.Status != Status.Decompress))
             {
                 LoadCount += 1;
                 m_CurrentAllTaskCount += 1;
 
                 ResourceLoadTask.ParseData(file, resUseType, action, failback, bAutoDestory);
             }
-            else if (ufResoure.Status == Status.Loading || ufResoure.Status == Status.LoadComplete)
+            else if (ufResoure.Status == Status.Loading || ufResoure.Status == Status.Decompress)
             {
                 ufResoure.AddCallback(action);
                 ufResoure.AddFailCallback(failback);
@@ -303,7 +302,7 @@ namespace Game
             
             for (int i = 0; i < dpds.Length; i++)
             {
-                AddArtPrefab("depend_" + dpds[i], UFResUseType.EffDepends, action, failback, false);
+                AddArtPrefab("depend_" + dpds[i], UFResUseType.Prefab_EffDepend, action, failback, false);
             }
 
             return dpds.Length;
@@ -440,7 +439,7 @@ namespace Game
                 obj = GetResourcePersistant(heroData.m_CraneProfeb, bAutoLoad: false) as GameObject;
                 if (obj == null)
                 {
-                    AddArtPrefab(heroData.m_CraneProfeb, UFResUseType.General);
+                    AddArtPrefab(heroData.m_CraneProfeb, UFResUseType.Prefab_GeneralArt);
                 }
 
                 if (heroList[i].nHeroId == Data_HeroProperty.MainHeroID)
@@ -461,7 +460,7 @@ namespace Game
                     obj = GetResourcePersistant(heroname, bAutoLoad: false) as GameObject;
                     if (obj == null)
                     {
-                        AddArtPrefab(heroData.m_UnitName, UFResUseType.General);
+                        AddArtPrefab(heroData.m_UnitName, UFResUseType.Prefab_GeneralArt);
                     }
                 }
 
@@ -505,7 +504,7 @@ namespace Game
                 // Loads the gun skill, then follows the chain of m_SkillActive[0]. The chain ends
                 // on an empty array, an id below 1, or an unknown skill. A cycle in the skill data
                 // would never end.
-                LoadSkillResByID(skillId, 1, false, -1, UFResUseType.General);
+                LoadSkillResByID(skillId, 1, false, -1, UFResUseType.Prefab_GeneralArt);
 
                 CData_Skill_Element skill = CData_Skill.GetInstance().GetValue_BySkillID(skillId);
 
@@ -523,7 +522,7 @@ namespace Game
                         break;
                     }
 
-                    LoadSkillResByID(oSkill[0], 1, false, -1, UFResUseType.General);
+                    LoadSkillResByID(oSkill[0], 1, false, -1, UFResUseType.Prefab_GeneralArt);
                     skill = CData_Skill.GetInstance().GetValue_BySkillID(oSkill[0]);
                 }
 
@@ -532,7 +531,7 @@ namespace Game
                 CData_Gunskill_Element gunSkill = CData_Gunskill.GetInstance().GetValue_ByGunID(i + 1);
                 if (!gunSkill.GetError())
                 {
-                    AddArtPrefab(gunSkill.m_GunModel, UFResUseType.General);
+                    AddArtPrefab(gunSkill.m_GunModel, UFResUseType.Prefab_GeneralArt);
                 }
             }
         }
@@ -540,7 +539,7 @@ namespace Game
         /// <summary>
         /// 获取资源，没有时按需加载
         /// </summary>
-        public UnityEngine.Object TryGetResObj(string szName, Action<UnityEngine.Object> action = null, Action<UnityEngine.Object> failback = null, bool bAutoDestory = true, bool bAutoLoad = true, UFResUseType resUseType = UFResUseType.Do)
+        public UnityEngine.Object TryGetResObj(string szName, Action<UnityEngine.Object> action = null, Action<UnityEngine.Object> failback = null, bool bAutoDestory = true, bool bAutoLoad = true, UFResUseType resUseType = UFResUseType.Normal)
         {
             if (PreformanceStrategy.Instance.bChangPreformance)
             {
@@ -559,11 +558,11 @@ namespace Game
 
             if (obj == null && bAutoLoad)
             {
-                if (resUseType == UFResUseType.General)
+                if (resUseType == UFResUseType.Prefab_GeneralArt)
                 {
-                    AddArtPrefab(szName, UFResUseType.Do, action, failback);
+                    AddArtPrefab(szName, UFResUseType.Normal, action, failback);
                 }
-                else if (resUseType == UFResUseType.Do)
+                else if (resUseType == UFResUseType.Normal)
                 {
                     AddTaskLoad(szName, action);
                 }
@@ -580,19 +579,19 @@ namespace Game
 
         private UnityEngine.Object GetResourcePersistant(string szName, Action<UnityEngine.Object> callback = null, Action<UnityEngine.Object> failback = null, bool bAutoLoad = false, bool bAutoDestory = true)
         {
-            object go = ResMgr.Resource.UFResource.GetResObj(UFResUseType.General, UFResourceObjectType.GameObject, szName, callback, failback, bAutoDestory, bAutoLoad);
+            object go = ResMgr.Resource.UFResource.GetResObj(UFResUseType.Prefab_GeneralArt, UFResourceObjectType.GameObject, szName, callback, failback, bAutoDestory, bAutoLoad);
             return (UnityEngine.Object)go;
         }
 
         private UnityEngine.Object GetResourceObj(string szName, Action<UnityEngine.Object> callback = null, Action<UnityEngine.Object> failback = null, bool bAutoLoad = false, bool bAutoDestory = true)
         {
-            object go = ResMgr.Resource.UFResource.GetResObj(UFResUseType.Do, UFResourceObjectType.GameObject, szName, callback, failback, bAutoDestory, bAutoLoad);
+            object go = ResMgr.Resource.UFResource.GetResObj(UFResUseType.Normal, UFResourceObjectType.GameObject, szName, callback, failback, bAutoDestory, bAutoLoad);
             return (UnityEngine.Object)go;
         }
 
         public void AddTaskLoad(string file, Action<UnityEngine.Object> action)
         {
-            AddArtPrefab(file, UFResUseType.Do, action);
+            AddArtPrefab(file, UFResUseType.Normal, action);
         }
 
         /// <summary>
@@ -601,7 +600,7 @@ namespace Game
         public void ReqLoadGameObject_ChangeMap()
         {
             m_fLoadAcc = 0.0f;
-            if (PreformanceStrategy.Instance.memoryPreformanceLv == ePreformanceLv.ePL_Low)
+            if (PreformanceStrategy.Instance.memoryPreformanceLv == ePreformanceLv.Low)
             {
                 InitPreLoadFightRes();
             }
@@ -619,7 +618,7 @@ namespace Game
 
                 // The main hero's skill resources are loaded as General, and all other heroes use
                 // Do.
-                UFResUseType resType = Data_HeroProperty.MainHeroID == heroData.m_ID ? UFResUseType.General : UFResUseType.Do;
+                UFResUseType resType = Data_HeroProperty.MainHeroID == heroData.m_ID ? UFResUseType.Prefab_GeneralArt : UFResUseType.Normal;
 
                 for (int j = 0; j < heroList[i].listSkil.Count; j++)
                 {
@@ -636,7 +635,7 @@ namespace Game
                         // resType is set outside the skill loop, so once any skill with
                         // m_SpellEffType 3 switches it to Do, the remaining skills of that hero
                         // also use Do.
-                        resType = UFResUseType.Do;
+                        resType = UFResUseType.Normal;
                     }
 
                     int lv = heroList[i].listSkil[j].nSkillLevel;
@@ -803,7 +802,7 @@ namespace Game
                                 continue;
                             }
 
-                            LoadSkillResByID(skillid, skillLv, false, -1, UFResUseType.Do, bsEnemy);
+                            LoadSkillResByID(skillid, skillLv, false, -1, UFResUseType.Normal, bsEnemy);
 
                             while (!skill.GetError())
                             {
@@ -819,7 +818,7 @@ namespace Game
                                     break;
                                 }
 
-                                LoadSkillResByID(oSkill[0], skillLv, false, -1, UFResUseType.Do, bsEnemy);
+                                LoadSkillResByID(oSkill[0], skillLv, false, -1, UFResUseType.Normal, bsEnemy);
                                 skill = CData_Skill.GetInstance().GetValue_BySkillID(oSkill[0]);
                             }
 
@@ -832,7 +831,7 @@ namespace Game
                                 {
                                     //英雄附加的技能
                                     int attr_skill = petData.m_AddHeroSkill;
-                                    LoadSkillResByID(attr_skill, heroDB.m_ucPetLv, false, -1, UFResUseType.Do, bsEnemy);
+                                    LoadSkillResByID(attr_skill, heroDB.m_ucPetLv, false, -1, UFResUseType.Normal, bsEnemy);
                                 }
                             }
                         }
@@ -862,7 +861,7 @@ namespace Game
                             CData_Skill_Element gunSkill = CData_Skill.GetInstance().GetValue_BySkillID(gunSkillId);
                             if (!gunSkill.GetError())
                             {
-                                LoadSkillResByID(gunSkillId, gunSkillLv, false, -1, UFResUseType.Do, false);
+                                LoadSkillResByID(gunSkillId, gunSkillLv, false, -1, UFResUseType.Normal, false);
                                 while (!gunSkill.GetError())
                                 {
                                     int[] oSkill = gunSkill.m_SkillActive;
@@ -877,7 +876,7 @@ namespace Game
                                         break;
                                     }
 
-                                    LoadSkillResByID(oSkill[0], gunSkillLv, false, -1, UFResUseType.Do, false);
+                                    LoadSkillResByID(oSkill[0], gunSkillLv, false, -1, UFResUseType.Normal, false);
                                     gunSkill = CData_Skill.GetInstance().GetValue_BySkillID(oSkill[0]);
                                 }
                             }
@@ -893,9 +892,9 @@ namespace Game
                     int iBossID = oPvpMonster[0];
                     if (iBossID > 0)
                     {
-                        subLoadGameObject_ChangeMapMonster(iBossID, UFResUseType.Do);
+                        subLoadGameObject_ChangeMapMonster(iBossID, UFResUseType.Normal);
 
-                        AddLoadResName("UnionBattle_EndBoom", UFResUseType.Do);
+                        AddLoadResName("UnionBattle_EndBoom", UFResUseType.Normal);
                     }
                 }
             }
@@ -930,7 +929,7 @@ namespace Game
                     continue;
                 }
 
-                AddArtPrefab(file, UFResUseType.General);
+                AddArtPrefab(file, UFResUseType.Prefab_GeneralArt);
             }
 
             foreach (string file in m_LoadResNameList)
@@ -964,7 +963,7 @@ namespace Game
         /// 预加载地图中的怪物资源
         /// </summary>
         /// <param name="monsid">怪物id</param>
-        private void subLoadGameObject_ChangeMapMonster(int monsid, UFResUseType resType = UFResUseType.Do)
+        private void subLoadGameObject_ChangeMapMonster(int monsid, UFResUseType resType = UFResUseType.Normal)
         {
             if (monsid < 1)
             {
@@ -984,11 +983,11 @@ namespace Game
                 return;
             }
 
-            AddLoadResName(monsterModle.m_UnitName, UFResUseType.Do);
-            AddLoadResName(monsterModle.m_CraneProfeb, UFResUseType.Do);
+            AddLoadResName(monsterModle.m_UnitName, UFResUseType.Normal);
+            AddLoadResName(monsterModle.m_CraneProfeb, UFResUseType.Normal);
             // The normal skill is loaded at level 1, while the other skills use the monster's
             // level.
-            LoadSkillResByID(monsterData.m_NormalSkill, 1, true, monsterData.m_MonsterType, UFResUseType.Do);
+            LoadSkillResByID(monsterData.m_NormalSkill, 1, true, monsterData.m_MonsterType, UFResUseType.Normal);
 
             for (int j = 0; j < monsterData.m_Skill.Length; j++)
             {
@@ -998,7 +997,7 @@ namespace Game
                     continue;
                 }
 
-                LoadSkillResByID(monsterData.m_Skill[j], monsterData.m_Level, true, monsterData.m_MonsterType, UFResUseType.Do);
+                LoadSkillResByID(monsterData.m_Skill[j], monsterData.m_Level, true, monsterData.m_MonsterType, UFResUseType.Normal);
 
                 while (true)
                 {
@@ -1014,7 +1013,7 @@ namespace Game
                         break;
                     }
 
-                    LoadSkillResByID(oSkill[0], monsterData.m_Level, true, monsterData.m_MonsterType, UFResUseType.Do);
+                    LoadSkillResByID(oSkill[0], monsterData.m_Level, true, monsterData.m_MonsterType, UFResUseType.Normal);
                     skill = CData_Skill.GetInstance().GetValue_BySkillID(oSkill[0]);
 
                     if (skill.GetError())
@@ -1026,7 +1025,7 @@ namespace Game
 
             if (monsterModle.m_FootEffect != null && monsterModle.m_FootEffect.Length > 0 && monsterModle.m_FootEffect[0] != "0")
             {
-                AddLoadResName(monsterModle.m_FootEffect[0], UFResUseType.Do);
+                AddLoadResName(monsterModle.m_FootEffect[0], UFResUseType.Normal);
             }
         }
 
@@ -1036,7 +1035,7 @@ namespace Game
         /// <param name="effid"></param>
         /// <param name="isMonsSkill"></param>
         /// <param name="monsterType"></param>
-        private void loadEffectResByID(int effid, bool isMonsSkill = false, int monsterType = -1,UFResUseType resType = UFResUseType.Do)
+        private void loadEffectResByID(int effid, bool isMonsSkill = false, int monsterType = -1,UFResUseType resType = UFResUseType.Normal)
         {
             if (effid < 1)
             {
@@ -1092,7 +1091,7 @@ namespace Game
         /// passed to EffectsPool.FreeEffect before the art is unloaded. float.Parse throws if that
         /// field is not a number.
         /// </summary>
-        private void unloadEffectResByID(int effid,UFResUseType resType = UFResUseType.Do)
+        private void unloadEffectResByID(int effid,UFResUseType resType = UFResUseType.Normal)
         {
             if (effid < 1)
             {
@@ -1165,7 +1164,7 @@ namespace Game
         private bool bPreformanceUSkillBgEffLoad(string effName)
         {
             // Below Medium custom quality, any start effect whose name contains "_bg" is skipped.
-            if ((int)PreformanceStrategy.Instance.customPreformanceLv < (int)ePreformanceLv.ePL_Medium
+            if ((int)PreformanceStrategy.Instance.customPreformanceLv < (int)ePreformanceLv.Middle
                  && effName.Contains("_bg"))
             {
                 return false;
@@ -1247,7 +1246,7 @@ namespace Game
         /// later requests with a different type are ignored. Types other than General and Do are
         /// dropped.
         /// </summary>
-        private void AddLoadResName(string file, UFResUseType resType = UFResUseType.Do)
+        private void AddLoadResName(string file, UFResUseType resType = UFResUseType.Normal)
         {
             if (file == string.Empty)
             {
@@ -1259,11 +1258,11 @@ namespace Game
                 return;
             }
 
-            if (resType == UFResUseType.General)
+            if (resType == UFResUseType.Prefab_GeneralArt)
             {
                 m_PersistantLoadResNameList.Add(file);
             }
-            else if (resType == UFResUseType.Do)
+            else if (resType == UFResUseType.Normal)
             {
                 m_LoadResNameList.Add(file);
             }
@@ -1275,7 +1274,7 @@ namespace Game
         /// <param name="nSkillID"></param>
         /// <param name="lv"></param>
         /// <param name="monsterType"></param>
-        private void LoadSkillResByID(int nSkillID, int lv = 1, bool isMonsSkill = false, int monsterType = -1, UFResUseType resType = UFResUseType.Do,bool dynLoad = false)
+        private void LoadSkillResByID(int nSkillID, int lv = 1, bool isMonsSkill = false, int monsterType = -1, UFResUseType resType = UFResUseType.Normal,bool dynLoad = false)
         {
             if (nSkillID < 1)
             {
@@ -1392,7 +1391,7 @@ namespace Game
         /// <param name="skillid"></param>
         public void unLoadSkillResByID(int skillid)
         {
-            UFResUseType resType = UFResUseType.Do;
+            UFResUseType resType = UFResUseType.Normal;
             CData_Skill_Element skill = CData_Skill.GetInstance().GetValue_BySkillID(skillid);
             if (skill.GetError())
             {
@@ -1502,7 +1501,7 @@ namespace Game
         /// Loads a skill's effects right away through TryGetResObj, instead of collecting names for
         /// a map change. Bullets, summons and summon position effects are not included.
         /// </summary>
-        public void DirectLoadSkillResByID(int nSkillID, int lv = 1, bool isMonsSkill = false, int monsterType = -1, UFResUseType resType = UFResUseType.Do)
+        public void DirectLoadSkillResByID(int nSkillID, int lv = 1, bool isMonsSkill = false, int monsterType = -1, UFResUseType resType = UFResUseType.Normal)
         {
             CData_Skill_Element skill = CData_Skill.GetInstance().GetValue_BySkillID(nSkillID);
             if (!skill.GetError())
@@ -1528,7 +1527,7 @@ namespace Game
 
                     if (!string.IsNullOrEmpty(effname))
                     {
-                        ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Do);
+                        ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Normal);
                     }
                 }
 
@@ -1539,7 +1538,7 @@ namespace Game
 
                     if (!string.IsNullOrEmpty(effname))
                     {
-                        ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Do);
+                        ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Normal);
                     }
                 }
 
@@ -1550,7 +1549,7 @@ namespace Game
                     effname = oEffName[i][0];
                     if (!string.IsNullOrEmpty(effname))
                     {
-                        ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Do);
+                        ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Normal);
                     }
                 }
 
@@ -1561,7 +1560,7 @@ namespace Game
 
                     if (!string.IsNullOrEmpty(effname))
                     {
-                        ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Do);
+                        ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Normal);
                     }
                 }
 
@@ -1572,7 +1571,7 @@ namespace Game
                     effname = oEffName[i][0];
                     if (!string.IsNullOrEmpty(effname))
                     {
-                        ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Do);
+                        ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Normal);
                     }
                 }
                 DirectLoadEffectResByID(skill.m_EffectID1, isMonsSkill, monsterType, resType);
@@ -1581,7 +1580,7 @@ namespace Game
             }
         }
 
-        private void DirectLoadEffectResByID(int effid, bool isMonsSkill = false, int monsterType = -1, UFResUseType resType = UFResUseType.Do)
+        private void DirectLoadEffectResByID(int effid, bool isMonsSkill = false, int monsterType = -1, UFResUseType resType = UFResUseType.Normal)
         {
             if (effid < 1)
             {
@@ -1605,7 +1604,7 @@ namespace Game
                 // above High.
                 if (isMonsSkill && monsterType == 1)
                 {
-                    bool bLoad = FilterLoadByPreformance(ePreformanceLv.ePL_High);
+                    bool bLoad = FilterLoadByPreformance(ePreformanceLv.High);
 
                     if (!bLoad)
                     {
@@ -1615,7 +1614,7 @@ namespace Game
 
                 if (!string.IsNullOrEmpty(effname))
                 {
-                    ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Do);
+                    ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Normal);
                 }
             }
 
@@ -1629,7 +1628,7 @@ namespace Game
                 {
                     if (!string.IsNullOrEmpty(effname))
                     {
-                        ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Do);
+                        ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Normal);
                     }
                 }
                 else
@@ -1640,7 +1639,7 @@ namespace Game
 
                         if (!string.IsNullOrEmpty(effect_name))
                         {
-                            ResourceManager.Instance.TryGetResObj(effect_name, resUseType: UFResUseType.Do);
+                            ResourceManager.Instance.TryGetResObj(effect_name, resUseType: UFResUseType.Normal);
                         }
                     }
                 }

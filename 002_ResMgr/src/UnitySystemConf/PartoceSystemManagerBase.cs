@@ -10,7 +10,7 @@ public class PartoceSystemManagerBase : MonoBehaviour {
 	public ParticleSystem[] par_list;
 	public GameObject[] animi_list;
 	public bool AdjustRot = false;                 //是否调整角色的朝向
-	public PosEff EffPosSet = null;					// 自定义位置文件
+	public PosEff EffPosSet;					// 自定义位置文件
 	public bool isFollow;							//特效是否跟spine
 	public bool isFollowBip = false;                //如果需要follow的时候，是使用节点还是根节点
 	

@@ -19,5 +19,20 @@ namespace UnitySystemConf
         ATTOB6,
         ATTOB7,
         ATTOB8,
+        // Where a bullet starts, relative to its target (BulletBaseObject.createBullet).
+        left,
+        right,
+        center,
+        qianjiao,
+        fangxiang1,
+        fangxiang2,
+        fangxiang3,
+        fangxiang4,
+        StaticRule,
+        Quan2,
+        DownMe,
+        UpMe,
+        Yd_MecertCenter,
+        xujin,
     }
 }

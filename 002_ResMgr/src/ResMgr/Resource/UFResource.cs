@@ -324,7 +324,7 @@ namespace ResMgr.Resource
                 {
                     if (callback != null)
                     {
-                        callback(resObj.ResObj);
+                        callback(resObj.ResObj as UnityEngine.Object);
                     }
 
                     return resObj.ResObj;

@@ -1,0 +1,13 @@
+/// <summary>
+/// Keep-alive; the message has no fields.
+/// </summary>
+public class CSMsgRequestHello : Wrapper
+{
+    public override void Serialize(Packet pack)
+    {
+    }
+
+    public override void UnSerialize(Packet pack)
+    {
+    }
+}
