@@ -1,6 +1,4 @@
 using UnityEngine;
-using ProtoBuf.IO;
-using ProtoBuf;
 using Game;
 
 /// <summary>

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using TALNEVEX;
-using ProtoBuf;
 using Game;
 using ResMgr;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using ProtoBuf;
 using UnityEngine;
 
 //无名之地界面

@@ -1,13 +1,13 @@
 /// <summary>
-/// Request sent to the server; the fields go out in the order declared.
+/// Applies to join a union; the id is four bytes despite its name.
 /// </summary>
 public class CSMsgRequestJoinGroup : Wrapper
 {
-    public ushort m_usID;
+    public uint m_usID;
 
     public override void Serialize(Packet pack)
     {
-        pack.PutUShort(m_usID);
+        pack.PutUInt(m_usID);
     }
 
     public override void UnSerialize(Packet pack)

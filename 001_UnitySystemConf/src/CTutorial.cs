@@ -49,7 +49,10 @@ class CTutorial
     private static int s_guideId = 0;
     private static int s_stepId = 0;
     private static bool s_bStepShown = false;
-    private static float s_fWait = 0f;
+    /// <summary>
+    /// When a wait step ends, in real seconds since start-up (the battle may be paused).
+    /// </summary>
+    private static float s_fWaitEnd = 0f;
     private static float s_fOldTimeScale = 1f;
     private static BetterMain s_bm = null;
 
@@ -111,9 +114,10 @@ class CTutorial
         if (bm != null)
             s_bm = bm;
         s_bStepShown = false;
-        s_fWait = 0f;
-        if (step.m_fnshop == (int)TutorialFnshOp.OP_WaitSec && step.m_args != null && step.m_args.Length > 0)
-            float.TryParse(step.m_args[0], out s_fWait);
+        float fWait = 0f;
+        if (step.m_fnshop == (int)TutorialFnshOp.OP_WaitSec)
+            float.TryParse(Arg(step, 0), out fWait);
+        s_fWaitEnd = Time.realtimeSinceStartup + fWait;
         if (step.m_pause == 1 && Time.timeScale > 0f)
         {
             s_fOldTimeScale = Time.timeScale;
@@ -151,8 +155,7 @@ class CTutorial
                     ShowStep(step);
                 break;
             case TutorialFnshOp.OP_WaitSec:
-                s_fWait -= Time.unscaledDeltaTime;
-                if (s_fWait <= 0f)
+                if (Time.realtimeSinceStartup >= s_fWaitEnd)
                     NextStep();
                 break;
             case TutorialFnshOp.OP_OpenPanel:

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using ProtoBuf.IO;
-using ProtoBuf;
 using Game;
 
 /// <summary>

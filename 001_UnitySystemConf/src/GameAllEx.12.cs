@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
-using ProtoBuf;
-using ProtoBuf.Meta;
 using ResMgr;
 using Game;
 using LitJson;

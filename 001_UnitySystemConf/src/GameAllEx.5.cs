@@ -1,5 +1,4 @@
 using System;
-using ProtoBuf;
 using UnityEngine;
 using UnitySystemConf;
 //--------------------------------服务器发送消息---------------------------------

@@ -84,6 +84,14 @@ internal class PackUtil
     }
 
     /// <summary>
+    /// Reads one message of type T, as Unpack(typeof(T), pack) does.
+    /// </summary>
+    public static T Unpack<T>(Packet pack) where T : Wrapper
+    {
+        return (T)Unpack(typeof(T), pack);
+    }
+
+    /// <summary>
     /// Writes arg in the layout Unpack reads; arg must not be null, since its runtime type picks
     /// the branch.
     /// </summary>

@@ -183,7 +183,7 @@ internal class ShowHeroExpList : UIBasePanel
                 UnityEngine.Object.Destroy(dic_HeroID[heroid]);
                 dic_HeroID.Remove(heroid);
             }
-            GameObject obj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_heroAddExpHead, (Component)m_UIInfo.m_heroList);
+            GameObject obj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_heroAddExpHead, m_UIInfo.m_heroList);
             obj.name = heroid.ToString();
             UI_heroAddExpHeadUI icon = obj.GetComponent<UI_heroAddExpHeadUI>();
             UIEventListener.Get(obj).onClick = null;
@@ -498,7 +498,7 @@ internal class ShowHeroExpList : UIBasePanel
             {
                 return;
             }
-            effect.SetGoBeforeTarget(parentTransform.GetComponent<UIWidget>());
+            ChangeRenderQueue.SetGoBeforeTarget(effect, parentTransform.GetComponent<UIWidget>());
             _effectObj.Add(effect);
         }
     }

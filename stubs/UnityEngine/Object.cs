@@ -26,12 +26,8 @@ namespace UnityEngine
         public override int GetHashCode() { return base.GetHashCode(); }
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
-        public static Object Instantiate(Object original) { return Cloner.Clone(original, null); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            Object clone = Cloner.Clone(original, null, true, position, rotation);
-            return clone;
-        }
+        public static Object Instantiate(Object original) { return Cloner.Clone(original); }
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Cloner.Clone(original, true, position, rotation); }
 
         /// <summary>Destroys at the end of the frame, or after t seconds of game time.</summary>
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
@@ -86,7 +82,7 @@ namespace UnityEngine
     /// <summary>Instantiate: copies a GameObject tree with its components' fields, references into the tree remapped.</summary>
     internal static class Cloner
     {
-        public static Object Clone(Object original, Transform parent, bool place = false, Vector3 position = default(Vector3), Quaternion rotation = default(Quaternion))
+        public static Object Clone(Object original, bool place = false, Vector3 position = default(Vector3), Quaternion rotation = default(Quaternion))
         {
             if (original == null) { throw new ArgumentException("The Object you want to instantiate is null."); }
             GameObject srcGo = original as GameObject ?? (original as Component)?.gameObject;
@@ -103,7 +99,9 @@ namespace UnityEngine
             {
                 if (kv.Key is Component && !(kv.Key is Transform)) { CopyFields(kv.Key, kv.Value, typeof(Component), map); }
             }
-            if (place) { root.transform.position = position; root.transform.rotation = rotation; }
+            // The clone is a root object at the original's world position and rotation, or at the given ones.
+            root.transform.m_localPosition = place ? position : srcGo.transform.position;
+            root.transform.m_localRotation = place ? rotation : srcGo.transform.rotation;
             root.AttachToScene();
             Object ret;
             map.TryGetValue(original, out ret);

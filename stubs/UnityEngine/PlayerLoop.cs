@@ -24,7 +24,7 @@ namespace UnityEngine
         static readonly List<KeyValuePair<Object, float>> s_destroys = new List<KeyValuePair<Object, float>>();
         static readonly Dictionary<Tuple<Type, string, bool>, MethodInfo> s_methods = new Dictionary<Tuple<Type, string, bool>, MethodInfo>();
         static string s_pendingLevel;
-        static AsyncOperation s_pendingLevelOp;
+        static readonly List<AsyncOperation> s_pendingLevelOps = new List<AsyncOperation>();
         static bool s_inEndOfFrame;
 
         class Invocation
@@ -80,7 +80,7 @@ namespace UnityEngine
             }
             GameObject.s_scene.Clear();
             s_behaviours.Clear(); s_coroutines.Clear(); s_invokes.Clear(); s_destroys.Clear();
-            s_pendingLevel = null; s_pendingLevelOp = null; s_inEndOfFrame = false;
+            s_pendingLevel = null; s_pendingLevelOps.Clear(); s_inEndOfFrame = false;
             QuitRequested = false;
             Time.ResetAll();
             Application.ResetState();
@@ -206,12 +206,12 @@ namespace UnityEngine
         {
             try
             {
-                if (!co.m_routine.MoveNext()) { co.m_done = true; return; }
+                if (!co.m_routine.MoveNext()) { Finish(co); return; }
             }
             catch (Exception e)
             {
-                co.m_done = true;
                 Debug.LogException(e);
+                Finish(co);
                 return;
             }
             object wait = co.m_routine.Current;
@@ -220,6 +220,16 @@ namespace UnityEngine
             co.m_waitFrame = Time.frameCount;
             co.m_waitInEndOfFrame = s_inEndOfFrame;
             if (wait is WaitForSeconds ws) { co.m_waitUntil = Time.time + ws.m_seconds; }
+        }
+
+        /// <summary>An ended coroutine resumes the ones that wait for it at once.</summary>
+        static void Finish(Coroutine co)
+        {
+            co.m_done = true;
+            foreach (Coroutine waiter in s_coroutines.ToArray())
+            {
+                if (waiter.m_wait == (object)co && !waiter.m_done && !waiter.m_owner.m_destroyed) { Advance(waiter); }
+            }
         }
 
         static bool Ready(Coroutine co, bool endOfFrame)
@@ -286,23 +296,25 @@ namespace UnityEngine
 
         internal static AsyncOperation RequestLevel(string name)
         {
+            // A second request in the same frame wins; both operations end with that load.
             s_pendingLevel = name;
-            s_pendingLevelOp = new AsyncOperation();
-            return s_pendingLevelOp;
+            AsyncOperation op = new AsyncOperation();
+            s_pendingLevelOps.Add(op);
+            return op;
         }
 
         /// <summary>Destroys every root object not kept by DontDestroyOnLoad (the level's own content is not stood in), then OnLevelWasLoaded.</summary>
         static void LoadPendingLevel()
         {
             string name = s_pendingLevel;
-            AsyncOperation op = s_pendingLevelOp;
-            s_pendingLevel = null; s_pendingLevelOp = null;
+            List<AsyncOperation> ops = new List<AsyncOperation>(s_pendingLevelOps);
+            s_pendingLevel = null; s_pendingLevelOps.Clear();
             foreach (GameObject go in GameObject.s_scene.ToArray())
             {
                 if (!go.m_destroyed && go.transform.m_parent == null && !go.m_dontDestroyOnLoad) { go.DestroyNow(); }
             }
             Application.loadedLevelName = name;
-            op.Finish();
+            foreach (AsyncOperation op in ops) { op.Finish(); }
             foreach (MonoBehaviour mb in Live())
             {
                 if (mb.m_enabled && mb.gameObject.activeInHierarchy) { Send(mb, "OnLevelWasLoaded", null); }

@@ -129,7 +129,7 @@ namespace Game
         {
             if (this.m_failBack != null)
             {
-                this.m_failBack(obj);
+                this.m_failBack(obj as UnityEngine.Object);
             }
 
             ResourceManager.Instance.LoadFail(obj);

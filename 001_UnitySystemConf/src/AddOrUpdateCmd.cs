@@ -1,0 +1,67 @@
+/// <summary>
+/// Takes the server's update notices that ClientImpl forwards. Where a screen already changed its
+/// own data when it sent the request (star and achievement awards, task completion, the boss tower
+/// and bought entries), the notice needs nothing more here.
+/// </summary>
+class AddOrUpdateCmd
+{
+    public void StarAwardAddOrUpdate(byte reqcode, int index)
+    {
+    }
+
+    public void AchieveAwardUpdate(byte reqcode, byte type)
+    {
+    }
+
+    /// <summary>
+    /// A chest's drop pops up on the map.
+    /// </summary>
+    public void DropItemUpdate(OpenDropItemWrap dropItem)
+    {
+        MapFrame frame = Mgr.UI.GetPanel<MapFrame>(FrameID.MAP_FRAME);
+        if (frame != null)
+        {
+            frame.BoxAward(dropItem);
+        }
+    }
+
+    public void AcceptTaskUpdate(AcceptTaskWrap acceptTask)
+    {
+    }
+
+    public void ComleteTaskUpdate(byte ucRet, int uiTaskID)
+    {
+    }
+
+    /// <summary>
+    /// The activity counters replace the ones held, whole.
+    /// </summary>
+    public void ActivityAdd(ActivityWrap activity)
+    {
+        SystemGlobal.m_activity = activity;
+    }
+
+    public void ReceiveBossTowerAwardUpdate(BossTowerAwardWrap towerAward)
+    {
+    }
+
+    public void UnlockBossTowerUpdate(UnlockBossTowerWrap bossTower)
+    {
+    }
+
+    public void ResetBossTowerUpdate(ResetBossTowerWrap resetBossTower)
+    {
+    }
+
+    /// <summary>
+    /// The sweep result opens the sweep screen, which shows each round's awards.
+    /// </summary>
+    public void RetSweep(SweepWrap sweep)
+    {
+        Mgr.UI.Active(FrameID.FRAME_ECTYPESWEEPINFO, sweep);
+    }
+
+    public void BuyResEctypeCount()
+    {
+    }
+}
