@@ -11,6 +11,10 @@ public class ResMgrTests
 
     static ResMgrTests()
     {
+        if (Directory.Exists(Root))
+        {
+            Directory.Delete(Root, true);
+        }
         PlayerLoop.Init(Root);
         ResPathMgr.Init();
         UFResource.Init();
