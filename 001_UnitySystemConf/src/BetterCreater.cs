@@ -305,7 +305,7 @@ public class BetterCreater : BetterCreaterBase
 
 					if ( SystemData.m_heroInfos.ContainsKey(Data_HeroProperty.MainHeroID) )
 					{
-						SystemData.m_heroInfos[Data_HeroProperty.MainHeroID].m_heroLevel = (uint)SystemGlobal.s_TutorialMainHeroLv;
+						SystemData.m_heroInfos[Data_HeroProperty.MainHeroID].m_heroLevel = SystemGlobal.s_TutorialMainHeroLv;
 						if (Data_HeroProperty.GetData().m_Data.ContainsKey(Data_HeroProperty.MainHeroID))
 						{
 							Data_HeroProperty.GetData().m_Data[Data_HeroProperty.MainHeroID].RefreshData(Class_HeroProperty.Enum_RefreshType.LevelUp, 0);
@@ -2217,8 +2217,8 @@ public class BetterCreater : BetterCreaterBase
 		rat.skill_lv = skllv;
 		rat.spellEffType = xSill.m_SpellEffType;
 		// Base attack is fixed at 98 for every skill.
-		rat.attack = (float)98;
-		rat.addpow = (float)xSill.m_AddPower;
+		rat.attack = 98;
+		rat.addpow = xSill.m_AddPower;
 
 		/// 攻击类型2013-06-19
 		rat.bulletType = xSill.m_BulletType.ToString();

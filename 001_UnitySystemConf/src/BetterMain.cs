@@ -1644,7 +1644,7 @@ public class BetterMain : BetterMainBase
         blackgroud.SetActive(true);
     }
 
-    public void fillScreenColor(float fstaytm, Color fillc, bool scenevisible)
+    public void fillScreenColor(float fstaytm, Color fillc, bool scenevisible = false)
     {
         GameObject obj = GetComponent<BetterCreaterBase>().cm3d;
         if (obj != null)

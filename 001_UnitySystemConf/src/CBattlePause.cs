@@ -54,7 +54,7 @@ internal class CBattlePause : UIBasePanel
         // so that it is not shown again.
         if (UnitySystemConf.SystemData.m_ucRookieStep == 0)
         {
-            UnitySystemConf.SystemData.m_ucRookieStep = (uint)1;
+            UnitySystemConf.SystemData.m_ucRookieStep = (byte)1;
             C2SReqSaveRookieStep pak = new C2SReqSaveRookieStep();
             pak.m_ucRookieStep = UnitySystemConf.SystemData.m_ucRookieStep;
             object[] getparam1 = { pak };
@@ -98,7 +98,7 @@ internal class CBattlePause : UIBasePanel
             UI_CityMainLogic.Instance().OpenMissionScreen(null);
             if (UnitySystemConf.SystemData.m_ucRookieStep == 0)
             {
-                UnitySystemConf.SystemData.m_ucRookieStep = (uint)1;
+                UnitySystemConf.SystemData.m_ucRookieStep = (byte)1;
                 C2SReqSaveRookieStep pak = new C2SReqSaveRookieStep();
                 pak.m_ucRookieStep = UnitySystemConf.SystemData.m_ucRookieStep;
                 object[] getparam1 = { pak };

@@ -184,12 +184,12 @@ public class CFriendChatSystem
                 // example, 60 messages become messages 0 to 49.
                 if (item.Value.m_vecOfflineMsgs.Count > 50)
                 {
-                    List<ChatMsgClient> chatMsg=new List<ChatMsgClient>();
+                    List<ChatMsgClient> keptMsgs=new List<ChatMsgClient>();
                     for (int i = 0; i < 50; i++)
                     {
-                        chatMsg.Add(item.Value.m_vecOfflineMsgs[i]);
+                        keptMsgs.Add(item.Value.m_vecOfflineMsgs[i]);
                     }
-                    item.Value.m_vecOfflineMsgs = chatMsg;
+                    item.Value.m_vecOfflineMsgs = keptMsgs;
                 }
                
             }

@@ -1075,10 +1075,10 @@ internal class CSelHeroMorePvP : UIBasePanel {
                             }
                             if (musicObj == null)
                             {
-                                CData_Hero_Element cfg = CData_Hero.GetInstance().GetValue_ByID(heroId);
-                                if (!cfg.GetError())
+                                CData_Hero_Element heroCfg = CData_Hero.GetInstance().GetValue_ByID(heroId);
+                                if (!heroCfg.GetError())
                                 {
-                                    musicObj = MusicPlayer.StartPlayMusic(cfg.m_HeroUISound, false);
+                                    musicObj = MusicPlayer.StartPlayMusic(heroCfg.m_HeroUISound, false);
 
                                 }
                             }
@@ -1226,7 +1226,7 @@ internal class CSelHeroMorePvP : UIBasePanel {
                 }
                 else if (!bFirstTeam && IsBtn)
                 {
-                    MessageTip.Instance().Creat(Enum_MessageTipType.ShowMsg_Buy_Success, 10087, second);
+                    MessageTip.Instance().Creat(Enum_MessageTipType.ShowMsg_Buy_Success, 10087, new object[] { second });
                 }
                 else if (IsBtn)
                 {

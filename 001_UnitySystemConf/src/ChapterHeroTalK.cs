@@ -39,7 +39,7 @@ public class ChapterHeroTalK
         return m_ChapterHeroTalK;
     }
 
-    public bool ShowChapterTalk(int PassID, TalkTriggerPoint TriggerPoint, int GropID, int[] GetHeroList, byte[] byets)
+    public bool ShowChapterTalk(int PassID, TalkTriggerPoint TriggerPoint, int GropID, int[] GetHeroList = null, byte[] byets = null)
     {
         mPassID = PassID;
         mGetHeroList = GetHeroList;

@@ -786,7 +786,7 @@ public class Class_HeroProperty
     /// power-change display and re-sorts if the key moved. index is the equip slot from 0 to 4
     /// where one is needed.
     /// </summary>
-    public void RefreshData(Enum_RefreshType m_type, int index)
+    public void RefreshData(Enum_RefreshType m_type, int index = 0)
     {
         int heroId = m_heroInfo.m_ID;
         UnitySystemConf.SystemData.HeroKeyInfo heroKeyInfo = m_HeroInfos[heroId];

@@ -271,7 +271,7 @@ class CreatePlayer : UIBasePanel
         }
     }
 
-    public void ChoseMale(GameObject go)
+    public void ChoseMale(GameObject go = null)
     {
         // The first pick skips the cooldown; later picks are ignored until m_gapTm seconds have
         // passed.

@@ -1312,7 +1312,7 @@ class CreatePlayerChat : UIBasePanel
 			int limitLv = int.Parse(ChatLimitLv.m_Value);
 			if ((int)UnitySystemConf.SystemData.m_ucLevel < limitLv)
             {
-                MessageTip.Instance().Creat(Enum_MessageTipType.WorldChatLvLimit, 0, limitLv);
+                MessageTip.Instance().Creat(Enum_MessageTipType.WorldChatLvLimit, 0, new object[] { limitLv });
 				return;
 			}
 

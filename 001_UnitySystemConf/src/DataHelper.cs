@@ -108,7 +108,7 @@ public class DataHelper
         s = s.Replace("\\n", "\n").Replace("//n", "\n").Replace("/n", "\n");
         return s;
     }
-    static public string LanguageFormat(string key, object[] value)
+    static public string LanguageFormat(string key, params object[] value)
     {
         string s = string.Empty;
 

@@ -158,7 +158,7 @@ public class EctypeCondition
     #region 进入检查
     //进入前的通用检查 异族来袭  选择武将界面
     //checksel true-当选择界面有选择合法性检查
-    public static EctypeCondCheckRes checkCon_Enter(int[] conds, byte[] selected, bool checksel = false)
+    public static EctypeCondCheckRes checkCon_Enter(int[] conds, byte[] selected = null, bool checksel = false)
     {
         // Cleared on every call so a stale message from an earlier failure is not shown after a
         // pass.

@@ -165,7 +165,7 @@ public partial class GameAllEx : GameBaseAll
         else
         {
             // A failure shows a tip whose id is the server's result code.
-            MessageTip.Instance().Creat(Enum_MessageTipType.ShowMsg_Buy_Success, (int)msgRes.m_usResult, null);
+            MessageTip.Instance().Creat(Enum_MessageTipType.ShowMsg_Buy_Success, msgRes.m_usResult, null);
         }
         // The pending-bind flag is cleared on success and on failure alike.
         SdkConector.g_IsBindAccount = false;
@@ -335,7 +335,7 @@ public partial class GameAllEx : GameBaseAll
             if (stLoginModel != null)
             {
                 code = stLoginModel.code;
-                MessageTip.Instance().Creat(Enum_MessageTipType.ShowMsg_Buy_Success, 13022, code);
+                MessageTip.Instance().Creat(Enum_MessageTipType.ShowMsg_Buy_Success, 13022, new object[] { code });
             }
             ILog.Warn("acct http verify failed!");
         }

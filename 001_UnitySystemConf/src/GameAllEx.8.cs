@@ -6,7 +6,6 @@ using LitJson;
 
 using UnitySystemConf;
 
-using UnityEngine.Advertisements;
 using System;
 using Same;
 

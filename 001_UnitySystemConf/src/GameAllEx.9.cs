@@ -310,7 +310,7 @@ public partial class GameAllEx : GameBaseAll
                 break;
             default:
                 //提示
-                MessageTip.Instance().Creat(Enum_MessageTipType.ShowMsg_Buy_Success, (int)stData.ucType);
+                MessageTip.Instance().Creat(Enum_MessageTipType.ShowMsg_Buy_Success, stData.ucType);
                 break;
         }
     }

@@ -54,7 +54,7 @@ public partial class GameAllEx : UnitySystemConf.GameBaseAll
     public  bool maincityToMap = false;
 
 
-    public void SetFromMapOrMaincity(bool isfrommap,bool isfromcity)
+    public void SetFromMapOrMaincity(bool isfrommap,bool isfromcity = false)
     {
         mapToMaincity = isfrommap;
         maincityToMap = isfromcity;

@@ -479,7 +479,7 @@ class MapFrame : UIBasePanel
 		}
 		else if ( cfg.m_EnterLimit > UnitySystemConf.SystemData.m_ucLevel )
 		{
-			MessageTip.Instance().Creat(Enum_MessageTipType.WorldMapEnterLimit, 0, cfg.m_EnterLimit);
+			MessageTip.Instance().Creat(Enum_MessageTipType.WorldMapEnterLimit, 0, new object[] { cfg.m_EnterLimit });
 			bInLevel = false;
 		}
 
@@ -1006,7 +1006,7 @@ class MapFrame : UIBasePanel
 					// Clicking a flag above the player's level only shows a tip.
 					if ( ectypeLvLimit > UnitySystemConf.SystemData.m_ucLevel )
 					{
-						MessageTip.Instance().Creat(Enum_MessageTipType.ShowMsg_Buy_Success, 10018, ectypeLvLimit);
+						MessageTip.Instance().Creat(Enum_MessageTipType.ShowMsg_Buy_Success, 10018, new object[] { ectypeLvLimit });
 					}
 					else
 					{

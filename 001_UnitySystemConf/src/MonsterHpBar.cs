@@ -284,7 +284,7 @@ public class HpBarShow : MonoBehaviour
     private void SetHPBarColor()
     {
         //判定等级和角色等级的差值
-        int mosterLv = m_target.heroLevel;
+        int mosterLv = (int)m_target.heroLevel;
         string showName = string.Empty;
         // monsterType 0 is a player and always shows its name; among monsters, only bosses show a
         // name.

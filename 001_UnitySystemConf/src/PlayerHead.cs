@@ -307,7 +307,7 @@ internal class PlayerHead : UIBasePanel
 	{
 		Mgr.UI.Active(FrameID.FRAME_RECHARGEVIP);
 		// ShowPage is called after Active so the panel exists when it is used.
-		Mgr.UI.GetPanel<CRechargeVip>(FrameID.FRAME_RECHARGEVIP).ShowPage();
+		Mgr.UI.GetPanel<CRechargeVip>(FrameID.FRAME_RECHARGEVIP).ShowPage(true);
 		ClosePlayerHead(null);
 	}
     #region 切换页面

@@ -118,9 +118,9 @@ public class ReceiveMessage
         if (UnitySystemConf.GameBaseAll.m_bStartReconnect)
         {
             UnitySystemConf.GameBaseAll.m_bStartReconnect = false;
-            if (!UnitySystemConf.GameBaseAll.m_bIsReconnect && UISceneLoading.Instance.m_SceneType != ENUM_SCENETYPE.Scene_Start)
+            if (!UnitySystemConf.GameBaseAll.m_bIsReconnect && UISceneLoading.Instance.m_SceneType != SceneType.login)
             {
-                if (GameAllEx.Instance.IsOverTime() || UISceneLoading.Instance.m_SceneType == ENUM_SCENETYPE.Scene_Start)
+                if (GameAllEx.Instance.IsOverTime() || UISceneLoading.Instance.m_SceneType == SceneType.login)
                 {
                     GameAllEx.Instance.isFirstSw = UnitySystemConf.GameBaseAll.BLOGIC_LGOUT;
                 }

@@ -109,7 +109,7 @@ internal class SelSummon : UIBasePanel
 					{
 						num2 = (int)LeadSummon.Instance().m_SummonInfo[current.Key].m_ucPetLevel;
 					}
-					value.m_Label_SummonDec.text = StaticMethod.ShowSkillAllTip(cData_Pet_Element.m_AddPetSkill, (uint)num2);
+					value.m_Label_SummonDec.text = StaticMethod.ShowSkillAllTip(cData_Pet_Element.m_AddPetSkill, num2);
 					value.m_Label_SummonLv.text = num2.ToString();
 					UILabel[] array = new UILabel[]
 					{
@@ -218,9 +218,9 @@ internal class SelSummon : UIBasePanel
 		case PVPActType.Unkonwn:
 			break;
 		case PVPActType.PVPRankDef:
-			// The id is cut to a byte before widening to uint, so an id above 255 wraps here and
+			// The id is cut to a byte before widening to int, so an id above 255 wraps here and
 			// in the byte fields below; the union defence fields keep the full int.
-			UnitySystemConf.SystemData.m_GurPVPDefPetID = (uint)((byte)this.m_curSummonId);
+			UnitySystemConf.SystemData.m_GurPVPDefPetID = (int)((byte)this.m_curSummonId);
 			break;
 		case PVPActType.PVPRankAtt:
 			break;

@@ -443,7 +443,7 @@ internal class ShowHeroExpList : UIBasePanel
         { return; }
         CData_Item_Element itemdata = CData_Item.GetInstance().GetValue_ByItemID(ItemID);
         CData_Exp_Element mainData = CData_Exp.GetInstance().GetValue_BytypeAndLevel(1, UnitySystemConf.SystemData.m_ucLevel);
-        byte nowlevel = StaticMethod.GetNowLevelByExp(_heroExp, 2);
+        int nowlevel = StaticMethod.GetNowLevelByExp(_heroExp, 2);
         CData_Exp_Element cur = CData_Exp.GetInstance().GetValue_BytypeAndLevel(2, nowlevel + 1);
         if (cur.GetError())
         { return; }

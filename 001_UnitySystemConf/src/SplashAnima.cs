@@ -1,6 +1,5 @@
 using UnityEngine;
 using Game;
-using UnityEngine.SocialPlatforms;
 
 /// <summary>
 /// A lazily created singleton that plays the splash logo and starts the game when the white block's

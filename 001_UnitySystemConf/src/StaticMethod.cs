@@ -254,7 +254,7 @@ public class StaticMethod : MonoBehaviour {
     /// </summary>
     /// <param name="ani">Animation</param>
     /// <param name="animationName">String[]</param>
-  public static  void PlayAnimation(MonoBehaviour tar,Animation ani, String[] animationName) {
+  public static  void PlayAnimation(MonoBehaviour tar,Animation ani, params String[] animationName) {
       // Stopping by name only affects coroutines started by name. The one below is started from an
       // IEnumerator, so an earlier sequence keeps running.
       tar.StopCoroutine("PlayNextAnimation");
@@ -282,7 +282,7 @@ public class StaticMethod : MonoBehaviour {
           return false;
       }
       if (EctypeElt.m_EctypeLvLimit > SystemData.m_ucLevel) {
-          MessageTip.Instance().Creat(Enum_MessageTipType.ShowMsg_Buy_Success, 10018, EctypeElt.m_EctypeLvLimit);//等级不足
+          MessageTip.Instance().Creat(Enum_MessageTipType.ShowMsg_Buy_Success, 10018, new object[] { EctypeElt.m_EctypeLvLimit });//等级不足
           return false;
       }
 

@@ -2125,7 +2125,7 @@ class TaskFrame : UIBasePanel
 	/// Turns a battle result into close-type increments. Flag stages report the stage ID for pass
 	/// tasks and 1 for the count tasks. Stage types with no case add nothing.
 	/// </summary>
-	public void BattleWin(int ectypeId)
+	public void BattleWin(int ectypeId = 0)
 	{
 		List<int> taskType = new List<int>();
 		List<int> num = new List<int>();

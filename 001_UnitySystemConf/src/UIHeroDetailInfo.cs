@@ -451,7 +451,7 @@ class UIHeroDetailInfo : UIBasePanel
         m_button_page[(int)m_curShowIndex].isEnabled = false;
 
         // The relationship panel receives the hero's relationship data, not the hero id.
-        role_attr attr = CData_Hero.GetInstance().GetValue_ByID(heroIndex);
+        CData_Hero_Element attr = CData_Hero.GetInstance().GetValue_ByID(heroIndex);
         Mgr.UI.Active(FrameID.FRAME_HERORELSHIP, attr.m_RelationShip);
 
         SelRelShipButtonEffect(true);

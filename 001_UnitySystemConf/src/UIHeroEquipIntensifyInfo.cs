@@ -81,7 +81,7 @@ class UIHeroEquipIntensifyInfo : UIBasePanel
     }
 
     /// 隐藏界面
-    public void ClosedView(GameObject go)
+    public void ClosedView(GameObject go = null)
     {
         if (!m_UIView)
             return;

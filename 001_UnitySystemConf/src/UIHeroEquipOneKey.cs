@@ -290,7 +290,7 @@ internal class UIHeroEquipOneKey : UIBasePanel
         { temp = false; }
         return temp;
     }
-    public void ClosedView(GameObject go)
+    public void ClosedView(GameObject go = null)
     {
         DeActive();
     }

@@ -562,7 +562,7 @@ internal class UIItemFrom : UIBasePanel
 
 
 
-                CData_ConstName_Element constName = DataHelper.GetValue_ByIndex_AttributeName("fubenlevel" + selNum);
+                CData_AttributeName_Element constName = DataHelper.GetValue_ByIndex_AttributeName("fubenlevel" + selNum);
 
                 fromListInfoUI.m_Label_FubenLevel.text = constName.m_Name;
 

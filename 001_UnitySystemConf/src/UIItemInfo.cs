@@ -391,7 +391,7 @@ class UIItemInfo : UIBasePanel
                 // On success the server's index picks the bit to add into the hero's equip mask;
                 // with index 3 the mask grows by 1 << 3 = 8. The add only matches setting the bit
                 // while that bit was clear, which Ret_HasEquip is the server's report for.
-                UnitySystemConf.SystemData.m_heroInfos[temp_msg.m_ucHeroID].m_heroEquips += ((uint)1 << (temp_msg.m_ucIndex));
+                UnitySystemConf.SystemData.m_heroInfos[temp_msg.m_ucHeroID].m_heroEquips += (1 << (temp_msg.m_ucIndex));
                 UIHeroEquips.Instance().WearEquipEffects(t_index);
                 break;
             case Receive_WearHeroEquip.RetType.Ret_HasEquip:

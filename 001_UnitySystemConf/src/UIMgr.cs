@@ -671,7 +671,7 @@ class UIMgr
     /// </summary>
     void ShowHistoryView(UIHistoryData historyData)
     {
-        if (UISceneLoading.Instance.m_SceneType == Enum_SceneType.UnKnown)
+        if (UISceneLoading.Instance.m_SceneType == SceneType.none)
             return;
         if (historyData == null)
             return;

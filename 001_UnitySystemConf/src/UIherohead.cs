@@ -18,7 +18,7 @@ public class UIherohead : MonoBehaviour
 	/// example, MaxHP 1000 with 250 consumed gives 0.75. Otherwise it hides the bar, hooks up the
 	/// press handler and returns 0.
 	/// </summary>
-	public float SetHeroHead(int id, int consumeHP, bool skillType = false, bool showPlayerIcon = false)
+	public float SetHeroHead(int id, int consumeHP = 0, bool skillType = false, bool showPlayerIcon = false)
 	{
 		UI_HeroHead2UI component = base.GetComponent<UI_HeroHead2UI>();
 		if (!component)

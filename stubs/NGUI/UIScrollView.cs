@@ -79,6 +79,7 @@ public class UIScrollView : MonoBehaviour
     {
         return false;
     }
+    public bool RestrictWithinBounds(bool instant, bool horizontal, bool vertical) { return RestrictWithinBounds(instant); }
 
     public void UpdatePosition()
     {

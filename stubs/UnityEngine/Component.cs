@@ -62,6 +62,7 @@ namespace UnityEngine
                 if (value) { PlayerLoop.Activate(this); } else { PlayerLoop.Deactivate(this); }
             }
         }
+        public bool isActiveAndEnabled { get { return m_enabled && gameObject != null && gameObject.activeInHierarchy; } }
     }
 
     public class MonoBehaviour : Behaviour

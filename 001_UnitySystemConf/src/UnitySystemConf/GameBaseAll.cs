@@ -443,7 +443,7 @@ namespace UnitySystemConf
         }
 
         // 发送
-        public static void SendData(MessageKind iMsgID, Packet stMsg, OnMsgRetCallback retCallback)
+        public static void SendData(MessageKind iMsgID, Packet stMsg, OnMsgRetCallback retCallback = null)
         {    	
 			// Message ids in MsgIDMap open a cooldown window for the packet, and this happens even
 			// when the send below is then skipped.

@@ -1,0 +1,7 @@
+/// <summary>
+/// Diamond prices of the hunter home's purchases.
+/// </summary>
+public enum HunterBuyType
+{
+    Normal = 20,
+}
