@@ -239,4 +239,27 @@ public class BaseFrame : IFrame
     public virtual void ShowLinkView()
     {
     }
+
+    /// <summary>
+    /// The engine's object helpers, which the screens call unqualified.
+    /// </summary>
+    protected static void Destroy(UnityEngine.Object obj)
+    {
+        UnityEngine.Object.Destroy(obj);
+    }
+
+    protected static void Destroy(UnityEngine.Object obj, float t)
+    {
+        UnityEngine.Object.Destroy(obj, t);
+    }
+
+    protected static UnityEngine.Object Instantiate(UnityEngine.Object original)
+    {
+        return UnityEngine.Object.Instantiate(original);
+    }
+
+    protected static UnityEngine.Object Instantiate(UnityEngine.Object original, Vector3 position, Quaternion rotation)
+    {
+        return UnityEngine.Object.Instantiate(original, position, rotation);
+    }
 }

@@ -52,6 +52,19 @@ public abstract class BaseWorldNotice : UIBasePanel
         m_bIsInOriginPos = true;
     }
 
+    /// <summary>
+    /// Starts the banner over (the subclasses empty their queues first): the text goes back to
+    /// its origin, the banner hides and the gap starts again. The view is not built here; the
+    /// update builds it once the city's view is there.
+    /// </summary>
+    public override void ResetView()
+    {
+        m_curGapTm = 0;
+        ResetToOriginPos();
+        if (frameObj != null)
+            frameObj.SetActive(false);
+    }
+
     protected abstract bool IsHaveNoticeNow();
 
     protected abstract void CustomizedUpdate();

@@ -3,10 +3,12 @@ using UnityEngine;
 
 /// <summary>
 /// The tavern's reward list: the items of the Box table row whose ID it is opened with (the
-/// tavern passes 11), m_ShowItem being (item ID, count) pairs, one icon each in the grid.
+/// tavern passes 11), m_ShowItem being (item ID, count) pairs, one icon each in a row of the grid.
 /// </summary>
 class CLuckyDrawIns : UIBasePanel
 {
+    private const float IconGap = 100f;
+
     private UI_LuckyDrawInsUI m_UIInfo;
     private int m_nBoxID = 0;
     private List<GameObject> m_Items = new List<GameObject>();
@@ -53,6 +55,7 @@ class CLuckyDrawIns : UIBasePanel
             GameObject item = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, m_UIInfo.m_UIGrid);
             if (item == null)
                 continue;
+            item.transform.localPosition = new Vector3(IconGap * m_Items.Count, 0, 0);
             item.SetActive(true);
             UIEquipPro pro = item.AddComponent<UIEquipPro>();
             pro.SetItemPro(box.m_ShowItem[i]);
@@ -60,9 +63,6 @@ class CLuckyDrawIns : UIBasePanel
             UIEventListener.Get(item).onPress = IconPress;
             m_Items.Add(item);
         }
-        UIGrid grid = m_UIInfo.m_UIGrid.GetComponent<UIGrid>();
-        if (grid != null)
-            grid.Reposition();
     }
 
     void ClearItems()

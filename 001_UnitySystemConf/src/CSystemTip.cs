@@ -3,8 +3,7 @@ using UnityEngine;
 /// <summary>
 /// The system tip dialog (FRAME_SYSTEMTIP): shows a SystemTipData's text with a confirm button,
 /// and a cancel button for SimpleTxt_ConfirmAndCancel. A press closes the tip and then calls the
-/// button's method with the tip's data. Made on first use, from the loaded UI_SystemTip prefab, and
-/// registered with the UI manager then.
+/// button's method with the tip's data.
 /// </summary>
 class CSystemTip : UIBasePanel
 {
@@ -18,8 +17,12 @@ class CSystemTip : UIBasePanel
     public CSystemTip(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
         : base(id, resName, impower)
     {
+        _install = this;
     }
 
+    /// <summary>
+    /// The tip registered by UIMgr.InitPreUI, or else one made and registered now.
+    /// </summary>
     public static CSystemTip Instance
     {
         get

@@ -191,8 +191,7 @@ class UIMgr
 
     /// <summary>
     /// These entries are registered before the full list so that the loading and tip screens can be
-    /// used while the rest of the UI is not yet set up. FRAME_SYSTEMTIP is created as a
-    /// UISceneLoading.
+    /// used while the rest of the UI is not yet set up.
     /// </summary>
     public void InitPreUI()
     {
@@ -200,7 +199,7 @@ class UIMgr
 
         this.m_frameDic.Add(FrameID.FRAME_SCENESLOADING, new UISceneLoading(FrameID.FRAME_SCENESLOADING, Enum_PrefabName.UI_ScenesLoading, eUIPrioType.Prio_Default));
 
-        this.m_frameDic.Add(FrameID.FRAME_SYSTEMTIP, new UISceneLoading(FrameID.FRAME_SYSTEMTIP, Enum_PrefabName.UI_SystemTip, eUIPrioType.Prio_Default));
+        this.m_frameDic.Add(FrameID.FRAME_SYSTEMTIP, new CSystemTip(FrameID.FRAME_SYSTEMTIP, Enum_PrefabName.UI_SystemTip, eUIPrioType.Prio_Default));
     }
     
 
