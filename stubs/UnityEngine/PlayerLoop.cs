@@ -42,6 +42,14 @@ namespace UnityEngine
             PlayerPrefs.Load();
         }
 
+        /// <summary>An object of the scene whose art is missing: a blank placeholder root object.</summary>
+        public static GameObject SceneObject(string name)
+        {
+            GameObject go = new GameObject(name);
+            go.m_placeholder = true;
+            return go;
+        }
+
         /// <summary>Runs frames until Application.Quit or maxFrames; returns the number of frames run.</summary>
         public static int Run(int maxFrames)
         {
