@@ -1,14 +1,14 @@
-/// <summary>
-/// Sends a server call only when the RPC manager exists; otherwise the call is silently
-/// dropped.
-/// </summary>
-internal class AppInvoker
-{
-	public static void CallServer(long code, params object[] obj)
+	/// <summary>
+	/// Sends a server call only when the RPC manager exists; otherwise the call is silently
+	/// dropped.
+	/// </summary>
+	internal class AppInvoker
 	{
-		if (Mgr.RPC != null)
+		public static void CallServer(long code, params object[] obj)
 		{
-			Mgr.RPC.CallServer((short)code, obj);
+			if (Mgr.RPC != null)
+			{
+				Mgr.RPC.CallServer((short)code, obj);
+			}
 		}
 	}
-}
