@@ -167,6 +167,7 @@ public class BaseFrame : IFrame
     {
         frameObj.SetActive(true);
         ActiveComplete();
+        RefreshView();
     }
 
     /// <summary>
@@ -180,6 +181,14 @@ public class BaseFrame : IFrame
     /// Runs every time the view has been shown by Active.
     /// </summary>
     protected virtual void ActiveComplete()
+    {
+    }
+
+    /// <summary>
+    /// Fills the shown view with the current data; runs each time the frame is shown. Screens
+    /// override it.
+    /// </summary>
+    public virtual void RefreshView()
     {
     }
 

@@ -135,6 +135,8 @@ public class BaseUnitAI : BaseUnitAIBase
         baseAt = GetComponent<BaseAttack>();
         if (baseRs == null)
             baseRs = GetComponent<RoleStates>();
+        if (baseRs != null)
+            baseRs.Init(bm);
         if (m_Pro == null)
             m_Pro = GetComponent<HeroProperty>();
         trigerSkill = GetComponent<TrigerSkillBase>();

@@ -668,7 +668,7 @@ public class Packet
         byte[] strbuff = Encoding.UTF8.GetBytes(value);
         strbuff.CopyTo(ZeroStr, 0);
 
-        // This copy has no EnsureCapacity call of its own; only PutShort above reserved space.
+        EnsureCapacity(ZeroStr.Length);
         Array.Copy(ZeroStr, 0, buffer, pos, ZeroStr.Length);
         pos += ZeroStr.Length;
 
@@ -694,6 +694,7 @@ public class Packet
         byte[] strbuff = Encoding.UTF8.GetBytes(value);
         strbuff.CopyTo(ZeroStr, 0);
 
+        EnsureCapacity(ZeroStr.Length);
         Array.Copy(ZeroStr, 0, buffer, pos, ZeroStr.Length);
         pos += ZeroStr.Length;
 

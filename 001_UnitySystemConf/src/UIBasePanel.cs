@@ -33,9 +33,6 @@ public class UIBasePanel : BaseFrame
         base.InitView();
         panel = frameObj.GetComponent<UIPanel>();
         m_UIScriptComponent = frameObj.GetComponent(Name + "UI");
-        UIScriptInfo script = m_UIScriptComponent as UIScriptInfo;
-        if (script != null)
-            script.InitView();
     }
 
     protected override void ActiveComplete()
@@ -51,13 +48,6 @@ public class UIBasePanel : BaseFrame
     {
         if (frameObj == null && UIPrefabPool.Instance().GetResObj(resName) != null)
             CreateView();
-    }
-
-    /// <summary>
-    /// Redraws the shown data; screens override it.
-    /// </summary>
-    public virtual void RefreshView()
-    {
     }
 
     /// <summary>

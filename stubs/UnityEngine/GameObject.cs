@@ -130,10 +130,16 @@ namespace UnityEngine
         /// <summary>By class name, searched in the loaded assemblies; null if no component class has that name.</summary>
         public Component AddComponent(string className)
         {
+            Type t = FindComponentType(className);
+            return t == null ? null : AddComponent(t);
+        }
+
+        static Type FindComponentType(string className)
+        {
             foreach (System.Reflection.Assembly a in AppDomain.CurrentDomain.GetAssemblies())
             {
                 Type t = a.GetType(className, false);
-                if (t != null && t.IsSubclassOf(typeof(Component)) && !t.IsAbstract) { return AddComponent(t); }
+                if (t != null && t.IsSubclassOf(typeof(Component)) && !t.IsAbstract) { return t; }
             }
             return null;
         }
@@ -145,7 +151,7 @@ namespace UnityEngine
             {
                 if (!c.m_destroyed && type.IsInstanceOfType(c)) { return c; }
             }
-            if (m_placeholder && !type.IsAbstract && type.IsSubclassOf(typeof(Component)) && type != typeof(Transform)) { return AddComponent(type); }
+            if (m_placeholder && !type.IsAbstract && type.IsSubclassOf(typeof(Component)) && type != typeof(Transform)) { return AddToPlaceholder(type); }
             return null;
         }
         public Component GetComponent(string type)
@@ -154,7 +160,20 @@ namespace UnityEngine
             {
                 if (!c.m_destroyed && (c.GetType().Name == type || c.GetType().FullName == type)) { return c; }
             }
+            if (m_placeholder) { Type t = FindComponentType(type); return t == null ? null : AddToPlaceholder(t); }
             return null;
+        }
+
+        /// <summary>
+        /// A component the missing prefab would have held. A prefab keeps a view binding's references to
+        /// its elements; here the binding's own InitView finds them (as blank children), as if kept.
+        /// </summary>
+        Component AddToPlaceholder(Type type)
+        {
+            Component c = AddComponent(type);
+            System.Reflection.MethodInfo bind = type.GetMethod("InitView", Type.EmptyTypes);
+            if (bind != null) { bind.Invoke(c, null); }
+            return c;
         }
         public T[] GetComponents<T>() where T : Component
         {
