@@ -85,6 +85,21 @@ public class BattleTests
         return ai;
     }
 
+    /// <summary>A one-row table in the binary form its LoadData(byte[]) reads: the row's own Serialize
+    /// output, with every list field empty.</summary>
+    static byte[] OneRow(object row)
+    {
+        foreach (FieldInfo f in row.GetType().GetFields())
+        {
+            if (f.FieldType.IsArray && f.GetValue(row) == null)
+                f.SetValue(row, System.Array.CreateInstance(f.FieldType.GetElementType(), 0));
+        }
+        Packet p = new Packet();
+        object[] args = { p };
+        row.GetType().GetMethod("Serialize").Invoke(row, args);
+        return ((Packet)args[0]).GetData();
+    }
+
     [Fact]
     public void UnitsAreBoundToTheBattleTheyAreMadeIn()
     {
@@ -139,5 +154,67 @@ public class BattleTests
 
         m_Bm.OnBattleOver(1);
         Assert.True(Frame(FrameID.BATTLELOSE_FRAME).Actived);
+    }
+
+    [Fact]
+    public void AHitLowersTheTargetsHpAndAtZeroTheUnitDies()
+    {
+        // A damage effect (formula 1: attack less light defence, times v1 / v2), the skill that
+        // carries it, always landing, and the stage the battle screen reads its time limit from.
+        CData_effect_Element eff = new CData_effect_Element();
+        eff.m_EffectID = 9001;
+        eff.m_OperEnum = (int)OperateType.OT_DAMAGE;
+        eff.m_OperType = 1;
+        eff.m_Layer1Para1 = 1f;
+        eff.m_Layer1Para2 = 1f;
+        eff.m_HitSound = "0";
+        eff.m_EffectText = "0";
+        CData_effect.GetInstance().LoadData(OneRow(eff));
+        CData_Skill_Element skill = new CData_Skill_Element();
+        skill.m_SkillID = 9100;
+        skill.m_EffectID1 = 9001;
+        skill.m_Probability1 = 1000;
+        CData_Skill.GetInstance().LoadData(OneRow(skill));
+        CData_EctypeCfg_Element stage = new CData_EctypeCfg_Element();
+        object worldMap = Mgr("Prop").GetType().GetProperty("WorldMap").GetValue(Mgr("Prop"));
+        stage.m_EctypeID = (int)worldMap.GetType().GetProperty("PassID").GetValue(worldMap);
+        stage.m_TimeLimit = new int[] { 120000 };
+        CData_EctypeCfg.GetInstance().LoadData(OneRow(stage));
+
+        // As the game's loading and BetterCreater.Start: the hit number and HP bar prefabs are
+        // kept, and the battle screen opens. (The battle's own Start, which makes a real stage's
+        // units, is kept out of these frames.)
+        PlayerLoop.SceneObject("uiRoot");
+        PlayerLoop.SceneObject("UI_BG_Camera");
+        GUIRoot.Instance.InitUIRoot();
+        object pool = typeof(GameAllEx).Assembly.GetType("UIPrefabPool").GetMethod("Instance").Invoke(null, null);
+        Call(pool, "LoadUIPrefab", Enum_PrefabName.UI_HPBar, null, true);
+        Call(pool, "LoadUIPrefab", Enum_PrefabName.UI_battleNumber, null, true);
+        m_Bm.gameObject.SetActive(false);
+        BaseFrame main = (BaseFrame)Call(Mgr("UI"), "Active", FrameID.FRAME_BATTELMAIN, null, true, eUIPrioType.Prio_Default);
+        TestPlayer.RunUntil(() => main.FrameObj != null && main.FrameObj.activeSelf);
+        m_Bm.gameObject.SetActive(true);
+        // As BetterMain.Start.
+        m_Bm.bossFight = m_Bm.gameObject.AddComponent<BossFightBase>();
+
+        BaseUnitAI hero = Hero("hero", 0f);
+        BaseUnitAI monster = Monster("monster", 2f);
+        HeroProperty att = hero.GetComponent<HeroProperty>();
+        HeroProperty target = monster.GetComponent<HeroProperty>();
+        // Hit 1000 against dodge 0 always hits; crit 0 never crits: 40 damage a hit.
+        att.maxAtt = 40f;
+        att.m_HitOdds = 1000f;
+        target.maxHp = 100f;
+        target.curHP = 100f;
+
+        m_Bm.BaseAttackUnit(target, att, 9001, 1, 0, 0, 9100, 0);
+        Assert.Equal(60f, target.curHP);
+        Assert.False(monster.isDead());
+
+        target.curHP = 30f;
+        m_Bm.BaseAttackUnit(target, att, 9001, 1, 0, 0, 9100, 0);
+        Assert.True(target.curHP <= 0f);
+        Assert.True(monster.isDead());
+        Assert.True(monster.isRealDead());
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnitySystemConf;
 using Xunit;
@@ -57,39 +58,55 @@ public class DataTests
         return mails.Select(m => m.m_uiMailID).OrderBy(i => i).ToArray();
     }
 
+    /// <summary>The rows the mail screen lists (m_EmailInfo), by mail ID.</summary>
+    static uint[] Rows(object panel)
+    {
+        object rows = panel.GetType().GetField("m_EmailInfo", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel);
+        return Ids(((System.Collections.IDictionary)rows).Values.Cast<CMail>().ToList());
+    }
+
     [Fact]
-    public void MailArrivesOnceByIdAndTheSavedMailIsKeptOnTheDevicePerAccount()
+    public void TheMailAnswerListsEachMailOnceAndKeepsEveryMailWithoutAttachmentOnTheDevicePerAccount()
     {
         SystemData.uID = 11;
-        // Mail 7 comes twice, 8 is a war report (sender 1); the handler sorts them into CMailMgr.
-        SCMsgResponseGetMail answer = new SCMsgResponseGetMail();
-        answer.UnSerialize(Answer(p =>
+        // The first scene's UI root and Mgr.Instance.Init as the start runs them; then the home screen
+        // and the mail screen as the player opens them (UI_CityMainLogic.OpenMail).
+        PlayerLoop.SceneObject("uiRoot");
+        PlayerLoop.SceneObject("UI_BG_Camera");
+        GUIRoot.Instance.InitUIRoot();
+        ResMgr.Resource.UFResource.DeInit();
+        Type mgr = typeof(GameAllEx).Assembly.GetType("Mgr");
+        mgr.GetMethod("Init").Invoke(mgr.GetProperty("Instance").GetValue(null), null);
+        object ui = mgr.GetProperty("UI").GetValue(null);
+        // The prefabs the mail screen copies, which the start's preloading (GameAllEx) keeps.
+        Type poolType = typeof(GameAllEx).Assembly.GetType("UIPrefabPool");
+        object pool = poolType.GetMethod("Instance").Invoke(null, null);
+        foreach (Enum_PrefabName name in new[] { Enum_PrefabName.UI_ItemIcon, Enum_PrefabName.UI_EmailInfo, Enum_PrefabName.UI_EMailContent, Enum_PrefabName.UI_GetItem })
+        {
+            poolType.GetMethod("LoadUIPrefab", new[] { typeof(Enum_PrefabName), typeof(bool) }).Invoke(pool, new object[] { name, true });
+        }
+        TestPlayer.RunUntil(() => (bool)poolType.GetProperty("bInternational").GetValue(pool));
+        MethodInfo active = ui.GetType().GetMethod("Active", new[] { typeof(FrameID), typeof(object), typeof(bool), typeof(eUIPrioType) });
+        BaseFrame city = (BaseFrame)active.Invoke(ui, new object[] { FrameID.FRAME_CITYMAIN, null, true, eUIPrioType.Prio_Default });
+        TestPlayer.RunUntil(() => city.FrameObj != null && city.FrameObj.activeSelf);
+        BaseFrame mail = (BaseFrame)active.Invoke(ui, new object[] { FrameID.FRAME_SYSMAIL, null, true, eUIPrioType.Prio_Default });
+        TestPlayer.RunUntil(() => mail.FrameObj != null && mail.FrameObj.activeSelf);
+
+        // The server's answer: 7 twice, 8 and 9 without attachment, 10 with one, 6 a war report (sender 1).
+        Packet answer = Answer(p =>
         {
             p.PutByte(0);
-            p.PutByte(3);
+            p.PutByte(6);
             PutMail(p, 7, 20, 0, "seven");
             PutMail(p, 7, 20, 0, "seven");
-            PutMail(p, 8, 1, 3001, "report");
-        }));
-        foreach (CMail mail in answer.m_stAllMailData.m_arrMails)
-        {
-            if (mail.m_uiSenderID == 1)
-            {
-                CMailMgr.GetInstance().AddUnSavedWarReport(mail);
-            }
-            else
-            {
-                CMailMgr.GetInstance().AddUnSavedMail(mail);
-            }
-        }
-        Assert.Equal(new uint[] { 7 }, Ids(CMailMgr.GetInstance().GetUnSavedMail()));
-
-        // The mail screen takes mail 7 (no attachment) and stores the saved list, as AddEmailInfo does.
-        typeof(GameAllEx).Assembly.GetType("JsonMgr").GetMethod("Init").Invoke(null, null);
-        CMail taken = CMailMgr.GetInstance().GetUnSavedMail()[0];
-        CMailMgr.GetInstance().AddSavedMail(taken);
-        CMailMgr.GetInstance().DelUnSavedMail(taken);
-        CMailMgr.GetInstance().StoreSavedMailToClient(CMailMgr.MailType.CommonMail);
+            PutMail(p, 8, 20, 0, "eight");
+            PutMail(p, 9, 20, 0, "nine");
+            PutMail(p, 10, 20, 3001, "ten");
+            PutMail(p, 6, 1, 3001, "report");
+        });
+        m_game.SystemEmail_ReceiveEvent(answer);
+        Assert.Equal(new uint[] { 7, 8, 9, 10 }, Rows(mail));
+        Assert.Equal(new uint[] { 10 }, Ids(CMailMgr.GetInstance().GetUnSavedMail()));
 
         // After a logout, another account has no saved mail; the first one finds its own again,
         // and the server's copy of a saved mail is not held as unsaved a second time.
@@ -99,10 +116,9 @@ public class DataTests
         Assert.Empty(CMailMgr.GetInstance().GetSavedMail());
         SystemData.uID = 11;
         CMailMgr.GetInstance().GetSavedMailFromClient(CMailMgr.MailType.CommonMail);
-        Assert.Equal(new uint[] { 7 }, Ids(CMailMgr.GetInstance().GetSavedMail()));
-        Assert.StartsWith("seven", CMailMgr.GetInstance().GetSavedMail()[0].m_szTitle);
-        CMailMgr.GetInstance().AddUnSavedMail(answer.m_stAllMailData.m_arrMails[1]);
-        Assert.Empty(CMailMgr.GetInstance().GetUnSavedMail());
+        Assert.Equal(new uint[] { 7, 8, 9 }, Ids(CMailMgr.GetInstance().GetSavedMail()));
+        m_game.SystemEmail_ReceiveEvent(new Packet(answer.GetData()));
+        Assert.Equal(new uint[] { 10 }, Ids(CMailMgr.GetInstance().GetUnSavedMail()));
     }
 
     [Fact]

@@ -261,6 +261,7 @@ internal class UIEmailPanel : UIBasePanel
     /// </summary>
     private void AddEmailInfo(List<CMail> cMail, bool bIsSaved)
     {
+        cMail = new List<CMail>(cMail);
         int i = 0;
         while (i < cMail.Count)
         {
