@@ -47,4 +47,21 @@ public class ResMgrTests
         Assert.Equal(url, failed);
         Assert.Null(got);
     }
+
+    [Fact]
+    public void TheGamesArtRequestLoadsTheBundleFromTheArtFolder()
+    {
+        // The bundle's main asset is named apart from the file, so a blank placeholder can't pass.
+        string source = Path.Combine(TestPlayer.Root, "art-source");
+        TestPlayer.Write(Path.Combine(source, "model.prefab"), string.Empty);
+        string bundle = Application.streamingAssetsPath + "/" + ResPathMgr.ArtPath + "hero_x.unity3d";
+        Directory.CreateDirectory(Path.GetDirectoryName(bundle));
+        File.Delete(bundle);
+        System.IO.Compression.ZipFile.CreateFromDirectory(source, bundle);
+
+        Object got = null;
+        Game.ResourceManager.Instance.AddArtPrefab("hero_x", action: o => got = o);
+        TestPlayer.RunUntil(() => got != null);
+        Assert.Equal("model", got.name);
+    }
 }

@@ -1266,7 +1266,7 @@ public class BaseUnitAI : BaseUnitAIBase
     {
         if (eff == null || eff.Length == 0 || !ComFunc.isStringValued(eff[0]))
             return null;
-        GameObject prefab = Game.ResourceManager.Instance.TryGetResObj(eff[0], null, null, true, true, ResMgr.Resource.UFResUseType.Normal) as GameObject;
+        GameObject prefab = Game.ResourceManager.Instance.TryGetResObj(eff[0], null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt) as GameObject;
         if (prefab == null)
             return null;
         GameObject go = playSkillEffect(prefab, owner, rot, follow);

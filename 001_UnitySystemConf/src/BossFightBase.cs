@@ -563,7 +563,7 @@ public class BossFightBase : MonoBehaviour
 
     public GameObject GetObj(string name, Transform parentTran = null)
     {
-        GameObject objBase = Game.ResourceManager.Instance.TryGetResObj(name, null, null, true, true, ResMgr.Resource.UFResUseType.Normal) as GameObject;
+        GameObject objBase = Game.ResourceManager.Instance.TryGetResObj(name, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt) as GameObject;
         Transform pos = null;
         GameObject obj = null;
         if (objBase)

@@ -237,7 +237,7 @@ public class CombEffect : MonoBehaviour {
 
 	static public bool LuaNewCombEffect(string effname, GameObject src, GameObject dst, float delay, float lifetime = 0)
 	{
-        GameObject skillef = Game.ResourceManager.Instance.TryGetResObj(effname, null, null,true,true,ResMgr.Resource.UFResUseType.Normal) as GameObject;
+        GameObject skillef = Game.ResourceManager.Instance.TryGetResObj(effname, null, null,true,true,ResMgr.Resource.UFResUseType.Prefab_GeneralArt) as GameObject;
         if (skillef == null)
         {
             return false;

@@ -121,7 +121,7 @@ public class EffectsPool
             return emptyObj.objEffInst;
         }
 
-        GameObject gc = Game.ResourceManager.Instance.TryGetResObj(strEffName, null, null, true, true, ResMgr.Resource.UFResUseType.Normal) as GameObject;
+        GameObject gc = Game.ResourceManager.Instance.TryGetResObj(strEffName, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt) as GameObject;
         if (gc == null)
         {
             return null;

@@ -986,7 +986,7 @@ class OpenHeroSuit : UIBasePanel
 
         m_HeroModelName = CData_Suit.GetInstance().GetValue_BySuitID(ID).m_UnitName;
 
-        Game.ResourceManager.Instance.AddArtPrefab(m_HeroModelName, UFResUseType.Normal, CreatModel, null);
+        Game.ResourceManager.Instance.AddArtPrefab(m_HeroModelName, UFResUseType.Prefab_GeneralArt, CreatModel, null);
 
         //Suit颜值品质
         int quality = UnitySystemConf.SystemData.m_heroInfos[Data_HeroProperty.MainHeroID].m_heroQuality / 10;

@@ -192,7 +192,7 @@ public class StateController : MonoBehaviour
     void dropItemMoveOver(GameObject obj)
     {
         UnityEngine.Object prefab2 = ResourceManager.Instance.TryGetResObj("BaoxiangDropEndLight", null, null, true, true,
-            ResMgr.Resource.UFResUseType.Normal);
+            ResMgr.Resource.UFResUseType.Prefab_GeneralArt);
         if (prefab2 != null && UIBattleMain.Instance().m_UIView != null)
         {
             Vector3 pos = UIBattleMain.Instance().m_UIInfo.m_Sprite_BoxNumBG.transform.position;
@@ -288,7 +288,7 @@ public class StateController : MonoBehaviour
     private void XihunMoveOver(GameObject obj)
     {
         UnityEngine.Object prefab = ResourceManager.Instance.TryGetResObj(_xihunEffectName3, null, null, true, true,
-            ResMgr.Resource.UFResUseType.Normal);
+            ResMgr.Resource.UFResUseType.Prefab_GeneralArt);
         if (prefab)
         {
             GameObject obj2= GameObject.Instantiate(prefab, m_RageEffectTargetPos, Quaternion.identity) as GameObject;
@@ -311,7 +311,7 @@ public class StateController : MonoBehaviour
         Worldpos -= new Vector3(0, 0, Worldpos.z);
                          
         UnityEngine.Object prefab = ResourceManager.Instance.TryGetResObj(_xihunEffectName2, 
-            null, null, true, true, ResMgr.Resource.UFResUseType.Normal);
+            null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt);
         if (!prefab) return;
         GameObject obj = GameObject.Instantiate(prefab, Worldpos, Quaternion.identity) as GameObject;
 
@@ -339,7 +339,7 @@ public class StateController : MonoBehaviour
         Worldpos -= new Vector3(0, 0, Worldpos.z);
 
         UnityEngine.Object prefab = ResourceManager.Instance.TryGetResObj("BaoxiangDropTrace",
-            null, null, true, true, ResMgr.Resource.UFResUseType.Normal);
+            null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt);
         if (prefab == null)
         {
             ILog.Debug("BaoxiangDropTrace cannot loaded");

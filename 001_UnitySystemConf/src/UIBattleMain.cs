@@ -2219,7 +2219,7 @@ internal class UIBattleMain : UIBasePanel
     }
     public void SkillEffect(GameObject pos)
     {
-        UnityEngine.Object eff = Game.ResourceManager.Instance.TryGetResObj(m_effect_nuqi3, null, null, true, true, ResMgr.Resource.UFResUseType.Normal);
+        UnityEngine.Object eff = Game.ResourceManager.Instance.TryGetResObj(m_effect_nuqi3, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt);
         if (!eff)
         {
             Debug.Log("assets---" + m_effect_nuqi3 + "---miss");
@@ -2692,7 +2692,7 @@ internal class UIBattleMain : UIBasePanel
         if (go.effectIsFirst)
         {
             go.effectIsFirst = false;
-            UnityEngine.Object eff = Game.ResourceManager.Instance.TryGetResObj(m_effect_nuqi1, null, null, true, true, ResMgr.Resource.UFResUseType.Normal);
+            UnityEngine.Object eff = Game.ResourceManager.Instance.TryGetResObj(m_effect_nuqi1, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt);
             if (eff != null)
             {
                 go.m_effect_1 = UnityEngine.Object.Instantiate(eff, go.m_effPos.position, Quaternion.identity) as GameObject;
@@ -2703,7 +2703,7 @@ internal class UIBattleMain : UIBasePanel
 
         if (go.m_effect_2 == null)
         {
-            UnityEngine.Object eff = Game.ResourceManager.Instance.TryGetResObj(m_effect_nuqi2, null, null, true, true, ResMgr.Resource.UFResUseType.Normal);
+            UnityEngine.Object eff = Game.ResourceManager.Instance.TryGetResObj(m_effect_nuqi2, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt);
             if (eff != null)
             {
                 go.m_effect_2 = UnityEngine.Object.Instantiate(eff, btnpos, Quaternion.identity) as GameObject;
@@ -3102,8 +3102,8 @@ internal class UIBattleMain : UIBasePanel
         // loaded effect.
         if (!_mingqiangEffect)
         {
-            Game.ResourceManager.Instance.TryGetResObj(_mingqiangEffectName, CreatMingQiangEffect, null, true, true, ResMgr.Resource.UFResUseType.Normal);
-            Game.ResourceManager.Instance.TryGetResObj(_mingqiangEffectName2, CreateMingQiangEffect2, null, true, true, ResMgr.Resource.UFResUseType.Normal);
+            Game.ResourceManager.Instance.TryGetResObj(_mingqiangEffectName, CreatMingQiangEffect, null, true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt);
+            Game.ResourceManager.Instance.TryGetResObj(_mingqiangEffectName2, CreateMingQiangEffect2, null, true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt);
         }
         else if (!_mingqiangEffect.activeSelf)
         {

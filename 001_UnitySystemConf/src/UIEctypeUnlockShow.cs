@@ -101,7 +101,7 @@ class UIEctypeUnlockShow : UIBasePanel
 
     private void ShowBgEffect()
     {
-        Game.ResourceManager.Instance.TryGetResObj(_effectNameBg, CreateBgEffect,null,true,true,ResMgr.Resource.UFResUseType.Normal);
+        Game.ResourceManager.Instance.TryGetResObj(_effectNameBg, CreateBgEffect,null,true,true,ResMgr.Resource.UFResUseType.Prefab_GeneralArt);
     }
 
     private void CreateBgEffect(UnityEngine.Object obj)

@@ -898,7 +898,7 @@ class UIHeroEvolutionNew : UIBasePanel
         {
 
             string resNameStr = _nextEffectName;
-            GameObject resGameobject = Game.ResourceManager.Instance.TryGetResObj(resNameStr, null, null, true, true, ResMgr.Resource.UFResUseType.Normal) as GameObject;
+            GameObject resGameobject = Game.ResourceManager.Instance.TryGetResObj(resNameStr, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt) as GameObject;
             if (resGameobject == null)
             {
                 return;

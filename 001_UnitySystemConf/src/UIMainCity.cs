@@ -192,7 +192,7 @@ public class UIMainCity : MonoBehaviour
 								// here and its spot stays open.
 								continue;
 							}
-							GameObject x = Game.ResourceManager.Instance.TryGetResObj(str, null, null, true, true, ResMgr.Resource.UFResUseType.Normal) as GameObject;
+							GameObject x = Game.ResourceManager.Instance.TryGetResObj(str, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt) as GameObject;
 							if (x == null)
 							{
 								// Registers once per unit name and loads asynchronously. A second
@@ -205,7 +205,7 @@ public class UIMainCity : MonoBehaviour
 										isfreepos = (value_ByID.m_ID >= 1000)
 									};
 									this.m_Unitname2PosCfg.Add(str, value);
-									Game.ResourceManager.Instance.AddArtPrefab(str, ResMgr.Resource.UFResUseType.Normal, new Action<UnityEngine.Object>(this.createPlayer), null, true, false);
+									Game.ResourceManager.Instance.AddArtPrefab(str, ResMgr.Resource.UFResUseType.Prefab_GeneralArt, new Action<UnityEngine.Object>(this.createPlayer), null, true, false);
 								}
 							}
 							else
@@ -240,7 +240,7 @@ public class UIMainCity : MonoBehaviour
 				if (!value_ByID6.m_bError)
 				{
 					string unitname = value_ByID6.m_UnitName;
-					GameObject x2 = Game.ResourceManager.Instance.TryGetResObj(unitname, null, null, true, true, ResMgr.Resource.UFResUseType.Normal) as GameObject;
+					GameObject x2 = Game.ResourceManager.Instance.TryGetResObj(unitname, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_GeneralArt) as GameObject;
 					if (x2 == null)
 					{
 						if (!this.m_Unitname2PosCfg.ContainsKey(unitname))

@@ -847,7 +847,7 @@ class UIMgr
     {
         // The asset path is prefabName plus ".unity3d" inside the UIFrames remote folder.
         var path = ResPathMgr.GetRemoteAssetPath(ResPathMgr.UIFrames, prefabName + ".unity3d");
-        ResMgr.Resource.UFResource.ReqGameObject(path, callback, null, true, ResMgr.Resource.UFResUseType.Prefab_UI);
+        ResMgr.Resource.UFResource.ReqGameObject(path, callback, null, true, ResMgr.Resource.UFResUseType.Normal);
     }
 
     /// <summary>

@@ -198,7 +198,7 @@ class UINoticePanel : UIBasePanel
         state = eState.State_Unknow;
 
         // 资源释放
-        Resource.UFResource.UnLoadAsset(Resource.UFResUseType.Normal, Resource.UFResourceObjectType.Texture, m_strImgPath, true);
+        Resource.UFResource.UnLoadAsset(Resource.UFResUseType.Prefab_Texture, Resource.UFResourceObjectType.Texture, m_strImgPath, true);
     }
 
 

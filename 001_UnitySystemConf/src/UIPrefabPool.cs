@@ -92,7 +92,7 @@ class UIPrefabPool
         if (bRelease)
         {
             string path = ResPathMgr.GetRemoteAssetPath(ResPathMgr.UIFrames, name.ToString() + ".unity3d");
-            ResMgr.Resource.UFResource.UnLoadAsset(ResMgr.Resource.UFResUseType.Prefab_UI, ResMgr.Resource.UFResourceObjectType.GameObject, path, true);
+            ResMgr.Resource.UFResource.UnLoadAsset(ResMgr.Resource.UFResUseType.Normal, ResMgr.Resource.UFResourceObjectType.GameObject, path, true);
         }
     }
 

@@ -667,7 +667,7 @@ public class WMapLeadCtrl : MonoBehaviour
                         ani.Play("idle_0");
                     }
 
-                    Game.ResourceManager.Instance.TryGetResObj(_effectNameUnlcokFlag, CreateUnlockFlagEffect, null,true,true, UFResUseType.Normal);
+                    Game.ResourceManager.Instance.TryGetResObj(_effectNameUnlcokFlag, CreateUnlockFlagEffect, null,true,true, UFResUseType.Prefab_GeneralArt);
                     m_curStating = Stating.exit;
                     // Goes straight to End, so the hero starts walking next frame; exit only
                     // resets the sub-state on a later Line run.

@@ -19,13 +19,13 @@ namespace Game
         public Action<UnityEngine.Object> m_Actions;
         public Action<UnityEngine.Object> m_failBack;
         public bool bAutoDestory = true;
-        public ResMgr.Resource.UFResUseType resUseType = ResMgr.Resource.UFResUseType.Normal;
+        public ResMgr.Resource.UFResUseType resUseType = ResMgr.Resource.UFResUseType.Prefab_GeneralArt;
 
         /// <summary>
         /// Loading starts inside ParseData, so the callbacks must be passed here. Setting them on
         /// the returned object afterwards may be too late if the load completes synchronously.
         /// </summary>
-        public static ResourceLoadTask ParseData(string strFile, UFResUseType resUseType = UFResUseType.Normal, Action<UnityEngine.Object> actions = null, Action<UnityEngine.Object> failBack = null, bool bAutoDestory = true)
+        public static ResourceLoadTask ParseData(string strFile, UFResUseType resUseType = UFResUseType.Prefab_GeneralArt, Action<UnityEngine.Object> actions = null, Action<UnityEngine.Object> failBack = null, bool bAutoDestory = true)
         {
             ResourceLoadTask data = new ResourceLoadTask();
             data.m_File = strFile;

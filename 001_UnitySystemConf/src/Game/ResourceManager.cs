@@ -88,7 +88,7 @@ namespace Game
             {
                 // bPreformanceLv is false so that on low-memory devices these UI resources keep
                 // the General use type instead of being moved to Do.
-                AddArtPrefab(ResData.preUIRes[i], UFResUseType.Prefab_GeneralArt, bPreformanceLv: false);
+                AddArtPrefab(ResData.preUIRes[i], UFResUseType.Prefab_PersistantArt, bPreformanceLv: false);
             }
         }
 
@@ -111,7 +111,7 @@ namespace Game
                 }
                 mainHeroName = cState;
                 heroCached.Add(mainHeroName);
-                AddArtPrefab(mainHeroName, UFResUseType.Prefab_GeneralArt, bPreformanceLv: false);
+                AddArtPrefab(mainHeroName, UFResUseType.Prefab_PersistantArt, bPreformanceLv: false);
             }
         }
         
@@ -149,14 +149,14 @@ namespace Game
 
                         // bPreformanceLv keeps its default of true here, so on low-memory devices
                         // these are loaded as Do rather than General.
-                        AddArtPrefab(effectName, UFResUseType.Prefab_GeneralArt);
+                        AddArtPrefab(effectName, UFResUseType.Prefab_PersistantArt);
                     }
                 }
             }
 
             for (int i = 0; i < ResData.preFightRes.Count; i++)
             {
-                AddArtPrefab(ResData.preFightRes[i], UFResUseType.Prefab_GeneralArt);
+                AddArtPrefab(ResData.preFightRes[i], UFResUseType.Prefab_PersistantArt);
             }
 
             PreloadGunSkill();
@@ -169,7 +169,7 @@ namespace Game
         {
             for (int i = 0; i < ResData.mapList.Count; i++)
             {
-                AddArtPrefab(ResData.mapList[i], UFResUseType.Normal);
+                AddArtPrefab(ResData.mapList[i], UFResUseType.Prefab_GeneralArt);
             }
         }
 		
@@ -200,7 +200,7 @@ namespace Game
         /// <param name="failback"></param>
         /// <param name="bAutoDestory"></param>
         /// <param name="bPreformanceLv"></param>
-        public void AddArtPrefab(string file, UFResUseType resUseType = UFResUseType.Normal, Action<UnityEngine.Object> action = null, Action<UnityEngine.Object> failback = null, bool bAutoDestory = true, bool bPreformanceLv = true)
+        public void AddArtPrefab(string file, UFResUseType resUseType = UFResUseType.Prefab_GeneralArt, Action<UnityEngine.Object> action = null, Action<UnityEngine.Object> failback = null, bool bAutoDestory = true, bool bPreformanceLv = true)
         {
             if (file == "0" || file == string.Empty)
             {
@@ -226,9 +226,9 @@ namespace Game
 
             // On low-memory devices General requests are turned into Do, unless the caller passes
             // bPreformanceLv false.
-            if (bPreformanceLv && PreformanceStrategy.Instance.memoryPreformanceLv == ePreformanceLv.Low && resUseType == UFResUseType.Prefab_GeneralArt)
+            if (bPreformanceLv && PreformanceStrategy.Instance.memoryPreformanceLv == ePreformanceLv.Low && resUseType == UFResUseType.Prefab_PersistantArt)
             {
-                resUseType = UFResUseType.Normal;
+                resUseType = UFResUseType.Prefab_GeneralArt;
             }
 
             object go = null;
@@ -237,10 +237,10 @@ namespace Game
             // asset already held under either use type is returned without a second load.
             if (resUseType != UFResUseType.Prefab_EffDepend)
             {
-                go = ResMgr.Resource.UFResource.GetResObj(UFResUseType.Prefab_GeneralArt, UFResourceObjectType.GameObject, file, bAutoLoad: false);
+                go = ResMgr.Resource.UFResource.GetResObj(UFResUseType.Prefab_PersistantArt, UFResourceObjectType.GameObject, file, bAutoLoad: false);
                 if (go == null)
                 {
-                    go = ResMgr.Resource.UFResource.GetResObj(UFResUseType.Normal, UFResourceObjectType.GameObject, file, bAutoLoad: false);
+                    go = ResMgr.Resource.UFResource.GetResObj(UFResUseType.Prefab_GeneralArt, UFResourceObjectType.GameObject, file, bAutoLoad: false);
                 }
             }
             else
@@ -439,7 +439,7 @@ namespace Game
                 obj = GetResourcePersistant(heroData.m_CraneProfeb, bAutoLoad: false) as GameObject;
                 if (obj == null)
                 {
-                    AddArtPrefab(heroData.m_CraneProfeb, UFResUseType.Prefab_GeneralArt);
+                    AddArtPrefab(heroData.m_CraneProfeb, UFResUseType.Prefab_PersistantArt);
                 }
 
                 if (heroList[i].nHeroId == Data_HeroProperty.MainHeroID)
@@ -460,7 +460,7 @@ namespace Game
                     obj = GetResourcePersistant(heroname, bAutoLoad: false) as GameObject;
                     if (obj == null)
                     {
-                        AddArtPrefab(heroData.m_UnitName, UFResUseType.Prefab_GeneralArt);
+                        AddArtPrefab(heroData.m_UnitName, UFResUseType.Prefab_PersistantArt);
                     }
                 }
 
@@ -504,7 +504,7 @@ namespace Game
                 // Loads the gun skill, then follows the chain of m_SkillActive[0]. The chain ends
                 // on an empty array, an id below 1, or an unknown skill. A cycle in the skill data
                 // would never end.
-                LoadSkillResByID(skillId, 1, false, -1, UFResUseType.Prefab_GeneralArt);
+                LoadSkillResByID(skillId, 1, false, -1, UFResUseType.Prefab_PersistantArt);
 
                 CData_Skill_Element skill = CData_Skill.GetInstance().GetValue_BySkillID(skillId);
 
@@ -522,7 +522,7 @@ namespace Game
                         break;
                     }
 
-                    LoadSkillResByID(oSkill[0], 1, false, -1, UFResUseType.Prefab_GeneralArt);
+                    LoadSkillResByID(oSkill[0], 1, false, -1, UFResUseType.Prefab_PersistantArt);
                     skill = CData_Skill.GetInstance().GetValue_BySkillID(oSkill[0]);
                 }
 
@@ -531,7 +531,7 @@ namespace Game
                 CData_Gunskill_Element gunSkill = CData_Gunskill.GetInstance().GetValue_ByGunID(i + 1);
                 if (!gunSkill.GetError())
                 {
-                    AddArtPrefab(gunSkill.m_GunModel, UFResUseType.Prefab_GeneralArt);
+                    AddArtPrefab(gunSkill.m_GunModel, UFResUseType.Prefab_PersistantArt);
                 }
             }
         }
@@ -539,7 +539,7 @@ namespace Game
         /// <summary>
         /// 获取资源，没有时按需加载
         /// </summary>
-        public UnityEngine.Object TryGetResObj(string szName, Action<UnityEngine.Object> action = null, Action<UnityEngine.Object> failback = null, bool bAutoDestory = true, bool bAutoLoad = true, UFResUseType resUseType = UFResUseType.Normal)
+        public UnityEngine.Object TryGetResObj(string szName, Action<UnityEngine.Object> action = null, Action<UnityEngine.Object> failback = null, bool bAutoDestory = true, bool bAutoLoad = true, UFResUseType resUseType = UFResUseType.Prefab_GeneralArt)
         {
             if (PreformanceStrategy.Instance.bChangPreformance)
             {
@@ -558,11 +558,11 @@ namespace Game
 
             if (obj == null && bAutoLoad)
             {
-                if (resUseType == UFResUseType.Prefab_GeneralArt)
+                if (resUseType == UFResUseType.Prefab_PersistantArt)
                 {
-                    AddArtPrefab(szName, UFResUseType.Normal, action, failback);
+                    AddArtPrefab(szName, UFResUseType.Prefab_GeneralArt, action, failback);
                 }
-                else if (resUseType == UFResUseType.Normal)
+                else if (resUseType == UFResUseType.Prefab_GeneralArt)
                 {
                     AddTaskLoad(szName, action);
                 }
@@ -579,19 +579,19 @@ namespace Game
 
         private UnityEngine.Object GetResourcePersistant(string szName, Action<UnityEngine.Object> callback = null, Action<UnityEngine.Object> failback = null, bool bAutoLoad = false, bool bAutoDestory = true)
         {
-            object go = ResMgr.Resource.UFResource.GetResObj(UFResUseType.Prefab_GeneralArt, UFResourceObjectType.GameObject, szName, callback, failback, bAutoDestory, bAutoLoad);
+            object go = ResMgr.Resource.UFResource.GetResObj(UFResUseType.Prefab_PersistantArt, UFResourceObjectType.GameObject, szName, callback, failback, bAutoDestory, bAutoLoad);
             return (UnityEngine.Object)go;
         }
 
         private UnityEngine.Object GetResourceObj(string szName, Action<UnityEngine.Object> callback = null, Action<UnityEngine.Object> failback = null, bool bAutoLoad = false, bool bAutoDestory = true)
         {
-            object go = ResMgr.Resource.UFResource.GetResObj(UFResUseType.Normal, UFResourceObjectType.GameObject, szName, callback, failback, bAutoDestory, bAutoLoad);
+            object go = ResMgr.Resource.UFResource.GetResObj(UFResUseType.Prefab_GeneralArt, UFResourceObjectType.GameObject, szName, callback, failback, bAutoDestory, bAutoLoad);
             return (UnityEngine.Object)go;
         }
 
         public void AddTaskLoad(string file, Action<UnityEngine.Object> action)
         {
-            AddArtPrefab(file, UFResUseType.Normal, action);
+            AddArtPrefab(file, UFResUseType.Prefab_GeneralArt, action);
         }
 
         /// <summary>
@@ -618,7 +618,7 @@ namespace Game
 
                 // The main hero's skill resources are loaded as General, and all other heroes use
                 // Do.
-                UFResUseType resType = Data_HeroProperty.MainHeroID == heroData.m_ID ? UFResUseType.Prefab_GeneralArt : UFResUseType.Normal;
+                UFResUseType resType = Data_HeroProperty.MainHeroID == heroData.m_ID ? UFResUseType.Prefab_PersistantArt : UFResUseType.Prefab_GeneralArt;
 
                 for (int j = 0; j < heroList[i].listSkil.Count; j++)
                 {
@@ -635,7 +635,7 @@ namespace Game
                         // resType is set outside the skill loop, so once any skill with
                         // m_SpellEffType 3 switches it to Do, the remaining skills of that hero
                         // also use Do.
-                        resType = UFResUseType.Normal;
+                        resType = UFResUseType.Prefab_GeneralArt;
                     }
 
                     int lv = heroList[i].listSkil[j].nSkillLevel;
@@ -802,7 +802,7 @@ namespace Game
                                 continue;
                             }
 
-                            LoadSkillResByID(skillid, skillLv, false, -1, UFResUseType.Normal, bsEnemy);
+                            LoadSkillResByID(skillid, skillLv, false, -1, UFResUseType.Prefab_GeneralArt, bsEnemy);
 
                             while (!skill.GetError())
                             {
@@ -818,7 +818,7 @@ namespace Game
                                     break;
                                 }
 
-                                LoadSkillResByID(oSkill[0], skillLv, false, -1, UFResUseType.Normal, bsEnemy);
+                                LoadSkillResByID(oSkill[0], skillLv, false, -1, UFResUseType.Prefab_GeneralArt, bsEnemy);
                                 skill = CData_Skill.GetInstance().GetValue_BySkillID(oSkill[0]);
                             }
 
@@ -831,7 +831,7 @@ namespace Game
                                 {
                                     //英雄附加的技能
                                     int attr_skill = petData.m_AddHeroSkill;
-                                    LoadSkillResByID(attr_skill, heroDB.m_ucPetLv, false, -1, UFResUseType.Normal, bsEnemy);
+                                    LoadSkillResByID(attr_skill, heroDB.m_ucPetLv, false, -1, UFResUseType.Prefab_GeneralArt, bsEnemy);
                                 }
                             }
                         }
@@ -861,7 +861,7 @@ namespace Game
                             CData_Skill_Element gunSkill = CData_Skill.GetInstance().GetValue_BySkillID(gunSkillId);
                             if (!gunSkill.GetError())
                             {
-                                LoadSkillResByID(gunSkillId, gunSkillLv, false, -1, UFResUseType.Normal, false);
+                                LoadSkillResByID(gunSkillId, gunSkillLv, false, -1, UFResUseType.Prefab_GeneralArt, false);
                                 while (!gunSkill.GetError())
                                 {
                                     int[] oSkill = gunSkill.m_SkillActive;
@@ -876,7 +876,7 @@ namespace Game
                                         break;
                                     }
 
-                                    LoadSkillResByID(oSkill[0], gunSkillLv, false, -1, UFResUseType.Normal, false);
+                                    LoadSkillResByID(oSkill[0], gunSkillLv, false, -1, UFResUseType.Prefab_GeneralArt, false);
                                     gunSkill = CData_Skill.GetInstance().GetValue_BySkillID(oSkill[0]);
                                 }
                             }
@@ -892,9 +892,9 @@ namespace Game
                     int iBossID = oPvpMonster[0];
                     if (iBossID > 0)
                     {
-                        subLoadGameObject_ChangeMapMonster(iBossID, UFResUseType.Normal);
+                        subLoadGameObject_ChangeMapMonster(iBossID, UFResUseType.Prefab_GeneralArt);
 
-                        AddLoadResName("UnionBattle_EndBoom", UFResUseType.Normal);
+                        AddLoadResName("UnionBattle_EndBoom", UFResUseType.Prefab_GeneralArt);
                     }
                 }
             }
@@ -929,7 +929,7 @@ namespace Game
                     continue;
                 }
 
-                AddArtPrefab(file, UFResUseType.Prefab_GeneralArt);
+                AddArtPrefab(file, UFResUseType.Prefab_PersistantArt);
             }
 
             foreach (string file in m_LoadResNameList)
@@ -963,7 +963,7 @@ namespace Game
         /// 预加载地图中的怪物资源
         /// </summary>
         /// <param name="monsid">怪物id</param>
-        private void subLoadGameObject_ChangeMapMonster(int monsid, UFResUseType resType = UFResUseType.Normal)
+        private void subLoadGameObject_ChangeMapMonster(int monsid, UFResUseType resType = UFResUseType.Prefab_GeneralArt)
         {
             if (monsid < 1)
             {
@@ -983,11 +983,11 @@ namespace Game
                 return;
             }
 
-            AddLoadResName(monsterModle.m_UnitName, UFResUseType.Normal);
-            AddLoadResName(monsterModle.m_CraneProfeb, UFResUseType.Normal);
+            AddLoadResName(monsterModle.m_UnitName, UFResUseType.Prefab_GeneralArt);
+            AddLoadResName(monsterModle.m_CraneProfeb, UFResUseType.Prefab_GeneralArt);
             // The normal skill is loaded at level 1, while the other skills use the monster's
             // level.
-            LoadSkillResByID(monsterData.m_NormalSkill, 1, true, monsterData.m_MonsterType, UFResUseType.Normal);
+            LoadSkillResByID(monsterData.m_NormalSkill, 1, true, monsterData.m_MonsterType, UFResUseType.Prefab_GeneralArt);
 
             for (int j = 0; j < monsterData.m_Skill.Length; j++)
             {
@@ -997,7 +997,7 @@ namespace Game
                     continue;
                 }
 
-                LoadSkillResByID(monsterData.m_Skill[j], monsterData.m_Level, true, monsterData.m_MonsterType, UFResUseType.Normal);
+                LoadSkillResByID(monsterData.m_Skill[j], monsterData.m_Level, true, monsterData.m_MonsterType, UFResUseType.Prefab_GeneralArt);
 
                 while (true)
                 {
@@ -1013,7 +1013,7 @@ namespace Game
                         break;
                     }
 
-                    LoadSkillResByID(oSkill[0], monsterData.m_Level, true, monsterData.m_MonsterType, UFResUseType.Normal);
+                    LoadSkillResByID(oSkill[0], monsterData.m_Level, true, monsterData.m_MonsterType, UFResUseType.Prefab_GeneralArt);
                     skill = CData_Skill.GetInstance().GetValue_BySkillID(oSkill[0]);
 
                     if (skill.GetError())
@@ -1025,7 +1025,7 @@ namespace Game
 
             if (monsterModle.m_FootEffect != null && monsterModle.m_FootEffect.Length > 0 && monsterModle.m_FootEffect[0] != "0")
             {
-                AddLoadResName(monsterModle.m_FootEffect[0], UFResUseType.Normal);
+                AddLoadResName(monsterModle.m_FootEffect[0], UFResUseType.Prefab_GeneralArt);
             }
         }
 
@@ -1035,7 +1035,7 @@ namespace Game
         /// <param name="effid"></param>
         /// <param name="isMonsSkill"></param>
         /// <param name="monsterType"></param>
-        private void loadEffectResByID(int effid, bool isMonsSkill = false, int monsterType = -1,UFResUseType resType = UFResUseType.Normal)
+        private void loadEffectResByID(int effid, bool isMonsSkill = false, int monsterType = -1,UFResUseType resType = UFResUseType.Prefab_GeneralArt)
         {
             if (effid < 1)
             {
@@ -1091,7 +1091,7 @@ namespace Game
         /// passed to EffectsPool.FreeEffect before the art is unloaded. float.Parse throws if that
         /// field is not a number.
         /// </summary>
-        private void unloadEffectResByID(int effid,UFResUseType resType = UFResUseType.Normal)
+        private void unloadEffectResByID(int effid,UFResUseType resType = UFResUseType.Prefab_GeneralArt)
         {
             if (effid < 1)
             {
@@ -1246,7 +1246,7 @@ namespace Game
         /// later requests with a different type are ignored. Types other than General and Do are
         /// dropped.
         /// </summary>
-        private void AddLoadResName(string file, UFResUseType resType = UFResUseType.Normal)
+        private void AddLoadResName(string file, UFResUseType resType = UFResUseType.Prefab_GeneralArt)
         {
             if (file == string.Empty)
             {
@@ -1258,11 +1258,11 @@ namespace Game
                 return;
             }
 
-            if (resType == UFResUseType.Prefab_GeneralArt)
+            if (resType == UFResUseType.Prefab_PersistantArt)
             {
                 m_PersistantLoadResNameList.Add(file);
             }
-            else if (resType == UFResUseType.Normal)
+            else if (resType == UFResUseType.Prefab_GeneralArt)
             {
                 m_LoadResNameList.Add(file);
             }
@@ -1274,7 +1274,7 @@ namespace Game
         /// <param name="nSkillID"></param>
         /// <param name="lv"></param>
         /// <param name="monsterType"></param>
-        private void LoadSkillResByID(int nSkillID, int lv = 1, bool isMonsSkill = false, int monsterType = -1, UFResUseType resType = UFResUseType.Normal,bool dynLoad = false)
+        private void LoadSkillResByID(int nSkillID, int lv = 1, bool isMonsSkill = false, int monsterType = -1, UFResUseType resType = UFResUseType.Prefab_GeneralArt,bool dynLoad = false)
         {
             if (nSkillID < 1)
             {
@@ -1391,7 +1391,7 @@ namespace Game
         /// <param name="skillid"></param>
         public void unLoadSkillResByID(int skillid)
         {
-            UFResUseType resType = UFResUseType.Normal;
+            UFResUseType resType = UFResUseType.Prefab_GeneralArt;
             CData_Skill_Element skill = CData_Skill.GetInstance().GetValue_BySkillID(skillid);
             if (skill.GetError())
             {
@@ -1501,7 +1501,7 @@ namespace Game
         /// Loads a skill's effects right away through TryGetResObj, instead of collecting names for
         /// a map change. Bullets, summons and summon position effects are not included.
         /// </summary>
-        public void DirectLoadSkillResByID(int nSkillID, int lv = 1, bool isMonsSkill = false, int monsterType = -1, UFResUseType resType = UFResUseType.Normal)
+        public void DirectLoadSkillResByID(int nSkillID, int lv = 1, bool isMonsSkill = false, int monsterType = -1, UFResUseType resType = UFResUseType.Prefab_GeneralArt)
         {
             CData_Skill_Element skill = CData_Skill.GetInstance().GetValue_BySkillID(nSkillID);
             if (!skill.GetError())
@@ -1527,7 +1527,7 @@ namespace Game
 
                     if (!string.IsNullOrEmpty(effname))
                     {
-                        ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Normal);
+                        ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Prefab_GeneralArt);
                     }
                 }
 
@@ -1538,7 +1538,7 @@ namespace Game
 
                     if (!string.IsNullOrEmpty(effname))
                     {
-                        ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Normal);
+                        ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Prefab_GeneralArt);
                     }
                 }
 
@@ -1549,7 +1549,7 @@ namespace Game
                     effname = oEffName[i][0];
                     if (!string.IsNullOrEmpty(effname))
                     {
-                        ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Normal);
+                        ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Prefab_GeneralArt);
                     }
                 }
 
@@ -1560,7 +1560,7 @@ namespace Game
 
                     if (!string.IsNullOrEmpty(effname))
                     {
-                        ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Normal);
+                        ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Prefab_GeneralArt);
                     }
                 }
 
@@ -1571,7 +1571,7 @@ namespace Game
                     effname = oEffName[i][0];
                     if (!string.IsNullOrEmpty(effname))
                     {
-                        ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Normal);
+                        ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Prefab_GeneralArt);
                     }
                 }
                 DirectLoadEffectResByID(skill.m_EffectID1, isMonsSkill, monsterType, resType);
@@ -1580,7 +1580,7 @@ namespace Game
             }
         }
 
-        private void DirectLoadEffectResByID(int effid, bool isMonsSkill = false, int monsterType = -1, UFResUseType resType = UFResUseType.Normal)
+        private void DirectLoadEffectResByID(int effid, bool isMonsSkill = false, int monsterType = -1, UFResUseType resType = UFResUseType.Prefab_GeneralArt)
         {
             if (effid < 1)
             {
@@ -1614,7 +1614,7 @@ namespace Game
 
                 if (!string.IsNullOrEmpty(effname))
                 {
-                    ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Normal);
+                    ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Prefab_GeneralArt);
                 }
             }
 
@@ -1628,7 +1628,7 @@ namespace Game
                 {
                     if (!string.IsNullOrEmpty(effname))
                     {
-                        ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Normal);
+                        ResourceManager.Instance.TryGetResObj(effname, resUseType: UFResUseType.Prefab_GeneralArt);
                     }
                 }
                 else
@@ -1639,7 +1639,7 @@ namespace Game
 
                         if (!string.IsNullOrEmpty(effect_name))
                         {
-                            ResourceManager.Instance.TryGetResObj(effect_name, resUseType: UFResUseType.Normal);
+                            ResourceManager.Instance.TryGetResObj(effect_name, resUseType: UFResUseType.Prefab_GeneralArt);
                         }
                     }
                 }

@@ -64,7 +64,7 @@ public class BulletBaseObject : MonoBehaviour
         GameObject fab = null;
         if (CGMCmd.s_BulletRes)
         {
-            fab = Game.ResourceManager.Instance.TryGetResObj(prefname, resUseType: ResMgr.Resource.UFResUseType.Normal)
+            fab = Game.ResourceManager.Instance.TryGetResObj(prefname, resUseType: ResMgr.Resource.UFResUseType.Prefab_GeneralArt)
                 as GameObject;
         }
 
