@@ -22,7 +22,7 @@ public class BattleTests
         // As the start does: GameMain adds GameAllEx and Mgr to "GameAll".
         new GameObject("GameAll");
         new GameMain().StartUp();
-        Call(Mgr("UI"), "Init");
+        Mgr.UI.Init();
         GameObject root = new GameObject("gamerun");
         GameObject battle = new GameObject("battle");
         battle.transform.parent = root.transform;
@@ -43,25 +43,9 @@ public class BattleTests
         m_Bm.m_Fighting = true;
     }
 
-    // Mgr and UIMgr are internal to the game.
-    static object Mgr(string property)
-    {
-        return typeof(GameAllEx).Assembly.GetType("Mgr").GetProperty(property).GetValue(null);
-    }
-
-    static object Call(object target, string method, params object[] args)
-    {
-        foreach (MethodInfo m in target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-        {
-            if (m.Name == method && m.GetParameters().Length == args.Length)
-                return m.Invoke(target, args);
-        }
-        throw new System.MissingMethodException(target.GetType().Name, method);
-    }
-
     static BaseFrame Frame(FrameID id)
     {
-        return (BaseFrame)Call(Mgr("UI"), "GetFrame", id);
+        return (BaseFrame)Mgr.UI.GetFrame(id);
     }
 
     // As BetterCreater.LoadInIt: made by SetPlayerSt, shown, in playerList.
@@ -85,9 +69,11 @@ public class BattleTests
         return ai;
     }
 
+    delegate void Serializer(ref Packet p);
+
     /// <summary>A one-row table in the binary form its LoadData(byte[]) reads: the row's own Serialize
     /// output, with every list field empty.</summary>
-    static byte[] OneRow(object row)
+    static byte[] OneRow(object row, Serializer serialize)
     {
         foreach (FieldInfo f in row.GetType().GetFields())
         {
@@ -95,9 +81,8 @@ public class BattleTests
                 f.SetValue(row, System.Array.CreateInstance(f.FieldType.GetElementType(), 0));
         }
         Packet p = new Packet();
-        object[] args = { p };
-        row.GetType().GetMethod("Serialize").Invoke(row, args);
-        return ((Packet)args[0]).GetData();
+        serialize(ref p);
+        return p.GetData();
     }
 
     [Fact]
@@ -169,17 +154,16 @@ public class BattleTests
         eff.m_Layer1Para2 = 1f;
         eff.m_HitSound = "0";
         eff.m_EffectText = "0";
-        CData_effect.GetInstance().LoadData(OneRow(eff));
+        CData_effect.GetInstance().LoadData(OneRow(eff, eff.Serialize));
         CData_Skill_Element skill = new CData_Skill_Element();
         skill.m_SkillID = 9100;
         skill.m_EffectID1 = 9001;
         skill.m_Probability1 = 1000;
-        CData_Skill.GetInstance().LoadData(OneRow(skill));
+        CData_Skill.GetInstance().LoadData(OneRow(skill, skill.Serialize));
         CData_EctypeCfg_Element stage = new CData_EctypeCfg_Element();
-        object worldMap = Mgr("Prop").GetType().GetProperty("WorldMap").GetValue(Mgr("Prop"));
-        stage.m_EctypeID = (int)worldMap.GetType().GetProperty("PassID").GetValue(worldMap);
+        stage.m_EctypeID = Mgr.Prop.WorldMap.PassID;
         stage.m_TimeLimit = new int[] { 120000 };
-        CData_EctypeCfg.GetInstance().LoadData(OneRow(stage));
+        CData_EctypeCfg.GetInstance().LoadData(OneRow(stage, stage.Serialize));
 
         // As the game's loading and BetterCreater.Start: the hit number and HP bar prefabs are
         // kept, and the battle screen opens. (The battle's own Start, which makes a real stage's
@@ -187,11 +171,11 @@ public class BattleTests
         PlayerLoop.SceneObject("uiRoot");
         PlayerLoop.SceneObject("UI_BG_Camera");
         GUIRoot.Instance.InitUIRoot();
-        object pool = typeof(GameAllEx).Assembly.GetType("UIPrefabPool").GetMethod("Instance").Invoke(null, null);
-        Call(pool, "LoadUIPrefab", Enum_PrefabName.UI_HPBar, null, true);
-        Call(pool, "LoadUIPrefab", Enum_PrefabName.UI_battleNumber, null, true);
+        UIPrefabPool pool = UIPrefabPool.Instance();
+        pool.LoadUIPrefab(Enum_PrefabName.UI_HPBar, null, true);
+        pool.LoadUIPrefab(Enum_PrefabName.UI_battleNumber, null, true);
         m_Bm.gameObject.SetActive(false);
-        BaseFrame main = (BaseFrame)Call(Mgr("UI"), "Active", FrameID.FRAME_BATTELMAIN, null, true, eUIPrioType.Prio_Default);
+        BaseFrame main = Mgr.UI.Active(FrameID.FRAME_BATTELMAIN, null, true, eUIPrioType.Prio_Default);
         TestPlayer.RunUntil(() => main.FrameObj != null && main.FrameObj.activeSelf);
         m_Bm.gameObject.SetActive(true);
         // As BetterMain.Start.

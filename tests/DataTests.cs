@@ -16,12 +16,11 @@ public class DataTests
     {
         TestPlayer.Reset();
         // As the start does: GameMain adds GameAllEx and Mgr to "GameAll", the logout reset empties
-        // SystemData, and Mgr.UI.Init registers the screens after the login scene. Mgr is internal.
+        // SystemData, and Mgr.UI.Init registers the screens after the login scene.
         new GameObject("GameAll");
         new GameMain().StartUp();
         m_game = GameObject.Find("GameAll").GetComponent<GameAllEx>();
-        object ui = typeof(GameAllEx).Assembly.GetType("Mgr").GetProperty("UI").GetValue(null);
-        ui.GetType().GetMethod("Init").Invoke(ui, null);
+        Mgr.UI.Init();
         SystemData.Init();
         CMailMgr.GetInstance().DelAllMail();
     }
@@ -59,10 +58,11 @@ public class DataTests
     }
 
     /// <summary>The rows the mail screen lists (m_EmailInfo), by mail ID.</summary>
-    static uint[] Rows(object panel)
+    static uint[] Rows(BaseFrame panel)
     {
-        object rows = panel.GetType().GetField("m_EmailInfo", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel);
-        return Ids(((System.Collections.IDictionary)rows).Values.Cast<CMail>().ToList());
+        // m_EmailInfo is private to UIEmailPanel.
+        object rows = typeof(UIEmailPanel).GetField("m_EmailInfo", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel);
+        return Ids(((System.Collections.Generic.Dictionary<GameObject, CMail>)rows).Values.ToList());
     }
 
     [Fact]
@@ -75,21 +75,17 @@ public class DataTests
         PlayerLoop.SceneObject("UI_BG_Camera");
         GUIRoot.Instance.InitUIRoot();
         ResMgr.Resource.UFResource.DeInit();
-        Type mgr = typeof(GameAllEx).Assembly.GetType("Mgr");
-        mgr.GetMethod("Init").Invoke(mgr.GetProperty("Instance").GetValue(null), null);
-        object ui = mgr.GetProperty("UI").GetValue(null);
+        Mgr.Instance.Init();
         // The prefabs the mail screen copies, which the start's preloading (GameAllEx) keeps.
-        Type poolType = typeof(GameAllEx).Assembly.GetType("UIPrefabPool");
-        object pool = poolType.GetMethod("Instance").Invoke(null, null);
+        UIPrefabPool pool = UIPrefabPool.Instance();
         foreach (Enum_PrefabName name in new[] { Enum_PrefabName.UI_ItemIcon, Enum_PrefabName.UI_EmailInfo, Enum_PrefabName.UI_EMailContent, Enum_PrefabName.UI_GetItem })
         {
-            poolType.GetMethod("LoadUIPrefab", new[] { typeof(Enum_PrefabName), typeof(bool) }).Invoke(pool, new object[] { name, true });
+            pool.LoadUIPrefab(name, true);
         }
-        TestPlayer.RunUntil(() => (bool)poolType.GetProperty("bInternational").GetValue(pool));
-        MethodInfo active = ui.GetType().GetMethod("Active", new[] { typeof(FrameID), typeof(object), typeof(bool), typeof(eUIPrioType) });
-        BaseFrame city = (BaseFrame)active.Invoke(ui, new object[] { FrameID.FRAME_CITYMAIN, null, true, eUIPrioType.Prio_Default });
+        TestPlayer.RunUntil(() => pool.bInternational);
+        BaseFrame city = Mgr.UI.Active(FrameID.FRAME_CITYMAIN, null, true, eUIPrioType.Prio_Default);
         TestPlayer.RunUntil(() => city.FrameObj != null && city.FrameObj.activeSelf);
-        BaseFrame mail = (BaseFrame)active.Invoke(ui, new object[] { FrameID.FRAME_SYSMAIL, null, true, eUIPrioType.Prio_Default });
+        BaseFrame mail = Mgr.UI.Active(FrameID.FRAME_SYSMAIL, null, true, eUIPrioType.Prio_Default);
         TestPlayer.RunUntil(() => mail.FrameObj != null && mail.FrameObj.activeSelf);
 
         // The server's answer: 7 twice, 8 and 9 without attachment, 10 with one, 6 a war report (sender 1).

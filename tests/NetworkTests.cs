@@ -20,7 +20,7 @@ public class NetworkTests : IDisposable
     const int HeadSize = 15;
 
     readonly GameAllEx m_game;
-    readonly object m_mgr;
+    readonly Mgr m_mgr;
     readonly eAccountType m_accountType = SdkConector.g_AccountType;
     readonly string m_gameUid = SdkConector.g_strGameUid;
     readonly string m_token = SdkConector.g_strToken;
@@ -45,10 +45,8 @@ public class NetworkTests : IDisposable
         new GameObject("GameAll");
         new GameMain().StartUp();
         m_game = GameObject.Find("GameAll").GetComponent<GameAllEx>();
-        Type mgr = typeof(GameAllEx).Assembly.GetType("Mgr");
-        m_mgr = mgr.GetProperty("Instance").GetValue(null);
-        object ui = mgr.GetProperty("UI").GetValue(null);
-        ui.GetType().GetMethod("Init").Invoke(ui, null);
+        m_mgr = Mgr.Instance;
+        Mgr.UI.Init();
         // GameAllEx.Start sets Instance and the receive pump.
         PlayerLoop.RunFrame();
         Assert.Same(m_game, GameAllEx.Instance);
@@ -80,11 +78,6 @@ public class NetworkTests : IDisposable
         SdkConector.g_channelID = m_channel;
     }
 
-    InitServerConfig InitServer()
-    {
-        return (InitServerConfig)m_mgr.GetType().GetProperty("initServer").GetValue(m_mgr);
-    }
-
     static string UpdateInfoXml(int port)
     {
         return "\uFEFF<?xml version=\"1.0\" encoding=\"utf-8\"?>\n" +
@@ -112,7 +105,7 @@ public class NetworkTests : IDisposable
         m_listener.Start();
         int port = ((IPEndPoint)m_listener.LocalEndpoint).Port;
 
-        InitServerConfig init = InitServer();
+        InitServerConfig init = m_mgr.initServer;
         init.Init();
         init.ParseLocalVersion("<root version=\"105\" />");
         init.ParseServerData(UpdateInfoXml(port));
@@ -210,7 +203,7 @@ public class NetworkTests : IDisposable
     [Fact]
     public void ServerUpdateXmlFillsVersionsPatchServersTheServerListAndTheInstallUrl()
     {
-        InitServerConfig init = InitServer();
+        InitServerConfig init = m_mgr.initServer;
         init.Init();
         init.ParseServerData(UpdateInfoXml(4321));
 

@@ -15,9 +15,6 @@ using Xunit;
 [Collection("Player")]
 public class ScreenTests
 {
-    // Mgr, UIMgr and most screens are internal to the game assembly: reached by name.
-    static readonly Assembly Game = typeof(GameAllEx).Assembly;
-
     public ScreenTests()
     {
         TestPlayer.Reset();
@@ -26,49 +23,21 @@ public class ScreenTests
         PlayerLoop.SceneObject("uiRoot");
         PlayerLoop.SceneObject("UI_BG_Camera");
         GUIRoot.Instance.InitUIRoot();
-        Component mgr = new GameObject("GameAll").AddComponent(Game.GetType("Mgr", true));
-        Call(mgr, "Init");
-        Call(UI, "Init");
-    }
-
-    static object UI
-    {
-        get { return Game.GetType("Mgr", true).GetProperty("UI").GetValue(null); }
-    }
-
-    static object Call(object target, string method, params object[] args)
-    {
-        foreach (MethodInfo m in target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-        {
-            if (m.Name == method && m.GetParameters().Length == args.Length)
-            {
-                bool fits = true;
-                ParameterInfo[] ps = m.GetParameters();
-                for (int i = 0; i < args.Length; i++)
-                {
-                    if (args[i] != null && !ps[i].ParameterType.IsInstanceOfType(args[i])) { fits = false; }
-                }
-                if (fits) { return m.Invoke(target, args); }
-            }
-        }
-        throw new MissingMethodException(target.GetType().Name, method);
-    }
-
-    static object Field(object target, string name)
-    {
-        return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
+        Mgr mgr = new GameObject("GameAll").AddComponent<Mgr>();
+        mgr.Init();
+        Mgr.UI.Init();
     }
 
     static BaseFrame Active(FrameID id, object arg = null)
     {
-        return (BaseFrame)Call(UI, "Active", id, arg, true, eUIPrioType.Prio_Default);
+        return Mgr.UI.Active(id, arg, true, eUIPrioType.Prio_Default);
     }
 
     /// <summary>Makes the prefab pool forget a screen's prefab, so that the next Active loads it.</summary>
-    static object ForgetPrefab(Enum_PrefabName name)
+    static UIPrefabPool ForgetPrefab(Enum_PrefabName name)
     {
-        object pool = Game.GetType("UIPrefabPool", true).GetMethod("Instance").Invoke(null, null);
-        Call(pool, "UnLoadUIPrefab", name, false);
+        UIPrefabPool pool = UIPrefabPool.Instance();
+        pool.UnLoadUIPrefab(name, false);
         return pool;
     }
 
@@ -118,13 +87,13 @@ public class ScreenTests
         Assert.True(panel.BeCreate);
         UI_BusPresentCodeUI view = Assert.IsType<UI_BusPresentCodeUI>(panel.m_UIScriptComponent);
         Assert.NotNull(view.m_Button_Enter);
-        Assert.True((bool)Field(frame, "bViewShow"));
+        Assert.True(((CBusPresentCode)frame).bViewShow);
         Assert.False(view.m_CodeOk.activeSelf);
 
-        Call(UI, "DeActive", FrameID.FRAME_BUSPRESENTCODE);
+        Mgr.UI.DeActive(FrameID.FRAME_BUSPRESENTCODE);
         Assert.False(frame.Actived);
         Assert.False(frame.FrameObj.activeSelf);
-        Assert.False((bool)Field(frame, "bViewShow"));
+        Assert.False(((CBusPresentCode)frame).bViewShow);
     }
 
     [Fact]
@@ -192,15 +161,15 @@ public class ScreenTests
     [Fact]
     public void AScreenActivatedTwiceLoadsAndBuildsOneView()
     {
-        object pool = ForgetPrefab(Enum_PrefabName.UI_BusPresentCode);
-        int asked = (int)Field(pool, "m_count");
+        UIPrefabPool pool = ForgetPrefab(Enum_PrefabName.UI_BusPresentCode);
+        int asked = pool.m_count;
 
         BaseFrame frame = Active(FrameID.FRAME_BUSPRESENTCODE);
         Active(FrameID.FRAME_BUSPRESENTCODE);
         TestPlayer.RunUntil(() => frame.FrameObj != null && frame.FrameObj.activeSelf);
         GameObject view = frame.FrameObj;
         Assert.True(view.activeSelf);
-        Assert.Equal(asked + 1, (int)Field(pool, "m_count"));
+        Assert.Equal(asked + 1, pool.m_count);
 
         // Opened again while shown: the same view, shown again.
         Active(FrameID.FRAME_BUSPRESENTCODE);
@@ -217,38 +186,35 @@ public class ScreenTests
     [Fact]
     public void DeActiveOfAScreenNeverOpenedOrStillLoadingLeavesItHidden()
     {
-        BaseFrame never = (BaseFrame)Call(UI, "DeActive", FrameID.FRAME_BAG);
+        BaseFrame never = (BaseFrame)Mgr.UI.DeActive(FrameID.FRAME_BAG);
         Assert.False(never.Actived);
         Assert.Null(never.FrameObj);
 
         ForgetPrefab(Enum_PrefabName.UI_BusPresentCode);
         BaseFrame frame = Active(FrameID.FRAME_BUSPRESENTCODE);
-        Call(UI, "DeActive", FrameID.FRAME_BUSPRESENTCODE);
+        Mgr.UI.DeActive(FrameID.FRAME_BUSPRESENTCODE);
         TestPlayer.RunUntil(() => frame.FrameObj != null);
 
         // The prefab arrived after the close: the view is built but stays hidden.
         Assert.NotNull(frame.FrameObj);
         Assert.False(frame.FrameObj.activeSelf);
         Assert.False(((UIBasePanel)frame).BeCreate);
-        Assert.False((bool)Call(UI, "Actived", FrameID.FRAME_BUSPRESENTCODE));
+        Assert.False(Mgr.UI.Actived(FrameID.FRAME_BUSPRESENTCODE));
     }
 
     [Fact]
     public void TheSystemTipsConfirmClosesItAndCallsBackWithItsData()
     {
-        // As GameAllEx does: the tip registers itself with Mgr.UI, then opens with its data.
-        Type tipType = Game.GetType("CSystemTip", true);
-        tipType.GetField("_install", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-        object tip = tipType.GetProperty("Instance").GetValue(null);
-        Call(tip, "ResetView");
+        // As GameAllEx does: the tip registers itself with Mgr.UI, then opens with its data. Its
+        // private _install is cleared so that Instance registers a new tip with this test's Mgr.UI.
+        typeof(CSystemTip).GetField("_install", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        CSystemTip tip = CSystemTip.Instance;
+        tip.ResetView();
 
         object confirmed = null;
         bool cancelled = false;
-        object data = Game.GetType("SystemTipData", true).GetMethod("ParseData").Invoke(null, new object[]
-        {
-            eSystemTipType.SimpleTxt_Confirm, "Quit?", (OnLogicDelegate)(o => confirmed = o), (OnLogicDelegate)(o => cancelled = true)
-        });
-        data.GetType().GetField("data").SetValue(data, "payload");
+        SystemTipData data = SystemTipData.ParseData(eSystemTipType.SimpleTxt_Confirm, "Quit?", o => confirmed = o, o => cancelled = true);
+        data.data = "payload";
         BaseFrame frame = Open(FrameID.FRAME_SYSTEMTIP, data);
         Assert.Same(tip, frame);
         UI_SystemTipUI view = frame.FrameObj.GetComponent<UI_SystemTipUI>();
