@@ -4,30 +4,53 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
 using System.Text;
 
 namespace UnityEngine
 {
     /// <summary>
-    /// Reads a file:// URL or a plain path at once (isDone is true right away). There is no network: an
-    /// http(s) URL ends with an error. A missing asset bundle under an art folder (UI/, Art/, Audio/) loads as a
-    /// blank bundle without error; any other missing file gives an error and empty bytes.
+    /// Reads a file:// URL or a plain path at once (isDone is true right away). An http(s) URL is fetched with
+    /// a GET in the background: isDone turns true when the answer is in, and a failed request or a status other
+    /// than 2xx sets error ("404 Not Found", or the failure's message). A missing asset bundle under an art
+    /// folder (UI/, Art/, Audio/) loads as a blank bundle without error; any other missing file gives an error
+    /// and empty bytes.
     /// </summary>
     public class WWW : IDisposable
     {
+        static readonly HttpClient s_http = new HttpClient();
         readonly string m_url;
         byte[] m_bytes = new byte[0];
         AssetBundle m_bundle;
         bool m_blankBundle;
+        Task m_request;
 
         public WWW(string url)
         {
             m_url = url;
             string path = LocalPath(url);
-            if (path == null) { error = "Couldn't resolve host: no network in this player"; return; }
+            if (path == null) { m_request = Fetch(url); return; }
             if (File.Exists(path)) { m_bytes = File.ReadAllBytes(path); return; }
             if (IsArtBundle(path)) { m_blankBundle = true; return; }
             error = "404 Not Found: " + path;
+        }
+
+        async Task Fetch(string url)
+        {
+            try
+            {
+                using (HttpResponseMessage answer = await s_http.GetAsync(url).ConfigureAwait(false))
+                {
+                    byte[] body = await answer.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
+                    if (answer.IsSuccessStatusCode) { m_bytes = body; }
+                    else { error = (int)answer.StatusCode + " " + answer.ReasonPhrase; }
+                }
+            }
+            catch (Exception e)
+            {
+                error = e.InnerException != null ? e.InnerException.Message : e.Message;
+            }
         }
 
         public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
@@ -35,7 +58,7 @@ namespace UnityEngine
         public static string UnEscapeURL(string s) { return WebUtility.UrlDecode(s); }
 
         public string error { get; private set; }
-        public bool isDone { get { return true; } }
+        public bool isDone { get { return m_request == null || m_request.IsCompleted; } }
         public byte[] bytes { get { return m_bytes; } }
         /// <summary>UTF-8, without a byte order mark.</summary>
         public string text { get { string s = Encoding.UTF8.GetString(m_bytes); return s.Length > 0 && s[0] == '\uFEFF' ? s.Substring(1) : s; } }

@@ -1,0 +1,105 @@
+// Stand-in for the game's server: one client connection, read and written in the client's framing
+// (protocol.md 1.3): a 15-byte little-endian header (u32 length of header and body, u32 uID, u16 message
+// kind, i16 dialog id, i16 object id, u8 line), then the body.
+using System;
+using System.IO;
+using System.Net.Sockets;
+
+public sealed class Session
+{
+    public const int HeaderSize = 15;
+
+    readonly GameServer m_server;
+    readonly TcpClient m_client;
+    readonly NetworkStream m_stream;
+
+    /// <summary>The account's name once it signed in (for the log), else the remote end point.</summary>
+    public string Name;
+    /// <summary>The uID and dialog id that the client takes from 5001's header (its session).</summary>
+    public uint PlayerId;
+    public short DialogId = -1;
+
+    internal Session(GameServer server, TcpClient client)
+    {
+        m_server = server;
+        m_client = client;
+        m_stream = client.GetStream();
+        Name = client.Client.RemoteEndPoint.ToString();
+    }
+
+    public GameServer Server { get { return m_server; } }
+
+    internal void Run()
+    {
+        m_server.Opened(this);
+        m_server.Log("connection from " + Name);
+        try
+        {
+            byte[] header = new byte[HeaderSize];
+            while (ReadFully(header, HeaderSize))
+            {
+                uint length = BitConverter.ToUInt32(header, 0);
+                ushort kind = BitConverter.ToUInt16(header, 8);
+                if (length < HeaderSize) { break; }
+                byte[] body = new byte[length - HeaderSize];
+                if (!ReadFully(body, body.Length)) { break; }
+                m_server.Dispatch(this, kind, new Packet(body));
+            }
+        }
+        catch (IOException)
+        {
+        }
+        catch (ObjectDisposedException)
+        {
+        }
+        m_server.Closed(this);
+        m_server.Log("connection closed: " + Name);
+        Close();
+    }
+
+    bool ReadFully(byte[] buffer, int count)
+    {
+        int read = 0;
+        while (read < count)
+        {
+            int n = m_stream.Read(buffer, read, count - read);
+            if (n <= 0) { return false; }
+            read += n;
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// Sends one message. The client skips a frame without a body, so an empty body goes as one zero byte.
+    /// </summary>
+    public void Send(MessageKind kind, Packet body)
+    {
+        byte[] data = body == null || body.Size == 0 ? new byte[1] : body.GetData();
+        byte[] frame = new byte[HeaderSize + data.Length];
+        BitConverter.GetBytes((uint)frame.Length).CopyTo(frame, 0);
+        BitConverter.GetBytes(PlayerId).CopyTo(frame, 4);
+        BitConverter.GetBytes((ushort)kind).CopyTo(frame, 8);
+        BitConverter.GetBytes(DialogId).CopyTo(frame, 10);
+        BitConverter.GetBytes((short)1).CopyTo(frame, 12);
+        frame[14] = 1;
+        data.CopyTo(frame, HeaderSize);
+        lock (m_stream)
+        {
+            try
+            {
+                m_stream.Write(frame, 0, frame.Length);
+            }
+            catch (Exception e)
+            {
+                m_server.Log("!! send " + (int)kind + " to " + Name + " failed: " + e.Message);
+                return;
+            }
+        }
+        m_server.Log("-> " + (int)kind + " " + kind + " (" + data.Length + " bytes) " + Name);
+    }
+
+    public void Close()
+    {
+        m_client.Close();
+    }
+}
