@@ -1,11 +1,15 @@
 // Stand-in for Unity's player: it does what the first scene does (an object "GameAll" with GameEntry
 // on it, the UI root and cameras as blank placeholders) and runs the Unity stand-in's frame loop until Application.Quit or the frame count given.
 using System;
+using System.Reflection;
 using UnityEngine;
 
-public static class Player
+public static partial class Player
 {
-    /// <summary>Player [frames [dataFolder]]: the data folder defaults to the player's own folder, where the build puts the game's bundle.</summary>
+    /// <summary>
+    /// Player [frames [dataFolder]]: the data folder defaults to the player's own folder, where the build puts the game's bundle.
+    /// Typed commands on a redirected standard input run first (Commands.cs); then the frames given run.
+    /// </summary>
     public static int Main(string[] args)
     {
         int frames = args.Length > 0 ? int.Parse(args[0]) : int.MaxValue;
@@ -15,7 +19,12 @@ public static class Player
         PlayerLoop.SceneObject("uiRoot");
         PlayerLoop.SceneObject("UI_BG_Camera");
         new GameObject("GameAll").AddComponent<GameEntry>();
-        PlayerLoop.Run(frames);
+        // Only the player program reads the device: a test that calls Main reads no commands from its own input.
+        if (Console.IsInputRedirected && Assembly.GetEntryAssembly() == typeof(Player).Assembly)
+        {
+            RunCommands(Console.In, Console.Out);
+        }
+        RunFrames(frames);
         return 0;
     }
 }

@@ -4,6 +4,12 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+    public enum SendMessageOptions
+    {
+        RequireReceiver,
+        DontRequireReceiver,
+    }
+
     public sealed class GameObject : Object
     {
         /// <summary>Every live GameObject of the scene, in creation order (assets such as loaded prefabs are not in it).</summary>
@@ -224,14 +230,15 @@ namespace UnityEngine
         }
 
         /// <summary>Calls the named method on every MonoBehaviour of this object, with value if the method takes one argument; an error is logged if none has it.</summary>
-        public void SendMessage(string methodName, object value)
+        public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
+        public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             bool received = false;
             foreach (Component c in m_components.ToArray())
             {
                 if (c is MonoBehaviour mb && !mb.m_destroyed && PlayerLoop.Send(mb, methodName, value, value != null)) { received = true; }
             }
-            if (!received)
+            if (!received && options == SendMessageOptions.RequireReceiver)
             {
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
             }

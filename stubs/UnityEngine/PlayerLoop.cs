@@ -50,6 +50,13 @@ namespace UnityEngine
             return go;
         }
 
+        /// <summary>The scene's root objects, in creation order (what the player's screen command walks).</summary>
+        public static GameObject[] SceneRoots()
+        {
+            List<GameObject> roots = GameObject.s_scene.FindAll(go => !go.m_destroyed && go.transform.m_parent == null);
+            return roots.ToArray();
+        }
+
         /// <summary>Runs frames until Application.Quit or maxFrames; returns the number of frames run.</summary>
         public static int Run(int maxFrames)
         {

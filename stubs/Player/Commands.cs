@@ -1,0 +1,207 @@
+// Stand-in for Unity's player: the device and the screen, as typed commands read between frames
+// (wait N, click PATH, type PATH TEXT, screen), and frames paced in real time.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+
+public static partial class Player
+{
+    /// <summary>Real milliseconds a frame lasts at least, so that network replies can arrive while the game waits.</summary>
+    public const int FrameMilliseconds = 5;
+
+    /// <summary>Runs frames until Application.Quit or count, each lasting at least FrameMilliseconds; returns the number run.</summary>
+    public static int RunFrames(int count)
+    {
+        Stopwatch clock = new Stopwatch();
+        int n = 0;
+        while (!PlayerLoop.QuitRequested && n < count)
+        {
+            clock.Restart();
+            PlayerLoop.RunFrame();
+            n++;
+            int left = FrameMilliseconds - (int)clock.ElapsedMilliseconds;
+            if (left > 0)
+            {
+                Thread.Sleep(left);
+            }
+        }
+        return n;
+    }
+
+    /// <summary>
+    /// Runs the commands, one a line, until the end of input or Application.Quit. Each command is echoed as
+    /// "> line"; the screen's lines start with "| " and errors with "! ". Blank lines and "#" lines are skipped.
+    /// </summary>
+    public static void RunCommands(TextReader input, TextWriter output)
+    {
+        string line;
+        while (!PlayerLoop.QuitRequested && (line = input.ReadLine()) != null)
+        {
+            if (line.Trim().Length == 0 || line.TrimStart().StartsWith("#"))
+            {
+                continue;
+            }
+            line = line.TrimStart();
+            output.WriteLine("> " + line);
+            // The command, its path, and the rest of the line as it was typed (the text of "type").
+            string[] parts = line.Split(new[] { ' ' }, 2);
+            string rest = parts.Length > 1 ? parts[1].TrimStart() : string.Empty;
+            int space = rest.IndexOf(' ');
+            string path = space < 0 ? rest.TrimEnd() : rest.Substring(0, space);
+            string text = space < 0 ? string.Empty : rest.Substring(space + 1);
+            int n;
+            if (parts[0] == "wait" && int.TryParse(rest, out n))
+            {
+                RunFrames(n);
+            }
+            else if (parts[0] == "click" && path.Length > 0 && text.Trim().Length == 0)
+            {
+                Click(path, output);
+            }
+            else if (parts[0] == "type" && path.Length > 0)
+            {
+                TypeInto(path, text, output);
+            }
+            else if (parts[0] == "screen" && rest.Trim().Length == 0)
+            {
+                PrintScreen(output);
+            }
+            else
+            {
+                output.WriteLine("! unknown command (wait N, click PATH, type PATH TEXT, screen): " + line);
+            }
+        }
+        output.Flush();
+    }
+
+    /// <summary>An active object by its full path from a scene root, or null after an error line.</summary>
+    static GameObject At(string path, TextWriter output)
+    {
+        GameObject go = GameObject.Find("/" + path.TrimStart('/'));
+        if (go == null)
+        {
+            output.WriteLine("! no active object at " + path);
+        }
+        return go;
+    }
+
+    /// <summary>As NGUI's UICamera does for a tap: OnPress(true), OnPress(false), then OnClick, to the object under the finger.</summary>
+    static void Click(string path, TextWriter output)
+    {
+        GameObject go = At(path, output);
+        if (go == null)
+        {
+            return;
+        }
+        go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+        go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+        go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+    }
+
+    /// <summary>Sets the field's value as typing it would (a placeholder's field gets the UIInput its prefab would hold).</summary>
+    static void TypeInto(string path, string text, TextWriter output)
+    {
+        GameObject go = At(path, output);
+        if (go == null)
+        {
+            return;
+        }
+        UIInput input = go.GetComponent<UIInput>();
+        if (input == null)
+        {
+            output.WriteLine("! no UIInput at " + path);
+            return;
+        }
+        input.value = text;
+    }
+
+    /// <summary>
+    /// Prints "== screen (frame N) ==" and a line "| path [click] input="value" "label text" sprite=name" for each
+    /// active object that shows something or takes a click; for the layout also every object down to two levels
+    /// under uiRoot (its camera, the screens), and under other roots those down to that depth above something shown.
+    /// </summary>
+    static void PrintScreen(TextWriter output)
+    {
+        output.WriteLine("== screen (frame " + Time.frameCount + ") ==");
+        List<string> lines = new List<string>();
+        foreach (GameObject root in PlayerLoop.SceneRoots())
+        {
+            if (root.activeInHierarchy)
+            {
+                ListObject(root, root.name, 0, root.name == "uiRoot", lines);
+            }
+        }
+        foreach (string line in lines)
+        {
+            output.WriteLine("| " + line);
+        }
+    }
+
+    /// <summary>Adds the object's line and those of its subtree; true if any was added.</summary>
+    static bool ListObject(GameObject go, string path, int depth, bool uiRoot, List<string> lines)
+    {
+        int at = lines.Count;
+        bool below = false;
+        foreach (Transform child in go.transform)
+        {
+            if (child.gameObject.activeInHierarchy)
+            {
+                below |= ListObject(child.gameObject, path + "/" + child.name, depth + 1, uiRoot, lines);
+            }
+        }
+        string shown = Shown(go);
+        if (shown.Length > 0 || (depth <= 2 && (uiRoot || below)))
+        {
+            lines.Insert(at, path + shown);
+            return true;
+        }
+        return below;
+    }
+
+    /// <summary>What the object shows and whether it takes a click; GetComponents adds nothing to a placeholder.</summary>
+    static string Shown(GameObject go)
+    {
+        string s = TakesClick(go) ? " [click]" : string.Empty;
+        foreach (UIInput input in go.GetComponents<UIInput>())
+        {
+            s += " input=\"" + input.value + "\"";
+        }
+        foreach (UILabel label in go.GetComponents<UILabel>())
+        {
+            if (label.enabled && label.text.Length > 0)
+            {
+                s += " \"" + label.text.Replace("\n", "\\n") + "\"";
+            }
+        }
+        foreach (UISprite sprite in go.GetComponents<UISprite>())
+        {
+            if (sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName))
+            {
+                s += " sprite=" + sprite.spriteName;
+            }
+        }
+        return s;
+    }
+
+    static bool TakesClick(GameObject go)
+    {
+        foreach (UIEventListener listener in go.GetComponents<UIEventListener>())
+        {
+            if (listener.enabled && (listener.onClick != null || listener.onPress != null))
+            {
+                return true;
+            }
+        }
+        foreach (UIButton button in go.GetComponents<UIButton>())
+        {
+            if (button.isEnabled && button.onClick.Exists(d => d != null))
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+}

@@ -1,0 +1,74 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The player's typed commands: click delivers NGUI's press and click messages to the listener and the
+// button, type sets an input's value, screen lists what shows and what takes a click.
+[Collection("Player")]
+public class PlayerTests
+{
+    [Fact]
+    public void ClickTypeAndScreenPlayTheDeviceOnASmallScene()
+    {
+        TestPlayer.Reset();
+        GameObject root = new GameObject("uiRoot");
+        GameObject camera = new GameObject("UI_2D_Camera");
+        camera.transform.parent = root.transform;
+        GameObject login = new GameObject("Login");
+        login.transform.parent = camera.transform;
+        GameObject title = new GameObject("Title");
+        title.transform.parent = login.transform;
+        title.AddComponent<UILabel>().text = "Welcome";
+        GameObject ok = new GameObject("BtnOk");
+        ok.transform.parent = login.transform;
+        ok.AddComponent<UISprite>().spriteName = "btn_ok";
+        int clicks = 0;
+        bool pressed = false;
+        UIEventListener listener = UIEventListener.Get(ok);
+        listener.onClick = go => clicks++;
+        listener.onPress = (go, state) => pressed = state;
+        GameObject heard = null;
+        UIEventListener.VoidDelegate hook = UIEventListener.onClickEvent;
+        UIEventListener.onClickEvent = go => heard = go;
+        GameObject cancel = new GameObject("BtnCancel");
+        cancel.transform.parent = login.transform;
+        int buttonClicks = 0;
+        EventDelegate.Add(cancel.AddComponent<UIButton>().onClick, () => buttonClicks++);
+        GameObject name = new GameObject("Name");
+        name.transform.parent = login.transform;
+        UIInput input = name.AddComponent<UIInput>();
+        GameObject hidden = new GameObject("Hidden");
+        hidden.transform.parent = login.transform;
+        hidden.AddComponent<UILabel>().text = "not shown";
+        hidden.SetActive(false);
+
+        StringWriter output = new StringWriter();
+        string commands = "# a comment\n\nclick uiRoot/UI_2D_Camera/Login/BtnOk\nclick uiRoot/UI_2D_Camera/Login/BtnCancel\n"
+            + "type uiRoot/UI_2D_Camera/Login/Name my  name\nclick uiRoot/UI_2D_Camera/Login/Hidden\njump\nwait 2\nscreen\n";
+        try
+        {
+            Player.RunCommands(new StringReader(commands), output);
+        }
+        finally
+        {
+            UIEventListener.onClickEvent = hook;
+        }
+
+        Assert.Equal(1, clicks);
+        Assert.False(pressed);
+        Assert.Same(ok, heard);
+        Assert.Equal(1, buttonClicks);
+        Assert.Equal("my  name", input.value);
+        Assert.Equal(2, Time.frameCount);
+        string text = output.ToString();
+        Assert.Contains("! no active object at uiRoot/UI_2D_Camera/Login/Hidden", text);
+        Assert.Contains("! unknown command", text);
+        Assert.Contains("== screen (frame 2) ==", text);
+        Assert.Contains("| uiRoot/UI_2D_Camera/Login\n", text.Replace("\r", ""));
+        Assert.Contains("| uiRoot/UI_2D_Camera/Login/Title \"Welcome\"", text);
+        Assert.Contains("| uiRoot/UI_2D_Camera/Login/BtnOk [click] sprite=btn_ok", text);
+        Assert.Contains("| uiRoot/UI_2D_Camera/Login/BtnCancel [click]", text);
+        Assert.Contains("| uiRoot/UI_2D_Camera/Login/Name input=\"my  name\"", text);
+        Assert.DoesNotContain("not shown", text);
+    }
+}
