@@ -1,12 +1,13 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnitySystemConf;
 using Xunit;
 
-// The game's data: the bag as the server's ChangeBag message changes it, and the mail the server
-// sends and the device keeps per account.
+// The game's data: the shipped config tables as the build makes them, the bag as the server's ChangeBag
+// message changes it, and the mail the server sends and the device keeps per account.
 [Collection("Player")]
 public class DataTests
 {
@@ -133,5 +134,30 @@ public class DataTests
         Assert.Equal(9, SystemData.m_BagData[3001]);
         Assert.False(SystemData.m_BagData.ContainsKey(3002));
         Assert.Equal(1, SystemData.m_BagData[3003]);
+    }
+
+    [Fact]
+    public void EveryShippedTableBuildsThroughItsOwnParserAndLoadsBackWithItsRows()
+    {
+        string root = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "Game.sln")))
+        {
+            root = Path.GetDirectoryName(root.TrimEnd('/'));
+        }
+        string tables = Path.Combine(root, "001_UnitySystemConf/Tables");
+        string bundles = Path.Combine(TestPlayer.Root, "table-bundles");
+        Assert.Empty(BuildTables.Build(tables, bundles));
+
+        string[] files = Directory.GetFiles(tables, "*.txt");
+        Assert.NotEmpty(files);
+        foreach (string file in files)
+        {
+            // As ConfFact.ReqConf hands it over: the bundle's main asset's bytes to the table's LoadData(byte[]).
+            string name = Path.GetFileNameWithoutExtension(file);
+            TextAsset asset = (TextAsset)new WWW(Path.Combine(bundles, name + ".unity3d")).assetBundle.mainAsset;
+            CData_VirBase table = CData_VirBase.CreateInsByName("CData_" + name);
+            table.LoadData(asset.bytes);
+            Assert.True(BuildTables.DataRows(File.ReadAllText(file)) == BuildTables.Rows(table), name);
+        }
     }
 }

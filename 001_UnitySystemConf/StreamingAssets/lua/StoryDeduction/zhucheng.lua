@@ -1,0 +1,2 @@
+-- StoryDeduction/zhucheng.lua: the main city's story script (require "StoryDeduction.zhucheng").
+-- Empty until the story issue; LuaGameMain also checks that it was extracted.

@@ -1,0 +1,2 @@
+-- zzzluaend.lua: extracted last (files.txt is sorted); LuaGameMain takes its presence as a finished
+-- extraction. It holds no code.
