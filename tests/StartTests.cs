@@ -8,37 +8,19 @@ using Xunit;
 public class StartTests
 {
     [Fact]
-    public void GameEntryStartsGameAllExFromTheBundledAssemblyAndGoesOnPastTheFirstStage()
+    public void TheStartReachesTheLoginScreenOnTheShippedDataWithTheStandInServer()
     {
-        TestPlayer.Reset();
-        // As the build does: the game assembly is the asset "DragonClient" of Any/android/DragonClient.unity3d.
-        string source = Path.Combine(TestPlayer.Root, "bundle-source");
-        Directory.CreateDirectory(source);
-        File.Copy(typeof(GameAllEx).Assembly.Location, Path.Combine(source, "DragonClient.bytes"), true);
-        string bundle = Path.Combine(Application.streamingAssetsPath, "Any/android/DragonClient.unity3d");
-        Directory.CreateDirectory(Path.GetDirectoryName(bundle));
-        File.Delete(bundle);
-        System.IO.Compression.ZipFile.CreateFromDirectory(source, bundle);
-
-        // The game sets its own log callback, so the log is read where the stand-in writes it.
-        StringWriter log = new StringWriter();
-        TextWriter console = System.Console.Out;
-        System.Console.SetOut(log);
-        GUIRoot.OnResetScreenAdpt = null;
-        try
+        System.Collections.Generic.List<string> log = new System.Collections.Generic.List<string>();
+        using (GameServer server = TestPlayer.StartServer(log))
         {
-            Player.Main(new[] { "30", TestPlayer.Root });
-        }
-        finally
-        {
-            System.Console.SetOut(console);
-        }
+            TestPlayer.Ship(server.HttpPort);
+            string screen = TestPlayer.Play("wait 600\nscreen\n");
 
-        Component gameAllEx = GameObject.Find("GameAll").GetComponent("GameAllEx");
-        Assert.NotNull(gameAllEx);
-        Assert.NotSame(typeof(GameAllEx).Assembly, gameAllEx.GetType().Assembly);
-        // Mgr.Init ran (its first stage), then LoadPreAtlas asked for the language table.
-        Assert.NotNull(GUIRoot.OnResetScreenAdpt);
-        Assert.Contains("Document/android/LanguageChange.unity3d", log.ToString());
+            // FRAME_LOGINSERVER is open with the recommended zone of the stand-in's update info and the shipped version.
+            Assert.Contains("uiRoot/UI_LoginServer/m_uipos/m_Button_ChangeServer/m_Label_ServerName \"Zone One\"", screen);
+            Assert.Contains("m_Label_Version \"1.0.00\"", screen);
+            Assert.Contains("uiRoot/UI_LoginServer/m_uipos/m_Button_Guest [click]", screen);
+            Assert.Contains("http GET /updateinfo.zip -> 200", log);
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -36,6 +37,74 @@ public static class TestPlayer
         {
             PlayerLoop.RunFrame();
         }
+    }
+
+    /// <summary>The checkout's top folder (the one holding Game.sln).</summary>
+    public static string Repo
+    {
+        get
+        {
+            string root = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "Game.sln"))) { root = Path.GetDirectoryName(root.TrimEnd('/')); }
+            return root;
+        }
+    }
+
+    /// <summary>As the build does: the game assembly is the asset "DragonClient" of Any/android/DragonClient.unity3d.</summary>
+    public static void BundleGameAssembly()
+    {
+        string source = Path.Combine(Root, "bundle-source");
+        Directory.CreateDirectory(source);
+        File.Copy(typeof(GameAllEx).Assembly.Location, Path.Combine(source, "DragonClient.bytes"), true);
+        string bundle = Path.Combine(Application.streamingAssetsPath, "Any/android/DragonClient.unity3d");
+        Directory.CreateDirectory(Path.GetDirectoryName(bundle));
+        File.Delete(bundle);
+        System.IO.Compression.ZipFile.CreateFromDirectory(source, bundle);
+    }
+
+    /// <summary>
+    /// A fresh player folder holding the shipped data as the build lays it out (StreamingAssets, the table
+    /// bundles, the game's bundle), with the stand-in server's address set to this machine's httpPort; no
+    /// downloads and no prefs are kept from an earlier test.
+    /// </summary>
+    public static void Ship(int httpPort)
+    {
+        foreach (string folder in new[] { "Data", "Persistent", "tables" })
+        {
+            if (Directory.Exists(Path.Combine(Root, folder))) { Directory.Delete(Path.Combine(Root, folder), true); }
+        }
+        Reset();
+        string shipped = Path.Combine(Repo, "001_UnitySystemConf");
+        string address = "127.0.0.1:" + GameServer.DefaultHttpPort;
+        foreach (string file in Directory.GetFiles(Path.Combine(shipped, "StreamingAssets"), "*", SearchOption.AllDirectories))
+        {
+            string relative = Path.GetRelativePath(Path.Combine(shipped, "StreamingAssets"), file);
+            Write(Path.Combine(Application.streamingAssetsPath, relative), File.ReadAllText(file).Replace(address, "127.0.0.1:" + httpPort));
+        }
+        foreach (string file in Directory.GetFiles(Path.Combine(shipped, "Tables"), "*.txt"))
+        {
+            Write(Path.Combine(Root, "tables", Path.GetFileName(file)), File.ReadAllText(file).Replace(address, "127.0.0.1:" + httpPort));
+        }
+        Xunit.Assert.Empty(BuildTables.Build(Path.Combine(Root, "tables"), Path.Combine(Application.streamingAssetsPath, "Document/android")));
+        BundleGameAssembly();
+    }
+
+    /// <summary>A stand-in server on free ports that logs nothing (its log lines go to log, if given).</summary>
+    public static GameServer StartServer(System.Collections.Generic.List<string> log = null)
+    {
+        GameServer server = new GameServer(AppContext.BaseDirectory);
+        server.Log = line => { if (log != null) { lock (log) { log.Add(line); } } };
+        server.Start(0, 0);
+        return server;
+    }
+
+    /// <summary>The player's start on the folder, then the typed commands; returns what the commands printed.</summary>
+    public static string Play(string commands)
+    {
+        StringWriter output = new StringWriter();
+        Player.LoadFirstScene(Root);
+        Player.RunCommands(new StringReader(commands), output);
+        return output.ToString();
     }
 
     public static string Write(string path, string text)

@@ -13,12 +13,7 @@ public static partial class Player
     public static int Main(string[] args)
     {
         int frames = args.Length > 0 ? int.Parse(args[0]) : int.MaxValue;
-        string root = args.Length > 1 ? args[1] : AppContext.BaseDirectory;
-        PlayerLoop.Init(root);
-        // The first scene's UI root and cameras, whose art is missing.
-        PlayerLoop.SceneObject("uiRoot");
-        PlayerLoop.SceneObject("UI_BG_Camera");
-        new GameObject("GameAll").AddComponent<GameEntry>();
+        LoadFirstScene(args.Length > 1 ? args[1] : AppContext.BaseDirectory);
         // Only the player program reads the device: a test that calls Main reads no commands from its own input.
         if (Console.IsInputRedirected && Assembly.GetEntryAssembly() == typeof(Player).Assembly)
         {
@@ -26,5 +21,15 @@ public static partial class Player
         }
         RunFrames(frames);
         return 0;
+    }
+
+    /// <summary>Sets the data folder and makes the first scene's objects, as Unity does before the first frame.</summary>
+    public static void LoadFirstScene(string root)
+    {
+        PlayerLoop.Init(root);
+        // The first scene's UI root and cameras, whose art is missing.
+        PlayerLoop.SceneObject("uiRoot");
+        PlayerLoop.SceneObject("UI_BG_Camera");
+        new GameObject("GameAll").AddComponent<GameEntry>();
     }
 }

@@ -60,7 +60,12 @@ namespace UnityEngine
         public static void Log(object message) { Application.Log(Text(message), string.Empty, LogType.Log); }
         public static void LogWarning(object message) { Application.Log(Text(message), string.Empty, LogType.Warning); }
         public static void LogError(object message) { Application.Log(Text(message), string.Empty, LogType.Error); }
-        public static void LogException(Exception exception) { Application.Log(exception.GetType().Name + ": " + exception.Message, exception.StackTrace ?? string.Empty, LogType.Exception); }
+        /// <summary>An exception thrown through reflection is logged as its cause, as Unity's messages show it.</summary>
+        public static void LogException(Exception exception)
+        {
+            while (exception is System.Reflection.TargetInvocationException && exception.InnerException != null) { exception = exception.InnerException; }
+            Application.Log(exception.GetType().Name + ": " + exception.Message, exception.StackTrace ?? string.Empty, LogType.Exception);
+        }
         /// <summary>Nothing is drawn.</summary>
         public static void DrawLine(Vector3 start, Vector3 end) { }
         static string Text(object message) { return message == null ? "Null" : message.ToString(); }
