@@ -30,9 +30,23 @@ public sealed partial class GameServer : IDisposable
     public int HttpPort { get; private set; }
     public int TcpPort { get; private set; }
 
+    /// <summary>Every account's record, by Account.Key; guarded by Lock.</summary>
+    public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>();
+
     public GameServer(string dataFolder)
     {
         DataFolder = dataFolder;
+        // Each job group answers its own requests.
+        Login.Register(this);
+        Campaign.Register(this);
+        Heroes.Register(this);
+        Items.Register(this);
+        Tasks.Register(this);
+        Pvp.Register(this);
+        Union.Register(this);
+        Social.Register(this);
+        Modes.Register(this);
+        Tutorial.Register(this);
     }
 
     /// <summary>Answers a client message with handler; a message without one is only logged.</summary>

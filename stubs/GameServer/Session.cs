@@ -18,6 +18,8 @@ public sealed class Session
     /// <summary>The uID and dialog id that the client takes from 5001's header (its session).</summary>
     public uint PlayerId;
     public short DialogId = -1;
+    /// <summary>The account's record once its login was accepted.</summary>
+    public Account Account;
 
     internal Session(GameServer server, TcpClient client)
     {
@@ -96,6 +98,12 @@ public sealed class Session
             }
         }
         m_server.Log("-> " + (int)kind + " " + kind + " (" + data.Length + " bytes) " + Name);
+    }
+
+    /// <summary>A string as the client writes it (Packet.PutString: a length that counts a closing zero byte, which is dropped here).</summary>
+    public static string ReadString(Packet body)
+    {
+        return body.GetString().TrimEnd('\0');
     }
 
     public void Close()
