@@ -22,6 +22,8 @@ public static class TestPlayer
         }
         PlayerLoop.Init(Root);
         ResPathMgr.Init();
+        // Replies on 127.0.0.1 take well under a millisecond.
+        Player.FrameMilliseconds = 1;
     }
 
     /// <summary>Empties the scene and steps nothing; the data folder and ResPathMgr stay.</summary>

@@ -9,8 +9,8 @@ using UnityEngine;
 
 public static partial class Player
 {
-    /// <summary>Real milliseconds a frame lasts at least, so that network replies can arrive while the game waits.</summary>
-    public const int FrameMilliseconds = 5;
+    /// <summary>Real milliseconds a frame lasts at least, so that network replies can arrive while the game waits (tests set less).</summary>
+    public static int FrameMilliseconds = 5;
 
     /// <summary>Runs frames until Application.Quit or count, each lasting at least FrameMilliseconds; returns the number run.</summary>
     public static int RunFrames(int count)
