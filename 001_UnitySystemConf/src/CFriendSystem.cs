@@ -260,9 +260,7 @@ public class CFriendSystem
         UI_Friend_Dlg dlg = Mgr.UI.GetPanel<UI_Friend_Dlg>(FrameID.UI_Friend);
         if (dlg.actived)
         {
-            // This checks the Chat page, while the request notification handler refreshes the
-            // apply list on the AddFriend page.
-            if (dlg.m_curPage == UI_Friend_Dlg.PageBtnEnum.FriendList)
+            if (dlg.m_curPage == UI_Friend_Dlg.PageBtnEnum.AddFriend)
             {
                 dlg.RefreshApplyFriendList();
             }
@@ -599,9 +597,8 @@ public class CFriendSystem
         {
             if (m_vecPlayerFriendsList[i].m_uiAccountID == req.m_uiAccountID)
             {
-                // This notification is for stamina a friend sent to the player, yet it sets the
-                // send flag rather than m_ucRecvFatigue, so the red point does not change here.
-                m_vecPlayerFriendsList[i].m_ucSendFatigue = 1;
+                // A friend sent the player stamina: it waits to be collected.
+                m_vecPlayerFriendsList[i].m_ucRecvFatigue = (byte)CTypeEnum.EnumFriendFatigueRecv.eFFRecv_notget;
                 break;
             }
         }
@@ -642,9 +639,7 @@ public class CFriendSystem
             {
                 if (m_vecPlayerFriendsList[i].m_uiAccountID == req.m_uiAccountID)
                 {
-                    // A value of 2 matches EnumFriendFatigueRecv.eFFRecv_get and is non-zero.
-                    // BeRedByFriendList compares against notany (0), so a collected gift still
-                    // keeps the red point on.
+                    // A value of 2 matches EnumFriendFatigueRecv.eFFRecv_get: collected.
                     m_vecPlayerFriendsList[i].m_ucRecvFatigue = 2;
                     break;
                 }

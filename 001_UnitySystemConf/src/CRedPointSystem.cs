@@ -30,9 +30,8 @@ public class CRedPointSystem
         var list = CFriendSystem.Instance.m_vecPlayerFriendsList;
         foreach (var item in list)
         {
-            // Any non-zero value raises the red point: a new-message flag, an offline-message
-            // flag, or a receive state other than notany.
-            if (item.m_bNewMsg == true || item.m_ucHasOfflineMsg != (byte)(CTypeEnum.EnumFriendFatigueRecv.eFFRecv_notany)|| item.m_ucRecvFatigue != (byte)(CTypeEnum.EnumFriendFatigueRecv.eFFRecv_notany))
+            // A new message, offline messages, or stamina waiting to be collected raises the red point.
+            if (item.m_bNewMsg == true || item.m_ucHasOfflineMsg != (byte)(CTypeEnum.EnumFriendFatigueRecv.eFFRecv_notany)|| item.m_ucRecvFatigue == (byte)(CTypeEnum.EnumFriendFatigueRecv.eFFRecv_notget))
             {
                 return true;
             }

@@ -253,7 +253,7 @@ internal class UIEmailPanel : UIBasePanel
     }
     public void ShowUnSavedMail()
     {
-        this.AddEmailInfo(CMailMgr.GetInstance().GetUnSavedMail(), true);
+        this.AddEmailInfo(CMailMgr.GetInstance().GetUnSavedMail(), false);
     }
     /// <summary>
     /// Mails whose m_uiMailID is already listed are skipped, so calling this again with the same
@@ -497,7 +497,7 @@ internal class UIEmailPanel : UIBasePanel
         string name = DataHelper.GetValue_ByIndex_AttributeName("MailMyName").m_Name;
         string text2 = string.Format(name, string.Empty, text);
         this.m_uiEmailContent.m_Label_MailMyName.text = text2;
-        Regex regex = new Regex("{3}");
+        Regex regex = new Regex("\\{3\\}");
         string[] array = regex.Split(this.m_EmailInfo[go].m_szContent);
         // With two or more pieces, the first is the body, indented four spaces, and the last is
         // the signature. Middle pieces are not shown.
