@@ -1,0 +1,321 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Sockets;
+using System.Threading;
+using Xunit;
+
+// The stand-in's rules for mail, friends and chat, through its TCP side as a client talks to it: each
+// account here is a plain connection whose replies are read with the game's own message classes.
+public class SocialRuleTests : IDisposable
+{
+    readonly List<string> m_log = new List<string>();
+    readonly GameServer m_server;
+
+    public SocialRuleTests()
+    {
+        m_server = TestPlayer.StartServer(m_log);
+    }
+
+    public void Dispose()
+    {
+        m_server.Dispose();
+    }
+
+    [Fact]
+    public void AMailsAttachmentGoesToTheRecordOnceAndTheWelcomeMailComesFromItsPresentRow()
+    {
+        using (Peer ann = Peer.Connect(m_server, "Ann"))
+        {
+            MailRecord welcome = Social.Welcome(m_server, ann.Account);
+            ann.Read(MessageKind.ID_S2C_NEW_MAIL);
+
+            ann.Send(MessageKind.ID_C2S_GET_MAIL, new Packet());
+            SCMsgResponseGetMail list = new SCMsgResponseGetMail();
+            list.UnSerialize(ann.Read(MessageKind.ID_S2C_GET_MAIL));
+            CMail mail = Assert.Single(list.m_stAllMailData.m_arrMails);
+            Assert.Equal(welcome.Id, mail.m_uiMailID);
+            Assert.Equal("Welcome", mail.m_szTitle);
+            Assert.StartsWith("Welcome, commander!", mail.m_szContent);
+            Assert.Equal(100, mail.m_iDiamondMoney);
+            Assert.Equal(new uint[] { 7001, 0, 0 }, mail.m_uiItemID);
+            Assert.Equal(30u, mail.m_uiLiveTime / 86400u);
+
+            Packet take = new Packet();
+            take.PutUInt(mail.m_uiMailID);
+            ann.Send(MessageKind.ID_C2S_DEL_MAIL, take);
+            Receive_ChangeMoney money = new Receive_ChangeMoney();
+            money.UnSerialize(ann.Read(MessageKind.ID_S2C_CHANGE_MONEY));
+            Assert.Equal(50, money.m_ucMoneyID);
+            Assert.Equal(0u, money.m_uiBaseMoneyNum);
+            Assert.Equal(100, money.m_iChangeNum);
+            ChangeBagWrap bag = new ChangeBagWrap();
+            bag.UnSerialize(ann.Read(MessageKind.ID_S2C_CHANGE_BAG));
+            Assert.Equal(7001, Assert.Single(bag.m_bagMsgs).usItemID);
+            SCMsgResponseDelMail taken = new SCMsgResponseDelMail();
+            taken.UnSerialize(ann.Read(MessageKind.ID_S2C_DEL_MAIL));
+            Assert.Equal(0, taken.m_usResultID);
+            Assert.Equal(mail.m_uiMailID, taken.m_uiMailID);
+            Assert.Equal(100, ann.Account.Diamond);
+            Assert.Equal(1, ann.Account.ItemCount(7001));
+            Assert.Empty(ann.Account.Mails);
+
+            // Taken once: a second time it is no longer there.
+            ann.Send(MessageKind.ID_C2S_DEL_MAIL, take);
+            taken.UnSerialize(ann.Read(MessageKind.ID_S2C_DEL_MAIL));
+            Assert.NotEqual(0, taken.m_usResultID);
+            Assert.Equal(100, ann.Account.Diamond);
+        }
+    }
+
+    [Fact]
+    public void AFriendRequestReachesTheOtherAccountWhoseAcceptMakesBothFriendsOnce()
+    {
+        using (Peer ann = Peer.Connect(m_server, "Ann"))
+        using (Peer bob = Peer.Connect(m_server, "Bob"))
+        {
+            // The search finds Bob by a part of his name, case aside, and never the one who searches.
+            Packet search = new Packet();
+            search.PutString("bo");
+            ann.Send(MessageKind.ID_C2S_REQ_SEARCH_FRIEND_INFO, search);
+            CCSMsgResSearchFriendInfo found = new CCSMsgResSearchFriendInfo();
+            found.UnSerialize(ann.Read(MessageKind.ID_S2C_RES_SEARCH_FRIEND_INFO));
+            Assert.Equal("Bob", Assert.Single(found.m_vecFriendsInfoList).m_szName);
+
+            Assert.Equal(0, ann.AddFriend(bob.Account.Id));
+            CCSMsgNtfAddFriendApply apply = new CCSMsgNtfAddFriendApply();
+            apply.UnSerialize(bob.Read(MessageKind.ID_S2C_NTF_ADD_FRIEND_APPLY));
+            Assert.Equal(ann.Account.Id, apply.m_addFriendsInfo.m_uiAccountID);
+            // Asked once: again, to oneself or to no one is refused.
+            Assert.NotEqual(0, ann.AddFriend(bob.Account.Id));
+            Assert.NotEqual(0, ann.AddFriend(ann.Account.Id));
+            Assert.NotEqual(0, ann.AddFriend(999999));
+
+            bob.Send(MessageKind.ID_C2S_REQ_ADD_FRIENDS_LIST, new Packet());
+            CCSMsgResAddFriendsList requests = new CCSMsgResAddFriendsList();
+            requests.UnSerialize(bob.Read(MessageKind.ID_S2C_RES_ADD_FRIENDS_LIST));
+            Assert.Equal("Ann", Assert.Single(requests.m_vecAddFriendsInfo).m_szName.TrimEnd('\0'));
+
+            Packet accept = new Packet();
+            accept.PutUInt(ann.Account.Id);
+            bob.Send(MessageKind.ID_C2S_REQ_ACCEPT_ADD_FRIEND, accept);
+            CCSMsgResAcceptAddFriend accepted = new CCSMsgResAcceptAddFriend();
+            accepted.UnSerialize(bob.Read(MessageKind.ID_S2C_RES_ACCEPT_ADD_FRIEND));
+            Assert.Equal(0, accepted.m_ucRes);
+            Assert.Equal("Ann", accepted.m_friendData.m_szName);
+            // Ann is connected: online (the client reads a 0 time as the largest).
+            Assert.Equal(uint.MaxValue, accepted.m_friendData.m_uiOfflineTimeStamp);
+            CCSMsgNtfAcceptAddFriend told = new CCSMsgNtfAcceptAddFriend();
+            told.UnSerialize(ann.Read(MessageKind.ID_S2C_NTF_ACCEPT_ADD_FRIEND));
+            Assert.Equal("Bob", told.m_friendData.m_szName);
+            Assert.Equal(new uint[] { bob.Account.Id }, ann.Account.Friends);
+            Assert.Equal(new uint[] { ann.Account.Id }, bob.Account.Friends);
+            Assert.Empty(bob.Account.FriendRequests);
+
+            // A request no longer listed cannot be accepted twice, and friends cannot ask again.
+            bob.Send(MessageKind.ID_C2S_REQ_ACCEPT_ADD_FRIEND, accept);
+            accepted.UnSerialize(bob.Read(MessageKind.ID_S2C_RES_ACCEPT_ADD_FRIEND));
+            Assert.NotEqual(0, accepted.m_ucRes);
+            Assert.NotEqual(0, bob.AddFriend(ann.Account.Id));
+        }
+    }
+
+    [Fact]
+    public void AFriendsStaminaGiftIsGivenOnceADayAndTakenOnceForItsParameter()
+    {
+        using (Peer ann = Peer.Connect(m_server, "Ann"))
+        using (Peer bob = Peer.Connect(m_server, "Bob"))
+        {
+            // Not friends yet: nothing to give.
+            Assert.NotEqual(0, ann.Friendly(MessageKind.ID_C2S_REQ_SEND_FRIEND_FATIGUE, MessageKind.ID_S2C_RES_SEND_FRIEND_FATIGUE, bob.Account.Id));
+            ann.Account.Friends.Add(bob.Account.Id);
+            bob.Account.Friends.Add(ann.Account.Id);
+
+            Assert.Equal(0, ann.Friendly(MessageKind.ID_C2S_REQ_SEND_FRIEND_FATIGUE, MessageKind.ID_S2C_RES_SEND_FRIEND_FATIGUE, bob.Account.Id));
+            S2CNtfFriendSendFatigue gift = new S2CNtfFriendSendFatigue();
+            gift.UnSerialize(bob.Read(MessageKind.ID_S2C_NTF_FRIEND_SEND_FATIGUE));
+            Assert.Equal(ann.Account.Id, gift.m_uiAccountID);
+            Assert.NotEqual(0, ann.Friendly(MessageKind.ID_C2S_REQ_SEND_FRIEND_FATIGUE, MessageKind.ID_S2C_RES_SEND_FRIEND_FATIGUE, bob.Account.Id));
+
+            // Bob's list shows the gift waiting, then taken.
+            Assert.Equal(1, bob.FriendList()[0].m_ucRecvFatigue);
+            Assert.Equal(0, bob.Friendly(MessageKind.ID_C2S_REQ_GET_FRIEND_FATIGUE, MessageKind.ID_S2C_RES_GET_FRIEND_FATIGUE, ann.Account.Id, MessageKind.ID_S2C_CHANGE_MONEY));
+            Assert.Equal(ServerTables.Get<CData_ParameterConfig>().GetValue_ByIndex("FriendFatigue").m_Value, bob.Account.Stamina.ToString());
+            Assert.NotEqual(0, bob.Friendly(MessageKind.ID_C2S_REQ_GET_FRIEND_FATIGUE, MessageKind.ID_S2C_RES_GET_FRIEND_FATIGUE, ann.Account.Id));
+            Assert.Equal(2, bob.FriendList()[0].m_ucRecvFatigue);
+            Assert.Equal(1, ann.FriendList()[0].m_ucSendFatigue);
+        }
+    }
+
+    [Fact]
+    public void AWorldLineReachesEveryOtherConnectedAccountAndAPrivateLineOnlyItsOne()
+    {
+        using (Peer ann = Peer.Connect(m_server, "Ann"))
+        using (Peer bob = Peer.Connect(m_server, "Bob"))
+        using (Peer cat = Peer.Connect(m_server, "Cat"))
+        {
+            Assert.Equal(0, ann.KTalk(ChatInfoType.WorldChat, 0, "hello all"));
+            foreach (Peer other in new[] { bob, cat })
+            {
+                CCSMsgNotifyKTalk line = new CCSMsgNotifyKTalk();
+                line.UnSerialize(other.Read(MessageKind.ID_S2C_NOTIFY_KTALK));
+                Assert.Equal("hello all", line.m_szContent);
+                Assert.Equal(ann.Account.Id, line.m_uiSrcAccID);
+                Assert.Equal("Ann", line.m_sSrcName.TrimEnd('\0'));
+                Assert.Equal((byte)ChatInfoType.WorldChat, line.m_ucType);
+            }
+
+            Assert.Equal(0, ann.KTalk(ChatInfoType.PrivateChat, bob.Account.Id, "psst"));
+            CCSMsgNotifyKTalk whisper = new CCSMsgNotifyKTalk();
+            whisper.UnSerialize(bob.Read(MessageKind.ID_S2C_NOTIFY_KTALK));
+            Assert.Equal("psst", whisper.m_szContent);
+            Assert.Equal((byte)ChatInfoType.PrivateChat, whisper.m_ucType);
+            // The older private path (1006) reaches its one too.
+            Packet talk = new Packet();
+            new CSMsgRequestTalk { m_ucType = (byte)CreatePlayerChat.ChatType.PrivateChat, m_uiDstAccID = cat.Account.Id, m_usContentLen = 2, m_szContent = "hi" }.Serialize(talk);
+            ann.Send(MessageKind.ID_C2S_REQUESTTALK, talk);
+            CSMsgResponseTalk echo = new CSMsgResponseTalk();
+            echo.UnSerialize(ann.Read(MessageKind.ID_S2C_RESPONSETALK));
+            Assert.Equal(0, echo.m_usResultID);
+            CCSMsgNotifyTalk heard = new CCSMsgNotifyTalk();
+            heard.UnSerialize(cat.Read(MessageKind.ID_S2C_NOTIFY_TALK));
+            Assert.Equal("hi", heard.m_szContent);
+
+            // Nothing else went anywhere: Cat heard no whisper of Bob's, Ann none of her own lines.
+            Assert.False(cat.Has(MessageKind.ID_S2C_NOTIFY_KTALK));
+            Assert.False(ann.Has(MessageKind.ID_S2C_NOTIFY_KTALK));
+
+            // Below ParameterConfig ChatLimitLv there is no world chat, and no one to whisper to is refused.
+            ann.Account.Level = 0;
+            Assert.NotEqual(0, ann.KTalk(ChatInfoType.WorldChat, 0, "too young"));
+            Assert.NotEqual(0, ann.KTalk(ChatInfoType.PrivateChat, 999999, "nobody"));
+            Assert.False(bob.Has(MessageKind.ID_S2C_NOTIFY_KTALK));
+        }
+    }
+
+    /// <summary>An account's connection as a client holds it: frames in the client's header, replies read by kind.</summary>
+    sealed class Peer : IDisposable
+    {
+        static uint s_next = 100;
+        readonly TcpClient m_client;
+        readonly NetworkStream m_stream;
+        readonly List<KeyValuePair<ushort, byte[]>> m_unread = new List<KeyValuePair<ushort, byte[]>>();
+        public Account Account;
+
+        Peer(TcpClient client)
+        {
+            m_client = client;
+            m_stream = client.GetStream();
+            m_stream.ReadTimeout = 5000;
+        }
+
+        /// <summary>A new account with a player of that name, logged in on a new connection.</summary>
+        public static Peer Connect(GameServer server, string name)
+        {
+            Account account = new Account { Name = name, Id = ++s_next, Key = "1:" + name + s_next, Zone = 1, CreateTime = 1, Level = 1 };
+            lock (server.Lock) { server.Accounts[account.Key] = account; }
+            int before = server.Sessions.Count;
+            Peer peer = new Peer(new TcpClient("127.0.0.1", server.TcpPort));
+            Assert.True(SpinWait.SpinUntil(() => server.Sessions.Count > before, 5000));
+            Session session = server.Sessions.Find(s => s.Account == null);
+            session.Account = account;
+            session.Name = name;
+            peer.Account = account;
+            return peer;
+        }
+
+        public void Send(MessageKind kind, Packet body)
+        {
+            byte[] data = body.GetData();
+            byte[] frame = new byte[Session.HeaderSize + data.Length];
+            BitConverter.GetBytes((uint)frame.Length).CopyTo(frame, 0);
+            BitConverter.GetBytes((ushort)kind).CopyTo(frame, 8);
+            BitConverter.GetBytes((short)1).CopyTo(frame, 12);
+            frame[14] = 1;
+            data.CopyTo(frame, Session.HeaderSize);
+            m_stream.Write(frame, 0, frame.Length);
+        }
+
+        /// <summary>The next message of that kind (others that come first are kept for later reads).</summary>
+        public Packet Read(MessageKind kind)
+        {
+            while (true)
+            {
+                int at = m_unread.FindIndex(m => m.Key == (ushort)kind);
+                if (at >= 0)
+                {
+                    byte[] body = m_unread[at].Value;
+                    m_unread.RemoveAt(at);
+                    return new Packet(body);
+                }
+                ReadFrame();
+            }
+        }
+
+        /// <summary>Whether a message of that kind came (all sent so far have arrived once a reply to a later request did).</summary>
+        public bool Has(MessageKind kind)
+        {
+            Packet ping = new Packet();
+            ping.PutString(string.Empty);
+            Send(MessageKind.ID_C2S_REQ_SEARCH_FRIEND_INFO, ping);
+            Read(MessageKind.ID_S2C_RES_SEARCH_FRIEND_INFO);
+            return m_unread.Exists(m => m.Key == (ushort)kind);
+        }
+
+        void ReadFrame()
+        {
+            byte[] header = ReadBytes(Session.HeaderSize);
+            m_unread.Add(new KeyValuePair<ushort, byte[]>(BitConverter.ToUInt16(header, 8), ReadBytes((int)BitConverter.ToUInt32(header, 0) - Session.HeaderSize)));
+        }
+
+        byte[] ReadBytes(int count)
+        {
+            byte[] data = new byte[count];
+            for (int read = 0; read < count;)
+            {
+                int n = m_stream.Read(data, read, count - read);
+                if (n <= 0) { throw new IOException("connection closed"); }
+                read += n;
+            }
+            return data;
+        }
+
+        public byte AddFriend(uint id)
+        {
+            return Friendly(MessageKind.ID_C2S_REQ_ADD_NEW_FRIEND, MessageKind.ID_S2C_RES_ADD_NEW_FRIEND, id);
+        }
+
+        /// <summary>A request of one account id whose reply starts with a result byte; expected messages that come first are read too.</summary>
+        public byte Friendly(MessageKind request, MessageKind reply, uint id, params MessageKind[] first)
+        {
+            Packet body = new Packet();
+            body.PutUInt(id);
+            Send(request, body);
+            foreach (MessageKind kind in first) { Read(kind); }
+            return Read(reply).GetByte();
+        }
+
+        public List<FriendAccDataClient> FriendList()
+        {
+            Send(MessageKind.ID_C2S_REQ_FRIENDS_LIST, new Packet());
+            CCSMsgResFriendsList list = new CCSMsgResFriendsList();
+            list.UnSerialize(Read(MessageKind.ID_S2C_RES_FRIENDS_LIST));
+            return list.m_vecPlayerFriendsList;
+        }
+
+        public ushort KTalk(ChatInfoType type, uint to, string text)
+        {
+            Packet body = new Packet();
+            new CCSMsgRequestKTalk { m_ucType = (byte)type, m_uiDstAccID = to, m_usContentLen = (ushort)text.Length, m_szContent = text }.Serialize(body);
+            Send(MessageKind.ID_C2S_REQ_KTALK, body);
+            CCSMsgResponseKTalk echo = new CCSMsgResponseKTalk();
+            echo.UnSerialize(Read(MessageKind.ID_S2C_RES_KTALK));
+            return echo.m_usResultID;
+        }
+
+        public void Dispose()
+        {
+            m_client.Close();
+        }
+    }
+}
