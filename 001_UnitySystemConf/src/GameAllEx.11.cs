@@ -233,17 +233,18 @@ public partial class GameAllEx : GameBaseAll
         switch (rev.m_usResultID)
         {
             // NoPlayer resets the login state for a fresh account. If ectype 3 has a story line,
-            // the start frame and the camera intro play and the handler returns; otherwise the
-            // create-player scene loads.
+            // the start frame and the camera intro play and the handler returns, and the account
+            // starts as a new one (StartGame plays the tutorial); otherwise the create-player
+            // scene loads, and StartGame goes on to the main city.
             case (int)eShowMsgType.NoPlayer:
                 UISceneLoading.Instance.bInitLoadingEnd = false;
                 firstLogIn = 0;
-                IsNewAccount = true;
                 bStartSendHelloOK = false;
                 UnitySystemConf.SystemData.m_curGameState = GameState.NotCreatePlayer;
                 bCreateRole = true;
                 if (IsEctypeHaveStoryLine(3))
                 {
+                    IsNewAccount = true;
                     Mgr.UI.Active(FrameID.FRAME_GAMESTART, null, true);
                     Mgr.UI.DeActive(FrameID.FRAME_LOGINSERVER);
                     Camera cr = StaticMethod.GetMain3DCamera();

@@ -35,6 +35,8 @@ public sealed partial class Account
     public byte PvpCount;
     public uint LastPvpTime;
     public byte FreeTalkCount;
+    /// <summary>1 when a mail is unread (the mail panel asks for its mails).</summary>
+    public byte NewMailFlag;
     public byte HeadId;
     public byte FrameId;
     /// <summary>The map and stage the player has reached, normal and elite.</summary>
@@ -43,6 +45,9 @@ public sealed partial class Account
     public byte CurrentStage = 1;
     public byte CurrentEliteStage = 1;
     public uint GoldFlag;
+    /// <summary>The mysterious and the black-market merchants' times.</summary>
+    public uint ShopTimeA;
+    public uint ShopTimeB;
     public uint TotalCash;
     /// <summary>The tutorial's step; 0xff when it is done.</summary>
     public byte RookieStep;
@@ -50,6 +55,9 @@ public sealed partial class Account
     public byte AchievePassNum;
     public byte FashionId;
     public uint OwnedFashionMask;
+    /// <summary>The suit charm's random attributes, and the last roll not yet used.</summary>
+    public readonly List<ushort> RandAttrs = new List<ushort>();
+    public readonly List<short> LastRandAttrs = new List<short>();
     /// <summary>32 flags at the end of 5001 (the achievement shop's).</summary>
     public byte[] ShopFlags = new byte[32];
 

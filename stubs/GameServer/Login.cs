@@ -1,10 +1,805 @@
 // Stand-in for the game's server: the login, the player's creation, the session and the main city's first requests (issue: login and city).
+//
+// The client's sequence (read from its code):
+// - 1008 (sign-in token): the socket drops everything but 5001/5003/5092/9001 until a 5001 came, so every answer
+//   starts with a 5001. A known player gets 5001 (flag 0) and 9008 (the sign for a reconnect). An account without a
+//   player gets 5001 with a non-zero flag (the failed-login path) and 9002 NoPlayer, which opens the create-player
+//   scene. A wrong or unknown token gets the same non-zero 5001 and 9002 with the refusal's message id (ShowMessage
+//   11000 + id), whose confirm returns to the login screen.
+// - 1004 (main hero, 22-byte name) creates the player: 5004 with the result, then 5001 (flag 0) and 9008.
+// - 1100 -> 5014 the heroes (the city waits for one), 1192 -> 5107, 1005 -> 5005, 1009 -> 5092, 1003 -> 5003.
 using System;
 using System.Collections.Generic;
+using System.Text;
 
 public static class Login
 {
+    /// <summary>5001's flag for a login that does not enter the game (any non-zero value: ProtoClass.cs C2SMsgLoginData).</summary>
+    public const short FlagNotInGame = 1;
+    /// <summary>9002 ids: 1 is the client's eShowMsgType.NoPlayer; 2 is this stand-in's refused token (ShowMessage 11002).</summary>
+    public const ushort ShowNoPlayer = 1;
+    public const ushort ShowBadToken = 2;
+    /// <summary>5004 results the client knows (GameAllEx.11.cs RegistName_ReceiveEvent).</summary>
+    public const ushort RegisterOk = 0;
+    public const ushort RegisterNameLength = 1;
+    public const ushort RegisterNameTaken = 1000;
+    public const ushort RegisterSystemError = 1002;
+    /// <summary>The name block of 1004 (ClientComm.m_MAXNAMELENGTH).</summary>
+    public const int NameBytes = 22;
+
     public static void Register(GameServer server)
     {
+        server.On(MessageKind.ID_C2S_REQUESTVERIFYTOKEN, VerifyToken);
+        server.On(MessageKind.ID_C2S_REQUESTREGISTER, CreatePlayer);
+        server.On(MessageKind.ID_C2S_ENTERHEROHALL, HeroList);
+        server.On(MessageKind.ID_C2S_REQUESTHELLO, Hello);
+        server.On(MessageKind.ID_C2S_REQUESTVERIFYSIGN, VerifySign);
+        server.On(MessageKind.ID_C2S_REQUESTLOGOUT, Logout);
+        RegisterCity(server);
     }
+
+    static uint Now()
+    {
+        return (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+    }
+
+    /// <summary>A ParameterConfig value as a number (the starting record's values are kept there).</summary>
+    public static int Parameter(string key)
+    {
+        CData_ParameterConfig_Element row = ServerTables.Get<CData_ParameterConfig>().GetValue_ByIndex(key);
+        int value;
+        return !row.GetError() && int.TryParse(row.m_Value, out value) ? value : 0;
+    }
+
+    // 1008: u32 client version (version * 10000 + zone), u32 platform, str account, u64 platform account id,
+    // str token, str machine, u32 os, str extra.
+    static void VerifyToken(Session session, Packet body)
+    {
+        uint clientVersion = body.GetUInt();
+        body.GetUInt();
+        string platformName = Session.ReadString(body);
+        body.GetULong();
+        string token = Session.ReadString(body);
+        uint zone = clientVersion % 10000;
+        GameServer server = session.Server;
+        if (!server.CheckToken(platformName, token))
+        {
+            server.Log("login refused: " + platformName + " has no valid token");
+            session.PlayerId = 0;
+            session.DialogId = -1;
+            session.Send(MessageKind.ID_S2C_RESPONSELOGIN, LoginData(new Account(), FlagNotInGame));
+            session.Send(MessageKind.ID_S2C_NOTIFYSHOWMSG, UShort(ShowBadToken));
+            return;
+        }
+        string key = zone + ":" + platformName;
+        Account account;
+        if (!server.Accounts.TryGetValue(key, out account))
+        {
+            account = new Account();
+            account.Key = key;
+            account.Zone = zone;
+            account.PlatformName = platformName;
+            account.Id = (uint)(10001 + server.Accounts.Count);
+            server.Accounts[key] = account;
+            server.Log("new account " + key + " id " + account.Id);
+        }
+        session.Account = account;
+        session.Name = key;
+        session.PlayerId = account.Id;
+        session.DialogId = 0;
+        if (account.Name.Length == 0)
+        {
+            server.Log("account " + key + " has no player yet");
+            session.Send(MessageKind.ID_S2C_RESPONSELOGIN, LoginData(account, FlagNotInGame));
+            session.Send(MessageKind.ID_S2C_NOTIFYSHOWMSG, UShort(ShowNoPlayer));
+            return;
+        }
+        EnterGame(session);
+    }
+
+    /// <summary>5001 (flag 0) and 9008 with a new sign for the reconnect.</summary>
+    static void EnterGame(Session session)
+    {
+        Account account = session.Account;
+        account.Sign = Guid.NewGuid().ToString("N");
+        session.Server.Log("login: " + account.Key + " enters as " + account.Name + " (gold " + account.Gold + ", diamonds " + account.Diamond + ", stamina " + account.Stamina + ")");
+        session.Send(MessageKind.ID_S2C_RESPONSELOGIN, LoginData(account, 0));
+        Packet sign = new Packet();
+        sign.PutStringNoZeroEnd(account.Sign);
+        sign.PutUInt((uint)Parameter("SignTimeOut"));
+        sign.PutUInt((uint)Parameter("SignValidTime"));
+        session.Send(MessageKind.ID_S2C_NOTIFYSIGN, sign);
+    }
+
+    // 1004: u8 main hero (the client's sex choice: 1 male, 2 female, the heroes 1 and 2), 22 bytes of name.
+    static void CreatePlayer(Session session, Packet body)
+    {
+        byte heroId = body.GetByte();
+        byte[] raw = new byte[NameBytes];
+        body.GetBytes(raw);
+        string name = Encoding.UTF8.GetString(raw).TrimEnd('\0');
+        ushort result = Register(session, heroId, name);
+        session.Send(MessageKind.ID_S2C_RESPONSEREGISTER, UShort(result));
+        if (result == RegisterOk)
+        {
+            EnterGame(session);
+        }
+    }
+
+    static ushort Register(Session session, byte heroId, string name)
+    {
+        Account account = session.Account;
+        GameServer server = session.Server;
+        if (account == null || account.Name.Length > 0 || (heroId != 1 && heroId != 2) || ServerTables.Get<CData_Hero>().GetValue_ByID(heroId).GetError())
+        {
+            server.Log("create player refused: no account without a player, or no main hero " + heroId);
+            return RegisterSystemError;
+        }
+        if (name.Trim().Length == 0 || Encoding.UTF8.GetByteCount(name) > NameBytes)
+        {
+            server.Log("create player refused: name length");
+            return RegisterNameLength;
+        }
+        foreach (Account other in server.Accounts.Values)
+        {
+            if (other.Zone == account.Zone && other.Name == name)
+            {
+                server.Log("create player refused: " + name + " is taken in zone " + account.Zone);
+                return RegisterNameTaken;
+            }
+        }
+        account.Name = name;
+        account.MainHeroId = heroId;
+        account.CreateTime = Now();
+        account.Gold = Parameter("NewPlayerGold");
+        account.Diamond = Parameter("NewPlayerDiamond");
+        account.Stamina = Parameter("NewPlayerStamina");
+        account.Heroes[heroId] = NewHero(heroId);
+        server.Log("player created: " + name + " with hero " + heroId + " in " + account.Key);
+        return RegisterOk;
+    }
+
+    /// <summary>A hero as the player gets it: level 1 at the hero's first quality step, each of its skills at level 1.</summary>
+    public static HeroRecord NewHero(byte heroId)
+    {
+        HeroRecord hero = new HeroRecord();
+        hero.Id = heroId;
+        int quality = int.MaxValue;
+        foreach (int step in ServerTables.Get<CData_HeroQuality>().GetValue_ByID(heroId).Keys)
+        {
+            quality = Math.Min(quality, step);
+        }
+        hero.Quality = (byte)(quality == int.MaxValue ? 1 : quality);
+        CData_Hero_Element row = ServerTables.Get<CData_Hero>().GetValue_ByID(heroId);
+        if (!row.GetError() && row.m_Skill != null)
+        {
+            foreach (int skill in row.m_Skill) { hero.SkillLevels.Add(1); }
+        }
+        return hero;
+    }
+
+    /// <summary>5001 in the client's read order (C2SMsgLoginData.UnSerialize).</summary>
+    public static Packet LoginData(Account a, short flag)
+    {
+        Packet p = new Packet();
+        p.PutShort(flag);
+        p.PutUInt(Now());
+        p.PutInt(0);
+        p.PutStringNoZeroEnd(a.Name);
+        p.PutByte(a.Level);
+        p.PutInt(a.Exp);
+        p.PutByte(a.CommandLevel);
+        p.PutInt(a.CommandExp);
+        p.PutByte(a.VipLevel);
+        p.PutInt(a.VipExp);
+        p.PutInt(a.Diamond);
+        p.PutInt(a.Gold);
+        p.PutInt(a.Stamina);
+        p.PutInt(a.ArenaGold);
+        p.PutInt(a.CrusadeGold);
+        p.PutInt(a.MedalGold);
+        p.PutInt(a.KingMedal);
+        p.PutInt(a.HunterMoney);
+        p.PutUShort(a.PvpBestRank);
+        p.PutByte(a.PvpCount);
+        p.PutUInt(a.LastPvpTime);
+        p.PutByte(a.FreeTalkCount);
+        p.PutByte(a.NewMailFlag);
+        p.PutByte(a.HeadId);
+        p.PutByte(a.FrameId);
+        p.PutByte(a.CurrentMap);
+        p.PutByte(a.CurrentEliteMap);
+        p.PutByte(a.CurrentStage);
+        p.PutByte(a.CurrentEliteStage);
+        p.PutUInt(a.GoldFlag);
+        p.PutUInt(a.ShopTimeA);
+        p.PutUInt(a.ShopTimeB);
+        p.PutByte(a.MainHeroId);
+        p.PutUInt(a.TotalCash);
+        p.PutByte(a.RookieStep);
+        p.PutUInt(a.CreateTime);
+        p.PutUInt(a.BarDiamond);
+        p.PutByte(a.AchievePassNum);
+        p.PutUShort((ushort)a.Bag.Count);
+        foreach (KeyValuePair<int, int> item in a.Bag)
+        {
+            p.PutShort((short)item.Key);
+            p.PutUShort((ushort)Math.Min(item.Value, ushort.MaxValue));
+        }
+        p.PutUShort((ushort)a.Achievements.Count);
+        foreach (KeyValuePair<byte, AchievementRecord> achievement in a.Achievements)
+        {
+            p.PutByte(achievement.Key);
+            p.PutByte(achievement.Value.Received);
+            p.PutInt(achievement.Value.Value);
+        }
+        p.PutUShort((ushort)a.Tasks.Count);
+        foreach (KeyValuePair<int, int> task in a.Tasks)
+        {
+            p.PutInt(task.Key);
+            p.PutInt(task.Value);
+        }
+        p.PutUShort((ushort)a.Dragons.Count);
+        foreach (DragonRecord dragon in a.Dragons)
+        {
+            p.PutByte(dragon.Id);
+            p.PutByte(dragon.Level);
+            p.PutInt(dragon.Exp);
+            p.PutByte(dragon.FeedCount);
+            p.PutByte(dragon.SkillLevel);
+        }
+        p.PutByte(a.FashionId);
+        p.PutUInt(a.OwnedFashionMask);
+        p.PutUShort((ushort)a.RandAttrs.Count);
+        foreach (ushort attr in a.RandAttrs) { p.PutUShort(attr); }
+        p.PutUShort((ushort)a.LastRandAttrs.Count);
+        foreach (short attr in a.LastRandAttrs) { p.PutShort(attr); }
+        p.PutUShort((ushort)a.Treasures.Count);
+        foreach (byte treasure in a.Treasures) { p.PutByte(treasure); }
+        p.PutUShort((ushort)a.Guns.Count);
+        foreach (GunRecord gun in a.Guns)
+        {
+            p.PutByte(gun.Level);
+            p.PutUInt(gun.SkillId);
+        }
+        for (int i = 0; i < 32; i++) { p.PutByte(a.ShopFlags[i]); }
+        return p;
+    }
+
+    // 1100 -> 5014: the heroes in the client's read order (C2SMsgHeroListRet.UnSerialize).
+    static void HeroList(Session session, Packet body)
+    {
+        if (session.Account == null) { return; }
+        session.Send(MessageKind.ID_S2C_ENTERHEROHALL, HeroListData(session.Account));
+    }
+
+    public static Packet HeroListData(Account a)
+    {
+        Packet p = new Packet();
+        p.PutUShort((ushort)a.Heroes.Count);
+        foreach (HeroRecord h in a.Heroes.Values)
+        {
+            p.PutByte(h.Id);
+            p.PutByte(h.Level);
+            p.PutInt(h.Exp);
+            p.PutByte(h.Quality);
+            p.PutByte(h.Stage);
+            p.PutByte(h.EquipMask);
+            p.PutUShort((ushort)h.Awakes.Count);
+            foreach (ushort awake in h.Awakes) { p.PutUShort(awake); }
+            p.PutUShort((ushort)h.EquipLevels.Count);
+            foreach (byte level in h.EquipLevels) { p.PutByte(level); }
+            p.PutUShort((ushort)h.SkillLevels.Count);
+            foreach (byte level in h.SkillLevels) { p.PutByte(level); }
+            p.PutUInt(h.SkillId);
+            p.PutInt(h.BossTowerHp);
+            p.PutUShort((ushort)h.CheatSkills.Count);
+            foreach (byte level in h.CheatSkills) { p.PutByte(level); }
+            p.PutByte(h.CheatOrder);
+        }
+        return p;
+    }
+
+    // 1005 -> 5005 u16 result.
+    static void Hello(Session session, Packet body)
+    {
+        session.Send(MessageKind.ID_S2C_RESPONSEHELLO, UShort(0));
+    }
+
+    // 1009 (i16 n + n bytes: the sign of the last 9008) -> 5092 u16 result: 0 the session goes on, 1 back to login.
+    static void VerifySign(Session session, Packet body)
+    {
+        short n = body.GetShort();
+        byte[] raw = new byte[Math.Max((int)n, 0)];
+        body.GetBytes(raw);
+        string sign = Encoding.UTF8.GetString(raw).TrimEnd('\0');
+        foreach (Account account in session.Server.Accounts.Values)
+        {
+            if (sign.Length > 0 && account.Sign == sign)
+            {
+                session.Account = account;
+                session.Name = account.Key;
+                session.PlayerId = account.Id;
+                session.DialogId = 0;
+                session.Server.Log("reconnect: " + account.Key + " goes on");
+                session.Send(MessageKind.ID_S2C_RES_VERIFYSIGN, UShort(0));
+                return;
+            }
+        }
+        session.Server.Log("reconnect refused: unknown sign");
+        session.Send(MessageKind.ID_S2C_RES_VERIFYSIGN, UShort(1));
+    }
+
+    // 1003 -> 5003 (no body read; its header gives the client dialog id -1, not logged in). The sign ends.
+    static void Logout(Session session, Packet body)
+    {
+        if (session.Account != null)
+        {
+            session.Server.Log("logout: " + session.Account.Key);
+            session.Account.Sign = null;
+        }
+        session.DialogId = -1;
+        session.Send(MessageKind.ID_S2C_RESPONSELOGOUT, null);
+        session.Account = null;
+    }
+
+    public static Packet UShort(ushort value)
+    {
+        Packet p = new Packet();
+        p.PutUShort(value);
+        return p;
+    }
+
+    public static Packet Bytes(params byte[] values)
+    {
+        Packet p = new Packet();
+        foreach (byte b in values) { p.PutByte(b); }
+        return p;
+    }
+
+    #region Main city: the first-login burst (GameAllEx.3.cs StartGame) and the welcome notice; one method per request, each group moves its own
+    // Each reply is written in the client's read order from the record's fields below (their values as a new player has
+    // them: zero counters, empty lists); the groups that own a job move its method and fields into their file.
+    static void RegisterCity(GameServer server)
+    {
+        server.On(MessageKind.ID_C2S_REQ_ELITE_FLAG, EliteFlags);
+        server.On(MessageKind.ID_C2S_REQ_PET_INFO, PetInfo);
+        server.On(MessageKind.ID_C2S_GETACTIVITYDATA_REQ, ActivityData);
+        server.On(MessageKind.ID_C2S_REQ_PVP_INFO, PvpInfo);
+        server.On(MessageKind.ID_C2S_REQ_GROUP_BATTLE_INFO, GroupBattleInfo);
+        server.On(MessageKind.ID_C2S_REQ_GET_HOLIDAY, HolidayInfo);
+        server.On(MessageKind.ID_C2S_REQ_GET_GROUP_MONEY, GroupMoney);
+        server.On(MessageKind.ID_C2S_REQ_DRAWINFO, DrawInfo);
+        server.On(MessageKind.ID_C2S_REQ_HUNTER_INFO, HunterInfo);
+        server.On(MessageKind.ID_C2S_REQ_EQUIP_MONEYS, EquipMoneys);
+        server.On(MessageKind.ID_C2S_REQ_WORLD_RAND, WorldRand);
+        server.On(MessageKind.ID_C2S_REQ_GET_CHARGELIST, ChargeList);
+        server.On(MessageKind.ID_C2S_REQ_OPEN_FUNCTION_INFO, OpenFunctionInfo);
+        server.On(MessageKind.ID_C2S_REQ_NOMANLAND_INFO, NomanlandInfo);
+        server.On(MessageKind.ID_C2S_REQ_GET_RANK_MATCH_NUM, RankMatchNum);
+        server.On(MessageKind.ID_C2S_REQ_SHARE, Share);
+        server.On(MessageKind.ID_C2S_REQ_FRIENDS_LIST, FriendsList);
+        server.On(MessageKind.ID_C2S_REQ_RECOM_NEW_FRIENDS, RecommendedFriends);
+        server.On(MessageKind.ID_C2S_REQ_ADD_FRIENDS_LIST, FriendRequests);
+        server.On(MessageKind.ID_C2S_GetPVP, PvpRank);
+        server.On(MessageKind.ID_C2S_REQ_MAELSTROM_INFO, MaelstromInfo);
+        server.On(MessageKind.ID_C2S_REQ_ACT_SHOP_INFO, ActShopInfo);
+        server.On(MessageKind.ID_C2S_REQ_GET_TERRITORY_INFO, TerritoryInfo);
+    }
+
+    /// <summary>The world notice (9007) the city gets on each login: type 0 (WorldNoticeGlobal shows its text), the text ParameterConfig WelcomeNotice with {0} the player's name.</summary>
+    public static void WelcomeNotice(Session session)
+    {
+        CData_ParameterConfig_Element row = ServerTables.Get<CData_ParameterConfig>().GetValue_ByIndex("WelcomeNotice");
+        if (row.GetError()) { return; }
+        Packet p = new Packet();
+        p.PutByte(0);
+        p.PutStringNoZeroEnd(string.Empty);
+        p.PutUInt(0);
+        p.PutUInt(0);
+        p.PutUInt(0);
+        p.PutStringNoZeroEnd(string.Format(row.m_Value, session.Account.Name));
+        session.Send(MessageKind.ID_S2C_WORLDNOTICE, p);
+    }
+
+    // 1192 -> 5107: 3 x 6 elite flags, no count (CSMsgResponseEliteFlag).
+    static void EliteFlags(Session session, Packet body)
+    {
+        if (session.Account == null) { return; }
+        Packet p = new Packet();
+        p.PutBytes(session.Account.EliteFlags);
+        session.Send(MessageKind.ID_S2C_RES_ELITE_FLAG, p);
+    }
+
+    // 1193 -> 5108: u8 pet in use, i16 n x {u8 id, u8 level, u32 exp} (CCSMsgResponsePetInfo). The last reply to the
+    // hero list (GetHeroList_ReceiveEvent sends 1193), so the welcome notice follows it.
+    static void PetInfo(Session session, Packet body)
+    {
+        Account a = session.Account;
+        if (a == null) { return; }
+        Packet p = new Packet();
+        p.PutByte(a.PetInUse);
+        p.PutShort((short)a.Pets.Count);
+        foreach (PetRecord pet in a.Pets)
+        {
+            p.PutByte(pet.Id);
+            p.PutByte(pet.Level);
+            p.PutUInt(pet.Exp);
+        }
+        session.Send(MessageKind.ID_S2C_RES_PET_INFO, p);
+        WelcomeNotice(session);
+    }
+
+    // 1123 -> 5039: the daily counters (ActivityWrap.UnSerialize).
+    static void ActivityData(Session session, Packet body)
+    {
+        Account a = session.Account;
+        if (a == null) { return; }
+        DailyRecord d = a.Daily;
+        Packet p = new Packet();
+        p.PutByte(d.HandGoldCount);
+        p.PutByte(d.DragonLairCount);
+        p.PutByte(d.SignCount);
+        p.PutByte(d.IsSign);
+        p.PutByte(d.RetroactiveSignCount);
+        p.PutUInt(d.ReceiveSignDouble);
+        p.PutByte(d.BuyFatigueCount);
+        p.PutByte(d.BuyResEctypeCount);
+        p.PutByte(d.BuyPvpCount);
+        p.PutByte(d.BuyPvpCdCount);
+        p.PutBytes(d.Everyday);
+        p.PutBytes(d.Everyweek);
+        p.PutByte(d.EveryMonth);
+        p.PutBytes(d.Forever);
+        foreach (ushort flag in d.BusActFlags) { p.PutUShort(flag); }
+        for (int i = 0; i < 7; i++)
+        {
+            p.PutByte(d.SevenDay[i]);
+            p.PutByte(d.AchievementIndex1[i]);
+            p.PutByte(d.AchievementIndex2[i]);
+        }
+        p.PutByte(d.TaskActivityAwardFlag);
+        p.PutByte(d.CompleteTaskCount);
+        p.PutByte(d.ReceiveFatigueFlag);
+        p.PutUShort((ushort)d.DarkHunts.Count);
+        foreach (KeyValuePair<uint, byte> hunt in d.DarkHunts)
+        {
+            p.PutByte(hunt.Value);
+            p.PutUInt(hunt.Key);
+        }
+        p.PutInt(d.AddGold);
+        p.PutInt(d.MinusGold);
+        p.PutInt(d.MinusFatigue);
+        p.PutByte(d.HistoryMaxProgress);
+        p.PutByte(d.NowProgress);
+        p.PutByte(d.YesterdayProgress);
+        p.PutByte(d.IsBuyYesterdayCrusadeReward);
+        p.PutByte(d.CrusadeRestartNum);
+        p.PutUShort((ushort)d.HurtBlood.Count);
+        foreach (uint hp in d.HurtBlood) { p.PutUInt(hp); }
+        p.PutByte(d.CrusadeEctypeAwardFlag);
+        p.PutByte(d.GiveKudoCount);
+        p.PutByte(d.ActShootTimes);
+        session.Send(MessageKind.ID_S2C_GETACTIVITYDATA_RET, p);
+    }
+
+    // 1179 -> 5095: the client reads no field (S2CMsgResPvpInfo); it restarts its arena-point timer.
+    static void PvpInfo(Session session, Packet body)
+    {
+        session.Send(MessageKind.ID_S2C_RES_PVP_INFO, null);
+    }
+
+    // 1238 -> 5156: 18 defending heroes, u8 gun, u8 pet, u32 base points, i32 extra points, u8 battles, u8 bought (CSMsgResGroupBattleInfo).
+    static void GroupBattleInfo(Session session, Packet body)
+    {
+        Account a = session.Account;
+        if (a == null) { return; }
+        Packet p = new Packet();
+        p.PutBytes(a.UnionPvpDefence);
+        p.PutByte(a.UnionPvpGunId);
+        p.PutByte(a.UnionPvpPetId);
+        p.PutUInt(a.UnionPvpBasePoint);
+        p.PutInt(a.UnionPvpExtraPoint);
+        p.PutByte(a.UnionPvpBattles);
+        p.PutByte(a.UnionPvpBattlesBought);
+        session.Send(MessageKind.ID_S2C_RES_GROUP_BATTLE_INFO, p);
+    }
+
+    // 1231 -> 5151: i32 money 1, i32 money 2, u8 flag 1, u32 flag 2, u32 flag 3, u32 cash, u16 cash flag (CSMsgResponseGetHoliday).
+    static void HolidayInfo(Session session, Packet body)
+    {
+        Account a = session.Account;
+        if (a == null) { return; }
+        Packet p = new Packet();
+        p.PutInt(a.HolidayMoney1);
+        p.PutInt(a.HolidayMoney2);
+        p.PutByte(a.HolidayFlag1);
+        p.PutUInt(a.HolidayFlag2);
+        p.PutUInt(a.HolidayFlag3);
+        p.PutUInt(a.HolidayCash);
+        p.PutUShort(a.HolidayCashFlag);
+        session.Send(MessageKind.ID_S2C_RES_GET_HOLIDAY, p);
+    }
+
+    // 1236 -> 5146: u32 union money (CSMsgResponseGetGroupMoney).
+    static void GroupMoney(Session session, Packet body)
+    {
+        Account a = session.Account;
+        if (a == null) { return; }
+        Packet p = new Packet();
+        p.PutUInt(a.UnionMoney);
+        session.Send(MessageKind.ID_S2C_RES_GET_GROUP_MONEY, p);
+    }
+
+    // 1176 -> 5090: u8 free normal draws, u32 last free normal draw, u32 last free gold draw, u8 draws to the next lucky one (S2CMsgResLuckDrawInfo).
+    static void DrawInfo(Session session, Packet body)
+    {
+        Account a = session.Account;
+        if (a == null) { return; }
+        Packet p = new Packet();
+        p.PutByte(a.DrawNormalFreeCount);
+        p.PutUInt(a.DrawNormalFreeLastTime);
+        p.PutUInt(a.DrawGoldFreeLastTime);
+        p.PutByte(a.DrawGoldNextLucky);
+        session.Send(MessageKind.ID_S2C_RES_DRAWINFO, p);
+    }
+
+    // 1202 -> 5117: u8 hunter level, u32 exp, u8 refreshes, i16 n x {u32 ectype, u32 reward index} (CSMsgResponseHunterInfo).
+    static void HunterInfo(Session session, Packet body)
+    {
+        Account a = session.Account;
+        if (a == null) { return; }
+        Packet p = new Packet();
+        p.PutByte(a.HunterLevel);
+        p.PutUInt(a.HunterExp);
+        p.PutByte(a.HunterRefreshTimes);
+        p.PutShort((short)a.HunterEctypes.Count);
+        foreach (KeyValuePair<uint, uint> ectype in a.HunterEctypes)
+        {
+            p.PutUInt(ectype.Key);
+            p.PutUInt(ectype.Value);
+        }
+        session.Send(MessageKind.ID_S2C_RES_HUNTER_INFO, p);
+    }
+
+    // 1263 -> 5181: u32, u32 the two equipment moneys (CSMsgResEquipMoneys).
+    static void EquipMoneys(Session session, Packet body)
+    {
+        Account a = session.Account;
+        if (a == null) { return; }
+        Packet p = new Packet();
+        p.PutUInt(a.EquipMoney1);
+        p.PutUInt(a.EquipMoney2);
+        session.Send(MessageKind.ID_S2C_RES_EQUIP_MONEYS, p);
+    }
+
+    // 1184 -> 5100: u32 blood party, 2 x u32 world-map box ids (CSMsgResponseWorldRand).
+    static void WorldRand(Session session, Packet body)
+    {
+        Account a = session.Account;
+        if (a == null) { return; }
+        Packet p = new Packet();
+        p.PutUInt(a.WorldBloodParty);
+        p.PutUInt(a.WorldBoxIds[0]);
+        p.PutUInt(a.WorldBoxIds[1]);
+        session.Send(MessageKind.ID_S2C_RES_WORLD_RAND, p);
+    }
+
+    // 1011 -> 5220: u8 result, u8 n charges (CCSMsgResGetChargeList): the account's charges; billing answers unpaid, so none.
+    static void ChargeList(Session session, Packet body)
+    {
+        session.Send(MessageKind.ID_S2C_RES_GET_CHARGELIST, Bytes(0, 0));
+    }
+
+    // 1270 -> 5188: u8 notify (0 a reply), u16 n x u16 opened function ids (CCSMsgResOpenFunctionInfo).
+    static void OpenFunctionInfo(Session session, Packet body)
+    {
+        Account a = session.Account;
+        if (a == null) { return; }
+        Packet p = new Packet();
+        p.PutByte(0);
+        p.PutUShort((ushort)a.OpenFunctions.Count);
+        foreach (ushort id in a.OpenFunctions) { p.PutUShort(id); }
+        session.Send(MessageKind.ID_S2C_RES_OPEN_FUNCTION_INFO, p);
+    }
+
+    // 1276 -> 5195: u8 entries left, u32 refreshes left, u8 bought, u32 score, 3 x {u32 ectype, u8 bonus, u32 score} (S2CMsgResNomanlandInfo).
+    static void NomanlandInfo(Session session, Packet body)
+    {
+        Account a = session.Account;
+        if (a == null) { return; }
+        Packet p = new Packet();
+        p.PutByte(a.NoManLandEnterTimes);
+        p.PutUInt(a.NoManLandRefreshTimes);
+        p.PutByte(a.NoManLandBuyTimes);
+        p.PutUInt(a.NoManLandScore);
+        for (int i = 0; i < 3; i++)
+        {
+            p.PutUInt(a.NoManLandEctypes[i]);
+            p.PutByte(0);
+            p.PutUInt(0);
+        }
+        session.Send(MessageKind.ID_S2C_RES_NOMANLAND_INFO, p);
+    }
+
+    // 1280 -> 5200: u8 result, u32 rank matches, u8 flag (1 once asked before), u8 rank (CSMsgResponseGetRankMatchNum).
+    static void RankMatchNum(Session session, Packet body)
+    {
+        Account a = session.Account;
+        if (a == null) { return; }
+        Packet p = new Packet();
+        p.PutByte(0);
+        p.PutUInt(a.RankMatchNum);
+        p.PutByte(a.RankMatchAsked ? (byte)1 : (byte)0);
+        p.PutByte(a.RankMatchRank);
+        a.RankMatchAsked = true;
+        session.Send(MessageKind.ID_S2C_RES_GET_RANK_MATCH_NUM, p);
+    }
+
+    // 1298 (u8 type) -> 5217: u8 result, u8 type, u8 share flag (CSMsgResponseShare).
+    static void Share(Session session, Packet body)
+    {
+        Account a = session.Account;
+        if (a == null) { return; }
+        byte type = body.GetByte();
+        session.Send(MessageKind.ID_S2C_RES_SHARE, Bytes(0, type, a.ShareFlag));
+    }
+
+    // 1330 -> 5330, 1331 -> 5331, 1333 -> 5333: u16 n x a friend (CCSMsgResFriendsList ...): the record's friends, none yet.
+    static void FriendsList(Session session, Packet body)
+    {
+        session.Send(MessageKind.ID_S2C_RES_FRIENDS_LIST, UShort(0));
+    }
+
+    static void RecommendedFriends(Session session, Packet body)
+    {
+        session.Send(MessageKind.ID_S2C_RES_RECOM_NEW_FRIENDS, UShort(0));
+    }
+
+    static void FriendRequests(Session session, Packet body)
+    {
+        session.Send(MessageKind.ID_S2C_RES_ADD_FRIENDS_LIST, UShort(0));
+    }
+
+    // 1140 (u8 type, u32 account) -> 5053: u8 type, then the rank entries (SCMsgGetPVP): a rank 0 ends the list, so a
+    // player without an arena rank gets u16 0 (types 1-3), and the top lists (4-13) a count of 0.
+    static void PvpRank(Session session, Packet body)
+    {
+        byte type = body.GetByte();
+        Packet p = new Packet();
+        p.PutByte(type);
+        p.PutUShort(0);
+        session.Send(MessageKind.ID_S2C_GetPVP, p);
+    }
+
+    // 1264 -> 5182: u8 worlds passed, u8 passes today, u8 bought today, 64 x {u8 passes, 3 x u8 stars, u8 reward} (CSMsgResMaelstromInfo).
+    static void MaelstromInfo(Session session, Packet body)
+    {
+        Account a = session.Account;
+        if (a == null) { return; }
+        Packet p = new Packet();
+        p.PutByte(a.MaelstromWorldsPassed);
+        p.PutByte(a.MaelstromPassesToday);
+        p.PutByte(a.MaelstromBoughtToday);
+        p.PutBytes(a.MaelstromWorlds);
+        session.Send(MessageKind.ID_S2C_RES_MAELSTROM_INFO, p);
+    }
+
+    // 1197 (u8 shop, 0 all) -> 5112: u8 n shops x {u8 shop, u8 n x u16 bought} (CCSMsgResponseActShopInfo): none bought yet.
+    static void ActShopInfo(Session session, Packet body)
+    {
+        session.Send(MessageKind.ID_S2C_RES_ACT_SHOP_INFO, Bytes(0));
+    }
+
+    // 1210 -> 5125: u8 n territories x TerritoryInfo (CCSMsgResponseGetTerritoryInfo): none patrolled yet.
+    static void TerritoryInfo(Session session, Packet body)
+    {
+        session.Send(MessageKind.ID_S2C_RES_GET_TERRITORY_INFO, Bytes(0));
+    }
+    #endregion
+}
+
+/// <summary>The login's and the main city's own fields of the record.</summary>
+public sealed partial class Account
+{
+    /// <summary>The sign of the last 9008: a reconnect (1009) with it goes on with this account.</summary>
+    public string Sign;
+
+    // The main city's first requests (to move to the groups that own them).
+    /// <summary>The 3 x 6 elite achievement flags (5107).</summary>
+    public byte[] EliteFlags = new byte[18];
+    public byte PetInUse;
+    public readonly List<PetRecord> Pets = new List<PetRecord>();
+    public readonly DailyRecord Daily = new DailyRecord();
+    public byte[] UnionPvpDefence = new byte[18];
+    public byte UnionPvpGunId;
+    public byte UnionPvpPetId;
+    public uint UnionPvpBasePoint;
+    public int UnionPvpExtraPoint;
+    public byte UnionPvpBattles;
+    public byte UnionPvpBattlesBought;
+    public uint UnionMoney;
+    public int HolidayMoney1;
+    public int HolidayMoney2;
+    public byte HolidayFlag1;
+    public uint HolidayFlag2;
+    public uint HolidayFlag3;
+    public uint HolidayCash;
+    public ushort HolidayCashFlag;
+    public byte DrawNormalFreeCount;
+    public uint DrawNormalFreeLastTime;
+    public uint DrawGoldFreeLastTime;
+    public byte DrawGoldNextLucky;
+    public byte HunterLevel;
+    public uint HunterExp;
+    public byte HunterRefreshTimes;
+    /// <summary>Hunter ectype id to its reward index.</summary>
+    public readonly SortedDictionary<uint, uint> HunterEctypes = new SortedDictionary<uint, uint>();
+    public uint EquipMoney1;
+    public uint EquipMoney2;
+    public uint WorldBloodParty;
+    public uint[] WorldBoxIds = new uint[2];
+    public readonly List<ushort> OpenFunctions = new List<ushort>();
+    public byte NoManLandEnterTimes;
+    public uint NoManLandRefreshTimes;
+    public byte NoManLandBuyTimes;
+    public uint NoManLandScore;
+    public uint[] NoManLandEctypes = new uint[3];
+    public uint RankMatchNum;
+    public bool RankMatchAsked;
+    public byte RankMatchRank;
+    public byte ShareFlag;
+    public byte MaelstromWorldsPassed;
+    public byte MaelstromPassesToday;
+    public byte MaelstromBoughtToday;
+    /// <summary>64 worlds x {u8 passes, 3 x u8 stars, u8 reward}.</summary>
+    public byte[] MaelstromWorlds = new byte[64 * 5];
+}
+
+public sealed class PetRecord
+{
+    public byte Id;
+    public byte Level;
+    public uint Exp;
+}
+
+/// <summary>The day's counters of 5039 (ActivityWrap), in its order.</summary>
+public sealed class DailyRecord
+{
+    public byte HandGoldCount;
+    public byte DragonLairCount;
+    public byte SignCount;
+    public byte IsSign;
+    public byte RetroactiveSignCount;
+    public uint ReceiveSignDouble;
+    public byte BuyFatigueCount;
+    public byte BuyResEctypeCount;
+    public byte BuyPvpCount;
+    public byte BuyPvpCdCount;
+    public byte[] Everyday = new byte[4];
+    public byte[] Everyweek = new byte[2];
+    public byte EveryMonth;
+    public byte[] Forever = new byte[6];
+    /// <summary>eBusActFlag.EBA_MAX flags.</summary>
+    public ushort[] BusActFlags = new ushort[20];
+    public byte[] SevenDay = new byte[7];
+    public byte[] AchievementIndex1 = new byte[7];
+    public byte[] AchievementIndex2 = new byte[7];
+    public byte TaskActivityAwardFlag;
+    public byte CompleteTaskCount;
+    public byte ReceiveFatigueFlag;
+    /// <summary>Dark hunt ectype id to its flag.</summary>
+    public readonly SortedDictionary<uint, byte> DarkHunts = new SortedDictionary<uint, byte>();
+    public int AddGold;
+    public int MinusGold;
+    public int MinusFatigue;
+    public byte HistoryMaxProgress;
+    public byte NowProgress;
+    public byte YesterdayProgress;
+    public byte IsBuyYesterdayCrusadeReward;
+    public byte CrusadeRestartNum;
+    public readonly List<uint> HurtBlood = new List<uint>();
+    public byte CrusadeEctypeAwardFlag;
+    public byte GiveKudoCount;
+    public byte ActShootTimes;
 }

@@ -161,24 +161,26 @@ public static partial class Player
         return below;
     }
 
-    /// <summary>What the object shows and whether it takes a click; GetComponents adds nothing to a placeholder.</summary>
+    /// <summary>What the object shows and whether it takes a click; only the components it holds are read (GetComponents of a
+    /// component class would add to a placeholder).</summary>
     static string Shown(GameObject go)
     {
         string s = TakesClick(go) ? " [click]" : string.Empty;
-        foreach (UIInput input in go.GetComponents<UIInput>())
+        Component[] held = go.GetComponents<Component>();
+        foreach (Component c in held)
         {
-            s += " input=\"" + input.value + "\"";
+            if (c is UIInput input) { s += " input=\"" + input.value + "\""; }
         }
-        foreach (UILabel label in go.GetComponents<UILabel>())
+        foreach (Component c in held)
         {
-            if (label.enabled && label.text.Length > 0)
+            if (c is UILabel label && label.enabled && label.text.Length > 0)
             {
                 s += " \"" + label.text.Replace("\n", "\\n") + "\"";
             }
         }
-        foreach (UISprite sprite in go.GetComponents<UISprite>())
+        foreach (Component c in held)
         {
-            if (sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName))
+            if (c is UISprite sprite && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName))
             {
                 s += " sprite=" + sprite.spriteName;
             }
@@ -188,16 +190,16 @@ public static partial class Player
 
     static bool TakesClick(GameObject go)
     {
-        foreach (UIEventListener listener in go.GetComponents<UIEventListener>())
+        foreach (Component c in go.GetComponents<Component>())
         {
-            if (listener.enabled && (listener.onClick != null || listener.onPress != null))
+            if (c is UIEventListener listener && listener.enabled && (listener.onClick != null || listener.onPress != null))
             {
                 return true;
             }
         }
-        foreach (UIButton button in go.GetComponents<UIButton>())
+        foreach (Component c in go.GetComponents<Component>())
         {
-            if (button.isEnabled && button.onClick.Exists(d => d != null))
+            if (c is UIButton button && button.isEnabled && button.onClick.Exists(d => d != null))
             {
                 return true;
             }

@@ -181,10 +181,20 @@ namespace UnityEngine
             if (bind != null) { bind.Invoke(c, null); }
             return c;
         }
+        /// <summary>
+        /// A placeholder holding none answers with two new ones: the missing prefab's tweens come in pairs (in and
+        /// out), and its callers index up to the second (UISceneLoading.InitView, UIShop, UIBattleMain).
+        /// </summary>
         public T[] GetComponents<T>() where T : Component
         {
             List<T> list = new List<T>();
             foreach (Component c in m_components) { if (!c.m_destroyed && c is T t) { list.Add(t); } }
+            Type type = typeof(T);
+            if (list.Count == 0 && m_placeholder && !type.IsAbstract && type != typeof(Component) && type != typeof(Transform))
+            {
+                list.Add((T)AddToPlaceholder(type));
+                list.Add((T)AddToPlaceholder(type));
+            }
             return list.ToArray();
         }
         internal Component[] GetComponents(Type type)
