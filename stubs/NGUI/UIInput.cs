@@ -1,12 +1,12 @@
-// Replacement for NGUI (Unity UI plug-in): UIInput, an edit field that keeps its text and shows it on its label.
+// Replacement for NGUI (Unity UI plug-in): UIInput, an edit field that keeps its text and, as NGUI does, shows it in
+// its label (the one set, else the first UILabel under it).
 using UnityEngine;
 
 public class UIInput : MonoBehaviour
 {
     /// <summary>Whether the field has the keyboard focus; kept as set.</summary>
     public bool isSelected;
-
-    /// <summary>The label that shows the text; the prefab sets it, else it is the first label under the field.</summary>
+    /// <summary>The label that shows the value.</summary>
     public UILabel label;
 
     private string mValue = string.Empty;
@@ -17,11 +17,8 @@ public class UIInput : MonoBehaviour
         set
         {
             mValue = value ?? string.Empty;
-            UILabel shown = label != null ? label : GetComponentInChildren<UILabel>();
-            if (shown != null)
-            {
-                shown.text = mValue;
-            }
+            if (label == null) { label = GetComponentInChildren<UILabel>(); }
+            if (label != null) { label.text = mValue; }
         }
     }
 }
