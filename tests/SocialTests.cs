@@ -192,130 +192,244 @@ public class SocialRuleTests : IDisposable
             Assert.False(bob.Has(MessageKind.ID_S2C_NOTIFY_KTALK));
         }
     }
+}
 
-    /// <summary>An account's connection as a client holds it: frames in the client's header, replies read by kind.</summary>
-    sealed class Peer : IDisposable
+/// <summary>Once per class: the shipped data, the stand-in, and Annie's start from the login screen to the city (a new player).</summary>
+public sealed class SocialCity : IDisposable
+{
+    public readonly List<string> Log = new List<string>();
+    public readonly GameServer Server;
+    public readonly Account Annie;
+
+    public SocialCity()
     {
-        static uint s_next = 100;
-        readonly TcpClient m_client;
-        readonly NetworkStream m_stream;
-        readonly List<KeyValuePair<ushort, byte[]>> m_unread = new List<KeyValuePair<ushort, byte[]>>();
-        public Account Account;
+        Server = TestPlayer.StartServer(Log);
+        TestPlayer.Ship(Server.HttpPort);
+        TestPlayer.Play(
+            "wait 300\nclick uiRoot/UI_Notice/m_uipos/m_Button_Close\nclick uiRoot/UI_LoginServer/m_uipos/m_Button_Guest\nwait 300\n" +
+            "click uiRoot/UI_CreatePlayer/m_Button_Female\ntype uiRoot/UI_CreatePlayer/m_uipos/m_Input_PlayerName Annie\n" +
+            "click uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\nwait 600\n");
+        lock (Server.Lock) { Annie = new List<Account>(Server.Accounts.Values).Find(a => a.Name == "Annie"); }
+        Assert.NotNull(Annie);
+    }
 
-        Peer(TcpClient client)
+    /// <summary>Annie's next typed commands, on the running game; returns what they printed.</summary>
+    public string Type(string commands)
+    {
+        StringWriter output = new StringWriter();
+        Player.RunCommands(new StringReader(commands), output);
+        return output.ToString();
+    }
+
+    /// <summary>The log lines that hold the text.</summary>
+    public List<string> Logged(string text)
+    {
+        lock (Log) { return Log.FindAll(line => line.Contains(text)); }
+    }
+
+    public void Dispose()
+    {
+        Server.Dispose();
+    }
+}
+
+// The jobs from the start: Annie plays the game's own screens by typed commands; the other accounts are plain
+// connections that sign in and create their players as the client does.
+[Collection("Player")]
+public class SocialTests : IClassFixture<SocialCity>
+{
+    const string Mail = "uiRoot/UI_SystemEMail/m_uipos/";
+    const string Friend = "uiRoot/UI_Friend/m_UI_Pos/m_Anchor_Middle/";
+    const string FriendTabs = "uiRoot/UI_Friend/m_UI_Pos/m_Anchor_Right/ButtonPos/";
+    const string Chat = "uiRoot/UI_PlayerChat/";
+    readonly SocialCity m_city;
+
+    public SocialTests(SocialCity city)
+    {
+        m_city = city;
+    }
+
+    [Fact]
+    public void TheWelcomeMailIsReadAndItsAttachmentTakenToTheBagWhileATextOnlyMailLeavesTheServer()
+    {
+        // Another job's mail without rewards, beside the welcome mail the login sent.
+        MailRecord news;
+        lock (m_city.Server.Lock) { news = Social.SendMail(m_city.Server, m_city.Annie, "News", "Nothing to take.", null); }
+        string list = m_city.Type("wait 5\nclick uiRoot/UI_CityMain/uipos_CityMain/m_Button_Mail\nwait 20\nscreen\n");
+        Assert.Contains(Mail + "Emailinfo_panel/m_Panel/UI_EmailInfo/m_uipos/m_Sprite_BgNewMail/m_Label_NewMailTitle \"Welcome\"", list);
+        Assert.Contains("m_Label_NewMailTitle \"News\"", list);
+        // Listed, the text-only mail is kept on the device and the server is asked to delete it (1153).
+        Assert.Single(m_city.Logged("mail " + news.Id + " of Annie taken"));
+        Assert.DoesNotContain(news, m_city.Annie.Mails);
+
+        string read = m_city.Type("click " + Mail + "Emailinfo_panel/m_Panel/UI_EmailInfo\nwait 5\nscreen\n");
+        Assert.Contains("m_Label_MailContents \"    Welcome, commander! Take these to start with.\"", read);
+        Assert.Contains("m_Label_MailWriter \"The Team\"", read);
+        Assert.Contains("m_Itempos2/UI_ItemIcon [click] sprite=icon_badge", read);
+
+        int diamonds = m_city.Annie.Diamond;
+        string taken = m_city.Type("click uiRoot/UI_EMailContent/m_uipos/m_ui_mailgetitem/m_Button_GetItem\nwait 10\n" +
+            "click " + Mail + "m_Back_SystemEmail\nclick uiRoot/UI_CityMain/uipos_CityMain/m_ConsumePos/m_bag\nwait 10\nscreen\n");
+        Assert.Contains("m_Label_Diamond \"" + (diamonds + 100) + "\"", taken);
+        Assert.Contains("m_icons/UI_ItemIcon [click] sprite=icon_badge", taken);
+        Assert.Contains("m_itemName \"Friendship Badge\"", taken);
+        Assert.Equal(1, m_city.Annie.ItemCount(7001));
+        Assert.Empty(m_city.Annie.Mails);
+        m_city.Type("click uiRoot/UI_Bag/m_TopTitle/m_Close_Bag\nwait 5\n");
+    }
+}
+
+/// <summary>An account's connection as a client holds it: frames in the client's header, replies read by kind.</summary>
+internal sealed class Peer : IDisposable
+{
+    static uint s_next = 100;
+    readonly TcpClient m_client;
+    readonly NetworkStream m_stream;
+    readonly List<KeyValuePair<ushort, byte[]>> m_unread = new List<KeyValuePair<ushort, byte[]>>();
+    public Account Account;
+
+    Peer(TcpClient client)
+    {
+        m_client = client;
+        m_stream = client.GetStream();
+        m_stream.ReadTimeout = 5000;
+    }
+
+    /// <summary>A new account with a player of that name, logged in on a new connection.</summary>
+    public static Peer Connect(GameServer server, string name)
+    {
+        Account account = new Account { Name = name, Id = ++s_next, Key = "1:" + name + s_next, Zone = 1, CreateTime = 1, Level = 1 };
+        lock (server.Lock) { server.Accounts[account.Key] = account; }
+        int before = server.Sessions.Count;
+        Peer peer = new Peer(new TcpClient("127.0.0.1", server.TcpPort));
+        Assert.True(SpinWait.SpinUntil(() => server.Sessions.Count > before, 5000));
+        Session session = server.Sessions.Find(s => s.Account == null);
+        session.Account = account;
+        session.Name = name;
+        peer.Account = account;
+        return peer;
+    }
+
+    /// <summary>
+    /// A new account signed in as the client does (the sign-in's token, 1008 on zone 1), whose player of that name it
+    /// creates (1004): the login's own path to the city's records.
+    /// </summary>
+    public static Peer Login(GameServer server, string name)
+    {
+        string uid = "peer-" + name + "-" + (++s_next);
+        string json;
+        using (System.Net.Http.HttpClient http = new System.Net.Http.HttpClient())
         {
-            m_client = client;
-            m_stream = client.GetStream();
-            m_stream.ReadTimeout = 5000;
+            json = http.GetStringAsync("http://127.0.0.1:" + server.HttpPort + "/login?uid=" + uid + "&channel=1").Result;
         }
+        Peer peer = new Peer(new TcpClient("127.0.0.1", server.TcpPort));
+        Packet verify = new Packet();
+        new CCSMsgRequestVerifyToken { m_uiClientVersion = 1000 * 10000 + 1, m_strPlatformAccName = uid, m_strToken = (string)LitJson.JsonMapper.ToObject(json)["msg"], m_uiOS = 2 }.Serialize(verify);
+        peer.Send(MessageKind.ID_C2S_REQUESTVERIFYTOKEN, verify);
+        peer.Read(MessageKind.ID_S2C_NOTIFYSHOWMSG);
+        Packet register = new Packet();
+        register.PutByte(1);
+        byte[] raw = new byte[ClientComm.m_MAXNAMELENGTH];
+        System.Text.Encoding.UTF8.GetBytes(name).CopyTo(raw, 0);
+        register.PutBytes(raw);
+        peer.Send(MessageKind.ID_C2S_REQUESTREGISTER, register);
+        Assert.Equal(0, peer.Read(MessageKind.ID_S2C_RESPONSEREGISTER).GetUShort());
+        peer.Read(MessageKind.ID_S2C_NOTIFYSIGN);
+        lock (server.Lock) { peer.Account = server.Accounts["1:" + uid]; }
+        return peer;
+    }
 
-        /// <summary>A new account with a player of that name, logged in on a new connection.</summary>
-        public static Peer Connect(GameServer server, string name)
-        {
-            Account account = new Account { Name = name, Id = ++s_next, Key = "1:" + name + s_next, Zone = 1, CreateTime = 1, Level = 1 };
-            lock (server.Lock) { server.Accounts[account.Key] = account; }
-            int before = server.Sessions.Count;
-            Peer peer = new Peer(new TcpClient("127.0.0.1", server.TcpPort));
-            Assert.True(SpinWait.SpinUntil(() => server.Sessions.Count > before, 5000));
-            Session session = server.Sessions.Find(s => s.Account == null);
-            session.Account = account;
-            session.Name = name;
-            peer.Account = account;
-            return peer;
-        }
+    public void Send(MessageKind kind, Packet body)
+    {
+        byte[] data = body.GetData();
+        byte[] frame = new byte[Session.HeaderSize + data.Length];
+        BitConverter.GetBytes((uint)frame.Length).CopyTo(frame, 0);
+        BitConverter.GetBytes((ushort)kind).CopyTo(frame, 8);
+        BitConverter.GetBytes((short)1).CopyTo(frame, 12);
+        frame[14] = 1;
+        data.CopyTo(frame, Session.HeaderSize);
+        m_stream.Write(frame, 0, frame.Length);
+    }
 
-        public void Send(MessageKind kind, Packet body)
+    /// <summary>The next message of that kind (others that come first are kept for later reads).</summary>
+    public Packet Read(MessageKind kind)
+    {
+        while (true)
         {
-            byte[] data = body.GetData();
-            byte[] frame = new byte[Session.HeaderSize + data.Length];
-            BitConverter.GetBytes((uint)frame.Length).CopyTo(frame, 0);
-            BitConverter.GetBytes((ushort)kind).CopyTo(frame, 8);
-            BitConverter.GetBytes((short)1).CopyTo(frame, 12);
-            frame[14] = 1;
-            data.CopyTo(frame, Session.HeaderSize);
-            m_stream.Write(frame, 0, frame.Length);
-        }
-
-        /// <summary>The next message of that kind (others that come first are kept for later reads).</summary>
-        public Packet Read(MessageKind kind)
-        {
-            while (true)
+            int at = m_unread.FindIndex(m => m.Key == (ushort)kind);
+            if (at >= 0)
             {
-                int at = m_unread.FindIndex(m => m.Key == (ushort)kind);
-                if (at >= 0)
-                {
-                    byte[] body = m_unread[at].Value;
-                    m_unread.RemoveAt(at);
-                    return new Packet(body);
-                }
-                ReadFrame();
+                byte[] body = m_unread[at].Value;
+                m_unread.RemoveAt(at);
+                return new Packet(body);
             }
+            ReadFrame();
         }
+    }
 
-        /// <summary>Whether a message of that kind came (all sent so far have arrived once a reply to a later request did).</summary>
-        public bool Has(MessageKind kind)
-        {
-            Packet ping = new Packet();
-            ping.PutString(string.Empty);
-            Send(MessageKind.ID_C2S_REQ_SEARCH_FRIEND_INFO, ping);
-            Read(MessageKind.ID_S2C_RES_SEARCH_FRIEND_INFO);
-            return m_unread.Exists(m => m.Key == (ushort)kind);
-        }
+    /// <summary>Whether a message of that kind came (all sent so far have arrived once a reply to a later request did).</summary>
+    public bool Has(MessageKind kind)
+    {
+        Packet ping = new Packet();
+        ping.PutString(string.Empty);
+        Send(MessageKind.ID_C2S_REQ_SEARCH_FRIEND_INFO, ping);
+        Read(MessageKind.ID_S2C_RES_SEARCH_FRIEND_INFO);
+        return m_unread.Exists(m => m.Key == (ushort)kind);
+    }
 
-        void ReadFrame()
-        {
-            byte[] header = ReadBytes(Session.HeaderSize);
-            m_unread.Add(new KeyValuePair<ushort, byte[]>(BitConverter.ToUInt16(header, 8), ReadBytes((int)BitConverter.ToUInt32(header, 0) - Session.HeaderSize)));
-        }
+    void ReadFrame()
+    {
+        byte[] header = ReadBytes(Session.HeaderSize);
+        m_unread.Add(new KeyValuePair<ushort, byte[]>(BitConverter.ToUInt16(header, 8), ReadBytes((int)BitConverter.ToUInt32(header, 0) - Session.HeaderSize)));
+    }
 
-        byte[] ReadBytes(int count)
+    byte[] ReadBytes(int count)
+    {
+        byte[] data = new byte[count];
+        for (int read = 0; read < count;)
         {
-            byte[] data = new byte[count];
-            for (int read = 0; read < count;)
-            {
-                int n = m_stream.Read(data, read, count - read);
-                if (n <= 0) { throw new IOException("connection closed"); }
-                read += n;
-            }
-            return data;
+            int n = m_stream.Read(data, read, count - read);
+            if (n <= 0) { throw new IOException("connection closed"); }
+            read += n;
         }
+        return data;
+    }
 
-        public byte AddFriend(uint id)
-        {
-            return Friendly(MessageKind.ID_C2S_REQ_ADD_NEW_FRIEND, MessageKind.ID_S2C_RES_ADD_NEW_FRIEND, id);
-        }
+    public byte AddFriend(uint id)
+    {
+        return Friendly(MessageKind.ID_C2S_REQ_ADD_NEW_FRIEND, MessageKind.ID_S2C_RES_ADD_NEW_FRIEND, id);
+    }
 
-        /// <summary>A request of one account id whose reply starts with a result byte; expected messages that come first are read too.</summary>
-        public byte Friendly(MessageKind request, MessageKind reply, uint id, params MessageKind[] first)
-        {
-            Packet body = new Packet();
-            body.PutUInt(id);
-            Send(request, body);
-            foreach (MessageKind kind in first) { Read(kind); }
-            return Read(reply).GetByte();
-        }
+    /// <summary>A request of one account id whose reply starts with a result byte; expected messages that come first are read too.</summary>
+    public byte Friendly(MessageKind request, MessageKind reply, uint id, params MessageKind[] first)
+    {
+        Packet body = new Packet();
+        body.PutUInt(id);
+        Send(request, body);
+        foreach (MessageKind kind in first) { Read(kind); }
+        return Read(reply).GetByte();
+    }
 
-        public List<FriendAccDataClient> FriendList()
-        {
-            Send(MessageKind.ID_C2S_REQ_FRIENDS_LIST, new Packet());
-            CCSMsgResFriendsList list = new CCSMsgResFriendsList();
-            list.UnSerialize(Read(MessageKind.ID_S2C_RES_FRIENDS_LIST));
-            return list.m_vecPlayerFriendsList;
-        }
+    public List<FriendAccDataClient> FriendList()
+    {
+        Send(MessageKind.ID_C2S_REQ_FRIENDS_LIST, new Packet());
+        CCSMsgResFriendsList list = new CCSMsgResFriendsList();
+        list.UnSerialize(Read(MessageKind.ID_S2C_RES_FRIENDS_LIST));
+        return list.m_vecPlayerFriendsList;
+    }
 
-        public ushort KTalk(ChatInfoType type, uint to, string text)
-        {
-            Packet body = new Packet();
-            new CCSMsgRequestKTalk { m_ucType = (byte)type, m_uiDstAccID = to, m_usContentLen = (ushort)text.Length, m_szContent = text }.Serialize(body);
-            Send(MessageKind.ID_C2S_REQ_KTALK, body);
-            CCSMsgResponseKTalk echo = new CCSMsgResponseKTalk();
-            echo.UnSerialize(Read(MessageKind.ID_S2C_RES_KTALK));
-            return echo.m_usResultID;
-        }
+    public ushort KTalk(ChatInfoType type, uint to, string text)
+    {
+        Packet body = new Packet();
+        new CCSMsgRequestKTalk { m_ucType = (byte)type, m_uiDstAccID = to, m_usContentLen = (ushort)text.Length, m_szContent = text }.Serialize(body);
+        Send(MessageKind.ID_C2S_REQ_KTALK, body);
+        CCSMsgResponseKTalk echo = new CCSMsgResponseKTalk();
+        echo.UnSerialize(Read(MessageKind.ID_S2C_RES_KTALK));
+        return echo.m_usResultID;
+    }
 
-        public void Dispose()
-        {
-            m_client.Close();
-        }
+    public void Dispose()
+    {
+        m_client.Close();
     }
 }

@@ -123,6 +123,7 @@ public static class Login
         if (result == RegisterOk)
         {
             EnterGame(session);
+            Social.Welcome(session.Server, session.Account);
         }
     }
 
@@ -378,9 +379,6 @@ public static class Login
         server.On(MessageKind.ID_C2S_REQ_NOMANLAND_INFO, NomanlandInfo);
         server.On(MessageKind.ID_C2S_REQ_GET_RANK_MATCH_NUM, RankMatchNum);
         server.On(MessageKind.ID_C2S_REQ_SHARE, Share);
-        server.On(MessageKind.ID_C2S_REQ_FRIENDS_LIST, FriendsList);
-        server.On(MessageKind.ID_C2S_REQ_RECOM_NEW_FRIENDS, RecommendedFriends);
-        server.On(MessageKind.ID_C2S_REQ_ADD_FRIENDS_LIST, FriendRequests);
         server.On(MessageKind.ID_C2S_GetPVP, PvpRank);
         server.On(MessageKind.ID_C2S_REQ_MAELSTROM_INFO, MaelstromInfo);
         server.On(MessageKind.ID_C2S_REQ_ACT_SHOP_INFO, ActShopInfo);
@@ -643,22 +641,6 @@ public static class Login
         if (a == null) { return; }
         byte type = body.GetByte();
         session.Send(MessageKind.ID_S2C_RES_SHARE, Bytes(0, type, a.ShareFlag));
-    }
-
-    // 1330 -> 5330, 1331 -> 5331, 1333 -> 5333: u16 n x a friend (CCSMsgResFriendsList ...): the record's friends, none yet.
-    static void FriendsList(Session session, Packet body)
-    {
-        session.Send(MessageKind.ID_S2C_RES_FRIENDS_LIST, UShort(0));
-    }
-
-    static void RecommendedFriends(Session session, Packet body)
-    {
-        session.Send(MessageKind.ID_S2C_RES_RECOM_NEW_FRIENDS, UShort(0));
-    }
-
-    static void FriendRequests(Session session, Packet body)
-    {
-        session.Send(MessageKind.ID_S2C_RES_ADD_FRIENDS_LIST, UShort(0));
     }
 
     // 1140 (u8 type, u32 account) -> 5053: u8 type, then the rank entries (SCMsgGetPVP): a rank 0 ends the list, so a

@@ -87,6 +87,7 @@ public static class Social
             }
         }
         account.Mails.Add(mail);
+        account.NewMailFlag = 1;
         server.Log("mail " + mail.Id + " to " + account.Name + ": \"" + mail.Title + "\"" + Describe(mail));
         foreach (Session s in SessionsOf(server, account))
         {
@@ -100,6 +101,7 @@ public static class Social
         Account me = Of(session);
         uint now = Now();
         me.Mails.RemoveAll(m => m.ExpireTime <= now);
+        me.NewMailFlag = 0;
         // The count is one byte: the oldest 255 go first.
         int count = Math.Min(me.Mails.Count, 255);
         Packet reply = new Packet();

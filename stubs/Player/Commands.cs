@@ -77,15 +77,40 @@ public static partial class Player
         output.Flush();
     }
 
-    /// <summary>An active object by its full path from a scene root, or null after an error line.</summary>
+    /// <summary>
+    /// An active object by its full path from a scene root, or null after an error line. Where siblings share a name
+    /// (rows made from one template), it is the first whose whole path is active, as the screen shows it.
+    /// </summary>
     static GameObject At(string path, TextWriter output)
     {
-        GameObject go = GameObject.Find("/" + path.TrimStart('/'));
-        if (go == null)
+        string[] names = path.Trim('/').Split('/');
+        foreach (GameObject root in PlayerLoop.SceneRoots())
         {
-            output.WriteLine("! no active object at " + path);
+            GameObject go = root.name == names[0] && root.activeInHierarchy ? Below(root.transform, names, 1) : null;
+            if (go != null)
+            {
+                return go;
+            }
         }
-        return go;
+        output.WriteLine("! no active object at " + path);
+        return null;
+    }
+
+    static GameObject Below(Transform at, string[] names, int depth)
+    {
+        if (depth == names.Length)
+        {
+            return at.gameObject;
+        }
+        foreach (Transform child in at)
+        {
+            GameObject go = child.name == names[depth] && child.gameObject.activeInHierarchy ? Below(child, names, depth + 1) : null;
+            if (go != null)
+            {
+                return go;
+            }
+        }
+        return null;
     }
 
     /// <summary>As NGUI's UICamera does for a tap: OnPress(true), OnPress(false), then OnClick, to the object under the finger.</summary>

@@ -172,11 +172,16 @@ namespace UnityEngine
 
         /// <summary>
         /// A component the missing prefab would have held. A prefab keeps a view binding's references to
-        /// its elements; here the binding's own InitView finds them (as blank children), as if kept.
+        /// its elements; here the binding's own InitView finds them (as blank children), as if kept. Its
+        /// public arrays are empty, not null, as Unity's serializer leaves a prefab's arrays.
         /// </summary>
         Component AddToPlaceholder(Type type)
         {
             Component c = AddComponent(type);
+            foreach (System.Reflection.FieldInfo field in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public))
+            {
+                if (field.FieldType.IsArray && !field.IsInitOnly && field.GetValue(c) == null) { field.SetValue(c, Array.CreateInstance(field.FieldType.GetElementType(), 0)); }
+            }
             System.Reflection.MethodInfo bind = type.GetMethod("InitView", Type.EmptyTypes);
             if (bind != null) { bind.Invoke(c, null); }
             return c;
