@@ -139,7 +139,7 @@ public class SocialRuleTests : IDisposable
 
             // Bob's list shows the gift waiting, then taken.
             Assert.Equal(1, bob.FriendList()[0].m_ucRecvFatigue);
-            Assert.Equal(0, bob.Friendly(MessageKind.ID_C2S_REQ_GET_FRIEND_FATIGUE, MessageKind.ID_S2C_RES_GET_FRIEND_FATIGUE, ann.Account.Id, MessageKind.ID_S2C_CHANGE_MONEY));
+            Assert.Equal(0, bob.Friendly(MessageKind.ID_C2S_REQ_GET_FRIEND_FATIGUE, MessageKind.ID_S2C_RES_GET_FRIEND_FATIGUE, ann.Account.Id, MessageKind.ID_S2C_CHANGE_DATA));
             Assert.Equal(ServerTables.Get<CData_ParameterConfig>().GetValue_ByIndex("FriendFatigue").m_Value, bob.Account.Stamina.ToString());
             Assert.NotEqual(0, bob.Friendly(MessageKind.ID_C2S_REQ_GET_FRIEND_FATIGUE, MessageKind.ID_S2C_RES_GET_FRIEND_FATIGUE, ann.Account.Id));
             Assert.Equal(2, bob.FriendList()[0].m_ucRecvFatigue);
@@ -205,12 +205,17 @@ public sealed class SocialCity : IDisposable
     {
         Server = TestPlayer.StartServer(Log);
         TestPlayer.Ship(Server.HttpPort);
-        TestPlayer.Play(
-            "wait 300\nclick uiRoot/UI_Notice/m_uipos/m_Button_Close\nclick uiRoot/UI_LoginServer/m_uipos/m_Button_Guest\nwait 300\n" +
-            "click uiRoot/UI_CreatePlayer/m_Button_Female\ntype uiRoot/UI_CreatePlayer/m_uipos/m_Input_PlayerName Annie\n" +
-            "click uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\nwait 600\n");
+        // Each step waits for its screen: the start downloads the update info and signs in over HTTP in real time.
+        TestPlayer.Play("wait 1\n");
+        string login = Screen("m_Button_Guest [click]", string.Empty, 30000);
+        Assert.True(login.Contains("m_Button_Guest [click]"), login + string.Join("\n", Log));
+        Type("wait 20\nclick uiRoot/UI_Notice/m_uipos/m_Button_Close\nclick uiRoot/UI_LoginServer/m_uipos/m_Button_Guest\n");
+        Assert.Contains("m_Button_Female [click]", Screen("m_Button_Female [click]", string.Empty, 30000));
+        // The screen's own opening (a pick's cooldown, in game time) runs before the player picks.
+        Type("wait 200\nclick uiRoot/UI_CreatePlayer/m_Button_Female\ntype uiRoot/UI_CreatePlayer/m_uipos/m_Input_PlayerName Annie\nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\n");
+        string city = Screen("m_Label_AvatarName \"Annie\"", string.Empty, 30000);
+        Assert.True(city.Contains("m_Label_AvatarName \"Annie\""), city + string.Join("\n", Log));
         lock (Server.Lock) { Annie = new List<Account>(Server.Accounts.Values).Find(a => a.Name == "Annie"); }
-        Assert.NotNull(Annie);
     }
 
     /// <summary>Annie's next typed commands, on the running game; returns what they printed.</summary>
@@ -219,6 +224,20 @@ public sealed class SocialCity : IDisposable
         StringWriter output = new StringWriter();
         Player.RunCommands(new StringReader(commands), output);
         return output.ToString();
+    }
+
+    /// <summary>
+    /// The screen once it shows the text (what another account did reaches the game in real time): the commands
+    /// given (e.g. a tab's click that redraws a list) and a frame run before each look, for at most 5 s unless said; else the last one.
+    /// </summary>
+    public string Screen(string expected, string commands = "", int milliseconds = 5000)
+    {
+        System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+        string screen;
+        while (!(screen = Type(commands + "wait 1\nscreen\n")).Contains(expected) && clock.ElapsedMilliseconds < milliseconds)
+        {
+        }
+        return screen;
     }
 
     /// <summary>The log lines that hold the text.</summary>
@@ -255,11 +274,12 @@ public class SocialTests : IClassFixture<SocialCity>
         // Another job's mail without rewards, beside the welcome mail the login sent.
         MailRecord news;
         lock (m_city.Server.Lock) { news = Social.SendMail(m_city.Server, m_city.Annie, "News", "Nothing to take.", null); }
-        string list = m_city.Type("wait 5\nclick uiRoot/UI_CityMain/uipos_CityMain/m_Button_Mail\nwait 20\nscreen\n");
+        m_city.Type("click uiRoot/UI_CityMain/uipos_CityMain/m_Button_Mail\n");
+        string list = m_city.Screen("\"News\"");
         Assert.Contains(Mail + "Emailinfo_panel/m_Panel/UI_EmailInfo/m_uipos/m_Sprite_BgNewMail/m_Label_NewMailTitle \"Welcome\"", list);
         Assert.Contains("m_Label_NewMailTitle \"News\"", list);
         // Listed, the text-only mail is kept on the device and the server is asked to delete it (1153).
-        Assert.Single(m_city.Logged("mail " + news.Id + " of Annie taken"));
+        Assert.True(SpinWait.SpinUntil(() => m_city.Logged("mail " + news.Id + " of Annie taken").Count == 1, 5000));
         Assert.DoesNotContain(news, m_city.Annie.Mails);
 
         string read = m_city.Type("click " + Mail + "Emailinfo_panel/m_Panel/UI_EmailInfo\nwait 5\nscreen\n");
@@ -268,14 +288,139 @@ public class SocialTests : IClassFixture<SocialCity>
         Assert.Contains("m_Itempos2/UI_ItemIcon [click] sprite=icon_badge", read);
 
         int diamonds = m_city.Annie.Diamond;
-        string taken = m_city.Type("click uiRoot/UI_EMailContent/m_uipos/m_ui_mailgetitem/m_Button_GetItem\nwait 10\n" +
-            "click " + Mail + "m_Back_SystemEmail\nclick uiRoot/UI_CityMain/uipos_CityMain/m_ConsumePos/m_bag\nwait 10\nscreen\n");
-        Assert.Contains("m_Label_Diamond \"" + (diamonds + 100) + "\"", taken);
-        Assert.Contains("m_icons/UI_ItemIcon [click] sprite=icon_badge", taken);
-        Assert.Contains("m_itemName \"Friendship Badge\"", taken);
+        m_city.Type("click uiRoot/UI_EMailContent/m_uipos/m_ui_mailgetitem/m_Button_GetItem\n");
+        string got = m_city.Screen("\"Friendship Badge × 1\"");
+        Assert.Contains("m_Label_Diamond \"" + (diamonds + 100) + "\"", got);
+        Assert.Contains("GetItemSimple/uipos/Label_Item \"Diamond × 100\"", got);
+        Assert.DoesNotContain("m_Label_NewMailTitle \"Welcome\"", got);
+        string bag = m_city.Type("click " + Mail + "m_Back_SystemEmail\nclick uiRoot/UI_CityMain/uipos_CityMain/m_ConsumePos/m_bag\nwait 5\nscreen\n");
+        Assert.Contains("m_icons/UI_ItemIcon [click] sprite=icon_badge", bag);
+        Assert.Contains("m_itemName \"Friendship Badge\"", bag);
         Assert.Equal(1, m_city.Annie.ItemCount(7001));
         Assert.Empty(m_city.Annie.Mails);
         m_city.Type("click uiRoot/UI_Bag/m_TopTitle/m_Close_Bag\nwait 5\n");
+    }
+
+    [Fact]
+    public void AFriendIsFoundByNameAskedAcceptedGivenStaminaAndDeletedWhileTheOtherAccountHearsOfEachStep()
+    {
+        using (Peer bob = Peer.Login(m_city.Server, "Bobby"))
+        using (Peer cat = Peer.Login(m_city.Server, "Cathy"))
+        {
+            // Cathy asks Annie: her request is on Annie's screen, who accepts it there.
+            Assert.Equal(0, cat.AddFriend(m_city.Annie.Id));
+            string please = Friend + "m_GameObject_FriendAdd/m_GameObject_FriendPleasePanel/m_GameObject_FriendPleasePos/m_GameObject_FriendPleasexx(Clone)/";
+            m_city.Type("click uiRoot/UI_CityMain/uipos_CityMain/m_ConsumePos/m_Button_Friend\n");
+            Assert.Contains(please + "m_GameObject_FriendPleaseHeadPos/m_Label_FriendPleaseName \"Cathy", m_city.Screen("\"Cathy"));
+            m_city.Type("click " + please + "m_Button_Yes\n");
+            Assert.Contains("m_Label_MessageTip \"Cathy is now your friend.\"", m_city.Screen("now your friend"));
+            string accepted = m_city.Type("click " + FriendTabs + "m_GameObject_ButtonList1/m_Button_List1\nwait 2\nscreen\n");
+            Assert.Contains("m_GameObject_Friendxx(Clone)/m_GameObject_PlayerIconPos/m_Label_FriendName \"Cathy\"", accepted);
+            CCSMsgNtfAcceptAddFriend told = new CCSMsgNtfAcceptAddFriend();
+            told.UnSerialize(cat.Read(MessageKind.ID_S2C_NTF_ACCEPT_ADD_FRIEND));
+            Assert.Equal("Annie", told.m_friendData.m_szName);
+
+            // Annie finds Bobby by a part of his name and asks him: he hears of it at once and accepts.
+            m_city.Type("click " + FriendTabs + "m_GameObject_ButtonList2/m_Button_List2\nwait 2\n" +
+                "type " + Friend + "m_GameObject_FriendAdd/m_GameObject_Seek bob\nclick " + Friend + "m_GameObject_FriendAdd/m_GameObject_Seek/m_Button_Seek\n");
+            string row = Friend + "m_GameObject_FriendAdd/m_GameObject_PlayerPanel/m_GameObject_PlayerPos/m_GameObject_Playerxx(Clone)/";
+            Assert.Contains(row + "m_GameObject_PlayerHeadPos/m_Label_AddPlayerName \"Bobby\"", m_city.Screen("\"Bobby\""));
+            m_city.Type("click " + row + "m_Button_FriendAdd\n");
+            Assert.Contains("m_Label_MessageTip \"Friend request sent.\"", m_city.Screen("request sent"));
+            CCSMsgNtfAddFriendApply apply = new CCSMsgNtfAddFriendApply();
+            apply.UnSerialize(bob.Read(MessageKind.ID_S2C_NTF_ADD_FRIEND_APPLY));
+            Assert.Equal(m_city.Annie.Id, apply.m_addFriendsInfo.m_uiAccountID);
+            Assert.Equal(0, bob.Friendly(MessageKind.ID_C2S_REQ_ACCEPT_ADD_FRIEND, MessageKind.ID_S2C_RES_ACCEPT_ADD_FRIEND, m_city.Annie.Id));
+
+            // Bobby gives Annie stamina: her row for him offers it, and she takes it.
+            Assert.Equal(0, bob.Friendly(MessageKind.ID_C2S_REQ_SEND_FRIEND_FATIGUE, MessageKind.ID_S2C_RES_SEND_FRIEND_FATIGUE, m_city.Annie.Id));
+            string take = Friend + "m_GameObject_FriendList/m_GameObject_FriendPanel/m_GameObject_FriendPos/m_GameObject_Friendxx(Clone)/m_Button_GetPower";
+            string friends = m_city.Screen(take + " [click]", "click " + FriendTabs + "m_GameObject_ButtonList1/m_Button_List1\n");
+            Assert.Contains("m_Label_FriendName \"Bobby\"", friends);
+            Assert.Contains("m_Label_FriendNumber \"2/50\"", friends);
+            Assert.Contains(take + " [click]", friends);
+            int stamina = m_city.Annie.Stamina;
+            m_city.Type("click " + take + "\n");
+            // The resource bar shows the new stamina (coloured when past the level's most).
+            string taken = m_city.Screen((stamina + 2) + "[-]/");
+            Assert.Matches("m_Label_Spirt \"(\\[\\w+\\])?" + (stamina + 2) + "(\\[-\\])?/", taken);
+            Assert.DoesNotContain(take, taken);
+            Assert.Equal(stamina + 2, m_city.Annie.Stamina);
+
+            // Annie deletes Cathy, the friend shown first: Cathy hears of it at once.
+            string confirm = m_city.Type("click " + Friend + "m_GameObject_FriendList/m_Button_More\nclick " + Friend + "m_GameObject_FriendList/m_GameObject_More/m_Button_Delete\nwait 2\nscreen\n");
+            Assert.Contains("uiRoot/UI_MessageConfirm/m_uipos/m_Label_MessageConfirmText \"Delete this friend?\"", confirm);
+            m_city.Type("click uiRoot/UI_MessageConfirm/m_uipos/m_Button_BuyDiamond\n");
+            S2CMsgNtfDeleteFriend gone = new S2CMsgNtfDeleteFriend();
+            gone.UnSerialize(cat.Read(MessageKind.ID_S2C_NTF_DEL_FRIEND));
+            Assert.Equal(m_city.Annie.Id, gone.m_uiAccountID);
+            string left = m_city.Screen("m_Label_FriendNumber \"1/50\"");
+            Assert.Contains("m_Label_FriendName \"Bobby\"", left);
+            Assert.DoesNotContain("\"Cathy\"", left);
+            Assert.Equal(new uint[] { bob.Account.Id }, m_city.Annie.Friends);
+            Assert.Empty(cat.Account.Friends);
+            m_city.Type("click uiRoot/UI_Friend/m_UI_Pos/m_Anchor_Top/m_TopTitle/m_Button_Close\nwait 2\n");
+        }
+    }
+
+    [Fact]
+    public void WorldAndPrivateLinesReachTheOtherAccountAndTheMiniChatWhileABlackedOutAccountsLinesAreHidden()
+    {
+        using (Peer dora = Peer.Login(m_city.Server, "Dora"))
+        using (Peer eddy = Peer.Login(m_city.Server, "Eddy"))
+        {
+            // Annie's world line reaches every other connected account.
+            m_city.Type("click uiRoot/UI_ChatInfoMini/m_uipos/m_Button_ChatAct\nwait 2\ntype " + Chat + "m_Input_ChatInputbg Hello all\nclick " + Chat + "GameObject_ChatMoney/m_Button_EnterChat\n");
+            Assert.Contains("GameObject_MyChatInfos/Label_MyChatInfo \"Hello all\"", m_city.Screen("\"Hello all\""));
+            foreach (Peer other in new[] { dora, eddy })
+            {
+                CCSMsgNotifyKTalk heard = new CCSMsgNotifyKTalk();
+                heard.UnSerialize(other.Read(MessageKind.ID_S2C_NOTIFY_KTALK));
+                Assert.Equal("Hello all", heard.m_szContent);
+                Assert.Equal(m_city.Annie.Id, heard.m_uiSrcAccID);
+            }
+
+            // Dora's world line and her private line reach Annie's chat and the mini chat in the city.
+            Assert.Equal(0, dora.KTalk(ChatInfoType.WorldChat, 0, "Hi Annie"));
+            Assert.Equal(0, dora.KTalk(ChatInfoType.PrivateChat, m_city.Annie.Id, "Psst"));
+            string heardDora = m_city.Screen("\"Dora to you: Psst\"");
+            Assert.Contains(Chat + "m_uipos/m_GameChatMain(Clone)/GameObject_ChatInfos/Label_ChatInfo \"Hi Annie\"", heardDora);
+            Assert.Contains("m_ChatInfoMinixx(Clone)/m_ChatInfoMini \"[66cbff][Dora]: [-]Hi Annie\"", heardDora);
+            Assert.Contains("m_ChatInfoMinixx(Clone)/m_ChatInfoMini \"Dora to you: Psst\"", heardDora);
+            Assert.Contains("uiRoot/UI_ChatSoloAct/m_uipos/m_Button_ChatSoloAct [click]", heardDora);
+            string whispers = m_city.Type("click " + Chat + "m_Button_PlayerChatRoom\nwait 2\nscreen\n");
+            Assert.Contains("GameObject_ChatInfos/Label_ChatInfo \"Psst\"", whispers);
+            Assert.Contains("GameObject_ChatInfos/Label_playername \"Dora to you: \"", whispers);
+            Assert.DoesNotContain("\"Hi Annie\"", whispers);
+
+            // Annie whispers back through Dora's card: only Dora hears it.
+            string head = Chat + "m_uipos/m_GameChatMain(Clone)/GameObject_ChatInfos/m_ChatInfo_HeadIcon";
+            string card = m_city.Type("click " + head + "\nwait 2\nscreen\n");
+            Assert.Contains("uiRoot/UI_ChatPlayerInfo/Playerinfo/m_Label_theplayername \"Dora", card);
+            m_city.Type("click uiRoot/UI_ChatPlayerInfo/m_Button_siliao\nwait 2\ntype " + Chat + "m_Input_ChatInputbg Hi back\nclick " + Chat + "GameObject_ChatMoney/m_Button_EnterChat\n");
+            Assert.Contains("m_Label_SiLiaoPlayerName \"To Dora: \"", m_city.Screen("\"Hi back\""));
+            CCSMsgNotifyKTalk whisper = new CCSMsgNotifyKTalk();
+            whisper.UnSerialize(dora.Read(MessageKind.ID_S2C_NOTIFY_KTALK));
+            Assert.Equal("Hi back", whisper.m_szContent);
+            Assert.Equal((byte)ChatInfoType.PrivateChat, whisper.m_ucType);
+            // Eddy heard Dora's world line and no whisper.
+            CCSMsgNotifyKTalk world = new CCSMsgNotifyKTalk();
+            world.UnSerialize(eddy.Read(MessageKind.ID_S2C_NOTIFY_KTALK));
+            Assert.Equal("Hi Annie", world.m_szContent);
+            Assert.False(eddy.Has(MessageKind.ID_S2C_NOTIFY_KTALK));
+
+            // Annie blacks Dora out through her card: Dora's next world line is hidden, Eddy's after it is shown.
+            m_city.Type("click " + head + "\nwait 2\nclick uiRoot/UI_ChatPlayerInfo/m_Button_lahei\nclick " + Chat + "m_Button_WorldChatRoom\nwait 2\n");
+            Assert.Equal(0, dora.KTalk(ChatInfoType.WorldChat, 0, "Dora again"));
+            Assert.Equal(0, eddy.KTalk(ChatInfoType.WorldChat, 0, "Eddy here"));
+            string hidden = m_city.Screen("\"Eddy here\"");
+            Assert.Contains("GameObject_ChatInfos/Label_ChatInfo \"Eddy here\"", hidden);
+            Assert.DoesNotContain("Dora again", hidden);
+            Assert.Contains("m_Label_MessageTip \"Blacked out: their lines are hidden.\"", hidden);
+            string blackList = m_city.Type("click " + Chat + "GameObject_ChatMoney/m_Button_BlackList\nwait 2\nscreen\n");
+            Assert.Contains("uiRoot/UI_PlayerChatBlackList/m_uipos/m_BlackListGroup/m_BlackListSamplexx(Clone)/m_Label_PlayerName \"Dora", blackList);
+            m_city.Type("click uiRoot/UI_PlayerChatBlackList/m_uipos/m_Button_Close\nclick " + Chat + "m_Button_Chat\nwait 30\n");
+        }
     }
 }
 

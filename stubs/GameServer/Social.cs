@@ -183,7 +183,7 @@ public static class Social
         return text.ToString();
     }
 
-    /// <summary>Adds to one of the record's money fields and tells the client (5022: the old value and the change).</summary>
+    /// <summary>Adds to one of the record's money fields or its stamina and tells the client (5022 or 5023: the old value and the change).</summary>
     static void GiveMoney(Session session, int moneyId, int amount)
     {
         if (amount == 0)
@@ -201,6 +201,16 @@ public static class Social
             default: before = me.ArenaGold; me.ArenaGold += amount; break;
         }
         Packet change = new Packet();
+        if (moneyId == Stamina)
+        {
+            // Stamina is one of the player's data (5023 ChangeType_Fatigue), not money.
+            change.PutByte((byte)ChangeType.ChangeType_Fatigue);
+            change.PutByte(0);
+            change.PutUInt((uint)before);
+            change.PutInt(amount);
+            session.Send(MessageKind.ID_S2C_CHANGE_DATA, change);
+            return;
+        }
         change.PutByte((byte)moneyId);
         change.PutUInt((uint)before);
         change.PutInt(amount);
