@@ -1,7 +1,7 @@
 /// <summary>
 /// Takes the server's update notices that ClientImpl forwards. Where a screen already changed its
-/// own data when it sent the request (star and achievement awards, task completion, the boss tower
-/// and bought entries), the notice needs nothing more here.
+/// own data when it sent the request (star awards, the boss tower and bought entries), the notice
+/// needs nothing more here; a task or achievement taken is applied when its answer comes.
 /// </summary>
 class AddOrUpdateCmd
 {
@@ -11,6 +11,10 @@ class AddOrUpdateCmd
 
     public void AchieveAwardUpdate(byte reqcode, byte type)
     {
+        if (reqcode == 0)
+        {
+            AchievementFrame.UpdateData(type);
+        }
     }
 
     /// <summary>
@@ -31,6 +35,11 @@ class AddOrUpdateCmd
 
     public void ComleteTaskUpdate(byte ucRet, int uiTaskID)
     {
+        TaskFrame frame = Mgr.UI.GetFrame(FrameID.TASK_FRAME) as TaskFrame;
+        if (ucRet == 0 && frame != null)
+        {
+            frame.CompleteTaskEffect(uiTaskID);
+        }
     }
 
     /// <summary>
@@ -39,6 +48,7 @@ class AddOrUpdateCmd
     public void ActivityAdd(ActivityWrap activity)
     {
         SystemGlobal.m_activity = activity;
+        SystemGlobal.bHasGetActivityPack = true;
     }
 
     public void ReceiveBossTowerAwardUpdate(BossTowerAwardWrap towerAward)

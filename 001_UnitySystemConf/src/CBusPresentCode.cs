@@ -2,9 +2,9 @@ using UnityEngine;
 
 /// <summary>
 /// The gift code page of the activity screen: the player types a code and sends it for checking
-/// (ID_C2S_REQ_CARD_VERIFY). A good code's items arrive through the usual item messages; a bad one
-/// shows the failure box (ShowErrorRet). bViewShow is true while the page shows, so the items it
-/// brings are not also shown by the usual get-item effect.
+/// (ID_C2S_REQ_CARD_VERIFY). A good code's items arrive through the usual item messages and the
+/// success box shows (ShowOkRet); a bad one shows the failure box (ShowErrorRet). bViewShow is true
+/// while the page shows, so the items it brings are not also shown by the usual get-item effect.
 /// </summary>
 class CBusPresentCode : UIBasePanel
 {
@@ -38,6 +38,16 @@ class CBusPresentCode : UIBasePanel
     {
         base.DeActive();
         bViewShow = false;
+    }
+
+    /// <summary>
+    /// The server took the code; its items came with the usual item messages.
+    /// </summary>
+    public void ShowOkRet()
+    {
+        if (m_UIInfo == null || !actived)
+            return;
+        m_UIInfo.m_CodeOk.SetActive(true);
     }
 
     /// <summary>

@@ -477,9 +477,11 @@ public partial class GameAllEx : GameBaseAll
 
 		switch ((S2CMsgResCardVerify.RetType)pack.ucResult)
 		{
-			// Success shows nothing here. An unknown result is treated like an error.
+			// An unknown result is treated like an error.
 			case S2CMsgResCardVerify.RetType.eCR_Success:
-				break;
+				{
+					Mgr.UI.GetPanel<CBusPresentCode>(FrameID.FRAME_BUSPRESENTCODE).ShowOkRet();
+				} break;
 			case S2CMsgResCardVerify.RetType.eCR_Error:
 				{
 					Mgr.UI.GetPanel<CBusPresentCode>(FrameID.FRAME_BUSPRESENTCODE).ShowErrorRet();

@@ -2110,6 +2110,7 @@ class TaskFrame : UIBasePanel
 		}
 		else
 		{
+			SystemData.m_vecTasks.Remove(taskID);
 			taskDic.Remove(taskID);
 		}
 		TaskSort();

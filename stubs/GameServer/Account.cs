@@ -56,7 +56,7 @@ public sealed partial class Account
     /// <summary>Item id to count.</summary>
     public readonly SortedDictionary<int, int> Bag = new SortedDictionary<int, int>();
     public readonly SortedDictionary<byte, HeroRecord> Heroes = new SortedDictionary<byte, HeroRecord>();
-    /// <summary>Achievement index to (received, value).</summary>
+    /// <summary>Achievement type - 1 (5001's position) to (tier index, received, value).</summary>
     public readonly SortedDictionary<byte, AchievementRecord> Achievements = new SortedDictionary<byte, AchievementRecord>();
     /// <summary>Task id to progress.</summary>
     public readonly SortedDictionary<int, int> Tasks = new SortedDictionary<int, int>();
@@ -101,6 +101,8 @@ public sealed class HeroRecord
 
 public struct AchievementRecord
 {
+    /// <summary>The tier reached (5001's idx, 0 for the type's first row).</summary>
+    public byte Index;
     public byte Received;
     public int Value;
 }

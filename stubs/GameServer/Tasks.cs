@@ -1,10 +1,1075 @@
 // Stand-in for the game's server: tasks, achievements, daily awards, the seven-day act, the month reward, activities and recharge.
+// The day's counters and flags go out whole in 5039 (ActivityWrap); each claim checks the record and the
+// tables, credits its reward (5022 money, 5021 bag, 5023 player exp) and answers its paired reply.
+// Billing is a stand-in: an order is unpaid unless a test's own call (Tasks.SetPaid) marks it paid.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using System.Threading;
+
+public sealed partial class Account
+{
+    /// <summary>The day and month counters and flags that 5039 carries (ActivityWrap's order).</summary>
+    public readonly ActivityRecord Activity = new ActivityRecord();
+    /// <summary>Story tasks (no daily ones) claimed, which are not given again.</summary>
+    public readonly HashSet<int> TasksClaimed = new HashSet<int>();
+    /// <summary>Present codes this account has used.</summary>
+    public readonly HashSet<string> PresentCodesUsed = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+    /// <summary>Recharge orders by order id.</summary>
+    public readonly Dictionary<ulong, RechargeOrder> Orders = new Dictionary<ulong, RechargeOrder>();
+    /// <summary>Diamonds recharged today (the activity's m_iAddGold).</summary>
+    public int TodayCash;
+    /// <summary>The share flags (5217).</summary>
+    public byte ShareFlag;
+}
+
+/// <summary>ActivityWrap's fields as the server keeps them; Day is the game day they belong to.</summary>
+public sealed class ActivityRecord
+{
+    public DateTime Day = DateTime.MinValue;
+    public byte HandGoldCount;
+    public byte DragonLairCount;
+    public byte SignCount;
+    public byte IsSign;
+    public byte RetroactiveSignCount;
+    public uint ReceiveSignDouble;
+    public byte BuyFatigueCount;
+    public byte BuyResEctypeCount;
+    public byte BuyPvpCount;
+    public byte BuyPvpCdCount;
+    public readonly byte[] Everyday = new byte[4];
+    public readonly byte[] Everyweek = new byte[2];
+    public byte EveryMonth;
+    public readonly byte[] Forever = new byte[6];
+    public readonly ushort[] BusActFlag = new ushort[20];
+    /// <summary>Per day of the seven-day act: bit 0 free gift, bit 1 recharge reward, bit 2 half-price buy.</summary>
+    public readonly byte[] SevenDay = new byte[7];
+    /// <summary>Per day of the seven-day act: the steps claimed of its two achievement tracks.</summary>
+    public readonly byte[] SevenDayTrack1 = new byte[7];
+    public readonly byte[] SevenDayTrack2 = new byte[7];
+    public int MinusGold;
+    public int MinusFatigue;
+    public byte TaskActivityAwardFlag;
+    public byte CompleteTaskCount;
+    public byte ReceiveFatigueFlag;
+    public byte GiveKudoCount;
+    public byte ActShootTimes;
+}
+
+/// <summary>A recharge order as billing knows it.</summary>
+public sealed class RechargeOrder
+{
+    public ulong Id;
+    public byte ChargeId;
+    public int Cash;
+    public string ProductId;
+    public bool Paid;
+    public bool Credited;
+}
 
 public static class Tasks
 {
+    // Task close types (TaskFrame.TaskCloseType) that the server fills itself.
+    public const int GetGold = 4;
+    public const int FinishDayTask = 21;
+    public const int StagePass = 99;
+
+    // Achievement types (AchievementFrame.AchType) whose value the server knows.
+    public const int AchieveLevel = 1;
+    public const int AchieveCommandLevel = 2;
+    public const int AchieveHeroCount = 4;
+    public const int AchievePay = 11;
+
+    // 5021's add reasons and 5022's money ids.
+    const byte BagReasonNone = 0;
+    const int Diamond = 50;
+    const int GoldId = 51;
+    const int Stamina = 52;
+
+    static long s_lastOrder = DateTime.UtcNow.Ticks / TimeSpan.TicksPerSecond * 1000;
+
+    /// <summary>The present codes the stand-in accepts: one "CODE gift-item" a line, the gift being a Present row.</summary>
+    public static string PresentCodeFile = Path.Combine(AppContext.BaseDirectory, "presentcodes.txt");
+    /// <summary>Billing's catalogue: one "chargeId type index cents diamonds extra doubleFlag vipExp" a line.</summary>
+    public static string BillingFile = Path.Combine(AppContext.BaseDirectory, "billing.txt");
+
     public static void Register(GameServer server)
     {
+        server.On(MessageKind.ID_C2S_GETACTIVITYDATA_REQ, (s, p) => SendActivity(s));
+        server.On(MessageKind.ID_C2S_COMLETETASK_REQ, CompleteTask);
+        server.On(MessageKind.ID_C2S_RECEIVE_ACHIEVE_AWARD, ReceiveAchieveAward);
+        server.On(MessageKind.ID_C2S_CHANGEACHIEVEDATA, ChangeAchieveData);
+        server.On(MessageKind.ID_C2S_RECTASKACTYVITY_AWARD_REQ, ReceiveDailyBox);
+        server.On(MessageKind.ID_C2S_USEHANDGOLD, UseHandGold);
+        server.On(MessageKind.ID_C2S_SIGN_REQ, (s, p) => Sign(s, 0));
+        server.On(MessageKind.ID_C2S_RECEIVE_VIP_SIGN_AWARD_REQ, (s, p) => Sign(s, 1));
+        server.On(MessageKind.ID_C2S_RETROACTIVE_SIGN_REQ, (s, p) => Sign(s, 2));
+        server.On(MessageKind.ID_C2S_REQ_SENVEN_DAY, SevenDay);
+        server.On(MessageKind.ID_C2S_REQ_CARD_VERIFY, CardVerify);
+        server.On(MessageKind.ID_C2S_REQ_GET_CHARGELIST, ChargeList);
+        server.On(MessageKind.ID_C2S_REQ_GET_ORDER, GetOrder);
+        server.On(MessageKind.ID_C2S_REQ_VERIFY_RECEIPT, VerifyReceipt);
+        server.On(MessageKind.ID_C2S_REQ_ALLCHARGENUM, AllChargeNum);
+        server.On(MessageKind.ID_C2S_REQ_GET_HOLIDAY, Holiday);
+        server.On(MessageKind.ID_C2S_REQ_ACT_SHOP_INFO, ActShopInfo);
+        server.On(MessageKind.ID_C2S_REQ_SHARE, Share);
+    }
+
+    // ---------------------------------------------------------------- the day and the record
+
+    /// <summary>The game day now: days turn at ParameterConfig ResetHour (5 when it is missing).</summary>
+    public static DateTime GameDay(DateTime now)
+    {
+        int hour;
+        CData_ParameterConfig_Element reset = ServerTables.Get<CData_ParameterConfig>().GetValue_ByIndex("ResetHour");
+        if (reset.GetError() || !int.TryParse(reset.m_Value, out hour))
+        {
+            hour = 5;
+        }
+        return now.AddHours(-hour).Date;
+    }
+
+    /// <summary>
+    /// Brings the record to today: a new day clears the day's counters and gives the daily tasks again,
+    /// a new month clears the sign-in; and it gives the tasks the account should hold. The login's 5001
+    /// should be written after this (it carries the tasks).
+    /// </summary>
+    public static void Refresh(Account a)
+    {
+        DateTime today = GameDay(DateTime.Now);
+        ActivityRecord act = a.Activity;
+        if (act.Day != today)
+        {
+            if (act.Day.Year != today.Year || act.Day.Month != today.Month)
+            {
+                act.SignCount = 0;
+                act.RetroactiveSignCount = 0;
+                act.ReceiveSignDouble = 0;
+                act.EveryMonth = 0;
+            }
+            act.Day = today;
+            act.IsSign = 0;
+            act.HandGoldCount = 0;
+            act.DragonLairCount = 0;
+            act.BuyFatigueCount = 0;
+            act.BuyResEctypeCount = 0;
+            act.BuyPvpCount = 0;
+            act.BuyPvpCdCount = 0;
+            Array.Clear(act.Everyday, 0, act.Everyday.Length);
+            act.MinusGold = 0;
+            act.MinusFatigue = 0;
+            act.TaskActivityAwardFlag = 0;
+            act.CompleteTaskCount = 0;
+            act.ReceiveFatigueFlag = 0;
+            act.GiveKudoCount = 0;
+            a.TodayCash = 0;
+            foreach (CData_task_Element task in ServerTables.Get<CData_task>().GetAll().Values)
+            {
+                if (task.m_TaskType == 1)
+                {
+                    a.Tasks[task.m_TaskID] = 0;
+                }
+            }
+        }
+        GiveTasks(a);
+    }
+
+    /// <summary>Every story task that no other task leads to, and that was not claimed, is held.</summary>
+    static void GiveTasks(Account a)
+    {
+        Dictionary<int, CData_task_Element> all = ServerTables.Get<CData_task>().GetAll();
+        HashSet<int> nested = new HashSet<int>();
+        foreach (CData_task_Element task in all.Values)
+        {
+            if (task.m_NestTask != 0) { nested.Add(task.m_NestTask); }
+        }
+        foreach (CData_task_Element task in all.Values)
+        {
+            if (task.m_TaskType == 1 || nested.Contains(task.m_TaskID) || a.TasksClaimed.Contains(task.m_TaskID)) { continue; }
+            bool held = a.Tasks.ContainsKey(task.m_TaskID);
+            // A chain's later task stands for its start.
+            for (int next = task.m_NestTask; !held && next != 0; next = ServerTables.Get<CData_task>().GetValue_ByTaskID(next).m_NestTask)
+            {
+                held = a.Tasks.ContainsKey(next) || a.TasksClaimed.Contains(next);
+                if (next == task.m_TaskID) { break; }
+            }
+            if (!held) { a.Tasks[task.m_TaskID] = 0; }
+        }
+    }
+
+    // ---------------------------------------------------------------- for the other groups' jobs
+
+    /// <summary>
+    /// A job done: every held task of this close type (TaskFrame.TaskCloseType) goes up by amount, or to
+    /// amount when add is false; for close type 99 (a stage passed) amount is the stage id, kept if higher.
+    /// </summary>
+    public static void Progress(Account a, int closeType, int amount, bool add = true)
+    {
+        CData_task table = ServerTables.Get<CData_task>();
+        foreach (int id in new List<int>(a.Tasks.Keys))
+        {
+            CData_task_Element task = table.GetValue_ByTaskID(id);
+            if (task.GetError() || task.m_TaskCloseType != closeType) { continue; }
+            if (closeType == StagePass)
+            {
+                if (amount > a.Tasks[id]) { a.Tasks[id] = amount; }
+            }
+            else
+            {
+                a.Tasks[id] = add ? a.Tasks[id] + amount : amount;
+            }
+        }
+    }
+
+    /// <summary>An achievement's count (AchievementFrame.AchType) reached value; it never goes down.</summary>
+    public static void Achieve(Account a, int type, int value)
+    {
+        byte key = (byte)(type - 1);
+        AchievementRecord record;
+        a.Achievements.TryGetValue(key, out record);
+        if (value > record.Value) { record.Value = value; }
+        a.Achievements[key] = record;
+    }
+
+    /// <summary>The count of an achievement type: what the record knows of the player, else the count kept.</summary>
+    public static int AchievementValue(Account a, int type)
+    {
+        AchievementRecord record;
+        a.Achievements.TryGetValue((byte)(type - 1), out record);
+        switch (type)
+        {
+            case AchieveLevel: return a.Level;
+            case AchieveCommandLevel: return a.CommandLevel;
+            case AchieveHeroCount: return a.Heroes.Count;
+            case AchievePay: return (int)a.TotalCash;
+            default: return record.Value;
+        }
+    }
+
+    /// <summary>
+    /// One entry per achievement type of the table, types 1..the highest, in 5001's positional order
+    /// (the client's achievesInfo[type - 1]); missing ones start at tier 0.
+    /// </summary>
+    public static void FillAchievements(Account a)
+    {
+        int max = 0;
+        foreach (int type in ServerTables.Get<CData_Achievement>().GetAll().Keys)
+        {
+            if (type > max) { max = type; }
+        }
+        for (int type = 1; type <= max; type++)
+        {
+            AchievementRecord record;
+            a.Achievements.TryGetValue((byte)(type - 1), out record);
+            record.Value = Math.Max(record.Value, AchievementValue(a, type));
+            a.Achievements[(byte)(type - 1)] = record;
+        }
+    }
+
+    /// <summary>Only a test's own call: billing marks the order paid (the receipt's next check credits it).</summary>
+    public static bool SetPaid(Account a, ulong orderId)
+    {
+        RechargeOrder order;
+        if (!a.Orders.TryGetValue(orderId, out order)) { return false; }
+        order.Paid = true;
+        return true;
+    }
+
+    // ---------------------------------------------------------------- rewards
+
+    /// <summary>Adds (or takes) money of that id and tells the client (5022).</summary>
+    public static void AddMoney(Session s, int moneyId, int change, byte reason = 0)
+    {
+        Account a = s.Account;
+        int before;
+        switch (moneyId)
+        {
+            case Diamond: before = a.Diamond; a.Diamond += change; break;
+            case GoldId: before = a.Gold; a.Gold += change; break;
+            case Stamina: before = a.Stamina; a.Stamina += change; break;
+            default: return;
+        }
+        Packet p = new Packet();
+        p.PutByte((byte)moneyId);
+        p.PutUInt((uint)before);
+        p.PutInt(change);
+        p.PutByte(reason);
+        s.Send(MessageKind.ID_S2C_CHANGE_MONEY, p);
+    }
+
+    /// <summary>Gives items (a money id goes to AddMoney) and tells the client (5021).</summary>
+    public static void AddItems(Session s, Dictionary<int, int> items, byte reason = BagReasonNone)
+    {
+        List<KeyValuePair<int, int>> bag = new List<KeyValuePair<int, int>>();
+        foreach (KeyValuePair<int, int> item in items)
+        {
+            if (item.Key == 0 || item.Value == 0) { continue; }
+            if (item.Key == Diamond || item.Key == GoldId || item.Key == Stamina)
+            {
+                AddMoney(s, item.Key, item.Value);
+                continue;
+            }
+            s.Account.AddItem(item.Key, item.Value);
+            bag.Add(item);
+        }
+        if (bag.Count == 0) { return; }
+        Packet p = new Packet();
+        p.PutByte(reason);
+        p.PutShort((short)bag.Count);
+        foreach (KeyValuePair<int, int> item in bag)
+        {
+            p.PutUShort((ushort)item.Key);
+            p.PutInt(item.Value);
+        }
+        s.Send(MessageKind.ID_S2C_CHANGE_BAG, p);
+    }
+
+    static void Add(Dictionary<int, int> items, int id, int count)
+    {
+        if (id == 0 || count == 0) { return; }
+        int have;
+        items.TryGetValue(id, out have);
+        items[id] = have + count;
+    }
+
+    /// <summary>A Present row's contents (a gift package): its diamonds and its five items.</summary>
+    public static Dictionary<int, int> PresentContents(int presentId)
+    {
+        Dictionary<int, int> items = new Dictionary<int, int>();
+        CData_Present_Element present = ServerTables.Get<CData_Present>().GetValue_ByItemId(presentId);
+        if (present.GetError()) { return items; }
+        Add(items, Diamond, present.m_DiamodNum);
+        Add(items, present.m_ItemID1, present.m_ItemNums1);
+        Add(items, present.m_ItemID2, present.m_ItemNums2);
+        Add(items, present.m_ItemID3, present.m_ItemNums3);
+        Add(items, present.m_ItemID4, present.m_ItemNums4);
+        Add(items, present.m_ItemID5, present.m_ItemNums5);
+        return items;
+    }
+
+    /// <summary>Player exp (5023 type 1); the level follows the Exp table (type 1: the total exp each level needs).</summary>
+    public static void AddPlayerExp(Session s, int exp)
+    {
+        if (exp <= 0) { return; }
+        Account a = s.Account;
+        int before = a.Exp;
+        a.Exp += exp;
+        CData_Exp table = ServerTables.Get<CData_Exp>();
+        while (true)
+        {
+            CData_Exp_Element next = table.GetValue_BytypeAndLevel(1, a.Level + 1);
+            if (next.GetError() || a.Exp < next.m_NeedExp) { break; }
+            a.Level++;
+        }
+        HeroRecord main;
+        if (a.Heroes.TryGetValue(a.MainHeroId, out main)) { main.Level = a.Level; main.Exp = a.Exp; }
+        Packet p = new Packet();
+        p.PutByte((byte)ChangeType.ChangeType_LoardExp);
+        p.PutByte(a.MainHeroId);
+        p.PutUInt((uint)before);
+        p.PutInt(exp);
+        s.Send(MessageKind.ID_S2C_CHANGE_DATA, p);
+        s.Server.Log("player exp +" + exp + " -> " + a.Exp + ", level " + a.Level);
+    }
+
+    static string Describe(Dictionary<int, int> items)
+    {
+        StringBuilder sb = new StringBuilder();
+        foreach (KeyValuePair<int, int> item in items)
+        {
+            if (sb.Length > 0) { sb.Append(", "); }
+            sb.Append(item.Key).Append(" x").Append(item.Value);
+        }
+        return sb.Length == 0 ? "nothing" : sb.ToString();
+    }
+
+    // ---------------------------------------------------------------- 1123 activity data
+
+    public static void SendActivity(Session s)
+    {
+        Account a = s.Account;
+        if (a == null) { return; }
+        Refresh(a);
+        ActivityRecord act = a.Activity;
+        Packet p = new Packet();
+        p.PutByte(act.HandGoldCount);
+        p.PutByte(act.DragonLairCount);
+        p.PutByte(act.SignCount);
+        p.PutByte(act.IsSign);
+        p.PutByte(act.RetroactiveSignCount);
+        p.PutUInt(act.ReceiveSignDouble);
+        p.PutByte(act.BuyFatigueCount);
+        p.PutByte(act.BuyResEctypeCount);
+        p.PutByte(act.BuyPvpCount);
+        p.PutByte(act.BuyPvpCdCount);
+        foreach (byte b in act.Everyday) { p.PutByte(b); }
+        foreach (byte b in act.Everyweek) { p.PutByte(b); }
+        p.PutByte(act.EveryMonth);
+        foreach (byte b in act.Forever) { p.PutByte(b); }
+        foreach (ushort flag in act.BusActFlag) { p.PutUShort(flag); }
+        for (int day = 0; day < 7; day++)
+        {
+            p.PutByte(act.SevenDay[day]);
+            p.PutByte(act.SevenDayTrack1[day]);
+            p.PutByte(act.SevenDayTrack2[day]);
+        }
+        p.PutByte(act.TaskActivityAwardFlag);
+        p.PutByte(act.CompleteTaskCount);
+        p.PutByte(act.ReceiveFatigueFlag);
+        p.PutUShort(0);                 // dark hunt entries
+        p.PutInt(a.TodayCash);
+        p.PutInt(act.MinusGold);
+        p.PutInt(act.MinusFatigue);
+        p.PutByte(0);                   // crusade: best, now and yesterday's progress
+        p.PutByte(0);
+        p.PutByte(0);
+        p.PutByte(0);                   // yesterday's crusade reward bought
+        p.PutByte(0);                   // crusade restarts
+        p.PutUShort(0);                 // crusade hurt blood
+        p.PutByte(0);                   // crusade ectype award flag
+        p.PutByte(act.GiveKudoCount);
+        p.PutByte(act.ActShootTimes);
+        s.Send(MessageKind.ID_S2C_GETACTIVITYDATA_RET, p);
+    }
+
+    // ---------------------------------------------------------------- tasks
+
+    static void CompleteTask(Session s, Packet body)
+    {
+        Account a = s.Account;
+        int taskId = body.GetInt();
+        Refresh(a);
+        CData_task_Element task = ServerTables.Get<CData_task>().GetValue_ByTaskID(taskId);
+        int progress = 0;
+        byte ret = 0;
+        if (task.GetError() || !a.Tasks.TryGetValue(taskId, out progress)) { ret = 1; }
+        else if (progress < task.m_TaskCloseNums) { ret = 2; }
+        else if (a.Level < task.m_TaskLevel) { ret = 3; }
+        if (ret != 0)
+        {
+            s.Server.Log("task " + taskId + " refused (" + (ret == 2 ? "not finished" : ret == 3 ? "level too low" : "not held") + ")");
+        }
+        else
+        {
+            a.Tasks.Remove(taskId);
+            if (task.m_NestTask != 0)
+            {
+                a.Tasks[task.m_NestTask] = progress;
+            }
+            if (task.m_TaskType != 1)
+            {
+                a.TasksClaimed.Add(taskId);
+            }
+            Dictionary<int, int> items = new Dictionary<int, int>();
+            Add(items, Diamond, task.m_TaskRewardDiamod);
+            Add(items, GoldId, task.m_TaskRewardGold);
+            Add(items, task.m_TaskRewardItem, task.m_TaskRewardItemNum);
+            AddItems(s, items);
+            AddPlayerExp(s, task.m_TaskRewardExp);
+            if (task.m_TaskType == 1)
+            {
+                a.Activity.CompleteTaskCount++;
+                Progress(a, FinishDayTask, 1);
+            }
+            s.Server.Log("task " + taskId + " claimed: " + Describe(items) + (task.m_TaskRewardExp > 0 ? ", exp " + task.m_TaskRewardExp : string.Empty));
+        }
+        Packet p = new Packet();
+        p.PutByte(ret);
+        p.PutInt(taskId);
+        s.Send(MessageKind.ID_S2C_COMLETETASK_RET, p);
+    }
+
+    /// <summary>1166: a daily box (DailyTask row: the day-of-week 0 rows for boxes below 4) once its count of daily tasks is done.</summary>
+    static void ReceiveDailyBox(Session s, Packet body)
+    {
+        Account a = s.Account;
+        byte box = body.GetByte();
+        Refresh(a);
+        int weekDay = (int)DateTime.Now.DayOfWeek;
+        if (weekDay == 0 || box < 4) { weekDay = box < 4 ? 0 : 7; }
+        CData_DailyTask_Element row = ServerTables.Get<CData_DailyTask>().GetValue_ByWeekNeedAndNums(weekDay, box);
+        bool taken = box < 8 && (a.Activity.TaskActivityAwardFlag & (1 << box)) != 0;
+        if (row.GetError() || taken || a.Activity.CompleteTaskCount < row.m_Schedule)
+        {
+            // The reply is only the box id, which the client marks taken: a refusal is told with 5028 instead.
+            s.Server.Log("daily box " + box + " refused (" + (row.GetError() ? "no such box" : taken ? "already taken" : "needs " + row.m_Schedule + " tasks") + ")");
+            SendShowMsg(s, 0);
+            return;
+        }
+        a.Activity.TaskActivityAwardFlag |= (byte)(1 << box);
+        Dictionary<int, int> items = PresentContents(row.m_ItemId);
+        AddItems(s, items);
+        s.Server.Log("daily box " + box + " taken: " + Describe(items));
+        Packet p = new Packet();
+        p.PutByte(box);
+        s.Send(MessageKind.ID_S2C_RECTASKACTYVITY_AWARD_RET, p);
+    }
+
+    static void SendShowMsg(Session s, byte tip)
+    {
+        Packet p = new Packet();
+        p.PutByte(tip);
+        s.Send(MessageKind.ID_S2C_SHOWMSG, p);
+    }
+
+    // ---------------------------------------------------------------- achievements
+
+    static void ReceiveAchieveAward(Session s, Packet body)
+    {
+        Account a = s.Account;
+        byte type = body.GetByte();
+        FillAchievements(a);
+        byte key = (byte)(type - 1);
+        AchievementRecord record;
+        a.Achievements.TryGetValue(key, out record);
+        Dictionary<int, CData_Achievement_Element> tiers = ServerTables.Get<CData_Achievement>().GetValue_ByType(type);
+        CData_Achievement_Element tier = ServerTables.Get<CData_Achievement>().GetValue_ByTypeAndIndex(type, record.Index + 1);
+        int value = AchievementValue(a, type);
+        byte ret = 0;
+        if (tier.GetError() || record.Received == 1) { ret = 1; }
+        else if (value < tier.m_Value) { ret = 2; }
+        if (ret == 0)
+        {
+            Dictionary<int, int> items = new Dictionary<int, int>();
+            Add(items, Diamond, tier.m_RewardDiamond);
+            Add(items, tier.m_RewardItem, tier.m_RewardItemNum);
+            Add(items, tier.m_RewardItem2, tier.m_RewardItemNum2);
+            Add(items, tier.m_RewardItem3, tier.m_RewardItemNum3);
+            Add(items, tier.m_RewardItem4, tier.m_RewardItemNum4);
+            AddItems(s, items);
+            // As the client does (AchievementFrame.UpdateData): the tier is taken, then the next one opens.
+            record.Received = 1;
+            if (record.Index + 1 < tiers.Count)
+            {
+                record.Index++;
+                record.Received = 0;
+            }
+            a.Achievements[key] = record;
+            s.Server.Log("achievement " + type + " tier " + tier.m_Index + " claimed: " + Describe(items));
+        }
+        else
+        {
+            s.Server.Log("achievement " + type + " refused (" + (ret == 2 ? value + " of " + tier.m_Value : "no tier left") + ")");
+        }
+        Packet p = new Packet();
+        p.PutByte(ret);
+        p.PutByte(type);
+        s.Send(MessageKind.ID_S2C_RECEIVE_ACHIEVE_AWARD, p);
+    }
+
+    /// <summary>1119: the client's own count of an achievement (no reply).</summary>
+    static void ChangeAchieveData(Session s, Packet body)
+    {
+        byte type = body.GetByte();
+        int value = body.GetInt();
+        if (type >= 1) { Achieve(s.Account, type, value); }
+    }
+
+    // ---------------------------------------------------------------- the gold hand
+
+    /// <summary>1122: diamonds for gold, one turn (GetGold row by the day's count) or a whole round; the gold is the row's base times a multiple drawn by its weights.</summary>
+    static void UseHandGold(Session s, Packet body)
+    {
+        Account a = s.Account;
+        byte useType = body.GetByte();
+        Refresh(a);
+        CData_GetGold table = ServerTables.Get<CData_GetGold>();
+        int rows = table.GetAll().Count;
+        int times = ServerTables.Get<CData_Vip>().GetValue_ByVipLv(a.VipLevel).m_GetGoldTime;
+        int turns = useType == 0 ? 1 : rows;
+        int cost = 0;
+        List<CData_GetGold_Element> draws = new List<CData_GetGold_Element>();
+        for (int i = 0; i < turns && rows > 0; i++)
+        {
+            CData_GetGold_Element row = table.GetValue_ByTime((a.Activity.HandGoldCount + i) % rows + 1);
+            cost += row.m_NeedDiamonds;
+            draws.Add(row);
+        }
+        byte ret = 0;
+        if (rows == 0) { ret = 2; }
+        else if (a.Activity.HandGoldCount + turns > times) { ret = 2; }
+        else if (a.Diamond < cost) { ret = 1; }
+        Packet p = new Packet();
+        if (ret != 0)
+        {
+            s.Server.Log("gold hand refused (" + (ret == 1 ? "needs " + cost + " diamonds" : "no turns left") + ")");
+            p.PutByte(ret);
+            p.PutByte(useType);
+            p.PutByte(0);
+            p.PutUInt(ret);
+            s.Send(MessageKind.ID_S2C_USEHANDGOLD, p);
+            return;
+        }
+        int gold = 0;
+        int multiple = 1;
+        Random random = new Random();
+        foreach (CData_GetGold_Element row in draws)
+        {
+            multiple = DrawMultiple(row, random);
+            gold += random.Next(row.m_GetGoldMin, Math.Max(row.m_GetGoldMin, row.m_GetGoldMax) + 1) * multiple;
+        }
+        a.Activity.HandGoldCount += (byte)turns;
+        AddMoney(s, Diamond, -cost);
+        AddMoney(s, GoldId, gold);
+        Progress(a, GetGold, a.Activity.HandGoldCount, false);
+        s.Server.Log("gold hand: " + cost + " diamonds for " + gold + " gold (x" + multiple + "), turn " + a.Activity.HandGoldCount);
+        p.PutByte(0);
+        p.PutByte(useType);
+        p.PutByte((byte)multiple);
+        p.PutUInt((uint)gold);
+        s.Send(MessageKind.ID_S2C_USEHANDGOLD, p);
+    }
+
+    static int DrawMultiple(CData_GetGold_Element row, Random random)
+    {
+        int[] multiples = { 1, 2, 3, 4, 6, 10 };
+        int[] weights = { row.m_Probability1, row.m_Probability2, row.m_Probability3, row.m_Probability4, row.m_Probability6, row.m_Probability10 };
+        int total = 0;
+        foreach (int w in weights) { total += Math.Max(0, w); }
+        if (total == 0) { return 1; }
+        int pick = random.Next(total);
+        for (int i = 0; i < weights.Length; i++)
+        {
+            pick -= Math.Max(0, weights[i]);
+            if (pick < 0) { return multiples[i]; }
+        }
+        return 1;
+    }
+
+    // ---------------------------------------------------------------- the month sign-in
+
+    /// <summary>The month's reward type: odd months 1, even months 2 (CTools.GetValue_ByDays).</summary>
+    static int MonthType(DateTime day)
+    {
+        return day.Month % 2 == 0 ? 2 : 1;
+    }
+
+    static Dictionary<int, int> SignReward(CData_MonthReward_Element row)
+    {
+        Dictionary<int, int> items = new Dictionary<int, int>();
+        if (row.m_DiamondReward > 0) { Add(items, Diamond, row.m_DiamondReward); }
+        else { Add(items, row.m_ItemID, row.m_ItemNum); }
+        return items;
+    }
+
+    /// <summary>1125 (0, today's sign), 1137 (1, the VIP double of the days signed), 1139 (2, a make-up sign); all answer 5042.</summary>
+    static void Sign(Session s, byte signType)
+    {
+        Account a = s.Account;
+        Refresh(a);
+        ActivityRecord act = a.Activity;
+        DateTime day = act.Day;
+        CData_MonthReward table = ServerTables.Get<CData_MonthReward>();
+        int type = MonthType(day);
+        int days = table.GetValue_ByType(type).Count;
+        byte ret = 0;
+        Dictionary<int, int> items = new Dictionary<int, int>();
+        if (signType == 1)
+        {
+            for (int i = 0; i < act.SignCount; i++)
+            {
+                CData_MonthReward_Element row = table.GetValue_ByTypeAndDays(type, i + 1);
+                if ((act.ReceiveSignDouble & (1u << i)) == 0 && row.m_VipLimit != 0 && a.VipLevel >= row.m_VipLimit)
+                {
+                    act.ReceiveSignDouble |= 1u << i;
+                    foreach (KeyValuePair<int, int> item in SignReward(row)) { Add(items, item.Key, item.Value); }
+                }
+            }
+            if (items.Count == 0) { ret = 4; }
+        }
+        else
+        {
+            int vipRetro = ServerTables.Get<CData_Vip>().GetValue_ByVipLv(a.VipLevel).m_Retroactive;
+            if (signType == 0 && act.IsSign != 0) { ret = 1; }
+            else if (signType == 2 && act.IsSign == 0) { ret = 4; }
+            else if (act.SignCount >= days) { ret = 2; }
+            else if (signType == 2 && act.SignCount >= day.Day) { ret = 5; }
+            else if (signType == 2 && act.RetroactiveSignCount >= vipRetro) { ret = 6; }
+            else
+            {
+                act.SignCount++;
+                if (signType == 0) { act.IsSign = 1; }
+                else { act.RetroactiveSignCount++; }
+                CData_MonthReward_Element row = table.GetValue_ByTypeAndDays(type, act.SignCount);
+                int times = row.m_VipLimit != 0 && a.VipLevel >= row.m_VipLimit ? 2 : 1;
+                if (times == 2) { act.ReceiveSignDouble |= 1u << (act.SignCount - 1); }
+                foreach (KeyValuePair<int, int> item in SignReward(row)) { Add(items, item.Key, item.Value * times); }
+            }
+        }
+        if (ret == 0)
+        {
+            AddItems(s, items);
+            s.Server.Log("sign-in (type " + signType + "): day " + act.SignCount + " of the month, " + Describe(items));
+        }
+        else
+        {
+            s.Server.Log("sign-in (type " + signType + ") refused: " + ret);
+        }
+        Packet p = new Packet();
+        p.PutByte(ret);
+        p.PutByte(signType);
+        p.PutByte(act.SignCount);
+        p.PutByte(act.IsSign);
+        p.PutByte(act.RetroactiveSignCount);
+        p.PutUInt(act.ReceiveSignDouble);
+        s.Send(MessageKind.ID_S2C_SIGN_RET, p);
+    }
+
+    // ---------------------------------------------------------------- the seven-day act
+
+    /// <summary>The account's day, 1 on the day it was made (the client's m_iCreateDayNum).</summary>
+    public static int CreateDay(Account a)
+    {
+        DateTime created = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(a.CreateTime).ToLocalTime();
+        return (int)(GameDay(DateTime.Now) - GameDay(created)).TotalDays + 1;
+    }
+
+    static Dictionary<int, int> Pairs(params int[][] pairs)
+    {
+        Dictionary<int, int> items = new Dictionary<int, int>();
+        foreach (int[] pair in pairs)
+        {
+            if (pair != null && pair.Length >= 2) { Add(items, pair[0], pair[1]); }
+        }
+        return items;
+    }
+
+    /// <summary>1181: a day's free gift (0), recharge reward (1), half-price buy (2) or achievement step (3) -> 5097.</summary>
+    static void SevenDay(Session s, Packet body)
+    {
+        Account a = s.Account;
+        byte day = body.GetByte();
+        byte kind = body.GetByte();
+        byte achieveType = body.GetByte();
+        Refresh(a);
+        ActivityRecord act = a.Activity;
+        CData_SevenDayCfg_Element cfg = ServerTables.Get<CData_SevenDayCfg>().GetValue_ByDay(day + 1);
+        byte ret = 0;
+        Dictionary<int, int> items = new Dictionary<int, int>();
+        int cost = 0;
+        if (day >= 7 || cfg.GetError() || day + 1 > CreateDay(a)) { ret = 1; }
+        else if (kind <= 2 && (act.SevenDay[day] & (1 << kind)) != 0) { ret = 2; }
+        else if (kind == 0)
+        {
+            items = Pairs(new[] { Diamond, cfg.m_FreeRewardDiamond }, cfg.m_FreeReward1, cfg.m_FreeReward2);
+        }
+        else if (kind == 1)
+        {
+            if (a.TotalCash < cfg.m_RechargeRewardCon) { ret = 3; }
+            items = Pairs(cfg.m_RechargeReward1, cfg.m_RechargeReward2, cfg.m_RechargeReward3);
+        }
+        else if (kind == 2)
+        {
+            cost = cfg.m_HalfBuyPrice;
+            if (a.Diamond < cost) { ret = 4; }
+            items = Pairs(cfg.m_HalfBuy);
+        }
+        else if (kind == 3)
+        {
+            byte[] track = achieveType % 2 != 0 ? act.SevenDayTrack1 : act.SevenDayTrack2;
+            CData_SevenDayAchievement_Element step = ServerTables.Get<CData_SevenDayAchievement>().GetValue_ByTypeAndIndex(achieveType, track[day] + 1);
+            if (step.GetError() || achieveType < day * 2 + 1 || achieveType > day * 2 + 2) { ret = 1; }
+            else
+            {
+                track[day]++;
+                items = step.m_RewardDiamond != 0 ? Pairs(new[] { Diamond, step.m_RewardDiamond }) : Pairs(new[] { step.m_RewardItem, step.m_RewardItemNum });
+            }
+        }
+        else { ret = 1; }
+        if (ret == 0)
+        {
+            if (kind <= 2) { act.SevenDay[day] |= (byte)(1 << kind); }
+            if (cost > 0) { AddMoney(s, Diamond, -cost); }
+            AddItems(s, items);
+            s.Server.Log("seven-day act day " + (day + 1) + " reward " + kind + ": " + Describe(items));
+        }
+        else
+        {
+            s.Server.Log("seven-day act day " + (day + 1) + " reward " + kind + " refused: " + ret);
+        }
+        Packet p = new Packet();
+        p.PutByte(ret);
+        s.Send(MessageKind.ID_S2C_RES_SENVEN_DAY, p);
+    }
+
+    // ---------------------------------------------------------------- present codes
+
+    /// <summary>The codes the stand-in's file lists: code to the Present row it gives.</summary>
+    public static Dictionary<string, int> PresentCodes()
+    {
+        Dictionary<string, int> codes = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
+        if (!File.Exists(PresentCodeFile)) { return codes; }
+        foreach (string line in File.ReadAllLines(PresentCodeFile))
+        {
+            string[] cells = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            int present;
+            if (cells.Length >= 2 && !cells[0].StartsWith("#") && int.TryParse(cells[1], out present)) { codes[cells[0]] = present; }
+        }
+        return codes;
+    }
+
+    /// <summary>1174: a listed code gives its Present row once per account (0); used again: 3; unknown: 1.</summary>
+    static void CardVerify(Session s, Packet body)
+    {
+        Account a = s.Account;
+        string code = Session.ReadString(body).Trim();
+        int present;
+        byte ret;
+        if (!PresentCodes().TryGetValue(code, out present)) { ret = 1; }
+        else if (a.PresentCodesUsed.Contains(code)) { ret = 3; }
+        else
+        {
+            ret = 0;
+            a.PresentCodesUsed.Add(code);
+            Dictionary<int, int> items = PresentContents(present);
+            AddItems(s, items);
+            s.Server.Log("present code " + code + " gives " + Describe(items));
+        }
+        if (ret != 0) { s.Server.Log("present code " + code + " refused (" + (ret == 3 ? "used already" : "unknown") + ")"); }
+        Packet p = new Packet();
+        p.PutByte(ret);
+        s.Send(MessageKind.ID_S2C_RES_CARD_VERIFY, p);
+    }
+
+    // ---------------------------------------------------------------- recharge
+
+    /// <summary>One offer of billing's catalogue.</summary>
+    public sealed class Offer
+    {
+        public byte ChargeId;
+        public byte Type;
+        public byte Index;
+        public int Cents;
+        public int Diamonds;
+        public int Extra;
+        public byte DoubleFlag;
+        public uint VipExp;
+    }
+
+    /// <summary>Billing's catalogue, offers that have a RechargeText row (their name and icon) only.</summary>
+    public static List<Offer> Offers()
+    {
+        List<Offer> offers = new List<Offer>();
+        if (!File.Exists(BillingFile)) { return offers; }
+        foreach (string line in File.ReadAllLines(BillingFile))
+        {
+            string[] c = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            if (c.Length < 8 || c[0].StartsWith("#")) { continue; }
+            Offer o = new Offer();
+            o.ChargeId = byte.Parse(c[0]);
+            o.Type = byte.Parse(c[1]);
+            o.Index = byte.Parse(c[2]);
+            o.Cents = int.Parse(c[3]);
+            o.Diamonds = int.Parse(c[4]);
+            o.Extra = int.Parse(c[5]);
+            o.DoubleFlag = byte.Parse(c[6]);
+            o.VipExp = uint.Parse(c[7]);
+            if (!ServerTables.Get<CData_RechargeText>().GetValue_ByTypeAndChargeID(o.Type, o.ChargeId).GetError()) { offers.Add(o); }
+        }
+        return offers;
+    }
+
+    static Offer FindOffer(byte chargeId)
+    {
+        foreach (Offer o in Offers())
+        {
+            if (o.ChargeId == chargeId) { return o; }
+        }
+        return null;
+    }
+
+    /// <summary>The store's product id of a charge (RechargeConduit, any channel).</summary>
+    static string ProductId(byte chargeId)
+    {
+        foreach (Dictionary<int, CData_RechargeConduit_Element> channel in ServerTables.Get<CData_RechargeConduit>().GetAll().Values)
+        {
+            CData_RechargeConduit_Element row;
+            if (channel.TryGetValue(chargeId, out row)) { return row.m_productId; }
+        }
+        return string.Empty;
+    }
+
+    static void ChargeList(Session s, Packet body)
+    {
+        Account a = s.Account;
+        List<Offer> offers = Offers();
+        Packet p = new Packet();
+        p.PutByte(0);
+        p.PutByte((byte)offers.Count);
+        foreach (Offer o in offers)
+        {
+            p.PutByte(o.ChargeId);
+            p.PutByte(o.Type);
+            p.PutByte(o.Index);
+            p.PutUInt(0);           // start and end dates: always on
+            p.PutUInt(0);
+            p.PutInt(o.Cents);
+            p.PutInt(o.Diamonds);
+            p.PutInt(o.Extra);
+            p.PutByte(o.DoubleFlag);
+            p.PutByte(0);           // recommended
+            p.PutByte(0);           // level needed
+            p.PutByte((byte)CountCredited(a, o.ChargeId));
+            p.PutUInt(o.VipExp);
+            p.PutUInt(0);           // points
+            p.PutUInt(0);           // first-charge item and count
+            p.PutUInt(0);
+            p.PutByte(0);           // items
+        }
+        s.Send(MessageKind.ID_S2C_RES_GET_CHARGELIST, p);
+    }
+
+    static int CountCredited(Account a, byte chargeId)
+    {
+        int n = 0;
+        foreach (RechargeOrder o in a.Orders.Values)
+        {
+            if (o.ChargeId == chargeId && o.Credited) { n++; }
+        }
+        return n;
+    }
+
+    /// <summary>1175: a new unpaid order for a catalogue offer -> 5089 (its id, price and the store's product id).</summary>
+    static void GetOrder(Session s, Packet body)
+    {
+        Account a = s.Account;
+        byte chargeId = body.GetByte();
+        Offer offer = FindOffer(chargeId);
+        Packet p = new Packet();
+        if (offer == null)
+        {
+            s.Server.Log("order refused: no charge " + chargeId);
+            p.PutByte(1);
+            p.PutByte(chargeId);
+            p.PutULong(0);
+            p.PutInt(0);
+            p.PutBytes(new byte[50]);
+            s.Send(MessageKind.ID_S2C_RES_GET_ORDER, p);
+            return;
+        }
+        RechargeOrder order = new RechargeOrder();
+        order.Id = (ulong)Interlocked.Increment(ref s_lastOrder);
+        order.ChargeId = chargeId;
+        order.Cash = offer.Cents;
+        order.ProductId = ProductId(chargeId);
+        a.Orders[order.Id] = order;
+        s.Server.Log("order " + order.Id + ": charge " + chargeId + " (" + order.ProductId + ") for " + offer.Cents + " cents, unpaid");
+        byte[] commodity = new byte[50];
+        byte[] product = Encoding.UTF8.GetBytes(order.ProductId ?? string.Empty);
+        Array.Copy(product, commodity, Math.Min(product.Length, commodity.Length));
+        p.PutByte(0);
+        p.PutByte(chargeId);
+        p.PutULong(order.Id);
+        p.PutInt(offer.Cents);
+        p.PutBytes(commodity);
+        s.Send(MessageKind.ID_S2C_RES_GET_ORDER, p);
+    }
+
+    /// <summary>
+    /// 1010: the store's receipt (the order id) is checked with billing: an order billing has not seen paid
+    /// is refused (5219 1) and nothing is credited; a paid one is credited once (diamonds, VIP exp, total cash).
+    /// </summary>
+    static void VerifyReceipt(Session s, Packet body)
+    {
+        Account a = s.Account;
+        string package = Session.ReadString(body);
+        string productId = Session.ReadString(body);
+        body.GetByte();
+        string receipt = Session.ReadString(body);
+        Session.ReadString(body);
+        ulong orderId;
+        RechargeOrder order = null;
+        if (ulong.TryParse(receipt, out orderId)) { a.Orders.TryGetValue(orderId, out order); }
+        byte ret = 0;
+        if (order == null) { ret = 2; }
+        else if (!order.Paid) { ret = 1; }
+        else if (order.Credited) { ret = 3; }
+        if (ret != 0)
+        {
+            s.Server.Log("receipt " + receipt + " (" + productId + "): " + (ret == 1 ? "billing says unpaid, nothing credited" : ret == 3 ? "credited already" : "no such order"));
+        }
+        else
+        {
+            order.Credited = true;
+            Offer offer = FindOffer(order.ChargeId);
+            int diamonds = offer.Diamonds + offer.Extra;
+            a.TotalCash += (uint)offer.Cents;
+            a.TodayCash += diamonds;
+            a.VipExp += (int)offer.VipExp;
+            CData_Vip vip = ServerTables.Get<CData_Vip>();
+            while (!vip.GetValue_ByVipLv(a.VipLevel + 1).GetError() && a.VipExp >= vip.GetValue_ByVipLv(a.VipLevel + 1).m_RechargeValue) { a.VipLevel++; }
+            AddMoney(s, Diamond, diamonds);
+            Packet total = new Packet();
+            total.PutUInt(a.TotalCash);
+            total.PutUInt((uint)a.TodayCash);
+            s.Send(MessageKind.ID_S2C_NOTIFY_TOTALADD_CHANGE, total);
+            s.Server.Log("receipt " + receipt + " paid: " + diamonds + " diamonds credited");
+        }
+        Packet p = new Packet();
+        p.PutByte(ret);
+        s.Send(MessageKind.ID_S2C_RES_VERIFY_RECEIPT, p);
+    }
+
+    static void AllChargeNum(Session s, Packet body)
+    {
+        Packet p = new Packet();
+        p.PutUInt(s.Account.TotalCash);
+        s.Send(MessageKind.ID_S2C_RES_ALLCHARGENUM, p);
+    }
+
+    // ---------------------------------------------------------------- holidays, activity shops, share
+
+    /// <summary>1231: the holiday info (5151) and, as its lock waits for, the reward flags (5150); no holiday money or flags yet.</summary>
+    static void Holiday(Session s, Packet body)
+    {
+        Packet info = new Packet();
+        info.PutInt(0);
+        info.PutInt(0);
+        info.PutByte(0);
+        info.PutUInt(0);
+        info.PutUInt(0);
+        info.PutUInt(0);
+        info.PutUShort(0);
+        s.Send(MessageKind.ID_S2C_RES_GET_HOLIDAY, info);
+        Packet flags = new Packet();
+        flags.PutByte(0);
+        flags.PutUInt(0);
+        flags.PutUShort(0);
+        s.Send(MessageKind.ID_S2C_RES_GET_HOLIDAY_REWARD, flags);
+    }
+
+    /// <summary>1197: the activity shops open now (ShopActiveOpenTime rows), with nothing bought in them.</summary>
+    static void ActShopInfo(Session s, Packet body)
+    {
+        byte shopId = body.GetByte();
+        List<CData_ShopActiveOpenTime_Element> shops = new List<CData_ShopActiveOpenTime_Element>();
+        foreach (CData_ShopActiveOpenTime_Element shop in ServerTables.Get<CData_ShopActiveOpenTime>().GetAll().Values)
+        {
+            if (shopId == 0 || shop.m_ShopType == shopId) { shops.Add(shop); }
+        }
+        Packet p = new Packet();
+        p.PutByte((byte)shops.Count);
+        foreach (CData_ShopActiveOpenTime_Element shop in shops)
+        {
+            p.PutByte((byte)shop.m_ShopType);
+            int goods = ServerTables.Get<CData_ShopActiveItem>().GetValue_ByShopType(shop.m_ShopType).Count;
+            p.PutByte((byte)goods);
+            for (int i = 0; i < goods; i++) { p.PutUShort(0); }
+        }
+        s.Send(MessageKind.ID_S2C_RES_ACT_SHOP_INFO, p);
+    }
+
+    /// <summary>1298: type 3 asks the share flags; 1 and 2 are shares made (their bit set).</summary>
+    static void Share(Session s, Packet body)
+    {
+        Account a = s.Account;
+        byte type = body.GetByte();
+        if (type == 1 || type == 2) { a.ShareFlag |= (byte)(1 << (type - 1)); }
+        Packet p = new Packet();
+        p.PutByte(0);
+        p.PutByte(type);
+        p.PutByte(a.ShareFlag);
+        s.Send(MessageKind.ID_S2C_RES_SHARE, p);
     }
 }
