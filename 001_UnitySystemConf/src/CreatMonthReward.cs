@@ -132,7 +132,7 @@ class CreatMonthReward : UIBasePanel
                 temgo.name = i.ToString();
                 GameObject temobj = temgo.transform.FindChild("m_TodayItem").gameObject;
                 temobj.SetActive(false);
-                temgo.transform.parent = GameObject.Find("UIGrid").transform;
+                temgo.transform.parent = m_monthReward.m_Panel.transform.FindChild("UIGrid");
                 temgo.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
                 // Lays the cells out five per row, 155 apart horizontally and 171 apart
                 // vertically. For example, day 7 has index 6, which gives column 1 and row 1, so

@@ -103,6 +103,8 @@ public static class Login
         Account account = session.Account;
         account.Sign = Guid.NewGuid().ToString("N");
         session.Server.Log("login: " + account.Key + " enters as " + account.Name + " (gold " + account.Gold + ", diamonds " + account.Diamond + ", stamina " + account.Stamina + ")");
+        Tasks.Refresh(account);
+        Tasks.FillAchievements(account);
         session.Send(MessageKind.ID_S2C_RESPONSELOGIN, LoginData(account, 0));
         Packet sign = new Packet();
         sign.PutStringNoZeroEnd(account.Sign);
@@ -229,7 +231,7 @@ public static class Login
         p.PutUShort((ushort)a.Achievements.Count);
         foreach (KeyValuePair<byte, AchievementRecord> achievement in a.Achievements)
         {
-            p.PutByte(achievement.Key);
+            p.PutByte(achievement.Value.Index);
             p.PutByte(achievement.Value.Received);
             p.PutInt(achievement.Value.Value);
         }
@@ -364,26 +366,21 @@ public static class Login
     {
         server.On(MessageKind.ID_C2S_REQ_ELITE_FLAG, EliteFlags);
         server.On(MessageKind.ID_C2S_REQ_PET_INFO, PetInfo);
-        server.On(MessageKind.ID_C2S_GETACTIVITYDATA_REQ, ActivityData);
         server.On(MessageKind.ID_C2S_REQ_PVP_INFO, PvpInfo);
         server.On(MessageKind.ID_C2S_REQ_GROUP_BATTLE_INFO, GroupBattleInfo);
-        server.On(MessageKind.ID_C2S_REQ_GET_HOLIDAY, HolidayInfo);
         server.On(MessageKind.ID_C2S_REQ_GET_GROUP_MONEY, GroupMoney);
         server.On(MessageKind.ID_C2S_REQ_DRAWINFO, DrawInfo);
         server.On(MessageKind.ID_C2S_REQ_HUNTER_INFO, HunterInfo);
         server.On(MessageKind.ID_C2S_REQ_EQUIP_MONEYS, EquipMoneys);
         server.On(MessageKind.ID_C2S_REQ_WORLD_RAND, WorldRand);
-        server.On(MessageKind.ID_C2S_REQ_GET_CHARGELIST, ChargeList);
         server.On(MessageKind.ID_C2S_REQ_OPEN_FUNCTION_INFO, OpenFunctionInfo);
         server.On(MessageKind.ID_C2S_REQ_NOMANLAND_INFO, NomanlandInfo);
         server.On(MessageKind.ID_C2S_REQ_GET_RANK_MATCH_NUM, RankMatchNum);
-        server.On(MessageKind.ID_C2S_REQ_SHARE, Share);
         server.On(MessageKind.ID_C2S_REQ_FRIENDS_LIST, FriendsList);
         server.On(MessageKind.ID_C2S_REQ_RECOM_NEW_FRIENDS, RecommendedFriends);
         server.On(MessageKind.ID_C2S_REQ_ADD_FRIENDS_LIST, FriendRequests);
         server.On(MessageKind.ID_C2S_GetPVP, PvpRank);
         server.On(MessageKind.ID_C2S_REQ_MAELSTROM_INFO, MaelstromInfo);
-        server.On(MessageKind.ID_C2S_REQ_ACT_SHOP_INFO, ActShopInfo);
         server.On(MessageKind.ID_C2S_REQ_GET_TERRITORY_INFO, TerritoryInfo);
     }
 
@@ -430,59 +427,6 @@ public static class Login
         WelcomeNotice(session);
     }
 
-    // 1123 -> 5039: the daily counters (ActivityWrap.UnSerialize).
-    static void ActivityData(Session session, Packet body)
-    {
-        Account a = session.Account;
-        if (a == null) { return; }
-        DailyRecord d = a.Daily;
-        Packet p = new Packet();
-        p.PutByte(d.HandGoldCount);
-        p.PutByte(d.DragonLairCount);
-        p.PutByte(d.SignCount);
-        p.PutByte(d.IsSign);
-        p.PutByte(d.RetroactiveSignCount);
-        p.PutUInt(d.ReceiveSignDouble);
-        p.PutByte(d.BuyFatigueCount);
-        p.PutByte(d.BuyResEctypeCount);
-        p.PutByte(d.BuyPvpCount);
-        p.PutByte(d.BuyPvpCdCount);
-        p.PutBytes(d.Everyday);
-        p.PutBytes(d.Everyweek);
-        p.PutByte(d.EveryMonth);
-        p.PutBytes(d.Forever);
-        foreach (ushort flag in d.BusActFlags) { p.PutUShort(flag); }
-        for (int i = 0; i < 7; i++)
-        {
-            p.PutByte(d.SevenDay[i]);
-            p.PutByte(d.AchievementIndex1[i]);
-            p.PutByte(d.AchievementIndex2[i]);
-        }
-        p.PutByte(d.TaskActivityAwardFlag);
-        p.PutByte(d.CompleteTaskCount);
-        p.PutByte(d.ReceiveFatigueFlag);
-        p.PutUShort((ushort)d.DarkHunts.Count);
-        foreach (KeyValuePair<uint, byte> hunt in d.DarkHunts)
-        {
-            p.PutByte(hunt.Value);
-            p.PutUInt(hunt.Key);
-        }
-        p.PutInt(d.AddGold);
-        p.PutInt(d.MinusGold);
-        p.PutInt(d.MinusFatigue);
-        p.PutByte(d.HistoryMaxProgress);
-        p.PutByte(d.NowProgress);
-        p.PutByte(d.YesterdayProgress);
-        p.PutByte(d.IsBuyYesterdayCrusadeReward);
-        p.PutByte(d.CrusadeRestartNum);
-        p.PutUShort((ushort)d.HurtBlood.Count);
-        foreach (uint hp in d.HurtBlood) { p.PutUInt(hp); }
-        p.PutByte(d.CrusadeEctypeAwardFlag);
-        p.PutByte(d.GiveKudoCount);
-        p.PutByte(d.ActShootTimes);
-        session.Send(MessageKind.ID_S2C_GETACTIVITYDATA_RET, p);
-    }
-
     // 1179 -> 5095: the client reads no field (S2CMsgResPvpInfo); it restarts its arena-point timer.
     static void PvpInfo(Session session, Packet body)
     {
@@ -503,22 +447,6 @@ public static class Login
         p.PutByte(a.UnionPvpBattles);
         p.PutByte(a.UnionPvpBattlesBought);
         session.Send(MessageKind.ID_S2C_RES_GROUP_BATTLE_INFO, p);
-    }
-
-    // 1231 -> 5151: i32 money 1, i32 money 2, u8 flag 1, u32 flag 2, u32 flag 3, u32 cash, u16 cash flag (CSMsgResponseGetHoliday).
-    static void HolidayInfo(Session session, Packet body)
-    {
-        Account a = session.Account;
-        if (a == null) { return; }
-        Packet p = new Packet();
-        p.PutInt(a.HolidayMoney1);
-        p.PutInt(a.HolidayMoney2);
-        p.PutByte(a.HolidayFlag1);
-        p.PutUInt(a.HolidayFlag2);
-        p.PutUInt(a.HolidayFlag3);
-        p.PutUInt(a.HolidayCash);
-        p.PutUShort(a.HolidayCashFlag);
-        session.Send(MessageKind.ID_S2C_RES_GET_HOLIDAY, p);
     }
 
     // 1236 -> 5146: u32 union money (CSMsgResponseGetGroupMoney).
@@ -585,12 +513,6 @@ public static class Login
         session.Send(MessageKind.ID_S2C_RES_WORLD_RAND, p);
     }
 
-    // 1011 -> 5220: u8 result, u8 n charges (CCSMsgResGetChargeList): the account's charges; billing answers unpaid, so none.
-    static void ChargeList(Session session, Packet body)
-    {
-        session.Send(MessageKind.ID_S2C_RES_GET_CHARGELIST, Bytes(0, 0));
-    }
-
     // 1270 -> 5188: u8 notify (0 a reply), u16 n x u16 opened function ids (CCSMsgResOpenFunctionInfo).
     static void OpenFunctionInfo(Session session, Packet body)
     {
@@ -636,15 +558,6 @@ public static class Login
         session.Send(MessageKind.ID_S2C_RES_GET_RANK_MATCH_NUM, p);
     }
 
-    // 1298 (u8 type) -> 5217: u8 result, u8 type, u8 share flag (CSMsgResponseShare).
-    static void Share(Session session, Packet body)
-    {
-        Account a = session.Account;
-        if (a == null) { return; }
-        byte type = body.GetByte();
-        session.Send(MessageKind.ID_S2C_RES_SHARE, Bytes(0, type, a.ShareFlag));
-    }
-
     // 1330 -> 5330, 1331 -> 5331, 1333 -> 5333: u16 n x a friend (CCSMsgResFriendsList ...): the record's friends, none yet.
     static void FriendsList(Session session, Packet body)
     {
@@ -685,12 +598,6 @@ public static class Login
         session.Send(MessageKind.ID_S2C_RES_MAELSTROM_INFO, p);
     }
 
-    // 1197 (u8 shop, 0 all) -> 5112: u8 n shops x {u8 shop, u8 n x u16 bought} (CCSMsgResponseActShopInfo): none bought yet.
-    static void ActShopInfo(Session session, Packet body)
-    {
-        session.Send(MessageKind.ID_S2C_RES_ACT_SHOP_INFO, Bytes(0));
-    }
-
     // 1210 -> 5125: u8 n territories x TerritoryInfo (CCSMsgResponseGetTerritoryInfo): none patrolled yet.
     static void TerritoryInfo(Session session, Packet body)
     {
@@ -710,7 +617,6 @@ public sealed partial class Account
     public byte[] EliteFlags = new byte[18];
     public byte PetInUse;
     public readonly List<PetRecord> Pets = new List<PetRecord>();
-    public readonly DailyRecord Daily = new DailyRecord();
     public byte[] UnionPvpDefence = new byte[18];
     public byte UnionPvpGunId;
     public byte UnionPvpPetId;
@@ -719,13 +625,6 @@ public sealed partial class Account
     public byte UnionPvpBattles;
     public byte UnionPvpBattlesBought;
     public uint UnionMoney;
-    public int HolidayMoney1;
-    public int HolidayMoney2;
-    public byte HolidayFlag1;
-    public uint HolidayFlag2;
-    public uint HolidayFlag3;
-    public uint HolidayCash;
-    public ushort HolidayCashFlag;
     public byte DrawNormalFreeCount;
     public uint DrawNormalFreeLastTime;
     public uint DrawGoldFreeLastTime;
@@ -748,7 +647,6 @@ public sealed partial class Account
     public uint RankMatchNum;
     public bool RankMatchAsked;
     public byte RankMatchRank;
-    public byte ShareFlag;
     public byte MaelstromWorldsPassed;
     public byte MaelstromPassesToday;
     public byte MaelstromBoughtToday;
@@ -761,45 +659,4 @@ public sealed class PetRecord
     public byte Id;
     public byte Level;
     public uint Exp;
-}
-
-/// <summary>The day's counters of 5039 (ActivityWrap), in its order.</summary>
-public sealed class DailyRecord
-{
-    public byte HandGoldCount;
-    public byte DragonLairCount;
-    public byte SignCount;
-    public byte IsSign;
-    public byte RetroactiveSignCount;
-    public uint ReceiveSignDouble;
-    public byte BuyFatigueCount;
-    public byte BuyResEctypeCount;
-    public byte BuyPvpCount;
-    public byte BuyPvpCdCount;
-    public byte[] Everyday = new byte[4];
-    public byte[] Everyweek = new byte[2];
-    public byte EveryMonth;
-    public byte[] Forever = new byte[6];
-    /// <summary>eBusActFlag.EBA_MAX flags.</summary>
-    public ushort[] BusActFlags = new ushort[20];
-    public byte[] SevenDay = new byte[7];
-    public byte[] AchievementIndex1 = new byte[7];
-    public byte[] AchievementIndex2 = new byte[7];
-    public byte TaskActivityAwardFlag;
-    public byte CompleteTaskCount;
-    public byte ReceiveFatigueFlag;
-    /// <summary>Dark hunt ectype id to its flag.</summary>
-    public readonly SortedDictionary<uint, byte> DarkHunts = new SortedDictionary<uint, byte>();
-    public int AddGold;
-    public int MinusGold;
-    public int MinusFatigue;
-    public byte HistoryMaxProgress;
-    public byte NowProgress;
-    public byte YesterdayProgress;
-    public byte IsBuyYesterdayCrusadeReward;
-    public byte CrusadeRestartNum;
-    public readonly List<uint> HurtBlood = new List<uint>();
-    public byte CrusadeEctypeAwardFlag;
-    public byte GiveKudoCount;
-    public byte ActShootTimes;
 }

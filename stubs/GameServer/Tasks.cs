@@ -11,23 +11,30 @@ using System.Threading;
 public sealed partial class Account
 {
     /// <summary>The day and month counters and flags that 5039 carries (ActivityWrap's order).</summary>
-    public readonly ActivityRecord Activity = new ActivityRecord();
+    public readonly DailyRecord Daily = new DailyRecord();
+    /// <summary>The game day Daily belongs to (Tasks.Refresh turns it over).</summary>
+    public DateTime DailyDay = DateTime.MinValue;
     /// <summary>Story tasks (no daily ones) claimed, which are not given again.</summary>
     public readonly HashSet<int> TasksClaimed = new HashSet<int>();
     /// <summary>Present codes this account has used.</summary>
     public readonly HashSet<string> PresentCodesUsed = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
     /// <summary>Recharge orders by order id.</summary>
     public readonly Dictionary<ulong, RechargeOrder> Orders = new Dictionary<ulong, RechargeOrder>();
-    /// <summary>Diamonds recharged today (the activity's m_iAddGold).</summary>
-    public int TodayCash;
-    /// <summary>The share flags (5217).</summary>
+    /// <summary>The share flags (5217): bit 0 a share to the first network, bit 1 to the second.</summary>
     public byte ShareFlag;
+    /// <summary>The holiday moneys and flags (5151).</summary>
+    public int HolidayMoney1;
+    public int HolidayMoney2;
+    public byte HolidayFlag1;
+    public uint HolidayFlag2;
+    public uint HolidayFlag3;
+    public uint HolidayCash;
+    public ushort HolidayCashFlag;
 }
 
-/// <summary>ActivityWrap's fields as the server keeps them; Day is the game day they belong to.</summary>
-public sealed class ActivityRecord
+/// <summary>The day's counters of 5039 (ActivityWrap), in its order.</summary>
+public sealed class DailyRecord
 {
-    public DateTime Day = DateTime.MinValue;
     public byte HandGoldCount;
     public byte DragonLairCount;
     public byte SignCount;
@@ -38,21 +45,30 @@ public sealed class ActivityRecord
     public byte BuyResEctypeCount;
     public byte BuyPvpCount;
     public byte BuyPvpCdCount;
-    public readonly byte[] Everyday = new byte[4];
-    public readonly byte[] Everyweek = new byte[2];
+    public byte[] Everyday = new byte[4];
+    public byte[] Everyweek = new byte[2];
     public byte EveryMonth;
-    public readonly byte[] Forever = new byte[6];
-    public readonly ushort[] BusActFlag = new ushort[20];
-    /// <summary>Per day of the seven-day act: bit 0 free gift, bit 1 recharge reward, bit 2 half-price buy.</summary>
-    public readonly byte[] SevenDay = new byte[7];
-    /// <summary>Per day of the seven-day act: the steps claimed of its two achievement tracks.</summary>
-    public readonly byte[] SevenDayTrack1 = new byte[7];
-    public readonly byte[] SevenDayTrack2 = new byte[7];
-    public int MinusGold;
-    public int MinusFatigue;
+    public byte[] Forever = new byte[6];
+    /// <summary>eBusActFlag.EBA_MAX flags.</summary>
+    public ushort[] BusActFlags = new ushort[20];
+    public byte[] SevenDay = new byte[7];
+    public byte[] AchievementIndex1 = new byte[7];
+    public byte[] AchievementIndex2 = new byte[7];
     public byte TaskActivityAwardFlag;
     public byte CompleteTaskCount;
     public byte ReceiveFatigueFlag;
+    /// <summary>Dark hunt ectype id to its flag.</summary>
+    public readonly SortedDictionary<uint, byte> DarkHunts = new SortedDictionary<uint, byte>();
+    public int AddGold;
+    public int MinusGold;
+    public int MinusFatigue;
+    public byte HistoryMaxProgress;
+    public byte NowProgress;
+    public byte YesterdayProgress;
+    public byte IsBuyYesterdayCrusadeReward;
+    public byte CrusadeRestartNum;
+    public readonly List<uint> HurtBlood = new List<uint>();
+    public byte CrusadeEctypeAwardFlag;
     public byte GiveKudoCount;
     public byte ActShootTimes;
 }
@@ -138,17 +154,17 @@ public static class Tasks
     public static void Refresh(Account a)
     {
         DateTime today = GameDay(DateTime.Now);
-        ActivityRecord act = a.Activity;
-        if (act.Day != today)
+        DailyRecord act = a.Daily;
+        if (a.DailyDay != today)
         {
-            if (act.Day.Year != today.Year || act.Day.Month != today.Month)
+            if (a.DailyDay.Year != today.Year || a.DailyDay.Month != today.Month)
             {
                 act.SignCount = 0;
                 act.RetroactiveSignCount = 0;
                 act.ReceiveSignDouble = 0;
                 act.EveryMonth = 0;
             }
-            act.Day = today;
+            a.DailyDay = today;
             act.IsSign = 0;
             act.HandGoldCount = 0;
             act.DragonLairCount = 0;
@@ -163,7 +179,7 @@ public static class Tasks
             act.CompleteTaskCount = 0;
             act.ReceiveFatigueFlag = 0;
             act.GiveKudoCount = 0;
-            a.TodayCash = 0;
+            act.AddGold = 0;
             foreach (CData_task_Element task in ServerTables.Get<CData_task>().GetAll().Values)
             {
                 if (task.m_TaskType == 1)
@@ -373,6 +389,23 @@ public static class Tasks
         s.Server.Log("player exp +" + exp + " -> " + a.Exp + ", level " + a.Level);
     }
 
+    /// <summary>VIP exp (5023 type 6); the VIP level follows the Vip table (the exp each level needs).</summary>
+    public static void AddVipExp(Session s, int exp)
+    {
+        if (exp <= 0) { return; }
+        Account a = s.Account;
+        int before = a.VipExp;
+        a.VipExp += exp;
+        CData_Vip vip = ServerTables.Get<CData_Vip>();
+        while (!vip.GetValue_ByVipLv(a.VipLevel + 1).GetError() && a.VipExp >= vip.GetValue_ByVipLv(a.VipLevel + 1).m_RechargeValue) { a.VipLevel++; }
+        Packet p = new Packet();
+        p.PutByte((byte)ChangeType.ChangeType_VipExp);
+        p.PutByte(a.MainHeroId);
+        p.PutUInt((uint)before);
+        p.PutInt(exp);
+        s.Send(MessageKind.ID_S2C_CHANGE_DATA, p);
+    }
+
     static string Describe(Dictionary<int, int> items)
     {
         StringBuilder sb = new StringBuilder();
@@ -386,50 +419,57 @@ public static class Tasks
 
     // ---------------------------------------------------------------- 1123 activity data
 
+    /// <summary>1123 -> 5039: the day's counters (ActivityWrap.UnSerialize), brought to today first.</summary>
     public static void SendActivity(Session s)
     {
         Account a = s.Account;
         if (a == null) { return; }
         Refresh(a);
-        ActivityRecord act = a.Activity;
+        DailyRecord d = a.Daily;
         Packet p = new Packet();
-        p.PutByte(act.HandGoldCount);
-        p.PutByte(act.DragonLairCount);
-        p.PutByte(act.SignCount);
-        p.PutByte(act.IsSign);
-        p.PutByte(act.RetroactiveSignCount);
-        p.PutUInt(act.ReceiveSignDouble);
-        p.PutByte(act.BuyFatigueCount);
-        p.PutByte(act.BuyResEctypeCount);
-        p.PutByte(act.BuyPvpCount);
-        p.PutByte(act.BuyPvpCdCount);
-        foreach (byte b in act.Everyday) { p.PutByte(b); }
-        foreach (byte b in act.Everyweek) { p.PutByte(b); }
-        p.PutByte(act.EveryMonth);
-        foreach (byte b in act.Forever) { p.PutByte(b); }
-        foreach (ushort flag in act.BusActFlag) { p.PutUShort(flag); }
-        for (int day = 0; day < 7; day++)
+        p.PutByte(d.HandGoldCount);
+        p.PutByte(d.DragonLairCount);
+        p.PutByte(d.SignCount);
+        p.PutByte(d.IsSign);
+        p.PutByte(d.RetroactiveSignCount);
+        p.PutUInt(d.ReceiveSignDouble);
+        p.PutByte(d.BuyFatigueCount);
+        p.PutByte(d.BuyResEctypeCount);
+        p.PutByte(d.BuyPvpCount);
+        p.PutByte(d.BuyPvpCdCount);
+        p.PutBytes(d.Everyday);
+        p.PutBytes(d.Everyweek);
+        p.PutByte(d.EveryMonth);
+        p.PutBytes(d.Forever);
+        foreach (ushort flag in d.BusActFlags) { p.PutUShort(flag); }
+        for (int i = 0; i < 7; i++)
         {
-            p.PutByte(act.SevenDay[day]);
-            p.PutByte(act.SevenDayTrack1[day]);
-            p.PutByte(act.SevenDayTrack2[day]);
+            p.PutByte(d.SevenDay[i]);
+            p.PutByte(d.AchievementIndex1[i]);
+            p.PutByte(d.AchievementIndex2[i]);
         }
-        p.PutByte(act.TaskActivityAwardFlag);
-        p.PutByte(act.CompleteTaskCount);
-        p.PutByte(act.ReceiveFatigueFlag);
-        p.PutUShort(0);                 // dark hunt entries
-        p.PutInt(a.TodayCash);
-        p.PutInt(act.MinusGold);
-        p.PutInt(act.MinusFatigue);
-        p.PutByte(0);                   // crusade: best, now and yesterday's progress
-        p.PutByte(0);
-        p.PutByte(0);
-        p.PutByte(0);                   // yesterday's crusade reward bought
-        p.PutByte(0);                   // crusade restarts
-        p.PutUShort(0);                 // crusade hurt blood
-        p.PutByte(0);                   // crusade ectype award flag
-        p.PutByte(act.GiveKudoCount);
-        p.PutByte(act.ActShootTimes);
+        p.PutByte(d.TaskActivityAwardFlag);
+        p.PutByte(d.CompleteTaskCount);
+        p.PutByte(d.ReceiveFatigueFlag);
+        p.PutUShort((ushort)d.DarkHunts.Count);
+        foreach (KeyValuePair<uint, byte> hunt in d.DarkHunts)
+        {
+            p.PutByte(hunt.Value);
+            p.PutUInt(hunt.Key);
+        }
+        p.PutInt(d.AddGold);
+        p.PutInt(d.MinusGold);
+        p.PutInt(d.MinusFatigue);
+        p.PutByte(d.HistoryMaxProgress);
+        p.PutByte(d.NowProgress);
+        p.PutByte(d.YesterdayProgress);
+        p.PutByte(d.IsBuyYesterdayCrusadeReward);
+        p.PutByte(d.CrusadeRestartNum);
+        p.PutUShort((ushort)d.HurtBlood.Count);
+        foreach (uint hp in d.HurtBlood) { p.PutUInt(hp); }
+        p.PutByte(d.CrusadeEctypeAwardFlag);
+        p.PutByte(d.GiveKudoCount);
+        p.PutByte(d.ActShootTimes);
         s.Send(MessageKind.ID_S2C_GETACTIVITYDATA_RET, p);
     }
 
@@ -469,7 +509,7 @@ public static class Tasks
             AddPlayerExp(s, task.m_TaskRewardExp);
             if (task.m_TaskType == 1)
             {
-                a.Activity.CompleteTaskCount++;
+                a.Daily.CompleteTaskCount++;
                 Progress(a, FinishDayTask, 1);
             }
             s.Server.Log("task " + taskId + " claimed: " + Describe(items) + (task.m_TaskRewardExp > 0 ? ", exp " + task.m_TaskRewardExp : string.Empty));
@@ -489,15 +529,15 @@ public static class Tasks
         int weekDay = (int)DateTime.Now.DayOfWeek;
         if (weekDay == 0 || box < 4) { weekDay = box < 4 ? 0 : 7; }
         CData_DailyTask_Element row = ServerTables.Get<CData_DailyTask>().GetValue_ByWeekNeedAndNums(weekDay, box);
-        bool taken = box < 8 && (a.Activity.TaskActivityAwardFlag & (1 << box)) != 0;
-        if (row.GetError() || taken || a.Activity.CompleteTaskCount < row.m_Schedule)
+        bool taken = box < 8 && (a.Daily.TaskActivityAwardFlag & (1 << box)) != 0;
+        if (row.GetError() || taken || a.Daily.CompleteTaskCount < row.m_Schedule)
         {
             // The reply is only the box id, which the client marks taken: a refusal is told with 5028 instead.
             s.Server.Log("daily box " + box + " refused (" + (row.GetError() ? "no such box" : taken ? "already taken" : "needs " + row.m_Schedule + " tasks") + ")");
             SendShowMsg(s, 0);
             return;
         }
-        a.Activity.TaskActivityAwardFlag |= (byte)(1 << box);
+        a.Daily.TaskActivityAwardFlag |= (byte)(1 << box);
         Dictionary<int, int> items = PresentContents(row.m_ItemId);
         AddItems(s, items);
         s.Server.Log("daily box " + box + " taken: " + Describe(items));
@@ -582,13 +622,13 @@ public static class Tasks
         List<CData_GetGold_Element> draws = new List<CData_GetGold_Element>();
         for (int i = 0; i < turns && rows > 0; i++)
         {
-            CData_GetGold_Element row = table.GetValue_ByTime((a.Activity.HandGoldCount + i) % rows + 1);
+            CData_GetGold_Element row = table.GetValue_ByTime((a.Daily.HandGoldCount + i) % rows + 1);
             cost += row.m_NeedDiamonds;
             draws.Add(row);
         }
         byte ret = 0;
         if (rows == 0) { ret = 2; }
-        else if (a.Activity.HandGoldCount + turns > times) { ret = 2; }
+        else if (a.Daily.HandGoldCount + turns > times) { ret = 2; }
         else if (a.Diamond < cost) { ret = 1; }
         Packet p = new Packet();
         if (ret != 0)
@@ -609,11 +649,11 @@ public static class Tasks
             multiple = DrawMultiple(row, random);
             gold += random.Next(row.m_GetGoldMin, Math.Max(row.m_GetGoldMin, row.m_GetGoldMax) + 1) * multiple;
         }
-        a.Activity.HandGoldCount += (byte)turns;
+        a.Daily.HandGoldCount += (byte)turns;
         AddMoney(s, Diamond, -cost);
         AddMoney(s, GoldId, gold);
-        Progress(a, GetGold, a.Activity.HandGoldCount, false);
-        s.Server.Log("gold hand: " + cost + " diamonds for " + gold + " gold (x" + multiple + "), turn " + a.Activity.HandGoldCount);
+        Progress(a, GetGold, a.Daily.HandGoldCount, false);
+        s.Server.Log("gold hand: " + cost + " diamonds for " + gold + " gold (x" + multiple + "), turn " + a.Daily.HandGoldCount);
         p.PutByte(0);
         p.PutByte(useType);
         p.PutByte((byte)multiple);
@@ -658,8 +698,8 @@ public static class Tasks
     {
         Account a = s.Account;
         Refresh(a);
-        ActivityRecord act = a.Activity;
-        DateTime day = act.Day;
+        DailyRecord act = a.Daily;
+        DateTime day = a.DailyDay;
         CData_MonthReward table = ServerTables.Get<CData_MonthReward>();
         int type = MonthType(day);
         int days = table.GetValue_ByType(type).Count;
@@ -743,7 +783,7 @@ public static class Tasks
         byte kind = body.GetByte();
         byte achieveType = body.GetByte();
         Refresh(a);
-        ActivityRecord act = a.Activity;
+        DailyRecord act = a.Daily;
         CData_SevenDayCfg_Element cfg = ServerTables.Get<CData_SevenDayCfg>().GetValue_ByDay(day + 1);
         byte ret = 0;
         Dictionary<int, int> items = new Dictionary<int, int>();
@@ -767,7 +807,7 @@ public static class Tasks
         }
         else if (kind == 3)
         {
-            byte[] track = achieveType % 2 != 0 ? act.SevenDayTrack1 : act.SevenDayTrack2;
+            byte[] track = achieveType % 2 != 0 ? act.AchievementIndex1 : act.AchievementIndex2;
             CData_SevenDayAchievement_Element step = ServerTables.Get<CData_SevenDayAchievement>().GetValue_ByTypeAndIndex(achieveType, track[day] + 1);
             if (step.GetError() || achieveType < day * 2 + 1 || achieveType > day * 2 + 2) { ret = 1; }
             else
@@ -995,14 +1035,12 @@ public static class Tasks
             Offer offer = FindOffer(order.ChargeId);
             int diamonds = offer.Diamonds + offer.Extra;
             a.TotalCash += (uint)offer.Cents;
-            a.TodayCash += diamonds;
-            a.VipExp += (int)offer.VipExp;
-            CData_Vip vip = ServerTables.Get<CData_Vip>();
-            while (!vip.GetValue_ByVipLv(a.VipLevel + 1).GetError() && a.VipExp >= vip.GetValue_ByVipLv(a.VipLevel + 1).m_RechargeValue) { a.VipLevel++; }
+            a.Daily.AddGold += diamonds;
             AddMoney(s, Diamond, diamonds);
+            AddVipExp(s, (int)offer.VipExp);
             Packet total = new Packet();
             total.PutUInt(a.TotalCash);
-            total.PutUInt((uint)a.TodayCash);
+            total.PutUInt((uint)a.Daily.AddGold);
             s.Send(MessageKind.ID_S2C_NOTIFY_TOTALADD_CHANGE, total);
             s.Server.Log("receipt " + receipt + " paid: " + diamonds + " diamonds credited");
         }
@@ -1020,22 +1058,23 @@ public static class Tasks
 
     // ---------------------------------------------------------------- holidays, activity shops, share
 
-    /// <summary>1231: the holiday info (5151) and, as its lock waits for, the reward flags (5150); no holiday money or flags yet.</summary>
+    /// <summary>1231: the holiday info (5151) and, as its lock waits for, the reward flags (5150), from the record.</summary>
     static void Holiday(Session s, Packet body)
     {
+        Account a = s.Account;
         Packet info = new Packet();
-        info.PutInt(0);
-        info.PutInt(0);
-        info.PutByte(0);
-        info.PutUInt(0);
-        info.PutUInt(0);
-        info.PutUInt(0);
-        info.PutUShort(0);
+        info.PutInt(a.HolidayMoney1);
+        info.PutInt(a.HolidayMoney2);
+        info.PutByte(a.HolidayFlag1);
+        info.PutUInt(a.HolidayFlag2);
+        info.PutUInt(a.HolidayFlag3);
+        info.PutUInt(a.HolidayCash);
+        info.PutUShort(a.HolidayCashFlag);
         s.Send(MessageKind.ID_S2C_RES_GET_HOLIDAY, info);
         Packet flags = new Packet();
-        flags.PutByte(0);
-        flags.PutUInt(0);
-        flags.PutUShort(0);
+        flags.PutByte(a.HolidayFlag1);
+        flags.PutUInt(a.HolidayFlag2);
+        flags.PutUShort(a.HolidayCashFlag);
         s.Send(MessageKind.ID_S2C_RES_GET_HOLIDAY_REWARD, flags);
     }
 

@@ -1,0 +1,351 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Tasks, achievements, the daily sign-in and box, the seven-day act, gift codes and recharge, from the start: one
+// start for the class (the shipped data, the stand-in server, a new player in the main city), then each job types
+// its commands from the city and is checked on the screen and in the server's record.
+public sealed class TasksFixture : IDisposable
+{
+    public const string City = "uiRoot/UI_CityMain/uipos_CityMain/";
+    public readonly List<string> Log = new List<string>();
+    public readonly GameServer Server;
+    public readonly Account Account;
+
+    public TasksFixture()
+    {
+        Server = TestPlayer.StartServer(Log);
+        TestPlayer.Ship(Server.HttpPort);
+        TestPlayer.Play("wait 400\nclick uiRoot/UI_LoginServer/m_uipos/m_Button_Guest\nwait 300\n");
+        lock (Server.Lock)
+        {
+            Account = Server.Accounts.Values.Single();
+            // The task screen opens from the tenth stage of the first map (UI_CityMainLogic.OpenTask): the
+            // campaign's progress, which no job of this group makes.
+            Account.CurrentStage = 10;
+        }
+        string city = Type("click uiRoot/UI_CreatePlayer/m_Button_Male\nwait 20\nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\nwait 600\nscreen\n");
+        Assert.Contains(City + "m_ConsumePos/m_Task [click]", city);
+    }
+
+    /// <summary>Types the commands into the running game; returns what they printed.</summary>
+    public string Type(string commands)
+    {
+        StringWriter output = new StringWriter();
+        Player.RunCommands(new StringReader(commands), output);
+        return output.ToString();
+    }
+
+    public bool Logged(string line)
+    {
+        lock (Log) { return Log.Contains(line); }
+    }
+
+    public void Dispose()
+    {
+        Server.Dispose();
+        // The resource loader (002_ResMgr) outlives the scene: the next start makes its own.
+        ResMgr.Resource.UFResource.DeInit();
+    }
+}
+
+[Collection("Player")]
+public class TasksTests : IClassFixture<TasksFixture>
+{
+    const string Bar = "uiRoot/UI_ResourceBar/m_uipos/m_Moneynumpos/";
+    const string BusAct = "uiRoot/UI_BusAct/";
+    const string FirstTab = BusAct + "m_uipos/m_Anchor_Left/GameObject_list/m_Panel_list/UI_BusActInfo/m_uipos/m_Button_BusActInfo";
+    const string Code = "uiRoot/UI_BusPresentCode/m_uipos/";
+    readonly TasksFixture m_game;
+
+    public TasksTests(TasksFixture game)
+    {
+        m_game = game;
+    }
+
+    Account Record { get { return m_game.Account; } }
+
+    static int Count(string screen, string line)
+    {
+        return screen.Split('\n').Count(l => l.EndsWith(line));
+    }
+
+    [Fact]
+    public void TheSevenDayActsFirstDayGiftIsTaken()
+    {
+        string day = m_game.Type("click " + TasksFixture.City + "m_Activitypos/m_Panel/Buttonpos/m_Button_NewSever\nwait 30\nscreen\n");
+        string row = "uiRoot/UI_7day/m_uipos/m_Sprite_bg1/m_Panel/UI_7dayInfo/m_uipos/";
+        Assert.Contains(row + "7dayAchievementName/m_Label_name \"Free gift of the day\"", day);
+        Assert.Contains(row + "m_GetItemGroup/m_ButtonGet [click]", day);
+        int diamonds = Record.Diamond;
+
+        string taken = m_game.Type("click " + row + "m_GetItemGroup/m_ButtonGet\nwait 30\nscreen\nclick uiRoot/UI_7day/m_uipos/m_TopTitle/m_Close_7day\nwait 5\n");
+
+        // SevenDayCfg day 1: 10 diamonds and one token; the day's free gift is taken once.
+        Assert.True(m_game.Logged("seven-day act day 1 reward 0: 50 x10, 5010 x1"));
+        Assert.Equal(diamonds + 10, Record.Diamond);
+        Assert.Equal(1, Record.Daily.SevenDay[0] & 1);
+        Assert.Contains("Label_Item \"Diamond × 10\"", taken);
+        Assert.Equal(Count(day, row + "m_GetItemGroup/m_ButtonGet [click]") - 1, Count(taken, row + "m_GetItemGroup/m_ButtonGet [click]"));
+    }
+
+    [Fact]
+    public void TheMonthSignInGivesTheDaysRewardOnceADay()
+    {
+        string page = m_game.Type("click " + TasksFixture.City + "m_Activitypos/OpenStatus/m_Button_MainCityAcitivity\nwait 30\nscreen\n");
+        Assert.Contains(BusAct + "UI_MonthReward/m_Label_SignTime \"Signed in 0 days this month\"", page);
+        int diamonds = Record.Diamond;
+
+        string signed = m_game.Type("click " + BusAct + "UI_MonthReward/m_Panel/UIGrid/1\nwait 30\nscreen\n");
+
+        // MonthReward day 1 (odd and even months alike): 20 diamonds.
+        Assert.Contains(BusAct + "UI_MonthReward/m_Label_SignTime \"Signed in 1 days this month\"", signed);
+        Assert.True(m_game.Logged("sign-in (type 0): day 1 of the month, 50 x20"));
+        Assert.Equal(diamonds + 20, Record.Diamond);
+        Assert.Equal(1, Record.Daily.SignCount);
+        m_game.Type("click " + BusAct + "m_uipos/m_TopTitle/m_Button_close\nwait 5\n");
+    }
+
+    [Fact]
+    public void AGiftCodeFromTheStandInsListGivesItsGiftOnceAndAnotherIsRefused()
+    {
+        m_game.Type("click " + TasksFixture.City + "m_Activitypos/OpenStatus/m_Button_MainCityAcitivity\nwait 30\nclick " + FirstTab + "\nwait 20\n");
+        int diamonds = Record.Diamond;
+
+        string wrong = m_game.Type("type " + Code + "InputArea/Input NOSUCHCODE\nclick " + Code + "m_Button_Enter\nwait 20\nscreen\nclick " + Code + "m_CodeFail/m_Sprite_CodeFailBack\n");
+        Assert.Contains(Code + "m_CodeFail/m_Sprite_CodeFailBack [click]", wrong);
+        Assert.True(m_game.Logged("present code NOSUCHCODE refused (unknown)"));
+        Assert.Equal(diamonds, Record.Diamond);
+
+        string right = m_game.Type("type " + Code + "InputArea/Input WELCOME2024\nclick " + Code + "m_Button_Enter\nwait 60\nscreen\n");
+        // Present 5001: 50 diamonds and three tokens.
+        Assert.Contains(Code + "m_CodeOk/m_Sprite_CodeOkBack [click]", right);
+        Assert.True(m_game.Logged("present code WELCOME2024 gives 50 x50, 5010 x3"));
+        Assert.Equal(diamonds + 50, Record.Diamond);
+
+        string again = m_game.Type("click " + Code + "m_CodeOk/m_Sprite_CodeOkBack\nclick " + Code + "m_Button_Enter\nwait 20\nscreen\nclick " + BusAct + "m_uipos/m_TopTitle/m_Button_close\nwait 5\n");
+        Assert.Contains("m_Label_MessageTip \"This code was used already.\"", again);
+        Assert.Equal(diamonds + 50, Record.Diamond);
+    }
+
+    [Fact]
+    public void ARechargeEndsUnpaidAndOnlyAPaymentATestMarksPaidIsCredited()
+    {
+        string offers = m_game.Type("click " + TasksFixture.City + "m_Activitypos/m_Panel/Buttonpos/m_Recharge\nwait 30\nscreen\n");
+        string offer = "uiRoot/UI_RechargeVip/m_uipos/m_DragBox_Recharge/m_Panel_Recharge/UI_RechargeInfo/m_uipos/";
+        Assert.Contains(offer + "m_Label_name \"60 Diamonds\"", offers);
+        int diamonds = Record.Diamond;
+
+        string unpaid = m_game.Type("click " + offer + "m_Button_choose\nwait 30\nscreen\n");
+
+        // The order (1175 -> 5089) goes to the SDK, whose store hands its receipt back; billing says it is unpaid (5219).
+        RechargeOrder order = Record.Orders.Values.Single();
+        Assert.True(m_game.Logged("receipt " + order.Id + " (diamond60): billing says unpaid, nothing credited"));
+        Assert.Equal(diamonds, Record.Diamond);
+        Assert.Equal(0u, Record.TotalCash);
+        Assert.DoesNotContain("UI_ReLoading", unpaid);
+
+        // Only the test's own call marks it paid; the store's receipt delivered again is then credited, once.
+        lock (m_game.Server.Lock) { Assert.True(Tasks.SetPaid(Record, order.Id)); }
+        string receipt = "store:diamond60:1:" + Record.Id + ":" + order.Id;
+        GameObject.Find("GameAll").SendMessage("PaySuccess", receipt);
+        string paid = m_game.Type("wait 30\nscreen\n");
+        GameObject.Find("GameAll").SendMessage("PaySuccess", receipt);
+        m_game.Type("wait 30\nclick uiRoot/UI_RechargeVip/m_TopTitle/m_Close_Recharge\nwait 5\n");
+        Assert.True(m_game.Logged("receipt " + order.Id + " paid: 60 diamonds credited"));
+        Assert.True(m_game.Logged("receipt " + order.Id + " (diamond60): credited already"));
+        Assert.Equal(diamonds + 60, Record.Diamond);
+        Assert.Equal(99u, Record.TotalCash);
+        Assert.Equal(1, Record.VipLevel);
+        Assert.Contains("uiRoot/UI_RechargeVip/m_uipos/m_vipschedule/m_Label_VipLevel1 \"1\"", paid);
+    }
+
+    [Fact]
+    public void ATaskIsTakenAfterTheGoldHandFillsIt_ThenTheLevelAchievementItGivesAndTheDailyBox()
+    {
+        const string Task = "uiRoot/UI_Task/m_uipos/DragBox/m_Panel/1/m_uipos/";
+        const string Hand = "uiRoot/UI_GetGoldHandEx/m_uipos/";
+        string tasks = m_game.Type("click " + TasksFixture.City + "m_ConsumePos/m_Task\nwait 30\nscreen\n");
+        Assert.Contains(Task + "m_Sprite_BgDaily/m_Label_DailyTitle \"Gold Rush\"", tasks);
+        Assert.Contains(Task + "m_ButtonGo/m_Label_value \"0/1\"", tasks);
+        Assert.DoesNotContain(Task + "m_ButtonGet [click]", tasks);
+
+        // Its "go" opens the gold hand: one turn (GetGold 1: 10 diamonds for 100 gold) fills it.
+        string filled = m_game.Type("click " + Task + "m_ButtonGo\nwait 30\nclick " + Hand + "BG_Sprite_upframe/m_Button_get1time\nwait 30\nclick " + Hand + "m_Button_close\nwait 10\nscreen\n");
+        Assert.True(m_game.Logged("gold hand: 10 diamonds for 100 gold (x1), turn 1"));
+        Assert.Equal(1, Record.Tasks[1]);
+        Assert.Contains(Task + "m_ButtonGet [click]", filled);
+
+        // Taken: 200 exp (level 2 by the Exp table) and a token; the row leaves the list.
+        string taken = m_game.Type("click " + Task + "m_ButtonGet\nwait 60\nscreen\n");
+        Assert.True(m_game.Logged("task 1 claimed: 5010 x1, exp 200"));
+        Assert.False(Record.Tasks.ContainsKey(1));
+        Assert.Equal(2, Record.Level);
+        Assert.Contains("uiRoot/UI_Levelup/m_uipos/GameObject_Levelup/m_Label_Level2 \"2\"", taken);
+        Assert.DoesNotContain("| " + Task, taken);
+        Assert.Contains("uiRoot/UI_Task/dailytaskuipos/m_Label_schedule \"Daily tasks done: 1\"", taken);
+
+        // The level achievement (type 1, tier 1: level 2) is now taken: 20 diamonds and a token; tier 2 shows.
+        const string Row = "uiRoot/UI_Achievement/m_uipos/DragBox/m_Panel/UI_AchievementInfo/m_uipos/";
+        string achievements = m_game.Type("click uiRoot/UI_Levelup/m_uipos/m_Button_Close\nclick uiRoot/UI_Task/m_uipos/m_Button_Achievement\nwait 30\nscreen\n");
+        Assert.Contains(Row + "m_Label_name \"Level 2\"", achievements);
+        int diamonds = Record.Diamond;
+        string achieved = m_game.Type("click " + Row + "m_ButtonGet\nwait 30\nscreen\n");
+        Assert.True(m_game.Logged("achievement 1 tier 1 claimed: 50 x20, 5010 x1"));
+        Assert.Equal(diamonds + 20, Record.Diamond);
+        Assert.Equal(1, Record.Achievements[0].Index);
+        Assert.Contains(Row + "m_Label_name \"Level 3\"", achieved);
+        Assert.DoesNotContain(Row + "m_ButtonGet [click]", achieved);
+
+        // One daily task done opens the first daily box (DailyTask 0/1: Present 5002, 20 diamonds and a token).
+        diamonds = Record.Diamond;
+        string box = m_game.Type("click uiRoot/UI_Achievement/m_uipos/m_Button_Task\nwait 30\nclick uiRoot/UI_Task/dailytaskuipos/m_Button_box1\nwait 20\nclick uiRoot/UI_TaskDailyAward/m_uipos/m_Button_Confirm\nwait 30\nscreen\nclick uiRoot/UI_Task/m_uipos/m_TopTitle/m_Close_Task\nwait 5\n");
+        Assert.True(m_game.Logged("daily box 1 taken: 50 x20, 5010 x1"));
+        Assert.Equal(diamonds + 20, Record.Diamond);
+        Assert.Contains("uiRoot/UI_Task/dailytaskuipos/m_Button_box1/m_Background_box1 sprite=task_combox_0003", box);
+    }
+
+    [Fact]
+    public void ClaimsTheRecordDoesNotAllowAreRefused()
+    {
+        using (StandInClient client = new StandInClient(m_game.Server, "rules-" + Guid.NewGuid().ToString("N")))
+        {
+            Account a = client.Account;
+            int diamonds = a.Diamond;
+            // A task not finished (Gold Rush, 0 of 1): 5035 u8 ret, i32 task.
+            Assert.Equal(new byte[] { 2, 1, 0, 0, 0 }, client.Ask(MessageKind.ID_C2S_COMLETETASK_REQ, MessageKind.ID_S2C_COMLETETASK_RET, p => p.PutInt(1)));
+            // The level achievement's first tier (level 2) at level 1: 5033 u8 ret, u8 type.
+            Assert.Equal(new byte[] { 2, 1 }, client.Ask(MessageKind.ID_C2S_RECEIVE_ACHIEVE_AWARD, MessageKind.ID_S2C_RECEIVE_ACHIEVE_AWARD, p => p.PutByte(1)));
+            // The seven-day act's second day on the account's first day: 5097 u8 ret.
+            Assert.Equal(new byte[] { 1 }, client.Ask(MessageKind.ID_C2S_REQ_SENVEN_DAY, MessageKind.ID_S2C_RES_SENVEN_DAY, p => { p.PutByte(1); p.PutByte(0); p.PutByte(0); }));
+            // Today's sign-in twice: the second is refused (5042 ret 1, still one day signed).
+            Assert.Equal(0, client.Ask(MessageKind.ID_C2S_SIGN_REQ, MessageKind.ID_S2C_SIGN_RET, null)[0]);
+            Assert.Equal(new byte[] { 1, 0, 1, 1, 0 }, client.Ask(MessageKind.ID_C2S_SIGN_REQ, MessageKind.ID_S2C_SIGN_RET, null).Take(5).ToArray());
+            // The first daily box before any daily task: refused with 5028.
+            client.Ask(MessageKind.ID_C2S_RECTASKACTYVITY_AWARD_REQ, MessageKind.ID_S2C_SHOWMSG, p => p.PutByte(1));
+            // A gift code: listed, once (0, then 3 used); unlisted (1).
+            Assert.Equal(new byte[] { 1 }, client.Ask(MessageKind.ID_C2S_REQ_CARD_VERIFY, MessageKind.ID_S2C_RES_CARD_VERIFY, p => p.PutString("NOSUCHCODE")));
+            Assert.Equal(new byte[] { 0 }, client.Ask(MessageKind.ID_C2S_REQ_CARD_VERIFY, MessageKind.ID_S2C_RES_CARD_VERIFY, p => p.PutString("WELCOME2024")));
+            Assert.Equal(new byte[] { 3 }, client.Ask(MessageKind.ID_C2S_REQ_CARD_VERIFY, MessageKind.ID_S2C_RES_CARD_VERIFY, p => p.PutString("welcome2024")));
+            // A receipt for no order, and one for an order billing has not seen paid: 5219 u8 ret.
+            Assert.Equal(new byte[] { 2 }, client.Ask(MessageKind.ID_C2S_REQ_VERIFY_RECEIPT, MessageKind.ID_S2C_RES_VERIFY_RECEIPT, p => Receipt(p, "12345")));
+            byte[] order = client.Ask(MessageKind.ID_C2S_REQ_GET_ORDER, MessageKind.ID_S2C_RES_GET_ORDER, p => p.PutByte(1));
+            Assert.Equal(new byte[] { 0, 1 }, order.Take(2).ToArray());
+            Assert.Equal(new byte[] { 1 }, client.Ask(MessageKind.ID_C2S_REQ_VERIFY_RECEIPT, MessageKind.ID_S2C_RES_VERIFY_RECEIPT, p => Receipt(p, BitConverter.ToUInt64(order, 2).ToString())));
+
+            Assert.Equal(0, a.Tasks[1]);
+            Assert.Equal(0, a.Achievements[0].Index);
+            Assert.Equal(0, a.Daily.SevenDay[1]);
+            Assert.Equal(1, a.Daily.SignCount);
+            Assert.Equal(0, a.Daily.TaskActivityAwardFlag);
+            // Only the first sign-in (20) and the gift code (50) paid out.
+            Assert.Equal(diamonds + 20 + 50, a.Diamond);
+            Assert.Equal(0u, a.TotalCash);
+        }
+    }
+
+    static void Receipt(Packet p, string receipt)
+    {
+        p.PutString("store");
+        p.PutString("diamond60");
+        p.PutByte(1);
+        p.PutString(receipt);
+        p.PutString(string.Empty);
+    }
+}
+
+/// <summary>A second client of the stand-in on the wire (the client's 15-byte framing): signs in, makes a player, then asks and reads answers.</summary>
+sealed class StandInClient : IDisposable
+{
+    readonly System.Net.Sockets.TcpClient m_tcp;
+    readonly System.Net.Sockets.NetworkStream m_stream;
+    readonly GameServer m_server;
+    uint m_uid;
+    short m_dialog = -1;
+    public Account Account;
+
+    public StandInClient(GameServer server, string uid)
+    {
+        m_server = server;
+        string token;
+        using (System.Net.Http.HttpClient http = new System.Net.Http.HttpClient())
+        {
+            string json = http.GetStringAsync("http://127.0.0.1:" + server.HttpPort + "/login?uid=" + uid + "&channel=1").Result;
+            token = json.Substring(json.IndexOf("\"msg\":\"") + 7).TrimEnd('}', '"');
+        }
+        m_tcp = new System.Net.Sockets.TcpClient("127.0.0.1", server.TcpPort);
+        m_stream = m_tcp.GetStream();
+        Packet login = new Packet();
+        login.PutUInt(1000 * 10000 + 1);
+        login.PutUInt(1);
+        login.PutString(uid);
+        login.PutULong(0);
+        login.PutString(token);
+        login.PutString("test");
+        login.PutUInt(1);
+        login.PutString(string.Empty);
+        Ask(MessageKind.ID_C2S_REQUESTVERIFYTOKEN, MessageKind.ID_S2C_NOTIFYSHOWMSG, p => Copy(login, p));
+        byte[] name = new byte[22];
+        System.Text.Encoding.UTF8.GetBytes("Rules" + uid.Substring(6, 6)).CopyTo(name, 0);
+        Ask(MessageKind.ID_C2S_REQUESTREGISTER, MessageKind.ID_S2C_NOTIFYSIGN, p => { p.PutByte(1); p.PutBytes(name); });
+        lock (server.Lock) { Account = server.Accounts["1:" + uid]; }
+    }
+
+    static void Copy(Packet from, Packet to)
+    {
+        byte[] data = from.GetData();
+        to.PutBytes(data);
+    }
+
+    /// <summary>Sends the request (its body written by body) and returns the body of the first answer of that kind.</summary>
+    public byte[] Ask(MessageKind request, MessageKind answer, Action<Packet> body)
+    {
+        Packet p = new Packet();
+        if (body != null) { body(p); }
+        byte[] data = p.Size == 0 ? new byte[0] : p.GetData();
+        byte[] frame = new byte[15 + data.Length];
+        BitConverter.GetBytes((uint)frame.Length).CopyTo(frame, 0);
+        BitConverter.GetBytes(m_uid).CopyTo(frame, 4);
+        BitConverter.GetBytes((ushort)request).CopyTo(frame, 8);
+        BitConverter.GetBytes(m_dialog).CopyTo(frame, 10);
+        BitConverter.GetBytes((short)1).CopyTo(frame, 12);
+        frame[14] = 1;
+        data.CopyTo(frame, 15);
+        m_stream.Write(frame, 0, frame.Length);
+        m_tcp.ReceiveTimeout = 5000;
+        while (true)
+        {
+            byte[] head = Read(15);
+            uint length = BitConverter.ToUInt32(head, 0);
+            ushort kind = BitConverter.ToUInt16(head, 8);
+            byte[] reply = Read((int)length - 15);
+            if (kind == (ushort)MessageKind.ID_S2C_RESPONSELOGIN)
+            {
+                m_uid = BitConverter.ToUInt32(head, 4);
+                m_dialog = BitConverter.ToInt16(head, 10);
+            }
+            if (kind == (ushort)answer) { return reply; }
+        }
+    }
+
+    byte[] Read(int count)
+    {
+        byte[] buffer = new byte[count];
+        int read = 0;
+        while (read < count)
+        {
+            int n = m_stream.Read(buffer, read, count - read);
+            if (n <= 0) { throw new IOException("the stand-in closed the connection"); }
+            read += n;
+        }
+        return buffer;
+    }
+
+    public void Dispose()
+    {
+        m_tcp.Close();
+    }
+}
