@@ -161,6 +161,38 @@ public class TasksTests : IClassFixture<TasksFixture>
         Assert.Equal(99u, Record.TotalCash);
         Assert.Equal(1, Record.VipLevel);
         Assert.Contains("uiRoot/UI_RechargeVip/m_uipos/m_vipschedule/m_Label_VipLevel1 \"1\"", paid);
+
+        // The first recharge's gift (Present 2001: 100 diamonds and five tokens) is now there to take, once.
+        const string First = "uiRoot/UI_RechargeFirst/m_uipos/";
+        string first = m_game.Type("click " + TasksFixture.City + "m_Activitypos/m_Panel/Buttonpos/m_FirstRecharge\nwait 30\nscreen\n");
+        Assert.Contains(First + "m_Button_GetConfirm [click]", first);
+        string gift = m_game.Type("click " + First + "m_Button_GetConfirm\nwait 30\nscreen\n");
+        Assert.True(m_game.Logged("activity 0/0 taken: 50 x100, 5010 x5"));
+        Assert.Equal(diamonds + 160, Record.Diamond);
+        Assert.DoesNotContain("| " + First, gift);
+        Assert.Contains(TasksFixture.City + "m_Activitypos/m_Panel/Buttonpos/m_Recharge [click]", gift);
+        Assert.DoesNotContain(TasksFixture.City + "m_Activitypos/m_Panel/Buttonpos/m_FirstRecharge [click]", gift);
+    }
+
+    [Fact]
+    public void AVipPackIsBoughtWithDiamondsOnTheVipPage()
+    {
+        const string Vip = "uiRoot/UI_RechargeVip/m_vipuipos/";
+        string page = m_game.Type("click " + TasksFixture.City + "m_Activitypos/m_Panel/Buttonpos/m_Recharge\nwait 30\nclick uiRoot/UI_RechargeVip/m_uipos/m_Button_seevip\nwait 10\nscreen\n");
+        // The page of the player's VIP level: its pack (Vip row: the item 5003, price 10 at VIP 0, 50 at VIP 1).
+        int level = Record.VipLevel;
+        int price = level == 0 ? 10 : 50;
+        Assert.Contains(Vip + "m_Label_VipLevel \"VIP " + level + " pack\"", page);
+        Assert.Contains(Vip + "m_Label_rebateold \"Now " + price + "\"", page);
+        int diamonds = Record.Diamond;
+
+        string bought = m_game.Type("click " + Vip + "m_Button_sellvip\nwait 30\nscreen\nclick uiRoot/UI_RechargeVip/m_TopTitle/m_Close_Recharge\nwait 5\n");
+
+        // Present 5003: ten tokens; the pack is bought once (Forever bit 1 + level).
+        Assert.True(m_game.Logged("activity 4/" + level + " taken for " + price + " diamonds: 5010 x10"));
+        Assert.Equal(diamonds - price, Record.Diamond);
+        Assert.NotEqual(0, Record.Daily.Forever[0] & (1 << (1 + level)));
+        Assert.DoesNotContain("| " + Vip + "m_Button_sellvip [click]", bought);
     }
 
     [Fact]

@@ -123,6 +123,7 @@ public static class Tasks
         server.On(MessageKind.ID_C2S_RETROACTIVE_SIGN_REQ, (s, p) => Sign(s, 2));
         server.On(MessageKind.ID_C2S_REQ_SENVEN_DAY, SevenDay);
         server.On(MessageKind.ID_C2S_REQ_CARD_VERIFY, CardVerify);
+        server.On(MessageKind.ID_C2S_ACTIVITYEVENT, ActivityEvent);
         server.On(MessageKind.ID_C2S_REQ_GET_CHARGELIST, ChargeList);
         server.On(MessageKind.ID_C2S_REQ_GET_ORDER, GetOrder);
         server.On(MessageKind.ID_C2S_REQ_VERIFY_RECEIPT, VerifyReceipt);
@@ -831,6 +832,81 @@ public static class Tasks
         Packet p = new Packet();
         p.PutByte(ret);
         s.Send(MessageKind.ID_S2C_RES_SENVEN_DAY, p);
+    }
+
+    // ---------------------------------------------------------------- activity events (1161)
+
+    /// <summary>The first recharge's gift: the game's fixed Present row (CRechargeFirst.InitItemInfos).</summary>
+    public const int FirstChargePresent = 2001;
+
+    static bool Flag(byte[] bytes, int bit)
+    {
+        return bit / 8 < bytes.Length && (bytes[bit / 8] & (1 << (bit % 8))) != 0;
+    }
+
+    static void SetFlag(byte[] bytes, int bit)
+    {
+        bytes[bit / 8] |= (byte)(1 << (bit % 8));
+    }
+
+    /// <summary>
+    /// 1161 (u16 type, u16 pos) -> 5075 (u16 result, type, pos): 0 the first recharge's gift once VIP exp
+    /// reaches ParameterConfig FirstCharge (Forever bit 0); 4 the VIP pack of level pos for its Vip row's
+    /// price (Forever bit 1 + pos). Others are not on offer (result 1: tip 10060).
+    /// </summary>
+    static void ActivityEvent(Session s, Packet body)
+    {
+        Account a = s.Account;
+        ushort type = body.GetUShort();
+        ushort pos = body.GetUShort();
+        Refresh(a);
+        byte[] forever = a.Daily.Forever;
+        ushort ret = 0;
+        Dictionary<int, int> items = new Dictionary<int, int>();
+        int cost = 0;
+        if (type == 0)
+        {
+            int need;
+            CData_ParameterConfig_Element first = ServerTables.Get<CData_ParameterConfig>().GetValue_ByIndex("FirstCharge");
+            if (first.GetError() || !int.TryParse(first.m_Value, out need)) { need = 1; }
+            if (Flag(forever, 0)) { ret = 2; }
+            else if (a.VipExp <= 0 || a.VipExp < need) { ret = 3; }
+            else
+            {
+                SetFlag(forever, 0);
+                items = PresentContents(FirstChargePresent);
+            }
+        }
+        else if (type == 4)
+        {
+            CData_Vip_Element vip = ServerTables.Get<CData_Vip>().GetValue_ByVipLv(pos);
+            if (vip.GetError() || pos + 1 >= forever.Length * 8) { ret = 1; }
+            else if (Flag(forever, 1 + pos)) { ret = 2; }
+            else if (a.VipLevel < pos) { ret = 4; }
+            else if (a.Diamond < vip.m_Agioprice) { ret = 5; }
+            else
+            {
+                SetFlag(forever, 1 + pos);
+                cost = vip.m_Agioprice;
+                items = PresentContents(vip.m_ItemId);
+            }
+        }
+        else { ret = 1; }
+        if (ret == 0)
+        {
+            if (cost > 0) { AddMoney(s, Diamond, -cost); }
+            AddItems(s, items);
+            s.Server.Log("activity " + type + "/" + pos + " taken" + (cost > 0 ? " for " + cost + " diamonds" : string.Empty) + ": " + Describe(items));
+        }
+        else
+        {
+            s.Server.Log("activity " + type + "/" + pos + " refused: " + ret);
+        }
+        Packet p = new Packet();
+        p.PutUShort(ret);
+        p.PutUShort(type);
+        p.PutUShort(pos);
+        s.Send(MessageKind.ID_S2C_ACTIVITYEVENT, p);
     }
 
     // ---------------------------------------------------------------- present codes
