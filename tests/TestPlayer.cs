@@ -12,7 +12,8 @@ public class PlayerCollection
 
 public static class TestPlayer
 {
-    public static readonly string Root = Path.Combine(Path.GetTempPath(), "game-tests");
+    /// <summary>The player's folder, beside the tests' own build (so two checkouts never share one).</summary>
+    public static readonly string Root = Path.Combine(AppContext.BaseDirectory, "game-tests");
 
     static TestPlayer()
     {
@@ -76,6 +77,8 @@ public static class TestPlayer
             if (Directory.Exists(Path.Combine(Root, folder))) { Directory.Delete(Path.Combine(Root, folder), true); }
         }
         Reset();
+        // The resource loader (002_ResMgr) outlives a scene: each start makes its own.
+        ResMgr.Resource.UFResource.DeInit();
         string shipped = Path.Combine(Repo, "001_UnitySystemConf");
         string address = "127.0.0.1:" + GameServer.DefaultHttpPort;
         foreach (string file in Directory.GetFiles(Path.Combine(shipped, "StreamingAssets"), "*", SearchOption.AllDirectories))
