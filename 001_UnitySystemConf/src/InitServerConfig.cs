@@ -89,7 +89,7 @@ public class InitServerConfig : MonoBehaviour
     Delegate reUpdateReversionDelegate;
     public void ReUpdateVersion(OnMsgDelegate msgDelegate = null)
     {
-        Mgr.UI.Active(FrameID.FRAME_MSGCDWINDOW, string.Empty);
+        Mgr.UI.Active(FrameID.FRAME_MSGCDWINDOW, 0);
         bUpdatePackageCompte = false;
         downloadPath = string.Empty;
         bInit = false;

@@ -26,13 +26,14 @@ class SystemTextManager
     }
 
     /// <summary>
-    /// Splits one cell holding a list, e.g. "1;2;3" with ';'.
+    /// Splits one cell holding a list, e.g. "1;2;3" with ';'. Empty entries are dropped: the saved
+    /// hero lists end with their separator ("1/2/", SelHeroFrame.SaveHeroList, UIMainCity).
     /// </summary>
     public static string[] OnGetStringArray(string szText, char separator)
     {
         if (string.IsNullOrEmpty(szText))
             return new string[0];
-        return szText.Split(separator);
+        return szText.Split(new char[] { separator }, StringSplitOptions.RemoveEmptyEntries);
     }
 
     /// <summary>

@@ -64,7 +64,7 @@ public sealed partial class Account
     /// <summary>Item id to count.</summary>
     public readonly SortedDictionary<int, int> Bag = new SortedDictionary<int, int>();
     public readonly SortedDictionary<byte, HeroRecord> Heroes = new SortedDictionary<byte, HeroRecord>();
-    /// <summary>Achievement index to (received, value).</summary>
+    /// <summary>Achievement type (from 1) to its progress; 5001 carries one entry per type up to the last one, in type order.</summary>
     public readonly SortedDictionary<byte, AchievementRecord> Achievements = new SortedDictionary<byte, AchievementRecord>();
     /// <summary>Task id to progress.</summary>
     public readonly SortedDictionary<int, int> Tasks = new SortedDictionary<int, int>();
@@ -107,8 +107,10 @@ public sealed class HeroRecord
     public byte CheatOrder;
 }
 
+/// <summary>One achievement type's progress: the last step reached (0 none), whether its reward is taken, the count.</summary>
 public struct AchievementRecord
 {
+    public byte Index;
     public byte Received;
     public int Value;
 }

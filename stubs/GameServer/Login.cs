@@ -26,6 +26,8 @@ public static class Login
     public const ushort RegisterSystemError = 1002;
     /// <summary>The name block of 1004 (ClientComm.m_MAXNAMELENGTH).</summary>
     public const int NameBytes = 22;
+    /// <summary>A hero's equipment slots, each with its intensify level (the client's MAX_GRID_NUM, ClientMsg.cs).</summary>
+    public const int EquipSlots = 5;
 
     public static void Register(GameServer server)
     {
@@ -155,11 +157,18 @@ public static class Login
         account.Diamond = Parameter("NewPlayerDiamond");
         account.Stamina = Parameter("NewPlayerStamina");
         account.Heroes[heroId] = NewHero(heroId);
+        foreach (int type in ServerTables.Get<CData_Achievement>().GetAll().Keys)
+        {
+            account.Achievements[(byte)type] = new AchievementRecord();
+        }
         server.Log("player created: " + name + " with hero " + heroId + " in " + account.Key);
         return RegisterOk;
     }
 
-    /// <summary>A hero as the player gets it: level 1 at the hero's first quality step, each of its skills at level 1.</summary>
+    /// <summary>
+    /// A hero as the player gets it: level 1 at the hero's first quality step, its equipment slots at intensify 0; its skills (Hero m_BornSkill after the
+    /// normal attack, the client's slots 1-4) at level 1, the first of them its m_UseSkill.
+    /// </summary>
     public static HeroRecord NewHero(byte heroId)
     {
         HeroRecord hero = new HeroRecord();
@@ -170,10 +179,12 @@ public static class Login
             quality = Math.Min(quality, step);
         }
         hero.Quality = (byte)(quality == int.MaxValue ? 1 : quality);
+        for (int i = 0; i < EquipSlots; i++) { hero.EquipLevels.Add(0); }
         CData_Hero_Element row = ServerTables.Get<CData_Hero>().GetValue_ByID(heroId);
-        if (!row.GetError() && row.m_Skill != null)
+        if (!row.GetError())
         {
-            foreach (int skill in row.m_Skill) { hero.SkillLevels.Add(1); }
+            hero.SkillId = (uint)row.m_UseSkill;
+            for (int i = 1; row.m_BornSkill != null && i < row.m_BornSkill.Length; i++) { hero.SkillLevels.Add(1); }
         }
         return hero;
     }
@@ -226,12 +237,16 @@ public static class Login
             p.PutShort((short)item.Key);
             p.PutUShort((ushort)Math.Min(item.Value, ushort.MaxValue));
         }
-        p.PutUShort((ushort)a.Achievements.Count);
-        foreach (KeyValuePair<byte, AchievementRecord> achievement in a.Achievements)
+        int types = 0;
+        foreach (byte type in a.Achievements.Keys) { types = type; }
+        p.PutUShort((ushort)types);
+        for (byte type = 1; type <= types; type++)
         {
-            p.PutByte(achievement.Key);
-            p.PutByte(achievement.Value.Received);
-            p.PutInt(achievement.Value.Value);
+            AchievementRecord achievement;
+            a.Achievements.TryGetValue(type, out achievement);
+            p.PutByte(achievement.Index);
+            p.PutByte(achievement.Received);
+            p.PutInt(achievement.Value);
         }
         p.PutUShort((ushort)a.Tasks.Count);
         foreach (KeyValuePair<int, int> task in a.Tasks)

@@ -77,15 +77,57 @@ public static partial class Player
         output.Flush();
     }
 
-    /// <summary>An active object by its full path from a scene root, or null after an error line.</summary>
+    /// <summary>
+    /// An active object by its full path from a scene root, or null after an error line. A name followed by "#k" is
+    /// the k-th active one of that name among its siblings (as `screen` prints the second and later ones: a list's
+    /// items that share their prefab's name).
+    /// </summary>
     static GameObject At(string path, TextWriter output)
     {
-        GameObject go = GameObject.Find("/" + path.TrimStart('/'));
+        GameObject go = null;
+        List<GameObject> candidates = new List<GameObject>(PlayerLoop.SceneRoots());
+        foreach (string element in path.Trim('/').Split('/'))
+        {
+            go = Nth(candidates, element);
+            if (go == null)
+            {
+                break;
+            }
+            candidates.Clear();
+            foreach (Transform child in go.transform)
+            {
+                candidates.Add(child.gameObject);
+            }
+        }
         if (go == null)
         {
             output.WriteLine("! no active object at " + path);
         }
         return go;
+    }
+
+    /// <summary>The k-th active object named so ("name" or "name#k").</summary>
+    static GameObject Nth(List<GameObject> candidates, string element)
+    {
+        string name = element;
+        int k = 1;
+        int hash = element.LastIndexOf('#');
+        if (hash > 0 && int.TryParse(element.Substring(hash + 1), out k))
+        {
+            name = element.Substring(0, hash);
+        }
+        else
+        {
+            k = 1;
+        }
+        foreach (GameObject go in candidates)
+        {
+            if (go.activeInHierarchy && go.name == name && --k == 0)
+            {
+                return go;
+            }
+        }
+        return null;
     }
 
     /// <summary>As NGUI's UICamera does for a tap: OnPress(true), OnPress(false), then OnClick, to the object under the finger.</summary>
@@ -127,11 +169,12 @@ public static partial class Player
     {
         output.WriteLine("== screen (frame " + Time.frameCount + ") ==");
         List<string> lines = new List<string>();
+        Dictionary<string, int> seen = new Dictionary<string, int>();
         foreach (GameObject root in PlayerLoop.SceneRoots())
         {
             if (root.activeInHierarchy)
             {
-                ListObject(root, root.name, 0, root.name == "uiRoot", lines);
+                ListObject(root, Numbered(root.name, seen), 0, root.name == "uiRoot", lines);
             }
         }
         foreach (string line in lines)
@@ -140,16 +183,26 @@ public static partial class Player
         }
     }
 
+    /// <summary>The name as a path element: the second and later active siblings of one name get "#k".</summary>
+    static string Numbered(string name, Dictionary<string, int> seen)
+    {
+        int k;
+        seen.TryGetValue(name, out k);
+        seen[name] = ++k;
+        return k == 1 ? name : name + "#" + k;
+    }
+
     /// <summary>Adds the object's line and those of its subtree; true if any was added.</summary>
     static bool ListObject(GameObject go, string path, int depth, bool uiRoot, List<string> lines)
     {
         int at = lines.Count;
         bool below = false;
+        Dictionary<string, int> seen = new Dictionary<string, int>();
         foreach (Transform child in go.transform)
         {
             if (child.gameObject.activeInHierarchy)
             {
-                below |= ListObject(child.gameObject, path + "/" + child.name, depth + 1, uiRoot, lines);
+                below |= ListObject(child.gameObject, path + "/" + Numbered(child.name, seen), depth + 1, uiRoot, lines);
             }
         }
         string shown = Shown(go);
