@@ -12,7 +12,8 @@ public class PlayerCollection
 
 public static class TestPlayer
 {
-    public static readonly string Root = Path.Combine(Path.GetTempPath(), "game-tests");
+    /// <summary>This test process's own data folder (test runs of other checkouts may run at the same time).</summary>
+    public static readonly string Root = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId);
 
     static TestPlayer()
     {
@@ -20,10 +21,31 @@ public static class TestPlayer
         {
             Directory.Delete(Root, true);
         }
+        // The folders of earlier test processes that have ended.
+        foreach (string folder in Directory.GetDirectories(Path.GetTempPath(), "game-tests-*"))
+        {
+            int id;
+            if (int.TryParse(Path.GetFileName(folder).Substring("game-tests-".Length), out id) && !Running(id))
+            {
+                try { Directory.Delete(folder, true); } catch (IOException) { }
+            }
+        }
         PlayerLoop.Init(Root);
         ResPathMgr.Init();
         // Replies on 127.0.0.1 take well under a millisecond.
         Player.FrameMilliseconds = 1;
+    }
+
+    static bool Running(int processId)
+    {
+        try
+        {
+            using (System.Diagnostics.Process.GetProcessById(processId)) { return true; }
+        }
+        catch (ArgumentException)
+        {
+            return false;
+        }
     }
 
     /// <summary>Empties the scene and steps nothing; the data folder and ResPathMgr stay.</summary>
@@ -104,9 +126,71 @@ public static class TestPlayer
     public static string Play(string commands)
     {
         StringWriter output = new StringWriter();
+        // As in a new process: ResMgr (loaded once, unlike the game's assembly) has no resource loader until the game starts it.
+        ResMgr.Resource.UFResource.DeInit();
         Player.LoadFirstScene(Root);
         Player.RunCommands(new StringReader(commands), output);
         return output.ToString();
+    }
+
+    /// <summary>More typed commands on the running game (after Play); returns what they printed.</summary>
+    public static string Continue(string commands)
+    {
+        StringWriter output = new StringWriter();
+        Player.RunCommands(new StringReader(commands), output);
+        return output.ToString();
+    }
+
+    /// <summary>The login screen's guest button: it signs the device's guest account in (a new one on a fresh device).</summary>
+    public const string GuestButton = "uiRoot/UI_LoginServer/m_uipos/m_Button_Guest";
+
+    /// <summary>
+    /// The commands that log in as the device's guest from the start and create its player: the male main hero (hero 1;
+    /// female: hero 2), the name typed (else the random one the screen draws), then frames until the main city is open;
+    /// they print the create-player screen and the city's.
+    /// </summary>
+    public static string NewPlayerCommands(string name = null, bool female = false)
+    {
+        return "wait 400\nclick " + GuestButton + "\nwait 300\nscreen\n"
+            + "click uiRoot/UI_CreatePlayer/" + (female ? "m_Button_Female" : "m_Button_Male") + "\n"
+            + (name == null ? string.Empty : "type uiRoot/UI_CreatePlayer/m_uipos/m_Input_PlayerName " + name + "\n")
+            + "click uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\nwait 125\nscreen\n";
+    }
+
+    /// <summary>
+    /// From the city: its avatar, the back-to-login button and OK (the client sends 1003 and goes back to the login
+    /// screen), then the guest button again, which logs the same account in (the device remembers it) back to the
+    /// city; prints the login screen and then the city.
+    /// </summary>
+    public const string LogOutAndInCommands =
+        "click uiRoot/UI_CityMain/uipos_CityMain/m_Avatar/m_Button_AvatarMain\nwait 10\n"
+        + "click uiRoot/UI_PlayerHeadMail/m_uipos/m_Button_backlogin\nwait 5\n"
+        + "click uiRoot/UI_MessageConfirm/m_uipos/m_Button_BuyDiamond\nwait 200\nscreen\n"
+        + "click " + GuestButton + "\nwait 300\nscreen\n";
+
+    /// <summary>
+    /// For a class fixture: on the shipped data with this server's port (Ship), the start and a new account's login
+    /// as NewPlayerCommands plays it, to the main city; returns what the commands printed, the city's screen last.
+    /// The server's record of the player: AccountNamed(server, name). Each test then types its own commands from the
+    /// city with Continue; Continue(LogOutAndInCommands) logs the same account in again.
+    /// </summary>
+    public static string ToCity(GameServer server, string name, bool female = false)
+    {
+        Ship(server.HttpPort);
+        return Play(NewPlayerCommands(name, female));
+    }
+
+    /// <summary>The server's record of the player of this name, or null.</summary>
+    public static Account AccountNamed(GameServer server, string name)
+    {
+        lock (server.Lock)
+        {
+            foreach (Account account in server.Accounts.Values)
+            {
+                if (account.Name == name) { return account; }
+            }
+        }
+        return null;
     }
 
     public static string Write(string path, string text)

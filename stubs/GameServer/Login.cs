@@ -120,7 +120,7 @@ public static class Login
         byte[] raw = new byte[NameBytes];
         body.GetBytes(raw);
         string name = Encoding.UTF8.GetString(raw).TrimEnd('\0');
-        ushort result = Register(session, heroId, name);
+        ushort result = CreateRecord(session, heroId, name);
         session.Send(MessageKind.ID_S2C_RESPONSEREGISTER, UShort(result));
         if (result == RegisterOk)
         {
@@ -128,7 +128,8 @@ public static class Login
         }
     }
 
-    static ushort Register(Session session, byte heroId, string name)
+    /// <summary>The player in the record from 1004, or the 5004 result that refuses it.</summary>
+    static ushort CreateRecord(Session session, byte heroId, string name)
     {
         Account account = session.Account;
         GameServer server = session.Server;
