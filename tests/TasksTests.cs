@@ -131,10 +131,21 @@ public class TasksTests : IClassFixture<TasksFixture>
         Assert.Equal(diamonds + 50, Record.Diamond);
     }
 
+    /// <summary>The city's recharge button, or before the first recharge's gift is taken, the first recharge's screen and its recharge button.</summary>
+    string OpenRecharge()
+    {
+        const string Buttons = TasksFixture.City + "m_Activitypos/m_Panel/Buttonpos/";
+        if (m_game.Type("screen\n").Contains(Buttons + "m_Recharge [click]"))
+        {
+            return "click " + Buttons + "m_Recharge\nwait 30\n";
+        }
+        return "click " + Buttons + "m_FirstRecharge\nwait 30\nclick uiRoot/UI_RechargeFirst/m_uipos/m_Button_BuyConfirm\nwait 30\n";
+    }
+
     [Fact]
     public void ARechargeEndsUnpaidAndOnlyAPaymentATestMarksPaidIsCredited()
     {
-        string offers = m_game.Type("click " + TasksFixture.City + "m_Activitypos/m_Panel/Buttonpos/m_Recharge\nwait 30\nscreen\n");
+        string offers = m_game.Type(OpenRecharge() + "screen\n");
         string offer = "uiRoot/UI_RechargeVip/m_uipos/m_DragBox_Recharge/m_Panel_Recharge/UI_RechargeInfo/m_uipos/";
         Assert.Contains(offer + "m_Label_name \"60 Diamonds\"", offers);
         int diamonds = Record.Diamond;
@@ -178,7 +189,7 @@ public class TasksTests : IClassFixture<TasksFixture>
     public void AVipPackIsBoughtWithDiamondsOnTheVipPage()
     {
         const string Vip = "uiRoot/UI_RechargeVip/m_vipuipos/";
-        string page = m_game.Type("click " + TasksFixture.City + "m_Activitypos/m_Panel/Buttonpos/m_Recharge\nwait 30\nclick uiRoot/UI_RechargeVip/m_uipos/m_Button_seevip\nwait 10\nscreen\n");
+        string page = m_game.Type(OpenRecharge() + "click uiRoot/UI_RechargeVip/m_uipos/m_Button_seevip\nwait 10\nscreen\n");
         // The page of the player's VIP level: its pack (Vip row: the item 5003, price 10 at VIP 0, 50 at VIP 1).
         int level = Record.VipLevel;
         int price = level == 0 ? 10 : 50;
