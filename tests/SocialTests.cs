@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 
@@ -194,7 +195,7 @@ public class SocialRuleTests : IDisposable
     }
 }
 
-/// <summary>Once per class: the shipped data, the stand-in, and Annie's start from the login screen to the city (a new player).</summary>
+/// <summary>Once per class: the stand-in, and Annie's start on the shipped data from the login screen to the city (a new player).</summary>
 public sealed class SocialCity : IDisposable
 {
     public readonly List<string> Log = new List<string>();
@@ -204,26 +205,15 @@ public sealed class SocialCity : IDisposable
     public SocialCity()
     {
         Server = TestPlayer.StartServer(Log);
-        TestPlayer.Ship(Server.HttpPort);
-        // Each step waits for its screen: the start downloads the update info and signs in over HTTP in real time.
-        TestPlayer.Play("wait 1\n");
-        string login = Screen("m_Button_Guest [click]", string.Empty, 30000);
-        Assert.True(login.Contains("m_Button_Guest [click]"), login + string.Join("\n", Log));
-        Type("wait 20\nclick uiRoot/UI_Notice/m_uipos/m_Button_Close\nclick uiRoot/UI_LoginServer/m_uipos/m_Button_Guest\n");
-        Assert.Contains("m_Button_Female [click]", Screen("m_Button_Female [click]", string.Empty, 30000));
-        // The screen's own opening (a pick's cooldown, in game time) runs before the player picks.
-        Type("wait 200\nclick uiRoot/UI_CreatePlayer/m_Button_Female\ntype uiRoot/UI_CreatePlayer/m_uipos/m_Input_PlayerName Annie\nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\n");
-        string city = Screen("m_Label_AvatarName \"Annie\"", string.Empty, 30000);
-        Assert.True(city.Contains("m_Label_AvatarName \"Annie\""), city + string.Join("\n", Log));
-        lock (Server.Lock) { Annie = new List<Account>(Server.Accounts.Values).Find(a => a.Name == "Annie"); }
+        string city = TestPlayer.ToCity(Server, "Annie", true);
+        Annie = TestPlayer.AccountNamed(Server, "Annie");
+        Assert.True(Annie != null, city);
     }
 
     /// <summary>Annie's next typed commands, on the running game; returns what they printed.</summary>
     public string Type(string commands)
     {
-        StringWriter output = new StringWriter();
-        Player.RunCommands(new StringReader(commands), output);
-        return output.ToString();
+        return TestPlayer.Continue(commands);
     }
 
     /// <summary>
@@ -261,6 +251,8 @@ public class SocialTests : IClassFixture<SocialCity>
     const string Friend = "uiRoot/UI_Friend/m_UI_Pos/m_Anchor_Middle/";
     const string FriendTabs = "uiRoot/UI_Friend/m_UI_Pos/m_Anchor_Right/ButtonPos/";
     const string Chat = "uiRoot/UI_PlayerChat/";
+    /// <summary>A line of the city's mini chat (the second and later named "#k").</summary>
+    const string MiniChat = @"uiRoot/UI_ChatInfoMini/m_uipos/m_GameObject_ChatInfoMini/m_ChatInfoMinixx\(Clone\)(#\d+)?/m_ChatInfoMini ";
     readonly SocialCity m_city;
 
     public SocialTests(SocialCity city)
@@ -290,7 +282,7 @@ public class SocialTests : IClassFixture<SocialCity>
         int diamonds = m_city.Annie.Diamond;
         m_city.Type("click uiRoot/UI_EMailContent/m_uipos/m_ui_mailgetitem/m_Button_GetItem\n");
         string got = m_city.Screen("\"Friendship Badge × 1\"");
-        Assert.Contains("m_Label_Diamond \"" + (diamonds + 100) + "\"", got);
+        Assert.True(got.Contains("m_Label_Diamond \"" + (diamonds + 100) + "\""), got);
         Assert.Contains("GetItemSimple/uipos/Label_Item \"Diamond × 100\"", got);
         Assert.DoesNotContain("m_Label_NewMailTitle \"Welcome\"", got);
         string bag = m_city.Type("click " + Mail + "m_Back_SystemEmail\nclick uiRoot/UI_CityMain/uipos_CityMain/m_ConsumePos/m_bag\nwait 5\nscreen\n");
@@ -334,7 +326,8 @@ public class SocialTests : IClassFixture<SocialCity>
 
             // Bobby gives Annie stamina: her row for him offers it, and she takes it.
             Assert.Equal(0, bob.Friendly(MessageKind.ID_C2S_REQ_SEND_FRIEND_FATIGUE, MessageKind.ID_S2C_RES_SEND_FRIEND_FATIGUE, m_city.Annie.Id));
-            string take = Friend + "m_GameObject_FriendList/m_GameObject_FriendPanel/m_GameObject_FriendPos/m_GameObject_Friendxx(Clone)/m_Button_GetPower";
+            // Bobby's row is the second (the screen names it "#2").
+            string take = Friend + "m_GameObject_FriendList/m_GameObject_FriendPanel/m_GameObject_FriendPos/m_GameObject_Friendxx(Clone)#2/m_Button_GetPower";
             string friends = m_city.Screen(take + " [click]", "click " + FriendTabs + "m_GameObject_ButtonList1/m_Button_List1\n");
             Assert.Contains("m_Label_FriendName \"Bobby\"", friends);
             Assert.Contains("m_Label_FriendNumber \"2/50\"", friends);
@@ -384,9 +377,9 @@ public class SocialTests : IClassFixture<SocialCity>
             Assert.Equal(0, dora.KTalk(ChatInfoType.WorldChat, 0, "Hi Annie"));
             Assert.Equal(0, dora.KTalk(ChatInfoType.PrivateChat, m_city.Annie.Id, "Psst"));
             string heardDora = m_city.Screen("\"Dora to you: Psst\"");
-            Assert.Contains(Chat + "m_uipos/m_GameChatMain(Clone)/GameObject_ChatInfos/Label_ChatInfo \"Hi Annie\"", heardDora);
-            Assert.Contains("m_ChatInfoMinixx(Clone)/m_ChatInfoMini \"[66cbff][Dora]: [-]Hi Annie\"", heardDora);
-            Assert.Contains("m_ChatInfoMinixx(Clone)/m_ChatInfoMini \"Dora to you: Psst\"", heardDora);
+            Assert.Contains(Chat + "m_uipos/m_GameChatMain(Clone)#2/GameObject_ChatInfos/Label_ChatInfo \"Hi Annie\"", heardDora);
+            Assert.Matches(MiniChat + Regex.Escape("\"[66cbff][Dora]: [-]Hi Annie\""), heardDora);
+            Assert.Matches(MiniChat + Regex.Escape("\"Dora to you: Psst\""), heardDora);
             Assert.Contains("uiRoot/UI_ChatSoloAct/m_uipos/m_Button_ChatSoloAct [click]", heardDora);
             string whispers = m_city.Type("click " + Chat + "m_Button_PlayerChatRoom\nwait 2\nscreen\n");
             Assert.Contains("GameObject_ChatInfos/Label_ChatInfo \"Psst\"", whispers);
