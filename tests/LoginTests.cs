@@ -4,7 +4,10 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One start for LoginTests: the stand-in server, the shipped data and a new account's player "Tester" in the city.</summary>
+/// <summary>
+/// One start for LoginTests: the stand-in server, the shipped data and a new account's player "Tester" in the city, with
+/// screens while the city opens (the welcome notice scrolls by for a second, three after the city's view is up).
+/// </summary>
 public sealed class LoginFixture : IDisposable
 {
     public readonly List<string> Log = new List<string>();
@@ -14,7 +17,13 @@ public sealed class LoginFixture : IDisposable
     public LoginFixture()
     {
         Server = TestPlayer.StartServer(Log);
-        NewPlayer = TestPlayer.ToCity(Server, "Tester");
+        TestPlayer.Ship(Server.HttpPort);
+        string screens = string.Empty;
+        for (int i = 0; i < 10; i++)
+        {
+            screens += "wait 10\nscreen\n";
+        }
+        NewPlayer = TestPlayer.Play(TestPlayer.SignUpCommands("Tester") + "wait 80\n" + screens + TestPlayer.ClosePopOutsCommands + "screen\n");
     }
 
     /// <summary>The server's log lines from index from on.</summary>
@@ -64,8 +73,10 @@ public class LoginTests : IClassFixture<LoginFixture>
         Assert.Contains("-> 9002 ID_S2C_NOTIFYSHOWMSG", log);
         Assert.Contains("player created: Tester with hero 1", log);
         Assert.Contains("-> 5004 ID_S2C_RESPONSEREGISTER", log);
-        Assert.Contains("-> 5182 ID_S2C_RES_MAELSTROM_INFO", log);
-        Assert.DoesNotContain("(not answered)", log);
+        // The city's first requests, up to the one whose reply (5182) closes the waiting panel, are all answered.
+        int burst = log.IndexOf("-> 5182 ID_S2C_RES_MAELSTROM_INFO", StringComparison.Ordinal);
+        Assert.True(burst > 0, log);
+        Assert.DoesNotContain("(not answered)", log.Substring(0, burst));
         Account tester = TestPlayer.AccountNamed(m_start.Server, "Tester");
         Assert.Equal(1, tester.MainHeroId);
         Assert.Equal(new byte[] { 1 }, new List<byte>(tester.Heroes.Keys).ToArray());

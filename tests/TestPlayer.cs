@@ -147,15 +147,32 @@ public static class TestPlayer
     /// <summary>
     /// The commands that log in as the device's guest from the start and create its player: the male main hero (hero 1;
     /// female: hero 2), the name typed (else the random one the screen draws), then frames until the main city is open;
-    /// they print the create-player screen and the city's.
+    /// they print the create-player screen, the city as it opens and, its pop-outs closed, the city the next commands
+    /// start from.
     /// </summary>
     public static string NewPlayerCommands(string name = null, bool female = false)
+    {
+        return SignUpCommands(name, female) + "wait 125\nscreen\n" + ClosePopOutsCommands + "screen\n";
+    }
+
+    /// <summary>NewPlayerCommands up to the create-player screen's confirm (1004), which the city then follows.</summary>
+    public static string SignUpCommands(string name = null, bool female = false)
     {
         return "wait 400\nclick " + GuestButton + "\nwait 300\nscreen\n"
             + "click uiRoot/UI_CreatePlayer/" + (female ? "m_Button_Female" : "m_Button_Male") + "\n"
             + (name == null ? string.Empty : "type uiRoot/UI_CreatePlayer/m_uipos/m_Input_PlayerName " + name + "\n")
-            + "click uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\nwait 125\nscreen\n";
+            + "click uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\n";
     }
+
+    /// <summary>
+    /// The city's pop-outs on the day's first entry (UI_CityMainLogic.PopOutStep: the first recharge, the growth fund,
+    /// the seven-day act, each while its city button shows), closed in turn as a player does (a missing one prints
+    /// "! no active object").
+    /// </summary>
+    public const string ClosePopOutsCommands =
+        "click uiRoot/UI_RechargeFirst/m_uipos/m_Close_Recharge\nwait 30\n"
+        + "click uiRoot/UI_GrowFund/m_uipos/m_TopTitle/m_Close_GrowFund\nwait 30\n"
+        + "click uiRoot/UI_7day/m_uipos/m_TopTitle/m_Close_7day\nwait 30\n";
 
     /// <summary>
     /// From the city: its avatar, the back-to-login button and OK (the client sends 1003 and goes back to the login
