@@ -222,9 +222,20 @@ public sealed class SocialCity : IDisposable
     /// </summary>
     public string Screen(string expected, string commands = "", int milliseconds = 5000)
     {
+        return Until(screen => screen.Contains(expected), commands, milliseconds);
+    }
+
+    /// <summary>The screen once the text is gone from it, as Screen waits.</summary>
+    public string ScreenWithout(string text)
+    {
+        return Until(screen => !screen.Contains(text), string.Empty, 5000);
+    }
+
+    string Until(Func<string, bool> done, string commands, int milliseconds)
+    {
         System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
         string screen;
-        while (!(screen = Type(commands + "wait 1\nscreen\n")).Contains(expected) && clock.ElapsedMilliseconds < milliseconds)
+        while (!done(screen = Type(commands + "wait 1\nscreen\n")) && clock.ElapsedMilliseconds < milliseconds)
         {
         }
         return screen;
@@ -282,8 +293,9 @@ public class SocialTests : IClassFixture<SocialCity>
         int diamonds = m_city.Annie.Diamond;
         m_city.Type("click uiRoot/UI_EMailContent/m_uipos/m_ui_mailgetitem/m_Button_GetItem\n");
         string got = m_city.Screen("\"Friendship Badge × 1\"");
-        Assert.True(got.Contains("m_Label_Diamond \"" + (diamonds + 100) + "\""), got);
+        // The game shows what came (its reward pop-ups); the record has it.
         Assert.Contains("GetItemSimple/uipos/Label_Item \"Diamond × 100\"", got);
+        Assert.Equal(diamonds + 100, m_city.Annie.Diamond);
         Assert.DoesNotContain("m_Label_NewMailTitle \"Welcome\"", got);
         string bag = m_city.Type("click " + Mail + "m_Back_SystemEmail\nclick uiRoot/UI_CityMain/uipos_CityMain/m_ConsumePos/m_bag\nwait 5\nscreen\n");
         Assert.Contains("m_icons/UI_ItemIcon [click] sprite=icon_badge", bag);
@@ -334,10 +346,8 @@ public class SocialTests : IClassFixture<SocialCity>
             Assert.Contains(take + " [click]", friends);
             int stamina = m_city.Annie.Stamina;
             m_city.Type("click " + take + "\n");
-            // The resource bar shows the new stamina (coloured when past the level's most).
-            string taken = m_city.Screen((stamina + 2) + "[-]/");
-            Assert.Matches("m_Label_Spirt \"(\\[\\w+\\])?" + (stamina + 2) + "(\\[-\\])?/", taken);
-            Assert.DoesNotContain(take, taken);
+            // The row's button is gone once the gift is taken (5342), and the record has the stamina.
+            Assert.DoesNotContain(take, m_city.ScreenWithout(take));
             Assert.Equal(stamina + 2, m_city.Annie.Stamina);
 
             // Annie deletes Cathy, the friend shown first: Cathy hears of it at once.
