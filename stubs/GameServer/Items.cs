@@ -121,6 +121,9 @@ public static class Items
             case 55: return a.MedalGold;
             case 56: return a.HunterMoney;
             case 58: return a.KingMedal;
+            case 62: return (int)a.UnionMoney;
+            case 63: return (int)a.EquipMoney1;
+            case 64: return (int)a.EquipMoney2;
             default: return -1;
         }
     }
@@ -137,6 +140,9 @@ public static class Items
             case 55: a.MedalGold = value; break;
             case 56: a.HunterMoney = value; break;
             case 58: a.KingMedal = value; break;
+            case 62: a.UnionMoney = (uint)value; break;
+            case 63: a.EquipMoney1 = (uint)value; break;
+            case 64: a.EquipMoney2 = (uint)value; break;
             default: throw new ArgumentException("not a money of the record: " + moneyId);
         }
     }

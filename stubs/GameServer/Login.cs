@@ -369,7 +369,6 @@ public static class Login
         server.On(MessageKind.ID_C2S_REQ_GROUP_BATTLE_INFO, GroupBattleInfo);
         server.On(MessageKind.ID_C2S_REQ_GET_HOLIDAY, HolidayInfo);
         server.On(MessageKind.ID_C2S_REQ_GET_GROUP_MONEY, GroupMoney);
-        server.On(MessageKind.ID_C2S_REQ_DRAWINFO, DrawInfo);
         server.On(MessageKind.ID_C2S_REQ_HUNTER_INFO, HunterInfo);
         server.On(MessageKind.ID_C2S_REQ_EQUIP_MONEYS, EquipMoneys);
         server.On(MessageKind.ID_C2S_REQ_WORLD_RAND, WorldRand);
@@ -529,19 +528,6 @@ public static class Login
         Packet p = new Packet();
         p.PutUInt(a.UnionMoney);
         session.Send(MessageKind.ID_S2C_RES_GET_GROUP_MONEY, p);
-    }
-
-    // 1176 -> 5090: u8 free normal draws, u32 last free normal draw, u32 last free gold draw, u8 draws to the next lucky one (S2CMsgResLuckDrawInfo).
-    static void DrawInfo(Session session, Packet body)
-    {
-        Account a = session.Account;
-        if (a == null) { return; }
-        Packet p = new Packet();
-        p.PutByte(a.DrawNormalFreeCount);
-        p.PutUInt(a.DrawNormalFreeLastTime);
-        p.PutUInt(a.DrawGoldFreeLastTime);
-        p.PutByte(a.DrawGoldNextLucky);
-        session.Send(MessageKind.ID_S2C_RES_DRAWINFO, p);
     }
 
     // 1202 -> 5117: u8 hunter level, u32 exp, u8 refreshes, i16 n x {u32 ectype, u32 reward index} (CSMsgResponseHunterInfo).
@@ -726,10 +712,6 @@ public sealed partial class Account
     public uint HolidayFlag3;
     public uint HolidayCash;
     public ushort HolidayCashFlag;
-    public byte DrawNormalFreeCount;
-    public uint DrawNormalFreeLastTime;
-    public uint DrawGoldFreeLastTime;
-    public byte DrawGoldNextLucky;
     public byte HunterLevel;
     public uint HunterExp;
     public byte HunterRefreshTimes;

@@ -77,10 +77,29 @@ public static partial class Player
         output.Flush();
     }
 
-    /// <summary>An active object by its full path from a scene root, or null after an error line.</summary>
+    /// <summary>
+    /// An active object by its full path from a scene root, or null after an error line. Among active siblings of
+    /// the same name, "name#2" is the second (as the screen lists them); a plain name is the first.
+    /// </summary>
     static GameObject At(string path, TextWriter output)
     {
-        GameObject go = GameObject.Find("/" + path.TrimStart('/'));
+        GameObject go = null;
+        List<GameObject> level = new List<GameObject>(PlayerLoop.SceneRoots());
+        foreach (string part in path.Trim('/').Split('/'))
+        {
+            int hash = part.LastIndexOf('#');
+            int n;
+            string name = part;
+            if (hash < 0 || !int.TryParse(part.Substring(hash + 1), out n)) { n = 1; } else { name = part.Substring(0, hash); }
+            go = null;
+            foreach (GameObject candidate in level)
+            {
+                if (candidate.activeInHierarchy && candidate.name == name && --n == 0) { go = candidate; break; }
+            }
+            if (go == null) { break; }
+            level.Clear();
+            foreach (Transform child in go.transform) { level.Add(child.gameObject); }
+        }
         if (go == null)
         {
             output.WriteLine("! no active object at " + path);
@@ -145,11 +164,15 @@ public static partial class Player
     {
         int at = lines.Count;
         bool below = false;
+        Dictionary<string, int> seen = new Dictionary<string, int>();
         foreach (Transform child in go.transform)
         {
             if (child.gameObject.activeInHierarchy)
             {
-                below |= ListObject(child.gameObject, path + "/" + child.name, depth + 1, uiRoot, lines);
+                int n;
+                seen.TryGetValue(child.name, out n);
+                seen[child.name] = ++n;
+                below |= ListObject(child.gameObject, path + "/" + child.name + (n > 1 || Twin(go, child) ? "#" + n : string.Empty), depth + 1, uiRoot, lines);
             }
         }
         string shown = Shown(go);
@@ -159,6 +182,16 @@ public static partial class Player
             return true;
         }
         return below;
+    }
+
+    /// <summary>Whether another active child of parent has child's name (the screen then numbers them: name#1, name#2 ...).</summary>
+    static bool Twin(GameObject parent, Transform child)
+    {
+        foreach (Transform other in parent.transform)
+        {
+            if (other != child && other.gameObject.activeInHierarchy && other.name == child.name) { return true; }
+        }
+        return false;
     }
 
     /// <summary>What the object shows and whether it takes a click; only the components it holds are read (GetComponents of a
