@@ -78,31 +78,38 @@ public static partial class Player
     }
 
     /// <summary>
-    /// An active object by its full path from a scene root, or null after an error line. Among active siblings of
-    /// the same name, "name#2" is the second (as the screen lists them); a plain name is the first.
+    /// An active object by its full path from a scene root, or null after an error line. A part "name[k]" is the k-th
+    /// (from 0) of the active children so named, as the screen lists objects that share their parent and name.
     /// </summary>
     static GameObject At(string path, TextWriter output)
     {
-        GameObject go = null;
-        List<GameObject> level = new List<GameObject>(PlayerLoop.SceneRoots());
-        foreach (string part in path.Trim('/').Split('/'))
-        {
-            int hash = part.LastIndexOf('#');
-            int n;
-            string name = part;
-            if (hash < 0 || !int.TryParse(part.Substring(hash + 1), out n)) { n = 1; } else { name = part.Substring(0, hash); }
-            go = null;
-            foreach (GameObject candidate in level)
-            {
-                if (candidate.activeInHierarchy && candidate.name == name && --n == 0) { go = candidate; break; }
-            }
-            if (go == null) { break; }
-            level.Clear();
-            foreach (Transform child in go.transform) { level.Add(child.gameObject); }
-        }
+        GameObject go = path.IndexOf('[') < 0 ? GameObject.Find("/" + path.TrimStart('/')) : AtIndexed(path.TrimStart('/').Split('/'));
         if (go == null)
         {
             output.WriteLine("! no active object at " + path);
+        }
+        return go;
+    }
+
+    static GameObject AtIndexed(string[] parts)
+    {
+        GameObject go = null;
+        foreach (GameObject root in PlayerLoop.SceneRoots())
+        {
+            if (root.activeInHierarchy && root.name == parts[0]) { go = root; break; }
+        }
+        for (int i = 1; go != null && i < parts.Length; i++)
+        {
+            string name = parts[i];
+            int k = 0;
+            int open = name.LastIndexOf('[');
+            if (open > 0 && name.EndsWith("]") && int.TryParse(name.Substring(open + 1, name.Length - open - 2), out k)) { name = name.Substring(0, open); }
+            GameObject next = null;
+            foreach (Transform child in go.transform)
+            {
+                if (child.gameObject.activeInHierarchy && child.name == name && k-- == 0) { next = child.gameObject; break; }
+            }
+            go = next;
         }
         return go;
     }
@@ -164,15 +171,27 @@ public static partial class Player
     {
         int at = lines.Count;
         bool below = false;
-        Dictionary<string, int> seen = new Dictionary<string, int>();
+        Dictionary<string, int> named = new Dictionary<string, int>();
         foreach (Transform child in go.transform)
         {
             if (child.gameObject.activeInHierarchy)
             {
                 int n;
-                seen.TryGetValue(child.name, out n);
-                seen[child.name] = ++n;
-                below |= ListObject(child.gameObject, path + "/" + child.name + (n > 1 || Twin(go, child) ? "#" + n : string.Empty), depth + 1, uiRoot, lines);
+                named.TryGetValue(child.name, out n);
+                named[child.name] = n + 1;
+            }
+        }
+        Dictionary<string, int> seen = new Dictionary<string, int>();
+        foreach (Transform child in go.transform)
+        {
+            if (child.gameObject.activeInHierarchy)
+            {
+                // Children sharing their name are told apart by their place among them: "name[k]" (At reads it).
+                int k;
+                seen.TryGetValue(child.name, out k);
+                seen[child.name] = k + 1;
+                string part = named[child.name] > 1 ? child.name + "[" + k + "]" : child.name;
+                below |= ListObject(child.gameObject, path + "/" + part, depth + 1, uiRoot, lines);
             }
         }
         string shown = Shown(go);
@@ -182,16 +201,6 @@ public static partial class Player
             return true;
         }
         return below;
-    }
-
-    /// <summary>Whether another active child of parent has child's name (the screen then numbers them: name#1, name#2 ...).</summary>
-    static bool Twin(GameObject parent, Transform child)
-    {
-        foreach (Transform other in parent.transform)
-        {
-            if (other != child && other.gameObject.activeInHierarchy && other.name == child.name) { return true; }
-        }
-        return false;
     }
 
     /// <summary>What the object shows and whether it takes a click; only the components it holds are read (GetComponents of a

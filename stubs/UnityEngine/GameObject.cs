@@ -254,21 +254,33 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>An active scene object by name, or by path "a/b" ("/a/b" from a root).</summary>
+        /// <summary>
+        /// An active scene object by name, or by path "a/b" ("/a/b" from a root). In a loaded level, whose content is
+        /// missing art, a first name that no object has is one of the level's objects: a blank placeholder root of that
+        /// name (its path below it is made blank too), which the next level load destroys.
+        /// </summary>
         public static GameObject Find(string name)
         {
             bool rooted = name.StartsWith("/");
             string path = rooted ? name.Substring(1) : name;
             int slash = path.IndexOf('/');
             string first = slash < 0 ? path : path.Substring(0, slash);
+            bool named = false;
             foreach (GameObject go in s_scene.ToArray())
             {
-                if (go.m_destroyed || go.name != first || !go.activeInHierarchy || (rooted && go.m_transform.m_parent != null)) { continue; }
+                if (go.m_destroyed || go.name != first) { continue; }
+                named = true;
+                if (!go.activeInHierarchy || (rooted && go.m_transform.m_parent != null)) { continue; }
                 if (slash < 0) { return go; }
                 Transform t = go.m_transform.FindPath(path.Substring(slash + 1), false);
                 if (t != null && t.gameObject.activeInHierarchy) { return t.gameObject; }
             }
-            return null;
+            if (named || !PlayerLoop.s_blankLevel || first.Length == 0)
+            {
+                return null;
+            }
+            GameObject blank = PlayerLoop.SceneObject(first);
+            return slash < 0 ? blank : blank.m_transform.FindPath(path.Substring(slash + 1), true).gameObject;
         }
 
         public static GameObject FindGameObjectWithTag(string tag)
