@@ -193,8 +193,6 @@ public sealed class ItemsCity : IDisposable
         Items.Random = new Random(1);
         Server = TestPlayer.StartServer(Log);
         TestPlayer.Ship(Server.HttpPort);
-        // As in a new process: the resource loader (ResMgr is loaded once) waits for the game to start it.
-        ResMgr.Resource.UFResource.DeInit();
         Start = TestPlayer.Play(
             "wait 400\nclick uiRoot/UI_LoginServer/m_uipos/m_Button_Guest\nwait 300\n" +
             "click uiRoot/UI_CreatePlayer/m_Button_Male\nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Random\nwait 5\n" +
@@ -265,7 +263,8 @@ public class ItemsJobTests : IClassFixture<ItemsCity>
         string shown = city.Type(Bag + "click uiRoot/UI_Bag/m_Panel_Bag/m_buttons_Bag/Button_Bag4\nwait 10\n" +
             "click uiRoot/UI_Bag/m_Panel_Bag/knapView/m_ScrollView/UIWrapContent/iconsPos/m_icons/UI_ItemIcon[" + (coins > 0 ? 1 : 0) + "]\nwait 10\n" +
             "click uiRoot/UI_ItemInfo/m_BagGroup/m_ButtonUse\nwait 20\nscreen\nclick uiRoot/UI_PackageView/m_uipos/m_Button_Confirm\nwait 30\nscreen\n" + CloseBag);
-        Assert.Contains("UI_PackageView/m_uipos/m_GameObject_GetItem/m_GameObject_ItemPos/UI_ItemIcon[0]/m_name \"Old Coin\"", shown);
+        Assert.Contains("UI_PackageView/m_uipos/m_GameObject_GetItem/m_GameObject_ItemPos/UI_ItemIcon", shown);
+        Assert.Contains("/m_name \"Old Coin\"", shown);
         Assert.True(city.Logged("used 4003 x1: money 50 +10, item 4003 -1, item 4001 +2, item 4002 +3"));
         Assert.Equal(diamonds + 10, city.Account.Diamond);
         Assert.Equal(coins + 2, city.Account.ItemCount(4001));

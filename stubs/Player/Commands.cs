@@ -171,27 +171,11 @@ public static partial class Player
     {
         int at = lines.Count;
         bool below = false;
-        Dictionary<string, int> named = new Dictionary<string, int>();
         foreach (Transform child in go.transform)
         {
             if (child.gameObject.activeInHierarchy)
             {
-                int n;
-                named.TryGetValue(child.name, out n);
-                named[child.name] = n + 1;
-            }
-        }
-        Dictionary<string, int> seen = new Dictionary<string, int>();
-        foreach (Transform child in go.transform)
-        {
-            if (child.gameObject.activeInHierarchy)
-            {
-                // Children sharing their name are told apart by their place among them: "name[k]" (At reads it).
-                int k;
-                seen.TryGetValue(child.name, out k);
-                seen[child.name] = k + 1;
-                string part = named[child.name] > 1 ? child.name + "[" + k + "]" : child.name;
-                below |= ListObject(child.gameObject, path + "/" + part, depth + 1, uiRoot, lines);
+                below |= ListObject(child.gameObject, path + "/" + child.name, depth + 1, uiRoot, lines);
             }
         }
         string shown = Shown(go);
