@@ -239,19 +239,30 @@ public class ItemsJobTests : IClassFixture<ItemsCity>
     const string CloseBag = "click uiRoot/UI_Bag/m_TopTitle/m_Close_Bag\nwait 60\n";
 
     [Fact]
-    public void TheStoreSellsItsDrawnGoodsAndRefusesTheRoyalChestWithoutTheGold()
+    public void TheStoreSellsItsDrawnGoodsRefusesTheRoyalChestWithoutTheGoldAndRedrawsForDiamonds()
     {
         Assert.Contains("UI_CityMain", city.Start);
         Assert.True(city.Logged("shop 2 open: 4002 x3 for 90 of 51, 4001 x2 for 100 of 51, 4003 x1 for 600 of 51, 4002 x10 for 20 of 50, 4004 x1 for 5000 of 51"));
         int gold = city.Account.Gold;
         int shards = city.Account.ItemCount(4002);
+        int diamonds = city.Account.Diamond;
+        const string Refresh = "uiRoot/UI_Shop/GameObject_Tips/m_UI_BuyShopRefresh/m_button_BuyShopRefresh/";
         string shown = city.Type(ItemsCity.OpenStore + ItemsCity.Buy(4) + "screen\nclick uiRoot/UI_MessageConfirm/m_uipos/m_Button_BuyCancel\n" +
-            "click uiRoot/UI_ItemInfo/m_Button_close\nwait 10\n" + ItemsCity.Buy(0) + "screen\n" + ItemsCity.CloseStore);
+            "click uiRoot/UI_ItemInfo/m_Button_close\nwait 10\n" + ItemsCity.Buy(0) + "screen\n" +
+            "click uiRoot/UI_Shop/m_UI_pos/m_GameObject_ShopBanner/m_Button_Refresh\nwait 10\nscreen\nclick " + Refresh + "m_Button_BuyConfirm\nwait 100\nscreen\n" +
+            ItemsCity.CloseStore);
         Assert.Contains("m_Label_MessageConfirmText \"Not enough money for this. Top up?\"", shown);
         Assert.True(city.Logged("shop 2 grid 4 refused (not enough money)"));
         Assert.Contains("m_Label_Money \"" + (gold - 90).ToString("n0") + "\"", shown);
         Assert.Equal(gold - 90, city.Account.Gold);
         Assert.Equal(shards + 3, city.Account.ItemCount(4002));
+
+        // The paid refresh: ShopBrush's 10 diamonds for refresh 0, then the grids drawn again, none sold.
+        Assert.Contains(Refresh + "m_Label_BuyConfirmText \"Refresh the goods for 10Diamond?\"", shown);
+        lock (city.Log) { Assert.Contains(city.Log, line => line.StartsWith("shop 2 refresh #1 money 50 -10: ")); }
+        Assert.Contains("m_Label_Diamond \"" + (diamonds - 10) + "\"", shown);
+        Assert.Equal(diamonds - 10, city.Account.Diamond);
+        Assert.Equal(0u, city.Account.Shops[2].Sold);
     }
 
     [Fact]
