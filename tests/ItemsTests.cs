@@ -81,11 +81,11 @@ public class ItemsRuleTests
     {
         Account a = NewAccount();
         a.AddItem(4002, 2);
-        Assert.NotNull(Apply(a, c => Items.Compose(a, 3001, c)));
+        Assert.NotNull(Apply(a, c => Items.Compose(a, 3002, c)));
         a.AddItem(4002, 2);
-        Assert.Null(Apply(a, c => Items.Compose(a, 3001, c)));
+        Assert.Null(Apply(a, c => Items.Compose(a, 3002, c)));
         Assert.Equal(1, a.ItemCount(4002));
-        Assert.Equal(1, a.ItemCount(3001));
+        Assert.Equal(1, a.ItemCount(3002));
         Assert.Equal(950, a.Gold);
         Assert.NotNull(Apply(a, c => Items.Compose(a, 4002, c)));
     }
