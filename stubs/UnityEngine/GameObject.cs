@@ -205,7 +205,14 @@ namespace UnityEngine
         }
 
         /// <summary>The first match on this object or an active child, depth first.</summary>
-        public T GetComponentInChildren<T>() where T : Component { return (T)GetComponentInChildren(typeof(T)); }
+        /// <summary>An active one of this object or below; a placeholder holding none answers with one added to itself, as GetComponent does.</summary>
+        public T GetComponentInChildren<T>() where T : Component
+        {
+            Component found = GetComponentInChildren(typeof(T));
+            Type type = typeof(T);
+            if (found == null && m_placeholder && activeInHierarchy && !type.IsAbstract && type != typeof(Component) && type != typeof(Transform)) { found = AddToPlaceholder(type); }
+            return (T)found;
+        }
         Component GetComponentInChildren(Type type)
         {
             if (!activeInHierarchy) { return null; }
