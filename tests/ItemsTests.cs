@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using Xunit;
 
 // The stand-in's bag, shop and draw rules on an account record, read from the shipped tables
@@ -178,13 +177,13 @@ public sealed class ItemsCity : IDisposable
     public const string Store = "uiRoot/UI_Shop/m_UI_pos/GoodsBox/m_GoodsPanel/UI_ShopItemCommon";
     public const string OpenStore =
         "click uiRoot/UI_CityMain/uipos_CityMain/m_ConsumePos/m_Button_Shop\nwait 100\n" +
-        "click uiRoot/UI_ShopAllList/m_uipos/m_GameObject_ShopList/m_ShopList/UI_ShopAllListInfo[0]/m_uipos/m_Button_Shop\nwait 60\n";
+        "click uiRoot/UI_ShopAllList/m_uipos/m_GameObject_ShopList/m_ShopList/UI_ShopAllListInfo/m_uipos/m_Button_Shop\nwait 60\n";
     public const string CloseStore =
         "click uiRoot/UI_Shop/m_TopTitle/m_Button_Closeshop\nwait 30\nclick uiRoot/UI_ShopAllList/m_uipos/m_TopTitle/m_CloseButton\nwait 150\n";
 
     public static string Buy(int grid)
     {
-        return "click " + Store + "[" + grid + "]/m_uipos/m_Button_choose\nwait 20\nclick uiRoot/UI_ItemInfo/m_ShopGroup/m_Buttonbuy\nwait 30\n";
+        return "click " + Store + (grid == 0 ? string.Empty : "#" + (grid + 1)) + "/m_uipos/m_Button_choose\nwait 20\nclick uiRoot/UI_ItemInfo/m_ShopGroup/m_Buttonbuy\nwait 30\n";
     }
 
     public ItemsCity()
@@ -192,12 +191,7 @@ public sealed class ItemsCity : IDisposable
         // The General Store's first grid is then Iron Shard x3 for 90 gold.
         Items.Random = new Random(1);
         Server = TestPlayer.StartServer(Log);
-        TestPlayer.Ship(Server.HttpPort);
-        Start = TestPlayer.Play(
-            "wait 400\nclick uiRoot/UI_LoginServer/m_uipos/m_Button_Guest\nwait 300\n" +
-            "click uiRoot/UI_CreatePlayer/m_Button_Male\nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Random\nwait 5\n" +
-            "click uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\nwait 200\n" +
-            OpenStore + Buy(1) + Buy(2) + Buy(3) + CloseStore + "screen\n");
+        Start = TestPlayer.ToCity(Server, "Trader") + TestPlayer.Continue(OpenStore + Buy(1) + Buy(2) + Buy(3) + CloseStore + "screen\n");
     }
 
     public Account Account
@@ -208,9 +202,7 @@ public sealed class ItemsCity : IDisposable
     /// <summary>Types the commands into the running game; returns what they printed.</summary>
     public string Type(string commands)
     {
-        StringWriter output = new StringWriter();
-        Player.RunCommands(new StringReader(commands), output);
-        return output.ToString();
+        return TestPlayer.Continue(commands);
     }
 
     public bool Logged(string line)
@@ -270,10 +262,13 @@ public class ItemsJobTests : IClassFixture<ItemsCity>
     {
         int diamonds = city.Account.Diamond;
         int coins = city.Account.ItemCount(4001);
-        // The bag lists its other items in the order they came: the Old Coins (while any are left), the chest.
-        string shown = city.Type(Bag + "click uiRoot/UI_Bag/m_Panel_Bag/m_buttons_Bag/Button_Bag4\nwait 10\n" +
-            "click uiRoot/UI_Bag/m_Panel_Bag/knapView/m_ScrollView/UIWrapContent/iconsPos/m_icons/UI_ItemIcon[" + (coins > 0 ? 1 : 0) + "]\nwait 10\n" +
-            "click uiRoot/UI_ItemInfo/m_BagGroup/m_ButtonUse\nwait 20\nscreen\nclick uiRoot/UI_PackageView/m_uipos/m_Button_Confirm\nwait 30\nscreen\n" + CloseBag);
+        // The bag's other items: the chest is the one whose info says so.
+        string shown = city.Type(Bag + "click uiRoot/UI_Bag/m_Panel_Bag/m_buttons_Bag/Button_Bag4\nwait 10\nscreen\n");
+        for (int k = 1; k < 6 && !shown.Contains("uiRoot/UI_ItemInfo/m_itemName \"Small Chest\""); k++)
+        {
+            shown = city.Type("click uiRoot/UI_Bag/m_Panel_Bag/knapView/m_ScrollView/UIWrapContent/iconsPos/m_icons/UI_ItemIcon" + (k == 1 ? string.Empty : "#" + k) + "\nwait 10\nscreen\n");
+        }
+        shown = city.Type("click uiRoot/UI_ItemInfo/m_BagGroup/m_ButtonUse\nwait 20\nscreen\nclick uiRoot/UI_PackageView/m_uipos/m_Button_Confirm\nwait 30\nscreen\n" + CloseBag);
         Assert.Contains("UI_PackageView/m_uipos/m_GameObject_GetItem/m_GameObject_ItemPos/UI_ItemIcon", shown);
         Assert.Contains("/m_name \"Old Coin\"", shown);
         Assert.True(city.Logged("used 4003 x1: money 50 +10, item 4003 -1, item 4001 +2, item 4002 +3"));
@@ -309,7 +304,7 @@ public class ItemsJobTests : IClassFixture<ItemsCity>
         string shown = city.Type(Bag + "click uiRoot/UI_Bag/m_Panel_Bag/m_buttons_Bag/Button_Bag2\nwait 10\n" +
             "click uiRoot/UI_ItemInfo/m_BagGroup/m_ButtonQuarry\nwait 30\nscreen\n" +
             "click uiRoot/UI_ItemFromInfo/m_uipos/ui_ItemFromPanel/GameObject_ItemFromPanel/m_panel_ItemFrom/UI_ItemFromList/m_uipos/m_Button_GoingBT\nwait 30\n" +
-            "click uiRoot/UI_ShopNew/m_uipos/m_GameObject_ItemList/m_ItemList/UI_ShopItemCommonNew[0]/m_uipos/m_Button_choose\nwait 20\n" +
+            "click uiRoot/UI_ShopNew/m_uipos/m_GameObject_ItemList/m_ItemList/UI_ShopItemCommonNew/m_uipos/m_Button_choose\nwait 20\n" +
             "click uiRoot/UI_ItemBuyInfo/m_uipos/m_GameObject_ChangeNum/m_Button_add\nclick uiRoot/UI_ItemBuyInfo/m_uipos/m_GameObject_ChangeNum/m_Button_add\n" +
             "screen\nclick uiRoot/UI_ItemBuyInfo/m_uipos/m_Button_confirm\nwait 30\nscreen\n" +
             "click uiRoot/UI_ShopNew/m_uipos/m_TopTitle/m_CloseButton\nwait 30\n" + CloseBag);
