@@ -1,20 +1,10 @@
 // Stand-in for the game's server: heroes: level, skills, equipment, evolution, cheats, relations, suits.
 // Each change is checked against the account's record and the tables the client ships (Hero, HeroAdd,
 // HeroQuality, HeroEquip, EquipIntensify, Skill, HeroCheats, HeroCheatsOder, Compose, Suit, SuitCharm,
-// Gunskill, GunSkillLevel, ParameterConfig), applied, and answered with the reply the client reads; the
-// bag and money changes go as 5021 and 5022 before the reply.
+// ParameterConfig), applied, and answered with the reply the client reads; the bag and money changes go
+// as 5021 and 5022 before the reply.
 using System;
 using System.Collections.Generic;
-
-public sealed partial class Account
-{
-    /// <summary>The two equipment moneys (63, 64) that 1263 reports.</summary>
-    public uint EquipMoney1;
-    public uint EquipMoney2;
-    /// <summary>The suit charm's four stats (hp, attack, light and dark defence) and the last roll not yet taken.</summary>
-    public readonly ushort[] RandAttr = new ushort[4];
-    public readonly short[] LastRandAttr = new short[4];
-}
 
 public static class Heroes
 {
@@ -43,7 +33,6 @@ public static class Heroes
         server.On(MessageKind.ID_C2S_ONE_KEY_COMPOSEEQUIP_REQ, OneKeyCompose);
         server.On(MessageKind.ID_C2S_REQ_UP_HERO_CHEAT, UpHeroCheat);
         server.On(MessageKind.ID_C2S_REQ_CANCEL_HERO_CHEAT, CancelHeroCheat);
-        server.On(MessageKind.ID_C2S_REQ_EQUIP_MONEYS, EquipMoneys);
     }
 
     // ---- the record ----
@@ -643,16 +632,5 @@ public static class Heroes
         int have;
         sums.TryGetValue(id, out have);
         sums[id] = have + count;
-    }
-
-    // ---- moneys ----
-
-    // 1263 -> 5181: u32 equipment money 1, u32 equipment money 2.
-    static void EquipMoneys(Session s, Packet body)
-    {
-        Packet p = new Packet();
-        p.PutUInt(s.Account == null ? 0u : s.Account.EquipMoney1);
-        p.PutUInt(s.Account == null ? 0u : s.Account.EquipMoney2);
-        s.Send(MessageKind.ID_S2C_RES_EQUIP_MONEYS, p);
     }
 }

@@ -154,28 +154,26 @@ public static class Login
         account.Gold = Parameter("NewPlayerGold");
         account.Diamond = Parameter("NewPlayerDiamond");
         account.Stamina = Parameter("NewPlayerStamina");
+        // The starting bag: ParameterConfig NewPlayerItems, "item:count" pairs split by ';'.
+        foreach (string pair in (ServerTables.Get<CData_ParameterConfig>().GetValue_ByIndex("NewPlayerItems").m_Value ?? string.Empty).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+        {
+            string[] item = pair.Split(':');
+            account.AddItem(int.Parse(item[0]), int.Parse(item[1]));
+        }
         account.Heroes[heroId] = NewHero(heroId);
         server.Log("player created: " + name + " with hero " + heroId + " in " + account.Key);
         return RegisterOk;
     }
 
-    /// <summary>A hero as the player gets it: level 1 at the hero's first quality step, each of its skills at level 1.</summary>
+    /// <summary>A hero as the player gets it: at the hero's first quality step, as Heroes.NewHero makes a new hero (slots, skills, cheats).</summary>
     public static HeroRecord NewHero(byte heroId)
     {
-        HeroRecord hero = new HeroRecord();
-        hero.Id = heroId;
         int quality = int.MaxValue;
         foreach (int step in ServerTables.Get<CData_HeroQuality>().GetValue_ByID(heroId).Keys)
         {
             quality = Math.Min(quality, step);
         }
-        hero.Quality = (byte)(quality == int.MaxValue ? 1 : quality);
-        CData_Hero_Element row = ServerTables.Get<CData_Hero>().GetValue_ByID(heroId);
-        if (!row.GetError() && row.m_Skill != null)
-        {
-            foreach (int skill in row.m_Skill) { hero.SkillLevels.Add(1); }
-        }
-        return hero;
+        return Heroes.NewHero(heroId, (byte)(quality == int.MaxValue ? 1 : quality));
     }
 
     /// <summary>5001 in the client's read order (C2SMsgLoginData.UnSerialize).</summary>
