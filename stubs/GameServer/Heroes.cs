@@ -13,8 +13,10 @@ public static class Heroes
     const byte QualityOk = 0, QualityNoEquip = 1, QualityNoHero = 2, QualityFull = 3, QualityError = 4, QualityNoMoney = 5;
     const byte SkillOk = 0, SkillHeroLevel = 1, SkillNoMoney = 2, SkillNoItem = 3, SkillStage = 4, SkillNoId = 5, SkillError = 7;
     const byte CheatOk = 0, CheatRefused = 1;
-    // Why the bag or a money changed (ChangeBagWrap.eItemOrMoneyRemoveReason).
-    const byte RemoveEquip = 2, RemoveCompose = 4, RemoveQuality = 6, RemoveGrid = 7, RemoveSkill = 9, RemoveCallHero = 10,
+    // Why the bag or a money changed (ChangeBagWrap.eItemOrMoneyRemoveReason). The client reads 5021's reason as a gain's
+    // (eItemAddReason) whatever the sign, and 1, 5, 6 and 7 open a reward panel there, so a loss for use (1), quality (6)
+    // and intensify (7) goes as 0, unknown.
+    const byte RemoveUse = 0, RemoveEquip = 2, RemoveCompose = 4, RemoveQuality = 0, RemoveGrid = 0, RemoveSkill = 9, RemoveCallHero = 10,
         RemoveGun = 18, RemoveRandAttr = 19, RemoveCheat = 23;
     // Tip ids of the ShowMessage table (5028), as the client's own checks show them.
     const byte TipHeroLevel = 15, TipStage = 18, TipNoItem = 19, TipNoMoney = 20;
@@ -29,6 +31,7 @@ public static class Heroes
         server.On(MessageKind.ID_C2S_UPGRID_LEVEL, UpGridLevel);
         server.On(MessageKind.ID_C2S_UP_SKILL_LEVEL, UpSkillLevel);
         server.On(MessageKind.ID_C2S_CALLHERO, CallHero);
+        server.On(MessageKind.ID_C2S_USE_ITEM, UseItem);
         server.On(MessageKind.ID_C2S_ONE_KEY_EQUIP_REQ, OneKeyEquip);
         server.On(MessageKind.ID_C2S_ONE_KEY_COMPOSEEQUIP_REQ, OneKeyCompose);
         server.On(MessageKind.ID_C2S_REQ_UP_HERO_CHEAT, UpHeroCheat);
@@ -457,6 +460,74 @@ public static class Heroes
         p.PutUInt(skillId);
         p.PutByte(level);
         s.Send(MessageKind.ID_S2C_UP_SKILL_LEVEL, p);
+    }
+
+    // ---- level ----
+
+    /// <summary>
+    /// The hero's level for its experience: the last level whose Exp (type 2) m_NeedExp it has reached, as the client
+    /// counts it (GameAllEx.9.cs ChangeData_ReceiveEvent).
+    /// </summary>
+    public static byte HeroLevelFor(int exp)
+    {
+        CData_Exp table = ServerTables.Get<CData_Exp>();
+        int level = 1;
+        while (!table.GetValue_BytypeAndLevel(2, level + 1).GetError() && exp >= table.GetValue_BytypeAndLevel(2, level + 1).m_NeedExp)
+        {
+            level++;
+        }
+        return (byte)level;
+    }
+
+    /// <summary>
+    /// The most experience a hero may have: one short of the level after the cap that the player's level sets (Exp type 1
+    /// m_MaxHeroLv), as ShowHeroExpList caps it.
+    /// </summary>
+    public static int HeroExpCap(Account a)
+    {
+        CData_Exp table = ServerTables.Get<CData_Exp>();
+        CData_Exp_Element next = table.GetValue_BytypeAndLevel(2, table.GetValue_BytypeAndLevel(1, a.Level).m_MaxHeroLv + 1);
+        return next.GetError() ? int.MaxValue : next.m_NeedExp - 1;
+    }
+
+    /// <summary>
+    /// count experience potions (an item whose m_Value is the experience it gives) used on a hero other than the main
+    /// one: the bag change (5021) and the hero's experience (5023); false, with nothing changed, when it can't be used.
+    /// </summary>
+    public static bool UseExpItem(Session s, byte heroId, int itemId, int count)
+    {
+        HeroRecord hero = Hero(s, heroId);
+        CData_Item_Element item = ServerTables.Get<CData_Item>().GetValue_ByItemID(itemId);
+        int cap = s.Account == null ? 0 : HeroExpCap(s.Account);
+        if (hero == null || heroId == s.Account.MainHeroId || item.GetError() || item.m_Value <= 0 || count <= 0 || s.Account.ItemCount(itemId) < count || hero.Exp >= cap)
+        {
+            return false;
+        }
+        int before = hero.Exp;
+        hero.Exp = (int)Math.Min((long)cap, (long)before + (long)item.m_Value * count);
+        hero.Level = HeroLevelFor(hero.Exp);
+        Packet p = new Packet();
+        p.PutByte((byte)ChangeType.ChangeType_HeroExp);
+        p.PutByte(heroId);
+        p.PutUInt((uint)before);
+        p.PutInt(hero.Exp - before);
+        s.Send(MessageKind.ID_S2C_CHANGE_DATA, p);
+        Take(s, itemId, count, RemoveUse);
+        Log(s, "hero " + heroId + " ate " + count + " of item " + itemId + ": exp " + before + " -> " + hero.Exp + ", level " + hero.Level);
+        return true;
+    }
+
+    // 1115 -> 5023 and 5021 (the reply the client waits for): u8 hero, u32 item, u32 count.
+    static void UseItem(Session s, Packet body)
+    {
+        byte heroId = body.GetByte();
+        uint itemId = body.GetUInt();
+        uint count = body.GetUInt();
+        if (!UseExpItem(s, heroId, (int)itemId, (int)count))
+        {
+            Log(s, "refused to use " + count + " of item " + itemId + " on hero " + heroId);
+            Tip(s, TipNoItem);
+        }
     }
 
     // ---- a new hero ----
