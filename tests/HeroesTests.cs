@@ -8,7 +8,8 @@ using Xunit;
 
 /// <summary>
 /// One start for the heroes' jobs: the shipped data, a stand-in server, and a new account that the player logs into the
-/// city (guest sign-in, a male main hero); then the free hero 3 is called from the hero list, as a player does.
+/// city (guest sign-in, a male main hero; the first recharge's pop-up closed); then the free hero 3 is called from the
+/// hero list, as a player does.
 /// </summary>
 public sealed class HeroesStart : IDisposable
 {
@@ -19,10 +20,13 @@ public sealed class HeroesStart : IDisposable
     public HeroesStart()
     {
         Server = TestPlayer.StartServer(Log);
+        // The resource loader (002_ResMgr) outlives a scene: this start makes its own, whatever ran before.
+        ResMgr.Resource.UFResource.DeInit();
         TestPlayer.Ship(Server.HttpPort);
         City = TestPlayer.Play(
             "wait 400\nclick uiRoot/UI_LoginServer/m_uipos/m_Button_Guest\nwait 300\n" +
             "click uiRoot/UI_CreatePlayer/m_Button_Male\nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\nwait 800\n" +
+            "click uiRoot/UI_RechargeFirst/m_uipos/m_Close_Recharge\nwait 20\n" +
             "click " + HeroesTests.HeroList + "\nwait 100\nclick " + HeroesTests.Card(1) + "\nwait 100\n" +
             "click uiRoot/UI_HeroGet/m_uipos/m_Button_Close\nwait 50\nclick uiRoot/UI_herolist/View/m_TopTitle/m_CloseButton\nwait 50\nscreen\n");
     }
@@ -52,6 +56,7 @@ public sealed class HeroesStart : IDisposable
     public void Dispose()
     {
         Server.Dispose();
+        ResMgr.Resource.UFResource.DeInit();
     }
 }
 
@@ -70,10 +75,10 @@ public class HeroesTests : IClassFixture<HeroesStart>
         m_start = start;
     }
 
-    /// <summary>The k-th card of the hero list (0 the main hero, 1 hero 3, 2 hero 4).</summary>
+    /// <summary>The k-th card of the hero list (0 the main hero, 1 hero 3, 2 hero 4); the screen numbers the second and later "#2", "#3".</summary>
     public static string Card(int k)
     {
-        return "uiRoot/UI_herolist/View/m_heroList/UI_HerolistInfo[" + k + "]";
+        return "uiRoot/UI_herolist/View/m_heroList/UI_HerolistInfo" + (k == 0 ? string.Empty : "#" + (k + 1));
     }
 
     /// <summary>From the city to hero 3's detail screen, the commands, then back to the city; what the commands printed.</summary>
@@ -149,7 +154,7 @@ public class HeroesTests : IClassFixture<HeroesStart>
         Assert.Equal(1, Hero3.SkillLevels[0]);
 
         string shown = OnHero3("click " + Detail + "/UI_HeroAttribute/m_uipos/m_Button_addexp\nwait 50\nclick uiRoot/UI_heroAddExp/View/m_heroList/3\nwait 60\n" +
-            "click " + Pages + "m_SkillButton\nwait 50\nclick " + Detail + "/UI_HeroSkills/m_UI_Pos/m_skill0/m_skillUp0/m_Button_Up0\nwait 60\nscreen\n");
+            "click uiRoot/UI_heroAddExp/View/m_CloseButton\nwait 30\nclick " + Pages + "m_SkillButton\nwait 50\nclick " + Detail + "/UI_HeroSkills/m_UI_Pos/m_skill0/m_skillUp0/m_Button_Up0\nwait 60\nscreen\n");
 
         Assert.Contains(Detail + "/UI_HeroSkills/m_UI_Pos/m_SkillIcon/skillIcon0/m_Label_skillLV0 \"Lv.2\"", shown);
         Assert.Equal(2, Hero3.Level);

@@ -78,12 +78,27 @@ public static partial class Player
     }
 
     /// <summary>
-    /// An active object by its full path from a scene root, or null after an error line. A part "name[k]" is the k-th
-    /// (from 0) of the active children so named, as the screen lists objects that share their parent and name.
+    /// An active object by its full path from a scene root, or null after an error line. A name followed by "#k" is
+    /// the k-th active one of that name among its siblings (as `screen` prints the second and later ones: a list's
+    /// items that share their prefab's name).
     /// </summary>
     static GameObject At(string path, TextWriter output)
     {
-        GameObject go = path.IndexOf('[') < 0 ? GameObject.Find("/" + path.TrimStart('/')) : AtIndexed(path.TrimStart('/').Split('/'));
+        GameObject go = null;
+        List<GameObject> candidates = new List<GameObject>(PlayerLoop.SceneRoots());
+        foreach (string element in path.Trim('/').Split('/'))
+        {
+            go = Nth(candidates, element);
+            if (go == null)
+            {
+                break;
+            }
+            candidates.Clear();
+            foreach (Transform child in go.transform)
+            {
+                candidates.Add(child.gameObject);
+            }
+        }
         if (go == null)
         {
             output.WriteLine("! no active object at " + path);
@@ -91,27 +106,28 @@ public static partial class Player
         return go;
     }
 
-    static GameObject AtIndexed(string[] parts)
+    /// <summary>The k-th active object named so ("name" or "name#k").</summary>
+    static GameObject Nth(List<GameObject> candidates, string element)
     {
-        GameObject go = null;
-        foreach (GameObject root in PlayerLoop.SceneRoots())
+        string name = element;
+        int k = 1;
+        int hash = element.LastIndexOf('#');
+        if (hash > 0 && int.TryParse(element.Substring(hash + 1), out k))
         {
-            if (root.activeInHierarchy && root.name == parts[0]) { go = root; break; }
+            name = element.Substring(0, hash);
         }
-        for (int i = 1; go != null && i < parts.Length; i++)
+        else
         {
-            string name = parts[i];
-            int k = 0;
-            int open = name.LastIndexOf('[');
-            if (open > 0 && name.EndsWith("]") && int.TryParse(name.Substring(open + 1, name.Length - open - 2), out k)) { name = name.Substring(0, open); }
-            GameObject next = null;
-            foreach (Transform child in go.transform)
+            k = 1;
+        }
+        foreach (GameObject go in candidates)
+        {
+            if (go.activeInHierarchy && go.name == name && --k == 0)
             {
-                if (child.gameObject.activeInHierarchy && child.name == name && k-- == 0) { next = child.gameObject; break; }
+                return go;
             }
-            go = next;
         }
-        return go;
+        return null;
     }
 
     /// <summary>As NGUI's UICamera does for a tap: OnPress(true), OnPress(false), then OnClick, to the object under the finger.</summary>
@@ -153,11 +169,12 @@ public static partial class Player
     {
         output.WriteLine("== screen (frame " + Time.frameCount + ") ==");
         List<string> lines = new List<string>();
+        Dictionary<string, int> seen = new Dictionary<string, int>();
         foreach (GameObject root in PlayerLoop.SceneRoots())
         {
             if (root.activeInHierarchy)
             {
-                ListObject(root, root.name, 0, root.name == "uiRoot", lines);
+                ListObject(root, Numbered(root.name, seen), 0, root.name == "uiRoot", lines);
             }
         }
         foreach (string line in lines)
@@ -166,32 +183,26 @@ public static partial class Player
         }
     }
 
+    /// <summary>The name as a path element: the second and later active siblings of one name get "#k".</summary>
+    static string Numbered(string name, Dictionary<string, int> seen)
+    {
+        int k;
+        seen.TryGetValue(name, out k);
+        seen[name] = ++k;
+        return k == 1 ? name : name + "#" + k;
+    }
+
     /// <summary>Adds the object's line and those of its subtree; true if any was added.</summary>
     static bool ListObject(GameObject go, string path, int depth, bool uiRoot, List<string> lines)
     {
         int at = lines.Count;
         bool below = false;
-        Dictionary<string, int> named = new Dictionary<string, int>();
-        foreach (Transform child in go.transform)
-        {
-            if (child.gameObject.activeInHierarchy)
-            {
-                int n;
-                named.TryGetValue(child.name, out n);
-                named[child.name] = n + 1;
-            }
-        }
         Dictionary<string, int> seen = new Dictionary<string, int>();
         foreach (Transform child in go.transform)
         {
             if (child.gameObject.activeInHierarchy)
             {
-                // Children sharing their name are told apart by their place among them: "name[k]" (At reads it).
-                int k;
-                seen.TryGetValue(child.name, out k);
-                seen[child.name] = k + 1;
-                string part = named[child.name] > 1 ? child.name + "[" + k + "]" : child.name;
-                below |= ListObject(child.gameObject, path + "/" + part, depth + 1, uiRoot, lines);
+                below |= ListObject(child.gameObject, path + "/" + Numbered(child.name, seen), depth + 1, uiRoot, lines);
             }
         }
         string shown = Shown(go);
