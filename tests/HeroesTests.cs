@@ -89,7 +89,7 @@ public class HeroesTests : IClassFixture<HeroesStart>
         return shown;
     }
 
-    static string Value(string screen, string path)
+    public static string Value(string screen, string path)
     {
         string line = screen.Split('\n').Last(l => l.StartsWith("| " + path + " "));
         return line.Substring(line.IndexOf('"') + 1).TrimEnd('\r', '"');
@@ -391,5 +391,81 @@ public class HeroAttributeTests : IDisposable
         Assert.Equal((attack + hero.m_AttGrowth * 2) * (1 + (hero.m_AttPer + quality.m_AttPer) / 1000f),
             property.m_heroFinalProperty[(int)CData_Hero_Element.emAttr.EA_Att]);
         Assert.Equal(hero.m_Hp + quality.m_Hp + stage.m_Hp + hero.m_HpGrowth * 2, property.m_heroFinalProperty[(int)CData_Hero_Element.emAttr.EA_Hp]);
+    }
+}
+
+/// <summary>
+/// A start for the intensify page, which the hero detail opens from player level 20 (FunctionOpenLvl PN_IntensifyButton):
+/// the player's level is the campaign's progress, which no job of this group makes, so the record is given level 20
+/// before its player is made (as the task tests give theirs the campaign's stage).
+/// </summary>
+public sealed class HeroesLevel20Start : IDisposable
+{
+    public readonly List<string> Log = new List<string>();
+    public readonly GameServer Server;
+    public readonly Account Account;
+
+    public HeroesLevel20Start()
+    {
+        Server = TestPlayer.StartServer(Log);
+        ResMgr.Resource.UFResource.DeInit();
+        TestPlayer.Ship(Server.HttpPort);
+        TestPlayer.Play("wait 400\nclick uiRoot/UI_LoginServer/m_uipos/m_Button_Guest\nwait 300\n");
+        lock (Server.Lock)
+        {
+            Account = Server.Accounts.Values.Single();
+            Account.Level = 20;
+        }
+        Type("click uiRoot/UI_CreatePlayer/m_Button_Male\nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\nwait 800\n" +
+            "click uiRoot/UI_RechargeFirst/m_uipos/m_Close_Recharge\nwait 20\n");
+    }
+
+    public string Type(string commands)
+    {
+        StringWriter output = new StringWriter();
+        Player.RunCommands(new StringReader(commands), output);
+        return output.ToString();
+    }
+
+    public void Dispose()
+    {
+        Server.Dispose();
+        ResMgr.Resource.UFResource.DeInit();
+    }
+}
+
+[Collection("Player")]
+public class HeroIntensifyTests : IClassFixture<HeroesLevel20Start>
+{
+    readonly HeroesLevel20Start m_start;
+
+    public HeroIntensifyTests(HeroesLevel20Start start)
+    {
+        m_start = start;
+    }
+
+    [Fact]
+    public void TheWornSwordsSlotIsIntensifiedForItsRowsGoldAndTheAttackRises()
+    {
+        const string Detail = "uiRoot/UI_HeroDetailInfo";
+        const string Page = Detail + "/UI_HeroEquipIntensifyInfo/m_UI_Pos/m_RightCenter/";
+        const string Attack = Detail + "/UI_HeroAttribute/m_uipos/GameObject_HeroAtt/HeroAT/m_Label_AT";
+        int gold = m_start.Account.Gold;
+        string worn = m_start.Type("click " + HeroesTests.HeroList + "\nwait 50\nclick " + HeroesTests.Card(0) + "\nwait 60\n" +
+            "click " + Detail + "/UI_HeroEquips/m_UI_pos/m_Button1\nwait 50\nclick uiRoot/UI_ItemInfo/m_Button0\nwait 60\nscreen\n" +
+            "click " + Detail + "/m_Anchor_RightCenter/ButtonPos/m_IntensifyButton\nwait 50\nscreen\n");
+        Assert.Contains(Page + "GameObject_AttlistPos/GameObject_ResourcePos/GameObject_OneTimeNeed/m_Label_OneTimeneedGoldNum \"50\"", worn);
+
+        string raised = m_start.Type("click " + Page + "GameObject_AttlistPos/m_Button_OneTimeup\nwait 60\nscreen\n" +
+            "click " + Detail + "/m_Anchor_RightCenter/ButtonPos/m_EquipsButton\nwait 50\nscreen\n");
+
+        // EquipIntensify 1/0 costs 50 gold; level 1 adds 2 attack (and 5% of the sword's 6, truncated to 0).
+        Assert.Contains(Page + "GameObject_IntensifyProgress/m_Label_intensifyLv \"1/10\"", raised);
+        Assert.Equal(HeroesTests.Value(worn, Attack), (int.Parse(HeroesTests.Value(raised, Attack)) - 2).ToString());
+        lock (m_start.Server.Lock)
+        {
+            Assert.Equal(1, m_start.Account.Heroes[1].EquipLevels[0]);
+            Assert.Equal(gold - 50, m_start.Account.Gold);
+        }
     }
 }
