@@ -157,8 +157,22 @@ namespace UnityEngine
             {
                 if (!c.m_destroyed && type.IsInstanceOfType(c)) { return c; }
             }
-            if (m_placeholder && !type.IsAbstract && type.IsSubclassOf(typeof(Component)) && type != typeof(Transform)) { return AddToPlaceholder(type); }
+            if (m_placeholder && type.IsSubclassOf(typeof(Component)) && type != typeof(Transform))
+            {
+                // An abstract kind (UITweener) is one of its concrete kinds on the prefab: the first by name.
+                Type kind = type.IsAbstract ? ConcreteKind(type) : type;
+                return kind == null ? null : AddToPlaceholder(kind);
+            }
             return null;
+        }
+        static Type ConcreteKind(Type type)
+        {
+            Type first = null;
+            foreach (Type t in type.Assembly.GetTypes())
+            {
+                if (!t.IsAbstract && t.IsSubclassOf(type) && t.GetConstructor(Type.EmptyTypes) != null && (first == null || string.CompareOrdinal(t.FullName, first.FullName) < 0)) { first = t; }
+            }
+            return first;
         }
         public Component GetComponent(string type)
         {
