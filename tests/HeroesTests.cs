@@ -8,8 +8,8 @@ using Xunit;
 
 /// <summary>
 /// One start for the heroes' jobs: the shipped data, a stand-in server, and a new account that the player logs into the
-/// city (guest sign-in, a male main hero; the first recharge's pop-up closed); then the free hero 3 is called from the
-/// hero list, as a player does.
+/// city (TestPlayer.ToCity: a male main hero, the pop-outs closed); then the free hero 3 is called from the hero list, as
+/// a player does.
 /// </summary>
 public sealed class HeroesStart : IDisposable
 {
@@ -20,28 +20,20 @@ public sealed class HeroesStart : IDisposable
     public HeroesStart()
     {
         Server = TestPlayer.StartServer(Log);
-        // The resource loader (002_ResMgr) outlives a scene: this start makes its own, whatever ran before.
-        ResMgr.Resource.UFResource.DeInit();
-        TestPlayer.Ship(Server.HttpPort);
-        City = TestPlayer.Play(
-            "wait 400\nclick uiRoot/UI_LoginServer/m_uipos/m_Button_Guest\nwait 300\n" +
-            "click uiRoot/UI_CreatePlayer/m_Button_Male\nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\nwait 800\n" +
-            "click uiRoot/UI_RechargeFirst/m_uipos/m_Close_Recharge\nwait 20\n" +
-            "click " + HeroesTests.HeroList + "\nwait 100\nclick " + HeroesTests.Card(1) + "\nwait 100\n" +
+        TestPlayer.ToCity(Server, "Heroes");
+        City = TestPlayer.Continue("click " + HeroesTests.HeroList + "\nwait 100\nclick " + HeroesTests.Card(1) + "\nwait 100\n" +
             "click uiRoot/UI_HeroGet/m_uipos/m_Button_Close\nwait 50\nclick uiRoot/UI_herolist/View/m_TopTitle/m_CloseButton\nwait 50\nscreen\n");
     }
 
     public Account Account
     {
-        get { lock (Server.Lock) { return Server.Accounts.Values.Single(a => a.Name.Length > 0); } }
+        get { return TestPlayer.AccountNamed(Server, "Heroes"); }
     }
 
     /// <summary>Typed commands on the running game (no new start); what they printed.</summary>
     public string Type(string commands)
     {
-        StringWriter output = new StringWriter();
-        Player.RunCommands(new StringReader(commands), output);
-        return output.ToString();
+        return TestPlayer.Continue(commands);
     }
 
     /// <summary>The server's log lines from now on, while run runs.</summary>
@@ -56,7 +48,6 @@ public sealed class HeroesStart : IDisposable
     public void Dispose()
     {
         Server.Dispose();
-        ResMgr.Resource.UFResource.DeInit();
     }
 }
 
@@ -408,29 +399,24 @@ public sealed class HeroesLevel20Start : IDisposable
     public HeroesLevel20Start()
     {
         Server = TestPlayer.StartServer(Log);
-        ResMgr.Resource.UFResource.DeInit();
         TestPlayer.Ship(Server.HttpPort);
-        TestPlayer.Play("wait 400\nclick uiRoot/UI_LoginServer/m_uipos/m_Button_Guest\nwait 300\n");
+        TestPlayer.Play("wait 400\nclick " + TestPlayer.GuestButton + "\nwait 300\n");
         lock (Server.Lock)
         {
             Account = Server.Accounts.Values.Single();
             Account.Level = 20;
         }
-        Type("click uiRoot/UI_CreatePlayer/m_Button_Male\nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\nwait 800\n" +
-            "click uiRoot/UI_RechargeFirst/m_uipos/m_Close_Recharge\nwait 20\n");
+        Type("click uiRoot/UI_CreatePlayer/m_Button_Male\nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\nwait 125\n" + TestPlayer.ClosePopOutsCommands);
     }
 
     public string Type(string commands)
     {
-        StringWriter output = new StringWriter();
-        Player.RunCommands(new StringReader(commands), output);
-        return output.ToString();
+        return TestPlayer.Continue(commands);
     }
 
     public void Dispose()
     {
         Server.Dispose();
-        ResMgr.Resource.UFResource.DeInit();
     }
 }
 
