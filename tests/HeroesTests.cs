@@ -300,6 +300,44 @@ public class HeroRulesTests : IDisposable
     }
 
     [Fact]
+    public void TheStageRisesWithAllFiveSlotsWornForTheStagesGoldAndEmptiesThem()
+    {
+        CData_HeroEquip_Element stage0 = ServerTables.Get<CData_HeroEquip>().GetValue_ByIDAndLevel(3, 0);
+        Func<byte> raise = () => Reply(Ask(MessageKind.ID_C2S_UPDATEQUALITY, p => { p.PutByte(3); p.PutByte(1); }), MessageKind.ID_S2C_UPDATEQUALITY).GetByte();
+
+        Hero3.EquipMask = 15;
+        Assert.Equal(1, raise());                           // Ret_Enough_Equip: slot 5 empty
+        Hero3.EquipMask = 31;
+        Record.Gold = stage0.m_Money - 1;
+        Assert.Equal(5, raise());                           // Ret_Enough_Money
+        Record.Gold = stage0.m_Money;
+        Assert.Equal(0, raise());
+        Assert.Equal(1, Hero3.Stage);
+        Assert.Equal(0, Hero3.EquipMask);
+        Assert.Equal(0, Record.Gold);
+        // Skill 202 (the second skill level) opens at stage 1, as UIHeroEquips.UnlockSkill has it.
+        Assert.Equal(new byte[] { 1, 1, 0, 0 }, Hero3.SkillLevels);
+    }
+
+    [Fact]
+    public void ASuitIsMadeOfItsPiecesOnceAndOnlyAnOwnedSuitIsWorn()
+    {
+        Func<byte, MessageKind> make = id => Ask(MessageKind.ID_C2S_CALL_FASHION_REQ, p => p.PutByte(id)).Last().Key;
+        Func<byte, MessageKind> wear = id => Ask(MessageKind.ID_C2S_CHANGE_FASHION_REQ, p => p.PutByte(id)).Single().Key;
+
+        Assert.Equal(MessageKind.ID_S2C_SHOWMSG, wear(1));
+        Assert.Equal(MessageKind.ID_S2C_SHOWMSG, make(1));  // five pieces 3901 missing
+        Assert.Equal(MessageKind.ID_S2C_SHOWMSG, make(3));  // the female hero's suit
+        Record.AddItem(3901, 5);
+        Assert.Equal(MessageKind.ID_S2C_CALL_FASHION_RET, make(1));
+        Assert.Equal(MessageKind.ID_S2C_SHOWMSG, make(1));  // made already
+        Assert.Equal(MessageKind.ID_S2C_CHANGE_FASHION_RET, wear(1));
+        Assert.Equal(2u, Record.OwnedFashionMask);
+        Assert.Equal(1, Record.FashionId);
+        Assert.Equal(0, Record.ItemCount(3901));
+    }
+
+    [Fact]
     public void CallingAHeroTakesItsSoulStonesAndARefusalGivesNoHero()
     {
         Assert.Equal(19, Reply(Ask(MessageKind.ID_C2S_CALLHERO, p => p.PutByte(4)), MessageKind.ID_S2C_SHOWMSG).GetByte());

@@ -17,7 +17,7 @@ public static class Heroes
     // (eItemAddReason) whatever the sign, and 1, 5, 6 and 7 open a reward panel there, so a loss for use (1), quality (6)
     // and intensify (7) goes as 0, unknown.
     const byte RemoveUse = 0, RemoveEquip = 2, RemoveCompose = 4, RemoveQuality = 0, RemoveGrid = 0, RemoveSkill = 9, RemoveCallHero = 10,
-        RemoveGun = 18, RemoveRandAttr = 19, RemoveCheat = 23;
+        RemoveGun = 18, RemoveRandAttr = 19, RemoveCheat = 23, RemoveFashion = 0;
     // Tip ids of the ShowMessage table (5028), as the client's own checks show them.
     const byte TipHeroLevel = 15, TipStage = 18, TipNoItem = 19, TipNoMoney = 20;
 
@@ -36,6 +36,8 @@ public static class Heroes
         server.On(MessageKind.ID_C2S_ONE_KEY_COMPOSEEQUIP_REQ, OneKeyCompose);
         server.On(MessageKind.ID_C2S_REQ_UP_HERO_CHEAT, UpHeroCheat);
         server.On(MessageKind.ID_C2S_REQ_CANCEL_HERO_CHEAT, CancelHeroCheat);
+        server.On(MessageKind.ID_C2S_CALL_FASHION_REQ, CallFashion);
+        server.On(MessageKind.ID_C2S_CHANGE_FASHION_REQ, ChangeFashion);
     }
 
     // ---- the record ----
@@ -703,5 +705,45 @@ public static class Heroes
         int have;
         sums.TryGetValue(id, out have);
         sums[id] = have + count;
+    }
+    // ---- suits ----
+
+    // 1162 -> 5076: u8 suit, u32 the suits owned (a bit a suit id). The main hero's suit is made of its Suit row's item.
+    static void CallFashion(Session s, Packet body)
+    {
+        byte suitId = body.GetByte();
+        CData_Suit_Element row = ServerTables.Get<CData_Suit>().GetValue_BySuitID(suitId);
+        Account a = s.Account;
+        if (a == null || row.GetError() || suitId > 31 || row.m_HeroID != a.MainHeroId || (a.OwnedFashionMask & (1u << suitId)) != 0 || !Has(a, row.m_SuitUnlockItem, row.m_ItemNum))
+        {
+            Log(s, "refused to make suit " + suitId);
+            Tip(s, TipNoItem);
+            return;
+        }
+        Take(s, row.m_SuitUnlockItem, row.m_ItemNum, RemoveFashion);
+        a.OwnedFashionMask |= 1u << suitId;
+        Log(s, "suit " + suitId + " made for " + row.m_ItemNum + " of item " + row.m_SuitUnlockItem);
+        Packet p = new Packet();
+        p.PutByte(suitId);
+        p.PutUInt(a.OwnedFashionMask);
+        s.Send(MessageKind.ID_S2C_CALL_FASHION_RET, p);
+    }
+
+    // 1165 -> 5079: u8 suit, now worn; only a suit owned.
+    static void ChangeFashion(Session s, Packet body)
+    {
+        byte suitId = body.GetByte();
+        Account a = s.Account;
+        if (a == null || suitId > 31 || (a.OwnedFashionMask & (1u << suitId)) == 0)
+        {
+            Log(s, "refused to wear suit " + suitId);
+            Tip(s, TipNoItem);
+            return;
+        }
+        a.FashionId = suitId;
+        Log(s, "wears suit " + suitId);
+        Packet p = new Packet();
+        p.PutByte(suitId);
+        s.Send(MessageKind.ID_S2C_CHANGE_FASHION_RET, p);
     }
 }
