@@ -338,6 +338,27 @@ public class HeroRulesTests : IDisposable
     }
 
     [Fact]
+    public void TheCharmRollCostsItsStoneStaysInTheRowsRangeAndIsTakenOnlyWhenUsed()
+    {
+        CData_SuitCharm_Element row = ServerTables.Get<CData_SuitCharm>().GetValue_ByLv(28);
+        Record.Level = 28;
+        Assert.Equal(MessageKind.ID_S2C_SHOWMSG, Ask(MessageKind.ID_C2S_REQ_RAND_ATTR, p => p.PutByte(1)).Single().Key);
+        Record.AddItem(row.m_Item1[0], row.m_Item1[1]);
+        Packet roll = Reply(Ask(MessageKind.ID_C2S_REQ_RAND_ATTR, p => p.PutByte(1)), MessageKind.ID_S2C_UP_AURE_LEVEL_RET);
+        short hp = roll.GetShort();
+        short attack = roll.GetShort();
+        Assert.InRange(hp, row.m_AddMinHp, row.m_AddMaxHp);
+        Assert.InRange(attack, row.m_AddMinAtt, row.m_AddMaxAtt);
+        Assert.Equal(0, Record.ItemCount(row.m_Item1[0]));
+        Assert.Equal(0, Record.RandAttrs[0]);
+
+        Assert.Equal(0, Reply(Ask(MessageKind.ID_C2S_REQ_USE_RAND_ATTR, p => { }), MessageKind.ID_S2C_RES_USE_RAND_ATTR).GetByte());
+        Assert.Equal(hp, (short)Record.RandAttrs[0]);
+        Assert.Equal(attack, (short)Record.RandAttrs[1]);
+        Assert.Equal(0, Record.LastRandAttrs[0]);
+    }
+
+    [Fact]
     public void CallingAHeroTakesItsSoulStonesAndARefusalGivesNoHero()
     {
         Assert.Equal(19, Reply(Ask(MessageKind.ID_C2S_CALLHERO, p => p.PutByte(4)), MessageKind.ID_S2C_SHOWMSG).GetByte());

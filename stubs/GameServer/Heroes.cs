@@ -38,6 +38,8 @@ public static class Heroes
         server.On(MessageKind.ID_C2S_REQ_CANCEL_HERO_CHEAT, CancelHeroCheat);
         server.On(MessageKind.ID_C2S_CALL_FASHION_REQ, CallFashion);
         server.On(MessageKind.ID_C2S_CHANGE_FASHION_REQ, ChangeFashion);
+        server.On(MessageKind.ID_C2S_REQ_RAND_ATTR, RandAttr);
+        server.On(MessageKind.ID_C2S_REQ_USE_RAND_ATTR, UseRandAttr);
     }
 
     // ---- the record ----
@@ -745,5 +747,68 @@ public static class Heroes
         Packet p = new Packet();
         p.PutByte(suitId);
         s.Send(MessageKind.ID_S2C_CHANGE_FASHION_RET, p);
+    }
+    // ---- the suits' charm ----
+
+    /// <summary>The charm's four stats (hp, attack, light and dark defence) and the last roll, four of each.</summary>
+    static void CharmSlots(Account a)
+    {
+        while (a.RandAttrs.Count < 4) { a.RandAttrs.Add(0); }
+        while (a.LastRandAttrs.Count < 4) { a.LastRandAttrs.Add(0); }
+    }
+
+    // 1163 -> 5077: i16 x4, the roll. The SuitCharm row of the player's level: type 1 costs m_Item1, type 2 m_Item2 and
+    // gold m_money2, type 3 m_Item3 and diamonds m_diamond3 (each item "id;count"); each stat moves within its
+    // m_AddMin..m_AddMax, never below 0 nor past the row's cap.
+    static void RandAttr(Session s, Packet body)
+    {
+        byte useType = body.GetByte();
+        Account a = s.Account;
+        CData_SuitCharm_Element row = ServerTables.Get<CData_SuitCharm>().GetValue_ByLv(a == null ? 0 : a.Level);
+        int[] item = useType == 1 ? row.m_Item1 : useType == 2 ? row.m_Item2 : useType == 3 ? row.m_Item3 : null;
+        int moneyId = useType == 2 ? Gold : Diamond;
+        int money = useType == 2 ? row.m_money2 : useType == 3 ? row.m_diamond3 : 0;
+        if (a == null || row.GetError() || item == null || item.Length < 2 || !Has(a, item[0], item[1]) || !Has(a, moneyId, money))
+        {
+            Log(s, "refused to roll the charm (type " + useType + ")");
+            Tip(s, TipNoItem);
+            return;
+        }
+        CharmSlots(a);
+        Take(s, item[0], item[1], RemoveRandAttr);
+        Take(s, moneyId, money, RemoveRandAttr);
+        int[] caps = { row.m_Hp, row.m_Att, row.m_LightDef, row.m_DarkDef };
+        int[,] range = { { row.m_AddMinHp, row.m_AddMaxHp }, { row.m_AddMinAtt, row.m_AddMaxAtt }, { row.m_AddMinLightDef, row.m_AddMaxLightDef }, { row.m_AddMinDarkDef, row.m_AddMaxDarkDef } };
+        Packet p = new Packet();
+        for (int i = 0; i < 4; i++)
+        {
+            int roll = Random.Shared.Next(Math.Min(range[i, 0], range[i, 1]), Math.Max(range[i, 0], range[i, 1]) + 1);
+            roll = Math.Max(-a.RandAttrs[i], Math.Min(roll, caps[i] - a.RandAttrs[i]));
+            a.LastRandAttrs[i] = (short)roll;
+            p.PutShort((short)roll);
+        }
+        Log(s, "charm rolled " + string.Join(",", a.LastRandAttrs) + " (type " + useType + ")");
+        s.Send(MessageKind.ID_S2C_UP_AURE_LEVEL_RET, p);
+    }
+
+    // 1195 -> 5110: u8 result (0 taken): the last roll is added to the stats.
+    static void UseRandAttr(Session s, Packet body)
+    {
+        Account a = s.Account;
+        byte result = 1;
+        if (a != null)
+        {
+            CharmSlots(a);
+            for (int i = 0; i < 4; i++)
+            {
+                a.RandAttrs[i] = (ushort)(a.RandAttrs[i] + a.LastRandAttrs[i]);
+                a.LastRandAttrs[i] = 0;
+            }
+            result = 0;
+            Log(s, "charm stats now " + string.Join(",", a.RandAttrs));
+        }
+        Packet p = new Packet();
+        p.PutByte(result);
+        s.Send(MessageKind.ID_S2C_RES_USE_RAND_ATTR, p);
     }
 }
