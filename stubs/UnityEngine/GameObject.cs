@@ -159,8 +159,8 @@ namespace UnityEngine
             }
             if (m_placeholder && type.IsSubclassOf(typeof(Component)) && type != typeof(Transform))
             {
-                // An abstract kind (UITweener) is one of its concrete kinds on the prefab: the first by name.
-                Type kind = type.IsAbstract ? ConcreteKind(type) : type;
+                // A plug-in's abstract kind (NGUI's UITweener) is one of its concrete kinds on the prefab: the first by name.
+                Type kind = !type.IsAbstract ? type : type.Assembly != typeof(GameObject).Assembly ? ConcreteKind(type) : null;
                 return kind == null ? null : AddToPlaceholder(kind);
             }
             return null;
