@@ -317,6 +317,33 @@ public class ItemsJobTests : IClassFixture<ItemsCity>
     }
 
     [Fact]
+    public void TheMainHerosShieldIsCompoundedFromThreeIronShardsAndGold()
+    {
+        int gold = city.Account.Gold;
+        int shards = city.Account.ItemCount(4002);
+        const string Equips = "uiRoot/UI_HeroDetailInfo/UI_HeroEquips/m_UI_pos/";
+        const string Compound = "uiRoot/UI_ItemInfo/m_compoundPos/UI_ItemCompound/";
+        string shown = city.Type("click uiRoot/UI_CityMain/uipos_CityMain/m_ConsumePos/m_HeroList\nwait 50\n" +
+            "click uiRoot/UI_herolist/View/m_heroList/UI_HerolistInfo\nwait 60\nscreen\nclick " + Equips + "m_Button2\nwait 50\n" +
+            "click uiRoot/UI_ItemInfo/m_Button1\nwait 30\nscreen\nclick " + Compound + "Button_Compound\nwait 60\nscreen\n" +
+            "click uiRoot/UI_ItemInfo/m_Button_close\nwait 10\nclick uiRoot/UI_HeroDetailInfo/m_TopTitle/m_CloseButton\nwait 50\n" +
+            "click uiRoot/UI_herolist/View/m_TopTitle/m_CloseButton\nwait 50\n");
+        string[] screens = shown.Split(new[] { "== screen" }, StringSplitOptions.None);
+        // The main hero's second slot at stage 0, the Training Shield, has a recipe: Compose 3002.
+        Assert.Contains(Equips + "m_Button2/m_Sprite_EquipState2/m_Label_EquipState2 \"Can make\"", screens[1]);
+        Assert.Contains(Compound + "Label_ItemName \"Training Shield\"", screens[2]);
+        Assert.Contains(Compound + "ItemPicPos2/PicPos1 \"" + shards + "/3[-]\"", screens[2]);
+        Assert.Contains(Compound + "Label_GoldNum \"50\"", screens[2]);
+        Assert.True(city.Logged("composed 3002: money 51 -50, item 4002 -3, item 3002 +1"));
+        Assert.Contains(Compound + "ItemPicPos2/PicPos1 \"" + (shards - 3) + "/3[-]\"", screens[3]);
+        // Made: the item screen now offers to wear it.
+        Assert.Contains("uiRoot/UI_ItemInfo/m_Button0 [click]", screens[3]);
+        Assert.Equal(gold - 50, city.Account.Gold);
+        Assert.Equal(shards - 3, city.Account.ItemCount(4002));
+        Assert.Equal(1, city.Account.ItemCount(3002));
+    }
+
+    [Fact]
     public void TheTavernsFreeDiamondDrawGivesAHeroAndWaitsADayForTheNext()
     {
         string shown = city.Type("click uiRoot/UI_CityMain/uipos_CityMain/m_ConsumePos/m_Button_Bar\nwait 100\nscreen\n" +

@@ -31,7 +31,6 @@ public static class Heroes
         server.On(MessageKind.ID_C2S_UPGRID_LEVEL, UpGridLevel);
         server.On(MessageKind.ID_C2S_UP_SKILL_LEVEL, UpSkillLevel);
         server.On(MessageKind.ID_C2S_CALLHERO, CallHero);
-        server.On(MessageKind.ID_C2S_USE_ITEM, UseItem);
         server.On(MessageKind.ID_C2S_ONE_KEY_EQUIP_REQ, OneKeyEquip);
         server.On(MessageKind.ID_C2S_ONE_KEY_COMPOSEEQUIP_REQ, OneKeyCompose);
         server.On(MessageKind.ID_C2S_REQ_UP_HERO_CHEAT, UpHeroCheat);
@@ -519,19 +518,6 @@ public static class Heroes
         Take(s, itemId, count, RemoveUse);
         Log(s, "hero " + heroId + " ate " + count + " of item " + itemId + ": exp " + before + " -> " + hero.Exp + ", level " + hero.Level);
         return true;
-    }
-
-    // 1115 -> 5023 and 5021 (the reply the client waits for): u8 hero, u32 item, u32 count.
-    static void UseItem(Session s, Packet body)
-    {
-        byte heroId = body.GetByte();
-        uint itemId = body.GetUInt();
-        uint count = body.GetUInt();
-        if (!UseExpItem(s, heroId, (int)itemId, (int)count))
-        {
-            Log(s, "refused to use " + count + " of item " + itemId + " on hero " + heroId);
-            Tip(s, TipNoItem);
-        }
     }
 
     // ---- a new hero ----

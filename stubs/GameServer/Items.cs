@@ -231,35 +231,30 @@ public static class Items
         return null;
     }
 
-    /// <summary>Adds a hero as the client's 5030 handler makes it: level 1, HeroAdd's quality, its born skill.</summary>
+    /// <summary>Adds a hero (Heroes.NewHero, as the client's 5030 handler makes it) at HeroAdd's quality.</summary>
     public static HeroRecord AddHero(Account a, byte heroId)
     {
-        HeroRecord hero = new HeroRecord();
-        hero.Id = heroId;
         CData_HeroAdd_Element add = ServerTables.Get<CData_HeroAdd>().GetValue_ByID(heroId);
-        hero.Quality = (byte)(add.GetError() ? 1 : add.m_QualityLv);
-        hero.SkillLevels.AddRange(new byte[] { 1, 0, 0, 0 });
-        hero.EquipLevels.AddRange(new byte[5]);
-        hero.Awakes.AddRange(new ushort[2]);
-        CData_Hero_Element row = ServerTables.Get<CData_Hero>().GetValue_ByID(heroId);
-        if (!row.GetError() && row.m_BornSkill.Length > 1)
-        {
-            hero.SkillId = (uint)row.m_BornSkill[1];
-        }
-        hero.CheatSkills.AddRange(new byte[ServerTables.Get<CData_HeroCheats>().GetValue_ByHeroId(heroId).Count]);
+        HeroRecord hero = Heroes.NewHero(heroId, (byte)(add.GetError() ? 1 : add.m_QualityLv));
         a.Heroes[heroId] = hero;
         return hero;
     }
 
+    /// <summary>1115 u8 hero, u32 item, u32 count: a hero card or a chest (Use), else an experience potion on a hero
+    /// (Heroes.UseExpItem); the wait window closes on 5021.</summary>
     static void UseItem(Session session, Packet body)
     {
-        body.GetByte();
+        byte heroId = body.GetByte();
         int itemId = (int)body.GetUInt();
         int count = (int)body.GetUInt();
         Account a = session.Account;
         ItemChanges c = new ItemChanges();
         byte newHero;
         string refused = Use(a, itemId, count, c, out newHero);
+        if (refused != null && Heroes.UseExpItem(session, heroId, itemId, count))
+        {
+            return;
+        }
         if (refused != null)
         {
             session.Server.Log("use " + itemId + " x" + count + " refused: " + refused);
