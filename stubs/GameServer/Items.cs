@@ -78,7 +78,8 @@ public static class Items
     /// <summary>The server's clock in unix seconds (a test may move it).</summary>
     public static Func<uint> Now = () => (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 
-    // The reasons 5021 and 5022 carry (ChangeBagWrap, MoneyFromType).
+    // The reasons 5021 and 5022 carry (ChangeBagWrap, MoneyFromType). The client reads 5021's byte as a gain's reason
+    // first, so a use goes as 0, not eIRR_Use (1), which it would take for a card flip's reward panel.
     const byte BagNone = 0;
     const byte BagBox = 2;
     const byte BagSell = 3;
