@@ -298,8 +298,10 @@ public class SocialTests : IClassFixture<SocialCity>
         Assert.Equal(diamonds + 100, m_city.Annie.Diamond);
         Assert.DoesNotContain("m_Label_NewMailTitle \"Welcome\"", got);
         string bag = m_city.Type("click " + Mail + "m_Back_SystemEmail\nclick uiRoot/UI_CityMain/uipos_CityMain/m_ConsumePos/m_bag\nwait 5\nscreen\n");
-        Assert.Contains("m_icons/UI_ItemIcon [click] sprite=icon_badge", bag);
-        Assert.Contains("m_itemName \"Friendship Badge\"", bag);
+        // The badge is among the bag's icons (after what a new player starts with); its info names it.
+        Match badge = Regex.Match(bag, @"\| (\S*/m_icons/UI_ItemIcon(#\d+)?) \[click\] sprite=icon_badge");
+        Assert.True(badge.Success, bag);
+        Assert.Contains("m_itemName \"Friendship Badge\"", m_city.Type("click " + badge.Groups[1].Value + "\nwait 2\nscreen\n"));
         Assert.Equal(1, m_city.Annie.ItemCount(7001));
         Assert.Empty(m_city.Annie.Mails);
         m_city.Type("click uiRoot/UI_Bag/m_TopTitle/m_Close_Bag\nwait 5\n");
