@@ -7,7 +7,9 @@ using System.Threading;
 using Xunit;
 
 // The stand-in's rules for mail, friends and chat, through its TCP side as a client talks to it: each
-// account here is a plain connection whose replies are read with the game's own message classes.
+// account here is a plain connection whose replies are read with the game's own message classes. In the
+// player's collection all the same: its blocking reads would hold threads that a running game's socket needs.
+[Collection("Player")]
 public class SocialRuleTests : IDisposable
 {
     readonly List<string> m_log = new List<string>();
