@@ -1,10 +1,480 @@
-// Stand-in for the game's server: the campaign map, stages, battles and sweeps.
+// Stand-in for the game's server: the campaign map, stages, battles and sweeps. The stages, their costs,
+// rewards and drops come from EctypeCfg and EctypeStoryCfg, the chapter chests from EctypeStarReward, the
+// levels from Exp; the record keeps each stage's stars, the map progress and the claimed chests.
+// EctypeCfg drops, read by the server only: m_ItemAward "item;count;..." always drops, m_RandomAward
+// "item;count;chance per mille;..." drops by chance.
 using System;
 using System.Collections.Generic;
 
+public sealed partial class Account
+{
+    /// <summary>Stars (1-3) of each stage won, by ectype id.</summary>
+    public readonly SortedDictionary<int, byte> StageStars = new SortedDictionary<int, byte>();
+    /// <summary>The chapter chests claimed: a bit per EctypeStarReward m_Index, by map id * 10 + difficulty.</summary>
+    public readonly SortedDictionary<int, uint> StarAwards = new SortedDictionary<int, uint>();
+    /// <summary>The battle begun (1116) and not yet over (1117): its stage, heroes and the drops chosen for it.</summary>
+    public int BattlePass;
+    public readonly List<byte> BattleHeroes = new List<byte>();
+    public readonly List<KeyValuePair<int, int>> BattleDrops = new List<KeyValuePair<int, int>>();
+}
+
 public static class Campaign
 {
+    /// <summary>The client's two-bit star slots per stage index and one byte per stage for elite buys (WorldMapProp).</summary>
+    const int StarBytes = 12;
+    const int StageSlots = StarBytes * 4;
+
+    /// <summary>Drops and chance rolls; a test may seed it.</summary>
+    public static Random Dice = new Random();
+
     public static void Register(GameServer server)
     {
+        server.On(MessageKind.ID_C2S_REQ_WORLD, World);
+        server.On(MessageKind.ID_C2S_REQ_ELITE_FLAG, EliteFlag);
+        server.On(MessageKind.ID_C2S_REQ_WORLD_RAND, WorldRand);
+        server.On(MessageKind.ID_C2S_BEGIN_BATTLE, BeginBattle);
+        server.On(MessageKind.ID_C2S_BATTLE_OVER, BattleOver);
+        server.On(MessageKind.ID_C2S_SWEEP_REQ, Sweep);
+        server.On(MessageKind.ID_C2S_RECEIVESTARAWARD, StarAward);
+    }
+
+    /// <summary>A stage's row and its place on the map (error rows when it is not a campaign stage).</summary>
+    static bool Stage(int passId, out CData_EctypeCfg_Element cfg, out CData_EctypeStoryCfg_Element story)
+    {
+        cfg = ServerTables.Get<CData_EctypeCfg>().GetValue_ByEctypeID(passId);
+        story = ServerTables.Get<CData_EctypeStoryCfg>().GetValue_ByEctypeID(passId);
+        return !cfg.GetError() && !story.GetError();
+    }
+
+    /// <summary>The stages of one chapter and difficulty (EctypeStoryCfg m_ChapterID, m_EctypeAbility).</summary>
+    static List<CData_EctypeCfg_Element> ChapterStages(int chapter, int ability)
+    {
+        List<CData_EctypeCfg_Element> list = new List<CData_EctypeCfg_Element>();
+        foreach (CData_EctypeStoryCfg_Element story in ServerTables.Get<CData_EctypeStoryCfg>().GetAll().Values)
+        {
+            if (story.m_ChapterID != chapter || story.m_EctypeAbility != ability) { continue; }
+            CData_EctypeCfg_Element cfg = ServerTables.Get<CData_EctypeCfg>().GetValue_ByEctypeID(story.m_EctypeID);
+            if (!cfg.GetError()) { list.Add(cfg); }
+        }
+        return list;
+    }
+
+    /// <summary>A normal stage is open when it is at most one past the progress (chapter * 1000 + stages passed).</summary>
+    public static bool IsOpen(Account a, CData_EctypeCfg_Element cfg, CData_EctypeStoryCfg_Element story)
+    {
+        if (story.m_EctypeAbility != 1) { return false; }
+        return story.m_ChapterID * 1000 + cfg.m_index <= a.CurrentMap * 1000 + a.CurrentStage + 1;
+    }
+
+    /// <summary>1107 (u8 map) -> 5098: the chapter's stars, two bits a stage index, and the chests claimed.</summary>
+    static void World(Session session, Packet body)
+    {
+        Account a = session.Account;
+        byte map = body.GetByte();
+        byte[] normal = new byte[StarBytes];
+        byte[] elite = new byte[StarBytes];
+        foreach (CData_EctypeCfg_Element cfg in ChapterStages(map, 1))
+        {
+            byte stars;
+            if (a.StageStars.TryGetValue(cfg.m_EctypeID, out stars) && cfg.m_index >= 1 && cfg.m_index <= StageSlots)
+            {
+                int bit = (cfg.m_index - 1) * 2;
+                normal[bit / 8] |= (byte)(stars << (bit % 8));
+            }
+        }
+        Packet p = new Packet();
+        p.PutByte(map);
+        PutBytes(p, normal);
+        PutBytes(p, elite);
+        PutBytes(p, new byte[StarBytes]);
+        PutBytes(p, new byte[StageSlots]);
+        p.PutUInt(Awards(a, map, 1));
+        p.PutUInt(Awards(a, map, 2));
+        session.Send(MessageKind.ID_S2C_RES_WORLD, p);
+        session.Server.Log("world: map " + map + " for " + a.Name + ", progress " + a.CurrentMap + "-" + a.CurrentStage + ", stars " + Stars(a, map));
+    }
+
+    static string Stars(Account a, int map)
+    {
+        List<string> list = new List<string>();
+        foreach (CData_EctypeCfg_Element cfg in ChapterStages(map, 1))
+        {
+            byte stars;
+            a.StageStars.TryGetValue(cfg.m_EctypeID, out stars);
+            list.Add(cfg.m_EctypeID + ":" + stars);
+        }
+        return string.Join(" ", list);
+    }
+
+    static uint Awards(Account a, int map, int difficulty)
+    {
+        uint bits;
+        a.StarAwards.TryGetValue(map * 10 + difficulty, out bits);
+        return bits;
+    }
+
+    static void PutBytes(Packet p, byte[] bytes)
+    {
+        p.PutShort((short)bytes.Length);
+        foreach (byte b in bytes) { p.PutByte(b); }
+    }
+
+    /// <summary>1192 -> 5107: the elite achievement flags, 3 rows of 6 bytes (no elite achievement passed yet).</summary>
+    static void EliteFlag(Session session, Packet body)
+    {
+        Packet p = new Packet();
+        for (int i = 0; i < 18; i++) { p.PutByte(0); }
+        session.Send(MessageKind.ID_S2C_RES_ELITE_FLAG, p);
+    }
+
+    /// <summary>1184 -> 5100: the map's random events (a blood party and two boxes by pass id); the record holds none.</summary>
+    static void WorldRand(Session session, Packet body)
+    {
+        Packet p = new Packet();
+        p.PutUInt(0);
+        p.PutUInt(0);
+        p.PutUInt(0);
+        session.Send(MessageKind.ID_S2C_RES_WORLD_RAND, p);
+    }
+
+    /// <summary>
+    /// 1116 (i16 n + n heroes, u8 type, i32 pass, u8 chosen hero, u8 achieve) -> 5031: the drops this battle
+    /// will give if won, chosen now from the stage's row. A stage that is not open, a hero not owned or too
+    /// little stamina is refused (5028, which also closes the client's waiting panel).
+    /// </summary>
+    static void BeginBattle(Session session, Packet body)
+    {
+        Account a = session.Account;
+        short n = body.GetShort();
+        List<byte> heroes = new List<byte>();
+        for (int i = 0; i < n; i++)
+        {
+            byte id = body.GetByte();
+            if (id != 0) { heroes.Add(id); }
+        }
+        body.GetByte();
+        int passId = body.GetInt();
+        CData_EctypeCfg_Element cfg;
+        CData_EctypeStoryCfg_Element story;
+        string refusal = null;
+        if (!Stage(passId, out cfg, out story)) { refusal = "no such stage"; }
+        else if (!IsOpen(a, cfg, story)) { refusal = "stage not open"; }
+        else if (a.Level < cfg.m_EctypeLvLimit) { refusal = "level " + a.Level + " below " + cfg.m_EctypeLvLimit; }
+        else if (a.Stamina < cfg.m_NeedPower) { refusal = "stamina " + a.Stamina + " below " + cfg.m_NeedPower; }
+        else if (heroes.Count == 0) { refusal = "no heroes"; }
+        foreach (byte id in heroes)
+        {
+            if (!a.Heroes.ContainsKey(id)) { refusal = "hero " + id + " not owned"; }
+        }
+        if (refusal != null)
+        {
+            Refuse(session, "battle " + passId, refusal);
+            return;
+        }
+        a.BattlePass = passId;
+        a.BattleHeroes.Clear();
+        a.BattleHeroes.AddRange(heroes);
+        a.BattleDrops.Clear();
+        a.BattleDrops.AddRange(Drops(cfg));
+        Packet p = new Packet();
+        p.PutShort((short)a.BattleDrops.Count);
+        foreach (KeyValuePair<int, int> drop in a.BattleDrops)
+        {
+            p.PutUInt((uint)drop.Key);
+            p.PutUInt((uint)drop.Value);
+        }
+        session.Send(MessageKind.ID_S2C_BEGIN_BATTLE, p);
+        session.Server.Log("battle " + passId + " (" + cfg.m_EctypName + ") begins for " + a.Name + " with heroes " + string.Join(",", heroes) + ", drops " + DropText(a.BattleDrops));
+    }
+
+    /// <summary>The stage's fixed drops and those its chances give this time.</summary>
+    public static List<KeyValuePair<int, int>> Drops(CData_EctypeCfg_Element cfg)
+    {
+        List<KeyValuePair<int, int>> drops = new List<KeyValuePair<int, int>>();
+        for (int i = 0; i + 1 < cfg.m_ItemAward.Length; i += 2)
+        {
+            drops.Add(new KeyValuePair<int, int>(cfg.m_ItemAward[i], cfg.m_ItemAward[i + 1]));
+        }
+        for (int i = 0; i + 2 < cfg.m_RandomAward.Length; i += 3)
+        {
+            if (Dice.Next(1000) < cfg.m_RandomAward[i + 2])
+            {
+                drops.Add(new KeyValuePair<int, int>(cfg.m_RandomAward[i], cfg.m_RandomAward[i + 1]));
+            }
+        }
+        return drops;
+    }
+
+    static string DropText(List<KeyValuePair<int, int>> drops)
+    {
+        List<string> list = new List<string>();
+        foreach (KeyValuePair<int, int> d in drops) { list.Add(d.Key + " x" + d.Value); }
+        return list.Count == 0 ? "none" : string.Join(", ", list);
+    }
+
+    /// <summary>
+    /// 1117 (i32 pass, u8 end 0 win 1 loss 2 left, u8 4 - stars, u8 enemy hp%) -> the rewards of a win
+    /// (5023 stamina and experience, 5022 gold and diamonds, 5021 the drops), then 5032. A win keeps the
+    /// best stars and moves the progress on when the stage was the next one.
+    /// </summary>
+    static void BattleOver(Session session, Packet body)
+    {
+        Account a = session.Account;
+        int passId = body.GetInt();
+        byte end = body.GetByte();
+        byte sent = body.GetByte();
+        CData_EctypeCfg_Element cfg;
+        CData_EctypeStoryCfg_Element story;
+        if (passId != a.BattlePass || !Stage(passId, out cfg, out story))
+        {
+            session.Server.Log("battle " + passId + " over for " + a.Name + ": not the battle begun (" + a.BattlePass + ")");
+            session.Send(MessageKind.ID_S2C_BATTLE_OVER, new Packet());
+            return;
+        }
+        a.BattlePass = 0;
+        if (end != 0)
+        {
+            session.Server.Log("battle " + passId + " lost by " + a.Name + (end == 2 ? " (left)" : string.Empty) + ": no rewards");
+            session.Send(MessageKind.ID_S2C_BATTLE_OVER, new Packet());
+            return;
+        }
+        byte stars = (byte)(sent >= 1 && sent <= 3 ? 4 - sent : 1);
+        byte had;
+        a.StageStars.TryGetValue(passId, out had);
+        if (stars > had) { a.StageStars[passId] = stars; }
+        string progress = Advance(a, cfg, story);
+
+        Fatigue(session, -cfg.m_NeedPower);
+        Money(session, 51, cfg.m_CoinReward);
+        Money(session, 50, cfg.m_DiamondReward);
+        PlayerExp(session, cfg.m_ExpAward);
+        foreach (byte hero in a.BattleHeroes)
+        {
+            if (hero != a.MainHeroId) { HeroExp(session, hero, cfg.m_HeroExpAward); }
+        }
+        Items(session, 3, a.BattleDrops);
+        session.Send(MessageKind.ID_S2C_BATTLE_OVER, new Packet());
+        session.Server.Log("battle " + passId + " won by " + a.Name + ": " + stars + " stars (best " + Math.Max(stars, had) + "), " + progress +
+            ", gold +" + cfg.m_CoinReward + ", exp +" + cfg.m_ExpAward + ", stamina -" + cfg.m_NeedPower + ", drops " + DropText(a.BattleDrops));
+        a.BattleDrops.Clear();
+    }
+
+    /// <summary>As the client's BetterMain.BattleWinChangeData: the next stage, or the next chapter's first when this was the chapter's last and one follows.</summary>
+    static string Advance(Account a, CData_EctypeCfg_Element cfg, CData_EctypeStoryCfg_Element story)
+    {
+        if (story.m_EctypeAbility != 1 || story.m_ChapterID * 1000 + cfg.m_index < a.CurrentMap * 1000 + a.CurrentStage + 1)
+        {
+            return "progress stays " + a.CurrentMap + "-" + a.CurrentStage;
+        }
+        if (cfg.m_index == ChapterStages(story.m_ChapterID, 1).Count)
+        {
+            if (story.m_ChapterID < ServerTables.Get<CData_WorldCamera>().GetAll().Count)
+            {
+                a.CurrentMap = (byte)(story.m_ChapterID + 1);
+                a.CurrentStage = 0;
+            }
+        }
+        else
+        {
+            a.CurrentStage++;
+        }
+        return "progress " + a.CurrentMap + "-" + a.CurrentStage;
+    }
+
+    /// <summary>
+    /// 1143 (u8 count, i32 pass) -> 5056 (i32 pass, i16 runs, each run's drops): a stage won with three
+    /// stars is fought again count times at once; each run costs its stamina and gives its experience,
+    /// gold (the client adds the gold itself, SweepInfo) and drops (5021).
+    /// </summary>
+    static void Sweep(Session session, Packet body)
+    {
+        Account a = session.Account;
+        int count = body.GetByte();
+        int passId = body.GetInt();
+        CData_EctypeCfg_Element cfg;
+        CData_EctypeStoryCfg_Element story;
+        byte stars;
+        a.StageStars.TryGetValue(passId, out stars);
+        string refusal = null;
+        if (!Stage(passId, out cfg, out story)) { refusal = "no such stage"; }
+        else if (stars < 3) { refusal = "stage has " + stars + " stars, not 3"; }
+        else if (count < 1) { refusal = "no runs"; }
+        else if (a.Stamina < cfg.m_NeedPower * count) { refusal = "stamina " + a.Stamina + " below " + cfg.m_NeedPower * count; }
+        if (refusal != null)
+        {
+            Refuse(session, "sweep " + passId, refusal);
+            return;
+        }
+        List<List<KeyValuePair<int, int>>> runs = new List<List<KeyValuePair<int, int>>>();
+        List<KeyValuePair<int, int>> all = new List<KeyValuePair<int, int>>();
+        for (int i = 0; i < count; i++)
+        {
+            List<KeyValuePair<int, int>> drops = Drops(cfg);
+            runs.Add(drops);
+            all.AddRange(drops);
+        }
+        a.Gold += cfg.m_CoinReward * count;
+        Fatigue(session, -cfg.m_NeedPower * count);
+        PlayerExp(session, cfg.m_ExpAward * count);
+        Items(session, 3, all);
+        Packet p = new Packet();
+        p.PutInt(passId);
+        p.PutShort((short)runs.Count);
+        foreach (List<KeyValuePair<int, int>> run in runs)
+        {
+            p.PutShort((short)run.Count);
+            foreach (KeyValuePair<int, int> drop in run)
+            {
+                p.PutUInt((uint)drop.Key);
+                p.PutUInt((uint)drop.Value);
+            }
+        }
+        session.Send(MessageKind.ID_S2C_SWEEP_RET, p);
+        session.Server.Log("sweep " + passId + " x" + count + " for " + a.Name + ": gold +" + cfg.m_CoinReward * count + ", exp +" + cfg.m_ExpAward * count +
+            ", stamina -" + cfg.m_NeedPower * count + " (now " + a.Stamina + "), drops " + DropText(all));
+    }
+
+    /// <summary>
+    /// 1108 (u32 EctypeStarReward id) -> its diamonds, gold (5022) and items (5021), then 5025 (u8 0, u32 id);
+    /// refused (5025 u8 1) when the chapter lacks the stars or the chest was claimed.
+    /// </summary>
+    static void StarAward(Session session, Packet body)
+    {
+        Account a = session.Account;
+        uint id = body.GetUInt();
+        CData_EctypeStarReward_Element row = ServerTables.Get<CData_EctypeStarReward>().GetValue_ByID((int)id);
+        int stars = 0;
+        if (!row.GetError())
+        {
+            foreach (CData_EctypeCfg_Element cfg in ChapterStages(row.m_MapID, row.m_MapDifficulty))
+            {
+                byte s;
+                a.StageStars.TryGetValue(cfg.m_EctypeID, out s);
+                stars += s;
+            }
+        }
+        int key = row.m_MapID * 10 + row.m_MapDifficulty;
+        uint bit = row.GetError() ? 0u : 1u << row.m_Index;
+        byte result = 0;
+        if (row.GetError() || stars < row.m_StarNum || (Awards(a, row.m_MapID, row.m_MapDifficulty) & bit) != 0)
+        {
+            result = 1;
+            session.Server.Log("star chest " + id + " refused for " + a.Name + ": " + stars + " stars" + (row.GetError() ? ", no such chest" : " of " + row.m_StarNum));
+        }
+        else
+        {
+            a.StarAwards[key] = Awards(a, row.m_MapID, row.m_MapDifficulty) | bit;
+            Money(session, 50, row.m_DiamondReward);
+            Money(session, 51, row.m_CoinReward);
+            List<KeyValuePair<int, int>> items = new List<KeyValuePair<int, int>>();
+            foreach (int[] item in new[] { row.m_ItemReward1, row.m_ItemReward2 })
+            {
+                if (item.Length >= 2 && item[0] != 0) { items.Add(new KeyValuePair<int, int>(item[0], item[1])); }
+            }
+            Items(session, 2, items);
+            session.Server.Log("star chest " + id + " opened by " + a.Name + " (" + stars + " stars): diamonds +" + row.m_DiamondReward + ", gold +" + row.m_CoinReward + ", items " + DropText(items));
+        }
+        Packet p = new Packet();
+        p.PutByte(result);
+        p.PutUInt(id);
+        session.Send(MessageKind.ID_S2C_RECEIVESTARAWARD, p);
+    }
+
+    static void Refuse(Session session, string what, string why)
+    {
+        session.Server.Log(what + " refused for " + session.Account.Name + ": " + why);
+        Packet p = new Packet();
+        p.PutByte(0);
+        session.Send(MessageKind.ID_S2C_SHOWMSG, p);
+    }
+
+    /// <summary>5023 (u8 type 3 stamina, u8 0, u32 old, i32 change).</summary>
+    static void Fatigue(Session session, int change)
+    {
+        if (change == 0) { return; }
+        Account a = session.Account;
+        ChangeData(session, 3, 0, a.Stamina, change);
+        a.Stamina += change;
+    }
+
+    /// <summary>5022 (u8 money id, u32 old, i32 change, u8 reason): 50 diamonds, 51 gold.</summary>
+    static void Money(Session session, byte moneyId, int change)
+    {
+        if (change == 0) { return; }
+        Account a = session.Account;
+        int old = moneyId == 50 ? a.Diamond : a.Gold;
+        Packet p = new Packet();
+        p.PutByte(moneyId);
+        p.PutUInt((uint)old);
+        p.PutInt(change);
+        p.PutByte(0);
+        session.Send(MessageKind.ID_S2C_CHANGE_MONEY, p);
+        if (moneyId == 50) { a.Diamond += change; } else { a.Gold += change; }
+    }
+
+    /// <summary>5023 type 1: the player's (and the main hero's) experience; the level follows Exp type 1 as the client counts it.</summary>
+    static void PlayerExp(Session session, int change)
+    {
+        if (change == 0) { return; }
+        Account a = session.Account;
+        ChangeData(session, 1, 0, a.Exp, change);
+        a.Exp += change;
+        a.Level = (byte)Math.Max(a.Level, LevelOf(1, a.Level, a.Exp));
+        HeroRecord main;
+        if (a.Heroes.TryGetValue(a.MainHeroId, out main))
+        {
+            main.Exp = a.Exp;
+            main.Level = a.Level;
+        }
+    }
+
+    /// <summary>5023 type 0: a hero's experience; its level follows Exp type 2.</summary>
+    static void HeroExp(Session session, byte heroId, int change)
+    {
+        HeroRecord hero;
+        if (change == 0 || !session.Account.Heroes.TryGetValue(heroId, out hero)) { return; }
+        ChangeData(session, 0, heroId, hero.Exp, change);
+        hero.Exp += change;
+        hero.Level = (byte)LevelOf(2, hero.Level, hero.Exp);
+    }
+
+    /// <summary>As the client's ChangeData handler: from the level held, up while the experience reaches the level's m_NeedExp, then one back.</summary>
+    public static int LevelOf(int type, int level, int exp)
+    {
+        CData_Exp table = ServerTables.Get<CData_Exp>();
+        CData_Exp_Element row = table.GetValue_BytypeAndLevel(type, level);
+        while (exp >= row.m_NeedExp)
+        {
+            level++;
+            row = table.GetValue_BytypeAndLevel(type, level);
+            if (row.GetError()) { break; }
+        }
+        return level - 1;
+    }
+
+    static void ChangeData(Session session, byte type, byte heroId, int old, int change)
+    {
+        Packet p = new Packet();
+        p.PutByte(type);
+        p.PutByte(heroId);
+        p.PutUInt((uint)old);
+        p.PutInt(change);
+        session.Send(MessageKind.ID_S2C_CHANGE_DATA, p);
+    }
+
+    /// <summary>5021 (u8 reason: 2 chest, 3 battle; i16 n, each u16 item, i32 count): the items reach the bag.</summary>
+    static void Items(Session session, byte reason, List<KeyValuePair<int, int>> items)
+    {
+        if (items.Count == 0) { return; }
+        Packet p = new Packet();
+        p.PutByte(reason);
+        p.PutShort((short)items.Count);
+        foreach (KeyValuePair<int, int> item in items)
+        {
+            p.PutUShort((ushort)item.Key);
+            p.PutInt(item.Value);
+            session.Account.AddItem(item.Key, item.Value);
+        }
+        session.Send(MessageKind.ID_S2C_CHANGE_BAG, p);
     }
 }
