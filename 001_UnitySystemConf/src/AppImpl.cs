@@ -20,10 +20,12 @@ class AppImpl : AppInterface
 
     /// <summary>
     /// The pass, the end type, the stars won and the enemy blood lost in percent. The battle
-    /// itself is not sent.
+    /// itself is not sent: it and its end type are kept for the server's answer (BattleCmd.Over).
     /// </summary>
     public void battleOver(int passID, byte type, byte starCount, byte percent, BetterMain battle)
     {
+        SystemGlobal.m_battleAtt.m_OverBattle = battle;
+        SystemGlobal.m_battleAtt.m_OverType = type;
         Send(MessageKind.ID_C2S_BATTLE_OVER, passID, type, starCount, percent);
     }
 

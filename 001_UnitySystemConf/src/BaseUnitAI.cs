@@ -824,8 +824,10 @@ public class BaseUnitAI : BaseUnitAIBase
     #region Update
 
     /// <summary>
-    /// One battle step: the body of a dead unit, afterimages, floating, the summon's life, then the
-    /// fight itself (skill, target, move, normal attack).
+    /// One battle step: the body of a dead unit, afterimages, floating, the trigger skills and the
+    /// rage that fills with time (RoleStates), the summon's life, then the fight itself (skill,
+    /// target, move, normal attack). A hero also lets the battle start the
+    /// wave's fight once it has come near enough (BetterMain.FightStart).
     /// </summary>
     public void myUpdate(float dt)
     {
@@ -850,6 +852,8 @@ public class BaseUnitAI : BaseUnitAIBase
             OnFloatingRefresh(dt);
         if (trigerSkill != null)
             trigerSkill.myUpdate(dt);
+        if (baseRs != null)
+            baseRs.myUpdate(dt);
         if (IsSummon && AutoDeadTm > 0f)
         {
             m_fLifeTm += dt;
@@ -871,6 +875,8 @@ public class BaseUnitAI : BaseUnitAIBase
         }
         if (!isFightSt || !isON)
             return;
+        if (myTeam == TeamType.PlayerTeam && baseBt != null && !baseBt.m_Fighting)
+            baseBt.FightStart();
         if (m_curSkill != null)
         {
             updateSkill(dt);

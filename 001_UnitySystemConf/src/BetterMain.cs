@@ -4049,6 +4049,20 @@ public class BetterMain : BetterMainBase
         allQuitAI();
         Mgr.UI.Active(nResult == 0 ? FrameID.BATTLEWIN_FRAME : FrameID.BATTLELOSE_FRAME, null);
     }
+    // 服务器确认战斗结束：胜利时推进地图进度，胜利界面取星级，结束对话之后显示；失败显示失败界面
+    public void OnBattleOverAck(SituationType type)
+    {
+        if (type != SituationType.Req_Win)
+        {
+            OnBattleOver(1);
+            return;
+        }
+        BattleWinChangeData();
+        Mgr.UI.GetPanel<BattleWinFrame>(FrameID.BATTLEWIN_FRAME).StarLevel = calBattleStarCount();
+        HeroSkillButton talk = UIBattleMain.Instance().m_HeroSkillButton;
+        if (!talk.startBattleOverTalkDelay() && !talk.checkBattleOverTalk())
+            talk.OnBattleOverTalkFnsh(0);
+    }
     public void OnBattleOverMsgTimeOut(MessageKind msgid)
     {
         if (null == gameObject)

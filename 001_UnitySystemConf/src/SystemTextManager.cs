@@ -26,13 +26,14 @@ class SystemTextManager
     }
 
     /// <summary>
-    /// Splits one cell holding a list, e.g. "1;2;3" with ';'.
+    /// Splits one cell holding a list, e.g. "1;2;3" with ';', or a saved list whose every entry
+    /// ends with the separator, e.g. "3/1/" with '/'; empty entries are left out.
     /// </summary>
     public static string[] OnGetStringArray(string szText, char separator)
     {
         if (string.IsNullOrEmpty(szText))
             return new string[0];
-        return szText.Split(separator);
+        return szText.Split(new char[] { separator }, StringSplitOptions.RemoveEmptyEntries);
     }
 
     /// <summary>

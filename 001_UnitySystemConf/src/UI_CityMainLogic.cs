@@ -524,7 +524,9 @@ class UI_CityMainLogic : UIBasePanel
     #region 跳转
     public void OpenMissionScreen(GameObject go)
     {
-        StaticMethod.BattleMapEnter();
+        // The map's stars and chests come first (5098); its answer enters the map (Enter_WorldMap).
+        Mgr.Prop.WorldMap.BeEnterMap = MapSource.mainCity;
+        Mgr.RPC.Remote.worldMap(Mgr.Prop.WorldMap.MapID);
     }
 
     public void OpenMonthSignin(GameObject go)

@@ -30,8 +30,6 @@ public static class Campaign
     public static void Register(GameServer server)
     {
         server.On(MessageKind.ID_C2S_REQ_WORLD, World);
-        server.On(MessageKind.ID_C2S_REQ_ELITE_FLAG, EliteFlag);
-        server.On(MessageKind.ID_C2S_REQ_WORLD_RAND, WorldRand);
         server.On(MessageKind.ID_C2S_BEGIN_BATTLE, BeginBattle);
         server.On(MessageKind.ID_C2S_BATTLE_OVER, BattleOver);
         server.On(MessageKind.ID_C2S_SWEEP_REQ, Sweep);
@@ -119,24 +117,6 @@ public static class Campaign
         foreach (byte b in bytes) { p.PutByte(b); }
     }
 
-    /// <summary>1192 -> 5107: the elite achievement flags, 3 rows of 6 bytes (no elite achievement passed yet).</summary>
-    static void EliteFlag(Session session, Packet body)
-    {
-        Packet p = new Packet();
-        for (int i = 0; i < 18; i++) { p.PutByte(0); }
-        session.Send(MessageKind.ID_S2C_RES_ELITE_FLAG, p);
-    }
-
-    /// <summary>1184 -> 5100: the map's random events (a blood party and two boxes by pass id); the record holds none.</summary>
-    static void WorldRand(Session session, Packet body)
-    {
-        Packet p = new Packet();
-        p.PutUInt(0);
-        p.PutUInt(0);
-        p.PutUInt(0);
-        session.Send(MessageKind.ID_S2C_RES_WORLD_RAND, p);
-    }
-
     /// <summary>
     /// 1116 (i16 n + n heroes, u8 type, i32 pass, u8 chosen hero, u8 achieve) -> 5031: the drops this battle
     /// will give if won, chosen now from the stage's row. A stage that is not open, a hero not owned or too
@@ -214,8 +194,8 @@ public static class Campaign
 
     /// <summary>
     /// 1117 (i32 pass, u8 end 0 win 1 loss 2 left, u8 4 - stars, u8 enemy hp%) -> the rewards of a win
-    /// (5023 stamina and experience, 5022 gold and diamonds, 5021 the drops), then 5032. A win keeps the
-    /// best stars and moves the progress on when the stage was the next one.
+    /// (5023 the stage's best stars, stamina and experience, 5022 gold and diamonds, 5021 the drops), then
+    /// 5032. A win keeps the best stars and moves the progress on when the stage was the next one.
     /// </summary>
     static void BattleOver(Session session, Packet body)
     {
@@ -244,6 +224,7 @@ public static class Campaign
         if (stars > had) { a.StageStars[passId] = stars; }
         string progress = Advance(a, cfg, story);
 
+        ChangeData(session, 4, 0, had, Math.Max(stars, had));
         Fatigue(session, -cfg.m_NeedPower);
         Money(session, 51, cfg.m_CoinReward);
         Money(session, 50, cfg.m_DiamondReward);

@@ -3,7 +3,11 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public abstract class UITweener : MonoBehaviour
+/// <summary>
+/// Not abstract here: a placeholder asked for a widget's tween of any kind (GetComponent&lt;UITweener&gt;, as
+/// UIBattleMain.ShowTime does) holds a plain one, which tweens nothing.
+/// </summary>
+public class UITweener : MonoBehaviour
 {
     public enum Method
     {
@@ -92,9 +96,9 @@ public abstract class UITweener : MonoBehaviour
         Sample(mFactor);
     }
 
-    public abstract void SetStartToCurrentValue();
+    public virtual void SetStartToCurrentValue() { }
 
-    protected abstract void OnUpdate(float factor);
+    protected virtual void OnUpdate(float factor) { }
 
     protected void Sample(float factor)
     {

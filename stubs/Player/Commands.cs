@@ -77,15 +77,39 @@ public static partial class Player
         output.Flush();
     }
 
-    /// <summary>An active object by its full path from a scene root, or null after an error line.</summary>
+    /// <summary>
+    /// An active object by its full path from a scene root, or null after an error line. A step "name[k]" takes the
+    /// k-th active object of that name at its level (the screen names the second and later ones so).
+    /// </summary>
     static GameObject At(string path, TextWriter output)
     {
-        GameObject go = GameObject.Find("/" + path.TrimStart('/'));
-        if (go == null)
+        List<Transform> level = new List<Transform>();
+        foreach (GameObject root in PlayerLoop.SceneRoots()) { level.Add(root.transform); }
+        Transform found = null;
+        foreach (string step in path.Trim('/').Split('/'))
+        {
+            string name = step;
+            int k = 1;
+            int open = step.LastIndexOf('[');
+            if (open > 0 && step.EndsWith("]") && int.TryParse(step.Substring(open + 1, step.Length - open - 2), out k))
+            {
+                name = step.Substring(0, open);
+            }
+            found = null;
+            foreach (Transform t in level)
+            {
+                if (t.gameObject.activeInHierarchy && t.name == name && --k == 0) { found = t; break; }
+            }
+            if (found == null) { break; }
+            level = new List<Transform>();
+            foreach (Transform child in found) { level.Add(child); }
+        }
+        if (found == null)
         {
             output.WriteLine("! no active object at " + path);
+            return null;
         }
-        return go;
+        return found.gameObject;
     }
 
     /// <summary>As NGUI's UICamera does for a tap: OnPress(true), OnPress(false), then OnClick, to the object under the finger.</summary>
@@ -127,11 +151,12 @@ public static partial class Player
     {
         output.WriteLine("== screen (frame " + Time.frameCount + ") ==");
         List<string> lines = new List<string>();
+        Dictionary<string, int> seen = new Dictionary<string, int>();
         foreach (GameObject root in PlayerLoop.SceneRoots())
         {
             if (root.activeInHierarchy)
             {
-                ListObject(root, root.name, 0, root.name == "uiRoot", lines);
+                ListObject(root, Step(root.name, seen), 0, root.name == "uiRoot", lines);
             }
         }
         foreach (string line in lines)
@@ -140,16 +165,26 @@ public static partial class Player
         }
     }
 
+    /// <summary>A path step: the name, or "name[k]" for the k-th active object of that name at one level (k from 2).</summary>
+    static string Step(string name, Dictionary<string, int> seen)
+    {
+        int n;
+        seen.TryGetValue(name, out n);
+        seen[name] = ++n;
+        return n == 1 ? name : name + "[" + n + "]";
+    }
+
     /// <summary>Adds the object's line and those of its subtree; true if any was added.</summary>
     static bool ListObject(GameObject go, string path, int depth, bool uiRoot, List<string> lines)
     {
         int at = lines.Count;
         bool below = false;
+        Dictionary<string, int> seen = new Dictionary<string, int>();
         foreach (Transform child in go.transform)
         {
             if (child.gameObject.activeInHierarchy)
             {
-                below |= ListObject(child.gameObject, path + "/" + child.name, depth + 1, uiRoot, lines);
+                below |= ListObject(child.gameObject, path + "/" + Step(child.name, seen), depth + 1, uiRoot, lines);
             }
         }
         string shown = Shown(go);

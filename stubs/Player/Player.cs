@@ -27,6 +27,7 @@ public static partial class Player
     public static void LoadFirstScene(string root)
     {
         PlayerLoop.Init(root);
+        MissingArt.Register();
         // The first scene's UI root and cameras, whose art is missing.
         PlayerLoop.SceneObject("uiRoot");
         PlayerLoop.SceneObject("UI_BG_Camera");

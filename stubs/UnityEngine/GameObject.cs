@@ -21,6 +21,8 @@ namespace UnityEngine
         internal bool m_dontDestroyOnLoad;
         /// <summary>A blank stand-in for missing art: a missing child path or component is made on request.</summary>
         internal bool m_placeholder;
+        /// <summary>A placeholder of an art model (a bundle under Art/): it holds the engine's components only; the game's own scripts are the game's to add.</summary>
+        internal bool m_artModel;
         readonly Transform m_transform;
 
         public GameObject() : this("New Game Object") { }
@@ -36,11 +38,24 @@ namespace UnityEngine
         }
 
         /// <summary>A blank asset (a missing prefab): answers unknown child paths and components by making them.</summary>
-        internal static GameObject CreatePlaceholder(string name)
+        internal static GameObject CreatePlaceholder(string name, bool artModel = false)
         {
             GameObject go = new GameObject(name, true);
             go.m_placeholder = true;
+            go.m_artModel = artModel;
             return go;
+        }
+
+        /// <summary>Whether the missing art would hold a component of this type: any for a prefab, the engine's (UnityEngine, NGUI) for a model.</summary>
+        bool PlaceholderHolds(Type type)
+        {
+            return !m_artModel || EngineType(type);
+        }
+
+        /// <summary>A component of the engine (the UnityEngine and NGUI stand-ins), not one of the game's.</summary>
+        static bool EngineType(Type type)
+        {
+            return type.Assembly == typeof(GameObject).Assembly || type.Assembly.GetName().Name == "NGUI";
         }
 
         public Transform transform { get { return m_transform; } }
@@ -157,7 +172,7 @@ namespace UnityEngine
             {
                 if (!c.m_destroyed && type.IsInstanceOfType(c)) { return c; }
             }
-            if (m_placeholder && !type.IsAbstract && type.IsSubclassOf(typeof(Component)) && type != typeof(Transform)) { return AddToPlaceholder(type); }
+            if (m_placeholder && !type.IsAbstract && type.IsSubclassOf(typeof(Component)) && type != typeof(Transform) && PlaceholderHolds(type)) { return AddToPlaceholder(type); }
             return null;
         }
         public Component GetComponent(string type)
@@ -166,20 +181,36 @@ namespace UnityEngine
             {
                 if (!c.m_destroyed && (c.GetType().Name == type || c.GetType().FullName == type)) { return c; }
             }
-            if (m_placeholder) { Type t = FindComponentType(type); return t == null ? null : AddToPlaceholder(t); }
+            if (m_placeholder) { Type t = FindComponentType(type); return t == null || !PlaceholderHolds(t) ? null : AddToPlaceholder(t); }
             return null;
         }
 
         /// <summary>
         /// A component the missing prefab would have held. A prefab keeps a view binding's references to
-        /// its elements; here the binding's own InitView finds them (as blank children), as if kept.
+        /// its elements; here the binding's own InitView finds them (as blank children), as if kept. A script
+        /// of the art's own (ResMgr's) holds what its inspector was given: each unset object reference is a
+        /// blank child named after the field (or that child's component), each unset array or list is empty.
         /// </summary>
         Component AddToPlaceholder(Type type)
         {
             Component c = AddComponent(type);
             System.Reflection.MethodInfo bind = type.GetMethod("InitView", Type.EmptyTypes);
             if (bind != null) { bind.Invoke(c, null); }
+            else if (type.Assembly.GetName().Name == "ResMgr") { Inspected(c); }
             return c;
+        }
+
+        void Inspected(Component c)
+        {
+            foreach (System.Reflection.FieldInfo f in c.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+            {
+                if (f.IsInitOnly || f.GetValue(c) != null) { continue; }
+                Type t = f.FieldType;
+                if (t.IsArray) { f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0)); }
+                else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) { f.SetValue(c, Activator.CreateInstance(t)); }
+                else if (t == typeof(GameObject)) { f.SetValue(c, m_transform.FindPath(f.Name, true).gameObject); }
+                else if (t.IsSubclassOf(typeof(Component)) && !t.IsAbstract) { f.SetValue(c, m_transform.FindPath(f.Name, true).gameObject.GetComponent(t)); }
+            }
         }
         /// <summary>
         /// A placeholder holding none answers with two new ones: the missing prefab's tweens come in pairs (in and
@@ -190,7 +221,7 @@ namespace UnityEngine
             List<T> list = new List<T>();
             foreach (Component c in m_components) { if (!c.m_destroyed && c is T t) { list.Add(t); } }
             Type type = typeof(T);
-            if (list.Count == 0 && m_placeholder && !type.IsAbstract && type != typeof(Component) && type != typeof(Transform))
+            if (list.Count == 0 && m_placeholder && !type.IsAbstract && type != typeof(Component) && type != typeof(Transform) && PlaceholderHolds(type))
             {
                 list.Add((T)AddToPlaceholder(type));
                 list.Add((T)AddToPlaceholder(type));

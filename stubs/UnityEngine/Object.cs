@@ -112,6 +112,7 @@ namespace UnityEngine
         {
             GameObject dst = new GameObject(src.name, true);
             dst.m_placeholder = src.m_placeholder;
+            dst.m_artModel = src.m_artModel;
             dst.m_activeSelf = src.m_activeSelf;
             dst.tag = src.tag;
             dst.layer = src.layer;

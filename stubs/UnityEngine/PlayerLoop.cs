@@ -50,6 +50,21 @@ namespace UnityEngine
             return go;
         }
 
+        /// <summary>A blank placeholder asset (a prefab outside the scene), for a stand-in of missing art to fill.</summary>
+        public static GameObject PrefabObject(string name)
+        {
+            return GameObject.CreatePlaceholder(name);
+        }
+
+        /// <summary>
+        /// The player's stand-in for a missing prefab the game cannot do without blank, by asset name; null (or no
+        /// stand-in) keeps the blank placeholder.
+        /// </summary>
+        public static Func<string, GameObject> StandInArt;
+
+        /// <summary>Called with the level's name after a level load, before OnLevelWasLoaded: the player stands in the level's content.</summary>
+        public static Action<string> LevelLoaded;
+
         /// <summary>The scene's root objects, in creation order (what the player's screen command walks).</summary>
         public static GameObject[] SceneRoots()
         {
@@ -329,6 +344,7 @@ namespace UnityEngine
                 if (!go.m_destroyed && go.transform.m_parent == null && !go.m_dontDestroyOnLoad) { go.DestroyNow(); }
             }
             Application.loadedLevelName = name;
+            if (LevelLoaded != null) { LevelLoaded(name); }
             foreach (AsyncOperation op in ops) { op.Finish(); }
             foreach (MonoBehaviour mb in Live())
             {

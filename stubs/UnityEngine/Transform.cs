@@ -54,7 +54,7 @@ namespace UnityEngine
                 if (next == null)
                 {
                     if (!create) { return null; }
-                    GameObject go = GameObject.CreatePlaceholder(part);
+                    GameObject go = GameObject.CreatePlaceholder(part, cur.gameObject.m_artModel);
                     go.layer = cur.gameObject.layer;
                     go.transform.m_parent = cur;
                     cur.m_children.Add(go.transform);

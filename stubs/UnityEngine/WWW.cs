@@ -82,7 +82,7 @@ namespace UnityEngine
             {
                 if (m_bundle == null && error == null)
                 {
-                    m_bundle = m_blankBundle ? AssetBundle.Blank(AssetName(m_url)) : AssetBundle.CreateFromMemoryImmediate(m_bytes);
+                    m_bundle = m_blankBundle ? AssetBundle.Blank(AssetName(m_url), m_url.Replace('\\', '/').Contains("/Art/")) : AssetBundle.CreateFromMemoryImmediate(m_bytes);
                 }
                 return m_bundle;
             }
@@ -127,6 +127,8 @@ namespace UnityEngine
     {
         readonly List<Object> m_assets = new List<Object>();
         bool m_blank;
+        /// <summary>A blank bundle of an art model (Art/): its blank assets hold the engine's components only.</summary>
+        bool m_artModel;
 
         public Object mainAsset { get { return m_assets.Count > 0 ? m_assets[0] : null; } }
 
@@ -138,7 +140,7 @@ namespace UnityEngine
                 if (o.name == name && (type == null || type.IsInstanceOfType(o))) { return o; }
             }
             if (!m_blank) { return null; }
-            Object blank = BlankAsset(name, type);
+            Object blank = BlankAsset(name, type, m_artModel);
             if (blank != null) { m_assets.Add(blank); }
             return blank;
         }
@@ -150,18 +152,20 @@ namespace UnityEngine
             m_assets.Clear();
         }
 
-        internal static AssetBundle Blank(string name)
+        internal static AssetBundle Blank(string name, bool artModel = false)
         {
             AssetBundle b = new AssetBundle();
             b.name = name;
             b.m_blank = true;
-            b.m_assets.Add(GameObject.CreatePlaceholder(name));
+            b.m_artModel = artModel;
+            GameObject standIn = PlayerLoop.StandInArt != null ? PlayerLoop.StandInArt(name) : null;
+            b.m_assets.Add(standIn != null ? standIn : GameObject.CreatePlaceholder(name, artModel));
             return b;
         }
 
-        internal static Object BlankAsset(string name, Type type)
+        internal static Object BlankAsset(string name, Type type, bool artModel = false)
         {
-            if (type == null || type == typeof(Object) || type == typeof(GameObject)) { return GameObject.CreatePlaceholder(name); }
+            if (type == null || type == typeof(Object) || type == typeof(GameObject)) { return GameObject.CreatePlaceholder(name, artModel); }
             if (type == typeof(Texture) || type == typeof(Texture2D)) { Texture2D t = new Texture2D(8, 8, TextureFormat.RGB24, false); t.name = name; return t; }
             if (type == typeof(AudioClip)) { AudioClip c = new AudioClip(); c.name = name; return c; }
             return null;
