@@ -1,12 +1,24 @@
 /// <summary>
 /// Takes the server's update notices that ClientImpl forwards. Where a screen already changed its
-/// own data when it sent the request (star and achievement awards, task completion, the boss tower
-/// and bought entries), the notice needs nothing more here.
+/// own data when it sent the request (achievement awards, task completion, the boss tower and
+/// bought entries), the notice needs nothing more here.
 /// </summary>
 class AddOrUpdateCmd
 {
+    /// <summary>
+    /// A star chest given (reqcode 0) is marked taken by the screen that asked for it: the map's
+    /// chest list (OpenStarReward) or the vortex's reward panel (CVortexReward).
+    /// </summary>
     public void StarAwardAddOrUpdate(byte reqcode, int index)
     {
+        if (reqcode != 0)
+            return;
+        OpenStarReward chests = Mgr.UI.GetPanel<OpenStarReward>(FrameID.STARREWARD_FRAME);
+        if (chests.Actived)
+            chests.RewardComplete(index);
+        CVortexReward vortex = Mgr.UI.GetPanel<CVortexReward>(FrameID.FRAME_VORTEXGETREWARD);
+        if (vortex.Actived)
+            vortex.ReceiveMsgGetReward(index);
     }
 
     public void AchieveAwardUpdate(byte reqcode, byte type)

@@ -739,13 +739,27 @@ public class BaseUnitAI : BaseUnitAIBase
 
     /// <summary>
     /// Ends the skill being cast: effects go, the unit stands idle and the enemies it killed
-    /// meanwhile die for real.
+    /// meanwhile die for real; then the battle looks at its end again.
     /// </summary>
     public void EndSkill()
     {
         stopSkill();
         if (!isDead())
             switch2IdleAction();
+        recheckBattleEnd();
+    }
+
+    /// <summary>
+    /// A wave cleared or a team fallen while this unit was still attacking ends now that it stands
+    /// idle: BetterMain.ShowNextButton and ShowMyDead wait for every attacker.
+    /// </summary>
+    private void recheckBattleEnd()
+    {
+        if (baseBt != null && baseBt.isStartBetter)
+        {
+            baseBt.setReady2NextWave();
+            baseBt.ShowMyDead();
+        }
     }
 
     private void stopSkill()
@@ -905,9 +919,12 @@ public class BaseUnitAI : BaseUnitAIBase
             switch2IdleAction();
         if (skillcd > 0f || ra == null || (baseRs != null && baseRs.canotNurmalAtt))
             return;
+        GameObject target = tagob;
         isAttack = true;
-        doAttack(ra, tagob);
+        doAttack(ra, target);
         isAttack = false;
+        if (target.GetComponent<BaseUnitAI>() != null && target.GetComponent<BaseUnitAI>().isDead())
+            recheckBattleEnd();
         skillcd = Mathf.Max(ra.attack_cd, 0) / 1000f;
         if (baseAt != null && baseAt.m_Actions_pt.Count > 0)
             baseAt.currentBeha = (baseAt.currentBeha + 1) % baseAt.m_Actions_pt.Count;

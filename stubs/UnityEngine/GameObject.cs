@@ -21,7 +21,7 @@ namespace UnityEngine
         internal bool m_dontDestroyOnLoad;
         /// <summary>A blank stand-in for missing art: a missing child path or component is made on request.</summary>
         internal bool m_placeholder;
-        /// <summary>A placeholder of an art model (a bundle under Art/): it holds the engine's components only; the game's own scripts are the game's to add.</summary>
+        /// <summary>A placeholder of an art model (a bundle under Art/): it holds the engine's components only.</summary>
         internal bool m_artModel;
         readonly Transform m_transform;
 
@@ -46,10 +46,15 @@ namespace UnityEngine
             return go;
         }
 
-        /// <summary>Whether the missing art would hold a component of this type: any for a prefab, the engine's (UnityEngine, NGUI) for a model.</summary>
+        /// <summary>
+        /// Whether the missing art would hold a component of this type: the engine's (UnityEngine, NGUI), and for a
+        /// prefab also a view binding (with InitView) and the art's own scripts (ResMgr's). The game's other scripts
+        /// are the game's to add: it looks for them first and adds them when they are missing.
+        /// </summary>
         bool PlaceholderHolds(Type type)
         {
-            return !m_artModel || EngineType(type);
+            if (EngineType(type)) { return true; }
+            return !m_artModel && (type.GetMethod("InitView", Type.EmptyTypes) != null || type.Assembly.GetName().Name == "ResMgr");
         }
 
         /// <summary>A component of the engine (the UnityEngine and NGUI stand-ins), not one of the game's.</summary>
