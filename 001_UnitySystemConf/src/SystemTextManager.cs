@@ -26,8 +26,8 @@ class SystemTextManager
     }
 
     /// <summary>
-    /// Splits one cell holding a list, e.g. "1;2;3" with ';', or a saved list whose every entry
-    /// ends with the separator, e.g. "3/1/" with '/'; empty entries are left out.
+    /// Splits one cell holding a list, e.g. "1;2;3" with ';'. Empty entries are dropped: the saved
+    /// hero lists end with their separator ("1/2/", SelHeroFrame.SaveHeroList, UIMainCity).
     /// </summary>
     public static string[] OnGetStringArray(string szText, char separator)
     {

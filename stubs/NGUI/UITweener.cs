@@ -3,11 +3,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// Not abstract here: a placeholder asked for a widget's tween of any kind (GetComponent&lt;UITweener&gt;, as
-/// UIBattleMain.ShowTime does) holds a plain one, which tweens nothing.
-/// </summary>
-public class UITweener : MonoBehaviour
+public abstract class UITweener : MonoBehaviour
 {
     public enum Method
     {
@@ -96,9 +92,9 @@ public class UITweener : MonoBehaviour
         Sample(mFactor);
     }
 
-    public virtual void SetStartToCurrentValue() { }
+    public abstract void SetStartToCurrentValue();
 
-    protected virtual void OnUpdate(float factor) { }
+    protected abstract void OnUpdate(float factor);
 
     protected void Sample(float factor)
     {

@@ -78,38 +78,56 @@ public static partial class Player
     }
 
     /// <summary>
-    /// An active object by its full path from a scene root, or null after an error line. A step "name[k]" takes the
-    /// k-th active object of that name at its level (the screen names the second and later ones so).
+    /// An active object by its full path from a scene root, or null after an error line. A name followed by "#k" is
+    /// the k-th active one of that name among its siblings (as `screen` prints the second and later ones: a list's
+    /// items that share their prefab's name).
     /// </summary>
     static GameObject At(string path, TextWriter output)
     {
-        List<Transform> level = new List<Transform>();
-        foreach (GameObject root in PlayerLoop.SceneRoots()) { level.Add(root.transform); }
-        Transform found = null;
-        foreach (string step in path.Trim('/').Split('/'))
+        GameObject go = null;
+        List<GameObject> candidates = new List<GameObject>(PlayerLoop.SceneRoots());
+        foreach (string element in path.Trim('/').Split('/'))
         {
-            string name = step;
-            int k = 1;
-            int open = step.LastIndexOf('[');
-            if (open > 0 && step.EndsWith("]") && int.TryParse(step.Substring(open + 1, step.Length - open - 2), out k))
+            go = Nth(candidates, element);
+            if (go == null)
             {
-                name = step.Substring(0, open);
+                break;
             }
-            found = null;
-            foreach (Transform t in level)
+            candidates.Clear();
+            foreach (Transform child in go.transform)
             {
-                if (t.gameObject.activeInHierarchy && t.name == name && --k == 0) { found = t; break; }
+                candidates.Add(child.gameObject);
             }
-            if (found == null) { break; }
-            level = new List<Transform>();
-            foreach (Transform child in found) { level.Add(child); }
         }
-        if (found == null)
+        if (go == null)
         {
             output.WriteLine("! no active object at " + path);
-            return null;
         }
-        return found.gameObject;
+        return go;
+    }
+
+    /// <summary>The k-th active object named so ("name" or "name#k").</summary>
+    static GameObject Nth(List<GameObject> candidates, string element)
+    {
+        string name = element;
+        int k = 1;
+        int hash = element.LastIndexOf('#');
+        if (hash > 0 && int.TryParse(element.Substring(hash + 1), out k))
+        {
+            name = element.Substring(0, hash);
+        }
+        else
+        {
+            k = 1;
+        }
+        foreach (GameObject go in candidates)
+        {
+            if (go.activeInHierarchy && go.name == name && --k == 0)
+            {
+                return go;
+            }
+        }
+        return null;
     }
 
     /// <summary>As NGUI's UICamera does for a tap: OnPress(true), OnPress(false), then OnClick, to the object under the finger.</summary>
@@ -156,7 +174,7 @@ public static partial class Player
         {
             if (root.activeInHierarchy)
             {
-                ListObject(root, Step(root.name, seen), 0, root.name == "uiRoot", lines);
+                ListObject(root, Numbered(root.name, seen), 0, root.name == "uiRoot", lines);
             }
         }
         foreach (string line in lines)
@@ -165,13 +183,13 @@ public static partial class Player
         }
     }
 
-    /// <summary>A path step: the name, or "name[k]" for the k-th active object of that name at one level (k from 2).</summary>
-    static string Step(string name, Dictionary<string, int> seen)
+    /// <summary>The name as a path element: the second and later active siblings of one name get "#k".</summary>
+    static string Numbered(string name, Dictionary<string, int> seen)
     {
-        int n;
-        seen.TryGetValue(name, out n);
-        seen[name] = ++n;
-        return n == 1 ? name : name + "[" + n + "]";
+        int k;
+        seen.TryGetValue(name, out k);
+        seen[name] = ++k;
+        return k == 1 ? name : name + "#" + k;
     }
 
     /// <summary>Adds the object's line and those of its subtree; true if any was added.</summary>
@@ -184,7 +202,7 @@ public static partial class Player
         {
             if (child.gameObject.activeInHierarchy)
             {
-                below |= ListObject(child.gameObject, path + "/" + Step(child.name, seen), depth + 1, uiRoot, lines);
+                below |= ListObject(child.gameObject, path + "/" + Numbered(child.name, seen), depth + 1, uiRoot, lines);
             }
         }
         string shown = Shown(go);
