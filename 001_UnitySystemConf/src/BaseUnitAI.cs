@@ -624,12 +624,14 @@ public class BaseUnitAI : BaseUnitAIBase
             return false;
         if (baseAt == null)
             return false;
-        return isGunSkill ? baseAt.m_GunActionsList.Count > 0 : baseAt.m_ActionsList.Count > 0;
+        return isGunSkill ? baseAt.m_GunActionsList.Count > 0 : baseAt.m_ActionsList.Count > 0 || (baseAt.kill_action != null && baseAt.kill_action.m_Actions.Count > 0);
     }
 
     /// <summary>
-    /// Starts the active skill (gunIdx below 0) or the gun skill gunIdx. An active skill spends the
-    /// unit's rage (curMP) and empties the charge sprite. False when the skill cannot start.
+    /// Starts the active skill (gunIdx below 0) or the gun skill gunIdx. The active skill is the
+    /// unit's first skill group, or else its rage skill (kill_action: a hero's UseSkill and the
+    /// skills it chains). An active skill spends the unit's rage (curMP) and empties the charge
+    /// sprite. False when the skill cannot start.
     /// </summary>
     public bool SkillStart(UISprite charge, GameObject button, int gunIdx)
     {
@@ -644,6 +646,10 @@ public class BaseUnitAI : BaseUnitAIBase
         else if (baseAt.m_ActionsList.Count > 0)
         {
             skill = baseAt.m_ActionsList[0];
+        }
+        else
+        {
+            skill = baseAt.kill_action;
         }
         if (skill == null || skill.m_Actions.Count == 0)
             return false;

@@ -436,9 +436,14 @@ class EctypePassFrame : UIBasePanel
                     star.gameObject.SetActive(true);
                     proStarCount--;
 
-                    GameObject effectStar = Object.Instantiate(__effectShowStar, star.transform.position, Quaternion.identity) as GameObject;
-                    ChangeRenderQueue.SetGoBeforeTarget(effectStar, star);
-                    _effectPool.Add(effectStar);
+                    // The star's light plays only once its effect has arrived; a star without it
+                    // still shows, and the stars after it too.
+                    if (null != __effectShowStar)
+                    {
+                        GameObject effectStar = Object.Instantiate(__effectShowStar, star.transform.position, Quaternion.identity) as GameObject;
+                        ChangeRenderQueue.SetGoBeforeTarget(effectStar, star);
+                        _effectPool.Add(effectStar);
+                    }
                     yield return new WaitForSeconds(0.1f);
                 }
             }
