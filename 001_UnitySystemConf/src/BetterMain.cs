@@ -4049,7 +4049,8 @@ public class BetterMain : BetterMainBase
         allQuitAI();
         Mgr.UI.Active(nResult == 0 ? FrameID.BATTLEWIN_FRAME : FrameID.BATTLELOSE_FRAME, null);
     }
-    // 服务器确认战斗结束：胜利时推进地图进度，胜利界面取星级，结束对话之后显示；失败显示失败界面
+    // The server's answer to the battle's end: a win moves the map progress on and shows the win screen with its stars
+    // after the stage's closing talk; a loss shows the lose screen.
     public void OnBattleOverAck(SituationType type)
     {
         if (type != SituationType.Req_Win)

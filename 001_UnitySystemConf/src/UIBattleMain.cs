@@ -788,17 +788,13 @@ internal class UIBattleMain : UIBasePanel
             m_heroSkillTypeText[btnind].text = cdata.m_PowerSkillTypeText;
             m_heroSkillTypeText[btnind].applyGradient = true;
             int[] colors = cdata.m_PowerSkillTypeColar;
-            // A colour entry without exactly six values keeps the label's gradient; the slot's other
-            // parts are still set.
             if (colors.Length != 6)
             {
                 ILog.WarnFormat("color error,heroId={0}", heroId);
+                return;
             }
-            else
-            {
-                m_heroSkillTypeText[btnind].gradientTop = new Color(colors[0] / 255f, colors[1] / 255f, colors[2] / 255f);
-                m_heroSkillTypeText[btnind].gradientBottom = new Color(colors[3] / 255f, colors[4] / 255f, colors[5] / 255f);
-            }
+            m_heroSkillTypeText[btnind].gradientTop = new Color(colors[0] / 255f, colors[1] / 255f, colors[2] / 255f);
+            m_heroSkillTypeText[btnind].gradientBottom = new Color(colors[3] / 255f, colors[4] / 255f, colors[5] / 255f);
             m_heroSkillType[btnind].alpha = m_heroPic2[btnind].alpha;
             int starLv = 1;
             if (UnitySystemConf.SystemData.m_heroInfos.ContainsKey(heroId))
@@ -947,17 +943,15 @@ internal class UIBattleMain : UIBasePanel
             m_heroSkillTypeText[i].text = cdata.m_PowerSkillTypeText;
             m_heroSkillTypeText[i].applyGradient = true;
             int[] colors = cdata.m_PowerSkillTypeColar;
-            // A colour entry without exactly six values keeps the label's gradient; the slot, the
-            // slots after it and the skill button's set-up below still go on.
             if (colors.Length != 6)
             {
                 ILog.WarnFormat("color error,heroId={0}", heroId);
+                // A colour entry without exactly six values stops the whole loop. Later slots are
+                // then left unset and are not hidden by the loop that follows.
+                return;
             }
-            else
-            {
-                m_heroSkillTypeText[i].gradientTop = new Color(colors[0] / 255f, colors[1] / 255f, colors[2] / 255f);
-                m_heroSkillTypeText[i].gradientBottom = new Color(colors[3] / 255f, colors[4] / 255f, colors[5] / 255f);
-            }
+            m_heroSkillTypeText[i].gradientTop = new Color(colors[0] / 255f, colors[1] / 255f, colors[2] / 255f);
+            m_heroSkillTypeText[i].gradientBottom = new Color(colors[3] / 255f, colors[4] / 255f, colors[5] / 255f);
             m_heroSkillType[i].alpha = m_heroPic2[i].alpha;
 
             if (m_SkillReadyLQ[i].gameObject.activeSelf)

@@ -1,0 +1,623 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using UnityEngine;
+using UnitySystemConf;
+using Xunit;
+
+/// <summary>
+/// One campaign from the start: the shipped data, the stand-in server (its dice seeded), a new player in the
+/// city (TestPlayer.ToCity); then, typed as a player does, the map from the city's map button, the Wolf Den
+/// (101) fought and won, the Bandit Camp (102, two waves) won, the Ogre Bridge (103) lost, the Bandit Camp swept
+/// once and the chapter's first star chest opened. What each step printed and the record after it are kept for
+/// the tests.
+/// </summary>
+public sealed class CampaignStart : IDisposable
+{
+    public readonly List<string> Log = new List<string>();
+    public readonly GameServer Server;
+    public readonly string City, Won101, Map101, Won102, Lost103, Map103, Swept, Chest;
+    public readonly string Record101, Record102, Record103, RecordSwept, RecordChest;
+
+    public const string Pass = "uiRoot/UI_EctypePass/m_uipos/Anchor_Bottom/GameObject_EctypePassFrame/";
+    public const string OpenMap =
+        "click uiRoot/UI_CityMain/uipos_CityMain/m_Buttonallpos/m_MissionEnter\nwait 300\n" +
+        "click uiRoot/MapFrame/m_Three_Root/Flag/MapPoint_normal/1\nwait 100\n";
+    /// <summary>The pass frame's Enter (the selected stage), the hero selection's Enter, then the battle's frames.</summary>
+    public static string Fight(int frames)
+    {
+        return "click " + Pass + "m_Enter\nwait 100\nclick uiRoot/UI_SelHero/m_Anchor_BottomCenter/m_Enter\nwait " + frames + "\nscreen\n";
+    }
+    public const string WinNext = "click uiRoot/UI_EctypeResultWin/m_ButtoneNext\nwait 400\nscreen\n";
+    public const string LoseNext = "click uiRoot/UI_EctypeResultLose/m_ButtoneNext\nwait 400\nscreen\n";
+    public const string Sweep =
+        "click " + Pass + "m_PassItemGroup/m_Button_PassItem#3\nwait 30\n" +
+        "click " + Pass + "m_GameObject_Sweep/m_Onesweep\nwait 200\nscreen\n" +
+        "click uiRoot/UI_EctypeSweepInfo/m_uipos/m_Button_Close\nwait 30\n";
+    public const string OpenChest =
+        "click " + Pass + "m_Sprite_baoxiang\nwait 60\n" +
+        "click uiRoot/UI_StarReward/m_uipos/GameObject_RewardList/m_GameObject_RewardListPanel/1101/m_Button_GetItem\nwait 60\nscreen\n";
+
+    public CampaignStart()
+    {
+        Campaign.Dice = new System.Random(1);
+        Server = TestPlayer.StartServer(Log);
+        City = TestPlayer.ToCity(Server, "Ranger");
+        Won101 = TestPlayer.Continue(OpenMap + Fight(600));
+        Record101 = Record();
+        Map101 = TestPlayer.Continue(WinNext);
+        Won102 = TestPlayer.Continue(Fight(1200));
+        Record102 = Record();
+        Lost103 = TestPlayer.Continue(WinNext + Fight(1500));
+        Record103 = Record();
+        Map103 = TestPlayer.Continue(LoseNext);
+        Swept = TestPlayer.Continue(Sweep);
+        RecordSwept = Record();
+        Chest = TestPlayer.Continue(OpenChest);
+        RecordChest = Record();
+    }
+
+    public Account Account
+    {
+        get { return TestPlayer.AccountNamed(Server, "Ranger"); }
+    }
+
+    /// <summary>The record's campaign state: progress, stars, gold, diamonds, stamina, experience, the two drops in the bag.</summary>
+    public string Record()
+    {
+        lock (Server.Lock)
+        {
+            Account a = Account;
+            return "progress " + a.CurrentMap + "-" + a.CurrentStage + ", stars " + string.Join(" ", a.StageStars.Select(s => s.Key + ":" + s.Value)) +
+                ", gold " + a.Gold + ", diamonds " + a.Diamond + ", stamina " + a.Stamina + ", exp " + a.Exp +
+                ", 2001 x" + a.ItemCount(2001) + ", 2002 x" + a.ItemCount(2002);
+        }
+    }
+
+    public string Logged(string start)
+    {
+        lock (Log) { return Log.FirstOrDefault(line => line.StartsWith(start)); }
+    }
+
+    public void Dispose()
+    {
+        Server.Dispose();
+        TestPlayer.Reset();
+    }
+}
+
+[Collection("Player")]
+public class CampaignJobTests : IClassFixture<CampaignStart>
+{
+    readonly CampaignStart start;
+
+    public CampaignJobTests(CampaignStart start)
+    {
+        this.start = start;
+    }
+
+    /// <summary>The counts of the server's log line of that start ("drops 2001 x1, 2002 x1"), by item.</summary>
+    static Dictionary<int, int> Drops(string line)
+    {
+        Dictionary<int, int> drops = new Dictionary<int, int> { { 2001, 0 }, { 2002, 0 } };
+        string list = line.Substring(line.LastIndexOf("drops ") + "drops ".Length);
+        foreach (string drop in list.Split(new[] { ", " }, StringSplitOptions.RemoveEmptyEntries))
+        {
+            if (drop == "none") { continue; }
+            string[] parts = drop.Split(" x");
+            drops[int.Parse(parts[0])] += int.Parse(parts[1]);
+        }
+        return drops;
+    }
+
+    [Fact]
+    public void TheWolfDenIsFoughtFromTheMapAndWonForItsRewardsStarsAndTheNextStage()
+    {
+        Assert.Contains("UI_CityMain", start.City);
+        Assert.NotNull(start.Logged("world: map 1 for Ranger, progress 1-1, stars 1:0 101:0 102:0 103:0"));
+        Assert.NotNull(start.Logged("battle 101 (Wolf Den) begins for Ranger with heroes 1"));
+        string won = start.Logged("battle 101 won by Ranger: 3 stars (best 3), progress 1-2, gold +100, exp +600, stamina -6, drops ");
+        Assert.NotNull(won);
+        // The battle screen, then the win screen with the stage's experience, its gold and the drops.
+        Assert.Contains("uiRoot/UI_BattleMain/", start.Won101);
+        Assert.Contains("| uiRoot/UI_EctypeResultWin/m_Offset/Label_AccountExp \"+600\"", start.Won101);
+        Assert.Contains("| uiRoot/UI_EctypeResultWin/m_ItemList/m_ItemGroup/51/m_num \"100\"", start.Won101);
+        Assert.Contains("| uiRoot/UI_EctypeResultWin/m_ItemList/m_ItemGroup/2001/m_num \"1\"", start.Won101);
+        // The record: three stars, the next stage open, the drops in the bag.
+        Dictionary<int, int> drops = Drops(won);
+        Assert.Equal(1, drops[2001]);
+        Assert.StartsWith("progress 1-2, stars 101:3, ", start.Record101);
+        Assert.EndsWith("2001 x1, 2002 x" + drops[2002], start.Record101);
+        // Back on the map: the chapter's stars and the next stage chosen in the stage list.
+        Assert.Contains("m_Label_StarNum_normal \"3/12\"", start.Map101);
+        Assert.Contains("| " + CampaignStart.Pass + "m_Label_FlagTitle \"Bandit Camp\"", start.Map101);
+    }
+
+    [Fact]
+    public void TheBanditCampsTwoWavesAreWonAndTheOgreBridgeIsLostForNothing()
+    {
+        string won = start.Logged("battle 102 won by Ranger: 3 stars (best 3), progress 1-3, gold +150, exp +600, stamina -6, drops ");
+        Assert.NotNull(won);
+        Assert.Contains("| uiRoot/UI_EctypeResultWin/m_Offset/Label_AccountExp \"+600\"", start.Won102);
+        Assert.StartsWith("progress 1-3, stars 101:3 102:3, ", start.Record102);
+
+        Assert.NotNull(start.Logged("battle 103 (Ogre Bridge) begins for Ranger"));
+        Assert.NotNull(start.Logged("battle 103 lost by Ranger: no rewards"));
+        Assert.Contains("| uiRoot/UI_EctypeResultLose/m_ButtoneNext [click]", start.Lost103);
+        Assert.DoesNotContain("UI_EctypeResultWin/m_Offset", start.Lost103.Substring(start.Lost103.LastIndexOf("== screen")));
+        // A loss changes nothing in the record: no stars for 103, no progress, no gold, stamina or drops.
+        Assert.Equal(start.Record102, start.Record103);
+        Assert.Contains("m_Label_StarNum_normal \"6/12\"", start.Map103);
+        Assert.Contains("| " + CampaignStart.Pass + "m_Label_FlagTitle \"Ogre Bridge\"", start.Map103);
+    }
+
+    [Fact]
+    public void TheWonBanditCampIsSweptForItsGoldExperienceAndDrops()
+    {
+        string line = start.Logged("sweep 102 x1 for Ranger: gold +150, exp +600, stamina -6 (now ");
+        Assert.NotNull(line);
+        Assert.Contains("/m_Label_SweepRound \"Sweep 1\"", start.Swept);
+        Assert.Contains("/m_GameObject_ItemPos1/UI_ItemIcon/m_num \"150\"", start.Swept);
+        Assert.Contains("/m_GameObject_ItemPos2/UI_ItemIcon/m_num \"600\"", start.Swept);
+        Dictionary<int, int> drops = Drops(line);
+        Assert.Equal(2, drops[2001]);
+        Assert.Contains("/m_GameObject_ItemPos3/UI_ItemIcon/m_num \"2\"", start.Swept);
+        Assert.Equal(Shift(start.Record103, 150, 0, -6, 600, 2, drops[2002]), start.RecordSwept);
+    }
+
+    [Fact]
+    public void TheChaptersFirstStarChestGivesItsDiamondsGoldAndItems()
+    {
+        Assert.NotNull(start.Logged("star chest 1101 opened by Ranger (6 stars): diamonds +10, gold +200, items 2001 x2"));
+        Assert.Equal(Shift(start.RecordSwept, 200, 10, 0, 0, 2, 0), start.RecordChest);
+        string money = "m_Label_Money \"" + ValueOf(start.RecordChest, "gold ").ToString("n0") + "\"";
+        Assert.Contains(money, start.Chest);
+        Assert.Contains("m_Label_Diamond \"" + ValueOf(start.RecordChest, "diamonds ") + "\"", start.Chest);
+    }
+
+    static int ValueOf(string record, string name)
+    {
+        int at = record.IndexOf(name) + name.Length;
+        int end = record.IndexOf(',', at);
+        return int.Parse(end < 0 ? record.Substring(at) : record.Substring(at, end - at));
+    }
+
+    /// <summary>The record text with gold, diamonds, stamina, experience and the two drops changed by these amounts.</summary>
+    static string Shift(string record, int gold, int diamonds, int stamina, int exp, int pelts, int badges)
+    {
+        string[] names = { "gold ", "diamonds ", "stamina ", "exp ", "2001 x", "2002 x" };
+        int[] changes = { gold, diamonds, stamina, exp, pelts, badges };
+        for (int i = 0; i < names.Length; i++)
+        {
+            int value = ValueOf(record, names[i]);
+            record = record.Replace(names[i] + value, names[i] + (value + changes[i]));
+        }
+        return record;
+    }
+}
+
+/// <summary>The stand-in's campaign rules on one account record, each request answered as the client frames it.</summary>
+[Collection("Player")]
+public class CampaignRuleTests : IDisposable
+{
+    readonly GameServer m_server;
+    readonly TcpListener m_listener;
+    readonly TcpClient m_client;
+    readonly Session m_session;
+    readonly List<string> m_log = new List<string>();
+
+    public CampaignRuleTests()
+    {
+        m_server = new GameServer(AppContext.BaseDirectory);
+        m_server.Log = line => { lock (m_log) { m_log.Add(line); } };
+        m_listener = new TcpListener(IPAddress.Loopback, 0);
+        m_listener.Start();
+        m_client = new TcpClient();
+        m_client.Connect(IPAddress.Loopback, ((IPEndPoint)m_listener.LocalEndpoint).Port);
+        m_session = new Session(m_server, m_listener.AcceptTcpClient());
+        // A new player's progress: the first stage (the tutorial's, index 1) passed.
+        m_session.Account = new Account { Key = "1:rules", Name = "Rules", MainHeroId = 1, Gold = 1000, Diamond = 100, Stamina = 60 };
+        m_session.Account.Heroes[1] = Heroes.NewHero(1, 0);
+        Campaign.Dice = new System.Random(2);
+    }
+
+    public void Dispose()
+    {
+        m_client.Close();
+        m_session.Close();
+        m_listener.Stop();
+    }
+
+    Account Record { get { return m_session.Account; } }
+
+    List<KeyValuePair<MessageKind, Packet>> Ask(MessageKind kind, Action<Packet> write)
+    {
+        Packet body = new Packet();
+        write(body);
+        m_server.Dispatch(m_session, (ushort)kind, new Packet(body.GetData()));
+        List<KeyValuePair<MessageKind, Packet>> replies = new List<KeyValuePair<MessageKind, Packet>>();
+        NetworkStream stream = m_client.GetStream();
+        while (stream.DataAvailable || replies.Count == 0)
+        {
+            byte[] head = Read(stream, Session.HeaderSize);
+            byte[] data = Read(stream, (int)BitConverter.ToUInt32(head, 0) - Session.HeaderSize);
+            replies.Add(new KeyValuePair<MessageKind, Packet>((MessageKind)BitConverter.ToUInt16(head, 8), new Packet(data)));
+            System.Threading.Thread.Sleep(5);
+        }
+        return replies;
+    }
+
+    static byte[] Read(NetworkStream stream, int count)
+    {
+        byte[] buffer = new byte[count];
+        for (int read = 0; read < count; read += stream.Read(buffer, read, count - read)) { }
+        return buffer;
+    }
+
+    /// <summary>1116 as the hero selection sends it: five hero slots, the type, the stage, the chosen hero, the achievement.</summary>
+    List<KeyValuePair<MessageKind, Packet>> Begin(int pass, byte hero = 1)
+    {
+        return Ask(MessageKind.ID_C2S_BEGIN_BATTLE, p =>
+        {
+            p.PutShort(5);
+            p.PutByte(hero);
+            for (int i = 0; i < 4; i++) { p.PutByte(0); }
+            p.PutByte(0);
+            p.PutInt(pass);
+            p.PutByte(hero);
+            p.PutByte(0);
+        });
+    }
+
+    /// <summary>1117 as BetterMain.GoToMain sends it: the stage, 0 won 1 lost, 4 - stars, the enemies' hp percent.</summary>
+    List<KeyValuePair<MessageKind, Packet>> Over(int pass, byte end, int stars)
+    {
+        return Ask(MessageKind.ID_C2S_BATTLE_OVER, p =>
+        {
+            p.PutInt(pass);
+            p.PutByte(end);
+            p.PutByte((byte)(4 - stars));
+            p.PutByte(0);
+        });
+    }
+
+    /// <summary>The last of the rules' own log lines (not the messages' traffic, "-> " and "<- ").</summary>
+    string LastLog()
+    {
+        lock (m_log) { return m_log.Last(line => !line.StartsWith("-> ") && !line.StartsWith("<- ")); }
+    }
+
+    [Fact]
+    public void ABattleBeginsOnlyOnAnOpenStageWithItsStaminaAndOwnedHeroes()
+    {
+        // 102 (index 3) opens once 101 (index 2) is won.
+        Assert.Equal(MessageKind.ID_S2C_SHOWMSG, Begin(102).Single().Key);
+        Assert.Equal("battle 102 refused for Rules: stage not open", LastLog());
+        Assert.Equal(MessageKind.ID_S2C_SHOWMSG, Begin(101, 2).Single().Key);
+        Assert.Equal("battle 101 refused for Rules: hero 2 not owned", LastLog());
+        Record.Stamina = 5;
+        Assert.Equal(MessageKind.ID_S2C_SHOWMSG, Begin(101).Single().Key);
+        Assert.Equal("battle 101 refused for Rules: stamina 5 below 6", LastLog());
+        Assert.Equal(MessageKind.ID_S2C_SHOWMSG, Begin(9999).Single().Key);
+        Assert.Equal(0, Record.BattlePass);
+
+        Record.Stamina = 6;
+        KeyValuePair<MessageKind, Packet> reply = Begin(101).Single();
+        Assert.Equal(MessageKind.ID_S2C_BEGIN_BATTLE, reply.Key);
+        // The drops the win will give: the stage's fixed Wolf Pelt first.
+        short n = reply.Value.GetShort();
+        Assert.True(n >= 1);
+        Assert.Equal(2001u, reply.Value.GetUInt());
+        Assert.Equal(1u, reply.Value.GetUInt());
+        Assert.Equal(101, Record.BattlePass);
+        Assert.Equal(n, Record.BattleDrops.Count);
+        // Nothing is paid before the battle is over.
+        Assert.Equal(6, Record.Stamina);
+    }
+
+    [Fact]
+    public void AWinPaysTheStageKeepsTheBestStarsAndOpensTheNextStageALossPaysNothing()
+    {
+        Begin(101);
+        List<KeyValuePair<MessageKind, Packet>> replies = Over(101, 0, 2);
+        Assert.Equal(MessageKind.ID_S2C_BATTLE_OVER, replies.Last().Key);
+        Assert.Contains(replies, r => r.Key == MessageKind.ID_S2C_CHANGE_MONEY);
+        Assert.Contains(replies, r => r.Key == MessageKind.ID_S2C_CHANGE_BAG);
+        Assert.StartsWith("battle 101 won by Rules: 2 stars (best 2), progress 1-2, gold +100, exp +600, stamina -6, drops 2001 x1", LastLog());
+        Assert.Equal(2, Record.StageStars[101]);
+        Assert.Equal(2, Record.CurrentStage);
+        Assert.Equal(1100, Record.Gold);
+        Assert.Equal(54, Record.Stamina);
+        Assert.Equal(600, Record.Exp);
+        Assert.Equal(6, Record.Level);
+        Assert.True(Record.ItemCount(2001) >= 1);
+        Assert.Equal(0, Record.BattlePass);
+
+        // Won again with more stars: the best is kept, the progress stays; with fewer, the best stays.
+        Begin(101);
+        Over(101, 0, 3);
+        Assert.StartsWith("battle 101 won by Rules: 3 stars (best 3), progress stays 1-2", LastLog());
+        Begin(101);
+        Over(101, 0, 1);
+        Assert.StartsWith("battle 101 won by Rules: 1 stars (best 3), progress stays 1-2", LastLog());
+        Assert.Equal(3, Record.StageStars[101]);
+
+        // A loss: no stars, no progress, nothing paid.
+        int gold = Record.Gold, stamina = Record.Stamina, exp = Record.Exp;
+        Begin(102);
+        replies = Over(102, 1, 0);
+        Assert.Equal(MessageKind.ID_S2C_BATTLE_OVER, replies.Single().Key);
+        Assert.Equal("battle 102 lost by Rules: no rewards", LastLog());
+        Assert.False(Record.StageStars.ContainsKey(102));
+        Assert.Equal(2, Record.CurrentStage);
+        Assert.Equal(gold, Record.Gold);
+        Assert.Equal(stamina, Record.Stamina);
+        Assert.Equal(exp, Record.Exp);
+
+        // The end of a battle not begun pays nothing either.
+        Over(102, 0, 3);
+        Assert.Equal("battle 102 over for Rules: not the battle begun (0)", LastLog());
+        Assert.False(Record.StageStars.ContainsKey(102));
+    }
+
+    [Fact]
+    public void ASweepNeedsThreeStarsAndTheStaminaOfEveryRun()
+    {
+        Func<byte, int, List<KeyValuePair<MessageKind, Packet>>> sweep = (count, pass) => Ask(MessageKind.ID_C2S_SWEEP_REQ, p =>
+        {
+            p.PutByte(count);
+            p.PutInt(pass);
+        });
+        Record.StageStars[101] = 2;
+        Assert.Equal(MessageKind.ID_S2C_SHOWMSG, sweep(1, 101).Single().Key);
+        Assert.Equal("sweep 101 refused for Rules: stage has 2 stars, not 3", LastLog());
+        Record.StageStars[101] = 3;
+        Record.Stamina = 11;
+        Assert.Equal(MessageKind.ID_S2C_SHOWMSG, sweep(2, 101).Single().Key);
+        Assert.Equal("sweep 101 refused for Rules: stamina 11 below 12", LastLog());
+
+        Record.Stamina = 12;
+        KeyValuePair<MessageKind, Packet> reply = sweep(2, 101).Last();
+        Assert.Equal(MessageKind.ID_S2C_SWEEP_RET, reply.Key);
+        Assert.Equal(101, reply.Value.GetInt());
+        Assert.Equal(2, reply.Value.GetShort());
+        Assert.Equal(0, Record.Stamina);
+        Assert.Equal(1200, Record.Gold);
+        Assert.Equal(1200, Record.Exp);
+        Assert.True(Record.ItemCount(2001) >= 2);
+        Assert.StartsWith("sweep 101 x2 for Rules: gold +200, exp +1200, stamina -12 (now 0), drops 2001 x1, ", LastLog());
+    }
+
+    [Fact]
+    public void AStarChestOpensOnceWhenTheChapterHasItsStars()
+    {
+        Func<uint, KeyValuePair<MessageKind, Packet>> chest = id => Ask(MessageKind.ID_C2S_RECEIVESTARAWARD, p => p.PutUInt(id)).Last();
+        Record.StageStars[101] = 2;
+        KeyValuePair<MessageKind, Packet> reply = chest(1101);
+        Assert.Equal(MessageKind.ID_S2C_RECEIVESTARAWARD, reply.Key);
+        Assert.Equal(1, reply.Value.GetByte());
+        Assert.Equal("star chest 1101 refused for Rules: 2 stars of 3", LastLog());
+
+        Record.StageStars[102] = 1;
+        reply = chest(1101);
+        Assert.Equal(0, reply.Value.GetByte());
+        Assert.Equal(1101u, reply.Value.GetUInt());
+        Assert.Equal(110, Record.Diamond);
+        Assert.Equal(1200, Record.Gold);
+        Assert.Equal(2, Record.ItemCount(2001));
+        Assert.Equal(1u, Record.StarAwards[11]);
+
+        Assert.Equal(1, chest(1101).Value.GetByte());
+        Assert.Equal(110, Record.Diamond);
+        // The second chest needs nine stars.
+        Assert.Equal(1, chest(1102).Value.GetByte());
+        Assert.Equal("star chest 1102 refused for Rules: 3 stars of 9", LastLog());
+    }
+
+    [Fact]
+    public void TheDropsAreTheStagesFixedItemsAndEachChanceRolledPerMille()
+    {
+        CData_EctypeCfg_Element wolfDen = ServerTables.Get<CData_EctypeCfg>().GetValue_ByEctypeID(101);
+        int badges = 0;
+        for (int i = 0; i < 1000; i++)
+        {
+            List<KeyValuePair<int, int>> drops = Campaign.Drops(wolfDen);
+            Assert.Equal(new KeyValuePair<int, int>(2001, 1), drops[0]);
+            badges += drops.Count(d => d.Key == 2002);
+        }
+        // The Bandit Badge's chance is 500 per mille.
+        Assert.InRange(badges, 430, 570);
+    }
+
+    [Fact]
+    public void TheLevelFollowsTheExpTableAsTheClientCountsIt()
+    {
+        // Exp type 1 needs 100 more a level up to level 10.
+        Assert.Equal(1, Campaign.LevelOf(1, 1, 100));
+        Assert.Equal(6, Campaign.LevelOf(1, 1, 600));
+        Assert.Equal(6, Campaign.LevelOf(1, 5, 699));
+        Assert.Equal(10, Campaign.LevelOf(1, 1, 5000));
+    }
+}
+
+/// <summary>
+/// The battle's rules on units made as the battle makes them (as in BattleTests, which also has a hit and a death):
+/// the front hero brings on the wave's fight, a hero's rage skill at the nearest enemy, the end of a wave, the
+/// battle's win or loss, what it sends and the screen the server's answer opens.
+/// </summary>
+[Collection("Player")]
+public class CampaignBattleTests
+{
+    readonly BetterMain m_Bm;
+    readonly BetterCreater m_Creater;
+
+    public CampaignBattleTests()
+    {
+        TestPlayer.Reset();
+        ResMgr.Resource.UFResource.DeInit();
+        ResMgr.Resource.UFResource.Init();
+        new GameObject("GameAll");
+        new GameMain().StartUp();
+        Mgr.UI.Init();
+        GameObject root = new GameObject("gamerun");
+        GameObject battle = new GameObject("battle");
+        battle.transform.parent = root.transform;
+        GameRunOption opt = battle.AddComponent<GameRunOption>();
+        opt.plyer_poslist = new List<Vector3>();
+        opt.all_pos1 = new List<GameRunOption.PosZ>();
+        for (int i = 0; i < 5; i++)
+            opt.plyer_poslist.Add(Vector3.zero);
+        for (int i = 0; i < 6; i++)
+            opt.all_pos1.Add(new GameRunOption.PosZ { pz = new List<float> { 0, 0, 0, 0, 0 } });
+        m_Bm = battle.AddComponent<BetterMain>();
+        battle.AddComponent<StateController>();
+        m_Creater = battle.AddComponent<BetterCreater>();
+        m_Bm.emenyAllList.Add(new EmenyTeams());
+        m_Bm.emenyAllList2.Add(new EmenyTeams());
+        m_Bm.curreWave = 1;
+        m_Bm.totleWave = 1;
+        m_Bm.m_Fighting = true;
+        m_Bm.isStartBetter = true;
+        // As GameAllEx.Start and BetterMain.Start do.
+        GameAllEx.Instance = GameObject.Find("GameAll").GetComponent<GameAllEx>();
+        m_Bm.scller = battle.GetComponent<StateController>();
+        m_Bm.ForceTerminateType = SituationType.Req_Err;
+        // A stage without goals (EctypeCfg m_Condition empty), as the battle enters it.
+        EctypeCondition.EnterBattle(new int[0]);
+        SystemGlobal.s_BattleType = BattleType.BaType_PVE;
+    }
+
+    BaseUnitAI Hero(string name, float x)
+    {
+        GameObject go = m_Creater.SetPlayerSt(name, new Vector3(x, 0, 0), "", 0, 0, 1, "");
+        go.SetActive(true);
+        BaseUnitAI ai = go.GetComponent<BaseUnitAI>();
+        m_Bm.playerList.Add(ai);
+        return ai;
+    }
+
+    BaseUnitAI Monster(string name, float x)
+    {
+        GameObject go = m_Creater.SetMonsterSt(name, new Vector3(x, 0, 0), 0, 0, m_Bm.office_sce, 1);
+        BaseUnitAI ai = go.GetComponent<BaseUnitAI>();
+        ai.setTeamType(BaseUnitAIBase.TeamType.EmenyTeam);
+        ai.resetAI(0f, true);
+        m_Bm.emenyAllList[0].emenyList.Add(ai);
+        m_Bm.emenyAllList2[0].emenyList.Add(ai);
+        return ai;
+    }
+
+    static void Kill(BaseUnitAI unit)
+    {
+        unit.GetComponent<HeroProperty>().curHP = 0f;
+        unit.SetStates(BaseUnitAIBase.UNIT_DEAD);
+    }
+
+    bool FightComing
+    {
+        get { return (bool)typeof(BetterMainBase).GetField("m_bNextFStartFight", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_Bm); }
+    }
+
+    [Fact]
+    public void TheWavesFightStartsOnceTheFrontHeroNearsTheWavesLine()
+    {
+        m_Bm.m_Fighting = false;
+        BetterMainBase.s_fBattleStartPos = 0f;
+        BaseUnitAI hero = Hero("hero", -8f);
+        Monster("wolf", 6f);
+        m_Bm.FightStart();
+        Assert.False(FightComing);
+        Assert.False(m_Bm.m_Fighting);
+        // 3.6 before the first wave's line (x 0).
+        hero.transform.position = new Vector3(-3.5f, 0f, 0f);
+        m_Bm.FightStart();
+        Assert.True(FightComing);
+    }
+
+    [Fact]
+    public void AHeroCastsItsRageSkillAtTheNearestEnemyOnceItsRageIsFull()
+    {
+        BaseUnitAI hero = Hero("hero", 0f);
+        BaseUnitAI far = Monster("ogre", 6f);
+        BaseUnitAI near = Monster("wolf", 2f);
+        // As BetterCreater makes a hero's UseSkill: its rage skill (kill_action), no first skill group.
+        BaseAttack attack = hero.GetComponent<BaseAttack>();
+        attack.kill_action.m_Actions.Add(new RoleAttack());
+        Assert.Empty(attack.m_ActionsList);
+        hero.m_Pro.m_Mp = 100f;
+        hero.m_Pro.curMP = 60f;
+        Assert.False(hero.autoActiveSkill());
+        Assert.Null(attack.CurActSkillAction);
+
+        hero.m_Pro.curMP = 100f;
+        Assert.True(hero.autoActiveSkill());
+        Assert.Same(attack.kill_action, attack.CurActSkillAction);
+        Assert.Same(near.gameObject, hero.tagob);
+        Assert.Equal(0f, hero.m_Pro.curMP);
+        Assert.NotNull(far);
+    }
+
+    [Fact]
+    public void AWaveEndsOnlyWhenItsLastEnemyIsDead()
+    {
+        Hero("hero", 0f);
+        BaseUnitAI wolf = Monster("wolf", 2f);
+        BaseUnitAI bandit = Monster("bandit", 3f);
+        Kill(wolf);
+        m_Bm.setReady2NextWave();
+        Assert.False(m_Bm.isEnenyAllClear());
+        Assert.True(m_Bm.m_Fighting);
+        Kill(bandit);
+        m_Bm.setReady2NextWave();
+        Assert.True(m_Bm.isEnenyAllClear());
+        Assert.False(m_Bm.m_Fighting);
+    }
+
+    [Fact]
+    public void TheBattleIsLostWhenEveryHeroIsDeadAndTheServersAnswerShowsTheLoseScreen()
+    {
+        BaseUnitAI first = Hero("hero", 0f);
+        BaseUnitAI second = Hero("friend", 0.5f);
+        Monster("ogre", 2f);
+        SystemGlobal.m_battleAtt.m_OverBattle = null;
+        Kill(first);
+        m_Bm.ShowMyDead();
+        Assert.Equal(0, m_Bm.isOver);
+        Assert.Null(SystemGlobal.m_battleAtt.m_OverBattle);
+
+        Kill(second);
+        m_Bm.ShowMyDead();
+        Assert.Equal(1, m_Bm.isOver);
+        Assert.False(m_Bm.m_Fighting);
+        // The end sent (1117) is kept for the answer: this battle, lost.
+        Assert.Same(m_Bm, SystemGlobal.m_battleAtt.m_OverBattle);
+        Assert.Equal((byte)SituationType.Req_Failure, SystemGlobal.m_battleAtt.m_OverType);
+
+        // The server's 5032: the lose screen.
+        new BattleCmd().Over(null);
+        Assert.Null(SystemGlobal.m_battleAtt.m_OverBattle);
+        Assert.True(((BaseFrame)Mgr.UI.GetFrame(FrameID.BATTLELOSE_FRAME)).Actived);
+        Assert.False(((BaseFrame)Mgr.UI.GetFrame(FrameID.BATTLEWIN_FRAME)).Actived);
+    }
+
+    [Fact]
+    public void TheLastWaveClearedWinsTheBattleThoughAHeroIsDead()
+    {
+        BaseUnitAI first = Hero("hero", 0f);
+        Hero("friend", 0.5f);
+        BaseUnitAI wolf = Monster("wolf", 2f);
+        SystemGlobal.m_battleAtt.m_OverBattle = null;
+        m_Bm.ShowNextButton();
+        Assert.Null(SystemGlobal.m_battleAtt.m_OverBattle);
+
+        Kill(first);
+        Kill(wolf);
+        m_Bm.ShowNextButton();
+        Assert.Same(m_Bm, SystemGlobal.m_battleAtt.m_OverBattle);
+        Assert.Equal((byte)SituationType.Req_Win, SystemGlobal.m_battleAtt.m_OverType);
+        Assert.False(m_Bm.isStartBetter);
+    }
+}
