@@ -624,12 +624,14 @@ public class BaseUnitAI : BaseUnitAIBase
             return false;
         if (baseAt == null)
             return false;
-        return isGunSkill ? baseAt.m_GunActionsList.Count > 0 : baseAt.m_ActionsList.Count > 0;
+        return isGunSkill ? baseAt.m_GunActionsList.Count > 0 : baseAt.m_ActionsList.Count > 0 || (baseAt.kill_action != null && baseAt.kill_action.m_Actions.Count > 0);
     }
 
     /// <summary>
-    /// Starts the active skill (gunIdx below 0) or the gun skill gunIdx. An active skill spends the
-    /// unit's rage (curMP) and empties the charge sprite. False when the skill cannot start.
+    /// Starts the active skill (gunIdx below 0) or the gun skill gunIdx. The active skill is the
+    /// unit's first skill group, or else its rage skill (kill_action: a hero's UseSkill and the
+    /// skills it chains). An active skill spends the unit's rage (curMP) and empties the charge
+    /// sprite. False when the skill cannot start.
     /// </summary>
     public bool SkillStart(UISprite charge, GameObject button, int gunIdx)
     {
@@ -644,6 +646,10 @@ public class BaseUnitAI : BaseUnitAIBase
         else if (baseAt.m_ActionsList.Count > 0)
         {
             skill = baseAt.m_ActionsList[0];
+        }
+        else
+        {
+            skill = baseAt.kill_action;
         }
         if (skill == null || skill.m_Actions.Count == 0)
             return false;
@@ -739,13 +745,27 @@ public class BaseUnitAI : BaseUnitAIBase
 
     /// <summary>
     /// Ends the skill being cast: effects go, the unit stands idle and the enemies it killed
-    /// meanwhile die for real.
+    /// meanwhile die for real; then the battle looks at its end again.
     /// </summary>
     public void EndSkill()
     {
         stopSkill();
         if (!isDead())
             switch2IdleAction();
+        recheckBattleEnd();
+    }
+
+    /// <summary>
+    /// A wave cleared or a team fallen while this unit was still attacking ends now that it stands
+    /// idle: BetterMain.ShowNextButton and ShowMyDead wait for every attacker.
+    /// </summary>
+    private void recheckBattleEnd()
+    {
+        if (baseBt != null && baseBt.isStartBetter)
+        {
+            baseBt.setReady2NextWave();
+            baseBt.ShowMyDead();
+        }
     }
 
     private void stopSkill()
@@ -824,8 +844,10 @@ public class BaseUnitAI : BaseUnitAIBase
     #region Update
 
     /// <summary>
-    /// One battle step: the body of a dead unit, afterimages, floating, the summon's life, then the
-    /// fight itself (skill, target, move, normal attack).
+    /// One battle step: the body of a dead unit, afterimages, floating, the trigger skills and the
+    /// rage that fills with time (RoleStates), the summon's life, then the fight itself (skill,
+    /// target, move, normal attack). A hero also lets the battle start the
+    /// wave's fight once it has come near enough (BetterMain.FightStart).
     /// </summary>
     public void myUpdate(float dt)
     {
@@ -850,6 +872,8 @@ public class BaseUnitAI : BaseUnitAIBase
             OnFloatingRefresh(dt);
         if (trigerSkill != null)
             trigerSkill.myUpdate(dt);
+        if (baseRs != null)
+            baseRs.myUpdate(dt);
         if (IsSummon && AutoDeadTm > 0f)
         {
             m_fLifeTm += dt;
@@ -871,6 +895,8 @@ public class BaseUnitAI : BaseUnitAIBase
         }
         if (!isFightSt || !isON)
             return;
+        if (myTeam == TeamType.PlayerTeam && baseBt != null && !baseBt.m_Fighting)
+            baseBt.FightStart();
         if (m_curSkill != null)
         {
             updateSkill(dt);
@@ -899,9 +925,12 @@ public class BaseUnitAI : BaseUnitAIBase
             switch2IdleAction();
         if (skillcd > 0f || ra == null || (baseRs != null && baseRs.canotNurmalAtt))
             return;
+        GameObject target = tagob;
         isAttack = true;
-        doAttack(ra, tagob);
+        doAttack(ra, target);
         isAttack = false;
+        if (target.GetComponent<BaseUnitAI>() != null && target.GetComponent<BaseUnitAI>().isDead())
+            recheckBattleEnd();
         skillcd = Mathf.Max(ra.attack_cd, 0) / 1000f;
         if (baseAt != null && baseAt.m_Actions_pt.Count > 0)
             baseAt.currentBeha = (baseAt.currentBeha + 1) % baseAt.m_Actions_pt.Count;
