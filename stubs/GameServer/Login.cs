@@ -202,7 +202,8 @@ public static class Login
         p.PutShort(flag);
         p.PutUInt(Now());
         p.PutInt(0);
-        p.PutStringNoZeroEnd(a.Name);
+        // The client keeps the player's name as the server's C string, with its closing zero (GetStrTextTrim, the mail's greeting).
+        p.PutString(a.Name);
         p.PutByte(a.Level);
         p.PutInt(a.Exp);
         p.PutByte(a.CommandLevel);

@@ -228,7 +228,8 @@ public static partial class Player
         {
             if (c is UILabel label && label.enabled && label.text.Length > 0)
             {
-                s += " \"" + label.text.Replace("\n", "\\n") + "\"";
+                // A zero character draws nothing.
+                s += " \"" + label.text.Replace("\0", string.Empty).Replace("\n", "\\n") + "\"";
             }
         }
         foreach (Component c in held)
