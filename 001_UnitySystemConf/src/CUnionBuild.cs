@@ -451,6 +451,7 @@ class CUnionBuild : UIBasePanel
     void OnPlayerList(GameObject go)
     {
         Mgr.UI.Active(FrameID.FRAME_UNIONPLAYERLIST);
+        AppInvoker.CallServer(1220, new object[0]);
     }
 
     void OnLevelup(GameObject go)
@@ -470,7 +471,8 @@ class CUnionBuild : UIBasePanel
 
     void OnSacred(GameObject go)
     {
-        Mgr.UI.Active(FrameID.FRAME_UNIONSACRED);
+        // The beast's info answer (ReceiveUnionBossInfo) opens FRAME_UNIONSACRED.
+        AppInvoker.CallServer(1266, new object[0]);
     }
 
     void OnPvP1(GameObject go)

@@ -73,6 +73,12 @@ class CUnionCreate : UIBasePanel
         }
 
         UnionCreateInfo.m_Label_CreateUnionVipLimit.gameObject.SetActive(false);
+        // The price that OnCreateUnion checks the diamonds against is the "GroupCreatePrice" parameter.
+        CData_ParameterConfig_Element priceElement = CData_ParameterConfig.GetInstance().GetValue_ByIndex("GroupCreatePrice");
+        if (!priceElement.GetError())
+        {
+            UnionCreateInfo.m_Label_CreatePriceNum.text = priceElement.m_Value;
+        }
         CData_ParameterConfig_Element paraElement = CData_ParameterConfig.GetInstance().GetValue_ByIndex("GroupVipLimit");
         if (!paraElement.GetError())
         {

@@ -269,7 +269,7 @@ class CUnionPVP : UIBasePanel
 
     void OnBtnChallenge(GameObject go)
     {
-        if (m_uiEnemyKey == 0)
+        if (CPVPEnter.Instance().m_CompetitorInfos_Simple_MoerHero.Count == 0)
         {
             CPVPEnter.Instance().SendGetGroupBattleHeroMsg();
             return;

@@ -1,8 +1,9 @@
 /// <summary>
-/// Modes of CPVPEnter.m_nPVPActTyp for the arena: 1 a challenge, 2 setting the defence.
+/// Modes of CPVPEnter.m_nPVPActTyp for the arena, in SelHeroFrame's PVPActType values: 2 a challenge
+/// (PVPRankAtt), 1 setting the defence (PVPRankDef).
 /// </summary>
 public enum PvpState
 {
-    PVPSTATE_ENTER = 1,
-    PVPSTATE_SET = 2,
+    PVPSTATE_ENTER = 2,
+    PVPSTATE_SET = 1,
 }

@@ -709,7 +709,11 @@ class UI_CityMainLogic : UIBasePanel
     void OpenUnion(GameObject go)
     {
         if (FunctionOpenLvl.CheckIsOpen(FunctionOpenLvl.PanelName.PN_ArmyGroup))
+        {
+            // The union list (or, for a member, the union hall it passes on to) shows the answer.
+            Mgr.UI.Active(FrameID.FRAME_UNION, null, true, eUIPrioType.Prio_Default);
             GameAllEx.Instance.SendUnionInfoMsg();
+        }
     }
 
     void OpenLead(GameObject go)

@@ -1,10 +1,842 @@
-// Stand-in for the game's server: PvP: ranks, challenges, more-hero PvP, the hall of fame.
+// Stand-in for the game's server: PvP: the rank ladder of the accounts it holds, the defending team, a
+// challenge fought in the client's battle code against the other account's heroes, the new ranks on both
+// sides, the arena currency; more-hero PvP the same way. The battle ends with 1117 (every battle does):
+// the start message leaves the account's PendingBattle, which picks the end message (5055 or 5123).
 using System;
 using System.Collections.Generic;
 
+/// <summary>The battle an account started and has not ended yet (its 1117 answers it).</summary>
+public enum PendingBattle
+{
+    None,
+    Arena,
+    MultiPvp,
+    UnionBattle,
+}
+
+public sealed partial class Account
+{
+    /// <summary>Place on the arena ladder (1 is the top); 0 until the account first asks for its PvP info.</summary>
+    public ushort PvpRank;
+    public uint PvpPoint;
+    /// <summary>The arena defending team: five hero ids, 0 for an empty slot.</summary>
+    public readonly byte[] PvpDefence = new byte[5];
+    public byte PvpDefenceGun;
+    public byte PvpDefencePet;
+    /// <summary>The account's own battle reports (newest last).</summary>
+    public readonly List<PvpReport> PvpReports = new List<PvpReport>();
+    /// <summary>A report came in since the account last read the list.</summary>
+    public bool PvpReportNew;
+
+    /// <summary>The battle started and not ended yet, and whom it is fought against.</summary>
+    public PendingBattle Battle;
+    public Account BattleTarget;
+    public int BattleIndex;
+
+    /// <summary>More-hero PvP: the opponents last offered (1206), fights left today, wins taken.</summary>
+    public readonly List<Account> MultiPvpOpponents = new List<Account>();
+    public readonly HashSet<uint> MultiPvpBeaten = new HashSet<uint>();
+    public byte MultiPvpWins;
+}
+
+/// <summary>One fight as the other side's report list shows it (CBattleReport).</summary>
+public sealed class PvpReport
+{
+    public Account Opponent;
+    public uint Time;
+    public ushort OldRank;
+    public ushort NewRank;
+    public bool Won;
+    public readonly List<byte> OpponentHeroes = new List<byte>();
+}
+
+public sealed partial class GameServer
+{
+    /// <summary>The arena ladder: the account at index i holds rank i + 1. Guarded by Lock.</summary>
+    public readonly List<Account> PvpLadder = new List<Account>();
+
+    /// <summary>The handler registered for kind so far (null if none), for a group that answers a shared message in part.</summary>
+    internal MessageHandler HandlerOf(MessageKind kind)
+    {
+        MessageHandler handler;
+        return m_handlers.TryGetValue((ushort)kind, out handler) ? handler : null;
+    }
+
+    /// <summary>The open connection of that account, or null.</summary>
+    public Session SessionOf(Account account)
+    {
+        foreach (Session s in Sessions)
+        {
+            if (s.Account == account)
+            {
+                return s;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>The account whose player has that id, or null.</summary>
+    public Account AccountById(uint id)
+    {
+        foreach (Account a in Accounts.Values)
+        {
+            if (a.Id == id && id != 0)
+            {
+                return a;
+            }
+        }
+        return null;
+    }
+}
+
 public static class Pvp
 {
+    /// <summary>Arena fights a day (CPVPRankAct.m_nMaxChallengeNum).</summary>
+    public const int ArenaFightsPerDay = 5;
+    /// <summary>Opponents in a can-attack list (SCMsgGetPVP reads four).</summary>
+    const int CanAttackCount = 4;
+    /// <summary>Rows of one rank list page (SCMsgGetPVP types 4-8 and 9-13).</summary>
+    const int PageSize = 10;
+    /// <summary>PvpRankReward pack type of the rank rewards (CIntroduction: rank mode uses type 1).</summary>
+    const int RankRewardType = 1;
+    /// <summary>List types of 1140 (SCMsgGetPVP.PVPType): the player, one player, the can-attack list, then five rank pages and five points pages.</summary>
+    const byte ListSelf = 1;
+    const byte ListPlayer = 2;
+    const byte ListCanAttack = 3;
+    const byte ListTopTen = 4;
+    const byte ListPointTopTen = 9;
+    /// <summary>Results of 5054 (S2CMsgEnterPVP.emEnterPVPRet) and 5055 (S2CMsgPVPEnd.emPVPEnd), of 5123 and 5154 (emMultiPVPEnd).</summary>
+    const byte EnterSuccess = 0;
+    const byte EnterNoCount = 2;
+    const byte EnterRankChange = 3;
+    const byte ArenaWin = 101;
+    const byte ArenaLost = 102;
+    public const byte MultiWin = 1;
+    public const byte MultiLost = 2;
+
     public static void Register(GameServer server)
     {
+        server.On(MessageKind.ID_C2S_REQ_PVP_INFO, (s, b) => PvpInfo(s));
+        server.On(MessageKind.ID_C2S_GetPVP, GetPvp);
+        server.On(MessageKind.ID_C2S_EnterPVP, EnterPvp);
+        server.On(MessageKind.ID_C2S_ChangePVPDefence, ChangeDefence);
+        server.On(MessageKind.ID_C2S_REQ_GET_BATTLE_REPORT, BattleReports);
+        server.On(MessageKind.ID_C2S_REQ_GET_RANK_MATCH_NUM, RankMatchNum);
+        server.On(MessageKind.ID_C2S_REQ_MULTIPVP_OPPONENT, (s, b) => MultiPvpOpponents(s));
+        server.On(MessageKind.ID_C2S_REQ_MULTIPVP_START, MultiPvpStart);
+        MessageHandler earlier = server.HandlerOf(MessageKind.ID_C2S_BATTLE_OVER);
+        server.On(MessageKind.ID_C2S_BATTLE_OVER, (s, b) =>
+        {
+            if (!BattleOver(s, b) && earlier != null)
+            {
+                b.Rewind();
+                earlier(s, b);
+            }
+        });
+    }
+
+    // ---- the ladder ----
+
+    /// <summary>Puts the account at the bottom of the ladder if it is not on it yet; returns its rank.</summary>
+    public static ushort EnsureRanked(GameServer server, Account account)
+    {
+        if (account.PvpRank == 0)
+        {
+            server.PvpLadder.Add(account);
+            account.PvpRank = (ushort)server.PvpLadder.Count;
+            server.Log("pvp: " + account.Name + " enters the ladder at rank " + account.PvpRank);
+        }
+        return account.PvpRank;
+    }
+
+    /// <summary>The account at that rank, or null.</summary>
+    public static Account AtRank(GameServer server, int rank)
+    {
+        return rank >= 1 && rank <= server.PvpLadder.Count ? server.PvpLadder[rank - 1] : null;
+    }
+
+    /// <summary>
+    /// A challenge's result on the ladder: a winning challenger ranked below the defender takes the
+    /// defender's place and the defender takes the challenger's; otherwise nothing moves.
+    /// </summary>
+    public static void ApplyResult(GameServer server, Account attacker, Account defender, bool won)
+    {
+        if (!won || defender.PvpRank == 0 || attacker.PvpRank <= defender.PvpRank)
+        {
+            return;
+        }
+        ushort up = defender.PvpRank;
+        ushort down = attacker.PvpRank;
+        server.PvpLadder[up - 1] = attacker;
+        server.PvpLadder[down - 1] = defender;
+        attacker.PvpRank = up;
+        defender.PvpRank = down;
+    }
+
+    /// <summary>The accounts a player may challenge: up to four others, the nearest above first, then the nearest below.</summary>
+    public static List<Account> CanAttack(GameServer server, Account account)
+    {
+        List<Account> list = new List<Account>();
+        for (int rank = account.PvpRank - 1; rank >= 1 && list.Count < CanAttackCount; rank--)
+        {
+            list.Add(AtRank(server, rank));
+        }
+        for (int rank = account.PvpRank + 1; rank <= server.PvpLadder.Count && list.Count < CanAttackCount; rank++)
+        {
+            list.Add(AtRank(server, rank));
+        }
+        list.Sort((x, y) => x.PvpRank.CompareTo(y.PvpRank));
+        return list;
+    }
+
+    // ---- handlers ----
+
+    static void PvpInfo(Session session)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        EnsureRanked(session.Server, me);
+        // S2CMsgResPvpInfo: u16 rank, u32 points, 5 defending heroes, u8 gun, u8 pet.
+        Packet p = new Packet();
+        p.PutUShort(me.PvpRank);
+        p.PutUInt(me.PvpPoint);
+        p.PutBytes(me.PvpDefence);
+        p.PutByte(me.PvpDefenceGun);
+        p.PutByte(me.PvpDefencePet);
+        session.Send(MessageKind.ID_S2C_RES_PVP_INFO, p);
+    }
+
+    static void GetPvp(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        GameServer server = session.Server;
+        byte type = body.GetByte();
+        uint accountId = body.GetUInt();
+        EnsureRanked(server, me);
+        Packet p = new Packet();
+        p.PutByte(type);
+        switch (type)
+        {
+            case ListSelf:
+                WriteSimple(p, me.PvpRank, me);
+                break;
+            case ListPlayer:
+                Account other = server.AccountById(accountId);
+                if (other != null && other.PvpRank != 0)
+                {
+                    WriteSimple(p, other.PvpRank, other);
+                }
+                else
+                {
+                    p.PutUShort(0);
+                }
+                break;
+            case ListCanAttack:
+                List<Account> targets = CanAttack(server, me);
+                foreach (Account target in targets)
+                {
+                    WriteSimple(p, target.PvpRank, target);
+                }
+                if (targets.Count < CanAttackCount)
+                {
+                    // A rank of 0 ends the list (and the client then reads no report flag).
+                    p.PutUShort(0);
+                }
+                else
+                {
+                    p.PutByte((byte)(me.PvpReportNew ? 1 : 0));
+                }
+                server.Log("pvp: " + me.Name + " (rank " + me.PvpRank + ") may challenge " + Names(targets));
+                break;
+            default:
+                if (type >= ListTopTen && type < ListPointTopTen + 5)
+                {
+                    bool byPoints = type >= ListPointTopTen;
+                    int page = type - (byPoints ? ListPointTopTen : ListTopTen);
+                    List<Account> order = new List<Account>(server.PvpLadder);
+                    if (byPoints)
+                    {
+                        order.Sort((x, y) => x.PvpPoint != y.PvpPoint ? y.PvpPoint.CompareTo(x.PvpPoint) : x.PvpRank.CompareTo(y.PvpRank));
+                    }
+                    int first = page * PageSize;
+                    int count = Math.Max(0, Math.Min(PageSize, order.Count - first));
+                    p.PutUShort((ushort)count);
+                    for (int i = first; i < first + count; i++)
+                    {
+                        WriteSimple(p, (ushort)(i + 1), order[i]);
+                    }
+                }
+                else
+                {
+                    p.PutUShort(0);
+                }
+                break;
+        }
+        session.Send(MessageKind.ID_S2C_GetPVP, p);
+    }
+
+    static void EnterPvp(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        GameServer server = session.Server;
+        ushort rank = body.GetUShort();
+        Account target = AtRank(server, rank);
+        byte ret = EnterSuccess;
+        if (me.PvpCount >= ArenaFightsPerDay)
+        {
+            ret = EnterNoCount;
+        }
+        else if (target == null || target == me || !CanAttack(server, me).Contains(target))
+        {
+            ret = EnterRankChange;
+        }
+        Packet p = new Packet();
+        p.PutByte(ret);
+        p.PutUShort(rank);
+        if (ret == EnterSuccess)
+        {
+            WriteCompetitor(p, target, DefenceOf(target), 18);
+            me.Battle = PendingBattle.Arena;
+            me.BattleTarget = target;
+            server.Log("pvp: " + me.Name + " (rank " + me.PvpRank + ") challenges " + target.Name + " (rank " + rank + ")");
+        }
+        else
+        {
+            server.Log("pvp: " + me.Name + " may not challenge rank " + rank + ": " + ret);
+        }
+        session.Send(MessageKind.ID_S2C_EnterPVP, p);
+    }
+
+    static void ChangeDefence(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        byte[] heroes = new byte[5];
+        for (int i = 0; i < 5; i++)
+        {
+            heroes[i] = body.GetByte();
+        }
+        byte gun = body.GetByte();
+        byte pet = body.GetByte();
+        byte result = 0;
+        foreach (byte hero in heroes)
+        {
+            if (hero != 0 && !me.Heroes.ContainsKey(hero))
+            {
+                result = 1;
+            }
+        }
+        if (result == 0)
+        {
+            heroes.CopyTo(me.PvpDefence, 0);
+            me.PvpDefenceGun = gun;
+            me.PvpDefencePet = pet;
+            session.Server.Log("pvp: " + me.Name + " defends with heroes " + string.Join(",", heroes));
+        }
+        Packet p = new Packet();
+        p.PutByte(result);
+        p.PutBytes(me.PvpDefence);
+        p.PutByte(me.PvpDefenceGun);
+        p.PutByte(me.PvpDefencePet);
+        session.Send(MessageKind.ID_S2C_ChangePVPDefence, p);
+    }
+
+    static void BattleReports(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        byte type = body.GetByte();
+        me.PvpReportNew = false;
+        Packet p = new Packet();
+        p.PutByte(type);
+        p.PutShort((short)me.PvpReports.Count);
+        foreach (PvpReport report in me.PvpReports)
+        {
+            WriteReport(p, report);
+        }
+        session.Send(MessageKind.ID_S2C_RES_GET_BATTLE_REPORT, p);
+    }
+
+    static void RankMatchNum(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        // CSMsgResponseGetRankMatchNum: u8 result, u32 season number, u8 flag (0: the season runs), u8 rank.
+        Packet p = new Packet();
+        p.PutByte(0);
+        p.PutUInt(1);
+        p.PutByte(0);
+        p.PutByte((byte)Math.Min(me.PvpRank, (ushort)255));
+        session.Send(MessageKind.ID_S2C_RES_GET_RANK_MATCH_NUM, p);
+    }
+
+    static void MultiPvpOpponents(Session session)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        GameServer server = session.Server;
+        me.MultiPvpOpponents.Clear();
+        foreach (Account other in server.Accounts.Values)
+        {
+            if (other != me && other.Name.Length > 0 && other.Heroes.Count > 0)
+            {
+                me.MultiPvpOpponents.Add(other);
+            }
+        }
+        me.MultiPvpOpponents.Sort((x, y) => x.Id.CompareTo(y.Id));
+        CData_PVPMoreHeroMain_Element row = ServerTables.Get<CData_PVPMoreHeroMain>().GetValue_ByMainLv(me.Level);
+        Packet p = new Packet();
+        p.PutUShort((ushort)me.MultiPvpOpponents.Count);
+        foreach (Account other in me.MultiPvpOpponents)
+        {
+            WriteSimpleBody(p, other);
+            p.PutByte((byte)(me.MultiPvpBeaten.Contains(other.Id) ? 1 : 0));
+        }
+        p.PutByte((byte)Math.Max(0, me.MultiPvpOpponents.Count - me.MultiPvpBeaten.Count));
+        p.PutByte(me.MultiPvpWins);
+        session.Send(MessageKind.ID_S2C_RES_MULTIPVP_OPPONENT, p);
+        server.Log("multi-pvp: " + me.Name + " offered " + Names(me.MultiPvpOpponents) + (row.GetError() ? string.Empty : ", " + row.m_BattleHeroNum + " heroes a side"));
+    }
+
+    static void MultiPvpStart(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        byte index = body.GetByte();
+        byte count = body.GetByte();
+        for (int i = 0; i < count; i++)
+        {
+            body.GetByte();
+        }
+        if (index >= me.MultiPvpOpponents.Count)
+        {
+            session.Server.Log("multi-pvp: " + me.Name + " has no opponent " + index);
+            session.Send(MessageKind.ID_S2C_SHOWMSG, ShowMsg(0));
+            return;
+        }
+        Account target = me.MultiPvpOpponents[index];
+        me.Battle = PendingBattle.MultiPvp;
+        me.BattleTarget = target;
+        me.BattleIndex = index;
+        Packet p = new Packet();
+        WriteCompetitor(p, target, TeamOf(target, 20), 20);
+        session.Send(MessageKind.ID_S2C_RES_MULTIPVP_START, p);
+        session.Server.Log("multi-pvp: " + me.Name + " fights " + target.Name);
+    }
+
+    /// <summary>Answers 1117 for the PvP battles of this file; false if the account's battle is not one of them.</summary>
+    static bool BattleOver(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null || (me.Battle != PendingBattle.Arena && me.Battle != PendingBattle.MultiPvp))
+        {
+            return false;
+        }
+        GameServer server = session.Server;
+        body.GetInt();
+        bool won = body.GetByte() == (byte)SituationType.Req_Win;
+        Account target = me.BattleTarget;
+        PendingBattle battle = me.Battle;
+        me.Battle = PendingBattle.None;
+        me.BattleTarget = null;
+        session.Send(MessageKind.ID_S2C_BATTLE_OVER, new Packet());
+        if (battle == PendingBattle.MultiPvp)
+        {
+            if (won)
+            {
+                me.MultiPvpBeaten.Add(target.Id);
+                me.MultiPvpWins++;
+            }
+            Packet m = new Packet();
+            m.PutByte((byte)me.BattleIndex);
+            m.PutByte(won ? MultiWin : MultiLost);
+            session.Send(MessageKind.ID_S2C_RES_MULTIPVP_END, m);
+            server.Log("multi-pvp: " + me.Name + (won ? " beat " : " lost to ") + target.Name);
+            return true;
+        }
+
+        ushort attackerOld = me.PvpRank;
+        ushort defenderOld = target.PvpRank;
+        ApplyResult(server, me, target, won);
+        me.PvpCount++;
+        me.LastPvpTime = Now();
+        AddReport(me, target, attackerOld, me.PvpRank, won);
+        AddReport(target, me, defenderOld, target.PvpRank, !won);
+        target.PvpReportNew = true;
+        server.Log("pvp: " + me.Name + (won ? " beat " : " lost to ") + target.Name + "; ranks now " + me.Name + " " + me.PvpRank + ", " + target.Name + " " + target.PvpRank);
+
+        Packet end = new Packet();
+        end.PutByte(EnterSuccess);
+        end.PutByte(won ? ArenaWin : ArenaLost);
+        end.PutUShort(me.PvpRank);
+        session.Send(MessageKind.ID_S2C_PVPEnd, end);
+
+        if (won)
+        {
+            CData_PvpRankReward_Element reward = RankReward(me.PvpRank);
+            if (!reward.GetError() && reward.m_BattleReward > 0)
+            {
+                ChangeMoney(session, me, MoneyID.Money_ID_ArenaGold, (int)reward.m_BattleReward);
+            }
+            CData_PVPIntegralReward_Element points = ServerTables.Get<CData_PVPIntegralReward>().GetValue_ByPackId(RankTier(ServerTables.Get<CData_PVPIntegralReward>().GetAll().Keys, me.PvpRank));
+            if (!points.GetError())
+            {
+                me.PvpPoint += (uint)points.m_IntergralReward;
+            }
+        }
+        Session other = server.SessionOf(target);
+        if (other != null)
+        {
+            Packet note = new Packet();
+            WriteReport(note, target.PvpReports[target.PvpReports.Count - 1]);
+            other.Send(MessageKind.ID_S2C_NOTIFY_BATTLE_REPORT, note);
+        }
+        return true;
+    }
+
+    // ---- rules from the tables ----
+
+    /// <summary>The smallest pack id at or above rank (the client's GetCurRankRewardIndex), or 0.</summary>
+    public static int RankTier(IEnumerable<int> packIds, int rank)
+    {
+        int best = 0;
+        foreach (int id in packIds)
+        {
+            if (id >= rank && (best == 0 || id < best))
+            {
+                best = id;
+            }
+        }
+        return best;
+    }
+
+    /// <summary>The rank reward row (PvpRankReward pack type 1) of the tier holding rank.</summary>
+    public static CData_PvpRankReward_Element RankReward(int rank)
+    {
+        CData_PvpRankReward table = ServerTables.Get<CData_PvpRankReward>();
+        Dictionary<int, CData_PvpRankReward_Element> rows = table.GetValue_ByPackType(RankRewardType);
+        return table.GetValue_ByPackTypeAndPackId(RankRewardType, RankTier(rows.Keys, rank));
+    }
+
+    /// <summary>A player's power as lists show it: the table ability (Hero m_Ability) of the heroes given.</summary>
+    public static uint PowerOf(Account account, IEnumerable<byte> heroes)
+    {
+        uint power = 0;
+        CData_Hero table = ServerTables.Get<CData_Hero>();
+        foreach (byte id in heroes)
+        {
+            if (id == 0 || !account.Heroes.ContainsKey(id))
+            {
+                continue;
+            }
+            CData_Hero_Element row = table.GetValue_ByID(id);
+            if (!row.GetError())
+            {
+                power += (uint)Math.Max(0, row.m_Ability);
+            }
+        }
+        return power;
+    }
+
+    /// <summary>The arena defence of an account: its defending team, or its main hero while it has set none.</summary>
+    public static List<byte> DefenceOf(Account account)
+    {
+        List<byte> team = new List<byte>();
+        foreach (byte id in account.PvpDefence)
+        {
+            if (id != 0 && account.Heroes.ContainsKey(id))
+            {
+                team.Add(id);
+            }
+        }
+        if (team.Count == 0)
+        {
+            team.Add(account.Heroes.ContainsKey(account.MainHeroId) ? account.MainHeroId : FirstHero(account));
+        }
+        return team;
+    }
+
+    /// <summary>Up to max heroes of an account, in id order.</summary>
+    public static List<byte> TeamOf(Account account, int max)
+    {
+        List<byte> team = new List<byte>();
+        foreach (byte id in account.Heroes.Keys)
+        {
+            if (team.Count < max)
+            {
+                team.Add(id);
+            }
+        }
+        return team;
+    }
+
+    static byte FirstHero(Account account)
+    {
+        foreach (byte id in account.Heroes.Keys)
+        {
+            return id;
+        }
+        return 0;
+    }
+
+    // ---- wire forms ----
+
+    /// <summary>A rank list row as SCMsgGetPVP reads it: u16 rank, then the player.</summary>
+    static void WriteSimple(Packet p, ushort rank, Account a)
+    {
+        p.PutUShort(rank);
+        p.PutUInt(a.Id);
+        p.PutStringNoZeroEnd(a.Name);
+        p.PutByte(a.HeadId);
+        p.PutByte(a.FrameId);
+        p.PutByte(a.Level);
+        p.PutByte(a.CommandLevel);
+        List<byte> team = DefenceOf(a);
+        p.PutUInt(PowerOf(a, team));
+        p.PutByte(a.PvpDefencePet);
+        p.PutByte(0);
+        p.PutByte(a.VipLevel);
+        p.PutByte(a.PvpDefenceGun);
+        p.PutByte(GunLevel(a, a.PvpDefenceGun));
+        WriteSimpleHeroes(p, a, team);
+        p.PutStringNoZeroEnd(Union.NameOf(a));
+        p.PutByte(a.MainHeroId);
+        p.PutByte(a.FashionId);
+        p.PutUInt(0);
+    }
+
+    /// <summary>
+    /// An opponent as the more-hero and union opponent lists read it (after their own leading fields):
+    /// u32 id, name, head, frame, level, command level, u32 power, pet, pet level, VIP, gun, gun level, heroes.
+    /// </summary>
+    public static void WriteSimpleBody(Packet p, Account a)
+    {
+        List<byte> team = TeamOf(a, 20);
+        p.PutUInt(a.Id);
+        p.PutStringNoZeroEnd(a.Name);
+        p.PutByte(a.HeadId);
+        p.PutByte(a.FrameId);
+        p.PutByte(a.Level);
+        p.PutByte(a.CommandLevel);
+        p.PutUInt(PowerOf(a, team));
+        p.PutByte(0);
+        p.PutByte(0);
+        p.PutByte(a.VipLevel);
+        p.PutByte(0);
+        p.PutByte(0);
+        WriteSimpleHeroes(p, a, team);
+    }
+
+    static void WriteSimpleHeroes(Packet p, Account a, List<byte> team)
+    {
+        p.PutByte((byte)team.Count);
+        foreach (byte id in team)
+        {
+            HeroRecord hero = a.Heroes[id];
+            p.PutByte(hero.Id);
+            p.PutByte(hero.Level);
+            p.PutByte(hero.Quality);
+            p.PutByte(hero.Stage);
+        }
+    }
+
+    /// <summary>
+    /// The full record of an opponent that a battle is fought against (S2CMsgEnterPVP and the more-hero,
+    /// union and final start replies): profile, pet, gun, each hero with its equipment, skills, bonds and
+    /// cheats (cheats bytes each), treasures and fashion.
+    /// </summary>
+    public static void WriteCompetitor(Packet p, Account a, List<byte> team, int cheats)
+    {
+        p.PutUInt(a.Id);
+        p.PutStringNoZeroEnd(a.Name);
+        p.PutByte(a.HeadId);
+        p.PutByte(a.FrameId);
+        p.PutByte(a.Level);
+        p.PutByte(a.CommandLevel);
+        p.PutByte(a.PvpDefencePet);
+        p.PutByte(0);
+        p.PutByte(0);
+        p.PutByte(a.PvpDefenceGun);
+        p.PutByte(GunLevel(a, a.PvpDefenceGun));
+        p.PutByte(0);
+        p.PutByte((byte)team.Count);
+        foreach (byte id in team)
+        {
+            HeroRecord hero = a.Heroes[id];
+            p.PutByte(hero.Id);
+            p.PutByte(hero.Level);
+            p.PutUInt((uint)hero.Exp);
+            p.PutByte(hero.Quality);
+            p.PutByte(hero.Stage);
+            p.PutByte(hero.EquipMask);
+            PutFixed(p, hero.EquipLevels, 5);
+            PutFixed(p, hero.SkillLevels, 4);
+            PutFixed(p, new List<byte>(), 3);
+            PutFixed(p, hero.CheatSkills, cheats);
+            p.PutByte(hero.CheatOrder);
+        }
+        p.PutByte((byte)a.Treasures.Count);
+        foreach (byte t in a.Treasures)
+        {
+            p.PutByte(t);
+        }
+        p.PutByte(a.FashionId);
+        p.PutUInt(a.OwnedFashionMask);
+        for (int i = 0; i < 4; i++)
+        {
+            p.PutUShort(0);
+        }
+    }
+
+    static void PutFixed(Packet p, List<byte> values, int count)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            p.PutByte(i < values.Count ? values[i] : (byte)0);
+        }
+    }
+
+    static byte GunLevel(Account a, byte gunId)
+    {
+        return gunId >= 1 && gunId <= a.Guns.Count ? a.Guns[gunId - 1].Level : (byte)0;
+    }
+
+    static void AddReport(Account owner, Account opponent, ushort oldRank, ushort newRank, bool won)
+    {
+        PvpReport report = new PvpReport();
+        report.Opponent = opponent;
+        report.Time = Now();
+        report.OldRank = oldRank;
+        report.NewRank = newRank;
+        report.Won = won;
+        report.OpponentHeroes.AddRange(DefenceOf(opponent));
+        owner.PvpReports.Add(report);
+    }
+
+    /// <summary>CBattleReport: the opponent, the time, power, union, the owner's old and new rank, the opponent's heroes.</summary>
+    static void WriteReport(Packet p, PvpReport r)
+    {
+        Account o = r.Opponent;
+        p.PutStringNoZeroEnd(o.Name);
+        p.PutByte(o.HeadId);
+        p.PutByte(o.Level);
+        p.PutByte(0);
+        p.PutByte(o.PvpDefenceGun);
+        p.PutByte(GunLevel(o, o.PvpDefenceGun));
+        p.PutByte(o.PvpDefencePet);
+        p.PutByte(0);
+        p.PutUInt(r.Time);
+        p.PutUInt(PowerOf(o, r.OpponentHeroes));
+        p.PutStringNoZeroEnd(Union.NameOf(o));
+        p.PutUShort(r.OldRank);
+        p.PutUShort(r.NewRank);
+        p.PutShort((short)r.OpponentHeroes.Count);
+        foreach (byte id in r.OpponentHeroes)
+        {
+            HeroRecord hero = o.Heroes[id];
+            p.PutByte(hero.Id);
+            p.PutByte(hero.Level);
+            p.PutByte(hero.Quality);
+            p.PutByte(hero.Stage);
+        }
+    }
+
+    // ---- shared small helpers ----
+
+    public static uint Now()
+    {
+        return (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+    }
+
+    static string Names(List<Account> list)
+    {
+        List<string> names = new List<string>();
+        foreach (Account a in list)
+        {
+            names.Add(a.Name + " (" + a.PvpRank + ")");
+        }
+        return names.Count == 0 ? "nobody" : string.Join(", ", names);
+    }
+
+    /// <summary>5028: a tip by text id (it also closes the client's waiting panel).</summary>
+    public static Packet ShowMsg(byte id)
+    {
+        Packet p = new Packet();
+        p.PutByte(id);
+        return p;
+    }
+
+    /// <summary>The account's amount of a money (the ids of 5022), or null for a money this stand-in does not keep.</summary>
+    public static int? Money(Account a, MoneyID id)
+    {
+        switch (id)
+        {
+            case MoneyID.Money_ID_Diamond: return a.Diamond;
+            case MoneyID.Money_ID_Gold: return a.Gold;
+            case MoneyID.Money_ID_Fatigue: return a.Stamina;
+            case MoneyID.Money_ID_ArenaGold: return a.ArenaGold;
+            case MoneyID.Money_ID_BossGold: return a.CrusadeGold;
+            case MoneyID.Money_ID_MedalGold: return a.MedalGold;
+            case MoneyID.Money_ID_HunterMoney: return a.HunterMoney;
+            case MoneyID.Money_ID_KingMedal: return a.KingMedal;
+            case MoneyID.Money_ID_Union: return a.UnionMoney;
+            default: return null;
+        }
+    }
+
+    /// <summary>Adds delta (negative takes) of a money and tells the client with 5022.</summary>
+    public static void ChangeMoney(Session session, Account a, MoneyID id, int delta)
+    {
+        int old = Money(a, id) ?? 0;
+        int now = old + delta;
+        switch (id)
+        {
+            case MoneyID.Money_ID_Diamond: a.Diamond = now; break;
+            case MoneyID.Money_ID_Gold: a.Gold = now; break;
+            case MoneyID.Money_ID_Fatigue: a.Stamina = now; break;
+            case MoneyID.Money_ID_ArenaGold: a.ArenaGold = now; break;
+            case MoneyID.Money_ID_BossGold: a.CrusadeGold = now; break;
+            case MoneyID.Money_ID_MedalGold: a.MedalGold = now; break;
+            case MoneyID.Money_ID_HunterMoney: a.HunterMoney = now; break;
+            case MoneyID.Money_ID_KingMedal: a.KingMedal = now; break;
+            case MoneyID.Money_ID_Union: a.UnionMoney = now; break;
+            default: return;
+        }
+        Packet p = new Packet();
+        p.PutByte((byte)id);
+        p.PutUInt((uint)old);
+        p.PutInt(delta);
+        p.PutByte(0);
+        if (session != null)
+        {
+            session.Send(MessageKind.ID_S2C_CHANGE_MONEY, p);
+            session.Server.Log("money " + (int)id + " of " + a.Name + ": " + old + (delta < 0 ? " - " + (-delta) : " + " + delta) + " = " + now);
+        }
     }
 }

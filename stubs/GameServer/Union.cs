@@ -1,10 +1,1241 @@
-// Stand-in for the game's server: the union: create, members, build, level, sacred, boss feed, union PvP and its finals.
+// Stand-in for the game's server: the union: create (name checked), apply and accept, members, build
+// (prayer) and level, the sacred beast (boss feed, its skills), leave and kick; union PvP: the war between
+// the unions the stand-in holds, a fight against another union's member, the points. Every cost and gain
+// comes from the union tables (UnionExp, UnionAddExp, UnionSacred, UnionSkill, UnionMatchNum, Present)
+// and ParameterConfig.
 using System;
 using System.Collections.Generic;
+using System.Text;
+
+/// <summary>One union the stand-in holds.</summary>
+public sealed class UnionRecord
+{
+    public uint Id;
+    public string Name = string.Empty;
+    public string Declare = string.Empty;
+    public string Notice = string.Empty;
+    public byte Icon;
+    public byte Level = 1;
+    public uint Exp;
+    /// <summary>Today's prayer progress (the UnionExp row's m_AddExpProgress thresholds).</summary>
+    public ushort Progress;
+    /// <summary>The union's points in the union PvP.</summary>
+    public uint BattlePoint;
+    /// <summary>Members in the order they joined, with their job (UNION_POSITION: 0 member, 5 deputy, 10 leader).</summary>
+    public readonly List<Account> Members = new List<Account>();
+    public readonly Dictionary<Account, byte> Jobs = new Dictionary<Account, byte>();
+    public readonly List<Account> Applicants = new List<Account>();
+    public readonly List<string> News = new List<string>();
+    /// <summary>The sacred beast: level, exp, the feeds so far and the skill levels by skill type.</summary>
+    public byte BossLevel = 1;
+    public uint BossExp;
+    public readonly List<BossFeed> BossNews = new List<BossFeed>();
+    public readonly SortedDictionary<ushort, ushort> BossSkills = new SortedDictionary<ushort, ushort>();
+
+    public Account Leader
+    {
+        get
+        {
+            foreach (Account a in Members)
+            {
+                if (Jobs[a] == global::Union.Leader)
+                {
+                    return a;
+                }
+            }
+            return null;
+        }
+    }
+}
+
+/// <summary>One feed of the sacred beast (GroupBossNews).</summary>
+public sealed class BossFeed
+{
+    public uint No;
+    public string Name = string.Empty;
+    public uint Time;
+    public byte Crit;
+    public uint Exp;
+    public uint Contribution;
+}
+
+public sealed partial class Account
+{
+    public UnionRecord Union;
+    /// <summary>The union currency (money 62).</summary>
+    public int UnionMoney;
+    /// <summary>What the account gave its union (prayers, feeds).</summary>
+    public uint UnionContribution;
+    /// <summary>The account prayed today; the progress rewards it took today.</summary>
+    public bool UnionPrayed;
+    public readonly HashSet<byte> UnionPrayRewards = new HashSet<byte>();
+    /// <summary>Union PvP: the defending team (18 slots), its gun and pet, the points, today's fights and those bought, the opponents last offered.</summary>
+    public readonly byte[] UnionDefence = new byte[18];
+    public byte UnionDefenceGun;
+    public byte UnionDefencePet;
+    public uint UnionBasePoint;
+    public int UnionExtraPoint;
+    public byte UnionBattles;
+    public byte UnionBattlesBought;
+    public readonly List<Account> UnionOpponents = new List<Account>();
+}
+
+public sealed partial class GameServer
+{
+    /// <summary>The unions, in the order they were created. Guarded by Lock.</summary>
+    public readonly List<UnionRecord> Unions = new List<UnionRecord>();
+    public uint NextUnionId = 1;
+}
 
 public static class Union
 {
+    /// <summary>Union list rows a page.</summary>
+    const int PageSize = 10;
+    /// <summary>News lines a union keeps; boss feeds a union keeps (the client keeps 20).</summary>
+    const int NewsKept = 20;
+    /// <summary>The jobs (CUnion.UNION_POSITION): member, deputy, leader.</summary>
+    public const byte Member = 0;
+    public const byte Deputy = 5;
+    public const byte Leader = 10;
+    /// <summary>The fixed text blocks of the declaration and the notice, closing zero included (CUnionCreate).</summary>
+    const int DeclareBlock = 30 * 2 + 1;
+    const int NoticeBlock = 60 * 2 + 1;
+
     public static void Register(GameServer server)
     {
+        server.On(MessageKind.ID_C2S_REQ_GET_GROUP_INFO, GetInfo);
+        server.On(MessageKind.ID_C2S_REQ_SEARCH_GROUP, Search);
+        server.On(MessageKind.ID_C2S_REQ_CREATE_GROUP, Create);
+        server.On(MessageKind.ID_C2S_REQ_JOIN_GROUP, Join);
+        server.On(MessageKind.ID_C2S_REQ_GET_GROUP_MEMBERS, (s, b) => SendMembers(s));
+        server.On(MessageKind.ID_C2S_REQ_GET_GROUP_JOIN_LIST, (s, b) => Applicants(s));
+        server.On(MessageKind.ID_C2S_REQ_JOIN_GROUP_APPLY_PROCESS, Process);
+        server.On(MessageKind.ID_C2S_REQ_QUIT_GROUP, (s, b) => Quit(s));
+        server.On(MessageKind.ID_C2S_REQ_KICK_GROUP_MEMBER, Kick);
+        server.On(MessageKind.ID_C2S_REQ_APPOINT_GROUP_JOB, Appoint);
+        server.On(MessageKind.ID_C2S_REQ_MODIFY_GROUP_DECLARE, (s, b) => Modify(s, b, true));
+        server.On(MessageKind.ID_C2S_REQ_MODIFY_GROUP_NOTICE, (s, b) => Modify(s, b, false));
+        server.On(MessageKind.ID_C2S_REQ_GET_GROUP_NEWS_LIST, (s, b) => News(s));
+        server.On(MessageKind.ID_C2S_REQ_GET_GROUP_TIP, (s, b) => Tip(s));
+        server.On(MessageKind.ID_C2S_RES_GROUP_PRAY, Pray);
+        server.On(MessageKind.ID_C2S_REQ_GET_GROUP_PRAY_REWARD, PrayReward);
+        server.On(MessageKind.ID_C2S_REQ_GET_GROUP_MONEY, (s, b) => GroupMoney(s));
+        server.On(MessageKind.ID_C2S_REQ_GROUP_BOSS_INFO, (s, b) => BossInfo(s));
+        server.On(MessageKind.ID_C2S_REQ_FEED_GROUP_BOSS, FeedBoss);
+        server.On(MessageKind.ID_C2S_REQ_UP_GROUP_BOSS_SKILL, BossSkillUp);
+        server.On(MessageKind.ID_C2S_REQ_GROUP_SKILL_INFO, (s, b) => s.Send(MessageKind.ID_S2C_RES_GROUP_SKILL_INFO, new Packet()));
+        server.On(MessageKind.ID_C2S_REQ_GROUP_BATTLE_INFO, (s, b) => BattleInfo(s));
+        server.On(MessageKind.ID_C2S_REQ_GROUP_BATTLE_CHANGE_DEF, ChangeDefence);
+        server.On(MessageKind.ID_C2S_REQ_GROUP_BATTLE_OPPONENT, (s, b) => Opponents(s));
+        server.On(MessageKind.ID_C2S_REQ_GROUP_BATTLE_START, BattleStart);
+        server.On(MessageKind.ID_C2S_REQ_GET_GROUP_RANK, GroupRank);
+        server.On(MessageKind.ID_C2S_REQ_FINAL_OPEN_FLAG, (s, b) => FinalOpenFlag(s));
+        MessageHandler earlier = server.HandlerOf(MessageKind.ID_C2S_BATTLE_OVER);
+        server.On(MessageKind.ID_C2S_BATTLE_OVER, (s, b) =>
+        {
+            if (!BattleOver(s, b) && earlier != null)
+            {
+                b.Rewind();
+                earlier(s, b);
+            }
+        });
+    }
+
+    /// <summary>The name of the account's union, or empty.</summary>
+    public static string NameOf(Account a)
+    {
+        return a.Union == null ? string.Empty : a.Union.Name;
+    }
+
+    // ---- rules ----
+
+    /// <summary>A ParameterConfig value as a number, or fallback when the row is missing.</summary>
+    public static int Parameter(string key, int fallback)
+    {
+        CData_ParameterConfig_Element row = ServerTables.Get<CData_ParameterConfig>().GetValue_ByIndex(key);
+        int value;
+        return !row.GetError() && int.TryParse(row.m_Value, out value) ? value : fallback;
+    }
+
+    /// <summary>Why a union may not be created with that name (null if it may): its UTF-8 length (4 to 22 bytes, as the create screen checks) and that no union has it yet.</summary>
+    public static string CheckName(GameServer server, string name)
+    {
+        int bytes = Encoding.UTF8.GetByteCount(name);
+        if (name.Trim().Length == 0 || bytes < 4 || bytes > ClientComm.m_MAXNAMELENGTH)
+        {
+            return "a name takes 4 to " + ClientComm.m_MAXNAMELENGTH + " bytes";
+        }
+        foreach (UnionRecord u in server.Unions)
+        {
+            if (string.Equals(u.Name, name, StringComparison.OrdinalIgnoreCase))
+            {
+                return "the name is taken";
+            }
+        }
+        return null;
+    }
+
+    /// <summary>Members a union of that level takes (UnionExp m_MaxNum).</summary>
+    public static int MaxMembers(int level)
+    {
+        CData_UnionExp_Element row = ServerTables.Get<CData_UnionExp>().GetValue_ByUnionLevel(level);
+        return row.GetError() ? 0 : row.m_MaxNum;
+    }
+
+    /// <summary>Adds union exp and raises the level while the exp reaches the level's need (UnionExp m_NeedExp) and a next level exists.</summary>
+    public static void AddExp(UnionRecord u, uint exp)
+    {
+        u.Exp += exp;
+        CData_UnionExp table = ServerTables.Get<CData_UnionExp>();
+        while (true)
+        {
+            CData_UnionExp_Element row = table.GetValue_ByUnionLevel(u.Level);
+            if (row.GetError() || row.m_NeedExp <= 0 || u.Exp < row.m_NeedExp || table.GetValue_ByUnionLevel(u.Level + 1).GetError())
+            {
+                return;
+            }
+            u.Exp -= (uint)row.m_NeedExp;
+            u.Level++;
+            AddNews(u, "The union reached level " + u.Level);
+        }
+    }
+
+    /// <summary>Feeds the beast: the exp and contribution of the feed's crit tier, and the levels it reaches (UnionSacred m_exp).</summary>
+    public static void AddBossExp(UnionRecord u, uint exp)
+    {
+        u.BossExp += exp;
+        CData_UnionSacred table = ServerTables.Get<CData_UnionSacred>();
+        while (true)
+        {
+            CData_UnionSacred_Element row = table.GetValue_Bylv(u.BossLevel);
+            if (row.GetError() || row.m_exp <= 0 || u.BossExp < row.m_exp || table.GetValue_Bylv(u.BossLevel + 1).GetError())
+            {
+                return;
+            }
+            u.BossExp -= (uint)row.m_exp;
+            u.BossLevel++;
+        }
+    }
+
+    static void AddNews(UnionRecord u, string line)
+    {
+        u.News.Add(DateTime.UtcNow.ToString("MM-dd HH:mm") + " " + line);
+        if (u.News.Count > NewsKept)
+        {
+            u.News.RemoveAt(0);
+        }
+    }
+
+    static void Join(UnionRecord u, Account a, byte job)
+    {
+        u.Members.Add(a);
+        u.Jobs[a] = job;
+        a.Union = u;
+        foreach (Account other in new List<Account>(u.Applicants))
+        {
+            if (other == a)
+            {
+                u.Applicants.Remove(other);
+            }
+        }
+    }
+
+    /// <summary>Takes a member out; a leaving leader hands the union to the member who joined first; the last one out ends the union.</summary>
+    public static void Leave(GameServer server, UnionRecord u, Account a)
+    {
+        bool wasLeader = u.Jobs[a] == Leader;
+        u.Members.Remove(a);
+        u.Jobs.Remove(a);
+        a.Union = null;
+        if (u.Members.Count == 0)
+        {
+            server.Unions.Remove(u);
+            server.Log("union: " + u.Name + " is empty and ends");
+            return;
+        }
+        if (wasLeader)
+        {
+            u.Jobs[u.Members[0]] = Leader;
+            AddNews(u, u.Members[0].Name + " leads the union");
+        }
+    }
+
+    // ---- handlers: the union itself ----
+
+    static void GetInfo(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        byte type = body.GetByte();
+        byte page = body.GetByte();
+        if (type == 0 && me.Union != null)
+        {
+            SendInfo(session, me);
+            SendMembers(session);
+            return;
+        }
+        GameServer server = session.Server;
+        List<UnionRecord> list = new List<UnionRecord>();
+        for (int i = page * PageSize; i < server.Unions.Count && list.Count < PageSize; i++)
+        {
+            list.Add(server.Unions[i]);
+        }
+        SendList(session, page, list);
+    }
+
+    static void Search(Session session, Packet body)
+    {
+        if (session.Account == null)
+        {
+            return;
+        }
+        string name = FixedString(body, ClientComm.m_MAXNAMELENGTH);
+        List<UnionRecord> list = new List<UnionRecord>();
+        uint id;
+        foreach (UnionRecord u in session.Server.Unions)
+        {
+            if (u.Name.IndexOf(name, StringComparison.OrdinalIgnoreCase) >= 0 || (uint.TryParse(name, out id) && u.Id == id))
+            {
+                list.Add(u);
+            }
+        }
+        session.Server.Log("union: search \"" + name + "\" finds " + list.Count);
+        SendList(session, 0, list);
+    }
+
+    static void Create(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        GameServer server = session.Server;
+        string name = FixedString(body, ClientComm.m_MAXNAMELENGTH).Trim();
+        string declare = FixedString(body, DeclareBlock).Trim();
+        byte icon = body.GetByte();
+        int price = Parameter("GroupCreatePrice", 0);
+        string refused = me.Union != null ? "already in a union" : CheckName(server, name);
+        if (refused == null && me.VipLevel < Parameter("GroupVipLimit", 0))
+        {
+            refused = "VIP level too low";
+        }
+        if (refused == null && me.Diamond < price)
+        {
+            refused = "not enough diamonds";
+        }
+        Packet p = new Packet();
+        if (refused != null)
+        {
+            server.Log("union: " + me.Name + " may not create \"" + name + "\": " + refused);
+            p.PutByte(0);
+            session.Send(MessageKind.ID_S2C_RES_CREATE_GROUP, p);
+            return;
+        }
+        UnionRecord u = new UnionRecord();
+        u.Id = server.NextUnionId++;
+        u.Name = name;
+        u.Declare = declare;
+        u.Icon = icon;
+        server.Unions.Add(u);
+        foreach (UnionRecord other in server.Unions)
+        {
+            other.Applicants.Remove(me);
+        }
+        Join(u, me, Leader);
+        AddNews(u, me.Name + " founded the union");
+        if (price > 0)
+        {
+            Pvp.ChangeMoney(session, me, MoneyID.Money_ID_Diamond, -price);
+        }
+        server.Log("union: " + me.Name + " created \"" + name + "\" (id " + u.Id + ") for " + price + " diamonds");
+        p.PutByte(1);
+        session.Send(MessageKind.ID_S2C_RES_CREATE_GROUP, p);
+        SendInfo(session, me);
+    }
+
+    static void Join(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        GameServer server = session.Server;
+        uint id = body.GetUInt();
+        UnionRecord u = Find(server, id);
+        string refused = null;
+        if (me.Union != null)
+        {
+            refused = "already in a union";
+        }
+        else if (u == null)
+        {
+            refused = "no such union";
+        }
+        else if (u.Members.Count >= MaxMembers(u.Level))
+        {
+            refused = "the union is full";
+        }
+        else if (me.Level < Parameter("UnionJoinLvLimited", 0))
+        {
+            refused = "level too low";
+        }
+        if (refused == null && !u.Applicants.Contains(me))
+        {
+            u.Applicants.Add(me);
+        }
+        server.Log("union: " + me.Name + (refused == null ? " applies to " + u.Name : " may not apply to union " + id + ": " + refused));
+        Packet p = new Packet();
+        p.PutByte((byte)(refused == null ? 1 : 0));
+        p.PutUInt(id);
+        session.Send(MessageKind.ID_S2C_RES_JOIN_GROUP, p);
+    }
+
+    static void Applicants(Session session)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        List<Account> list = me.Union != null && me.Union.Jobs[me] != Member ? me.Union.Applicants : new List<Account>();
+        Packet p = new Packet();
+        WritePlayers(p, list, null);
+        session.Send(MessageKind.ID_S2C_RES_GET_GROUP_LIST, p);
+    }
+
+    static void Process(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        GameServer server = session.Server;
+        uint accountId = body.GetUInt();
+        byte op = body.GetByte();
+        UnionRecord u = me.Union;
+        Account applicant = server.AccountById(accountId);
+        byte result = 1;
+        if (u == null || u.Jobs[me] == Member || applicant == null || !u.Applicants.Contains(applicant))
+        {
+            result = 0;
+        }
+        else if (op == 0 && (applicant.Union != null || u.Members.Count >= MaxMembers(u.Level)))
+        {
+            // Joined elsewhere meanwhile, or no room: the leader's list is sent again.
+            u.Applicants.Remove(applicant);
+            result = 3;
+        }
+        else if (op == 0)
+        {
+            foreach (UnionRecord other in server.Unions)
+            {
+                other.Applicants.Remove(applicant);
+            }
+            Join(u, applicant, Member);
+            AddNews(u, applicant.Name + " joined the union");
+            server.Log("union: " + me.Name + " accepts " + applicant.Name + " into " + u.Name + " (" + u.Members.Count + " members)");
+            Session accepted = server.SessionOf(applicant);
+            if (accepted != null)
+            {
+                accepted.Send(MessageKind.ID_S2C_NOTIFY_JOIN_GROUP_RES, new Packet());
+            }
+        }
+        else
+        {
+            u.Applicants.Remove(applicant);
+            server.Log("union: " + me.Name + " refuses " + applicant.Name);
+        }
+        Packet p = new Packet();
+        p.PutByte(result);
+        p.PutUInt(accountId);
+        p.PutByte(op);
+        p.PutByte((byte)(u != null && u.Members.Count >= MaxMembers(u.Level) ? 1 : 0));
+        session.Send(MessageKind.ID_S2C_RES_JOIN_GROUP_APPLY_PROCESS, p);
+    }
+
+    static void Quit(Session session)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        UnionRecord u = me.Union;
+        Packet p = new Packet();
+        p.PutByte((byte)(u == null ? 0 : 1));
+        if (u != null)
+        {
+            Leave(session.Server, u, me);
+            AddNews(u, me.Name + " left the union");
+            session.Server.Log("union: " + me.Name + " left " + u.Name);
+        }
+        session.Send(MessageKind.ID_S2C_RES_QUIT_GROUP, p);
+    }
+
+    static void Kick(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        GameServer server = session.Server;
+        Account target = server.AccountById(body.GetUInt());
+        UnionRecord u = me.Union;
+        bool may = u != null && target != null && target != me && target.Union == u && u.Jobs[me] != Member && u.Jobs[me] > u.Jobs[target];
+        if (may)
+        {
+            Leave(server, u, target);
+            AddNews(u, target.Name + " was put out of the union");
+            server.Log("union: " + me.Name + " puts " + target.Name + " out of " + u.Name);
+            Session other = server.SessionOf(target);
+            if (other != null)
+            {
+                other.Send(MessageKind.ID_S2C_NOTIFY_KICK_GROUP_MEMBER, new Packet());
+            }
+        }
+        Packet p = new Packet();
+        p.PutByte((byte)(may ? 1 : 0));
+        session.Send(MessageKind.ID_S2C_RES_KICK_GROUP_MEMBER, p);
+    }
+
+    static void Appoint(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        GameServer server = session.Server;
+        Account target = server.AccountById(body.GetUInt());
+        byte job = body.GetByte();
+        UnionRecord u = me.Union;
+        bool may = u != null && target != null && target != me && target.Union == u && u.Jobs[me] == Leader
+            && (job == Member || job == Deputy || job == Leader);
+        if (may)
+        {
+            u.Jobs[target] = job;
+            if (job == Leader)
+            {
+                u.Jobs[me] = Member;
+            }
+            AddNews(u, target.Name + " is now " + (job == Leader ? "the leader" : job == Deputy ? "a deputy" : "a member"));
+            server.Log("union: " + me.Name + " appoints " + target.Name + " to job " + job);
+        }
+        Packet p = new Packet();
+        p.PutByte((byte)(may ? 1 : 0));
+        session.Send(MessageKind.ID_S2C_RES_APPOINT_GROUP_JOB, p);
+    }
+
+    static void Modify(Session session, Packet body, bool declare)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        string text = Session.ReadString(body).Trim();
+        UnionRecord u = me.Union;
+        int max = (declare ? DeclareBlock : NoticeBlock) - 1;
+        bool may = u != null && u.Jobs[me] == Leader && Encoding.UTF8.GetByteCount(text) <= max;
+        if (may && declare)
+        {
+            u.Declare = text;
+        }
+        else if (may)
+        {
+            u.Notice = text;
+        }
+        Packet p = new Packet();
+        p.PutByte((byte)(may ? 1 : 0));
+        session.Send(declare ? MessageKind.ID_S2C_RES_MODIFY_GROUP_DECLARE : MessageKind.ID_S2C_RES_MODIFY_GROUP_NOTICE, p);
+    }
+
+    static void News(Session session)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        List<string> news = me.Union == null ? new List<string>() : me.Union.News;
+        Packet p = new Packet();
+        p.PutShort((short)news.Count);
+        for (int i = news.Count - 1; i >= 0; i--)
+        {
+            p.PutStringNoZeroEnd(news[i]);
+        }
+        session.Send(MessageKind.ID_S2C_RES_GET_GROUP_NEWS_LIST, p);
+    }
+
+    static void Tip(Session session)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        // Bit PRAY: today's prayer is still open; bit 2: applications wait for a leader or deputy.
+        uint flags = 0;
+        if (me.Union != null)
+        {
+            if (!me.UnionPrayed)
+            {
+                flags |= 1u << (int)EGroupRedPointType.PRAY;
+            }
+            if (me.Union.Jobs[me] != Member && me.Union.Applicants.Count > 0)
+            {
+                flags |= 1u << 2;
+            }
+        }
+        Packet p = new Packet();
+        p.PutUInt(flags);
+        session.Send(MessageKind.ID_S2C_RES_GET_GROUP_TIP, p);
+    }
+
+    // ---- build: prayer and its rewards ----
+
+    static void Pray(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        GameServer server = session.Server;
+        byte type = body.GetByte();
+        UnionRecord u = me.Union;
+        CData_UnionAddExp_Element row = ServerTables.Get<CData_UnionAddExp>().GetValue_ByType(type);
+        string refused = null;
+        if (u == null)
+        {
+            refused = "not in a union";
+        }
+        else if (row.GetError())
+        {
+            refused = "no prayer of type " + type;
+        }
+        else if (me.UnionPrayed)
+        {
+            refused = "prayed today already";
+        }
+        else if ((Pvp.Money(me, (MoneyID)row.m_NeedMoneyID) ?? 0) < row.m_NeedMoneyNum)
+        {
+            refused = "not enough of money " + row.m_NeedMoneyID;
+        }
+        Packet p = new Packet();
+        if (refused != null)
+        {
+            server.Log("union: " + me.Name + " may not pray: " + refused);
+            p.PutByte(0);
+            session.Send(MessageKind.ID_S2C_RES_GROUP_PRAY, p);
+            return;
+        }
+        me.UnionPrayed = true;
+        Pvp.ChangeMoney(session, me, (MoneyID)row.m_NeedMoneyID, -row.m_NeedMoneyNum);
+        if (row.m_AddUnionMoney > 0)
+        {
+            Pvp.ChangeMoney(session, me, MoneyID.Money_ID_Union, row.m_AddUnionMoney);
+        }
+        me.UnionContribution += (uint)row.m_AddUnionExp;
+        u.Progress += (ushort)row.m_AddProgress;
+        byte level = u.Level;
+        AddNews(u, me.Name + " prayed: +" + row.m_AddUnionExp + " union exp");
+        AddExp(u, (uint)row.m_AddUnionExp);
+        server.Log("union: " + me.Name + " prays (type " + type + ") in " + u.Name + ": exp " + u.Exp + ", level " + level + (u.Level != level ? " -> " + u.Level : string.Empty) + ", progress " + u.Progress);
+        p.PutByte(1);
+        session.Send(MessageKind.ID_S2C_RES_GROUP_PRAY, p);
+        SendInfo(session, me);
+    }
+
+    static void PrayReward(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        byte index = body.GetByte();
+        UnionRecord u = me.Union;
+        CData_UnionExp_Element level = u == null ? null : ServerTables.Get<CData_UnionExp>().GetValue_ByUnionLevel(u.Level);
+        bool may = level != null && !level.GetError() && level.m_AddExpProgress != null && index < level.m_AddExpProgress.Length
+            && level.m_ProgressReward != null && index < level.m_ProgressReward.Length
+            && u.Progress >= level.m_AddExpProgress[index] && !me.UnionPrayRewards.Contains(index);
+        if (may)
+        {
+            me.UnionPrayRewards.Add(index);
+            GivePresent(session, me, level.m_ProgressReward[index]);
+        }
+        Packet p = new Packet();
+        p.PutByte((byte)(may ? 1 : 0));
+        p.PutByte(index);
+        session.Send(MessageKind.ID_S2C_RES_GET_GROUP_PRAY_REWARD, p);
+    }
+
+    /// <summary>Gives the items of a Present row (a gift pack) and tells the client with 5021.</summary>
+    public static void GivePresent(Session session, Account a, int presentId)
+    {
+        CData_Present_Element row = ServerTables.Get<CData_Present>().GetValue_ByItemId(presentId);
+        if (row.GetError())
+        {
+            return;
+        }
+        List<KeyValuePair<int, int>> items = new List<KeyValuePair<int, int>>();
+        int[] ids = { row.m_ItemID1, row.m_ItemID2, row.m_ItemID3, row.m_ItemID4, row.m_ItemID5 };
+        int[] nums = { row.m_ItemNums1, row.m_ItemNums2, row.m_ItemNums3, row.m_ItemNums4, row.m_ItemNums5 };
+        for (int i = 0; i < ids.Length; i++)
+        {
+            if (ids[i] != 0 && nums[i] > 0)
+            {
+                items.Add(new KeyValuePair<int, int>(ids[i], nums[i]));
+            }
+        }
+        ChangeItems(session, a, items, 2);
+    }
+
+    /// <summary>Adds (or with negative counts takes) items and sends 5021 with that reason.</summary>
+    public static void ChangeItems(Session session, Account a, List<KeyValuePair<int, int>> items, byte reason)
+    {
+        Packet p = new Packet();
+        p.PutByte(reason);
+        p.PutShort((short)items.Count);
+        foreach (KeyValuePair<int, int> item in items)
+        {
+            a.AddItem(item.Key, item.Value);
+            p.PutUShort((ushort)item.Key);
+            p.PutInt(item.Value);
+            session.Server.Log("item " + item.Key + " of " + a.Name + ": " + (item.Value < 0 ? "-" : "+") + Math.Abs(item.Value) + " = " + a.ItemCount(item.Key));
+        }
+        session.Send(MessageKind.ID_S2C_CHANGE_BAG, p);
+    }
+
+    static void GroupMoney(Session session)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        Packet p = new Packet();
+        p.PutUInt((uint)Math.Max(0, me.UnionMoney));
+        session.Send(MessageKind.ID_S2C_RES_GET_GROUP_MONEY, p);
+    }
+
+    // ---- the sacred beast ----
+
+    static void BossInfo(Session session)
+    {
+        Account me = session.Account;
+        if (me == null || me.Union == null)
+        {
+            return;
+        }
+        UnionRecord u = me.Union;
+        Packet p = new Packet();
+        p.PutByte(u.BossLevel);
+        p.PutUInt(u.BossExp);
+        WriteFeeds(p, u.BossNews, 0);
+        p.PutShort((short)u.BossSkills.Count);
+        foreach (KeyValuePair<ushort, ushort> skill in u.BossSkills)
+        {
+            p.PutUShort(skill.Key);
+            p.PutUShort(skill.Value);
+        }
+        session.Send(MessageKind.ID_S2C_RES_GROUP_BOSS_INFO, p);
+    }
+
+    static void FeedBoss(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        GameServer server = session.Server;
+        uint lastNo = body.GetUInt();
+        body.GetUInt();
+        UnionRecord u = me.Union;
+        CData_UnionSacred_Element row = u == null ? null : ServerTables.Get<CData_UnionSacred>().GetValue_Bylv(u.BossLevel);
+        Packet p = new Packet();
+        if (row == null || row.GetError() || me.ItemCount(row.m_ItemId) < row.m_OneTimeUseItemNum)
+        {
+            server.Log("union: " + (me.Name) + " may not feed the beast");
+            p.PutByte(1);
+            p.PutByte(u == null ? (byte)0 : u.BossLevel);
+            p.PutUInt(u == null ? 0 : u.BossExp);
+            p.PutByte(0);
+            p.PutShort(0);
+            session.Send(MessageKind.ID_S2C_RES_FEED_GROUP_BOSS, p);
+            return;
+        }
+        ChangeItems(session, me, new List<KeyValuePair<int, int>> { new KeyValuePair<int, int>(row.m_ItemId, -row.m_OneTimeUseItemNum) }, 0);
+        // The crit tier is drawn by the row's rates: x1, x2, x3 and x10 (crit levels 0 to 3).
+        int[] rates = { row.m_1rate, row.m_2rate, row.m_3rate, row.m_10rate };
+        int[] gifts = { row.m_1gift, row.m_2gift, row.m_3gift, row.m_10gift };
+        int[] contributions = { row.m_1contribute, row.m_2contribute, row.m_3contribute, row.m_10contribute };
+        byte crit = (byte)Draw(rates);
+        BossFeed feed = new BossFeed();
+        feed.No = (uint)(u.BossNews.Count == 0 ? 1 : u.BossNews[u.BossNews.Count - 1].No + 1);
+        feed.Name = me.Name;
+        feed.Time = Pvp.Now();
+        feed.Crit = crit;
+        feed.Exp = (uint)Math.Max(0, gifts[crit]);
+        feed.Contribution = (uint)Math.Max(0, contributions[crit]);
+        u.BossNews.Add(feed);
+        if (u.BossNews.Count > NewsKept)
+        {
+            u.BossNews.RemoveAt(0);
+        }
+        me.UnionContribution += feed.Contribution;
+        byte level = u.BossLevel;
+        AddBossExp(u, feed.Exp);
+        server.Log("union: " + me.Name + " feeds the beast of " + u.Name + ": +" + feed.Exp + " exp (crit " + crit + "), level " + level + (u.BossLevel != level ? " -> " + u.BossLevel : string.Empty) + ", exp " + u.BossExp);
+        p.PutByte((byte)FeedBossResult.SUCC);
+        p.PutByte(u.BossLevel);
+        p.PutUInt(u.BossExp);
+        p.PutByte(crit);
+        WriteFeeds(p, u.BossNews, lastNo);
+        session.Send(MessageKind.ID_S2C_RES_FEED_GROUP_BOSS, p);
+    }
+
+    static void BossSkillUp(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        ushort type = body.GetUShort();
+        UnionRecord u = me.Union;
+        ushort level = 0;
+        if (u != null)
+        {
+            u.BossSkills.TryGetValue(type, out level);
+        }
+        CData_UnionSkill table = ServerTables.Get<CData_UnionSkill>();
+        CData_UnionSkill_Element now = table.GetValue_BytypeAndlv(type, level);
+        CData_UnionSkill_Element next = table.GetValue_BytypeAndlv(type, level + 1);
+        int itemId = now.GetError() ? 0 : (now.m_item1_id != 0 ? now.m_item1_id : now.m_item2_id);
+        int itemNum = now.GetError() ? 0 : (now.m_item1_id != 0 ? now.m_item1_count : now.m_item2_count);
+        bool may = u != null && u.Jobs[me] != Member && !now.GetError() && !next.GetError() && u.BossLevel >= next.m_sacred_lv && me.ItemCount(itemId) >= itemNum;
+        if (may)
+        {
+            if (itemNum > 0)
+            {
+                ChangeItems(session, me, new List<KeyValuePair<int, int>> { new KeyValuePair<int, int>(itemId, -itemNum) }, 0);
+            }
+            u.BossSkills[type] = (ushort)(level + 1);
+            session.Server.Log("union: " + me.Name + " raises beast skill " + type + " of " + u.Name + " to " + (level + 1));
+        }
+        Packet p = new Packet();
+        p.PutByte((byte)(may ? (int)LevelupSkillResult.SUCC : 1));
+        p.PutUShort(type);
+        p.PutUShort(may ? (ushort)(level + 1) : level);
+        session.Send(MessageKind.ID_S2C_RES_UP_GROUP_BOSS_SKILL, p);
+    }
+
+    /// <summary>An index drawn with the weights given (the first with weight left when all are 0).</summary>
+    static int Draw(int[] weights)
+    {
+        int total = 0;
+        foreach (int w in weights)
+        {
+            total += Math.Max(0, w);
+        }
+        if (total <= 0)
+        {
+            return 0;
+        }
+        int roll = Random.Shared.Next(total);
+        for (int i = 0; i < weights.Length; i++)
+        {
+            roll -= Math.Max(0, weights[i]);
+            if (roll < 0)
+            {
+                return i;
+            }
+        }
+        return 0;
+    }
+
+    static void WriteFeeds(Packet p, List<BossFeed> feeds, uint after)
+    {
+        List<BossFeed> list = feeds.FindAll(f => f.No > after);
+        p.PutShort((short)list.Count);
+        foreach (BossFeed f in list)
+        {
+            p.PutUInt(f.No);
+            p.PutStringNoZeroEnd(f.Name);
+            p.PutUInt(f.Time);
+            p.PutByte(f.Crit);
+            p.PutUInt(f.Exp);
+            p.PutUInt(f.Contribution);
+            p.PutShort(0);
+        }
+    }
+
+    // ---- union PvP ----
+
+    static void BattleInfo(Session session)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        Packet p = new Packet();
+        p.PutBytes(me.UnionDefence);
+        p.PutByte(me.UnionDefenceGun);
+        p.PutByte(me.UnionDefencePet);
+        p.PutUInt(me.UnionBasePoint);
+        p.PutInt(me.UnionExtraPoint);
+        p.PutByte(me.UnionBattles);
+        p.PutByte(me.UnionBattlesBought);
+        session.Send(MessageKind.ID_S2C_RES_GROUP_BATTLE_INFO, p);
+    }
+
+    static void ChangeDefence(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        byte pet = body.GetByte();
+        byte gun = body.GetByte();
+        byte[] heroes = new byte[18];
+        byte result = 0;
+        for (int i = 0; i < heroes.Length; i++)
+        {
+            heroes[i] = body.GetByte();
+            if (heroes[i] != 0 && !me.Heroes.ContainsKey(heroes[i]))
+            {
+                result = 1;
+            }
+        }
+        if (result == 0)
+        {
+            heroes.CopyTo(me.UnionDefence, 0);
+            me.UnionDefenceGun = gun;
+            me.UnionDefencePet = pet;
+            session.Server.Log("union pvp: " + me.Name + " defends with heroes " + string.Join(",", heroes));
+        }
+        Packet p = new Packet();
+        p.PutByte(result);
+        session.Send(MessageKind.ID_S2C_RES_GROUP_BATTLE_CHANGE_DEF, p);
+    }
+
+    /// <summary>The members of the other unions, the union with the fewest points first.</summary>
+    public static List<Account> OpponentsOf(GameServer server, Account me)
+    {
+        List<Account> list = new List<Account>();
+        if (me.Union == null)
+        {
+            return list;
+        }
+        List<UnionRecord> unions = new List<UnionRecord>(server.Unions);
+        unions.Sort((x, y) => x.BattlePoint != y.BattlePoint ? x.BattlePoint.CompareTo(y.BattlePoint) : x.Id.CompareTo(y.Id));
+        foreach (UnionRecord u in unions)
+        {
+            if (u != me.Union)
+            {
+                foreach (Account a in u.Members)
+                {
+                    if (a.Heroes.Count > 0)
+                    {
+                        list.Add(a);
+                    }
+                }
+            }
+        }
+        return list;
+    }
+
+    static void Opponents(Session session)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        me.UnionOpponents.Clear();
+        me.UnionOpponents.AddRange(OpponentsOf(session.Server, me));
+        Packet p = new Packet();
+        p.PutUShort((ushort)me.UnionOpponents.Count);
+        foreach (Account a in me.UnionOpponents)
+        {
+            p.PutUInt(a.Union.Id);
+            p.PutStringNoZeroEnd(a.Union.Name);
+            p.PutUInt(a.Union.BattlePoint);
+            Pvp.WriteSimpleBody(p, a);
+        }
+        p.PutByte(0);
+        p.PutByte(1);
+        session.Send(MessageKind.ID_S2C_RES_GROUP_BATTLE_OPPONENT, p);
+        session.Server.Log("union pvp: " + me.Name + " is offered " + me.UnionOpponents.Count + " opponents");
+    }
+
+    static void BattleStart(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        byte index = body.GetByte();
+        byte count = body.GetByte();
+        for (int i = 0; i < count; i++)
+        {
+            body.GetByte();
+        }
+        if (me.Union == null || index >= me.UnionOpponents.Count || me.UnionOpponents[index].Union == null || me.UnionOpponents[index].Union == me.Union)
+        {
+            session.Server.Log("union pvp: " + me.Name + " has no opponent " + index);
+            session.Send(MessageKind.ID_S2C_SHOWMSG, Pvp.ShowMsg(0));
+            return;
+        }
+        Account target = me.UnionOpponents[index];
+        me.Battle = PendingBattle.UnionBattle;
+        me.BattleTarget = target;
+        me.BattleIndex = index;
+        me.UnionBattles++;
+        Packet p = new Packet();
+        Pvp.WriteCompetitor(p, target, DefenceOf(target), 18);
+        session.Send(MessageKind.ID_S2C_RES_GROUP_BATTLE_START, p);
+        session.Server.Log("union pvp: " + me.Name + " (" + me.Union.Name + ") fights " + target.Name + " (" + target.Union.Name + ")");
+    }
+
+    /// <summary>The union defence of an account: its defending team, or all its heroes while it has set none.</summary>
+    public static List<byte> DefenceOf(Account a)
+    {
+        List<byte> team = new List<byte>();
+        foreach (byte id in a.UnionDefence)
+        {
+            if (id != 0 && a.Heroes.ContainsKey(id))
+            {
+                team.Add(id);
+            }
+        }
+        return team.Count > 0 ? team : Pvp.TeamOf(a, 20);
+    }
+
+    /// <summary>
+    /// The points of a union fight: every fight scores the fixed points of the player's level
+    /// (UnionMatchNum m_FixIntegral, which the client adds itself), a win as much again as extra.
+    /// </summary>
+    public static int FixedPoints(int level)
+    {
+        CData_UnionMatchNum_Element row = ServerTables.Get<CData_UnionMatchNum>().GetValue_ByMainLv(level);
+        return row == null || row.GetError() ? 0 : row.m_FixIntegral;
+    }
+
+    static bool BattleOver(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null || me.Battle != PendingBattle.UnionBattle)
+        {
+            return false;
+        }
+        GameServer server = session.Server;
+        body.GetInt();
+        bool won = body.GetByte() == (byte)SituationType.Req_Win;
+        Account target = me.BattleTarget;
+        me.Battle = PendingBattle.None;
+        me.BattleTarget = null;
+        int fixedPoints = FixedPoints(me.Level);
+        uint extra = won ? (uint)fixedPoints : 0;
+        me.UnionExtraPoint += fixedPoints + (int)extra;
+        if (me.Union != null)
+        {
+            me.Union.BattlePoint += (uint)(fixedPoints + (int)extra);
+            AddNews(me.Union, me.Name + (won ? " beat " : " lost to ") + target.Name + " of " + NameOf(target));
+        }
+        session.Send(MessageKind.ID_S2C_BATTLE_OVER, new Packet());
+        Packet end = new Packet();
+        end.PutByte((byte)me.BattleIndex);
+        end.PutByte(won ? Pvp.MultiWin : Pvp.MultiLost);
+        end.PutUInt(extra);
+        session.Send(MessageKind.ID_S2C_RES_GROUP_BATTLE_END, end);
+        Packet points = new Packet();
+        points.PutUShort((ushort)me.UnionBasePoint);
+        points.PutInt(me.UnionExtraPoint);
+        session.Send(MessageKind.ID_S2C_NOTIFY_GROUP_POINT_CHANGE, points);
+        server.Log("union pvp: " + me.Name + (won ? " beat " : " lost to ") + target.Name + ": +" + (fixedPoints + extra) + " points, " + me.Name + " " + (me.UnionBasePoint + me.UnionExtraPoint) + ", " + NameOf(me) + " " + (me.Union == null ? 0 : me.Union.BattlePoint));
+        if (me.Union != null)
+        {
+            SendInfo(session, me);
+        }
+        return true;
+    }
+
+    static void GroupRank(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        byte type = body.GetByte();
+        List<UnionRecord> order = Ranked(session.Server);
+        Packet p = new Packet();
+        p.PutByte(type);
+        p.PutUInt(me.Union == null ? 0 : me.Union.BattlePoint);
+        p.PutShort((short)order.Count);
+        foreach (UnionRecord u in order)
+        {
+            WriteSimple(p, u, me);
+        }
+        session.Send(MessageKind.ID_S2C_RES_GET_GROUP_RANK, p);
+    }
+
+    static void FinalOpenFlag(Session session)
+    {
+        // The finals open once two unions hold points of the union PvP.
+        int scored = 0;
+        foreach (UnionRecord u in session.Server.Unions)
+        {
+            if (u.BattlePoint > 0)
+            {
+                scored++;
+            }
+        }
+        Packet p = new Packet();
+        p.PutByte((byte)(scored >= 2 ? 1 : 0));
+        session.Send(MessageKind.ID_S2C_RES_FINAL_OPEN_FLAG, p);
+    }
+
+    /// <summary>The unions by their PvP points, most first (the 1-based place is a union's rank).</summary>
+    public static List<UnionRecord> Ranked(GameServer server)
+    {
+        List<UnionRecord> order = new List<UnionRecord>(server.Unions);
+        order.Sort((x, y) => x.BattlePoint != y.BattlePoint ? y.BattlePoint.CompareTo(x.BattlePoint) : x.Id.CompareTo(y.Id));
+        return order;
+    }
+
+    // ---- wire forms ----
+
+    /// <summary>5132: the player's own union (fixed-size text blocks), with the player's job and contribution.</summary>
+    public static void SendInfo(Session session, Account me)
+    {
+        UnionRecord u = me.Union;
+        Account leader = u.Leader;
+        Packet p = new Packet();
+        p.PutUInt(u.Id);
+        PutFixed(p, u.Name, ClientComm.m_MAXNAMELENGTH);
+        PutFixed(p, u.Declare, DeclareBlock);
+        PutFixed(p, u.Notice, NoticeBlock);
+        PutFixed(p, leader == null ? string.Empty : leader.Name, ClientComm.m_MAXNAMELENGTH);
+        p.PutByte(u.Icon);
+        p.PutByte(u.Jobs[me]);
+        p.PutByte(u.Level);
+        p.PutUInt(u.Exp);
+        p.PutUInt(me.UnionContribution);
+        p.PutUShort((ushort)u.Members.Count);
+        p.PutUShort((ushort)MaxMembers(u.Level));
+        p.PutUShort(u.Progress);
+        p.PutUInt(0);
+        p.PutUInt(u.BattlePoint);
+        p.PutUShort((ushort)(Ranked(session.Server).IndexOf(u) + 1));
+        session.Send(MessageKind.ID_S2C_RES_PLAYER_GROUP_INFO, p);
+    }
+
+    /// <summary>5135: the members of the player's union.</summary>
+    static void SendMembers(Session session)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        Packet p = new Packet();
+        WritePlayers(p, me.Union == null ? new List<Account>() : me.Union.Members, me.Union);
+        session.Send(MessageKind.ID_S2C_RES_GET_GROUP_MEMBERS, p);
+    }
+
+    /// <summary>CGroupPlayerDBData[]: i16 count, then each player with its job in union (0 for an applicant).</summary>
+    static void WritePlayers(Packet p, List<Account> players, UnionRecord union)
+    {
+        p.PutShort((short)players.Count);
+        foreach (Account a in players)
+        {
+            p.PutUInt(a.Id);
+            p.PutStringNoZeroEnd(a.Name);
+            p.PutByte(a.HeadId);
+            p.PutByte(a.FrameId);
+            p.PutByte(a.Level);
+            p.PutByte(MainHeroQuality(a));
+            p.PutByte(union == null ? Member : union.Jobs[a]);
+            p.PutUInt(a.UnionContribution);
+            p.PutUInt(Pvp.PowerOf(a, Pvp.TeamOf(a, 5)));
+        }
+    }
+
+    static byte MainHeroQuality(Account a)
+    {
+        HeroRecord hero;
+        return a.Heroes.TryGetValue(a.MainHeroId, out hero) ? hero.Quality : (byte)0;
+    }
+
+    /// <summary>5131: a page of unions as the player sees them (relation: 0 none, 1 applied, 2 member).</summary>
+    static void SendList(Session session, byte page, List<UnionRecord> list)
+    {
+        Packet p = new Packet();
+        p.PutByte(page);
+        p.PutShort((short)list.Count);
+        foreach (UnionRecord u in list)
+        {
+            WriteSimple(p, u, session.Account);
+        }
+        session.Send(MessageKind.ID_S2C_RES_GROUP_LIST, p);
+    }
+
+    /// <summary>GroupSimpleInfo.</summary>
+    static void WriteSimple(Packet p, UnionRecord u, Account viewer)
+    {
+        Account leader = u.Leader;
+        p.PutUInt(u.Id);
+        p.PutByte(u.Level);
+        p.PutByte(u.Icon);
+        p.PutUShort((ushort)u.Members.Count);
+        p.PutUShort((ushort)MaxMembers(u.Level));
+        p.PutStringNoZeroEnd(u.Name);
+        p.PutStringNoZeroEnd(leader == null ? string.Empty : leader.Name);
+        p.PutStringNoZeroEnd(u.Declare);
+        p.PutUInt(u.BattlePoint);
+        p.PutByte((byte)(viewer != null && viewer.Union == u ? 2 : viewer != null && u.Applicants.Contains(viewer) ? 1 : 0));
+    }
+
+    static void PutFixed(Packet p, string text, int size)
+    {
+        byte[] block = new byte[size];
+        byte[] bytes = Encoding.UTF8.GetBytes(text);
+        Array.Copy(bytes, block, Math.Min(bytes.Length, size - 1));
+        p.PutBytes(block);
+    }
+
+    /// <summary>A text the client sends in a fixed-size block, up to its first zero byte.</summary>
+    static string FixedString(Packet body, int size)
+    {
+        byte[] block = body.GetBytes(new byte[size]);
+        int end = Array.IndexOf(block, (byte)0);
+        return Encoding.UTF8.GetString(block, 0, end < 0 ? size : end);
+    }
+
+    static UnionRecord Find(GameServer server, uint id)
+    {
+        foreach (UnionRecord u in server.Unions)
+        {
+            if (u.Id == id)
+            {
+                return u;
+            }
+        }
+        return null;
     }
 }
