@@ -1,0 +1,209 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Sockets;
+using Xunit;
+
+// PvP: the stand-in's ladder rules, and its replies read with the client's own message classes
+// (SCMsgGetPVP, S2CMsgEnterPVP, S2CMsgPVPEnd, S2CMsgResPvpInfo) as the game's handlers read them.
+[Collection("Player")]
+public class PvpTests
+{
+    /// <summary>A server record of a created player with the given heroes (the first is its main hero).</summary>
+    internal static Account Player(GameServer server, uint id, string name, params byte[] heroes)
+    {
+        Account a = new Account();
+        a.Key = "1:" + name;
+        a.Id = id;
+        a.Name = name;
+        a.Level = 20;
+        a.MainHeroId = heroes.Length > 0 ? heroes[0] : (byte)0;
+        foreach (byte hero in heroes)
+        {
+            HeroRecord record = new HeroRecord();
+            record.Id = hero;
+            a.Heroes[hero] = record;
+        }
+        server.Accounts[a.Key] = a;
+        return a;
+    }
+
+    [Fact]
+    public void TheLadderTakesAccountsInOrderAndAWinnerFromBelowSwapsPlacesWithTheDefender()
+    {
+        GameServer server = new GameServer(AppContext.BaseDirectory);
+        Account a = Player(server, 1, "Ann", 1);
+        Account b = Player(server, 2, "Bob", 2);
+        Account c = Player(server, 3, "Cid", 1);
+        Assert.Equal(1, Pvp.EnsureRanked(server, a));
+        Assert.Equal(2, Pvp.EnsureRanked(server, b));
+        Assert.Equal(3, Pvp.EnsureRanked(server, c));
+        Assert.Equal(2, Pvp.EnsureRanked(server, b));
+
+        // The nearest above come first in the list (sorted by rank); the bottom one sees both above it.
+        Assert.Equal(new[] { a, b }, Pvp.CanAttack(server, c));
+
+        // A loss, or a win against someone ranked below, moves nobody.
+        Pvp.ApplyResult(server, c, a, false);
+        Pvp.ApplyResult(server, a, c, true);
+        Assert.Equal(new[] { a, b, c }, server.PvpLadder);
+
+        Pvp.ApplyResult(server, c, a, true);
+        Assert.Equal(1, c.PvpRank);
+        Assert.Equal(3, a.PvpRank);
+        Assert.Equal(2, b.PvpRank);
+        Assert.Same(c, Pvp.AtRank(server, 1));
+        Assert.Same(a, Pvp.AtRank(server, 3));
+    }
+
+    [Fact]
+    public void ARankFallsInTheSmallestTierAtOrAboveIt()
+    {
+        Assert.Equal(1, Pvp.RankTier(new[] { 1000, 1, 10 }, 1));
+        Assert.Equal(10, Pvp.RankTier(new[] { 1000, 1, 10 }, 2));
+        Assert.Equal(1000, Pvp.RankTier(new[] { 1000, 1, 10 }, 11));
+        Assert.Equal(0, Pvp.RankTier(new[] { 1000, 1, 10 }, 1001));
+        // The shipped rank rewards: the top rank earns more arena coins than the tenth.
+        Assert.True(Pvp.RankReward(1).m_BattleReward > Pvp.RankReward(10).m_BattleReward);
+    }
+
+    [Fact]
+    public void AChallengeReadByTheClientsClassesChangesBothRanksAndIsRefusedAfterTheDaysFights()
+    {
+        using (GameServer server = TestPlayer.StartServer())
+        using (Wire wire = new Wire(server))
+        {
+            Account ann = Player(server, 1, "Ann", 1);
+            Account bob = Player(server, 2, "Bob", 2);
+            Pvp.EnsureRanked(server, ann);
+            wire.Login(bob);
+
+            Packet list = wire.Ask(MessageKind.ID_C2S_GetPVP, MessageKind.ID_S2C_GetPVP, new C2SMsgGetPVP { m_ucType = 3 });
+            SCMsgGetPVP can = new SCMsgGetPVP();
+            can.UnSerialize(list);
+            Assert.Equal("Ann", can.m_PlayerInfosB_Simple[1].m_szSrcName);
+            Assert.Equal(1, can.m_PlayerInfosB_Simple[1].m_heroInfos.Count);
+
+            Packet enter = wire.Ask(MessageKind.ID_C2S_EnterPVP, MessageKind.ID_S2C_EnterPVP, new C2SMsgEnterPVP { m_usRank = 1 });
+            S2CMsgEnterPVP entered = new S2CMsgEnterPVP();
+            entered.UnSerialize(enter);
+            Assert.Equal(0, entered.m_ucRet);
+            Assert.True(entered.m_PlayerInfos[1].m_heroInfos.ContainsKey(1));
+            Assert.True(enter.End());
+
+            // The battle ends as every battle does, with 1117: pass, result (0 won), stars, percent.
+            wire.Send(MessageKind.ID_C2S_BATTLE_OVER, 0, (byte)0, (byte)3, (byte)0);
+            wire.Read(MessageKind.ID_S2C_BATTLE_OVER);
+            S2CMsgPVPEnd end = new S2CMsgPVPEnd();
+            end.UnSerialize(wire.Read(MessageKind.ID_S2C_PVPEnd));
+            Assert.Equal(101, end.m_ucWin);
+            Assert.Equal(1, end.m_usRank);
+            Assert.Equal(1, bob.PvpRank);
+            Assert.Equal(2, ann.PvpRank);
+            Assert.Equal((int)Pvp.RankReward(1).m_BattleReward, bob.ArenaGold);
+            Assert.Single(ann.PvpReports);
+
+            // What the arena screen reads of the player itself (1179): rank and points.
+            new S2CMsgResPvpInfo().UnSerialize(wire.Ask(MessageKind.ID_C2S_REQ_PVP_INFO, MessageKind.ID_S2C_RES_PVP_INFO));
+            Assert.Equal(1, UnitySystemConf.SystemData.m_PVPInfo.usRank);
+            Assert.True(UnitySystemConf.SystemData.m_PVPInfo.uiPvpPoint > 0);
+
+            bob.PvpCount = Pvp.ArenaFightsPerDay;
+            entered = new S2CMsgEnterPVP();
+            entered.UnSerialize(wire.Ask(MessageKind.ID_C2S_EnterPVP, MessageKind.ID_S2C_EnterPVP, new C2SMsgEnterPVP { m_usRank = 2 }));
+            Assert.Equal((byte)S2CMsgEnterPVP.emEnterPVPRet.EP_NoCount, entered.m_ucRet);
+            Assert.Equal(PendingBattle.None, bob.Battle);
+        }
+    }
+}
+
+/// <summary>A client connection to the stand-in that speaks the game's framing; its session is given the account a login would give.</summary>
+internal sealed class Wire : IDisposable
+{
+    readonly GameServer m_server;
+    readonly TcpClient m_client;
+    readonly NetworkStream m_stream;
+
+    public Wire(GameServer server)
+    {
+        m_server = server;
+        m_client = new TcpClient("127.0.0.1", server.TcpPort);
+        m_client.ReceiveTimeout = 3000;
+        m_stream = m_client.GetStream();
+    }
+
+    /// <summary>Gives this connection's session the account (as the login would).</summary>
+    public void Login(Account account)
+    {
+        for (int i = 0; i < 300; i++)
+        {
+            // A session is named by its remote end point, this connection's local one, until it signs in.
+            string me = ":" + ((System.Net.IPEndPoint)m_client.Client.LocalEndPoint).Port;
+            foreach (Session s in m_server.Sessions)
+            {
+                if (s.Account == null && s.Name.EndsWith(me))
+                {
+                    s.Account = account;
+                    s.Name = account.Name;
+                    return;
+                }
+            }
+            System.Threading.Thread.Sleep(10);
+        }
+        throw new InvalidOperationException("no session");
+    }
+
+    /// <summary>Sends a request made of the arguments as the client packs them (PackUtil).</summary>
+    public void Send(MessageKind kind, params object[] args)
+    {
+        Packet body = PackUtil.CreatePacket((short)kind, args);
+        byte[] data = body.GetData();
+        byte[] frame = new byte[Session.HeaderSize + data.Length];
+        BitConverter.GetBytes((uint)frame.Length).CopyTo(frame, 0);
+        BitConverter.GetBytes((ushort)kind).CopyTo(frame, 8);
+        BitConverter.GetBytes((short)-1).CopyTo(frame, 10);
+        data.CopyTo(frame, Session.HeaderSize);
+        m_stream.Write(frame, 0, frame.Length);
+    }
+
+    /// <summary>Reads messages until one of that kind, and returns its body.</summary>
+    public Packet Read(MessageKind kind)
+    {
+        while (true)
+        {
+            byte[] header = ReadExactly(Session.HeaderSize);
+            byte[] body = ReadExactly((int)BitConverter.ToUInt32(header, 0) - Session.HeaderSize);
+            if (BitConverter.ToUInt16(header, 8) == (ushort)kind)
+            {
+                return new Packet(body);
+            }
+        }
+    }
+
+    public Packet Ask(MessageKind request, MessageKind reply, params object[] args)
+    {
+        Send(request, args);
+        return Read(reply);
+    }
+
+    byte[] ReadExactly(int count)
+    {
+        byte[] bytes = new byte[count];
+        int got = 0;
+        while (got < count)
+        {
+            int n = m_stream.Read(bytes, got, count - got);
+            if (n <= 0)
+            {
+                throw new IOException("the stand-in closed the link");
+            }
+            got += n;
+        }
+        return bytes;
+    }
+
+    public void Dispose()
+    {
+        m_client.Close();
+    }
+}
