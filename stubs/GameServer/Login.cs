@@ -365,10 +365,7 @@ public static class Login
         server.On(MessageKind.ID_C2S_REQ_ELITE_FLAG, EliteFlags);
         server.On(MessageKind.ID_C2S_REQ_PET_INFO, PetInfo);
         server.On(MessageKind.ID_C2S_GETACTIVITYDATA_REQ, ActivityData);
-        server.On(MessageKind.ID_C2S_REQ_PVP_INFO, PvpInfo);
-        server.On(MessageKind.ID_C2S_REQ_GROUP_BATTLE_INFO, GroupBattleInfo);
         server.On(MessageKind.ID_C2S_REQ_GET_HOLIDAY, HolidayInfo);
-        server.On(MessageKind.ID_C2S_REQ_GET_GROUP_MONEY, GroupMoney);
         server.On(MessageKind.ID_C2S_REQ_DRAWINFO, DrawInfo);
         server.On(MessageKind.ID_C2S_REQ_HUNTER_INFO, HunterInfo);
         server.On(MessageKind.ID_C2S_REQ_EQUIP_MONEYS, EquipMoneys);
@@ -376,12 +373,10 @@ public static class Login
         server.On(MessageKind.ID_C2S_REQ_GET_CHARGELIST, ChargeList);
         server.On(MessageKind.ID_C2S_REQ_OPEN_FUNCTION_INFO, OpenFunctionInfo);
         server.On(MessageKind.ID_C2S_REQ_NOMANLAND_INFO, NomanlandInfo);
-        server.On(MessageKind.ID_C2S_REQ_GET_RANK_MATCH_NUM, RankMatchNum);
         server.On(MessageKind.ID_C2S_REQ_SHARE, Share);
         server.On(MessageKind.ID_C2S_REQ_FRIENDS_LIST, FriendsList);
         server.On(MessageKind.ID_C2S_REQ_RECOM_NEW_FRIENDS, RecommendedFriends);
         server.On(MessageKind.ID_C2S_REQ_ADD_FRIENDS_LIST, FriendRequests);
-        server.On(MessageKind.ID_C2S_GetPVP, PvpRank);
         server.On(MessageKind.ID_C2S_REQ_MAELSTROM_INFO, MaelstromInfo);
         server.On(MessageKind.ID_C2S_REQ_ACT_SHOP_INFO, ActShopInfo);
         server.On(MessageKind.ID_C2S_REQ_GET_TERRITORY_INFO, TerritoryInfo);
@@ -483,28 +478,6 @@ public static class Login
         session.Send(MessageKind.ID_S2C_GETACTIVITYDATA_RET, p);
     }
 
-    // 1179 -> 5095: the client reads no field (S2CMsgResPvpInfo); it restarts its arena-point timer.
-    static void PvpInfo(Session session, Packet body)
-    {
-        session.Send(MessageKind.ID_S2C_RES_PVP_INFO, null);
-    }
-
-    // 1238 -> 5156: 18 defending heroes, u8 gun, u8 pet, u32 base points, i32 extra points, u8 battles, u8 bought (CSMsgResGroupBattleInfo).
-    static void GroupBattleInfo(Session session, Packet body)
-    {
-        Account a = session.Account;
-        if (a == null) { return; }
-        Packet p = new Packet();
-        p.PutBytes(a.UnionPvpDefence);
-        p.PutByte(a.UnionPvpGunId);
-        p.PutByte(a.UnionPvpPetId);
-        p.PutUInt(a.UnionPvpBasePoint);
-        p.PutInt(a.UnionPvpExtraPoint);
-        p.PutByte(a.UnionPvpBattles);
-        p.PutByte(a.UnionPvpBattlesBought);
-        session.Send(MessageKind.ID_S2C_RES_GROUP_BATTLE_INFO, p);
-    }
-
     // 1231 -> 5151: i32 money 1, i32 money 2, u8 flag 1, u32 flag 2, u32 flag 3, u32 cash, u16 cash flag (CSMsgResponseGetHoliday).
     static void HolidayInfo(Session session, Packet body)
     {
@@ -519,16 +492,6 @@ public static class Login
         p.PutUInt(a.HolidayCash);
         p.PutUShort(a.HolidayCashFlag);
         session.Send(MessageKind.ID_S2C_RES_GET_HOLIDAY, p);
-    }
-
-    // 1236 -> 5146: u32 union money (CSMsgResponseGetGroupMoney).
-    static void GroupMoney(Session session, Packet body)
-    {
-        Account a = session.Account;
-        if (a == null) { return; }
-        Packet p = new Packet();
-        p.PutUInt(a.UnionMoney);
-        session.Send(MessageKind.ID_S2C_RES_GET_GROUP_MONEY, p);
     }
 
     // 1176 -> 5090: u8 free normal draws, u32 last free normal draw, u32 last free gold draw, u8 draws to the next lucky one (S2CMsgResLuckDrawInfo).
@@ -622,20 +585,6 @@ public static class Login
         session.Send(MessageKind.ID_S2C_RES_NOMANLAND_INFO, p);
     }
 
-    // 1280 -> 5200: u8 result, u32 rank matches, u8 flag (1 once asked before), u8 rank (CSMsgResponseGetRankMatchNum).
-    static void RankMatchNum(Session session, Packet body)
-    {
-        Account a = session.Account;
-        if (a == null) { return; }
-        Packet p = new Packet();
-        p.PutByte(0);
-        p.PutUInt(a.RankMatchNum);
-        p.PutByte(a.RankMatchAsked ? (byte)1 : (byte)0);
-        p.PutByte(a.RankMatchRank);
-        a.RankMatchAsked = true;
-        session.Send(MessageKind.ID_S2C_RES_GET_RANK_MATCH_NUM, p);
-    }
-
     // 1298 (u8 type) -> 5217: u8 result, u8 type, u8 share flag (CSMsgResponseShare).
     static void Share(Session session, Packet body)
     {
@@ -659,17 +608,6 @@ public static class Login
     static void FriendRequests(Session session, Packet body)
     {
         session.Send(MessageKind.ID_S2C_RES_ADD_FRIENDS_LIST, UShort(0));
-    }
-
-    // 1140 (u8 type, u32 account) -> 5053: u8 type, then the rank entries (SCMsgGetPVP): a rank 0 ends the list, so a
-    // player without an arena rank gets u16 0 (types 1-3), and the top lists (4-13) a count of 0.
-    static void PvpRank(Session session, Packet body)
-    {
-        byte type = body.GetByte();
-        Packet p = new Packet();
-        p.PutByte(type);
-        p.PutUShort(0);
-        session.Send(MessageKind.ID_S2C_GetPVP, p);
     }
 
     // 1264 -> 5182: u8 worlds passed, u8 passes today, u8 bought today, 64 x {u8 passes, 3 x u8 stars, u8 reward} (CSMsgResMaelstromInfo).
@@ -711,14 +649,6 @@ public sealed partial class Account
     public byte PetInUse;
     public readonly List<PetRecord> Pets = new List<PetRecord>();
     public readonly DailyRecord Daily = new DailyRecord();
-    public byte[] UnionPvpDefence = new byte[18];
-    public byte UnionPvpGunId;
-    public byte UnionPvpPetId;
-    public uint UnionPvpBasePoint;
-    public int UnionPvpExtraPoint;
-    public byte UnionPvpBattles;
-    public byte UnionPvpBattlesBought;
-    public uint UnionMoney;
     public int HolidayMoney1;
     public int HolidayMoney2;
     public byte HolidayFlag1;
@@ -745,9 +675,6 @@ public sealed partial class Account
     public byte NoManLandBuyTimes;
     public uint NoManLandScore;
     public uint[] NoManLandEctypes = new uint[3];
-    public uint RankMatchNum;
-    public bool RankMatchAsked;
-    public byte RankMatchRank;
     public byte ShareFlag;
     public byte MaelstromWorldsPassed;
     public byte MaelstromPassesToday;

@@ -37,6 +37,9 @@ public sealed partial class Account
     public readonly List<Account> MultiPvpOpponents = new List<Account>();
     public readonly HashSet<uint> MultiPvpBeaten = new HashSet<uint>();
     public byte MultiPvpWins;
+    /// <summary>The arena season (5200): its number, and the rank the account ended the last one with.</summary>
+    public uint RankMatchNum;
+    public byte RankMatchRank;
 }
 
 /// <summary>One fight as the other side's report list shows it (CBattleReport).</summary>
@@ -381,12 +384,17 @@ public static class Pvp
         {
             return;
         }
-        // CSMsgResponseGetRankMatchNum: u8 result, u32 season number, u8 flag (0: the season runs), u8 rank.
+        // CSMsgResponseGetRankMatchNum: u8 result, u32 season number, u8 flag (m_ucRankMatchFlag: 0 while the
+        // season runs, which the stand-in's always does), u8 the rank the last season ended with.
+        if (me.RankMatchNum == 0)
+        {
+            me.RankMatchNum = 1;
+        }
         Packet p = new Packet();
         p.PutByte(0);
-        p.PutUInt(1);
+        p.PutUInt(me.RankMatchNum);
         p.PutByte(0);
-        p.PutByte((byte)Math.Min(me.PvpRank, (ushort)255));
+        p.PutByte(me.RankMatchRank);
         session.Send(MessageKind.ID_S2C_RES_GET_RANK_MATCH_NUM, p);
     }
 
@@ -805,7 +813,7 @@ public static class Pvp
             case MoneyID.Money_ID_MedalGold: return a.MedalGold;
             case MoneyID.Money_ID_HunterMoney: return a.HunterMoney;
             case MoneyID.Money_ID_KingMedal: return a.KingMedal;
-            case MoneyID.Money_ID_Union: return a.UnionMoney;
+            case MoneyID.Money_ID_Union: return (int)a.UnionMoney;
             default: return null;
         }
     }
@@ -825,7 +833,7 @@ public static class Pvp
             case MoneyID.Money_ID_MedalGold: a.MedalGold = now; break;
             case MoneyID.Money_ID_HunterMoney: a.HunterMoney = now; break;
             case MoneyID.Money_ID_KingMedal: a.KingMedal = now; break;
-            case MoneyID.Money_ID_Union: a.UnionMoney = now; break;
+            case MoneyID.Money_ID_Union: a.UnionMoney = (uint)now; break;
             default: return;
         }
         Packet p = new Packet();

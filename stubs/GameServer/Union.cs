@@ -63,20 +63,20 @@ public sealed partial class Account
 {
     public UnionRecord Union;
     /// <summary>The union currency (money 62).</summary>
-    public int UnionMoney;
+    public uint UnionMoney;
     /// <summary>What the account gave its union (prayers, feeds).</summary>
     public uint UnionContribution;
     /// <summary>The account prayed today; the progress rewards it took today.</summary>
     public bool UnionPrayed;
     public readonly HashSet<byte> UnionPrayRewards = new HashSet<byte>();
     /// <summary>Union PvP: the defending team (18 slots), its gun and pet, the points, today's fights and those bought, the opponents last offered.</summary>
-    public readonly byte[] UnionDefence = new byte[18];
-    public byte UnionDefenceGun;
-    public byte UnionDefencePet;
-    public uint UnionBasePoint;
-    public int UnionExtraPoint;
-    public byte UnionBattles;
-    public byte UnionBattlesBought;
+    public byte[] UnionPvpDefence = new byte[18];
+    public byte UnionPvpGunId;
+    public byte UnionPvpPetId;
+    public uint UnionPvpBasePoint;
+    public int UnionPvpExtraPoint;
+    public byte UnionPvpBattles;
+    public byte UnionPvpBattlesBought;
     public readonly List<Account> UnionOpponents = new List<Account>();
 }
 
@@ -723,7 +723,7 @@ public static class Union
             return;
         }
         Packet p = new Packet();
-        p.PutUInt((uint)Math.Max(0, me.UnionMoney));
+        p.PutUInt(me.UnionMoney);
         session.Send(MessageKind.ID_S2C_RES_GET_GROUP_MONEY, p);
     }
 
@@ -890,13 +890,13 @@ public static class Union
             return;
         }
         Packet p = new Packet();
-        p.PutBytes(me.UnionDefence);
-        p.PutByte(me.UnionDefenceGun);
-        p.PutByte(me.UnionDefencePet);
-        p.PutUInt(me.UnionBasePoint);
-        p.PutInt(me.UnionExtraPoint);
-        p.PutByte(me.UnionBattles);
-        p.PutByte(me.UnionBattlesBought);
+        p.PutBytes(me.UnionPvpDefence);
+        p.PutByte(me.UnionPvpGunId);
+        p.PutByte(me.UnionPvpPetId);
+        p.PutUInt(me.UnionPvpBasePoint);
+        p.PutInt(me.UnionPvpExtraPoint);
+        p.PutByte(me.UnionPvpBattles);
+        p.PutByte(me.UnionPvpBattlesBought);
         session.Send(MessageKind.ID_S2C_RES_GROUP_BATTLE_INFO, p);
     }
 
@@ -921,9 +921,9 @@ public static class Union
         }
         if (result == 0)
         {
-            heroes.CopyTo(me.UnionDefence, 0);
-            me.UnionDefenceGun = gun;
-            me.UnionDefencePet = pet;
+            heroes.CopyTo(me.UnionPvpDefence, 0);
+            me.UnionPvpGunId = gun;
+            me.UnionPvpPetId = pet;
             session.Server.Log("union pvp: " + me.Name + " defends with heroes " + string.Join(",", heroes));
         }
         Packet p = new Packet();
@@ -1004,7 +1004,7 @@ public static class Union
         me.Battle = PendingBattle.UnionBattle;
         me.BattleTarget = target;
         me.BattleIndex = index;
-        me.UnionBattles++;
+        me.UnionPvpBattles++;
         Packet p = new Packet();
         Pvp.WriteCompetitor(p, target, DefenceOf(target), 18);
         session.Send(MessageKind.ID_S2C_RES_GROUP_BATTLE_START, p);
@@ -1015,7 +1015,7 @@ public static class Union
     public static List<byte> DefenceOf(Account a)
     {
         List<byte> team = new List<byte>();
-        foreach (byte id in a.UnionDefence)
+        foreach (byte id in a.UnionPvpDefence)
         {
             if (id != 0 && a.Heroes.ContainsKey(id))
             {
@@ -1050,7 +1050,7 @@ public static class Union
         me.BattleTarget = null;
         int fixedPoints = FixedPoints(me.Level);
         uint extra = won ? (uint)fixedPoints : 0;
-        me.UnionExtraPoint += fixedPoints + (int)extra;
+        me.UnionPvpExtraPoint += fixedPoints + (int)extra;
         if (me.Union != null)
         {
             me.Union.BattlePoint += (uint)(fixedPoints + (int)extra);
@@ -1063,10 +1063,10 @@ public static class Union
         end.PutUInt(extra);
         session.Send(MessageKind.ID_S2C_RES_GROUP_BATTLE_END, end);
         Packet points = new Packet();
-        points.PutUShort((ushort)me.UnionBasePoint);
-        points.PutInt(me.UnionExtraPoint);
+        points.PutUShort((ushort)me.UnionPvpBasePoint);
+        points.PutInt(me.UnionPvpExtraPoint);
         session.Send(MessageKind.ID_S2C_NOTIFY_GROUP_POINT_CHANGE, points);
-        server.Log("union pvp: " + me.Name + (won ? " beat " : " lost to ") + target.Name + ": +" + (fixedPoints + extra) + " points, " + me.Name + " " + (me.UnionBasePoint + me.UnionExtraPoint) + ", " + NameOf(me) + " " + (me.Union == null ? 0 : me.Union.BattlePoint));
+        server.Log("union pvp: " + me.Name + (won ? " beat " : " lost to ") + target.Name + ": +" + (fixedPoints + extra) + " points, " + me.Name + " " + (me.UnionPvpBasePoint + me.UnionPvpExtraPoint) + ", " + NameOf(me) + " " + (me.Union == null ? 0 : me.Union.BattlePoint));
         if (me.Union != null)
         {
             SendInfo(session, me);

@@ -43,6 +43,18 @@ public class UISprite : UIWidget
         gameObject.SetActive(state);
     }
 
+    /// <summary>
+    /// A missing prefab's sprite: the placeholder that adds it calls this, as for a view binding. The prefab's
+    /// sprite would keep its atlas; a blank one (on the sprite's own object) stands for it.
+    /// </summary>
+    public void InitView()
+    {
+        if (atlas == null)
+        {
+            atlas = gameObject.AddComponent<UIAtlas>();
+        }
+    }
+
     /// <summary>The atlas entry named spriteName, or null.</summary>
     public UISpriteData GetAtlasSprite()
     {
