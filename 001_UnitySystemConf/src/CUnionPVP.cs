@@ -88,7 +88,6 @@ class CUnionPVP : UIBasePanel
             return;
         m_UIInfo.m_Label_UnionScoreNum.text = SystemData.m_UnionInfo.m_uiBattlePoint.ToString();
         m_UIInfo.m_Label_UnionScoreRank.text = SystemData.m_UnionInfo.m_usRank.ToString();
-        m_UIInfo.m_Label_UnionName.text = SystemData.m_UnionInfo.m_szName;
     }
 
     /// <summary>
@@ -169,7 +168,10 @@ class CUnionPVP : UIBasePanel
         }
         m_UIInfo.m_GameObject_Player.SetActive(enemy != null);
         if (enemy != null)
+        {
             m_UIInfo.m_Label_PlayerName.text = enemy.m_szSrcName;
+            m_UIInfo.m_Label_UnionName.text = enemy.m_strGroupName;
+        }
     }
 
     /// <summary>
