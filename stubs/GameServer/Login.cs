@@ -151,6 +151,7 @@ public static class Login
         account.Name = name;
         account.MainHeroId = heroId;
         account.CreateTime = Now();
+        account.Level = server.NewPlayerLevel;
         account.Gold = Parameter("NewPlayerGold");
         account.Diamond = Parameter("NewPlayerDiamond");
         account.Stamina = Parameter("NewPlayerStamina");

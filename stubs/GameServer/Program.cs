@@ -1,4 +1,4 @@
-// Stand-in for the game's server: the console program. `GameServer [--http PORT] [--tcp PORT]` listens on
+// Stand-in for the game's server: the console program. `GameServer [--http PORT] [--tcp PORT] [--level N]` listens on
 // 127.0.0.1 (by default 18080 for HTTP and 18081 for the game's TCP messages, the ports the shipped data
 // names) and logs every message until it is stopped.
 using System;
@@ -10,12 +10,15 @@ public static class Program
     {
         int http = GameServer.DefaultHttpPort;
         int tcp = GameServer.DefaultTcpPort;
+        byte level = 1;
         for (int i = 0; i + 1 < args.Length; i += 2)
         {
             if (args[i] == "--http") { http = int.Parse(args[i + 1]); }
             else if (args[i] == "--tcp") { tcp = int.Parse(args[i + 1]); }
+            else if (args[i] == "--level") { level = byte.Parse(args[i + 1]); }
         }
         GameServer server = new GameServer(AppContext.BaseDirectory);
+        server.NewPlayerLevel = level;
         server.Start(http, tcp);
         Thread.Sleep(Timeout.Infinite);
         return 0;

@@ -55,6 +55,12 @@ public sealed class PvpReport
 
 public sealed partial class GameServer
 {
+    /// <summary>
+    /// The level a player starts at when it is created (1 unless the program is given --level N): a setting for
+    /// tries of the jobs that open at a later level, such as the arena at 10 (FunctionOpenLvl).
+    /// </summary>
+    public byte NewPlayerLevel = 1;
+
     /// <summary>The arena ladder: the account at index i holds rank i + 1. Guarded by Lock.</summary>
     public readonly List<Account> PvpLadder = new List<Account>();
 
