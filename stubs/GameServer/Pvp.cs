@@ -102,6 +102,10 @@ public static class Pvp
 {
     /// <summary>Arena fights a day (CPVPRankAct.m_nMaxChallengeNum).</summary>
     public const int ArenaFightsPerDay = 5;
+    /// <summary>BuyPrice types (money_type): the day's arena fights again, the arena cooldown, a union PvP fight more.</summary>
+    public const int BuyPriceFights = 2;
+    public const int BuyPriceCooldown = 3;
+    public const int BuyPriceUnionBattle = 4;
     /// <summary>Opponents in a can-attack list (SCMsgGetPVP reads four).</summary>
     const int CanAttackCount = 4;
     /// <summary>Rows of one rank list page (SCMsgGetPVP types 4-8 and 9-13).</summary>
@@ -131,6 +135,8 @@ public static class Pvp
         server.On(MessageKind.ID_C2S_ChangePVPDefence, ChangeDefence);
         server.On(MessageKind.ID_C2S_REQ_GET_BATTLE_REPORT, BattleReports);
         server.On(MessageKind.ID_C2S_REQ_GET_RANK_MATCH_NUM, RankMatchNum);
+        server.On(MessageKind.ID_C2S_ADDPVPFIGHTCOUNT, (s, b) => BuyFights(s));
+        server.On(MessageKind.ID_C2S_REQ_BUY_PVP_CD, (s, b) => BuyCooldown(s));
         server.On(MessageKind.ID_C2S_REQ_MULTIPVP_OPPONENT, (s, b) => MultiPvpOpponents(s));
         server.On(MessageKind.ID_C2S_REQ_MULTIPVP_START, MultiPvpStart);
         MessageHandler earlier = server.HandlerOf(MessageKind.ID_C2S_BATTLE_OVER);
@@ -279,7 +285,8 @@ public static class Pvp
                     p.PutUShort((ushort)count);
                     for (int i = first; i < first + count; i++)
                     {
-                        WriteSimple(p, (ushort)(i + 1), order[i]);
+                        // The points pages show the points where the rank pages show the power (CCommonRankList).
+                        WriteSimple(p, (ushort)(i + 1), order[i], byPoints);
                     }
                 }
                 else
@@ -402,6 +409,81 @@ public static class Pvp
         p.PutByte(0);
         p.PutByte(me.RankMatchRank);
         session.Send(MessageKind.ID_S2C_RES_GET_RANK_MATCH_NUM, p);
+    }
+
+    /// <summary>1173: the day's fights again, for the price of the day's next purchase (BuyPrice type 2); 5087 reads nothing and resets the count.</summary>
+    static void BuyFights(Session session)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        if (!Pay(session, me, BuyPriceFights, me.Daily.BuyPvpCount, "arena fights"))
+        {
+            session.Send(MessageKind.ID_S2C_SHOWMSG, ShowMsg(0));
+            return;
+        }
+        me.Daily.BuyPvpCount++;
+        me.PvpCount = 0;
+        session.Send(MessageKind.ID_S2C_ADDPVPFIGHTCOUNT, new Packet());
+    }
+
+    /// <summary>1190: the challenge cooldown ends, for the price of the day's next purchase (BuyPrice type 3); 5105 u8 0 when it did.</summary>
+    static void BuyCooldown(Session session)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        bool paid = Pay(session, me, BuyPriceCooldown, me.Daily.BuyPvpCdCount, "the arena cooldown");
+        if (paid)
+        {
+            me.Daily.BuyPvpCdCount++;
+            me.LastPvpTime = 0;
+        }
+        Packet p = new Packet();
+        p.PutByte((byte)(paid ? 0 : 1));
+        session.Send(MessageKind.ID_S2C_RES_BUY_PVP_CD, p);
+    }
+
+    /// <summary>The price of a purchase after count bought today (BuyPrice m_Price: triples of lowest count, highest count, price; as CTools.GetMoneyByTypeAndBuyCount), or -1 when the row sells none.</summary>
+    public static int Price(int type, int count, out MoneyID money)
+    {
+        CData_BuyPrice_Element row = ServerTables.Get<CData_BuyPrice>().GetValue_ByType(type);
+        money = row.GetError() ? MoneyID.Money_ID_None : (MoneyID)row.m_MoneyID;
+        if (row.GetError() || row.m_Price == null)
+        {
+            return -1;
+        }
+        for (int i = 0; i + 2 < row.m_Price.Length; i += 3)
+        {
+            if (count >= row.m_Price[i] && count <= row.m_Price[i + 1])
+            {
+                return row.m_Price[i + 2];
+            }
+        }
+        return -1;
+    }
+
+    /// <summary>Takes the price of a purchase (BuyPrice type) if the account holds it; false (and a log line) if not.</summary>
+    public static bool Pay(Session session, Account a, int type, int count, string what)
+    {
+        MoneyID money;
+        int price = Price(type, count, out money);
+        int have = Money(a, money) ?? 0;
+        if (price < 0 || have < price)
+        {
+            session.Server.Log(a.Name + " may not buy " + what + ": " + (price < 0 ? "none for sale" : "not enough of money " + (int)money));
+            return false;
+        }
+        if (price > 0)
+        {
+            ChangeMoney(session, a, money, -price);
+        }
+        session.Server.Log(a.Name + " buys " + what + " for " + price + " of money " + (int)money);
+        return true;
     }
 
     static void MultiPvpOpponents(Session session)
@@ -621,8 +703,8 @@ public static class Pvp
 
     // ---- wire forms ----
 
-    /// <summary>A rank list row as SCMsgGetPVP reads it: u16 rank, then the player.</summary>
-    static void WriteSimple(Packet p, ushort rank, Account a)
+    /// <summary>A rank list row as SCMsgGetPVP reads it: u16 rank, then the player (its power, or its points for a points page).</summary>
+    static void WriteSimple(Packet p, ushort rank, Account a, bool points = false)
     {
         p.PutUShort(rank);
         p.PutUInt(a.Id);
@@ -632,7 +714,7 @@ public static class Pvp
         p.PutByte(a.Level);
         p.PutByte(a.CommandLevel);
         List<byte> team = DefenceOf(a);
-        p.PutUInt(PowerOf(a, team));
+        p.PutUInt(points ? a.PvpPoint : PowerOf(a, team));
         p.PutByte(a.PvpDefencePet);
         p.PutByte(0);
         p.PutByte(a.VipLevel);

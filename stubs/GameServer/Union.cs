@@ -128,6 +128,7 @@ public static class Union
         server.On(MessageKind.ID_C2S_REQ_GROUP_BATTLE_CHANGE_DEF, ChangeDefence);
         server.On(MessageKind.ID_C2S_REQ_GROUP_BATTLE_OPPONENT, (s, b) => Opponents(s));
         server.On(MessageKind.ID_C2S_REQ_GROUP_BATTLE_START, BattleStart);
+        server.On(MessageKind.ID_C2S_REQ_BUY_GROUP_BATTLE, (s, b) => BuyBattle(s));
         server.On(MessageKind.ID_C2S_REQ_GET_GROUP_RANK, GroupRank);
         server.On(MessageKind.ID_C2S_REQ_FINAL_OPEN_FLAG, (s, b) => FinalOpenFlag(s));
         MessageHandler earlier = server.HandlerOf(MessageKind.ID_C2S_BATTLE_OVER);
@@ -1072,6 +1073,25 @@ public static class Union
             SendInfo(session, me);
         }
         return true;
+    }
+
+    /// <summary>1240: one union PvP fight more, for the price of the day's next purchase (BuyPrice type 4); 5158 u8 0 when bought.</summary>
+    static void BuyBattle(Session session)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        bool paid = Pvp.Pay(session, me, Pvp.BuyPriceUnionBattle, me.UnionPvpBattlesBought, "a union PvP fight");
+        if (paid)
+        {
+            me.UnionPvpBattlesBought++;
+            me.UnionPvpBattles = (byte)Math.Max(0, me.UnionPvpBattles - 1);
+        }
+        Packet p = new Packet();
+        p.PutByte((byte)(paid ? 0 : 1));
+        session.Send(MessageKind.ID_S2C_RES_BUY_GROUP_BATTLE, p);
     }
 
     static void GroupRank(Session session, Packet body)
