@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Sockets;
+using UnityEngine;
 using Xunit;
 
 // PvP: the stand-in's ladder rules, and its replies read with the client's own message classes
@@ -114,6 +115,107 @@ public class PvpTests
             Assert.Equal((byte)S2CMsgEnterPVP.emEnterPVPRet.EP_NoCount, entered.m_ucRet);
             Assert.Equal(PendingBattle.None, bob.Battle);
         }
+    }
+}
+
+/// <summary>
+/// Two players on one stand-in server, each on its own device (its PlayerPrefs, which keep its guest account):
+/// Start(device) ends the running game and starts the player again from the first scene on that device, to the
+/// main city.
+/// </summary>
+public sealed class TwoPlayers : IDisposable
+{
+    public const string City = "uiRoot/UI_CityMain/uipos_CityMain/";
+    public readonly List<string> Log = new List<string>();
+    public readonly GameServer Server;
+    readonly Dictionary<string, string> m_names = new Dictionary<string, string>();
+    string m_device;
+
+    public TwoPlayers()
+    {
+        Server = TestPlayer.StartServer(Log);
+        TestPlayer.Ship(Server.HttpPort);
+        Create("A", "Annabel", "Male");
+        Create("B", "Bertram", "Female");
+    }
+
+    /// <summary>A new device's first start: the guest signs in and creates its player.</summary>
+    void Create(string device, string name, string sex)
+    {
+        string city = Start(device, "click uiRoot/UI_CreatePlayer/m_Button_" + sex + "\ntype uiRoot/UI_CreatePlayer/m_uipos/m_Input_PlayerName " + name +
+            "\nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\nwait 600\nscreen\n");
+        Assert.Contains(City + "m_Avatar/m_Label_AvatarName \"" + name + "\"", city);
+        m_names[device] = name;
+    }
+
+    /// <summary>The record of the device's player.</summary>
+    public Account Player(string device)
+    {
+        lock (Server.Lock)
+        {
+            foreach (Account a in Server.Accounts.Values)
+            {
+                if (a.Name == m_names[device])
+                {
+                    return a;
+                }
+            }
+        }
+        return null;
+    }
+
+    /// <summary>Starts the player on the device (from the first scene, the guest sign-in), then types the commands; returns what they printed.</summary>
+    public string Start(string device, string commands = "wait 600\n")
+    {
+        string prefs = Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt");
+        string devices = Path.Combine(TestPlayer.Root, "devices");
+        Directory.CreateDirectory(devices);
+        if (m_device != null)
+        {
+            Stop();
+            File.Copy(prefs, Path.Combine(devices, m_device + ".txt"), true);
+        }
+        File.Delete(prefs);
+        if (File.Exists(Path.Combine(devices, device + ".txt")))
+        {
+            File.Copy(Path.Combine(devices, device + ".txt"), prefs);
+        }
+        TestPlayer.Reset();
+        ResMgr.Resource.UFResource.DeInit();
+        DisPatch.m_EventList.Clear();
+        m_device = device;
+        return TestPlayer.Play("wait 400\nclick uiRoot/UI_LoginServer/m_uipos/m_Button_Guest\nwait 300\n" + commands);
+    }
+
+    /// <summary>Types the commands into the running game; returns what they printed.</summary>
+    public string Type(string commands)
+    {
+        StringWriter output = new StringWriter();
+        global::Player.RunCommands(new StringReader(commands), output);
+        return output.ToString();
+    }
+
+    public bool Logged(string line)
+    {
+        lock (Log) { return Log.Contains(line); }
+    }
+
+    /// <summary>The game's link closes as the device is put away.</summary>
+    void Stop()
+    {
+        if (UnitySystemConf.GameBaseAll.mjfSorket != null)
+        {
+            UnitySystemConf.GameBaseAll.mjfSorket.SetCloseCallback(null);
+            UnitySystemConf.GameBaseAll.mjfSorket.Closed();
+            UnitySystemConf.GameBaseAll.mjfSorket = null;
+        }
+    }
+
+    public void Dispose()
+    {
+        Stop();
+        Server.Dispose();
+        ResMgr.Resource.UFResource.DeInit();
     }
 }
 

@@ -2,11 +2,78 @@ using System;
 using System.Text;
 using Xunit;
 
-// The union: the stand-in's rules (the name check, levels from UnionExp and UnionSacred, who leads
-// and who may put out whom) and its replies read with the client's own message classes.
+// The union from the start with two players (each job typed on the screens of one of them, the other's
+// part before it in the record where the job does not make it), then the stand-in's rules (the name check,
+// levels from UnionExp and UnionSacred, who leads and who may put out whom) and its replies read with the
+// client's own message classes.
 [Collection("Player")]
-public class UnionTests
+public class UnionTests : IClassFixture<TwoPlayers>
 {
+    const string Open = "click " + TwoPlayers.City + "m_ConsumePos/m_Button_ArmyGroup\nwait 100\n";
+    const string List = "uiRoot/UI_Union/m_uipos/m_Anchor_Center/GameObject_UnionFirstStep/";
+    const string Maker = "uiRoot/UI_UnionCreate/m_uipos/";
+    const string Hall = "uiRoot/UI_UnionBuild/m_uipos/m_Anchor_Center/";
+    const string Prayer = "uiRoot/UI_UnionLevelUp/m_uipos/";
+    const string Beast = "uiRoot/UI_UnionSacred/m_uipos_UnionSacred/";
+    readonly TwoPlayers m_game;
+
+    public UnionTests(TwoPlayers game)
+    {
+        m_game = game;
+        // Each job starts from no union at all.
+        lock (game.Server.Lock)
+        {
+            game.Server.Unions.Clear();
+            foreach (Account a in game.Server.Accounts.Values)
+            {
+                a.Union = null;
+                a.UnionPrayed = false;
+                a.UnionPrayRewards.Clear();
+            }
+        }
+    }
+
+    /// <summary>A union in the record, led by the first account, the others members.</summary>
+    UnionRecord Made(string name, params Account[] members)
+    {
+        lock (m_game.Server.Lock)
+        {
+            UnionRecord u = NewUnion(m_game.Server, members[0], name);
+            for (int i = 1; i < members.Length; i++)
+            {
+                u.Members.Add(members[i]);
+                u.Jobs[members[i]] = Union.Member;
+                members[i].Union = u;
+            }
+            return u;
+        }
+    }
+
+    [Fact]
+    public void AUnionIsCreatedUnderANameNoOtherUnionHas()
+    {
+        Account ann = m_game.Player("A");
+        int diamonds = ann.Diamond;
+        m_game.Start("A", "wait 600\n" + Open + "click " + List + "ButtonList/m_Button_CreateUnion\nwait 20\n");
+        // Three letters are too short for the create screen: nothing is sent.
+        m_game.Type("type " + Maker + "m_Label_InputUnionName Wol\nclick " + Maker + "m_GameObject_CreateUnion/m_Button_CreateUnion\nwait 20\n");
+        Assert.Empty(m_game.Server.Unions);
+        string hall = m_game.Type("type " + Maker + "m_Label_InputUnionName Wolves\ntype " + Maker + "m_Label_InputUnionIntDec We hunt together\n" +
+            "click " + Maker + "m_GameObject_CreateUnion/m_Button_CreateUnion\nwait 60\nscreen\n");
+
+        int price = Union.Parameter("GroupCreatePrice", 0);
+        Assert.Contains(Hall + "UnionIcon/m_Label_UnionName \"Wolves", hall);
+        Assert.Contains(Hall + "GameObject_UnionMainInfo/m_Label_UnionLeaderName \"Annabel", hall);
+        Assert.True(m_game.Logged("union: Annabel created \"Wolves\" (id " + ann.Union.Id + ") for " + price + " diamonds"));
+        Assert.Equal(diamonds - price, ann.Diamond);
+
+        // The other account may not take the name again, whatever its letters' case.
+        m_game.Start("B", "wait 600\n" + Open + "click " + List + "ButtonList/m_Button_CreateUnion\nwait 20\n" +
+            "type " + Maker + "m_Label_InputUnionName WOLVES\nclick " + Maker + "m_GameObject_CreateUnion/m_Button_CreateUnion\nwait 30\n");
+        Assert.True(m_game.Logged("union: Bertram may not create \"WOLVES\": the name is taken"));
+        Assert.Null(m_game.Player("B").Union);
+    }
+
     static UnionRecord NewUnion(GameServer server, Account leader, string name)
     {
         UnionRecord u = new UnionRecord();
@@ -17,6 +84,100 @@ public class UnionTests
         u.Jobs[leader] = Union.Leader;
         leader.Union = u;
         return u;
+    }
+
+    [Fact]
+    public void TheOtherAccountAppliesAndTheLeaderAcceptsIt()
+    {
+        Account ann = m_game.Player("A");
+        Account bob = m_game.Player("B");
+        UnionRecord wolves = Made("Wolves", ann);
+        string list = m_game.Start("B", "wait 600\n" + Open + "screen\n");
+        string row = List + "GameObject_UnionListMain/m_GameObject_UnionList/m_UnionList/UI_UnionInfo/m_uipos/";
+        Assert.Contains(row + "m_Label_UnionName \"Wolves\"", list);
+        Assert.Contains(row + "m_Label_UnionPlayerNum1 \"1\"", list);
+        string applied = m_game.Type("click " + row + "m_Button_Apply\nwait 30\nscreen\n");
+        Assert.True(m_game.Logged("union: Bertram applies to Wolves"));
+        Assert.DoesNotContain(row + "m_Button_Apply [click]", applied);
+
+        m_game.Start("A", "wait 600\n" + Open + "click " + Hall + "GameObject_UnionButtonList/m_Button_ApplyList\nwait 30\n");
+        string applicant = Hall + "m_GameObject_UnionPlayerList/m_playerList/" + bob.Id + "/m_uipos/";
+        string hall = m_game.Type("click " + applicant + "m_GameObject_Invite/m_Button_Agree\nwait 30\nscreen\n" +
+            "click " + Hall + "m_GameObject_UnionPlayerList/UpTopTitle/m_Button_CloseUpl\nclick " + Hall + "GameObject_UnionMainButton/m_Button_UnionPlayerList\nwait 30\nscreen\n");
+        Assert.True(m_game.Logged("union: Annabel accepts Bertram into Wolves (2 members)"));
+        Assert.Same(wolves, bob.Union);
+        Assert.Contains(Hall + "GameObject_UnionMainInfo/m_Label_UnionPlayerNum \"2\"", hall);
+        Assert.Contains("uiRoot/UI_UnionPlayerList/m_uipos/m_PlayerListPos/UI_UnionPlayerInfo/m_uipos/m_Label_PlayerName \"Bertram\"", hall);
+        Assert.Contains("uiRoot/UI_UnionPlayerList/m_uipos/GameObject_OnlineNum/m_Label_PlayrerNum1 \"2\"", hall);
+    }
+
+    [Fact]
+    public void BothMembersPrayersBuildTheUnionToItsNextLevel()
+    {
+        Account ann = m_game.Player("A");
+        Account bob = m_game.Player("B");
+        UnionRecord wolves = Made("Wolves", ann, bob);
+        CData_UnionAddExp_Element gold = ServerTables.Get<CData_UnionAddExp>().GetValue_ByType(0);
+        int annGold = ann.Gold;
+        string pray = Open + "click " + Hall + "GameObject_UnionMainButton/m_Button_UnionLevelup\nwait 30\n" +
+            "click " + Prayer + "GameObject_AddContribution/GameObject_Add0/m_Button_Add0\nclick " + Prayer + "m_GameObject_AddConfirm/m_Button_Confirm\nwait 30\nscreen\n";
+
+        string first = m_game.Start("A", "wait 600\n" + pray);
+        Assert.Contains(Prayer + "GameObject_AddContribution/GameObject_Add0/m_Label_AddTitle0 \"Gold Prayer\"", first);
+        Assert.Contains(Prayer + "m_Label_ProcessNum1 \"" + gold.m_AddProgress + "\"", first);
+        Assert.True(m_game.Logged("union: Annabel prays (type 0) in Wolves: exp " + gold.m_AddUnionExp + ", level 1, progress " + gold.m_AddProgress));
+        Assert.Equal(annGold - gold.m_NeedMoneyNum, ann.Gold);
+        Assert.Equal((uint)gold.m_AddUnionMoney, ann.UnionMoney);
+
+        // The second prayer passes the level's need (UnionExp level 1): the union is level 2.
+        m_game.Start("B", "wait 600\n" + pray);
+        int left = 2 * gold.m_AddUnionExp - ServerTables.Get<CData_UnionExp>().GetValue_ByUnionLevel(1).m_NeedExp;
+        Assert.True(m_game.Logged("union: Bertram prays (type 0) in Wolves: exp " + left + ", level 1 -> 2, progress " + 2 * gold.m_AddProgress));
+        string hall = m_game.Type("click " + Prayer + "m_Button_Close\nclick uiRoot/UI_UnionBuild/m_uipos/m_TopTitle/m_CloseButton\nwait 5\n" + Open + "screen\n");
+        Assert.Equal(2, wolves.Level);
+        Assert.Contains(Hall + "GameObject_UnionMainInfo/m_Label_UnionLvNum \"2\"", hall);
+        Assert.Contains(Hall + "GameObject_UnionMainInfo/m_Label_UnionPlayerNum1 \"" + Union.MaxMembers(2) + "\"", hall);
+    }
+
+    [Fact]
+    public void ThePrayersPrizeFeedsTheSacredBeastWhichRaisesASkill()
+    {
+        Account ann = m_game.Player("A");
+        UnionRecord wolves = Made("Wolves", ann);
+        wolves.Progress = 10;
+        string prize = m_game.Start("A", "wait 600\n" + Open + "click " + Hall + "GameObject_UnionMainButton/m_Button_UnionLevelup\nwait 30\n" +
+            "click " + Prayer + "UnionContribution/m_Button_Point1\nwait 20\nscreen\nclick uiRoot/UI_TaskDailyAward/m_uipos/m_Button_Confirm\nwait 30\n");
+        Assert.Contains("uiRoot/UI_TaskDailyAward/m_uipos/m_GameObject_GetItem/m_GameObject_ItemPos/UI_ItemIcon/m_name \"Beast Food\"", prize);
+        Assert.Equal(3, ann.ItemCount(6001));
+
+        string beast = m_game.Type("click " + Prayer + "m_Button_Close\nwait 5\nclick " + Hall + "GameObject_UnionMainButton/m_Button_UnionSacred\nwait 30\n" +
+            "click " + Beast + "m_Anchor_SacredLeft/m_Anchor_BottomLeft/m_Button_Sacredfeed\nwait 30\nclick " + Beast + "m_Anchor_SacredLeft/m_Anchor_BottomLeft/m_Button_Sacredfeed\nwait 30\nscreen\n");
+        // Two feeds of the x1 tier (UnionSacred level 1: 20 exp of 30) raise the beast to level 2.
+        Assert.Contains(Beast + "m_Anchor_SacredLeft/m_Label_SacredLevel/m_Label_SacredLevelNum \"2\"", beast);
+        Assert.Contains(Beast + "m_Anchor_SacredLeft/Union_sacred_EXPAll/m_Union_sacred_EXP/m_Label_UnionSacredEXPNum1 \"10\"", beast);
+        Assert.Contains("Annabel fed the sacred beast: +20 exp, +5 contribution\"", beast);
+        Assert.Equal(1, ann.ItemCount(6001));
+
+        // Level 2 opens the skill's next level, for the one food left.
+        string skill = Beast + "m_Anchor_SacredRight/m_GameObject_skillscrollpanel/UI_UnionSacredSkill/m_uipos_SacredSkill/";
+        string raised = m_game.Type("click " + skill + "m_Button_SacredSkillUp\nwait 30\nscreen\n");
+        Assert.Contains(skill + "m_Label_SacredSkillLevelNum \"1\"", raised);
+        Assert.Equal(1, wolves.BossSkills[1]);
+        Assert.Equal(0, ann.ItemCount(6001));
+    }
+
+    [Fact]
+    public void AMemberLeavesTheUnion()
+    {
+        Account ann = m_game.Player("A");
+        Account bob = m_game.Player("B");
+        UnionRecord wolves = Made("Wolves", ann, bob);
+        string left = m_game.Start("B", "wait 600\n" + Open + "click " + Hall + "GameObject_UnionButtonList/m_Button_Quit\n" +
+            "click " + Hall + "m_GameObject_UnionQuit/m_Button_QuitConfirm\nwait 30\nscreen\n");
+        Assert.True(m_game.Logged("union: Bertram left Wolves"));
+        Assert.Null(bob.Union);
+        Assert.Equal(new[] { ann }, wolves.Members);
+        Assert.Contains(List + "ButtonList/m_Button_CreateUnion [click]", left);
     }
 
     [Fact]
