@@ -107,7 +107,7 @@ public class UnionTests : IClassFixture<TwoPlayers>
         Assert.True(m_game.Logged("union: Annabel accepts Bertram into Wolves (2 members)"));
         Assert.Same(wolves, bob.Union);
         Assert.Contains(Hall + "GameObject_UnionMainInfo/m_Label_UnionPlayerNum \"2\"", hall);
-        Assert.Contains("uiRoot/UI_UnionPlayerList/m_uipos/m_PlayerListPos/UI_UnionPlayerInfo/m_uipos/m_Label_PlayerName \"Bertram\"", hall);
+        Assert.Contains("uiRoot/UI_UnionPlayerList/m_uipos/m_PlayerListPos/UI_UnionPlayerInfo#2/m_uipos/m_Label_PlayerName \"Bertram\"", hall);
         Assert.Contains("uiRoot/UI_UnionPlayerList/m_uipos/GameObject_OnlineNum/m_Label_PlayrerNum1 \"2\"", hall);
     }
 
@@ -178,6 +178,22 @@ public class UnionTests : IClassFixture<TwoPlayers>
         Assert.Null(bob.Union);
         Assert.Equal(new[] { ann }, wolves.Members);
         Assert.Contains(List + "ButtonList/m_Button_CreateUnion [click]", left);
+    }
+
+    [Fact]
+    public void TheLeaderPutsAMemberOut()
+    {
+        Account ann = m_game.Player("A");
+        Account bob = m_game.Player("B");
+        UnionRecord wolves = Made("Wolves", ann, bob);
+        string row = "uiRoot/UI_UnionPlayerList/m_uipos/m_PlayerListPos/UI_UnionPlayerInfo#2/m_uipos/";
+        string info = "uiRoot/UI_UnionPlayerInformation/m_uipos/";
+        string shown = m_game.Start("A", "wait 600\n" + Open + "click " + Hall + "GameObject_UnionMainButton/m_Button_UnionPlayerList\nwait 30\n" +
+            "click " + row + "m_Button_PlayerInfo\nwait 20\nscreen\nclick " + info + "m_Button_Expel\nclick " + info + "m_GameObject_Expel/m_Button_ConfirmExpel\nwait 30\n");
+        Assert.Contains(info + "m_Label_PlayerName \"Bertram\"", shown);
+        Assert.True(m_game.Logged("union: Annabel puts Bertram out of Wolves"));
+        Assert.Null(bob.Union);
+        Assert.Equal(new[] { ann }, wolves.Members);
     }
 
     [Fact]
