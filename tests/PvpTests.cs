@@ -5,11 +5,43 @@ using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
-// PvP: the stand-in's ladder rules, and its replies read with the client's own message classes
+// PvP from the start with two players (the arena's list of the accounts, the defending team, a challenge),
+// then the stand-in's ladder rules, and its replies read with the client's own message classes
 // (SCMsgGetPVP, S2CMsgEnterPVP, S2CMsgPVPEnd, S2CMsgResPvpInfo) as the game's handlers read them.
 [Collection("Player")]
-public class PvpTests
+public class PvpTests : IClassFixture<TwoPlayers>
 {
+    const string Arena = "uiRoot/UI_PVPRank/m_uipos/";
+    const string OpenArena = "click " + TwoPlayers.City + "m_Buttonallpos/m_Pvp\nwait 60\n" +
+        "click uiRoot/UI_PVPEnter/m_uipos/m_Anchor_BottomCenter/m_ChoiceBox/m_sPanel/UI_PVPChoice/m_uipos/m_Button_PVP\nwait 100\n";
+    readonly TwoPlayers m_game;
+
+    public PvpTests(TwoPlayers game)
+    {
+        m_game = game;
+    }
+
+    [Fact]
+    public void TheArenaListsTheOtherAccountAboveAndTheDefendingTeamIsSet()
+    {
+        Account ann = m_game.Player("A");
+        Account bob = m_game.Player("B");
+        string set = m_game.Start("A", "wait 600\n" + OpenArena + "click " + Arena + "m_LeftCenter/AttackTeam/m_Button_AdjustTeaqm\nwait 30\n" +
+            "click uiRoot/UI_SelHero/m_Anchor_BottomCenter/m_GameObject_PvP/m_Button_PvPConfirm\nwait 30\nscreen\n");
+        // The main hero is always in the team (SelHeroFrame); the arena shows it as the defence.
+        Assert.True(m_game.Logged("pvp: Annabel defends with heroes " + ann.MainHeroId + ",0,0,0,0"));
+        Assert.Contains(Arena + "m_LeftCenter/AttackTeam/m_AttackTeamGroup/UI_HeroHead2/m_Hero_HeadIcon sprite=head_hero" + ann.MainHeroId, set);
+        Assert.Contains(Arena + "m_LeftCenter/MyRank/m_Label_MyRankNum \"" + ann.PvpRank + "\"", set);
+
+        string list = m_game.Start("B", "wait 600\n" + OpenArena + "screen\n");
+        string row = Arena + "m_RightCenter/m_GameObject_Player/m_GameObject_Player1(Clone)/";
+        Assert.True(ann.PvpRank < bob.PvpRank);
+        Assert.Contains(row + "m_Button_Player1/m_Label_Player1 \"Annabel\"", list);
+        Assert.Contains(row + "m_Label_PlayerRank1 \"" + ann.PvpRank + "\"", list);
+        Assert.Contains(row + "m_Button_Challenge1 [click]", list);
+        Assert.Contains(Arena + "m_LeftCenter/MyRank/m_Label_MyRankNum \"" + bob.PvpRank + "\"", list);
+    }
+
     /// <summary>A server record of a created player with the given heroes (the first is its main hero).</summary>
     internal static Account Player(GameServer server, uint id, string name, params byte[] heroes)
     {
@@ -134,6 +166,8 @@ public sealed class TwoPlayers : IDisposable
     public TwoPlayers()
     {
         Server = TestPlayer.StartServer(Log);
+        // The arena opens at level 10 and the team arena at 18 (FunctionOpenLvl, CPVPEnter): the players start there.
+        Server.NewPlayerLevel = 18;
         TestPlayer.Ship(Server.HttpPort);
         Create("A", "Annabel", "Male");
         Create("B", "Bertram", "Female");
