@@ -106,6 +106,8 @@ public static class Pvp
     public const int BuyPriceFights = 2;
     public const int BuyPriceCooldown = 3;
     public const int BuyPriceUnionBattle = 4;
+    /// <summary>The achievement (by index, type - 1) that counts team arena wins (GameAllEx.ReceiveMultiPVPEnd: achievesInfo[2]).</summary>
+    const byte AchievementMultiPvp = 2;
     /// <summary>Opponents in a can-attack list (SCMsgGetPVP reads four).</summary>
     const int CanAttackCount = 4;
     /// <summary>Rows of one rank list page (SCMsgGetPVP types 4-8 and 9-13).</summary>
@@ -568,6 +570,11 @@ public static class Pvp
             {
                 me.MultiPvpBeaten.Add(target.Id);
                 me.MultiPvpWins++;
+                // The client counts the win in its third achievement type (achievesInfo[2]); so does the record.
+                AchievementRecord record;
+                me.Achievements.TryGetValue(AchievementMultiPvp, out record);
+                record.Value++;
+                me.Achievements[AchievementMultiPvp] = record;
             }
             Packet m = new Packet();
             m.PutByte((byte)me.BattleIndex);
