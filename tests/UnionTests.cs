@@ -306,6 +306,54 @@ public class UnionTests : IClassFixture<TwoPlayers>
         }
     }
 
+    [Fact]
+    public void TheFinalsMeetTheUnionsWithTheMostPointsAndTakeTheMembersTeams()
+    {
+        using (GameServer server = TestPlayer.StartServer())
+        using (Wire wire = new Wire(server))
+        {
+            Account ann = PvpTests.Player(server, 1, "Ann", 1);
+            Account bob = PvpTests.Player(server, 2, "Bob", 2);
+            Account cid = PvpTests.Player(server, 3, "Cid", 1);
+            NewUnion(server, ann, "Wolves").BattlePoint = 50;
+            NewUnion(server, bob, "Bears").BattlePoint = 80;
+            NewUnion(server, cid, "Owls").BattlePoint = 10;
+            wire.Login(ann);
+            Assert.Null(Union.FinalOpponent(server, cid.Union));
+
+            CSMsgResFinalOppoGroup oppo = new CSMsgResFinalOppoGroup();
+            oppo.UnSerialize(wire.Ask(MessageKind.ID_C2S_REQ_FINAL_OPPOGROUP, MessageKind.ID_S2C_RES_FINAL_OPPOGROUP, new CSMsgReqFinalOppoGroup()));
+            Assert.StartsWith("Bears\0", oppo.m_szOppoGroupName);
+            Assert.Equal(80u, oppo.m_uiOppoPoint);
+            Assert.Equal(50u, oppo.m_uiPoint);
+
+            Packet pos = wire.Ask(MessageKind.ID_C2S_REQ_FINAL_POS, MessageKind.ID_S2C_RES_FINAL_POS, new CSMsgReqFinalPos());
+            pos.GetByte();
+            CUnionPvpFinalData.CGroupFinalPos ours = new CUnionPvpFinalData.CGroupFinalPos();
+            ours.SerializeGroupPos(pos);
+            CUnionPvpFinalData.CGroupFinalPos theirs = new CUnionPvpFinalData.CGroupFinalPos();
+            theirs.SerializeGroupPos(pos);
+            Assert.Equal(bob.Union.Id, theirs.m_uiGroupID);
+            Assert.True(pos.End());
+
+            // A member signs a team of its own heroes; one with a hero it lacks is not taken.
+            CSMsgReqFinalCommitMyTeam sign = new CSMsgReqFinalCommitMyTeam();
+            sign.m_TeamData.m_ucTeamNum = 1;
+            sign.m_TeamData.m_astTeamHero[0] = new CUnionPvpFinalData.CTeamHero();
+            sign.m_TeamData.m_astTeamHero[0].m_ucHeroNum = 1;
+            sign.m_TeamData.m_astTeamHero[0].m_astHero = new[] { new UnitySystemConf.SystemData.HeroInfo_Simple { m_heroID = 2 } };
+            wire.Ask(MessageKind.ID_C2S_REQ_FINAL_SIGNTEAM, MessageKind.ID_S2C_RES_FINAL_SIGNTEAM, sign);
+            Assert.Empty(ann.FinalTeams);
+            sign.m_TeamData.m_astTeamHero[0].m_astHero[0].m_heroID = 1;
+            wire.Ask(MessageKind.ID_C2S_REQ_FINAL_SIGNTEAM, MessageKind.ID_S2C_RES_FINAL_SIGNTEAM, sign);
+            CUnionPvpFinalData.CFinalTeamData mine = new CUnionPvpFinalData.CFinalTeamData();
+            mine.SerializeSimpleTeam(wire.Ask(MessageKind.ID_C2S_REQ_FINAL_GET_MYTEAM, MessageKind.ID_S2C_RES_FINAL_GET_MYTEAM, new CSMsgReqFinalGetMyTeam()));
+            Assert.Equal("Ann", mine.m_stTeamBase.m_strName);
+            Assert.Equal(1, mine.m_ucTeamNum);
+            Assert.Equal(1, mine.m_astTeamHero[0].m_astHero[0].m_heroID);
+        }
+    }
+
     static CSMsgRequestCreateGroup Create(string name)
     {
         CSMsgRequestCreateGroup request = new CSMsgRequestCreateGroup();

@@ -78,6 +78,18 @@ public sealed partial class Account
     public byte UnionPvpBattles;
     public byte UnionPvpBattlesBought;
     public readonly List<Account> UnionOpponents = new List<Account>();
+    /// <summary>The teams the account signed for the union finals.</summary>
+    public readonly List<FinalTeam> FinalTeams = new List<FinalTeam>();
+}
+
+/// <summary>A team signed for the union finals: its id, the slot the client shows it in, pet, gun and heroes.</summary>
+public sealed class FinalTeam
+{
+    public byte TeamId;
+    public byte ClientTeamId;
+    public byte PetId;
+    public byte GunId;
+    public readonly List<byte> Heroes = new List<byte>();
 }
 
 public sealed partial class GameServer
@@ -97,6 +109,10 @@ public static class Union
     public const byte Member = 0;
     public const byte Deputy = 5;
     public const byte Leader = 10;
+    /// <summary>The finals: the stage while the members sign their teams, the map's areas (enumGroupAreaType), the teams a member signs at most.</summary>
+    const byte FinalStageSign = 0;
+    const byte FinalAreas = 3;
+    const int FinalTeamsEach = 3;
     /// <summary>The fixed text blocks of the declaration and the notice, closing zero included (CUnionCreate).</summary>
     const int DeclareBlock = 30 * 2 + 1;
     const int NoticeBlock = 60 * 2 + 1;
@@ -131,6 +147,12 @@ public static class Union
         server.On(MessageKind.ID_C2S_REQ_BUY_GROUP_BATTLE, (s, b) => BuyBattle(s));
         server.On(MessageKind.ID_C2S_REQ_GET_GROUP_RANK, GroupRank);
         server.On(MessageKind.ID_C2S_REQ_FINAL_OPEN_FLAG, (s, b) => FinalOpenFlag(s));
+        server.On(MessageKind.ID_C2S_REQ_FINAL_OPPOGROUP, (s, b) => FinalOpponent(s));
+        server.On(MessageKind.ID_C2S_REQ_FINAL_POS, FinalPositions);
+        server.On(MessageKind.ID_C2S_REQ_FINAL_RANK, FinalRank);
+        server.On(MessageKind.ID_C2S_REQ_FINAL_GET_MYTEAM, (s, b) => FinalMyTeams(s));
+        server.On(MessageKind.ID_C2S_REQ_FINAL_SIGNTEAM, FinalSignTeams);
+        server.On(MessageKind.ID_C2S_REQ_FINAL_GET_ALLTEAM, (s, b) => FinalAllTeams(s));
         MessageHandler earlier = server.HandlerOf(MessageKind.ID_C2S_BATTLE_OVER);
         server.On(MessageKind.ID_C2S_BATTLE_OVER, (s, b) =>
         {
@@ -1128,6 +1150,201 @@ public static class Union
         Packet p = new Packet();
         p.PutByte((byte)(scored >= 2 ? 1 : 0));
         session.Send(MessageKind.ID_S2C_RES_FINAL_OPEN_FLAG, p);
+    }
+
+    // ---- the finals: the two unions with the most points meet; the members sign their teams ----
+
+    /// <summary>The union a union meets in the finals: of the two with the most PvP points, the other one (null if it is not one of them).</summary>
+    public static UnionRecord FinalOpponent(GameServer server, UnionRecord u)
+    {
+        List<UnionRecord> order = Ranked(server);
+        if (u == null || order.Count < 2 || order.IndexOf(u) > 1)
+        {
+            return null;
+        }
+        return order[0] == u ? order[1] : order[0];
+    }
+
+    static void FinalOpponent(Session session)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        UnionRecord opponent = FinalOpponent(session.Server, me.Union);
+        // CSMsgResFinalOppoGroup: u8 final type, u8 stage (0: the members sign their teams), u32 our points,
+        // u8 our place, u32 the other union's id and points, u8 its place, its name in a fixed block.
+        Packet p = new Packet();
+        p.PutByte(0);
+        p.PutByte(FinalStageSign);
+        p.PutUInt(me.Union == null ? 0 : me.Union.BattlePoint);
+        p.PutByte((byte)(me.Union == null ? 0 : Ranked(session.Server).IndexOf(me.Union)));
+        p.PutUInt(opponent == null ? 0 : opponent.Id);
+        p.PutUInt(opponent == null ? 0 : opponent.BattlePoint);
+        p.PutByte((byte)(opponent == null ? 0 : Ranked(session.Server).IndexOf(opponent)));
+        PutFixed(p, opponent == null ? string.Empty : opponent.Name, ClientComm.m_MAXNAMELENGTH);
+        session.Send(MessageKind.ID_S2C_RES_FINAL_OPPOGROUP, p);
+        session.Server.Log("union final: " + NameOf(me) + (opponent == null ? " meets nobody" : " meets " + opponent.Name));
+    }
+
+    static void FinalPositions(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        byte type = body.GetByte();
+        UnionRecord opponent = FinalOpponent(session.Server, me.Union);
+        // u8 type, then each side (ours, theirs): u32 union id, three areas of {u8 area, u32 power floor, u8 positions}:
+        // no team is placed while the members sign theirs.
+        Packet p = new Packet();
+        p.PutByte(type);
+        foreach (UnionRecord side in new[] { me.Union, opponent })
+        {
+            p.PutUInt(side == null ? 0 : side.Id);
+            for (byte area = 0; area < FinalAreas; area++)
+            {
+                p.PutByte(area);
+                p.PutUInt(0);
+                p.PutByte(0);
+            }
+        }
+        session.Send(MessageKind.ID_S2C_RES_FINAL_POS, p);
+    }
+
+    static void FinalRank(Session session, Packet body)
+    {
+        byte type = body.GetByte();
+        // CSMsgResFinalRank: u8 type, the four places before and after the last finals (u32 id, fixed name):
+        // no finals have been fought yet.
+        Packet p = new Packet();
+        p.PutByte(type);
+        for (int i = 0; i < 8; i++)
+        {
+            p.PutUInt(0);
+            PutFixed(p, string.Empty, ClientComm.m_MAXNAMELENGTH);
+        }
+        session.Send(MessageKind.ID_S2C_RES_FINAL_RANK, p);
+    }
+
+    static void FinalMyTeams(Session session)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        Packet p = new Packet();
+        WriteFinalTeams(p, me);
+        session.Send(MessageKind.ID_S2C_RES_FINAL_GET_MYTEAM, p);
+    }
+
+    /// <summary>1251: the member's teams for the finals (each its pet, gun and heroes); the answer 5169 is read as nothing.</summary>
+    static void FinalSignTeams(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        byte count = body.GetByte();
+        List<FinalTeam> teams = new List<FinalTeam>();
+        bool owned = true;
+        for (int i = 0; i < count; i++)
+        {
+            FinalTeam team = new FinalTeam();
+            team.TeamId = body.GetByte();
+            team.ClientTeamId = body.GetByte();
+            team.PetId = body.GetByte();
+            team.GunId = body.GetByte();
+            byte heroes = body.GetByte();
+            for (int h = 0; h < heroes; h++)
+            {
+                byte id = body.GetByte();
+                owned &= me.Heroes.ContainsKey(id);
+                team.Heroes.Add(id);
+            }
+            teams.Add(team);
+        }
+        if (me.Union != null && owned && teams.Count <= FinalTeamsEach)
+        {
+            me.FinalTeams.Clear();
+            me.FinalTeams.AddRange(teams);
+            session.Server.Log("union final: " + me.Name + " signs " + teams.Count + " teams for " + me.Union.Name);
+        }
+        else
+        {
+            session.Server.Log("union final: " + me.Name + " may not sign these teams");
+        }
+        session.Send(MessageKind.ID_S2C_RES_FINAL_SIGNTEAM, new Packet());
+    }
+
+    static void FinalAllTeams(Session session)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        // CGroupFinalTeam: u32 union id, u8 members, then each member's signed teams.
+        List<Account> members = me.Union == null ? new List<Account>() : me.Union.Members;
+        Packet p = new Packet();
+        p.PutUInt(me.Union == null ? 0 : me.Union.Id);
+        p.PutByte((byte)members.Count);
+        foreach (Account a in members)
+        {
+            WriteFinalTeams(p, a);
+        }
+        session.Send(MessageKind.ID_S2C_RES_FINAL_GET_ALLTEAM, p);
+    }
+
+    /// <summary>CFinalTeamData.SerializeSimpleTeam: the member (CTeamBase), then its teams (CTeamHero's simple form).</summary>
+    static void WriteFinalTeams(Packet p, Account a)
+    {
+        p.PutUInt(a.Id);
+        p.PutStringNoZeroEnd(a.Name);
+        p.PutByte(a.HeadId);
+        p.PutByte(a.FrameId);
+        p.PutByte(a.Level);
+        p.PutByte(a.CommandLevel);
+        p.PutByte(a.VipLevel);
+        p.PutByte(0);
+        for (int i = 0; i < 16; i++)
+        {
+            p.PutByte(i < a.Treasures.Count ? a.Treasures[i] : (byte)0);
+        }
+        p.PutByte(a.FashionId);
+        p.PutUInt(a.OwnedFashionMask);
+        for (int i = 0; i < 4; i++)
+        {
+            p.PutUShort(0);
+        }
+        p.PutByte((byte)a.FinalTeams.Count);
+        foreach (FinalTeam team in a.FinalTeams)
+        {
+            p.PutByte(team.TeamId);
+            p.PutByte(team.ClientTeamId);
+            p.PutByte(FinalAreas);
+            p.PutByte(0);
+            p.PutByte(team.PetId);
+            p.PutByte(0);
+            p.PutByte(team.GunId);
+            p.PutByte(0);
+            p.PutByte(0);
+            p.PutUInt(Pvp.PowerOf(a, team.Heroes));
+            p.PutByte((byte)team.Heroes.Count);
+            foreach (byte id in team.Heroes)
+            {
+                HeroRecord hero;
+                a.Heroes.TryGetValue(id, out hero);
+                p.PutByte(id);
+                p.PutByte(hero == null ? (byte)0 : hero.Level);
+                p.PutByte(hero == null ? (byte)0 : hero.Quality);
+                p.PutByte(hero == null ? (byte)0 : hero.Stage);
+            }
+        }
     }
 
     /// <summary>The unions by their PvP points, most first (the 1-based place is a union's rank).</summary>
