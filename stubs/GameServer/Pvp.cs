@@ -37,6 +37,10 @@ public sealed partial class Account
     public readonly List<Account> MultiPvpOpponents = new List<Account>();
     public readonly HashSet<uint> MultiPvpBeaten = new HashSet<uint>();
     public byte MultiPvpWins;
+    /// <summary>The hall of fame: the motto, the kudos received, the voice left there.</summary>
+    public string FameSign = string.Empty;
+    public uint Kudos;
+    public byte[] FameVoice;
     /// <summary>The arena season (5200): its number, and the rank the account ended the last one with.</summary>
     public uint RankMatchNum;
     public byte RankMatchRank;
@@ -108,6 +112,9 @@ public static class Pvp
     public const int BuyPriceUnionBattle = 4;
     /// <summary>The achievement (by index, type - 1) that counts team arena wins (GameAllEx.ReceiveMultiPVPEnd: achievesInfo[2]).</summary>
     const byte AchievementMultiPvp = 2;
+    /// <summary>The hall of fame's motto block (CHallFame) and kudos a player gives a day.</summary>
+    const int FameSignBytes = 50;
+    const int KudosADay = 5;
     /// <summary>Opponents in a can-attack list (SCMsgGetPVP reads four).</summary>
     const int CanAttackCount = 4;
     /// <summary>Rows of one rank list page (SCMsgGetPVP types 4-8 and 9-13).</summary>
@@ -139,6 +146,10 @@ public static class Pvp
         server.On(MessageKind.ID_C2S_REQ_GET_RANK_MATCH_NUM, RankMatchNum);
         server.On(MessageKind.ID_C2S_ADDPVPFIGHTCOUNT, (s, b) => BuyFights(s));
         server.On(MessageKind.ID_C2S_REQ_BUY_PVP_CD, (s, b) => BuyCooldown(s));
+        server.On(MessageKind.ID_C2S_REQ_EDIT_FAME_SIGN, FameSign);
+        server.On(MessageKind.ID_C2S_REQ_ADD_KUDO, Kudo);
+        server.On(MessageKind.ID_C2S_REQ_UPLOAD_FAME_VOICE, UploadVoice);
+        server.On(MessageKind.ID_C2S_REQ_DOWNLOAD_FAME_VOICE, DownloadVoice);
         server.On(MessageKind.ID_C2S_REQ_MULTIPVP_OPPONENT, (s, b) => MultiPvpOpponents(s));
         server.On(MessageKind.ID_C2S_REQ_MULTIPVP_START, MultiPvpStart);
         MessageHandler earlier = server.HandlerOf(MessageKind.ID_C2S_BATTLE_OVER);
@@ -488,6 +499,74 @@ public static class Pvp
         return true;
     }
 
+    // ---- the hall of fame: the top ten's motto, kudos and voice ----
+
+    /// <summary>1204: u8 rank type, the motto in a 50-byte block; 5119 u8 0 when kept.</summary>
+    static void FameSign(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        body.GetByte();
+        byte[] block = body.GetBytes(new byte[FameSignBytes]);
+        int end = Array.IndexOf(block, (byte)0);
+        me.FameSign = System.Text.Encoding.UTF8.GetString(block, 0, end < 0 ? block.Length : end);
+        session.Server.Log("hall of fame: " + me.Name + "'s motto is \"" + me.FameSign + "\"");
+        Packet p = new Packet();
+        p.PutByte(0);
+        session.Send(MessageKind.ID_S2C_RES_EDIT_FAME_SIGN, p);
+    }
+
+    /// <summary>1297: a kudo to a player of the hall (CHallFame's five a day); 5216 u8 0 when given.</summary>
+    static void Kudo(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        Account to = session.Server.AccountById(body.GetUInt());
+        bool given = to != null && me.Daily.GiveKudoCount < KudosADay;
+        if (given)
+        {
+            me.Daily.GiveKudoCount++;
+            to.Kudos++;
+            session.Server.Log("hall of fame: " + me.Name + " gives a kudo to " + to.Name + " (" + to.Kudos + ")");
+        }
+        Packet p = new Packet();
+        p.PutByte((byte)(given ? 0 : 1));
+        session.Send(MessageKind.ID_S2C_RES_ADD_KUDO, p);
+    }
+
+    /// <summary>1213: u8 rank type, u32 size, the voice; kept for 1214. 5128 is read as nothing.</summary>
+    static void UploadVoice(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        body.GetByte();
+        uint size = body.GetUInt();
+        me.FameVoice = body.GetBytes(new byte[Math.Min(size, (uint)body.Remaining)]);
+        session.Send(MessageKind.ID_S2C_RES_UPLOAD_FAME_VOICE, new Packet());
+    }
+
+    /// <summary>1214: u8 rank type, i16 rank, u32 account; 5129 u32 size and the voice that account kept.</summary>
+    static void DownloadVoice(Session session, Packet body)
+    {
+        body.GetByte();
+        body.GetShort();
+        Account of = session.Server.AccountById(body.GetUInt());
+        byte[] voice = of == null || of.FameVoice == null ? new byte[0] : of.FameVoice;
+        Packet p = new Packet();
+        p.PutUInt((uint)voice.Length);
+        p.PutBytes(voice);
+        session.Send(MessageKind.ID_S2C_RES_DOWNLOAD_FAME_VOICE, p);
+    }
+
     static void MultiPvpOpponents(Session session)
     {
         Account me = session.Account;
@@ -731,7 +810,7 @@ public static class Pvp
         p.PutStringNoZeroEnd(Union.NameOf(a));
         p.PutByte(a.MainHeroId);
         p.PutByte(a.FashionId);
-        p.PutUInt(0);
+        p.PutUInt(a.Kudos);
     }
 
     /// <summary>
