@@ -112,7 +112,7 @@ class CShopMgr : UIBasePanel
         UI_CityMainLogic firstPanel = Mgr.UI.GetPanel<UI_CityMainLogic>(FrameID.FRAME_CITYMAIN);
         if (firstPanel.Actived)
             firstPanel.RefreshShopRed();
-        DeActive();
+        Mgr.UI.ShowLastLinkAndClosePanel(frameID, UISceneLoading.Instance.MainCitySceneName);
     }
 
     protected override void ActiveComplete()

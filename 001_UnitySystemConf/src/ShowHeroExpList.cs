@@ -185,6 +185,7 @@ internal class ShowHeroExpList : UIBasePanel
             }
             GameObject obj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_heroAddExpHead, m_UIInfo.m_heroList);
             obj.name = heroid.ToString();
+            obj.SetActive(true);
             UI_heroAddExpHeadUI icon = obj.GetComponent<UI_heroAddExpHeadUI>();
             UIEventListener.Get(obj).onClick = null;
             UIEventListener.Get(obj).onClick = EatExpOnClick;

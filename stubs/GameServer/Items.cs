@@ -1,10 +1,672 @@
-// Stand-in for the game's server: the bag and items, the shops, summon and the luck draw.
+// Stand-in for the game's server: the bag and items, the shops, summon and the luck draw. Every rule comes
+// from the shipped tables: sell prices and chest contents from Item and Present, recipes from Compose, the
+// shops' goods from ShopGoods (one row drawn per grid, m_BelongTo) and their refresh prices from ShopBrush,
+// the draws' costs, free draws and pools from Luckdraw, a hero drawn twice from HeroAdd.
 using System;
 using System.Collections.Generic;
 
+public sealed partial class Account
+{
+    /// <summary>The goods each shop shows now, by shop id (1112 draws them, 1113 buys a grid).</summary>
+    public readonly Dictionary<int, ShopRecord> Shops = new Dictionary<int, ShopRecord>();
+    /// <summary>Free gold draws left (Luckdraw 1 m_Freetime to start with); -1 until the first draw info.</summary>
+    public int FreeGoldDraws = -1;
+    /// <summary>Server times (unix s) from which the next free gold and free diamond draws are allowed.</summary>
+    public uint FreeGoldDrawAt;
+    public uint FreeDiamondDrawAt;
+}
+
+/// <summary>One shop's goods as 5029 carries them.</summary>
+public sealed class ShopRecord
+{
+    public readonly List<ShopGoodsLine> Goods = new List<ShopGoodsLine>();
+    /// <summary>Bit i set: grid i is sold (5029's m_uiTime).</summary>
+    public uint Sold;
+    public byte RefreshCount;
+}
+
+public sealed class ShopGoodsLine
+{
+    public int GoodsId;
+    public int ItemId;
+    public int Count;
+    public int MoneyId;
+    public int Price;
+}
+
+/// <summary>Money and item changes of one request: applied to the record, then sent as 5022s and one 5021.</summary>
+public sealed class ItemChanges
+{
+    public readonly List<KeyValuePair<int, int>> Money = new List<KeyValuePair<int, int>>();
+    public readonly List<KeyValuePair<int, int>> Bag = new List<KeyValuePair<int, int>>();
+
+    public void AddMoney(int moneyId, int delta) { Money.Add(new KeyValuePair<int, int>(moneyId, delta)); }
+    public void AddItem(int itemId, int delta) { Bag.Add(new KeyValuePair<int, int>(itemId, delta)); }
+
+    /// <summary>Applies the changes to the record and, with a session, tells the client (5022 each money with its old value, then 5021).</summary>
+    public void Commit(Account a, Session session, byte bagReason, byte moneyReason)
+    {
+        foreach (KeyValuePair<int, int> m in Money)
+        {
+            int old = Items.MoneyOf(a, m.Key);
+            Items.SetMoney(a, m.Key, old + m.Value);
+            if (session != null)
+            {
+                Packet p = new Packet();
+                p.PutByte((byte)m.Key);
+                p.PutUInt((uint)old);
+                p.PutInt(m.Value);
+                p.PutByte(moneyReason);
+                session.Send(MessageKind.ID_S2C_CHANGE_MONEY, p);
+            }
+        }
+        foreach (KeyValuePair<int, int> i in Bag)
+        {
+            a.AddItem(i.Key, i.Value);
+        }
+        if (session != null && Bag.Count > 0)
+        {
+            Items.SendBag(session, bagReason, Bag);
+        }
+    }
+}
+
 public static class Items
 {
+    /// <summary>The draws' and the shops' dice (a test may seed it).</summary>
+    public static Random Random = new Random();
+    /// <summary>The server's clock in unix seconds (a test may move it).</summary>
+    public static Func<uint> Now = () => (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+
+    // The reasons 5021 and 5022 carry (ChangeBagWrap, MoneyFromType). The client reads 5021's byte as a gain's reason
+    // first, so a use goes as 0, not eIRR_Use (1), which it would take for a card flip's reward panel.
+    const byte BagNone = 0;
+    const byte BagBox = 2;
+    const byte BagSell = 3;
+    const byte BagCompose = 4;
+    const byte BagLuckDraw = 5;
+    const byte BagBuy = 16;
+    const byte MoneyShopBuy = 3;
+    const byte MoneyShopRefresh = 4;
+    const byte MoneyPlayerShopBuy = 5;
+    const byte MoneyLuckDraw = 22;
+    const byte MoneyGift = 24;
+
+    /// <summary>Item type of hero cards (1000 + hero id).</summary>
+    const int HeroCardType = 7;
+
     public static void Register(GameServer server)
     {
+        server.On(MessageKind.ID_C2S_USE_ITEM, UseItem);
+        server.On(MessageKind.ID_C2S_SELL_ITEM, SellItem);
+        server.On(MessageKind.ID_C2S_COMPOSEEQUIP, ComposeItem);
+        server.On(MessageKind.ID_C2S_PLAYERSHOPITEM, OpenShop);
+        server.On(MessageKind.ID_C2S_BUYPLAYERSHOPITEM, BuyShopItem);
+        server.On(MessageKind.ID_C2S_REQ_BUY_MALL_ITEM, BuyMallItem);
+        server.On(MessageKind.ID_C2S_REQ_DRAWINFO, DrawInfo);
+        server.On(MessageKind.ID_C2S_REQ_LUCKDRAW, LuckDraw);
+    }
+
+    // ---- money and bag ----
+
+    /// <summary>The record's amount of a money id (ConstantDefine MoneyID), or -1 for one the record does not keep.</summary>
+    public static int MoneyOf(Account a, int moneyId)
+    {
+        switch (moneyId)
+        {
+            case 50: return a.Diamond;
+            case 51: return a.Gold;
+            case 52: return a.Stamina;
+            case 53: return a.ArenaGold;
+            case 54: return a.CrusadeGold;
+            case 55: return a.MedalGold;
+            case 56: return a.HunterMoney;
+            case 58: return a.KingMedal;
+            case 62: return (int)a.UnionMoney;
+            case 63: return (int)a.EquipMoney1;
+            case 64: return (int)a.EquipMoney2;
+            default: return -1;
+        }
+    }
+
+    public static void SetMoney(Account a, int moneyId, int value)
+    {
+        switch (moneyId)
+        {
+            case 50: a.Diamond = value; break;
+            case 51: a.Gold = value; break;
+            case 52: a.Stamina = value; break;
+            case 53: a.ArenaGold = value; break;
+            case 54: a.CrusadeGold = value; break;
+            case 55: a.MedalGold = value; break;
+            case 56: a.HunterMoney = value; break;
+            case 58: a.KingMedal = value; break;
+            case 62: a.UnionMoney = (uint)value; break;
+            case 63: a.EquipMoney1 = (uint)value; break;
+            case 64: a.EquipMoney2 = (uint)value; break;
+            default: throw new ArgumentException("not a money of the record: " + moneyId);
+        }
+    }
+
+    /// <summary>What the player holds of a price's currency: a money of the record, else a bag item.</summary>
+    public static int Holds(Account a, int id)
+    {
+        int money = MoneyOf(a, id);
+        return money >= 0 ? money : a.ItemCount(id);
+    }
+
+    /// <summary>Takes a price: a money of the record, else bag items.</summary>
+    static void Pay(ItemChanges c, Account a, int id, int amount)
+    {
+        if (MoneyOf(a, id) >= 0) { c.AddMoney(id, -amount); } else { c.AddItem(id, -amount); }
+    }
+
+    /// <summary>5021: u8 reason, i16 count, count × {u16 item, i32 change}.</summary>
+    public static void SendBag(Session session, byte reason, List<KeyValuePair<int, int>> changes)
+    {
+        Packet p = new Packet();
+        p.PutByte(reason);
+        p.PutShort((short)changes.Count);
+        foreach (KeyValuePair<int, int> c in changes)
+        {
+            p.PutUShort((ushort)c.Key);
+            p.PutInt(c.Value);
+        }
+        session.Send(MessageKind.ID_S2C_CHANGE_BAG, p);
+    }
+
+    // ---- use (1115) ----
+
+    /// <summary>
+    /// Uses count of an item: a hero card (type 7) gives its hero, or HeroAdd's m_Remedy soul stones when the hero is
+    /// owned already; a chest (a Present row) gives its diamonds and items. Returns null or why it is refused;
+    /// newHero is the hero added (0 if none).
+    /// </summary>
+    public static string Use(Account a, int itemId, int count, ItemChanges c, out byte newHero)
+    {
+        newHero = 0;
+        if (count <= 0 || a.ItemCount(itemId) < count)
+        {
+            return "has " + a.ItemCount(itemId) + " of " + itemId;
+        }
+        CData_Item_Element item = ServerTables.Get<CData_Item>().GetValue_ByItemID(itemId);
+        if (!item.GetError() && item.m_Type == HeroCardType)
+        {
+            int heroId = itemId - 1000;
+            c.AddItem(itemId, -1);
+            if (!a.Heroes.ContainsKey((byte)heroId))
+            {
+                newHero = (byte)heroId;
+                return null;
+            }
+            CData_HeroAdd_Element add = ServerTables.Get<CData_HeroAdd>().GetValue_ByID(heroId);
+            if (add.GetError())
+            {
+                return "no HeroAdd row for hero " + heroId;
+            }
+            c.AddItem(add.m_CostItemID1, add.m_Remedy);
+            return null;
+        }
+        CData_Present_Element chest = ServerTables.Get<CData_Present>().GetValue_ByItemId(itemId);
+        if (chest.GetError())
+        {
+            return "item " + itemId + " has no use";
+        }
+        c.AddItem(itemId, -count);
+        if (chest.m_DiamodNum > 0)
+        {
+            c.AddMoney(50, chest.m_DiamodNum * count);
+        }
+        int[,] content =
+        {
+            { chest.m_ItemID1, chest.m_ItemNums1 }, { chest.m_ItemID2, chest.m_ItemNums2 }, { chest.m_ItemID3, chest.m_ItemNums3 },
+            { chest.m_ItemID4, chest.m_ItemNums4 }, { chest.m_ItemID5, chest.m_ItemNums5 },
+        };
+        for (int i = 0; i < content.GetLength(0); i++)
+        {
+            if (content[i, 0] != 0 && content[i, 1] > 0)
+            {
+                c.AddItem(content[i, 0], content[i, 1] * count);
+            }
+        }
+        return null;
+    }
+
+    /// <summary>Adds a hero (Heroes.NewHero, as the client's 5030 handler makes it) at HeroAdd's quality.</summary>
+    public static HeroRecord AddHero(Account a, byte heroId)
+    {
+        CData_HeroAdd_Element add = ServerTables.Get<CData_HeroAdd>().GetValue_ByID(heroId);
+        HeroRecord hero = Heroes.NewHero(heroId, (byte)(add.GetError() ? 1 : add.m_QualityLv));
+        a.Heroes[heroId] = hero;
+        return hero;
+    }
+
+    /// <summary>1115 u8 hero, u32 item, u32 count: a hero card or a chest (Use), else an experience potion on a hero
+    /// (Heroes.UseExpItem); the wait window closes on 5021.</summary>
+    static void UseItem(Session session, Packet body)
+    {
+        byte heroId = body.GetByte();
+        int itemId = (int)body.GetUInt();
+        int count = (int)body.GetUInt();
+        Account a = session.Account;
+        ItemChanges c = new ItemChanges();
+        byte newHero;
+        string refused = Use(a, itemId, count, c, out newHero);
+        if (refused != null && Heroes.UseExpItem(session, heroId, itemId, count))
+        {
+            return;
+        }
+        if (refused != null)
+        {
+            session.Server.Log("use " + itemId + " x" + count + " refused: " + refused);
+            // The wait window closes on 5021; a change of 0 leaves the client's bag as it is.
+            c = new ItemChanges();
+            c.AddItem(itemId, 0);
+            SendBag(session, BagNone, c.Bag);
+            return;
+        }
+        if (newHero != 0)
+        {
+            HeroRecord hero = AddHero(a, newHero);
+            Packet p = new Packet();
+            p.PutByte(hero.Id);
+            p.PutByte(hero.Quality);
+            session.Send(MessageKind.ID_S2C_ADDHERO, p);
+            session.Server.Log("hero card " + itemId + " used: hero " + hero.Id + " joins");
+        }
+        bool chest = !ServerTables.Get<CData_Present>().GetValue_ByItemId(itemId).GetError();
+        c.Commit(a, session, chest ? BagBox : BagNone, MoneyGift);
+        session.Server.Log("used " + itemId + " x" + count + ": " + Describe(c));
+    }
+
+    // ---- sell (1138) ----
+
+    /// <summary>Sells count of an item for Item's m_SellGold each. Returns null or why it is refused.</summary>
+    public static string Sell(Account a, int itemId, int count, ItemChanges c)
+    {
+        CData_Item_Element item = ServerTables.Get<CData_Item>().GetValue_ByItemID(itemId);
+        if (item.GetError() || item.m_SellGold <= 0)
+        {
+            return "item " + itemId + " does not sell";
+        }
+        if (count <= 0 || a.ItemCount(itemId) < count)
+        {
+            return "has " + a.ItemCount(itemId) + " of " + itemId;
+        }
+        c.AddItem(itemId, -count);
+        c.AddMoney(51, item.m_SellGold * count);
+        return null;
+    }
+
+    /// <summary>1138 in two forms: one item (u32 id, u16 count: 6 bytes) or several (10 × u32 id, each sold whole).</summary>
+    static void SellItem(Session session, Packet body)
+    {
+        Account a = session.Account;
+        ItemChanges c = new ItemChanges();
+        List<string> refused = new List<string>();
+        if (body.Size == 6)
+        {
+            int itemId = (int)body.GetUInt();
+            int count = body.GetUShort();
+            string why = Sell(a, itemId, count, c);
+            if (why != null) { refused.Add(why); }
+        }
+        else
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                int itemId = (int)body.GetUInt();
+                if (itemId == 0) { continue; }
+                string why = Sell(a, itemId, a.ItemCount(itemId), c);
+                if (why != null) { refused.Add(why); }
+            }
+        }
+        c.Commit(a, session, BagSell, MoneyShopBuy);
+        session.Server.Log("sold: " + Describe(c) + (refused.Count > 0 ? "; refused: " + string.Join(", ", refused) : string.Empty));
+    }
+
+    // ---- compose (1109) ----
+
+    /// <summary>Composes an item from its Compose row: the materials and m_ComposePrice gold. Returns null or why it is refused.</summary>
+    public static string Compose(Account a, int itemId, ItemChanges c)
+    {
+        CData_Compose_Element recipe = ServerTables.Get<CData_Compose>().GetValue_ByID(itemId);
+        if (recipe.GetError())
+        {
+            return "no recipe for " + itemId;
+        }
+        for (int i = 0; i < recipe.m_MaterialEquipID.Length; i++)
+        {
+            int need = i < recipe.m_MaterialNum.Length ? recipe.m_MaterialNum[i] : 1;
+            if (a.ItemCount(recipe.m_MaterialEquipID[i]) < need)
+            {
+                return "needs " + need + " of " + recipe.m_MaterialEquipID[i] + ", has " + a.ItemCount(recipe.m_MaterialEquipID[i]);
+            }
+        }
+        if (a.Gold < recipe.m_ComposePrice)
+        {
+            return "needs " + recipe.m_ComposePrice + " gold, has " + a.Gold;
+        }
+        for (int i = 0; i < recipe.m_MaterialEquipID.Length; i++)
+        {
+            c.AddItem(recipe.m_MaterialEquipID[i], -(i < recipe.m_MaterialNum.Length ? recipe.m_MaterialNum[i] : 1));
+        }
+        if (recipe.m_ComposePrice > 0)
+        {
+            c.AddMoney(51, -recipe.m_ComposePrice);
+        }
+        c.AddItem(itemId, 1);
+        return null;
+    }
+
+    /// <summary>1109 → the changes, then 5026 u8 result (0 done).</summary>
+    static void ComposeItem(Session session, Packet body)
+    {
+        int itemId = (int)body.GetUInt();
+        ItemChanges c = new ItemChanges();
+        string refused = Compose(session.Account, itemId, c);
+        if (refused == null)
+        {
+            c.Commit(session.Account, session, BagCompose, MoneyShopBuy);
+            session.Server.Log("composed " + itemId + ": " + Describe(c));
+        }
+        else
+        {
+            session.Server.Log("compose " + itemId + " refused: " + refused);
+        }
+        Packet p = new Packet();
+        p.PutByte((byte)(refused == null ? 0 : 1));
+        session.Send(MessageKind.ID_S2C_COMPOSEEQUIP, p);
+    }
+
+    // ---- shops (1112, 1113) ----
+
+    /// <summary>
+    /// Draws a shop's goods: for each grid (ShopGoods m_BelongTo of the shop, in order) one of its rows open at the
+    /// player's level, at random; the price is m_NeedItem1 × m_NeedNum1, else m_NeedDiamond diamonds.
+    /// </summary>
+    public static ShopRecord DrawShop(Account a, int shopId, ShopRecord shop)
+    {
+        SortedDictionary<int, List<CData_ShopGoods_Element>> grids = new SortedDictionary<int, List<CData_ShopGoods_Element>>();
+        foreach (CData_ShopGoods_Element row in ServerTables.Get<CData_ShopGoods>().GetValue_ByShopType(shopId).Values)
+        {
+            if (row.m_LevLimit > a.Level) { continue; }
+            if (!grids.ContainsKey(row.m_BelongTo)) { grids[row.m_BelongTo] = new List<CData_ShopGoods_Element>(); }
+            grids[row.m_BelongTo].Add(row);
+        }
+        shop.Goods.Clear();
+        shop.Sold = 0;
+        foreach (List<CData_ShopGoods_Element> rows in grids.Values)
+        {
+            rows.Sort((x, y) => x.m_GoodsID.CompareTo(y.m_GoodsID));
+            CData_ShopGoods_Element row = rows[Random.Next(rows.Count)];
+            ShopGoodsLine line = new ShopGoodsLine();
+            line.GoodsId = row.m_GoodsID;
+            line.ItemId = row.m_ItemID;
+            line.Count = row.m_ItemNum;
+            line.MoneyId = row.m_NeedItem1 != 0 ? row.m_NeedItem1 : 50;
+            line.Price = row.m_NeedItem1 != 0 ? row.m_NeedNum1 : row.m_NeedDiamond;
+            shop.Goods.Add(line);
+        }
+        return shop;
+    }
+
+    /// <summary>The paid refresh's price: ShopBrush m_Money triples (from, to, price) by refresh count, in m_MoneyID.</summary>
+    public static int RefreshPrice(int shopId, int refreshCount, out int moneyId)
+    {
+        CData_ShopBrush_Element brush = ServerTables.Get<CData_ShopBrush>().GetValue_ByShopType(shopId);
+        moneyId = brush.m_MoneyID;
+        int price = 0;
+        for (int i = 0; i + 2 < brush.m_Money.Length; i += 3)
+        {
+            if (refreshCount >= brush.m_Money[i] && refreshCount <= brush.m_Money[i + 1])
+            {
+                price = brush.m_Money[i + 2];
+            }
+        }
+        return price;
+    }
+
+    /// <summary>Opens a shop (its goods, drawn the first time) or refreshes it for its price. Returns null or why the refresh is refused.</summary>
+    public static string OpenShop(Account a, int shopId, bool refresh, ItemChanges c, out ShopRecord shop)
+    {
+        if (!a.Shops.TryGetValue(shopId, out shop))
+        {
+            shop = DrawShop(a, shopId, new ShopRecord());
+            a.Shops[shopId] = shop;
+            if (!refresh) { return null; }
+        }
+        if (!refresh)
+        {
+            return null;
+        }
+        int moneyId;
+        int price = RefreshPrice(shopId, shop.RefreshCount, out moneyId);
+        if (price > 0 && Holds(a, moneyId) < price)
+        {
+            return "refresh costs " + price + " of " + moneyId + ", has " + Holds(a, moneyId);
+        }
+        if (price > 0)
+        {
+            Pay(c, a, moneyId, price);
+        }
+        shop.RefreshCount++;
+        DrawShop(a, shopId, shop);
+        return null;
+    }
+
+    /// <summary>1112 u8 shop, u8 type (0 open, 1 paid refresh) → 5029 u32 sold bits, u8 shop, u8 refresh count, u16 n × {u32 item, u16 count, u8 money, u32 price}.</summary>
+    static void OpenShop(Session session, Packet body)
+    {
+        int shopId = body.GetByte();
+        bool refresh = body.GetByte() == 1;
+        ItemChanges c = new ItemChanges();
+        ShopRecord shop;
+        string refused = OpenShop(session.Account, shopId, refresh, c, out shop);
+        c.Commit(session.Account, session, BagNone, MoneyShopRefresh);
+        Packet p = new Packet();
+        p.PutUInt(shop.Sold);
+        p.PutByte((byte)shopId);
+        p.PutByte(shop.RefreshCount);
+        p.PutUShort((ushort)shop.Goods.Count);
+        foreach (ShopGoodsLine line in shop.Goods)
+        {
+            p.PutUInt((uint)line.ItemId);
+            p.PutUShort((ushort)line.Count);
+            p.PutByte((byte)line.MoneyId);
+            p.PutUInt((uint)line.Price);
+        }
+        session.Send(MessageKind.ID_S2C_PLAYERSHOPITEM, p);
+        List<string> goods = shop.Goods.ConvertAll(g => g.ItemId + " x" + g.Count + " for " + g.Price + " of " + g.MoneyId);
+        session.Server.Log("shop " + shopId + (refresh ? " refresh" + (refused != null ? " refused: " + refused : " #" + shop.RefreshCount + " " + Describe(c)) : " open") + ": " + string.Join(", ", goods));
+    }
+
+    /// <summary>Buys a shop grid: S2CMsgBuyPlayerShopItemRet's codes (0 done, 2 not enough money, 3 sold or no such grid).</summary>
+    public static byte BuyGrid(Account a, int shopId, int grid, ItemChanges c)
+    {
+        ShopRecord shop;
+        if (!a.Shops.TryGetValue(shopId, out shop) || grid < 0 || grid >= shop.Goods.Count || (shop.Sold & (1u << grid)) != 0)
+        {
+            return 3;
+        }
+        ShopGoodsLine line = shop.Goods[grid];
+        if (Holds(a, line.MoneyId) < line.Price)
+        {
+            return 2;
+        }
+        Pay(c, a, line.MoneyId, line.Price);
+        c.AddItem(line.ItemId, line.Count);
+        shop.Sold |= 1u << grid;
+        return 0;
+    }
+
+    /// <summary>1113 u8 shop, u8 grid → the changes, then 5038 u32 result, u8 shop, u8 grid.</summary>
+    static void BuyShopItem(Session session, Packet body)
+    {
+        int shopId = body.GetByte();
+        int grid = body.GetByte();
+        ItemChanges c = new ItemChanges();
+        byte ret = BuyGrid(session.Account, shopId, grid, c);
+        c.Commit(session.Account, session, BagBuy, MoneyPlayerShopBuy);
+        Packet p = new Packet();
+        p.PutUInt(ret);
+        p.PutByte((byte)shopId);
+        p.PutByte((byte)grid);
+        session.Send(MessageKind.ID_S2C_BUYPLAYERSHOPITEMRET, p);
+        session.Server.Log("shop " + shopId + " grid " + grid + (ret == 0 ? " bought: " + Describe(c) : " refused (" + (ret == 2 ? "not enough money" : "sold or no such grid") + ")"));
+    }
+
+    /// <summary>Buys num of a ShopGoods row (the equipment and PvP shops): 0 done, 1 not enough to pay, 2 no such goods.</summary>
+    public static byte BuyMall(Account a, int shopType, int goodsId, int itemId, int num, ItemChanges c)
+    {
+        CData_ShopGoods_Element row = ServerTables.Get<CData_ShopGoods>().GetValue_ByShopTypeAndGoodsID(shopType, goodsId);
+        if (row.GetError() || row.m_ItemID != itemId || num <= 0 || row.m_LevLimit > a.Level)
+        {
+            return 2;
+        }
+        List<KeyValuePair<int, int>> prices = new List<KeyValuePair<int, int>>();
+        if (row.m_NeedItem1 != 0) { prices.Add(new KeyValuePair<int, int>(row.m_NeedItem1, row.m_NeedNum1 * num)); }
+        if (row.m_NeedItem2 != 0) { prices.Add(new KeyValuePair<int, int>(row.m_NeedItem2, row.m_NeedNum2 * num)); }
+        if (row.m_NeedDiamond != 0) { prices.Add(new KeyValuePair<int, int>(50, row.m_NeedDiamond * num)); }
+        foreach (KeyValuePair<int, int> price in prices)
+        {
+            if (Holds(a, price.Key) < price.Value) { return 1; }
+        }
+        foreach (KeyValuePair<int, int> price in prices)
+        {
+            Pay(c, a, price.Key, price.Value);
+        }
+        c.AddItem(row.m_ItemID, row.m_ItemNum * num);
+        return 0;
+    }
+
+    /// <summary>1262 u8 shop type, u32 goods, u32 item, u32 count → the changes, then 5180 u8 result.</summary>
+    static void BuyMallItem(Session session, Packet body)
+    {
+        int shopType = body.GetByte();
+        int goodsId = (int)body.GetUInt();
+        int itemId = (int)body.GetUInt();
+        int num = (int)body.GetUInt();
+        ItemChanges c = new ItemChanges();
+        byte ret = BuyMall(session.Account, shopType, goodsId, itemId, num, c);
+        c.Commit(session.Account, session, BagBuy, MoneyShopBuy);
+        Packet p = new Packet();
+        p.PutByte(ret);
+        session.Send(MessageKind.ID_S2C_RES_BUY_MALL_ITEM, p);
+        session.Server.Log("shop " + shopType + " goods " + goodsId + " x" + num + (ret == 0 ? " bought: " + Describe(c) : " refused (" + (ret == 1 ? "not enough to pay" : "no such goods") + ")"));
+    }
+
+    // ---- luck draw (1176, 1177) ----
+
+    static CData_Luckdraw_Element DrawRow(int drawId)
+    {
+        return ServerTables.Get<CData_Luckdraw>().GetValue_ByLuckdrawType(drawId);
+    }
+
+    /// <summary>Free gold draws start at Luckdraw 1's m_Freetime.</summary>
+    static void InitDraws(Account a)
+    {
+        if (a.FreeGoldDraws < 0)
+        {
+            CData_Luckdraw_Element gold = DrawRow(1);
+            a.FreeGoldDraws = gold.GetError() ? 0 : gold.m_Freetime;
+        }
+    }
+
+    /// <summary>
+    /// One draw of a Luckdraw row (1, 2 gold; 11, 12 diamond; 21 VIP): m_TimeType picks, each one of the row's heroes
+    /// (their card, 1000 + id) or soul stones (m_HeroSoulID) at random. A free draw (gold: while free draws are left,
+    /// diamond: one) waits m_FreetimeInterval seconds for the next; else m_NeedMoney of m_MoneyType is paid. Returns
+    /// null or why it is refused.
+    /// </summary>
+    public static string Draw(Account a, int drawId, bool free, ItemChanges c)
+    {
+        InitDraws(a);
+        CData_Luckdraw_Element row = DrawRow(drawId);
+        if (row.GetError())
+        {
+            return "no draw " + drawId;
+        }
+        if (a.VipLevel < row.m_UseNeedVIP)
+        {
+            return "needs VIP " + row.m_UseNeedVIP;
+        }
+        uint now = Now();
+        if (free)
+        {
+            if (drawId == 1 && a.FreeGoldDraws > 0 && now >= a.FreeGoldDrawAt)
+            {
+                a.FreeGoldDraws--;
+                a.FreeGoldDrawAt = now + (uint)row.m_FreetimeInterval;
+            }
+            else if (drawId == 11 && now >= a.FreeDiamondDrawAt)
+            {
+                a.FreeDiamondDrawAt = now + (uint)row.m_FreetimeInterval;
+            }
+            else
+            {
+                return "no free draw now";
+            }
+        }
+        else
+        {
+            if (Holds(a, row.m_MoneyType) < row.m_NeedMoney)
+            {
+                return "costs " + row.m_NeedMoney + " of " + row.m_MoneyType + ", has " + Holds(a, row.m_MoneyType);
+            }
+            Pay(c, a, row.m_MoneyType, row.m_NeedMoney);
+        }
+        List<int> pool = new List<int>();
+        foreach (int hero in row.m_HeroID) { pool.Add(1000 + hero); }
+        pool.AddRange(row.m_HeroSoulID);
+        for (int i = 0; i < row.m_TimeType && pool.Count > 0; i++)
+        {
+            c.AddItem(pool[Random.Next(pool.Count)], 1);
+        }
+        return null;
+    }
+
+    /// <summary>5090: u8 free gold draws left, u32 seconds to the next free gold draw, u32 seconds to the free diamond draw, u8 lucky count.</summary>
+    static void DrawInfo(Session session, Packet body)
+    {
+        Account a = session.Account;
+        InitDraws(a);
+        uint now = Now();
+        Packet p = new Packet();
+        p.PutByte((byte)a.FreeGoldDraws);
+        p.PutUInt(a.FreeGoldDrawAt > now ? a.FreeGoldDrawAt - now : 0);
+        p.PutUInt(a.FreeDiamondDrawAt > now ? a.FreeDiamondDrawAt - now : 0);
+        p.PutByte(0);
+        session.Send(MessageKind.ID_S2C_RES_DRAWINFO, p);
+    }
+
+    /// <summary>1177 u8 draw, bool free → 5022 the price, 5021 (reason 5) what was drawn, then 5091 u8 result (0 done).</summary>
+    static void LuckDraw(Session session, Packet body)
+    {
+        int drawId = body.GetByte();
+        bool free = body.GetBool();
+        ItemChanges c = new ItemChanges();
+        string refused = Draw(session.Account, drawId, free, c);
+        if (refused == null)
+        {
+            c.Commit(session.Account, session, BagLuckDraw, MoneyLuckDraw);
+            session.Server.Log("draw " + drawId + (free ? " (free)" : string.Empty) + ": " + Describe(c));
+        }
+        else
+        {
+            session.Server.Log("draw " + drawId + " refused: " + refused);
+        }
+        Packet p = new Packet();
+        p.PutByte((byte)(refused == null ? 0 : 1));
+        session.Send(MessageKind.ID_S2C_RES_LUCKDRAW, p);
+    }
+
+    /// <summary>"item x+n, money -m" for the log.</summary>
+    public static string Describe(ItemChanges c)
+    {
+        List<string> parts = new List<string>();
+        foreach (KeyValuePair<int, int> m in c.Money) { parts.Add("money " + m.Key + " " + (m.Value >= 0 ? "+" : string.Empty) + m.Value); }
+        foreach (KeyValuePair<int, int> i in c.Bag) { parts.Add("item " + i.Key + " " + (i.Value >= 0 ? "+" : string.Empty) + i.Value); }
+        return parts.Count > 0 ? string.Join(", ", parts) : "nothing";
     }
 }

@@ -156,10 +156,16 @@ public static class Login
         account.Name = name;
         account.MainHeroId = heroId;
         account.CreateTime = Now();
-        account.Level = server.NewPlayerLevel;
+        account.Level = Math.Max(account.Level, server.NewPlayerLevel);
         account.Gold = Parameter("NewPlayerGold");
         account.Diamond = Parameter("NewPlayerDiamond");
         account.Stamina = Parameter("NewPlayerStamina");
+        // The starting bag: ParameterConfig NewPlayerItems, "item:count" pairs split by ';'.
+        foreach (string pair in (ServerTables.Get<CData_ParameterConfig>().GetValue_ByIndex("NewPlayerItems").m_Value ?? string.Empty).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+        {
+            string[] item = pair.Split(':');
+            account.AddItem(int.Parse(item[0]), int.Parse(item[1]));
+        }
         account.Heroes[heroId] = NewHero(heroId);
         server.Log("player created: " + name + " with hero " + heroId + " in " + account.Key);
         return RegisterOk;
@@ -375,7 +381,6 @@ public static class Login
     {
         server.On(MessageKind.ID_C2S_REQ_ELITE_FLAG, EliteFlags);
         server.On(MessageKind.ID_C2S_REQ_PET_INFO, PetInfo);
-        server.On(MessageKind.ID_C2S_REQ_DRAWINFO, DrawInfo);
         server.On(MessageKind.ID_C2S_REQ_HUNTER_INFO, HunterInfo);
         server.On(MessageKind.ID_C2S_REQ_EQUIP_MONEYS, EquipMoneys);
         server.On(MessageKind.ID_C2S_REQ_WORLD_RAND, WorldRand);
@@ -429,19 +434,6 @@ public static class Login
         }
         session.Send(MessageKind.ID_S2C_RES_PET_INFO, p);
         WelcomeNotice(session);
-    }
-
-    // 1176 -> 5090: u8 free normal draws, u32 last free normal draw, u32 last free gold draw, u8 draws to the next lucky one (S2CMsgResLuckDrawInfo).
-    static void DrawInfo(Session session, Packet body)
-    {
-        Account a = session.Account;
-        if (a == null) { return; }
-        Packet p = new Packet();
-        p.PutByte(a.DrawNormalFreeCount);
-        p.PutUInt(a.DrawNormalFreeLastTime);
-        p.PutUInt(a.DrawGoldFreeLastTime);
-        p.PutByte(a.DrawGoldNextLucky);
-        session.Send(MessageKind.ID_S2C_RES_DRAWINFO, p);
     }
 
     // 1202 -> 5117: u8 hunter level, u32 exp, u8 refreshes, i16 n x {u32 ectype, u32 reward index} (CSMsgResponseHunterInfo).
@@ -564,10 +556,6 @@ public sealed partial class Account
     public byte[] EliteFlags = new byte[18];
     public byte PetInUse;
     public readonly List<PetRecord> Pets = new List<PetRecord>();
-    public byte DrawNormalFreeCount;
-    public uint DrawNormalFreeLastTime;
-    public uint DrawGoldFreeLastTime;
-    public byte DrawGoldNextLucky;
     public byte HunterLevel;
     public uint HunterExp;
     public byte HunterRefreshTimes;

@@ -60,7 +60,7 @@ public sealed class PvpReport
 public sealed partial class GameServer
 {
     /// <summary>
-    /// The level a player starts at when it is created (1 unless the program is given --level N): a setting for
+    /// The level a player starts at when it is created, at least (1 unless the program is given --level N): a setting for
     /// tries of the jobs that open at a later level, such as the arena at 10 (FunctionOpenLvl).
     /// </summary>
     public byte NewPlayerLevel = 1;

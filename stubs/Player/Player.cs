@@ -30,6 +30,9 @@ public static partial class Player
         // The first scene's UI root and cameras, whose art is missing.
         PlayerLoop.SceneObject("uiRoot");
         PlayerLoop.SceneObject("UI_BG_Camera");
-        new GameObject("GameAll").AddComponent<GameEntry>();
+        // The scene's "GameAll" carries the tag of its name: screens find it with FindGameObjectWithTag("GameAll").
+        GameObject gameAll = new GameObject("GameAll");
+        gameAll.tag = "GameAll";
+        gameAll.AddComponent<GameEntry>();
     }
 }

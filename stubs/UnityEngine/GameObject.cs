@@ -157,8 +157,22 @@ namespace UnityEngine
             {
                 if (!c.m_destroyed && type.IsInstanceOfType(c)) { return c; }
             }
-            if (m_placeholder && !type.IsAbstract && type.IsSubclassOf(typeof(Component)) && type != typeof(Transform)) { return AddToPlaceholder(type); }
+            if (m_placeholder && type.IsSubclassOf(typeof(Component)) && type != typeof(Transform))
+            {
+                // A plug-in's abstract kind (NGUI's UITweener) is one of its concrete kinds on the prefab: the first by name.
+                Type kind = !type.IsAbstract ? type : type.Assembly != typeof(GameObject).Assembly ? ConcreteKind(type) : null;
+                return kind == null ? null : AddToPlaceholder(kind);
+            }
             return null;
+        }
+        static Type ConcreteKind(Type type)
+        {
+            Type first = null;
+            foreach (Type t in type.Assembly.GetTypes())
+            {
+                if (!t.IsAbstract && t.IsSubclassOf(type) && t.GetConstructor(Type.EmptyTypes) != null && (first == null || string.CompareOrdinal(t.FullName, first.FullName) < 0)) { first = t; }
+            }
+            return first;
         }
         public Component GetComponent(string type)
         {
@@ -205,7 +219,14 @@ namespace UnityEngine
         }
 
         /// <summary>The first match on this object or an active child, depth first.</summary>
-        public T GetComponentInChildren<T>() where T : Component { return (T)GetComponentInChildren(typeof(T)); }
+        /// <summary>An active one of this object or below; a placeholder holding none answers with one added to itself, as GetComponent does.</summary>
+        public T GetComponentInChildren<T>() where T : Component
+        {
+            Component found = GetComponentInChildren(typeof(T));
+            Type type = typeof(T);
+            if (found == null && m_placeholder && activeInHierarchy && !type.IsAbstract && type != typeof(Component) && type != typeof(Transform)) { found = AddToPlaceholder(type); }
+            return (T)found;
+        }
         Component GetComponentInChildren(Type type)
         {
             if (!activeInHierarchy) { return null; }
@@ -254,21 +275,33 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>An active scene object by name, or by path "a/b" ("/a/b" from a root).</summary>
+        /// <summary>
+        /// An active scene object by name, or by path "a/b" ("/a/b" from a root). In a loaded level, whose content is
+        /// missing art, a first name that no object has is one of the level's objects: a blank placeholder root of that
+        /// name (its path below it is made blank too), which the next level load destroys.
+        /// </summary>
         public static GameObject Find(string name)
         {
             bool rooted = name.StartsWith("/");
             string path = rooted ? name.Substring(1) : name;
             int slash = path.IndexOf('/');
             string first = slash < 0 ? path : path.Substring(0, slash);
+            bool named = false;
             foreach (GameObject go in s_scene.ToArray())
             {
-                if (go.m_destroyed || go.name != first || !go.activeInHierarchy || (rooted && go.m_transform.m_parent != null)) { continue; }
+                if (go.m_destroyed || go.name != first) { continue; }
+                named = true;
+                if (!go.activeInHierarchy || (rooted && go.m_transform.m_parent != null)) { continue; }
                 if (slash < 0) { return go; }
                 Transform t = go.m_transform.FindPath(path.Substring(slash + 1), false);
                 if (t != null && t.gameObject.activeInHierarchy) { return t.gameObject; }
             }
-            return null;
+            if (named || !PlayerLoop.s_blankLevel || first.Length == 0)
+            {
+                return null;
+            }
+            GameObject blank = PlayerLoop.SceneObject(first);
+            return slash < 0 ? blank : blank.m_transform.FindPath(path.Substring(slash + 1), true).gameObject;
         }
 
         public static GameObject FindGameObjectWithTag(string tag)

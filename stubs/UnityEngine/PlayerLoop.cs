@@ -26,6 +26,8 @@ namespace UnityEngine
         static string s_pendingLevel;
         static readonly List<AsyncOperation> s_pendingLevelOps = new List<AsyncOperation>();
         static bool s_inEndOfFrame;
+        /// <summary>True once a level is loaded: its content is not stood in, so its objects are blank placeholders (GameObject.Find).</summary>
+        internal static bool s_blankLevel;
 
         class Invocation
         {
@@ -96,6 +98,7 @@ namespace UnityEngine
             GameObject.s_scene.Clear();
             s_behaviours.Clear(); s_coroutines.Clear(); s_invokes.Clear(); s_destroys.Clear();
             s_pendingLevel = null; s_pendingLevelOps.Clear(); s_inEndOfFrame = false;
+            s_blankLevel = false;
             QuitRequested = false;
             Time.ResetAll();
             Application.ResetState();
@@ -329,6 +332,7 @@ namespace UnityEngine
                 if (!go.m_destroyed && go.transform.m_parent == null && !go.m_dontDestroyOnLoad) { go.DestroyNow(); }
             }
             Application.loadedLevelName = name;
+            s_blankLevel = true;
             foreach (AsyncOperation op in ops) { op.Finish(); }
             foreach (MonoBehaviour mb in Live())
             {

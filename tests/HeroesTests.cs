@@ -1,0 +1,516 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using Xunit;
+
+/// <summary>
+/// One start for the heroes' jobs: the shipped data, a stand-in server, and a new account that the player logs into the
+/// city (TestPlayer.ToCity: a male main hero, the pop-outs closed); then the free hero 3 is called from the hero list, as
+/// a player does.
+/// </summary>
+public sealed class HeroesStart : IDisposable
+{
+    public readonly List<string> Log = new List<string>();
+    public readonly GameServer Server;
+    public readonly string City;
+
+    public HeroesStart()
+    {
+        Server = TestPlayer.StartServer(Log);
+        TestPlayer.ToCity(Server, "Heroes");
+        City = TestPlayer.Continue("click " + HeroesTests.HeroList + "\nwait 100\nclick " + HeroesTests.Card(1) + "\nwait 100\n" +
+            "click uiRoot/UI_HeroGet/m_uipos/m_Button_Close\nwait 50\nclick uiRoot/UI_herolist/View/m_TopTitle/m_CloseButton\nwait 50\nscreen\n");
+    }
+
+    public Account Account
+    {
+        get { return TestPlayer.AccountNamed(Server, "Heroes"); }
+    }
+
+    /// <summary>Typed commands on the running game (no new start); what they printed.</summary>
+    public string Type(string commands)
+    {
+        return TestPlayer.Continue(commands);
+    }
+
+    /// <summary>The server's log lines from now on, while run runs.</summary>
+    public List<string> Logged(Action run)
+    {
+        int from;
+        lock (Log) { from = Log.Count; }
+        run();
+        lock (Log) { return Log.Skip(from).ToList(); }
+    }
+
+    public void Dispose()
+    {
+        Server.Dispose();
+    }
+}
+
+[Collection("Player")]
+public class HeroesTests : IClassFixture<HeroesStart>
+{
+    public const string HeroList = "uiRoot/UI_CityMain/uipos_CityMain/m_ConsumePos/m_HeroList";
+    const string Detail = "uiRoot/UI_HeroDetailInfo";
+    const string Pages = Detail + "/m_Anchor_RightCenter/ButtonPos/";
+    const string Attributes = Detail + "/UI_HeroAttribute/m_uipos/GameObject_HeroAtt/";
+
+    readonly HeroesStart m_start;
+
+    public HeroesTests(HeroesStart start)
+    {
+        m_start = start;
+    }
+
+    /// <summary>The k-th card of the hero list (0 the main hero, 1 hero 3, 2 hero 4); the screen numbers the second and later "#2", "#3".</summary>
+    public static string Card(int k)
+    {
+        return "uiRoot/UI_herolist/View/m_heroList/UI_HerolistInfo" + (k == 0 ? string.Empty : "#" + (k + 1));
+    }
+
+    /// <summary>From the city to hero 3's detail screen, the commands, then back to the city; what the commands printed.</summary>
+    string OnHero3(string commands)
+    {
+        string shown = m_start.Type("click " + HeroList + "\nwait 50\nclick " + Card(1) + "\nwait 60\n" + commands);
+        m_start.Type("click " + Detail + "/m_TopTitle/m_CloseButton\nwait 50\nclick uiRoot/UI_herolist/View/m_TopTitle/m_CloseButton\nwait 50\n");
+        return shown;
+    }
+
+    public static string Value(string screen, string path)
+    {
+        string line = screen.Split('\n').Last(l => l.StartsWith("| " + path + " "));
+        return line.Substring(line.IndexOf('"') + 1).TrimEnd('\r', '"');
+    }
+
+    HeroRecord Hero3
+    {
+        get { lock (m_start.Server.Lock) { return m_start.Account.Heroes[3]; } }
+    }
+
+    [Fact]
+    public void TheHeroListShowsTheMainHeroAndTheCalledHeroAndTheOneStillToCall()
+    {
+        string list = m_start.Type("click " + HeroList + "\nwait 50\nscreen\nclick uiRoot/UI_herolist/View/m_TopTitle/m_CloseButton\nwait 50\n");
+
+        Assert.Contains(Card(0) + "/m_Pos/UI_HeroHead/m_Hero_HeadIcon sprite=head_hero1", list);
+        Assert.Contains(Card(1) + "/m_Pos/UI_HeroHead/m_Label_HeroName \"[feffd2]Lancer[-]\"", list);
+        // Hero 4 takes 10 soul stones the bag lacks.
+        Assert.Contains(Card(2) + "/m_Pos/m_SoulStone/m_Label_SoulStoneNum \"0/10\"", list);
+        Assert.Contains(m_start.Log, l => l.Contains("called hero 3 for 0 of item 103"));
+    }
+
+    [Fact]
+    public void WearingTheSwordTakesItFromTheBagAndRaisesTheAttack()
+    {
+        int attackBefore = 0;
+        string shown = OnHero3("screen\nclick " + Detail + "/UI_HeroEquips/m_UI_pos/m_Button1\nwait 50\nclick uiRoot/UI_ItemInfo/m_Button0\nwait 60\nscreen\n");
+        string[] screens = shown.Split(new[] { "== screen" }, StringSplitOptions.None);
+        attackBefore = int.Parse(Value(screens[1], Attributes + "HeroAT/m_Label_AT"));
+
+        // The sword adds its Equip m_Att (6) to the attack shown.
+        Assert.Equal(attackBefore + 6, int.Parse(Value(screens[2], Attributes + "HeroAT/m_Label_AT")));
+        Assert.Contains(Detail + "/UI_HeroEquips/m_UI_pos/m_Button1/m_IconEquip1 sprite=icon_sword", screens[2]);
+        Assert.Equal(1, Hero3.EquipMask & 1);
+        lock (m_start.Server.Lock) { Assert.Equal(0, m_start.Account.ItemCount(3001)); }
+    }
+
+    [Fact]
+    public void EvolvingPaysTheQualityRowsGoldAndRaisesTheAttributesOnTheDetailScreen()
+    {
+        int gold;
+        lock (m_start.Server.Lock) { gold = m_start.Account.Gold; }
+        byte quality = Hero3.Quality;
+        string shown = OnHero3("screen\nclick " + Pages + "m_EvolutionButton\nwait 50\n" +
+            "click " + Detail + "/UI_HeroEvolutionNew/m_UI_Pos/m_ShowCurInfo/m_Anchor_LeftCenter_ShowCurInfo/m_Button_up\nwait 60\n" +
+            "click " + Pages + "m_EquipsButton\nwait 50\nscreen\n");
+        string[] screens = shown.Split(new[] { "== screen" }, StringSplitOptions.None);
+
+        // HeroQuality 3/1 has 10 more hp and 2 more attack than 3/0.
+        Assert.Equal(int.Parse(Value(screens[1], Attributes + "m_HeroHP/m_Label_HP")) + 10, int.Parse(Value(screens[2], Attributes + "m_HeroHP/m_Label_HP")));
+        Assert.Equal(int.Parse(Value(screens[1], Attributes + "HeroAT/m_Label_AT")) + 2, int.Parse(Value(screens[2], Attributes + "HeroAT/m_Label_AT")));
+        Assert.Equal(quality + 1, Hero3.Quality);
+        lock (m_start.Server.Lock) { Assert.Equal(gold - 100, m_start.Account.Gold); }
+    }
+
+    [Fact]
+    public void ASkillGoesUpAfterThePotionRaisesTheHerosLevelAndNotBefore()
+    {
+        List<string> refused = m_start.Logged(() => OnHero3("click " + Pages + "m_SkillButton\nwait 50\n" +
+            "click " + Detail + "/UI_HeroSkills/m_UI_Pos/m_skill0/m_skillUp0/m_Button_Up0\nwait 60\n"));
+        Assert.Contains(refused, l => l.Contains("refused to level skill 201 of hero 3 (1)"));
+        Assert.Equal(1, Hero3.SkillLevels[0]);
+
+        string shown = OnHero3("click " + Detail + "/UI_HeroAttribute/m_uipos/m_Button_addexp\nwait 50\nclick uiRoot/UI_heroAddExp/View/m_heroList/3\nwait 60\n" +
+            "click uiRoot/UI_heroAddExp/View/m_CloseButton\nwait 30\nclick " + Pages + "m_SkillButton\nwait 50\nclick " + Detail + "/UI_HeroSkills/m_UI_Pos/m_skill0/m_skillUp0/m_Button_Up0\nwait 60\nscreen\n");
+
+        Assert.Contains(Detail + "/UI_HeroSkills/m_UI_Pos/m_SkillIcon/skillIcon0/m_Label_skillLV0 \"Lv.2\"", shown);
+        Assert.Equal(2, Hero3.Level);
+        Assert.Equal(2, Hero3.SkillLevels[0]);
+    }
+}
+
+/// <summary>
+/// The rules the hero jobs rest on, through the stand-in's handlers on a connection of their own (a record set up by the
+/// test, the replies read back as the client gets them) and through the client's own attribute count on the shipped rows.
+/// </summary>
+[Collection("Player")]
+public class HeroRulesTests : IDisposable
+{
+    readonly GameServer m_server;
+    readonly TcpListener m_listener;
+    readonly TcpClient m_client;
+    readonly Session m_session;
+    readonly List<string> m_log = new List<string>();
+
+    public HeroRulesTests()
+    {
+        m_server = new GameServer(AppContext.BaseDirectory);
+        m_server.Log = line => { lock (m_log) { m_log.Add(line); } };
+        m_listener = new TcpListener(IPAddress.Loopback, 0);
+        m_listener.Start();
+        m_client = new TcpClient();
+        m_client.Connect(IPAddress.Loopback, ((IPEndPoint)m_listener.LocalEndpoint).Port);
+        m_session = new Session(m_server, m_listener.AcceptTcpClient());
+        m_session.Account = new Account { Key = "1:rules", Name = "Rules", MainHeroId = 1, Gold = 1000 };
+        m_session.Account.Heroes[3] = Heroes.NewHero(3, 0);
+    }
+
+    public void Dispose()
+    {
+        m_client.Close();
+        m_session.Close();
+        m_listener.Stop();
+    }
+
+    Account Record { get { return m_session.Account; } }
+    HeroRecord Hero3 { get { return Record.Heroes[3]; } }
+
+    /// <summary>Sends the request as the client frames its body; returns the replies (kind, body) it answered with.</summary>
+    List<KeyValuePair<MessageKind, Packet>> Ask(MessageKind kind, Action<Packet> write)
+    {
+        Packet body = new Packet();
+        write(body);
+        m_server.Dispatch(m_session, (ushort)kind, new Packet(body.GetData()));
+        List<KeyValuePair<MessageKind, Packet>> replies = new List<KeyValuePair<MessageKind, Packet>>();
+        NetworkStream stream = m_client.GetStream();
+        while (stream.DataAvailable || replies.Count == 0)
+        {
+            byte[] head = Read(stream, Session.HeaderSize);
+            byte[] data = Read(stream, (int)BitConverter.ToUInt32(head, 0) - Session.HeaderSize);
+            replies.Add(new KeyValuePair<MessageKind, Packet>((MessageKind)BitConverter.ToUInt16(head, 8), new Packet(data)));
+            System.Threading.Thread.Sleep(5);
+        }
+        return replies;
+    }
+
+    static byte[] Read(NetworkStream stream, int count)
+    {
+        byte[] buffer = new byte[count];
+        for (int read = 0; read < count; read += stream.Read(buffer, read, count - read)) { }
+        return buffer;
+    }
+
+    static Packet Reply(List<KeyValuePair<MessageKind, Packet>> replies, MessageKind kind)
+    {
+        return replies.Single(r => r.Key == kind).Value;
+    }
+
+    [Fact]
+    public void WearingNeedsTheSlotsItemInTheBagTheHerosLevelAndAnEmptySlot()
+    {
+        Func<byte, byte, byte> wear = (hero, slot) =>
+            Reply(Ask(MessageKind.ID_C2S_WEAREQUIP, p => { p.PutByte(hero); p.PutByte(slot); }), MessageKind.ID_S2C_WEAREQUIP).GetByte();
+
+        Assert.Equal(3, wear(3, 0));                        // Ret_NoEquip: 3001 is not in the bag
+        Record.AddItem(3001, 1);
+        Record.AddItem(3011, 1);
+        Assert.Equal(2, wear(4, 0));                        // Ret_NoHero
+        Assert.Equal(0, wear(3, 0));                        // Ret_Success
+        Assert.Equal(1, wear(3, 0));                        // Ret_HasEquip
+        Assert.Equal(0, Record.ItemCount(3001));
+        Assert.Equal(1, Hero3.EquipMask);
+        Hero3.Stage = 2;                                    // the stage 2 sword (3011) needs level 10
+        Hero3.EquipMask = 0;
+        Assert.Equal(4, wear(3, 0));                        // Ret_Error
+        Assert.Equal(1, Record.ItemCount(3011));
+    }
+
+    [Fact]
+    public void ASkillLevelCostsTheClientsGoldAndStaysBelowTheHerosLevel()
+    {
+        CData_Skill_Element skill = ServerTables.Get<CData_Skill>().GetValue_BySkillID(201);
+        for (int level = 1; level < 70; level += 17)
+        {
+            Assert.Equal(StaticMethod.GetSkillNeedGold(skill.m_NeedGold, skill.m_NeedGoldLv, level), Heroes.SkillGold(skill, level));
+        }
+        Func<byte> up = () => Reply(Ask(MessageKind.ID_C2S_UP_SKILL_LEVEL, p => { p.PutByte(3); p.PutUInt(201); p.PutByte(0); }), MessageKind.ID_S2C_UP_SKILL_LEVEL).GetByte();
+
+        Assert.Equal(1, up());                              // Ret_Enough_HeroLv: level 1 at skill level 1
+        Hero3.Level = 3;
+        Record.Gold = Heroes.SkillGold(skill, 1) - 1;
+        Assert.Equal(2, up());                              // Ret_Enough_Money
+        Record.Gold = Heroes.SkillGold(skill, 1);
+        Assert.Equal(0, up());
+        Assert.Equal(0, Record.Gold);
+        Assert.Equal(2, Hero3.SkillLevels[0]);
+    }
+
+    [Fact]
+    public void EvolvingPaysTheCurrentQualitysItemsAndGoldUpToTheLastStep()
+    {
+        CData_HeroQuality_Element step1 = ServerTables.Get<CData_HeroQuality>().GetValue_ByIDAndQualityLv(3, 1);
+        Func<byte> evolve = () => Reply(Ask(MessageKind.ID_C2S_UPDATEQUALITY, p => { p.PutByte(3); p.PutByte(0); }), MessageKind.ID_S2C_UPDATEQUALITY).GetByte();
+
+        Assert.Equal(0, evolve());                          // quality 0 -> 1 costs gold only
+        Assert.Equal(1000 - 100, Record.Gold);
+        Assert.Equal(1, evolve());                          // Ret_Enough_Equip: two soul stones 103
+        Record.AddItem(step1.m_CostItemID, step1.m_CostItemNum);
+        Record.Gold = step1.m_Money - 1;
+        Assert.Equal(5, evolve());                          // Ret_Enough_Money
+        Record.Gold = step1.m_Money;
+        Assert.Equal(0, evolve());
+        Assert.Equal(2, Hero3.Quality);
+        Assert.Equal(0, Record.ItemCount(step1.m_CostItemID));
+        Hero3.Quality = 10;
+        Assert.Equal(3, evolve());                          // Ret_LvFull: no quality 11
+    }
+
+    [Fact]
+    public void IntensifyingPaysTheLevelsRowAndARefusalIsATip()
+    {
+        CData_EquipIntensify_Element row = ServerTables.Get<CData_EquipIntensify>().GetValue_ByTypeAndIntenLv(1, 0);
+        Record.Gold = row.m_Money - 1;
+        List<KeyValuePair<MessageKind, Packet>> refused = Ask(MessageKind.ID_C2S_UPGRID_LEVEL, p => { p.PutByte(3); p.PutByte(1); });
+        Assert.Equal(20, Reply(refused, MessageKind.ID_S2C_SHOWMSG).GetByte());
+        Assert.Equal(0, Hero3.EquipLevels[0]);
+
+        Record.Gold = row.m_Money;
+        Packet done = Reply(Ask(MessageKind.ID_C2S_UPGRID_LEVEL, p => { p.PutByte(3); p.PutByte(1); }), MessageKind.ID_S2C_UPGRID_LEVEL);
+        Assert.Equal(101, done.GetUShort());                // slot 1, level 1
+        Assert.Equal(0, done.GetByte());                    // not doubled (m_DoubleRate 0)
+        Assert.Equal(1, Hero3.EquipLevels[0]);
+        Assert.Equal(0, Record.Gold);
+        // Level 1 needs hero level 1 (m_Needlv): refused at level 0.
+        Hero3.Level = 0;
+        Assert.Equal(15, Reply(Ask(MessageKind.ID_C2S_UPGRID_LEVEL, p => { p.PutByte(3); p.PutByte(1); }), MessageKind.ID_S2C_SHOWMSG).GetByte());
+    }
+
+    [Fact]
+    public void TheStageRisesWithAllFiveSlotsWornForTheStagesGoldAndEmptiesThem()
+    {
+        CData_HeroEquip_Element stage0 = ServerTables.Get<CData_HeroEquip>().GetValue_ByIDAndLevel(3, 0);
+        Func<byte> raise = () => Reply(Ask(MessageKind.ID_C2S_UPDATEQUALITY, p => { p.PutByte(3); p.PutByte(1); }), MessageKind.ID_S2C_UPDATEQUALITY).GetByte();
+
+        Hero3.EquipMask = 15;
+        Assert.Equal(1, raise());                           // Ret_Enough_Equip: slot 5 empty
+        Hero3.EquipMask = 31;
+        Record.Gold = stage0.m_Money - 1;
+        Assert.Equal(5, raise());                           // Ret_Enough_Money
+        Record.Gold = stage0.m_Money;
+        Assert.Equal(0, raise());
+        Assert.Equal(1, Hero3.Stage);
+        Assert.Equal(0, Hero3.EquipMask);
+        Assert.Equal(0, Record.Gold);
+        // Skill 202 (the second skill level) opens at stage 1, as UIHeroEquips.UnlockSkill has it.
+        Assert.Equal(new byte[] { 1, 1, 0, 0 }, Hero3.SkillLevels);
+    }
+
+    [Fact]
+    public void ASuitIsMadeOfItsPiecesOnceAndOnlyAnOwnedSuitIsWorn()
+    {
+        Func<byte, MessageKind> make = id => Ask(MessageKind.ID_C2S_CALL_FASHION_REQ, p => p.PutByte(id)).Last().Key;
+        Func<byte, MessageKind> wear = id => Ask(MessageKind.ID_C2S_CHANGE_FASHION_REQ, p => p.PutByte(id)).Single().Key;
+
+        Assert.Equal(MessageKind.ID_S2C_SHOWMSG, wear(1));
+        Assert.Equal(MessageKind.ID_S2C_SHOWMSG, make(1));  // five pieces 3901 missing
+        Assert.Equal(MessageKind.ID_S2C_SHOWMSG, make(3));  // the female hero's suit
+        Record.AddItem(3901, 5);
+        Assert.Equal(MessageKind.ID_S2C_CALL_FASHION_RET, make(1));
+        Assert.Equal(MessageKind.ID_S2C_SHOWMSG, make(1));  // made already
+        Assert.Equal(MessageKind.ID_S2C_CHANGE_FASHION_RET, wear(1));
+        Assert.Equal(2u, Record.OwnedFashionMask);
+        Assert.Equal(1, Record.FashionId);
+        Assert.Equal(0, Record.ItemCount(3901));
+    }
+
+    [Fact]
+    public void TheCharmRollCostsItsStoneStaysInTheRowsRangeAndIsTakenOnlyWhenUsed()
+    {
+        CData_SuitCharm_Element row = ServerTables.Get<CData_SuitCharm>().GetValue_ByLv(28);
+        Record.Level = 28;
+        Assert.Equal(MessageKind.ID_S2C_SHOWMSG, Ask(MessageKind.ID_C2S_REQ_RAND_ATTR, p => p.PutByte(1)).Single().Key);
+        Record.AddItem(row.m_Item1[0], row.m_Item1[1]);
+        Packet roll = Reply(Ask(MessageKind.ID_C2S_REQ_RAND_ATTR, p => p.PutByte(1)), MessageKind.ID_S2C_UP_AURE_LEVEL_RET);
+        short hp = roll.GetShort();
+        short attack = roll.GetShort();
+        Assert.InRange(hp, row.m_AddMinHp, row.m_AddMaxHp);
+        Assert.InRange(attack, row.m_AddMinAtt, row.m_AddMaxAtt);
+        Assert.Equal(0, Record.ItemCount(row.m_Item1[0]));
+        Assert.Equal(0, Record.RandAttrs[0]);
+
+        Assert.Equal(0, Reply(Ask(MessageKind.ID_C2S_REQ_USE_RAND_ATTR, p => { }), MessageKind.ID_S2C_RES_USE_RAND_ATTR).GetByte());
+        Assert.Equal(hp, (short)Record.RandAttrs[0]);
+        Assert.Equal(attack, (short)Record.RandAttrs[1]);
+        Assert.Equal(0, Record.LastRandAttrs[0]);
+    }
+
+    [Fact]
+    public void CallingAHeroTakesItsSoulStonesAndARefusalGivesNoHero()
+    {
+        Assert.Equal(19, Reply(Ask(MessageKind.ID_C2S_CALLHERO, p => p.PutByte(4)), MessageKind.ID_S2C_SHOWMSG).GetByte());
+        Assert.False(Record.Heroes.ContainsKey(4));
+
+        Record.AddItem(104, 10);
+        Packet added = Reply(Ask(MessageKind.ID_C2S_CALLHERO, p => p.PutByte(4)), MessageKind.ID_S2C_ADDHERO);
+        Assert.Equal(4, added.GetByte());
+        Assert.Equal(0, Record.ItemCount(104));
+        Assert.Equal(new byte[] { 1, 0, 0, 0 }, Record.Heroes[4].SkillLevels);
+        Assert.Equal(5, Record.Heroes[4].EquipLevels.Count);
+    }
+}
+
+/// <summary>The client's own count of a hero's attributes (Class_HeroProperty) on the shipped rows.</summary>
+[Collection("Player")]
+public class HeroAttributeTests : IDisposable
+{
+    static readonly Type[] s_tables = { typeof(CData_Hero), typeof(CData_HeroQuality), typeof(CData_HeroEquip), typeof(CData_Equip), typeof(CData_EquipIntensify),
+        typeof(CData_Item), typeof(CData_Skill), typeof(CData_RelationShip), typeof(CData_SuitCharm), typeof(CData_HeroCheats) };
+    readonly Dictionary<int, UnitySystemConf.SystemData.HeroKeyInfo> m_heroes = UnitySystemConf.SystemData.m_heroInfos;
+
+    public HeroAttributeTests()
+    {
+        System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+        try
+        {
+            foreach (Type t in s_tables)
+            {
+                CData_VirBase table = (CData_VirBase)t.GetMethod("GetInstance").Invoke(null, null);
+                table.LoadData(File.ReadAllText(Path.Combine(TestPlayer.Repo, "001_UnitySystemConf/Tables", t.Name.Substring("CData_".Length) + ".txt")));
+            }
+        }
+        finally
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+        }
+    }
+
+    /// <summary>The tables' instances go (the next GetInstance makes an empty one), so no other test sees these rows.</summary>
+    public void Dispose()
+    {
+        foreach (Type t in s_tables)
+        {
+            foreach (System.Reflection.FieldInfo f in t.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public))
+            {
+                if (f.FieldType == t) { f.SetValue(null, null); }
+            }
+        }
+        UnitySystemConf.SystemData.m_heroInfos = m_heroes;
+        Data_HeroProperty.GetData().Clear();
+    }
+
+    [Fact]
+    public void AHerosAttackAndHpAreTheSumOfItsRowsWithTheLevelsGrowth()
+    {
+        CData_Hero_Element hero = CData_Hero.GetInstance().GetValue_ByID(3);
+        CData_HeroQuality_Element quality = CData_HeroQuality.GetInstance().GetValue_ByIDAndQualityLv(3, 1);
+        CData_HeroEquip_Element stage = CData_HeroEquip.GetInstance().GetValue_ByIDAndLevel(3, 0);
+        CData_Equip_Element sword = CData_Equip.GetInstance().GetValue_ByEquipID(stage.m_EquipID1);
+        CData_EquipIntensify_Element slot1 = CData_EquipIntensify.GetInstance().GetValue_ByTypeAndIntenLv(1, 2);
+        UnitySystemConf.SystemData.HeroKeyInfo info = new UnitySystemConf.SystemData.HeroKeyInfo();
+        info.Init();
+        info.m_heroID = 3;
+        info.m_heroLevel = 3;
+        info.m_heroQuality = 1;
+        info.m_heroEquips = 1;
+        info.m_heroEquipIntensify.AddRange(new[] { 2, 0, 0, 0, 0 });
+        info.m_heroSkills.AddRange(new[] { 1, 0, 0, 0 });
+        info.m_vecCheatSkill.AddRange(new byte[] { 0, 0 });
+        UnitySystemConf.SystemData.m_heroInfos = new Dictionary<int, UnitySystemConf.SystemData.HeroKeyInfo> { { 3, info } };
+        Data_HeroProperty.GetData().Clear();
+
+        Class_HeroProperty property = new Class_HeroProperty();
+        property.Init(3);
+
+        // The worn sword adds its attack and the slot's intensify percent of it (truncated); the slot's level adds its own.
+        float attack = hero.m_Att + quality.m_Att + stage.m_Att + sword.m_Att + (int)(sword.m_Att * slot1.m_Percent / 100f) + slot1.m_Att;
+        Assert.Equal((attack + hero.m_AttGrowth * 2) * (1 + (hero.m_AttPer + quality.m_AttPer) / 1000f),
+            property.m_heroFinalProperty[(int)CData_Hero_Element.emAttr.EA_Att]);
+        Assert.Equal(hero.m_Hp + quality.m_Hp + stage.m_Hp + hero.m_HpGrowth * 2, property.m_heroFinalProperty[(int)CData_Hero_Element.emAttr.EA_Hp]);
+    }
+}
+
+/// <summary>
+/// A start for the intensify page, which the hero detail opens from player level 20 (FunctionOpenLvl PN_IntensifyButton):
+/// the player's level is the campaign's progress, which no job of this group makes, so the record is given level 20
+/// before its player is made (as the task tests give theirs the campaign's stage).
+/// </summary>
+public sealed class HeroesLevel20Start : IDisposable
+{
+    public readonly List<string> Log = new List<string>();
+    public readonly GameServer Server;
+    public readonly Account Account;
+
+    public HeroesLevel20Start()
+    {
+        Server = TestPlayer.StartServer(Log);
+        TestPlayer.Ship(Server.HttpPort);
+        TestPlayer.Play("wait 400\nclick " + TestPlayer.GuestButton + "\nwait 300\n");
+        lock (Server.Lock)
+        {
+            Account = Server.Accounts.Values.Single();
+            Account.Level = 20;
+        }
+        Type("click uiRoot/UI_CreatePlayer/m_Button_Male\nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\nwait 125\n" + TestPlayer.ClosePopOutsCommands);
+    }
+
+    public string Type(string commands)
+    {
+        return TestPlayer.Continue(commands);
+    }
+
+    public void Dispose()
+    {
+        Server.Dispose();
+    }
+}
+
+[Collection("Player")]
+public class HeroIntensifyTests : IClassFixture<HeroesLevel20Start>
+{
+    readonly HeroesLevel20Start m_start;
+
+    public HeroIntensifyTests(HeroesLevel20Start start)
+    {
+        m_start = start;
+    }
+
+    [Fact]
+    public void TheWornSwordsSlotIsIntensifiedForItsRowsGoldAndTheAttackRises()
+    {
+        const string Detail = "uiRoot/UI_HeroDetailInfo";
+        const string Page = Detail + "/UI_HeroEquipIntensifyInfo/m_UI_Pos/m_RightCenter/";
+        const string Attack = Detail + "/UI_HeroAttribute/m_uipos/GameObject_HeroAtt/HeroAT/m_Label_AT";
+        int gold = m_start.Account.Gold;
+        string worn = m_start.Type("click " + HeroesTests.HeroList + "\nwait 50\nclick " + HeroesTests.Card(0) + "\nwait 60\n" +
+            "click " + Detail + "/UI_HeroEquips/m_UI_pos/m_Button1\nwait 50\nclick uiRoot/UI_ItemInfo/m_Button0\nwait 60\nscreen\n" +
+            "click " + Detail + "/m_Anchor_RightCenter/ButtonPos/m_IntensifyButton\nwait 50\nscreen\n");
+        Assert.Contains(Page + "GameObject_AttlistPos/GameObject_ResourcePos/GameObject_OneTimeNeed/m_Label_OneTimeneedGoldNum \"50\"", worn);
+
+        string raised = m_start.Type("click " + Page + "GameObject_AttlistPos/m_Button_OneTimeup\nwait 60\nscreen\n" +
+            "click " + Detail + "/m_Anchor_RightCenter/ButtonPos/m_EquipsButton\nwait 50\nscreen\n");
+
+        // EquipIntensify 1/0 costs 50 gold; level 1 adds 2 attack (and 5% of the sword's 6, truncated to 0).
+        Assert.Contains(Page + "GameObject_IntensifyProgress/m_Label_intensifyLv \"1/10\"", raised);
+        Assert.Equal(HeroesTests.Value(worn, Attack), (int.Parse(HeroesTests.Value(raised, Attack)) - 2).ToString());
+        lock (m_start.Server.Lock)
+        {
+            Assert.Equal(1, m_start.Account.Heroes[1].EquipLevels[0]);
+            Assert.Equal(gold - 50, m_start.Account.Gold);
+        }
+    }
+}
