@@ -124,6 +124,7 @@ public class PvpTests : IClassFixture<TwoPlayers>
             Assert.True(entered.m_PlayerInfos[1].m_heroInfos.ContainsKey(1));
             Assert.True(enter.End());
 
+            int diamonds = bob.Diamond;
             // The battle ends as every battle does, with 1117: pass, result (0 won), stars, percent.
             wire.Send(MessageKind.ID_C2S_BATTLE_OVER, 0, (byte)0, (byte)3, (byte)0);
             wire.Read(MessageKind.ID_S2C_BATTLE_OVER);
@@ -135,6 +136,11 @@ public class PvpTests : IClassFixture<TwoPlayers>
             Assert.Equal(2, ann.PvpRank);
             Assert.Equal((int)Pvp.RankReward(1).m_BattleReward, bob.ArenaGold);
             Assert.Single(ann.PvpReports);
+
+            // A rank better than the best so far gives its tier's diamonds inside an award bracket (9034 .. 9035).
+            wire.Read(MessageKind.ID_S2C_NOTIFY_AWARD_END);
+            Assert.Equal(1, bob.PvpBestRank);
+            Assert.Equal(diamonds + (int)Pvp.RankReward(1).m_DiamondReward, bob.Diamond);
 
             // What the arena screen reads of the player itself (1179): rank and points.
             new S2CMsgResPvpInfo().UnSerialize(wire.Ask(MessageKind.ID_C2S_REQ_PVP_INFO, MessageKind.ID_S2C_RES_PVP_INFO));

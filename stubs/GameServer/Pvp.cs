@@ -691,6 +691,10 @@ public static class Pvp
             {
                 me.PvpPoint += (uint)points.m_IntergralReward;
             }
+            if (me.PvpBestRank == 0 || me.PvpRank < me.PvpBestRank)
+            {
+                BestRankReward(session, me);
+            }
         }
         Session other = server.SessionOf(target);
         if (other != null)
@@ -700,6 +704,29 @@ public static class Pvp
             other.Send(MessageKind.ID_S2C_NOTIFY_BATTLE_REPORT, note);
         }
         return true;
+    }
+
+    /// <summary>
+    /// A rank better than the account's best so far: the best is kept (5001's pvpBestRank) and the diamonds of the
+    /// new rank's tier (PvpRankReward type 1, m_DiamondReward) are given inside an award bracket (9034, 9035 with
+    /// reason eAR_5V5PVPRANKUP), which the client shows on its first rank-up screen.
+    /// </summary>
+    static void BestRankReward(Session session, Account me)
+    {
+        me.PvpBestRank = me.PvpRank;
+        CData_PvpRankReward_Element reward = RankReward(me.PvpRank);
+        int diamonds = reward.GetError() ? 0 : (int)reward.m_DiamondReward;
+        session.Server.Log("pvp: " + me.Name + "'s best rank is " + me.PvpRank + " (" + diamonds + " diamonds)");
+        if (diamonds <= 0)
+        {
+            return;
+        }
+        session.Send(MessageKind.ID_S2C_NOTIFY_AWARD_BEGIN, new Packet());
+        ChangeMoney(session, me, MoneyID.Money_ID_Diamond, diamonds);
+        Packet end = new Packet();
+        end.PutByte((byte)eAwardReason.eAR_5V5PVPRANKUP);
+        end.PutInt(0);
+        session.Send(MessageKind.ID_S2C_NOTIFY_AWARD_END, end);
     }
 
     // ---- rules from the tables ----
