@@ -827,6 +827,8 @@ public static class Union
         session.Send(MessageKind.ID_S2C_RES_FEED_GROUP_BOSS, p);
     }
 
+    // 1268 -> 5186: any member raises a beast skill with the level's item (UnionSkill); the client offers the button to
+    // every member and checks only the item count (CunionSacred.CheckLvlUp); the beast's level unlocks the next level.
     static void BossSkillUp(Session session, Packet body)
     {
         Account me = session.Account;
@@ -846,7 +848,7 @@ public static class Union
         CData_UnionSkill_Element next = table.GetValue_BytypeAndlv(type, level + 1);
         int itemId = now.GetError() ? 0 : (now.m_item1_id != 0 ? now.m_item1_id : now.m_item2_id);
         int itemNum = now.GetError() ? 0 : (now.m_item1_id != 0 ? now.m_item1_count : now.m_item2_count);
-        bool may = u != null && u.Jobs[me] != Member && !now.GetError() && !next.GetError() && u.BossLevel >= next.m_sacred_lv && me.ItemCount(itemId) >= itemNum;
+        bool may = u != null && !now.GetError() && !next.GetError() && u.BossLevel >= next.m_sacred_lv && me.ItemCount(itemId) >= itemNum;
         if (may)
         {
             if (itemNum > 0)
@@ -855,6 +857,10 @@ public static class Union
             }
             u.BossSkills[type] = (ushort)(level + 1);
             session.Server.Log("union: " + me.Name + " raises beast skill " + type + " of " + u.Name + " to " + (level + 1));
+        }
+        else
+        {
+            session.Server.Log("union: " + me.Name + " may not raise beast skill " + type + " (level " + level + ")");
         }
         Packet p = new Packet();
         p.PutByte((byte)(may ? (int)LevelupSkillResult.SUCC : 1));
