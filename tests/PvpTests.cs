@@ -61,6 +61,63 @@ public class PvpTests : IClassFixture<TwoPlayers>
         return a;
     }
 
+    /// <summary>The attacker's main hero is made stronger than the defender's in the record before the start, so the client's battle is won.</summary>
+    internal static void Stronger(Account a, Account than)
+    {
+        a.Heroes[a.MainHeroId].Level = 10;
+        than.Heroes[than.MainHeroId].Level = 1;
+    }
+
+    [Fact]
+    public void AChallengeFoughtInTheBattleChangesTheRanksOnBothSides()
+    {
+        Account ann = m_game.Player("A");
+        Account bob = m_game.Player("B");
+        Pvp.EnsureRanked(m_game.Server, ann);
+        Pvp.EnsureRanked(m_game.Server, bob);
+        bool annAttacks = ann.PvpRank > bob.PvpRank;
+        Account attacker = annAttacks ? ann : bob;
+        Account defender = annAttacks ? bob : ann;
+        ushort high = defender.PvpRank;
+        ushort low = attacker.PvpRank;
+        Stronger(attacker, defender);
+        int coins = attacker.ArenaGold;
+        string row = Arena + "m_RightCenter/m_GameObject_Player/m_GameObject_Player1(Clone)/";
+
+        string fought = m_game.Start(annAttacks ? "A" : "B", "wait 600\n" + OpenArena + "click " + row + "m_Button_Challenge1\nwait 30\n" +
+            "click uiRoot/UI_SelHero/m_Anchor_BottomCenter/m_Enter\nwait 800\nscreen\n");
+        Assert.True(m_game.Logged("pvp: " + attacker.Name + " beat " + defender.Name + "; ranks now " + attacker.Name + " " + high + ", " + defender.Name + " " + low));
+        Assert.Equal(high, attacker.PvpRank);
+        Assert.Equal(low, defender.PvpRank);
+        // Back on the arena screen: the new rank, and the arena coins of the rank's tier (PvpRankReward type 1).
+        Assert.Contains(Arena + "m_LeftCenter/MyRank/m_Label_MyRankNum \"" + high + "\"", fought);
+        Assert.Equal(coins + (int)Pvp.RankReward(high).m_BattleReward, attacker.ArenaGold);
+        Assert.Contains(Arena + "m_LeftCenter/m_GameObject_WarCoin/m_Label_pvpcurrencyNum \"" + attacker.ArenaGold + "\"", fought);
+
+        // The other side sees its new rank and the fight in its reports.
+        string other = m_game.Start(annAttacks ? "B" : "A", "wait 600\n" + OpenArena + "screen\nclick " + Arena + "m_LeftCenter/AttackTeam/m_Button_WarDate\nwait 30\nscreen\n");
+        Assert.Contains(Arena + "m_LeftCenter/MyRank/m_Label_MyRankNum \"" + low + "\"", other);
+        Assert.Contains("\"" + attacker.Name + "\"", other.Substring(other.LastIndexOf("== screen")));
+    }
+
+    [Fact]
+    public void ATeamArenaFightAgainstTheOtherAccountIsWonAndCounted()
+    {
+        Account ann = m_game.Player("A");
+        Stronger(ann, m_game.Player("B"));
+        int wins = ann.MultiPvpWins;
+        string team = "uiRoot/UI_PvPMoreHero/m_uipos/";
+        string listed = m_game.Start("A", "wait 600\nclick " + TwoPlayers.City + "m_Buttonallpos/m_Pvp\nwait 60\n" +
+            "click uiRoot/UI_PVPEnter/m_uipos/m_Anchor_BottomCenter/m_ChoiceBox/m_sPanel/UI_PVPChoice#2/m_uipos/m_Button_PVP\nwait 60\nscreen\n");
+        string row = team + "GameObject_RightCenter/m_GameObject_PlayerPos/m_GameObject_Player0(Clone)/";
+        Assert.Contains(row + "Label_Player0 \"Bertram\"", listed);
+
+        string fought = m_game.Type("click " + row + "m_Button_Challenge1\nwait 30\nclick uiRoot/UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter\nwait 600\nscreen\n");
+        Assert.True(m_game.Logged("multi-pvp: Annabel beat Bertram"));
+        Assert.Equal(wins + 1, ann.MultiPvpWins);
+        Assert.Contains(team + "GameObject_LeftCenter/m_Label_WinRecordNum \"" + ann.MultiPvpWins + "\"", fought);
+    }
+
     [Fact]
     public void TheLadderTakesAccountsInOrderAndAWinnerFromBelowSwapsPlacesWithTheDefender()
     {

@@ -197,6 +197,33 @@ public class UnionTests : IClassFixture<TwoPlayers>
     }
 
     [Fact]
+    public void AUnionPvpFightAgainstTheOtherUnionEndsWithItsPoints()
+    {
+        Account ann = m_game.Player("A");
+        Account bob = m_game.Player("B");
+        UnionRecord wolves = Made("Wolves", ann);
+        Made("Bears", bob);
+        PvpTests.Stronger(ann, bob);
+        int before = ann.UnionPvpExtraPoint;
+        string fight = Hall + "m_GameObject_PvP1/m_Button_UnionPvP1";
+        string war = m_game.Start("A", "wait 600\n" + Open + "click " + fight + "\nwait 30\nscreen\n");
+        string pvp = "uiRoot/UI_UnionPVP/m_uipos/";
+        Assert.Contains(pvp + "GameObject_UnionPvP/GameObject_UnionPvPList/m_GameObject_PlayerPos/m_GameObject_Player/GameObject_PlayerDec/m_Label_PlayerName \"Bertram\"", war);
+        Assert.Contains(pvp + "GameObject_UnionPvP/GameObject_UnionPvPList/m_GameObject_PlayerPos/m_GameObject_Player/GameObject_PlayerDec/m_Label_UnionName \"Bears", war);
+
+        string won = m_game.Type("click " + pvp + "ButtonList/m_Button_UnionPvP\nwait 30\nclick uiRoot/UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter\nwait 500\nscreen\n" +
+            "click uiRoot/UI_UnionPointPvPWin/m_uipos/m_ButtoneOK\nwait 300\nscreen\n");
+        // A won fight scores the level's fixed points (UnionMatchNum) and as many again as extra points.
+        int points = 2 * Union.FixedPoints(ann.Level);
+        Assert.True(m_game.Logged("union pvp: Annabel beat Bertram: +" + points + " points, Annabel " + (before + points) + ", Wolves " + wolves.BattlePoint));
+        Assert.Equal(before + points, ann.UnionPvpExtraPoint);
+        Assert.Contains("uiRoot/UI_UnionPointPvPWin/m_uipos/m_ButtoneOK [click]", won);
+        string back = won.Substring(won.LastIndexOf("== screen"));
+        Assert.Contains(pvp + "GameObject_UnionPvP/GameObject_MyUnionPvP/m_Label_UnionScoreNum \"" + wolves.BattlePoint + "\"", back);
+        Assert.Contains(pvp + "GameObject_UnionPvP/m_GameObject_Hiden/m_GameObject_MyScoreInfo/m_Label_MyScoreNum \"" + (ann.UnionPvpBasePoint + ann.UnionPvpExtraPoint) + "\"", back);
+    }
+
+    [Fact]
     public void AUnionNameTakesFourToTwentyTwoBytesAndNoOtherUnionsName()
     {
         GameServer server = new GameServer(AppContext.BaseDirectory);
