@@ -1,0 +1,393 @@
+using System;
+using System.Text;
+using Xunit;
+
+// The union from the start with two players (each job typed on the screens of one of them, the other's
+// part before it in the record where the job does not make it), then the stand-in's rules (the name check,
+// levels from UnionExp and UnionSacred, who leads and who may put out whom) and its replies read with the
+// client's own message classes.
+[Collection("Player")]
+public class UnionTests : IClassFixture<TwoPlayers>
+{
+    const string Open = "click " + TwoPlayers.City + "m_ConsumePos/m_Button_ArmyGroup\nwait 100\n";
+    const string List = "uiRoot/UI_Union/m_uipos/m_Anchor_Center/GameObject_UnionFirstStep/";
+    const string Maker = "uiRoot/UI_UnionCreate/m_uipos/";
+    const string Hall = "uiRoot/UI_UnionBuild/m_uipos/m_Anchor_Center/";
+    const string Prayer = "uiRoot/UI_UnionLevelUp/m_uipos/";
+    const string Beast = "uiRoot/UI_UnionSacred/m_uipos_UnionSacred/";
+    readonly TwoPlayers m_game;
+
+    public UnionTests(TwoPlayers game)
+    {
+        m_game = game;
+        // Each job starts from no union at all.
+        lock (game.Server.Lock)
+        {
+            game.Server.Unions.Clear();
+            foreach (Account a in game.Server.Accounts.Values)
+            {
+                a.Union = null;
+                a.UnionPrayed = false;
+                a.UnionPrayRewards.Clear();
+            }
+        }
+    }
+
+    /// <summary>A union in the record, led by the first account, the others members.</summary>
+    UnionRecord Made(string name, params Account[] members)
+    {
+        lock (m_game.Server.Lock)
+        {
+            UnionRecord u = NewUnion(m_game.Server, members[0], name);
+            for (int i = 1; i < members.Length; i++)
+            {
+                u.Members.Add(members[i]);
+                u.Jobs[members[i]] = Union.Member;
+                members[i].Union = u;
+            }
+            return u;
+        }
+    }
+
+    [Fact]
+    public void AUnionIsCreatedUnderANameNoOtherUnionHas()
+    {
+        Account ann = m_game.Player("A");
+        int diamonds = ann.Diamond;
+        m_game.Start("A", "wait 600\n" + Open + "click " + List + "ButtonList/m_Button_CreateUnion\nwait 20\n");
+        // Three letters are too short for the create screen: nothing is sent.
+        m_game.Type("type " + Maker + "m_Label_InputUnionName Wol\nclick " + Maker + "m_GameObject_CreateUnion/m_Button_CreateUnion\nwait 20\n");
+        Assert.Empty(m_game.Server.Unions);
+        string hall = m_game.Type("type " + Maker + "m_Label_InputUnionName Wolves\ntype " + Maker + "m_Label_InputUnionIntDec We hunt together\n" +
+            "click " + Maker + "m_GameObject_CreateUnion/m_Button_CreateUnion\nwait 60\nscreen\n");
+
+        int price = Union.Parameter("GroupCreatePrice", 0);
+        Assert.Contains(Hall + "UnionIcon/m_Label_UnionName \"Wolves", hall);
+        Assert.Contains(Hall + "GameObject_UnionMainInfo/m_Label_UnionLeaderName \"Annabel", hall);
+        Assert.True(m_game.Logged("union: Annabel created \"Wolves\" (id " + ann.Union.Id + ") for " + price + " diamonds"));
+        Assert.Equal(diamonds - price, ann.Diamond);
+
+        // The other account may not take the name again, whatever its letters' case.
+        m_game.Start("B", "wait 600\n" + Open + "click " + List + "ButtonList/m_Button_CreateUnion\nwait 20\n" +
+            "type " + Maker + "m_Label_InputUnionName WOLVES\nclick " + Maker + "m_GameObject_CreateUnion/m_Button_CreateUnion\nwait 30\n");
+        Assert.True(m_game.Logged("union: Bertram may not create \"WOLVES\": the name is taken"));
+        Assert.Null(m_game.Player("B").Union);
+    }
+
+    static UnionRecord NewUnion(GameServer server, Account leader, string name)
+    {
+        UnionRecord u = new UnionRecord();
+        u.Id = server.NextUnionId++;
+        u.Name = name;
+        server.Unions.Add(u);
+        u.Members.Add(leader);
+        u.Jobs[leader] = Union.Leader;
+        leader.Union = u;
+        return u;
+    }
+
+    [Fact]
+    public void TheOtherAccountAppliesAndTheLeaderAcceptsIt()
+    {
+        Account ann = m_game.Player("A");
+        Account bob = m_game.Player("B");
+        UnionRecord wolves = Made("Wolves", ann);
+        string list = m_game.Start("B", "wait 600\n" + Open + "screen\n");
+        string row = List + "GameObject_UnionListMain/m_GameObject_UnionList/m_UnionList/UI_UnionInfo/m_uipos/";
+        Assert.Contains(row + "m_Label_UnionName \"Wolves\"", list);
+        Assert.Contains(row + "m_Label_UnionPlayerNum1 \"1\"", list);
+        string applied = m_game.Type("click " + row + "m_Button_Apply\nwait 30\nscreen\n");
+        Assert.True(m_game.Logged("union: Bertram applies to Wolves"));
+        Assert.DoesNotContain(row + "m_Button_Apply [click]", applied);
+
+        m_game.Start("A", "wait 600\n" + Open + "click " + Hall + "GameObject_UnionButtonList/m_Button_ApplyList\nwait 30\n");
+        string applicant = Hall + "m_GameObject_UnionPlayerList/m_playerList/" + bob.Id + "/m_uipos/";
+        string hall = m_game.Type("click " + applicant + "m_GameObject_Invite/m_Button_Agree\nwait 30\nscreen\n" +
+            "click " + Hall + "m_GameObject_UnionPlayerList/UpTopTitle/m_Button_CloseUpl\nclick " + Hall + "GameObject_UnionMainButton/m_Button_UnionPlayerList\nwait 30\nscreen\n");
+        Assert.True(m_game.Logged("union: Annabel accepts Bertram into Wolves (2 members)"));
+        Assert.Same(wolves, bob.Union);
+        Assert.Contains(Hall + "GameObject_UnionMainInfo/m_Label_UnionPlayerNum \"2\"", hall);
+        Assert.Contains("uiRoot/UI_UnionPlayerList/m_uipos/m_PlayerListPos/UI_UnionPlayerInfo#2/m_uipos/m_Label_PlayerName \"Bertram\"", hall);
+        Assert.Contains("uiRoot/UI_UnionPlayerList/m_uipos/GameObject_OnlineNum/m_Label_PlayrerNum1 \"2\"", hall);
+    }
+
+    [Fact]
+    public void BothMembersPrayersBuildTheUnionToItsNextLevel()
+    {
+        Account ann = m_game.Player("A");
+        Account bob = m_game.Player("B");
+        UnionRecord wolves = Made("Wolves", ann, bob);
+        CData_UnionAddExp_Element gold = ServerTables.Get<CData_UnionAddExp>().GetValue_ByType(0);
+        int annGold = ann.Gold;
+        string pray = Open + "click " + Hall + "GameObject_UnionMainButton/m_Button_UnionLevelup\nwait 30\n" +
+            "click " + Prayer + "GameObject_AddContribution/GameObject_Add0/m_Button_Add0\nclick " + Prayer + "m_GameObject_AddConfirm/m_Button_Confirm\nwait 30\nscreen\n";
+
+        string first = m_game.Start("A", "wait 600\n" + pray);
+        Assert.Contains(Prayer + "GameObject_AddContribution/GameObject_Add0/m_Label_AddTitle0 \"Gold Prayer\"", first);
+        Assert.Contains(Prayer + "m_Label_ProcessNum1 \"" + gold.m_AddProgress + "\"", first);
+        Assert.True(m_game.Logged("union: Annabel prays (type 0) in Wolves: exp " + gold.m_AddUnionExp + ", level 1, progress " + gold.m_AddProgress));
+        Assert.Equal(annGold - gold.m_NeedMoneyNum, ann.Gold);
+        Assert.Equal((uint)gold.m_AddUnionMoney, ann.UnionMoney);
+
+        // The second prayer passes the level's need (UnionExp level 1): the union is level 2.
+        m_game.Start("B", "wait 600\n" + pray);
+        int left = 2 * gold.m_AddUnionExp - ServerTables.Get<CData_UnionExp>().GetValue_ByUnionLevel(1).m_NeedExp;
+        Assert.True(m_game.Logged("union: Bertram prays (type 0) in Wolves: exp " + left + ", level 1 -> 2, progress " + 2 * gold.m_AddProgress));
+        string hall = m_game.Type("click " + Prayer + "m_Button_Close\nclick uiRoot/UI_UnionBuild/m_uipos/m_TopTitle/m_CloseButton\nwait 5\n" + Open + "screen\n");
+        Assert.Equal(2, wolves.Level);
+        Assert.Contains(Hall + "GameObject_UnionMainInfo/m_Label_UnionLvNum \"2\"", hall);
+        Assert.Contains(Hall + "GameObject_UnionMainInfo/m_Label_UnionPlayerNum1 \"" + Union.MaxMembers(2) + "\"", hall);
+    }
+
+    [Fact]
+    public void ThePrayersPrizeFeedsTheSacredBeastWhichRaisesASkill()
+    {
+        Account ann = m_game.Player("A");
+        UnionRecord wolves = Made("Wolves", ann);
+        wolves.Progress = 10;
+        string prize = m_game.Start("A", "wait 600\n" + Open + "click " + Hall + "GameObject_UnionMainButton/m_Button_UnionLevelup\nwait 30\n" +
+            "click " + Prayer + "UnionContribution/m_Button_Point1\nwait 20\nscreen\nclick uiRoot/UI_TaskDailyAward/m_uipos/m_Button_Confirm\nwait 30\n");
+        Assert.Contains("uiRoot/UI_TaskDailyAward/m_uipos/m_GameObject_GetItem/m_GameObject_ItemPos/UI_ItemIcon/m_name \"Beast Food\"", prize);
+        Assert.Equal(3, ann.ItemCount(6001));
+
+        string beast = m_game.Type("click " + Prayer + "m_Button_Close\nwait 5\nclick " + Hall + "GameObject_UnionMainButton/m_Button_UnionSacred\nwait 30\n" +
+            "click " + Beast + "m_Anchor_SacredLeft/m_Anchor_BottomLeft/m_Button_Sacredfeed\nwait 30\nclick " + Beast + "m_Anchor_SacredLeft/m_Anchor_BottomLeft/m_Button_Sacredfeed\nwait 30\nscreen\n");
+        // Two feeds of the x1 tier (UnionSacred level 1: 20 exp of 30) raise the beast to level 2.
+        Assert.Contains(Beast + "m_Anchor_SacredLeft/m_Label_SacredLevel/m_Label_SacredLevelNum \"2\"", beast);
+        Assert.Contains(Beast + "m_Anchor_SacredLeft/Union_sacred_EXPAll/m_Union_sacred_EXP/m_Label_UnionSacredEXPNum1 \"10\"", beast);
+        Assert.Contains("Annabel fed the sacred beast: +20 exp, +5 contribution\"", beast);
+        Assert.Equal(1, ann.ItemCount(6001));
+
+        // Level 2 opens the skill's next level, for the one food left.
+        string skill = Beast + "m_Anchor_SacredRight/m_GameObject_skillscrollpanel/UI_UnionSacredSkill/m_uipos_SacredSkill/";
+        string raised = m_game.Type("click " + skill + "m_Button_SacredSkillUp\nwait 30\nscreen\n");
+        Assert.Contains(skill + "m_Label_SacredSkillLevelNum \"1\"", raised);
+        Assert.Equal(1, wolves.BossSkills[1]);
+        Assert.Equal(0, ann.ItemCount(6001));
+    }
+
+    [Fact]
+    public void AMemberLeavesTheUnion()
+    {
+        Account ann = m_game.Player("A");
+        Account bob = m_game.Player("B");
+        UnionRecord wolves = Made("Wolves", ann, bob);
+        string left = m_game.Start("B", "wait 600\n" + Open + "click " + Hall + "GameObject_UnionButtonList/m_Button_Quit\n" +
+            "click " + Hall + "m_GameObject_UnionQuit/m_Button_QuitConfirm\nwait 30\nscreen\n");
+        Assert.True(m_game.Logged("union: Bertram left Wolves"));
+        Assert.Null(bob.Union);
+        Assert.Equal(new[] { ann }, wolves.Members);
+        Assert.Contains(List + "ButtonList/m_Button_CreateUnion [click]", left);
+    }
+
+    [Fact]
+    public void TheLeaderPutsAMemberOut()
+    {
+        Account ann = m_game.Player("A");
+        Account bob = m_game.Player("B");
+        UnionRecord wolves = Made("Wolves", ann, bob);
+        string row = "uiRoot/UI_UnionPlayerList/m_uipos/m_PlayerListPos/UI_UnionPlayerInfo#2/m_uipos/";
+        string info = "uiRoot/UI_UnionPlayerInformation/m_uipos/";
+        string shown = m_game.Start("A", "wait 600\n" + Open + "click " + Hall + "GameObject_UnionMainButton/m_Button_UnionPlayerList\nwait 30\n" +
+            "click " + row + "m_Button_PlayerInfo\nwait 20\nscreen\nclick " + info + "m_Button_Expel\nclick " + info + "m_GameObject_Expel/m_Button_ConfirmExpel\nwait 30\n");
+        Assert.Contains(info + "m_Label_PlayerName \"Bertram\"", shown);
+        Assert.True(m_game.Logged("union: Annabel puts Bertram out of Wolves"));
+        Assert.Null(bob.Union);
+        Assert.Equal(new[] { ann }, wolves.Members);
+    }
+
+    [Fact]
+    public void AUnionPvpFightAgainstTheOtherUnionEndsWithItsPoints()
+    {
+        Account ann = m_game.Player("A");
+        Account bob = m_game.Player("B");
+        UnionRecord wolves = Made("Wolves", ann);
+        Made("Bears", bob);
+        PvpTests.Stronger(ann, bob);
+        int before = ann.UnionPvpExtraPoint;
+        string fight = Hall + "m_GameObject_PvP1/m_Button_UnionPvP1";
+        string war = m_game.Start("A", "wait 600\n" + Open + "click " + fight + "\nwait 30\nscreen\n");
+        string pvp = "uiRoot/UI_UnionPVP/m_uipos/";
+        Assert.Contains(pvp + "GameObject_UnionPvP/GameObject_UnionPvPList/m_GameObject_PlayerPos/m_GameObject_Player/GameObject_PlayerDec/m_Label_PlayerName \"Bertram\"", war);
+        Assert.Contains(pvp + "GameObject_UnionPvP/GameObject_UnionPvPList/m_GameObject_PlayerPos/m_GameObject_Player/GameObject_PlayerDec/m_Label_UnionName \"Bears", war);
+
+        string won = m_game.Type("click " + pvp + "ButtonList/m_Button_UnionPvP\nwait 30\nclick uiRoot/UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter\nwait 500\nscreen\n" +
+            "click uiRoot/UI_UnionPointPvPWin/m_uipos/m_ButtoneOK\nwait 300\nscreen\n");
+        // A won fight scores the level's fixed points (UnionMatchNum) and as many again as extra points.
+        int points = 2 * Union.FixedPoints(ann.Level);
+        Assert.True(m_game.Logged("union pvp: Annabel beat Bertram: +" + points + " points, Annabel " + (before + points) + ", Wolves " + wolves.BattlePoint));
+        Assert.Equal(before + points, ann.UnionPvpExtraPoint);
+        Assert.Contains("uiRoot/UI_UnionPointPvPWin/m_uipos/m_ButtoneOK [click]", won);
+        string back = won.Substring(won.LastIndexOf("== screen"));
+        Assert.Contains(pvp + "GameObject_UnionPvP/GameObject_MyUnionPvP/m_Label_UnionScoreNum \"" + wolves.BattlePoint + "\"", back);
+        Assert.Contains(pvp + "GameObject_UnionPvP/m_GameObject_Hiden/m_GameObject_MyScoreInfo/m_Label_MyScoreNum \"" + (ann.UnionPvpBasePoint + ann.UnionPvpExtraPoint) + "\"", back);
+    }
+
+    [Fact]
+    public void AUnionNameTakesFourToTwentyTwoBytesAndNoOtherUnionsName()
+    {
+        GameServer server = new GameServer(AppContext.BaseDirectory);
+        NewUnion(server, PvpTests.Player(server, 1, "Ann", 1), "Wolves");
+        Assert.NotNull(Union.CheckName(server, "abc"));
+        Assert.NotNull(Union.CheckName(server, new string('x', 23)));
+        // Bytes, not characters: eight three-byte characters are 24 bytes.
+        Assert.NotNull(Union.CheckName(server, new string('\u72fc', 8)));
+        Assert.NotNull(Union.CheckName(server, "wolves"));
+        Assert.Null(Union.CheckName(server, "Bears"));
+        Assert.Null(Union.CheckName(server, new string('\u72fc', 7)));
+    }
+
+    [Fact]
+    public void ExpRaisesTheUnionAndItsBeastByTheirTablesUpToTheLastLevel()
+    {
+        GameServer server = new GameServer(AppContext.BaseDirectory);
+        UnionRecord u = NewUnion(server, PvpTests.Player(server, 1, "Ann", 1), "Wolves");
+        CData_UnionExp levels = ServerTables.Get<CData_UnionExp>();
+        int need1 = levels.GetValue_ByUnionLevel(1).m_NeedExp;
+        int need2 = levels.GetValue_ByUnionLevel(2).m_NeedExp;
+
+        Union.AddExp(u, (uint)need1 - 1);
+        Assert.Equal(1, u.Level);
+        Union.AddExp(u, (uint)need2 + 1);
+        Assert.Equal(3, u.Level);
+        Assert.Equal(0u, u.Exp);
+        Assert.Equal(levels.GetValue_ByUnionLevel(3).m_MaxNum, Union.MaxMembers(u.Level));
+        // Level 3 is the last row: exp gathers there without a level 4.
+        Union.AddExp(u, 100000);
+        Assert.Equal(3, u.Level);
+
+        int beast1 = ServerTables.Get<CData_UnionSacred>().GetValue_Bylv(1).m_exp;
+        Union.AddBossExp(u, (uint)beast1);
+        Assert.Equal(2, u.BossLevel);
+        Assert.Equal(0u, u.BossExp);
+    }
+
+    [Fact]
+    public void ALeavingLeaderHandsTheUnionOnAndTheLastOneOutEndsIt()
+    {
+        GameServer server = new GameServer(AppContext.BaseDirectory);
+        Account ann = PvpTests.Player(server, 1, "Ann", 1);
+        Account bob = PvpTests.Player(server, 2, "Bob", 2);
+        UnionRecord u = NewUnion(server, ann, "Wolves");
+        u.Members.Add(bob);
+        u.Jobs[bob] = Union.Member;
+        bob.Union = u;
+
+        Union.Leave(server, u, ann);
+        Assert.Same(bob, u.Leader);
+        Assert.Null(ann.Union);
+        Union.Leave(server, u, bob);
+        Assert.Empty(server.Unions);
+    }
+
+    [Fact]
+    public void ACreatedUnionIsAppliedToAcceptedAndPutOutThroughItsMessages()
+    {
+        using (GameServer server = TestPlayer.StartServer())
+        using (Wire annWire = new Wire(server))
+        using (Wire bobWire = new Wire(server))
+        {
+            Account ann = PvpTests.Player(server, 1, "Ann", 1);
+            Account bob = PvpTests.Player(server, 2, "Bob", 2);
+            ann.Diamond = 100;
+            annWire.Login(ann);
+            bobWire.Login(bob);
+            int price = Union.Parameter("GroupCreatePrice", 0);
+
+            CSMsgResponseCreateGroup created = new CSMsgResponseCreateGroup();
+            created.UnSerialize(annWire.Ask(MessageKind.ID_C2S_REQ_CREATE_GROUP, MessageKind.ID_S2C_RES_CREATE_GROUP, Create("Wolves")));
+            Assert.Equal(1, created.m_ucRes);
+            CSMsgResponseGetGroupInfo info = new CSMsgResponseGetGroupInfo();
+            info.UnSerialize(annWire.Read(MessageKind.ID_S2C_RES_PLAYER_GROUP_INFO));
+            Assert.StartsWith("Wolves\0", Encoding.UTF8.GetString(info.m_szName));
+            Assert.Equal((byte)Union.Leader, info.m_ucJob);
+            Assert.Equal(100 - price, ann.Diamond);
+            // The same name again is refused.
+            created.UnSerialize(bobWire.Ask(MessageKind.ID_C2S_REQ_CREATE_GROUP, MessageKind.ID_S2C_RES_CREATE_GROUP, Create("WOLVES")));
+            Assert.Equal(0, created.m_ucRes);
+
+            CCSMsgResponseGetGroupList list = new CCSMsgResponseGetGroupList();
+            list.UnSerialize(bobWire.Ask(MessageKind.ID_C2S_REQ_GET_GROUP_INFO, MessageKind.ID_S2C_RES_GROUP_LIST, new CSMsgRequestGetGroupInfo()));
+            Assert.Equal("Ann", list.m_GroupInfo[0].m_szLeader);
+            CSMsgResponseJoinGroup join = new CSMsgResponseJoinGroup();
+            join.UnSerialize(bobWire.Ask(MessageKind.ID_C2S_REQ_JOIN_GROUP, MessageKind.ID_S2C_RES_JOIN_GROUP, new CSMsgRequestJoinGroup { m_usID = list.m_GroupInfo[0].m_usID }));
+            Assert.Equal(1, join.m_ucRes);
+
+            CCSMsgResponseGetGroupJoinList applicants = new CCSMsgResponseGetGroupJoinList();
+            applicants.UnSerialize(annWire.Ask(MessageKind.ID_C2S_REQ_GET_GROUP_JOIN_LIST, MessageKind.ID_S2C_RES_GET_GROUP_LIST, new CSMsgRequestJoinGroupApplyProc()));
+            Assert.Equal("Bob", applicants.m_GroupJoinListInfo[0].m_szName);
+            CSMsgResponseJoinGroupApplyProcRes accepted = new CSMsgResponseJoinGroupApplyProcRes();
+            accepted.UnSerialize(annWire.Ask(MessageKind.ID_C2S_REQ_JOIN_GROUP_APPLY_PROCESS, MessageKind.ID_S2C_RES_JOIN_GROUP_APPLY_PROCESS, bob.Id, (byte)0));
+            Assert.Equal(1, accepted.m_ucRes);
+            bobWire.Read(MessageKind.ID_S2C_NOTIFY_JOIN_GROUP_RES);
+            Assert.Same(ann.Union, bob.Union);
+
+            // A member may not put out the leader; the leader may put out a member, who is told.
+            CSMsgResponseKickGroupMember kick = new CSMsgResponseKickGroupMember();
+            kick.UnSerialize(bobWire.Ask(MessageKind.ID_C2S_REQ_KICK_GROUP_MEMBER, MessageKind.ID_S2C_RES_KICK_GROUP_MEMBER, new CSMsgRequestKickGroupMember { m_uiAccountID = ann.Id }));
+            Assert.Equal(0, kick.ucRes);
+            kick.UnSerialize(annWire.Ask(MessageKind.ID_C2S_REQ_KICK_GROUP_MEMBER, MessageKind.ID_S2C_RES_KICK_GROUP_MEMBER, new CSMsgRequestKickGroupMember { m_uiAccountID = bob.Id }));
+            Assert.Equal(1, kick.ucRes);
+            bobWire.Read(MessageKind.ID_S2C_NOTIFY_KICK_GROUP_MEMBER);
+            Assert.Null(bob.Union);
+        }
+    }
+
+    [Fact]
+    public void TheFinalsMeetTheUnionsWithTheMostPointsAndTakeTheMembersTeams()
+    {
+        using (GameServer server = TestPlayer.StartServer())
+        using (Wire wire = new Wire(server))
+        {
+            Account ann = PvpTests.Player(server, 1, "Ann", 1);
+            Account bob = PvpTests.Player(server, 2, "Bob", 2);
+            Account cid = PvpTests.Player(server, 3, "Cid", 1);
+            NewUnion(server, ann, "Wolves").BattlePoint = 50;
+            NewUnion(server, bob, "Bears").BattlePoint = 80;
+            NewUnion(server, cid, "Owls").BattlePoint = 10;
+            wire.Login(ann);
+            Assert.Null(Union.FinalOpponent(server, cid.Union));
+
+            CSMsgResFinalOppoGroup oppo = new CSMsgResFinalOppoGroup();
+            oppo.UnSerialize(wire.Ask(MessageKind.ID_C2S_REQ_FINAL_OPPOGROUP, MessageKind.ID_S2C_RES_FINAL_OPPOGROUP, new CSMsgReqFinalOppoGroup()));
+            Assert.StartsWith("Bears\0", oppo.m_szOppoGroupName);
+            Assert.Equal(80u, oppo.m_uiOppoPoint);
+            Assert.Equal(50u, oppo.m_uiPoint);
+
+            Packet pos = wire.Ask(MessageKind.ID_C2S_REQ_FINAL_POS, MessageKind.ID_S2C_RES_FINAL_POS, new CSMsgReqFinalPos());
+            pos.GetByte();
+            CUnionPvpFinalData.CGroupFinalPos ours = new CUnionPvpFinalData.CGroupFinalPos();
+            ours.SerializeGroupPos(pos);
+            CUnionPvpFinalData.CGroupFinalPos theirs = new CUnionPvpFinalData.CGroupFinalPos();
+            theirs.SerializeGroupPos(pos);
+            Assert.Equal(bob.Union.Id, theirs.m_uiGroupID);
+            Assert.True(pos.End());
+
+            // A member signs a team of its own heroes; one with a hero it lacks is not taken.
+            CSMsgReqFinalCommitMyTeam sign = new CSMsgReqFinalCommitMyTeam();
+            sign.m_TeamData.m_ucTeamNum = 1;
+            sign.m_TeamData.m_astTeamHero[0] = new CUnionPvpFinalData.CTeamHero();
+            sign.m_TeamData.m_astTeamHero[0].m_ucHeroNum = 1;
+            sign.m_TeamData.m_astTeamHero[0].m_astHero = new[] { new UnitySystemConf.SystemData.HeroInfo_Simple { m_heroID = 2 } };
+            wire.Ask(MessageKind.ID_C2S_REQ_FINAL_SIGNTEAM, MessageKind.ID_S2C_RES_FINAL_SIGNTEAM, sign);
+            Assert.Empty(ann.FinalTeams);
+            sign.m_TeamData.m_astTeamHero[0].m_astHero[0].m_heroID = 1;
+            wire.Ask(MessageKind.ID_C2S_REQ_FINAL_SIGNTEAM, MessageKind.ID_S2C_RES_FINAL_SIGNTEAM, sign);
+            CUnionPvpFinalData.CFinalTeamData mine = new CUnionPvpFinalData.CFinalTeamData();
+            mine.SerializeSimpleTeam(wire.Ask(MessageKind.ID_C2S_REQ_FINAL_GET_MYTEAM, MessageKind.ID_S2C_RES_FINAL_GET_MYTEAM, new CSMsgReqFinalGetMyTeam()));
+            Assert.Equal("Ann", mine.m_stTeamBase.m_strName);
+            Assert.Equal(1, mine.m_ucTeamNum);
+            Assert.Equal(1, mine.m_astTeamHero[0].m_astHero[0].m_heroID);
+        }
+    }
+
+    static CSMsgRequestCreateGroup Create(string name)
+    {
+        CSMsgRequestCreateGroup request = new CSMsgRequestCreateGroup();
+        request.m_szName = new byte[ClientComm.m_MAXNAMELENGTH];
+        Encoding.UTF8.GetBytes(name).CopyTo(request.m_szName, 0);
+        request.m_szDeclare = new byte[CUnionCreate.MAX_GROUP_DECLARE_LENGTH];
+        request.m_ucIcon = 1;
+        return request;
+    }
+}
