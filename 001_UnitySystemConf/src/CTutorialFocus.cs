@@ -284,7 +284,7 @@ class CTutorialFocus : UIBasePanel
         Dictionary<int, CData_Talk_Element> talk = CData_Talk.GetInstance().GetValue_ByTalkID(talkId);
         foreach (KeyValuePair<int, CData_Talk_Element> talkinfo in talk)
         {
-            if (talkinfo.Key == talkId)
+            if (talkinfo.Value.m_TalkID == talkId)
             {
                 m_UIinfo.m_Label_TalkInfo.text = talkinfo.Value.m_TalkString;
             }
