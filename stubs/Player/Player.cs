@@ -27,9 +27,13 @@ public static partial class Player
     public static void LoadFirstScene(string root)
     {
         PlayerLoop.Init(root);
+        MissingArt.Register();
         // The first scene's UI root and cameras, whose art is missing.
         PlayerLoop.SceneObject("uiRoot");
         PlayerLoop.SceneObject("UI_BG_Camera");
-        new GameObject("GameAll").AddComponent<GameEntry>();
+        // The scene's "GameAll" carries the tag of its name: screens find it with FindGameObjectWithTag("GameAll").
+        GameObject gameAll = new GameObject("GameAll");
+        gameAll.tag = "GameAll";
+        gameAll.AddComponent<GameEntry>();
     }
 }

@@ -26,6 +26,8 @@ namespace UnityEngine
         static string s_pendingLevel;
         static readonly List<AsyncOperation> s_pendingLevelOps = new List<AsyncOperation>();
         static bool s_inEndOfFrame;
+        /// <summary>True once a level is loaded: its content is not stood in, so its objects are blank placeholders (GameObject.Find).</summary>
+        internal static bool s_blankLevel;
 
         class Invocation
         {
@@ -49,6 +51,21 @@ namespace UnityEngine
             go.m_placeholder = true;
             return go;
         }
+
+        /// <summary>A blank placeholder asset (a prefab outside the scene), for a stand-in of missing art to fill.</summary>
+        public static GameObject PrefabObject(string name)
+        {
+            return GameObject.CreatePlaceholder(name);
+        }
+
+        /// <summary>
+        /// The player's stand-in for a missing prefab the game cannot do without blank, by asset name; null (or no
+        /// stand-in) keeps the blank placeholder.
+        /// </summary>
+        public static Func<string, GameObject> StandInArt;
+
+        /// <summary>Called with the level's name after a level load, before OnLevelWasLoaded: the player stands in the level's content.</summary>
+        public static Action<string> LevelLoaded;
 
         /// <summary>The scene's root objects, in creation order (what the player's screen command walks).</summary>
         public static GameObject[] SceneRoots()
@@ -96,6 +113,7 @@ namespace UnityEngine
             GameObject.s_scene.Clear();
             s_behaviours.Clear(); s_coroutines.Clear(); s_invokes.Clear(); s_destroys.Clear();
             s_pendingLevel = null; s_pendingLevelOps.Clear(); s_inEndOfFrame = false;
+            s_blankLevel = false;
             QuitRequested = false;
             Time.ResetAll();
             Application.ResetState();
@@ -329,6 +347,8 @@ namespace UnityEngine
                 if (!go.m_destroyed && go.transform.m_parent == null && !go.m_dontDestroyOnLoad) { go.DestroyNow(); }
             }
             Application.loadedLevelName = name;
+            s_blankLevel = true;
+            if (LevelLoaded != null) { LevelLoaded(name); }
             foreach (AsyncOperation op in ops) { op.Finish(); }
             foreach (MonoBehaviour mb in Live())
             {
