@@ -459,13 +459,13 @@ public sealed class HeroesLevel20Start : IDisposable
     {
         Server = TestPlayer.StartServer(Log);
         TestPlayer.Ship(Server.HttpPort);
-        TestPlayer.Play("wait 400\nclick " + TestPlayer.GuestButton + "\nwait 300\n");
+        TestPlayer.Play(TestPlayer.OpeningCommands);
         lock (Server.Lock)
         {
             Account = Server.Accounts.Values.Single();
             Account.Level = 20;
         }
-        Type("click uiRoot/UI_CreatePlayer/m_Button_Male\nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\nwait 125\n" + TestPlayer.ClosePopOutsCommands);
+        Type("click uiRoot/UI_CreatePlayer/m_Button_Male\nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\n" + TestPlayer.OpeningEndCommands + "wait 125\n" + TestPlayer.ClosePopOutsCommands);
     }
 
     public string Type(string commands)

@@ -112,7 +112,7 @@ public class LoginTests : IClassFixture<LoginFixture>
         Assert.Contains("m_Label_ServerName \"Zone Two\"", screen);
 
         int from = m_start.LogCount;
-        screen = TestPlayer.Continue("click " + TestPlayer.GuestButton + "\nwait 300\nclick uiRoot/UI_CreatePlayer/m_Button_Male\n"
+        screen = TestPlayer.Continue("click " + TestPlayer.GuestButton + "\nwait 400\nclick uiRoot/UI_CreatePlayer/m_Button_Male\n"
             + "type uiRoot/UI_CreatePlayer/m_uipos/m_Input_PlayerName \nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\nwait 5\nscreen\n");
         Assert.Contains("m_Label_MessageTip \"The name must be 4 to 14 letters.\"", screen);
         Assert.Equal(2, PlayerPrefs.GetInt("Serverid"));

@@ -19,7 +19,7 @@ public sealed class TasksFixture : IDisposable
     {
         Server = TestPlayer.StartServer(Log);
         TestPlayer.Ship(Server.HttpPort);
-        TestPlayer.Play("wait 400\nclick uiRoot/UI_LoginServer/m_uipos/m_Button_Guest\nwait 300\n");
+        TestPlayer.Play(TestPlayer.OpeningCommands);
         lock (Server.Lock)
         {
             Account = Server.Accounts.Values.Single();
@@ -27,7 +27,7 @@ public sealed class TasksFixture : IDisposable
             // campaign's progress, which no job of this group makes.
             Account.CurrentStage = 10;
         }
-        string city = Type("click uiRoot/UI_CreatePlayer/m_Button_Male\nwait 20\nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\nwait 600\nscreen\n");
+        string city = Type("click uiRoot/UI_CreatePlayer/m_Button_Male\nwait 20\nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\n" + TestPlayer.OpeningEndCommands + "wait 600\nscreen\n");
         Assert.Contains(City + "m_ConsumePos/m_Task [click]", city);
     }
 

@@ -157,14 +157,37 @@ public static class TestPlayer
         return SignUpCommands(name, female) + "wait 125\nscreen\n" + ClosePopOutsCommands + "screen\n";
     }
 
-    /// <summary>NewPlayerCommands up to the create-player screen's confirm (1004), which the city then follows.</summary>
+    /// <summary>
+    /// NewPlayerCommands up to the tutorial's click that goes back to the city, which the city then follows: the new
+    /// account's opening to the create-player screen (OpeningCommands), the hero and name chosen and confirmed (1004),
+    /// then the rest of the opening and its first guide (OpeningEndCommands).
+    /// </summary>
     public static string SignUpCommands(string name = null, bool female = false)
     {
-        return "wait 400\nclick " + GuestButton + "\nwait 300\nscreen\n"
+        return OpeningCommands
             + "click uiRoot/UI_CreatePlayer/" + (female ? "m_Button_Female" : "m_Button_Male") + "\n"
             + (name == null ? string.Empty : "type uiRoot/UI_CreatePlayer/m_uipos/m_Input_PlayerName " + name + "\n")
-            + "click uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\n";
+            + "click uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\n" + OpeningEndCommands;
     }
+
+    /// <summary>
+    /// From the start, the guest button and a new account's opening (9002 NoPlayer: the story of ectype 3, before its
+    /// battle the intro screen): the story plays to its pause, where the create-player screen opens; prints that screen.
+    /// </summary>
+    public const string OpeningCommands = "wait 400\nclick " + GuestButton + "\nwait 400\nscreen\n";
+
+    /// <summary>
+    /// After the create-player screen's confirm: the rest of the opening for the hero chosen (gamestar_man or
+    /// gamestar_woman), its battle won, and on the win screen the tutorial's first guide: its talk, clicked on, then
+    /// the back-to-the-city button it points at, clicked (the guide done is saved with 1186; the city then opens).
+    /// </summary>
+    public const string OpeningEndCommands = "wait 300\nclick " + TutorialTalk + "\nwait 5\nclick " + TutorialFocus + "m_Button_GoBackCityMain\n";
+
+    /// <summary>The tutorial's talk (a step's talk from the Talk table): a click on it ends the step.</summary>
+    public const string TutorialTalk = "uiRoot/UI_Tutorial/m_uipos/m_NPCTalk/m_Sprite_TalkBG";
+
+    /// <summary>Where the tutorial puts its copy of the control a step points at (under the same name): the player clicks that.</summary>
+    public const string TutorialFocus = "uiRoot/UI_Tutorial/m_uipos/";
 
     /// <summary>
     /// The city's pop-outs on the day's first entry (UI_CityMainLogic.PopOutStep: the first recharge, the growth fund,

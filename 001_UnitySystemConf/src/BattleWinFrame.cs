@@ -395,10 +395,10 @@ internal class BattleWinFrame : UIBasePanel
         Script.m_HeroHead.SetActive(true);
         GameObject HeroHead = Script.m_HeroHead;
         List<SystemGlobal.stBattleHero> battleHeroList = SystemGlobal.GetInstance().m_BattleHero;
-        // When the stage has a companion hero, heroes from m_comBattleHero, and heroes missing
-        // from m_heroInfos, are dropped first. This keeps later m_heroInfos lookups from failing
-        // on them.
-        if (m_cfgElement.m_ComHeroID != 0)
+        // When the stage has a companion hero, or is a tutorial battle whose heroes the player may
+        // not have yet, heroes from m_comBattleHero, and heroes missing from m_heroInfos, are
+        // dropped first. This keeps later m_heroInfos lookups from failing on them.
+        if (m_cfgElement.m_ComHeroID != 0 || SystemGlobal.s_BattleType == BattleType.BaType_TUTORIAL)
         {
             List<SystemGlobal.stBattleHero> list = new List<SystemGlobal.stBattleHero>();
             foreach (SystemGlobal.stBattleHero avtar in battleHeroList)
@@ -663,8 +663,8 @@ internal class BattleWinFrame : UIBasePanel
             }
         }
         
-        //通关物品掉落
-		if (SystemGlobal.s_BattleType != BattleType.BaType_PVP)
+        //通关物品掉落 (a tutorial battle has no battle-begin answer, so no drops, as BetterMain.distrDropitems reads it)
+		if (SystemGlobal.s_BattleType != BattleType.BaType_PVP && SystemGlobal.m_battleAtt.m_BattleBeginWrap != null)
 		{
 			AwardItemInfoWrap[] items = SystemGlobal.m_battleAtt.m_BattleBeginWrap.m_itemInfo;
             for (int i = 0; i < items.Length; i++)

@@ -11,6 +11,11 @@
 //   (Star1-3/m_Sprite_Star1-3, which the view binding finds too) that BattleWinFrame shows one per star won.
 // - Each level's 3D camera, 3dcamera, tagged MainCamera (StaticMethod.GetMain3DCamera takes Camera.main for
 //   the battle, MapFrame hides a scene's 3dcamera under its own).
+// - BossBornCamera, the camera of a boss's entrance and of a story line (StoryLineCamera.Create, BetterMain's boss
+//   entrance): its child CameraAni plays the camera's animations, and its MonsterBornCameraAnim moves the camera
+//   tagged monsterbornCamera, the child 3dcamera_BossBorn, along with it.
+// - UI_Tutorial, the tutorial's overlay: its m_TalkPosGroup holds the places of the guide's talk, one child each
+//   (CTutorialFocus.GetTalkPos: a Tutorial step's m_Showgirl 1 or 2 picks the first or the second).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -29,6 +34,8 @@ public static class MissingArt
         {
             case "UI_GameRun": return GameRun(name);
             case "UI_EctypeResultWin": return ResultWin(name);
+            case "BossBornCamera": return BossBornCamera(name);
+            case "UI_Tutorial": return Tutorial(name);
             default: return null;
         }
     }
@@ -43,6 +50,27 @@ public static class MissingArt
         {
             stars.Sprite_Star[i] = offset.FindChild("Star" + (i + 1) + "/m_Sprite_Star" + (i + 1)).GetComponent<UISprite>();
         }
+        return prefab;
+    }
+
+    static GameObject BossBornCamera(string name)
+    {
+        GameObject prefab = PlayerLoop.PrefabObject(name);
+        GameObject animated = prefab.transform.FindChild("CameraAni").gameObject;
+        animated.AddComponent<Animation>();
+        animated.AddComponent<MonsterBornCameraAnim>();
+        GameObject camera = prefab.transform.FindChild("3dcamera_BossBorn").gameObject;
+        camera.tag = "monsterbornCamera";
+        camera.AddComponent<Camera>();
+        return prefab;
+    }
+
+    static GameObject Tutorial(string name)
+    {
+        GameObject prefab = PlayerLoop.PrefabObject(name);
+        Transform places = prefab.transform.FindChild("m_uipos/m_TalkPosGroup");
+        places.FindChild("TalkPos1");
+        places.FindChild("TalkPos2");
         return prefab;
     }
 

@@ -14,4 +14,5 @@ function story_wolf_den(mainHeroId)
     S.CreateAnim(WolfDen.Wolf, 0.5, "skill1", 1, 2)
     S.CreateEffect(WolfDen.Wolf, 0.5, StoryEffects.Howl)
     S.Set2DTalk(0.5, 3, WolfDen.TalkScout)
+    S.SetBlackLineAnimPlay(WolfDen.Length - 0.5)
 end

@@ -24,14 +24,15 @@ Opening = {
 function story_opening(mainHeroId)
     local S = StoryLineLua
     S.CreateCamera("BossCamera_opening", 0, Opening.Length)
-    S.SetBlackLineAnimPlay(0.1)
+    -- the black bars, shown by CreateCamera, slide away just before the story hands the battle back
+    S.SetBlackLineAnimPlay(Opening.Length - 0.5)
     -- uniID, time, monster, position, rotation, scale, default animation
     S.CreateMonsterModel(Opening.Male, 0, 701, -3, 0, 1, 0, 90, 0, 1, "fight_idle")
     S.CreateMonsterModel(Opening.Female, 0, 702, -3, 0, -1, 0, 90, 0, 1, "fight_idle")
     S.CreateEffect(Opening.Male, 0.5, StoryEffects.Portal)
     S.SetMVTgByTime(Opening.Male, 0.5, -1, 0, 1, 1.5)
     S.SetMVTgByTime(Opening.Female, 0.5, -1, 0, -1, 1.5)
-    S.Set2DTalk(1, 2.5, Opening.TalkGate)
+    S.Set2DTalk(0.5, 3, Opening.TalkGate)
     S.SetShake(2, 0.3, 0.5, 0, 20)
     S.SetStoryLinePause(Opening.Pause)
 end
@@ -42,9 +43,9 @@ local function goOn(uniId, effect, talkId)
     local t = Opening.Pause + 0.3
     S.CreateRot(uniId, t, 360, 10, 0, 0)
     S.SetMVTgByTime(uniId, t, 1, 0, 0, 1)
+    S.Set2DTalk(t, 4, talkId)
     S.CreateAnim(uniId, t + 1, "attack", 1, 2)
     S.CreateEffect(uniId, t + 1, effect)
-    S.Set2DTalk(t + 1.2, 3, talkId)
     S.SetShake(t + 1.5, 0.2, 0.4, 0, 20)
 end
 
