@@ -178,10 +178,11 @@ public static class TestPlayer
 
     /// <summary>
     /// After the create-player screen's confirm: the rest of the opening for the hero chosen (gamestar_man or
-    /// gamestar_woman), its battle won, and on the win screen the tutorial's first guide: its talk, clicked on, then
-    /// the back-to-the-city button it points at, clicked (the guide done is saved with 1186; the city then opens).
+    /// gamestar_woman), its battle won, and on the win screen, once it has shown its result, the tutorial's first
+    /// guide: its talk, clicked on, then the back-to-the-city button it points at, clicked (the guide done is saved
+    /// with 1186; the city then opens).
     /// </summary>
-    public const string OpeningEndCommands = "wait 300\nclick " + TutorialTalk + "\nwait 5\nclick " + TutorialFocus + "m_Button_GoBackCityMain\n";
+    public const string OpeningEndCommands = "wait 450\nclick " + TutorialTalk + "\nwait 5\nclick " + TutorialFocus + "m_Button_GoBackCityMain\n";
 
     /// <summary>The tutorial's talk (a step's talk from the Talk table): a click on it ends the step.</summary>
     public const string TutorialTalk = "uiRoot/UI_Tutorial/m_uipos/m_NPCTalk/m_Sprite_TalkBG";

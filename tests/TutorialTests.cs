@@ -31,7 +31,7 @@ public sealed class TutorialFixture : IDisposable
         LogBeforeCreation = LogCount;
         OpeningLog = LogSince(0);
         AfterCreation = TutorialTests.Screens(TestPlayer.Continue("type uiRoot/UI_CreatePlayer/m_uipos/m_Input_PlayerName Opener\n"
-            + "click uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\n" + TutorialTests.Frames(30)));
+            + "click uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\n" + TutorialTests.Frames(45)));
         Guide = TutorialTests.Screens(TestPlayer.Continue("click " + TestPlayer.TutorialTalk + "\nwait 5\nscreen\n"
             + "click " + TestPlayer.TutorialFocus + "m_Button_GoBackCityMain\nwait 125\nscreen\n" + TestPlayer.ClosePopOutsCommands + "screen\n"));
     }
@@ -143,10 +143,11 @@ public class TutorialTests : IClassFixture<TutorialFixture>
         string talk = m_start.AfterCreation[m_start.AfterCreation.Length - 1];
         string log = m_start.LogSince(m_start.LogBeforeCreation);
 
-        // Step 1 (a talk from the Talk table) on the win screen; a click on it moves on.
+        // On the win screen, after the guide's first step has waited for its show: a talk from the Talk table, which a
+        // click moves on.
         Assert.Contains("| uiRoot/UI_EctypeResultWin", talk);
         Assert.Contains("uiRoot/UI_Tutorial/m_uipos/m_NPCTalk/m_Label_TalkInfo \"Well fought! The gate is ours again.\"", talk);
-        // Step 2 points at the win screen's back-to-the-city button (its copy over the dimmed screen) with its text.
+        // The next step points at the win screen's back-to-the-city button (its copy over the dimmed screen) with its text.
         Assert.Contains("uiRoot/UI_Tutorial/m_uipos/m_NPCTalk/m_Label_TalkInfo \"Back to the city\"", m_start.Guide[0]);
         Assert.Contains("uiRoot/UI_Tutorial/m_uipos/m_Button_GoBackCityMain [click]", m_start.Guide[0]);
         // Its click ends the guide (1186 with its id) and does what the button does.
