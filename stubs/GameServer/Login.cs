@@ -127,6 +127,7 @@ public static class Login
         if (result == RegisterOk)
         {
             EnterGame(session);
+            Social.Welcome(session.Server, session.Account);
         }
     }
 
@@ -201,7 +202,8 @@ public static class Login
         p.PutShort(flag);
         p.PutUInt(Now());
         p.PutInt(0);
-        p.PutStringNoZeroEnd(a.Name);
+        // The client keeps the player's name as the server's C string, with its closing zero (GetStrTextTrim, the mail's greeting).
+        p.PutString(a.Name);
         p.PutByte(a.Level);
         p.PutInt(a.Exp);
         p.PutByte(a.CommandLevel);
@@ -389,9 +391,6 @@ public static class Login
         server.On(MessageKind.ID_C2S_REQ_OPEN_FUNCTION_INFO, OpenFunctionInfo);
         server.On(MessageKind.ID_C2S_REQ_NOMANLAND_INFO, NomanlandInfo);
         server.On(MessageKind.ID_C2S_REQ_GET_RANK_MATCH_NUM, RankMatchNum);
-        server.On(MessageKind.ID_C2S_REQ_FRIENDS_LIST, FriendsList);
-        server.On(MessageKind.ID_C2S_REQ_RECOM_NEW_FRIENDS, RecommendedFriends);
-        server.On(MessageKind.ID_C2S_REQ_ADD_FRIENDS_LIST, FriendRequests);
         server.On(MessageKind.ID_C2S_GetPVP, PvpRank);
         server.On(MessageKind.ID_C2S_REQ_MAELSTROM_INFO, MaelstromInfo);
         server.On(MessageKind.ID_C2S_REQ_GET_TERRITORY_INFO, TerritoryInfo);
@@ -556,22 +555,6 @@ public static class Login
         p.PutByte(a.RankMatchRank);
         a.RankMatchAsked = true;
         session.Send(MessageKind.ID_S2C_RES_GET_RANK_MATCH_NUM, p);
-    }
-
-    // 1330 -> 5330, 1331 -> 5331, 1333 -> 5333: u16 n x a friend (CCSMsgResFriendsList ...): the record's friends, none yet.
-    static void FriendsList(Session session, Packet body)
-    {
-        session.Send(MessageKind.ID_S2C_RES_FRIENDS_LIST, UShort(0));
-    }
-
-    static void RecommendedFriends(Session session, Packet body)
-    {
-        session.Send(MessageKind.ID_S2C_RES_RECOM_NEW_FRIENDS, UShort(0));
-    }
-
-    static void FriendRequests(Session session, Packet body)
-    {
-        session.Send(MessageKind.ID_S2C_RES_ADD_FRIENDS_LIST, UShort(0));
     }
 
     // 1140 (u8 type, u32 account) -> 5053: u8 type, then the rank entries (SCMsgGetPVP): a rank 0 ends the list, so a
