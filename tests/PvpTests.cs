@@ -239,8 +239,9 @@ public sealed class TwoPlayers : IDisposable
     /// <summary>A new device's first start: the guest signs in and creates its player.</summary>
     void Create(string device, string name, string sex)
     {
-        string city = Start(device, "click uiRoot/UI_CreatePlayer/m_Button_" + sex + "\ntype uiRoot/UI_CreatePlayer/m_uipos/m_Input_PlayerName " + name +
-            "\nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\nwait 600\nscreen\n");
+        // The new account's opening plays to the create-player screen (TestPlayer.OpeningCommands), and on to the city after it.
+        string city = Start(device, "wait 100\nclick uiRoot/UI_CreatePlayer/m_Button_" + sex + "\ntype uiRoot/UI_CreatePlayer/m_uipos/m_Input_PlayerName " + name +
+            "\nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\n" + TestPlayer.OpeningEndCommands + "wait 600\nscreen\n");
         Assert.Contains(City + "m_Avatar/m_Label_AvatarName \"" + name + "\"", city);
         m_names[device] = name;
     }
