@@ -435,11 +435,11 @@ public class CampaignRuleTests : IDisposable
     [Fact]
     public void TheLevelFollowsTheExpTableAsTheClientCountsIt()
     {
-        // Exp type 1 needs 100 more a level up to level 10.
+        // Exp type 1 needs 100 more a level up to level 40 (levels 11-40 are the modes' rows), its last row.
         Assert.Equal(1, Campaign.LevelOf(1, 1, 100));
         Assert.Equal(6, Campaign.LevelOf(1, 1, 600));
         Assert.Equal(6, Campaign.LevelOf(1, 5, 699));
-        Assert.Equal(10, Campaign.LevelOf(1, 1, 5000));
+        Assert.Equal(40, Campaign.LevelOf(1, 1, 5000));
     }
 }
 

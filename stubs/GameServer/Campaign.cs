@@ -222,6 +222,8 @@ public static class Campaign
         byte had;
         a.StageStars.TryGetValue(passId, out had);
         if (stars > had) { a.StageStars[passId] = stars; }
+        // As the client's TaskFrame.BattleWin: a normal stage won is a stage passed (close type 99) and one more stage fought (14).
+        if (story.m_EctypeAbility == 1) { Tasks.Progress(a, Tasks.StagePass, passId); Tasks.Progress(a, 14, 1); }
         string progress = Advance(a, cfg, story);
 
         ChangeData(session, 4, 0, had, Math.Max(stars, had));
