@@ -168,9 +168,9 @@ public static class Login
             account.AddItem(int.Parse(item[0]), int.Parse(item[1]));
         }
         account.Heroes[heroId] = NewHero(heroId);
+        server.Log("player created: " + name + " with hero " + heroId + " in " + account.Key);
         // The main hero is at the player's level (the client's 5023 handler keeps them together).
         account.Heroes[heroId].Level = account.Level;
-        server.Log("player created: " + name + " with hero " + heroId + " in " + account.Key);
         return RegisterOk;
     }
 
