@@ -11,16 +11,18 @@ using Xunit;
 /// <summary>
 /// One campaign from the start: the shipped data, the stand-in server (its dice seeded), a new player in the
 /// city (TestPlayer.ToCity); then, typed as a player does, the map from the city's map button, the Wolf Den
-/// (101) fought and won, the Bandit Camp (102, two waves) won, the Ogre Bridge (103) lost, the Bandit Camp swept
-/// once and the chapter's first star chest opened. What each step printed and the record after it are kept for
-/// the tests.
+/// (101) fought and won, the Bandit Camp (102, two waves) won, the Ogre Bridge (103) lost, the task button tried
+/// (shut on map 1), the Bandit Camp swept once and the chapter's first star chest opened; then, the sweep's
+/// experience having levelled the main hero, the Ogre Bridge won, which moves the player to the second chapter
+/// and opens the task screen, where the task the win filled is claimed, and the level achievement. What each step
+/// printed and the record after it are kept for the tests.
 /// </summary>
 public sealed class CampaignStart : IDisposable
 {
     public readonly List<string> Log = new List<string>();
     public readonly GameServer Server;
-    public readonly string City, Won101, Map101, Won102, Lost103, Map103, Swept, Chest;
-    public readonly string Record101, Record102, Record103, RecordSwept, RecordChest;
+    public readonly string City, Won101, Map101, Won102, Lost103, Map103, TaskShut, Swept, Chest, Won103, TaskScreen, TaskClaimed, Achieved;
+    public readonly string Record101, Record102, Record103, RecordSwept, RecordChest, RecordWon103;
 
     public const string Pass = "uiRoot/UI_EctypePass/m_uipos/Anchor_Bottom/GameObject_EctypePassFrame/";
     public const string OpenMap =
@@ -37,6 +39,10 @@ public sealed class CampaignStart : IDisposable
         "click " + Pass + "m_PassItemGroup/m_Button_PassItem#3\nwait 30\n" +
         "click " + Pass + "m_GameObject_Sweep/m_Onesweep\nwait 200\nscreen\n" +
         "click uiRoot/UI_EctypeSweepInfo/m_uipos/m_Button_Close\nwait 30\n";
+    /// <summary>The task button of the map's menu.</summary>
+    public const string TaskButton = "click uiRoot/UI_EctypeMenu/m_uipos/m_Panel/Buttonpos/m_Task\n";
+    public const string Task = "uiRoot/UI_Task/m_uipos/DragBox/m_Panel/";
+    public const string Achievement = "uiRoot/UI_Achievement/m_uipos/DragBox/m_Panel/UI_AchievementInfo/m_uipos/";
     public const string OpenChest =
         "click " + Pass + "m_Sprite_baoxiang\nwait 60\n" +
         "click uiRoot/UI_StarReward/m_uipos/GameObject_RewardList/m_GameObject_RewardListPanel/1101/m_Button_GetItem\nwait 60\nscreen\n";
@@ -54,10 +60,17 @@ public sealed class CampaignStart : IDisposable
         Lost103 = TestPlayer.Continue(WinNext + Fight(1500));
         Record103 = Record();
         Map103 = TestPlayer.Continue(LoseNext);
+        TaskShut = TestPlayer.Continue(TaskButton + "wait 5\nscreen\n");
         Swept = TestPlayer.Continue(Sweep);
         RecordSwept = Record();
         Chest = TestPlayer.Continue(OpenChest);
         RecordChest = Record();
+        Won103 = TestPlayer.Continue("click " + Pass + "m_PassItemGroup/m_Button_PassItem#4\nwait 30\n" + Fight(1500));
+        RecordWon103 = Record();
+        TestPlayer.Continue(WinNext);
+        TaskScreen = TestPlayer.Continue(TaskButton + "wait 30\nscreen\n");
+        TaskClaimed = TestPlayer.Continue("click " + Task + "3/m_uipos/m_ButtonGet\nwait 60\nscreen\n");
+        Achieved = TestPlayer.Continue("click uiRoot/UI_Task/m_uipos/m_Button_Achievement\nwait 30\nclick " + Achievement + "m_ButtonGet\nwait 30\nscreen\n");
     }
 
     public Account Account
@@ -176,6 +189,36 @@ public class CampaignJobTests : IClassFixture<CampaignStart>
         string money = "m_Label_Money \"" + ValueOf(start.RecordChest, "gold ").ToString("n0") + "\"";
         Assert.Contains(money, start.Chest);
         Assert.Contains("m_Label_Diamond \"" + ValueOf(start.RecordChest, "diamonds ") + "\"", start.Chest);
+    }
+
+    [Fact]
+    public void TheSweptLevelsWinTheOgreBridgeTheSecondChapterOpensTheTasksAndTheWinsTaskIsClaimed()
+    {
+        // Before: the task screen stays shut on the first map below its tenth stage.
+        Assert.Contains("m_Label_MessageTip \"Tasks open after the tenth stage of the first map.\"", start.TaskShut);
+        Assert.DoesNotContain("| uiRoot/UI_Task/", start.TaskShut);
+
+        // The sweep's experience (levels 12 to 18, Exp type 1) wins the bridge; the chapter's last stage moves the player to chapter 2.
+        Assert.NotNull(start.Logged("battle 103 won by Ranger: 3 stars (best 3), progress 2-0, gold +200, exp +300, stamina -8, drops "));
+        Assert.Contains("| uiRoot/UI_EctypeResultWin/m_Offset/Label_AccountExp \"+300\"", start.Won103);
+        Assert.StartsWith("progress 2-0, stars 101:3 102:3 103:3, ", start.RecordWon103);
+
+        // The task screen opens: the win filled task 3 (close type 99, stage 103), which is taken for its gold, token and exp.
+        Assert.Contains("| " + CampaignStart.Task + "3/m_uipos/m_Sprite_BgStory/m_Label_StoryTitle \"Bridge Breaker\"", start.TaskScreen);
+        Assert.Contains("| " + CampaignStart.Task + "3/m_uipos/m_ButtonGet [click]", start.TaskScreen);
+        Assert.NotNull(start.Logged("task 3 claimed: 51 x300, 5010 x1, exp 100"));
+        Assert.DoesNotContain("| " + CampaignStart.Task + "3/", start.TaskClaimed);
+        Assert.Contains("Label_Item \"Gold × 300\"", start.TaskClaimed);
+
+        // The level the wins gave fills the level achievement's first tier, taken next; its second tier shows.
+        Assert.NotNull(start.Logged("achievement 1 tier 1 claimed: 50 x20, 5010 x1"));
+        Assert.Contains("| " + CampaignStart.Achievement + "m_Label_name \"Level 3\"", start.Achieved);
+        lock (start.Server.Lock)
+        {
+            Assert.False(start.Account.Tasks.ContainsKey(3));
+            Assert.Contains(3, start.Account.TasksClaimed);
+            Assert.Equal(1, start.Account.Achievements[0].Index);
+        }
     }
 
     static int ValueOf(string record, string name)
@@ -361,6 +404,33 @@ public class CampaignRuleTests : IDisposable
         Over(102, 0, 3);
         Assert.Equal("battle 102 over for Rules: not the battle begun (0)", LastLog());
         Assert.False(Record.StageStars.ContainsKey(102));
+    }
+
+    [Fact]
+    public void TheChaptersLastStageWonMovesOnToTheNextChapterAndFillsTheStagePassTask()
+    {
+        // 101 and 102 passed; the tasks the login gives held, among them task 3 (close type 99: stage 103).
+        Record.CurrentStage = 3;
+        Tasks.Refresh(Record);
+        Func<byte> claim = () => Ask(MessageKind.ID_C2S_COMLETETASK_REQ, p => p.PutInt(3)).Last().Value.GetByte();
+        Assert.Equal(2, claim());                           // not finished
+        Begin(103);
+        Over(103, 1, 0);
+        Assert.Equal(0, Record.Tasks[3]);
+
+        Begin(103);
+        Over(103, 0, 3);
+        Assert.StartsWith("battle 103 won by Rules: 3 stars (best 3), progress 2-0, ", LastLog());
+        Assert.Equal(2, Record.CurrentMap);
+        Assert.Equal(0, Record.CurrentStage);
+        Assert.Equal(103, Record.Tasks[3]);
+        // The second chapter's first stage is open.
+        Assert.Equal(MessageKind.ID_S2C_BEGIN_BATTLE, Begin(201).Single().Key);
+
+        int gold = Record.Gold;
+        Assert.Equal(0, claim());
+        Assert.Equal(gold + 300, Record.Gold);
+        Assert.False(Record.Tasks.ContainsKey(3));
     }
 
     [Fact]

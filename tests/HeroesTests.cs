@@ -446,8 +446,7 @@ public class HeroAttributeTests : IDisposable
 
 /// <summary>
 /// A start for the intensify page, which the hero detail opens from player level 20 (FunctionOpenLvl PN_IntensifyButton):
-/// the player's level is the campaign's progress, which no job of this group makes, so the record is given level 20
-/// before its player is made (as the task tests give theirs the campaign's stage).
+/// the stand-in makes new players at level 20 (its --level setting), the main hero at the player's level.
 /// </summary>
 public sealed class HeroesLevel20Start : IDisposable
 {
@@ -458,12 +457,12 @@ public sealed class HeroesLevel20Start : IDisposable
     public HeroesLevel20Start()
     {
         Server = TestPlayer.StartServer(Log);
+        Server.NewPlayerLevel = 20;
         TestPlayer.Ship(Server.HttpPort);
         TestPlayer.Play(TestPlayer.OpeningCommands);
         lock (Server.Lock)
         {
             Account = Server.Accounts.Values.Single();
-            Account.Level = 20;
         }
         Type("click uiRoot/UI_CreatePlayer/m_Button_Male\nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\n" + TestPlayer.OpeningEndCommands + "wait 125\n" + TestPlayer.ClosePopOutsCommands);
     }
@@ -490,7 +489,7 @@ public class HeroIntensifyTests : IClassFixture<HeroesLevel20Start>
     }
 
     [Fact]
-    public void TheWornSwordsSlotIsIntensifiedForItsRowsGoldAndTheAttackRises()
+    public void TheWornSwordsSlotIsIntensifiedForItsRowsGoldAndTheAttackRisesUntilTheGoldIsShort()
     {
         const string Detail = "uiRoot/UI_HeroDetailInfo";
         const string Page = Detail + "/UI_HeroEquipIntensifyInfo/m_UI_Pos/m_RightCenter/";
@@ -511,6 +510,26 @@ public class HeroIntensifyTests : IClassFixture<HeroesLevel20Start>
         {
             Assert.Equal(1, m_start.Account.Heroes[1].EquipLevels[0]);
             Assert.Equal(gold - 50, m_start.Account.Gold);
+        }
+
+        // Levels 2-5 (each needing the hero's level, the main hero's being the player's 20) cost 100, 150, 200 and 250;
+        // level 6's 300 is more than the 250 left: the page shows it short and the client's own check refuses it,
+        // opening where gold comes from; nothing is sent.
+        string up = "click " + Page + "GameObject_AttlistPos/m_Button_OneTimeup\nwait 60\n";
+        string spent = m_start.Type("click " + Detail + "/m_Anchor_RightCenter/ButtonPos/m_IntensifyButton\nwait 50\n" + up + up + up + up + "screen\n");
+        Assert.Contains(Page + "GameObject_IntensifyProgress/m_Label_intensifyLv \"5/10\"", spent);
+        Assert.Contains(Page + "GameObject_AttlistPos/GameObject_ResourcePos/GameObject_OneTimeNeed/m_Label_OneTimeneedGoldNum \"[ff0404]300[-]\"", spent);
+        string refused = m_start.Type(up + "screen\nclick uiRoot/UI_ItemFromInfo/m_uipos/ui_ItemFromPanel/m_Button_FromBack\nwait 10\n");
+        Assert.Contains("| uiRoot/UI_ItemFromInfo/m_uipos/m_Label_ItemName \"Gold\"", refused);
+        Assert.Contains(Page + "GameObject_IntensifyProgress/m_Label_intensifyLv \"5/10\"", refused);
+        lock (m_start.Server.Lock)
+        {
+            Assert.Equal(5, m_start.Account.Heroes[1].EquipLevels[0]);
+            Assert.Equal(gold - 750, m_start.Account.Gold);
+        }
+        lock (m_start.Log)
+        {
+            Assert.DoesNotContain(m_start.Log, line => line.Contains("intensified to 6") || line.Contains("refused to intensify"));
         }
     }
 }
