@@ -131,7 +131,7 @@ public class ItemsRuleTests
     {
         Items.Random = new Random(3);
         uint now = 1000000;
-        Items.Now = () => now;
+        GameServer.Now = () => now;
         try
         {
             Account a = NewAccount();
@@ -158,7 +158,7 @@ public class ItemsRuleTests
         }
         finally
         {
-            Items.Now = () => (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            GameServer.Now = TestPlayer.Clock;
         }
     }
 }
@@ -360,6 +360,6 @@ public class ItemsJobTests : IClassFixture<ItemsCity>
         Assert.Contains("UI_HeroGet/m_uipos/m_GameObject_heroinfo/m_Label_heroNameinfo \"" + name + "\"", shown);
         Assert.Contains("m_Label_DiamondBuy1TimeFreeLeft \"23:59:", shown);
         Assert.Equal(0, a.ItemCount(1000 + hero));
-        Assert.True(a.FreeDiamondDrawAt > Items.Now());
+        Assert.True(a.FreeDiamondDrawAt > GameServer.Now());
     }
 }

@@ -115,9 +115,21 @@ public static class TestPlayer
         BundleGameAssembly();
     }
 
-    /// <summary>A stand-in server on free ports that logs nothing (its log lines go to log, if given).</summary>
+    static readonly System.Diagnostics.Stopwatch s_clock = System.Diagnostics.Stopwatch.StartNew();
+
+    /// <summary>
+    /// The stand-in's clock in the tests: noon of a fixed day (2026-06-15, UTC) when the tests began, running on from
+    /// there, so that the game's time-of-day rules (the day's reset hour) don't depend on when the tests run.
+    /// </summary>
+    public static uint Clock()
+    {
+        return 1781524800u + (uint)s_clock.Elapsed.TotalSeconds;
+    }
+
+    /// <summary>A stand-in server on free ports, on the tests' clock, that logs nothing (its log lines go to log, if given).</summary>
     public static GameServer StartServer(System.Collections.Generic.List<string> log = null)
     {
+        GameServer.Now = Clock;
         GameServer server = new GameServer(AppContext.BaseDirectory);
         server.Log = line => { if (log != null) { lock (log) { log.Add(line); } } };
         server.Start(0, 0);

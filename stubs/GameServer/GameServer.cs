@@ -28,6 +28,14 @@ public sealed partial class GameServer : IDisposable
     /// <summary>The folder holding updateinfo/ (the program's own folder by default).</summary>
     public readonly string DataFolder;
     public int HttpPort { get; private set; }
+    /// <summary>The server's clock in unix seconds, UTC (the zone 5001 gives the client); a test may set another.</summary>
+    public static Func<uint> Now = () => (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+
+    /// <summary>The server's clock as a UTC date and time.</summary>
+    public static DateTime Time
+    {
+        get { return DateTimeOffset.FromUnixTimeSeconds(Now()).UtcDateTime; }
+    }
     public int TcpPort { get; private set; }
 
     /// <summary>Every account's record, by Account.Key; guarded by Lock.</summary>

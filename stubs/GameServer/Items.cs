@@ -75,8 +75,6 @@ public static class Items
 {
     /// <summary>The draws' and the shops' dice (a test may seed it).</summary>
     public static Random Random = new Random();
-    /// <summary>The server's clock in unix seconds (a test may move it).</summary>
-    public static Func<uint> Now = () => (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 
     // The reasons 5021 and 5022 carry (ChangeBagWrap, MoneyFromType). The client reads 5021's byte as a gain's reason
     // first, so a use goes as 0, not eIRR_Use (1), which it would take for a card flip's reward panel.
@@ -591,7 +589,7 @@ public static class Items
         {
             return "needs VIP " + row.m_UseNeedVIP;
         }
-        uint now = Now();
+        uint now = GameServer.Now();
         if (free)
         {
             if (drawId == 1 && a.FreeGoldDraws > 0 && now >= a.FreeGoldDrawAt)
@@ -631,7 +629,7 @@ public static class Items
     {
         Account a = session.Account;
         InitDraws(a);
-        uint now = Now();
+        uint now = GameServer.Now();
         Packet p = new Packet();
         p.PutByte((byte)a.FreeGoldDraws);
         p.PutUInt(a.FreeGoldDrawAt > now ? a.FreeGoldDrawAt - now : 0);

@@ -40,10 +40,6 @@ public static class Login
         RegisterCity(server);
     }
 
-    static uint Now()
-    {
-        return (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-    }
 
     /// <summary>A ParameterConfig value as a number (the starting record's values are kept there).</summary>
     public static int Parameter(string key)
@@ -156,7 +152,7 @@ public static class Login
         }
         account.Name = name;
         account.MainHeroId = heroId;
-        account.CreateTime = Now();
+        account.CreateTime = GameServer.Now();
         account.Level = Math.Max(account.Level, server.NewPlayerLevel);
         account.Gold = Parameter("NewPlayerGold");
         account.Diamond = Parameter("NewPlayerDiamond");
@@ -203,7 +199,7 @@ public static class Login
     {
         Packet p = new Packet();
         p.PutShort(flag);
-        p.PutUInt(Now());
+        p.PutUInt(GameServer.Now());
         p.PutInt(0);
         // The client keeps the player's name as the server's C string, with its closing zero (GetStrTextTrim, the mail's greeting).
         p.PutString(a.Name);

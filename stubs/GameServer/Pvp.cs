@@ -667,7 +667,7 @@ public static class Pvp
         ushort defenderOld = target.PvpRank;
         ApplyResult(server, me, target, won);
         me.PvpCount++;
-        me.LastPvpTime = Now();
+        me.LastPvpTime = GameServer.Now();
         AddReport(me, target, attackerOld, me.PvpRank, won);
         AddReport(target, me, defenderOld, target.PvpRank, !won);
         target.PvpReportNew = true;
@@ -940,7 +940,7 @@ public static class Pvp
     {
         PvpReport report = new PvpReport();
         report.Opponent = opponent;
-        report.Time = Now();
+        report.Time = GameServer.Now();
         report.OldRank = oldRank;
         report.NewRank = newRank;
         report.Won = won;
@@ -978,10 +978,6 @@ public static class Pvp
 
     // ---- shared small helpers ----
 
-    public static uint Now()
-    {
-        return (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-    }
 
     static string Names(List<Account> list)
     {

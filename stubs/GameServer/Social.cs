@@ -68,7 +68,7 @@ public static class Social
     {
         MailRecord mail = new MailRecord();
         mail.Id = ++account.LastMailId;
-        mail.CreateTime = Now();
+        mail.CreateTime = GameServer.Now();
         mail.ExpireTime = mail.CreateTime + (uint)Parameter("MailLiveDays") * 86400u;
         mail.Title = title ?? string.Empty;
         mail.Content = content ?? string.Empty;
@@ -99,7 +99,7 @@ public static class Social
     static void GetMail(Session session)
     {
         Account me = Of(session);
-        uint now = Now();
+        uint now = GameServer.Now();
         me.Mails.RemoveAll(m => m.ExpireTime <= now);
         me.NewMailFlag = 0;
         // The count is one byte: the oldest 255 go first.
@@ -506,7 +506,7 @@ public static class Social
             {
                 List<KeyValuePair<string, uint>> kept;
                 if (!other.Offline.TryGetValue(me.Id, out kept)) { other.Offline[me.Id] = kept = new List<KeyValuePair<string, uint>>(); }
-                kept.Add(new KeyValuePair<string, uint>(text, Now()));
+                kept.Add(new KeyValuePair<string, uint>(text, GameServer.Now()));
             }
         }
         Packet reply = new Packet();
@@ -583,7 +583,7 @@ public static class Social
     /// <summary>Stamina gifts count per day (the day turns at ParameterConfig ResetHour, as the client's resets).</summary>
     static void ResetDay(Account account)
     {
-        uint day = (Now() - (uint)Parameter("ResetHour") * 3600u) / 86400u;
+        uint day = (GameServer.Now() - (uint)Parameter("ResetHour") * 3600u) / 86400u;
         if (account.GiftDay != day)
         {
             account.GiftDay = day;
@@ -653,7 +653,7 @@ public static class Social
     /// <summary>The session's account, noted as heard from now.</summary>
     static Account Of(Session session)
     {
-        session.Account.LastHeard = Now();
+        session.Account.LastHeard = GameServer.Now();
         return session.Account;
     }
 
@@ -689,10 +689,6 @@ public static class Social
         return session.Server.Sessions.FindAll(s => s.Account != null && s.Account != session.Account && s.Account.Name.Length > 0);
     }
 
-    static uint Now()
-    {
-        return (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-    }
 
     /// <summary>A number of ParameterConfig (0 when the row is missing).</summary>
     static int Parameter(string key)

@@ -154,7 +154,7 @@ public static class Tasks
     /// </summary>
     public static void Refresh(Account a)
     {
-        DateTime today = GameDay(DateTime.Now);
+        DateTime today = GameDay(GameServer.Time);
         DailyRecord act = a.Daily;
         if (a.DailyDay != today)
         {
@@ -527,7 +527,7 @@ public static class Tasks
         Account a = s.Account;
         byte box = body.GetByte();
         Refresh(a);
-        int weekDay = (int)DateTime.Now.DayOfWeek;
+        int weekDay = (int)GameServer.Time.DayOfWeek;
         if (weekDay == 0 || box < 4) { weekDay = box < 4 ? 0 : 7; }
         CData_DailyTask_Element row = ServerTables.Get<CData_DailyTask>().GetValue_ByWeekNeedAndNums(weekDay, box);
         bool taken = box < 8 && (a.Daily.TaskActivityAwardFlag & (1 << box)) != 0;
@@ -762,8 +762,8 @@ public static class Tasks
     /// <summary>The account's day, 1 on the day it was made (the client's m_iCreateDayNum).</summary>
     public static int CreateDay(Account a)
     {
-        DateTime created = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(a.CreateTime).ToLocalTime();
-        return (int)(GameDay(DateTime.Now) - GameDay(created)).TotalDays + 1;
+        DateTime created = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(a.CreateTime);
+        return (int)(GameDay(GameServer.Time) - GameDay(created)).TotalDays + 1;
     }
 
     static Dictionary<int, int> Pairs(params int[][] pairs)

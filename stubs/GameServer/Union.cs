@@ -242,7 +242,7 @@ public static class Union
 
     static void AddNews(UnionRecord u, string line)
     {
-        u.News.Add(DateTime.UtcNow.ToString("MM-dd HH:mm") + " " + line);
+        u.News.Add(GameServer.Time.ToString("MM-dd HH:mm") + " " + line);
         if (u.News.Count > NewsKept)
         {
             u.News.RemoveAt(0);
@@ -806,7 +806,7 @@ public static class Union
         BossFeed feed = new BossFeed();
         feed.No = (uint)(u.BossNews.Count == 0 ? 1 : u.BossNews[u.BossNews.Count - 1].No + 1);
         feed.Name = me.Name;
-        feed.Time = Pvp.Now();
+        feed.Time = GameServer.Now();
         feed.Crit = crit;
         feed.Exp = (uint)Math.Max(0, gifts[crit]);
         feed.Contribution = (uint)Math.Max(0, contributions[crit]);
