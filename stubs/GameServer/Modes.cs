@@ -1,10 +1,1157 @@
 // Stand-in for the game's server: the other modes: treasure, vortex, territory, hunting, no-man's-land, hard challenge, gun skill, hunter home.
+//
+// Each rule comes from the tables the client ships (Gunskill, GunSkillLevel, Treasure, EctypeHunterExp,
+// EctypeHunterReward, EctypeCfg, EctypeStarReward, TerritoryReward, BuyPrice, Vip, ParameterConfig ...).
+// The modes' fights go through the campaign's battle messages (1116, 1117): BattleBegin and BattleWon below
+// are the modes' part of them, called for a stage of a mode's difficulty.
 using System;
 using System.Collections.Generic;
 
 public static class Modes
 {
+    /// <summary>EctypeCfg m_EctypeDifficulty of the modes' stages (GameEnums.cs EctypeType).</summary>
+    public const int DarkHuntFirst = (int)EctypeType.Activity14;
+    public const int DarkHuntLast = (int)EctypeType.Activity17;
+    public const int SpringHunt = (int)EctypeType.Activity18;
+    public const int Hunter = (int)EctypeType.Activity21;
+    public const int Vortex = (int)EctypeType.Vortex;
+    public const int NoManLand = (int)EctypeType.NomanLand;
+    /// <summary>The vortex's reply always holds this many worlds (CSMsgResMaelstromInfo).</summary>
+    public const int VortexWorlds = 64;
+    /// <summary>The no-man's-land's three stages (CSMsgResNomanlandInfo).</summary>
+    public const int NoManLandSlots = 3;
+    /// <summary>The hunter home's quests on offer.</summary>
+    public const int HunterQuests = 3;
+
+    /// <summary>Draws of the server (quests, no-man's-land stages, sweep counts); a test may seed it.</summary>
+    public static Random Dice = new Random();
+
     public static void Register(GameServer server)
     {
+        server.On(MessageKind.ID_C2S_UP_TREASURE_LEVEL_REQ, TreasureUp);
+        server.On(MessageKind.ID_C2S_REQ_UP_GUN, GunUp);
+        server.On(MessageKind.ID_C2S_REQ_HUNTER_INFO, HunterInfo);
+        server.On(MessageKind.ID_C2S_REQ_HUNTER_REFRESH, HunterRefresh);
+        server.On(MessageKind.ID_C2S_REQ_MAELSTROM_INFO, VortexInfo);
+        server.On(MessageKind.ID_C2S_REQ_BUY_MAELSTROM_CNT, VortexBuy);
+        server.On(MessageKind.ID_C2S_REQ_NOMANLAND_INFO, NoManLandInfo);
+        server.On(MessageKind.ID_C2S_REQ_NOMANLAND_REFRESH, NoManLandRefresh);
+        server.On(MessageKind.ID_C2S_REQ_NOMANLAND_BUY_TIMES, NoManLandBuy);
+        server.On(MessageKind.ID_C2S_REQ_NOMANLAND_RANK, NoManLandRank);
+        server.On(MessageKind.ID_C2S_REQ_GET_TERRITORY_INFO, TerritoryInfo);
+        server.On(MessageKind.ID_C2S_REQ_BEGIN_TERRITORY_PATROL, TerritoryPatrol);
+        server.On(MessageKind.ID_C2S_REQ_GET_TERRITORY_REWARD, TerritoryReward);
+        server.On(MessageKind.ID_C2S_REQ_CRUSADE_RESTART, CrusadeRestart);
+        server.On(MessageKind.ID_C2S_REQ_CRUSADE_SWEEP, CrusadeSweep);
+        server.On(MessageKind.ID_C2S_RECEIVE_CRUSADE_AWARD_REQ, CrusadeChest);
     }
+
+    #region The record of a new player
+    /// <summary>
+    /// The modes' part of a new player's record: a chip count per treasure of the Treasure table and a level per
+    /// gun of the Gunskill table (5001 carries both lists; the client indexes them by id - 1).
+    /// </summary>
+    public static void NewPlayer(Account a)
+    {
+        a.Treasures.Clear();
+        foreach (int id in ServerTables.Get<CData_Treasure>().GetAll().Keys)
+        {
+            while (a.Treasures.Count < id) { a.Treasures.Add(0); }
+        }
+        a.Guns.Clear();
+        foreach (KeyValuePair<int, CData_Gunskill_Element> gun in ServerTables.Get<CData_Gunskill>().GetAll())
+        {
+            while (a.Guns.Count < gun.Key) { a.Guns.Add(new GunRecord()); }
+            a.Guns[gun.Key - 1].SkillId = (uint)gun.Value.m_GunskillID;
+        }
+    }
+    #endregion
+
+    #region Money, items and exp
+    /// <summary>A ParameterConfig value as a number (0 when missing).</summary>
+    public static int Param(string key)
+    {
+        CData_ParameterConfig_Element row = ServerTables.Get<CData_ParameterConfig>().GetValue_ByIndex(key);
+        int value;
+        return !row.GetError() && int.TryParse(row.m_Value, out value) ? value : 0;
+    }
+
+    /// <summary>The player's amount of a money id (ConstantDefine.cs MoneyID), or -1 for an item.</summary>
+    public static int Money(Account a, int id)
+    {
+        switch ((MoneyID)id)
+        {
+            case MoneyID.Money_ID_Diamond: return a.Diamond;
+            case MoneyID.Money_ID_Gold: return a.Gold;
+            case MoneyID.Money_ID_ArenaGold: return a.ArenaGold;
+            case MoneyID.Money_ID_BossGold: return a.CrusadeGold;
+            case MoneyID.Money_ID_MedalGold: return a.MedalGold;
+            case MoneyID.Money_ID_HunterMoney: return a.HunterMoney;
+            case MoneyID.Money_ID_KingMedal: return a.KingMedal;
+            default: return -1;
+        }
+    }
+
+    static void SetMoney(Account a, int id, int value)
+    {
+        switch ((MoneyID)id)
+        {
+            case MoneyID.Money_ID_Diamond: a.Diamond = value; break;
+            case MoneyID.Money_ID_Gold: a.Gold = value; break;
+            case MoneyID.Money_ID_ArenaGold: a.ArenaGold = value; break;
+            case MoneyID.Money_ID_BossGold: a.CrusadeGold = value; break;
+            case MoneyID.Money_ID_MedalGold: a.MedalGold = value; break;
+            case MoneyID.Money_ID_HunterMoney: a.HunterMoney = value; break;
+            case MoneyID.Money_ID_KingMedal: a.KingMedal = value; break;
+        }
+    }
+
+    /// <summary>Whether the player holds count of an item or money id (stamina is id 52).</summary>
+    public static bool Has(Account a, int id, int count)
+    {
+        if (id == 0 || count <= 0) { return true; }
+        if (id == (int)MoneyID.Money_ID_Fatigue) { return a.Stamina >= count; }
+        int money = Money(a, id);
+        return (money >= 0 ? money : a.ItemCount(id)) >= count;
+    }
+
+    /// <summary>
+    /// Adds (or takes, count below 0) an item or money id and tells the client: 5022 for money, 5023 for stamina,
+    /// 5021 for an item. reason is the byte the client gets (an add or a remove reason, ChangeBagWrap.cs).
+    /// </summary>
+    public static void Give(Session s, int id, int count, byte reason)
+    {
+        if (id == 0 || count == 0) { return; }
+        Account a = s.Account;
+        if (id == (int)MoneyID.Money_ID_Fatigue)
+        {
+            int old = a.Stamina;
+            a.Stamina = Math.Max(0, old + count);
+            s.Send(MessageKind.ID_S2C_CHANGE_DATA, ChangeData(ChangeType.ChangeType_Fatigue, 0, old, a.Stamina - old));
+            return;
+        }
+        int money = Money(a, id);
+        if (money >= 0)
+        {
+            int now = Math.Max(0, money + count);
+            SetMoney(a, id, now);
+            Packet p = new Packet();
+            p.PutByte((byte)id);
+            p.PutUInt((uint)money);
+            p.PutInt(now - money);
+            p.PutByte(reason);
+            s.Send(MessageKind.ID_S2C_CHANGE_MONEY, p);
+            return;
+        }
+        a.AddItem(id, count);
+        Packet bag = new Packet();
+        bag.PutByte(reason);
+        bag.PutShort(1);
+        bag.PutUShort((ushort)id);
+        bag.PutInt(count);
+        s.Send(MessageKind.ID_S2C_CHANGE_BAG, bag);
+    }
+
+    /// <summary>5023: u8 change type, u8 hero, u32 old value, i32 change (Receive_ChangeData).</summary>
+    public static Packet ChangeData(ChangeType type, byte hero, int old, int change)
+    {
+        Packet p = new Packet();
+        p.PutByte((byte)type);
+        p.PutByte(hero);
+        p.PutUInt((uint)old);
+        p.PutInt(change);
+        return p;
+    }
+
+    /// <summary>Gives the rewards of a (id, min, max) triple list, each a count drawn between min and max.</summary>
+    static void GiveTriples(Session s, int[] triples, byte reason, List<string> given)
+    {
+        for (int i = 0; triples != null && i + 2 < triples.Length; i += 3)
+        {
+            if (triples[i] == 0) { continue; }
+            int count = Dice.Next(triples[i + 1], Math.Max(triples[i + 1], triples[i + 2]) + 1);
+            Give(s, triples[i], count, reason);
+            given.Add(triples[i] + " x" + count);
+        }
+    }
+
+    /// <summary>Gives the rewards of an (id, count) pair list.</summary>
+    static void GivePairs(Session s, int[] pairs, byte reason, List<string> given)
+    {
+        for (int i = 0; pairs != null && i + 1 < pairs.Length; i += 2)
+        {
+            if (pairs[i] == 0) { continue; }
+            Give(s, pairs[i], pairs[i + 1], reason);
+            given.Add(pairs[i] + " x" + pairs[i + 1]);
+        }
+    }
+
+    /// <summary>The price of the n-th purchase (0-based) of a BuyPrice type: triples of lowest, highest count and price.</summary>
+    public static int Price(int type, int bought)
+    {
+        CData_BuyPrice_Element row = ServerTables.Get<CData_BuyPrice>().GetValue_ByType(type);
+        for (int i = 0; !row.GetError() && i + 2 < row.m_Price.Length; i += 3)
+        {
+            if (bought >= row.m_Price[i] && bought <= row.m_Price[i + 1]) { return row.m_Price[i + 2]; }
+        }
+        return -1;
+    }
+
+    /// <summary>A refusal: the tip of ShowMessage id (5028 also closes the client's waiting panel).</summary>
+    static void Refuse(Session s, string why, byte tip)
+    {
+        s.Server.Log("refused: " + why);
+        Packet p = new Packet();
+        p.PutByte(tip);
+        s.Send(MessageKind.ID_S2C_SHOWMSG, p);
+    }
+
+    static byte Reason(ChangeBagWrap.eItemOrMoneyRemoveReason r) { return (byte)r; }
+    static byte Reason(MoneyFromType r) { return (byte)r; }
+    #endregion
+
+    #region Treasure (Treasure.cs): 1167 -> 5081
+    // 1167: u8 treasure id (1-based). The next chip of the Treasure table costs its m_NeedItemID x m_NeedItemNum;
+    // m_NeedTreasureID must be complete first. The last chip gives m_RewardID x m_Num.
+    static void TreasureUp(Session s, Packet body)
+    {
+        Account a = s.Account;
+        if (a == null) { return; }
+        byte id = body.GetByte();
+        Dictionary<int, CData_Treasure_Element> chips = ServerTables.Get<CData_Treasure>().GetValue_ByTreasureID(id);
+        if (id == 0 || id > a.Treasures.Count || chips.Count == 0 || a.Treasures[id - 1] >= chips.Count)
+        {
+            Refuse(s, "treasure " + id + " has no next chip", 0);
+            return;
+        }
+        CData_Treasure_Element next = chips[a.Treasures[id - 1] + 1];
+        int needTreasure = chips[chips.Count].m_NeedTreasureID;
+        if (needTreasure != 0 && (needTreasure > a.Treasures.Count || a.Treasures[needTreasure - 1] < ServerTables.Get<CData_Treasure>().GetValue_ByTreasureID(needTreasure).Count))
+        {
+            Refuse(s, "treasure " + id + " needs treasure " + needTreasure + " first", 0);
+            return;
+        }
+        if (!Has(a, next.m_NeedItemID, next.m_NeedItemNum))
+        {
+            Refuse(s, "treasure " + id + " chip " + next.m_TreasureChipID + " needs " + next.m_NeedItemID + " x" + next.m_NeedItemNum, 0);
+            return;
+        }
+        Give(s, next.m_NeedItemID, -next.m_NeedItemNum, Reason(ChangeBagWrap.eItemOrMoneyRemoveReason.eIRR_Use));
+        a.Treasures[id - 1]++;
+        s.Server.Log("treasure " + id + " chip " + a.Treasures[id - 1] + "/" + chips.Count + " for " + next.m_NeedItemID + " x" + next.m_NeedItemNum);
+        if (a.Treasures[id - 1] == chips.Count && next.m_RewardID != 0)
+        {
+            Give(s, next.m_RewardID, Math.Max(1, next.m_Num), (byte)ChangeBagWrap.eItemAddReason.eIAR_Box);
+            s.Server.Log("treasure " + id + " complete: " + next.m_RewardID + " x" + Math.Max(1, next.m_Num));
+        }
+        Packet p = new Packet();
+        p.PutByte(id);
+        p.PutByte(a.Treasures[id - 1]);
+        s.Send(MessageKind.ID_S2C_UP_TREASURE_LEVEL_RET, p);
+    }
+    #endregion
+
+    #region Gun skill (GunSkillUp.cs): 1194 -> 5109
+    // 1194: u8 gun id. GunSkillLevel's row at the gun's level holds the cost of the next one (m_NeedLv player
+    // level, m_NeedItem1/2 [item, count], m_Needmoney gold); the gun's last row has no next level. From
+    // Gunskill's m_EvolutionLv the gun's skill is m_EvolutionKillID. Reply: u8 gun, u32 skill (0 keeps the skill).
+    static void GunUp(Session s, Packet body)
+    {
+        Account a = s.Account;
+        if (a == null) { return; }
+        byte id = body.GetByte();
+        CData_Gunskill_Element gun = ServerTables.Get<CData_Gunskill>().GetValue_ByGunID(id);
+        if (gun.GetError() || id > a.Guns.Count)
+        {
+            Refuse(s, "no gun " + id, 0);
+            return;
+        }
+        GunRecord record = a.Guns[id - 1];
+        CData_GunSkillLevel table = ServerTables.Get<CData_GunSkillLevel>();
+        CData_GunSkillLevel_Element cost = table.GetValue_ByGunIDAndGunSillLv(id, record.Level);
+        if (cost.GetError() || table.GetValue_ByGunIDAndGunSillLv(id, record.Level + 1).GetError())
+        {
+            Refuse(s, "gun " + id + " is at its last level " + record.Level, 0);
+            return;
+        }
+        if (a.Level < cost.m_NeedLv || !Has(a, cost.m_NeedItem1[0], cost.m_NeedItem1[1]) || !Has(a, cost.m_NeedItem2[0], cost.m_NeedItem2[1])
+            || !Has(a, (int)MoneyID.Money_ID_Gold, cost.m_Needmoney))
+        {
+            Refuse(s, "gun " + id + " level " + (record.Level + 1) + " needs level " + cost.m_NeedLv + ", " + cost.m_Needmoney + " gold and its items", 0);
+            return;
+        }
+        byte reason = Reason(ChangeBagWrap.eItemOrMoneyRemoveReason.eIRR_UpGun);
+        Give(s, cost.m_NeedItem1[0], -cost.m_NeedItem1[1], reason);
+        Give(s, cost.m_NeedItem2[0], -cost.m_NeedItem2[1], reason);
+        Give(s, (int)MoneyID.Money_ID_Gold, -cost.m_Needmoney, reason);
+        record.Level++;
+        uint skill = (uint)(record.Level >= gun.m_EvolutionLv ? gun.m_EvolutionKillID : gun.m_GunskillID);
+        uint sent = skill == record.SkillId ? 0 : skill;
+        record.SkillId = skill;
+        s.Server.Log("gun " + id + " up to level " + record.Level + " for " + cost.m_Needmoney + " gold (skill " + skill + ")");
+        Packet p = new Packet();
+        p.PutByte(id);
+        p.PutUInt(sent);
+        s.Send(MessageKind.ID_S2C_RES_UP_GUN, p);
+    }
+    #endregion
+
+    #region Hunter home (UI_HunterHome.cs): 1202 -> 5117, 1203 -> 5118
+    // 5117: u8 hunter level, u32 hunter exp, u8 hunts done today, i16 n x {u32 stage, u32 EctypeHunterReward id}.
+    static void HunterInfo(Session s, Packet body)
+    {
+        Account a = s.Account;
+        if (a == null) { return; }
+        if (a.HunterQuests.Count == 0) { RollHunterQuests(a); }
+        Packet p = new Packet();
+        p.PutByte(a.HunterLevel);
+        p.PutUInt(a.HunterExp);
+        p.PutByte(a.HunterHunts);
+        PutHunterQuests(p, a);
+        s.Send(MessageKind.ID_S2C_RES_HUNTER_INFO, p);
+    }
+
+    // 1203: new quests for HunterBuyType.Normal diamonds; 5118: the quests.
+    static void HunterRefresh(Session s, Packet body)
+    {
+        Account a = s.Account;
+        if (a == null) { return; }
+        int price = (int)HunterBuyType.Normal;
+        if (!Has(a, (int)MoneyID.Money_ID_Diamond, price))
+        {
+            Refuse(s, "hunter refresh needs " + price + " diamonds", 0);
+            return;
+        }
+        Give(s, (int)MoneyID.Money_ID_Diamond, -price, Reason(MoneyFromType.eGCR_Hunter));
+        RollHunterQuests(a);
+        s.Server.Log("hunter quests refreshed for " + price + " diamonds: " + HunterQuestText(a));
+        Packet p = new Packet();
+        PutHunterQuests(p, a);
+        s.Send(MessageKind.ID_S2C_RES_HUNTER_REFRESH, p);
+    }
+
+    static void PutHunterQuests(Packet p, Account a)
+    {
+        p.PutShort((short)a.HunterQuests.Count);
+        foreach (HunterQuest q in a.HunterQuests)
+        {
+            p.PutUInt(q.Stage);
+            p.PutUInt(q.Reward);
+        }
+    }
+
+    static string HunterQuestText(Account a)
+    {
+        List<string> text = new List<string>();
+        foreach (HunterQuest q in a.HunterQuests) { text.Add(q.Stage + "/" + q.Reward); }
+        return string.Join(", ", text);
+    }
+
+    /// <summary>
+    /// Three quests: each a hunter stage (EctypeCfg difficulty 21) and a reward row of EctypeHunterReward whose
+    /// star is drawn with the weights m_TaskChance1..5 of the hunter's level (EctypeHunterExp).
+    /// </summary>
+    public static void RollHunterQuests(Account a)
+    {
+        a.HunterQuests.Clear();
+        List<int> stages = StagesOf(Hunter);
+        CData_EctypeHunterExp_Element level = ServerTables.Get<CData_EctypeHunterExp>().GetValue_ByLevel(a.HunterLevel);
+        if (stages.Count == 0 || level.GetError()) { return; }
+        int[] weights = { level.m_TaskChance1, level.m_TaskChance2, level.m_TaskChance3, level.m_TaskChance4, level.m_TaskChance5 };
+        Dictionary<int, CData_EctypeHunterReward_Element> rewards = ServerTables.Get<CData_EctypeHunterReward>().GetAll();
+        List<int> left = new List<int>(stages);
+        for (int i = 0; i < HunterQuests && left.Count > 0; i++)
+        {
+            int stage = left[Dice.Next(left.Count)];
+            left.Remove(stage);
+            int star = Draw(weights) + 1;
+            List<int> ofStar = new List<int>();
+            foreach (KeyValuePair<int, CData_EctypeHunterReward_Element> r in rewards)
+            {
+                if (r.Value.m_Star == star) { ofStar.Add(r.Key); }
+            }
+            if (ofStar.Count == 0) { ofStar.AddRange(rewards.Keys); }
+            if (ofStar.Count == 0) { return; }
+            a.HunterQuests.Add(new HunterQuest { Stage = (uint)stage, Reward = (uint)ofStar[Dice.Next(ofStar.Count)] });
+        }
+    }
+
+    /// <summary>An index drawn with these weights (the first when all are 0).</summary>
+    static int Draw(int[] weights)
+    {
+        int total = 0;
+        foreach (int w in weights) { total += Math.Max(0, w); }
+        if (total == 0) { return 0; }
+        int roll = Dice.Next(total);
+        for (int i = 0; i < weights.Length; i++)
+        {
+            roll -= Math.Max(0, weights[i]);
+            if (roll < 0) { return i; }
+        }
+        return 0;
+    }
+
+    /// <summary>The stage ids of an EctypeCfg difficulty, in id order.</summary>
+    public static List<int> StagesOf(int difficulty)
+    {
+        List<int> ids = new List<int>();
+        foreach (KeyValuePair<int, CData_EctypeCfg_Element> row in ServerTables.Get<CData_EctypeCfg>().GetAll())
+        {
+            if (row.Value.m_EctypeDifficulty == difficulty) { ids.Add(row.Key); }
+        }
+        ids.Sort();
+        return ids;
+    }
+    #endregion
+
+    #region Vortex (CVortex.cs): 1264 -> 5182, 1265 -> 5183
+    // 5182: u8 worlds passed, u8 fights today, u8 fights bought today, then 64 x {u8 stages passed, 3 bytes of
+    // stars (2 bits a stage), u8 star boxes taken (a bit a box)}.
+    static void VortexInfo(Session s, Packet body)
+    {
+        Account a = s.Account;
+        if (a == null) { return; }
+        s.Send(MessageKind.ID_S2C_RES_MAELSTROM_INFO, VortexData(a));
+    }
+
+    public static Packet VortexData(Account a)
+    {
+        Packet p = new Packet();
+        p.PutByte(a.VortexWorldsPassed);
+        p.PutByte(a.VortexDayFights);
+        p.PutByte(a.VortexDayBuys);
+        for (int i = 0; i < VortexWorlds; i++)
+        {
+            VortexWorld w = a.Vortex[i];
+            p.PutByte(w.Passed);
+            p.PutBytes(w.Stars);
+            p.PutByte(w.Boxes);
+        }
+        return p;
+    }
+
+    // 1265: one more fight today, bought for BuyPrice type Enum_UI_WarEnter.Vortex at the day's purchase count,
+    // up to the VIP level's m_Vortex. The reply's body is not read (the client counts the purchase itself).
+    static void VortexBuy(Session s, Packet body)
+    {
+        Account a = s.Account;
+        if (a == null) { return; }
+        CData_Vip_Element vip = ServerTables.Get<CData_Vip>().GetValue_ByVipLv(a.VipLevel);
+        int price = Price((int)Enum_UI_WarEnter.Vortex, a.VortexDayBuys);
+        if (vip.GetError() || a.VortexDayBuys >= vip.m_Vortex || price < 0 || a.VortexDayFights == 0 || !Has(a, (int)MoneyID.Money_ID_Diamond, price))
+        {
+            Refuse(s, "vortex fight not for sale (bought " + a.VortexDayBuys + ", price " + price + ")", 0);
+            return;
+        }
+        Give(s, (int)MoneyID.Money_ID_Diamond, -price, Reason(MoneyFromType.eGCR_BuyMaelstrom));
+        a.VortexDayBuys++;
+        a.VortexDayFights--;
+        s.Server.Log("vortex fight bought for " + price + " diamonds (" + a.VortexDayBuys + " today)");
+        Packet p = new Packet();
+        p.PutByte(0);
+        s.Send(MessageKind.ID_S2C_RES_BUY_MAELSTROM_CNT, p);
+    }
+
+    /// <summary>The vortex stages of a world (EctypeCfg m_EctypeWorldCfgID, 1-based) by their m_index.</summary>
+    public static SortedDictionary<int, CData_EctypeCfg_Element> VortexStages(int world)
+    {
+        SortedDictionary<int, CData_EctypeCfg_Element> stages = new SortedDictionary<int, CData_EctypeCfg_Element>();
+        foreach (KeyValuePair<int, CData_EctypeCfg_Element> row in ServerTables.Get<CData_EctypeCfg>().GetAll())
+        {
+            if (row.Value.m_EctypeDifficulty == Vortex && row.Value.m_EctypeWorldCfgID == world) { stages[row.Value.m_index] = row.Value; }
+        }
+        return stages;
+    }
+
+    /// <summary>
+    /// A vortex star box (1108 with an EctypeStarReward id whose m_MapDifficulty is the vortex's): the world's stars
+    /// must reach m_StarNum; gives m_CoinReward, m_DiamondReward and m_ItemReward1/2, marks the box. Reply 5025: u8 result, u32 id.
+    /// </summary>
+    public static void VortexBox(Session s, CData_EctypeStarReward_Element box)
+    {
+        Account a = s.Account;
+        int world = box.m_MapID;
+        int boxIndex = 0;
+        foreach (KeyValuePair<int, CData_EctypeStarReward_Element> row in ServerTables.Get<CData_EctypeStarReward>().GetAll())
+        {
+            if (row.Value.m_MapID == world && row.Value.m_MapDifficulty == Vortex && row.Key < box.m_ID) { boxIndex++; }
+        }
+        byte result = 1;
+        if (world >= 1 && world <= VortexWorlds && boxIndex < 8)
+        {
+            VortexWorld w = a.Vortex[world - 1];
+            int stars = w.StarCount();
+            if (stars >= box.m_StarNum && (w.Boxes & (1 << boxIndex)) == 0)
+            {
+                w.Boxes |= (byte)(1 << boxIndex);
+                List<string> given = new List<string>();
+                Give(s, (int)MoneyID.Money_ID_Gold, box.m_CoinReward, Reason(MoneyFromType.eGCR_WorldStarAward));
+                Give(s, (int)MoneyID.Money_ID_Diamond, box.m_DiamondReward, Reason(MoneyFromType.eGCR_WorldStarAward));
+                GivePairs(s, box.m_ItemReward1, (byte)ChangeBagWrap.eItemAddReason.eIAR_Box, given);
+                GivePairs(s, box.m_ItemReward2, (byte)ChangeBagWrap.eItemAddReason.eIAR_Box, given);
+                s.Server.Log("vortex world " + world + " box " + box.m_ID + " taken at " + stars + " stars: " + box.m_CoinReward + " gold, " + box.m_DiamondReward + " diamonds " + string.Join(", ", given));
+                result = 0;
+            }
+        }
+        if (result != 0) { s.Server.Log("refused: vortex box " + box.m_ID); }
+        Packet p = new Packet();
+        p.PutByte(result);
+        p.PutUInt((uint)box.m_ID);
+        s.Send(MessageKind.ID_S2C_RECEIVESTARAWARD, p);
+    }
+    #endregion
+
+    #region No-man's-land (CNomanland.cs): 1276 -> 5195, 1277 -> 5196, 1278 -> 5197, 1279 -> 5198
+    // 5195: u8 fights today, u32 refreshes today, u8 fights bought today, u32 score, 3 x {u32 stage, u8 bonus
+    // (EctypeNoManLandAddValueCfg id), u32 score}.
+    static void NoManLandInfo(Session s, Packet body)
+    {
+        Account a = s.Account;
+        if (a == null) { return; }
+        if (a.NoManLand[0].Stage == 0) { RollNoManLand(a); }
+        Packet p = new Packet();
+        p.PutByte(a.NoManLandFights);
+        p.PutUInt(a.NoManLandRefreshes);
+        p.PutByte(a.NoManLandBuys);
+        p.PutUInt(a.NoManLandScore);
+        PutNoManLand(p, a);
+        s.Send(MessageKind.ID_S2C_RES_NOMANLAND_INFO, p);
+    }
+
+    // 1277: new stages; free NoManLandRefreshFreeTimes a day, then BuyPrice ECOST_NOMANLAND_REFRESH diamonds.
+    static void NoManLandRefresh(Session s, Packet body)
+    {
+        Account a = s.Account;
+        if (a == null) { return; }
+        int free = Param("NoManLandRefreshFreeTimes");
+        int price = a.NoManLandRefreshes < free ? 0 : Price((int)ECOST_TYPE.ECOST_NOMANLAND_REFRESH, (int)a.NoManLandRefreshes - free);
+        if (price < 0 || !Has(a, (int)MoneyID.Money_ID_Diamond, price))
+        {
+            Refuse(s, "no-man's-land refresh costs " + price + " diamonds", 0);
+            return;
+        }
+        Give(s, (int)MoneyID.Money_ID_Diamond, -price, Reason(MoneyFromType.eGCR_NomanlandRefresh));
+        a.NoManLandRefreshes++;
+        RollNoManLand(a);
+        s.Server.Log("no-man's-land refresh " + a.NoManLandRefreshes + " for " + price + " diamonds: " + NoManLandText(a));
+        Packet p = new Packet();
+        PutNoManLand(p, a);
+        s.Send(MessageKind.ID_S2C_RES_NOMANLAND_REFRESH, p);
+    }
+
+    // 1278: one more fight today for BuyPrice ECOST_NOMANLAND_BUY diamonds, up to NoManLandBuyTimes a day. The
+    // reply is not read; the client asks for 1276 again.
+    static void NoManLandBuy(Session s, Packet body)
+    {
+        Account a = s.Account;
+        if (a == null) { return; }
+        int price = Price((int)ECOST_TYPE.ECOST_NOMANLAND_BUY, a.NoManLandBuys);
+        if (a.NoManLandBuys >= Param("NoManLandBuyTimes") || price < 0 || !Has(a, (int)MoneyID.Money_ID_Diamond, price))
+        {
+            Refuse(s, "no-man's-land fight not for sale (bought " + a.NoManLandBuys + ", price " + price + ")", 0);
+            return;
+        }
+        Give(s, (int)MoneyID.Money_ID_Diamond, -price, Reason(MoneyFromType.eGCR_NomanlandBuyTimes));
+        a.NoManLandBuys++;
+        s.Server.Log("no-man's-land fight bought for " + price + " diamonds (" + a.NoManLandBuys + " today)");
+        Packet p = new Packet();
+        p.PutByte(0);
+        s.Send(MessageKind.ID_S2C_RES_NOMANLAND_BUY_TIMES, p);
+    }
+
+    // 1279: bool base only. 5198: u8 index, u8 n x {u32 account, str name, u32 score}, the zone's players by
+    // score; 5199 (all): u8 n x {the same, then the top entry's detail}, sent only as the base list here.
+    static void NoManLandRank(Session s, Packet body)
+    {
+        Account a = s.Account;
+        if (a == null) { return; }
+        List<Account> ranked = new List<Account>();
+        foreach (Account other in s.Server.Accounts.Values)
+        {
+            if (other.Zone == a.Zone && other.Name.Length > 0 && other.NoManLandScore > 0) { ranked.Add(other); }
+        }
+        ranked.Sort((x, y) => y.NoManLandScore.CompareTo(x.NoManLandScore));
+        if (ranked.Count > 10) { ranked.RemoveRange(10, ranked.Count - 10); }
+        Packet p = new Packet();
+        p.PutByte(0);
+        p.PutByte((byte)ranked.Count);
+        foreach (Account r in ranked)
+        {
+            p.PutUInt(r.Id);
+            p.PutStringNoZeroEnd(r.Name);
+            p.PutUInt(r.NoManLandScore);
+        }
+        s.Send(MessageKind.ID_S2C_RES_NOMANLAND_RANK_BASE, p);
+    }
+
+    static void PutNoManLand(Packet p, Account a)
+    {
+        for (int i = 0; i < NoManLandSlots; i++)
+        {
+            p.PutUInt(a.NoManLand[i].Stage);
+            p.PutByte(a.NoManLand[i].Bonus);
+            p.PutUInt(a.NoManLand[i].Score);
+        }
+    }
+
+    static string NoManLandText(Account a)
+    {
+        List<string> text = new List<string>();
+        foreach (NoManLandStage st in a.NoManLand) { text.Add(st.Stage + "+" + st.Bonus); }
+        return string.Join(", ", text);
+    }
+
+    /// <summary>
+    /// Three stages of the no-man's-land (EctypeCfg difficulty 27), the i-th of the i-th third of them (easy,
+    /// middle, hard), each with a bonus row of EctypeNoManLandAddValueCfg; a win scores the bonus's m_ChangeScore.
+    /// </summary>
+    public static void RollNoManLand(Account a)
+    {
+        List<int> stages = StagesOf(NoManLand);
+        List<int> bonuses = new List<int>(ServerTables.Get<CData_EctypeNoManLandAddValueCfg>().GetAll().Keys);
+        for (int i = 0; i < NoManLandSlots; i++)
+        {
+            NoManLandStage st = a.NoManLand[i];
+            if (stages.Count == 0) { st.Stage = 0; st.Bonus = 0; st.Score = 0; continue; }
+            int from = stages.Count * i / NoManLandSlots;
+            int to = Math.Max(from + 1, stages.Count * (i + 1) / NoManLandSlots);
+            st.Stage = (uint)stages[Dice.Next(from, Math.Min(to, stages.Count))];
+            st.Bonus = bonuses.Count == 0 ? (byte)0 : (byte)bonuses[Dice.Next(bonuses.Count)];
+            CData_EctypeNoManLandAddValueCfg_Element bonus = ServerTables.Get<CData_EctypeNoManLandAddValueCfg>().GetValue_ByAddValueID(st.Bonus);
+            st.Score = bonus.GetError() ? 0u : (uint)Math.Max(0, bonus.m_ChangeScore);
+        }
+    }
+    #endregion
+
+    #region Territory (Territory.cs, TerritoryData.cs): 1210 -> 5125, 1211 -> 5126, 1212 -> 5127
+    // 5125: u8 n x {u8 territory, u8 patrol type, u32 start, u8 n x u32 hero, u8 n x {u8 event, u32 hero, u32
+    // item, u32 count}, u8 n x {u32 item, u32 count}}: the patrols under way or done and not yet collected.
+    static void TerritoryInfo(Session s, Packet body)
+    {
+        Account a = s.Account;
+        if (a == null) { return; }
+        Packet p = new Packet();
+        p.PutByte((byte)a.Patrols.Count);
+        foreach (Patrol patrol in a.Patrols.Values)
+        {
+            p.PutByte(patrol.Territory);
+            p.PutByte(patrol.Type);
+            p.PutUInt(patrol.Start);
+            p.PutByte((byte)patrol.Heroes.Count);
+            foreach (uint hero in patrol.Heroes) { p.PutUInt(hero); }
+            p.PutByte((byte)patrol.Events.Count);
+            foreach (PatrolEvent e in patrol.Events)
+            {
+                p.PutByte(e.Event);
+                p.PutUInt(e.Hero);
+                p.PutUInt((uint)e.Item);
+                p.PutUInt((uint)e.Count);
+            }
+            p.PutByte((byte)patrol.Rewards.Count);
+            foreach (KeyValuePair<int, int> r in patrol.Rewards)
+            {
+                p.PutUInt((uint)r.Key);
+                p.PutUInt((uint)r.Value);
+            }
+        }
+        s.Send(MessageKind.ID_S2C_RES_GET_TERRITORY_INFO, p);
+    }
+
+    // 1211: u8 territory, u8 patrol type (1 or 2: TerritoryTime1/2 seconds, Territory4NeedPower or
+    // Territory12NeedPower stamina), i16 n x u32 heroes. The TerritoryReward row of the territory and the number of
+    // heroes (m_NeedLord command level) gives what the patrol brings: m_DropItem [item, count ...] times
+    // m_Efficiency for each hour, and the events (TerritoryEvent) found on the way. Reply: u8 territory.
+    static void TerritoryPatrol(Session s, Packet body)
+    {
+        Account a = s.Account;
+        if (a == null) { return; }
+        byte territory = body.GetByte();
+        byte type = body.GetByte();
+        short n = body.GetShort();
+        List<uint> heroes = new List<uint>();
+        for (int i = 0; i < n; i++) { heroes.Add(body.GetUInt()); }
+        CData_TerritoryReward_Element row = ServerTables.Get<CData_TerritoryReward>().GetValue_ByIDAndHeroNum(territory, heroes.Count);
+        int seconds = Param("TerritoryTime" + type);
+        int stamina = Param(type == 1 ? "Territory4NeedPower" : "Territory12NeedPower");
+        string why = null;
+        if (row.GetError() || seconds <= 0) { why = "territory " + territory + " has no patrol of " + heroes.Count + " heroes, type " + type; }
+        else if (a.CommandLevel < row.m_NeedLord) { why = "territory " + territory + " needs command level " + row.m_NeedLord; }
+        else if (a.Patrols.ContainsKey(territory)) { why = "territory " + territory + " is patrolled already"; }
+        else if (a.Stamina < stamina) { why = "territory patrol needs " + stamina + " stamina"; }
+        foreach (uint hero in heroes)
+        {
+            bool busy = false;
+            foreach (Patrol other in a.Patrols.Values) { busy |= other.Heroes.Contains(hero); }
+            if (!a.Heroes.ContainsKey((byte)hero) || busy) { why = "hero " + hero + " cannot patrol"; }
+        }
+        if (why != null)
+        {
+            Refuse(s, why, 0);
+            return;
+        }
+        Give(s, (int)MoneyID.Money_ID_Fatigue, -stamina, 0);
+        Patrol patrol = new Patrol { Territory = territory, Type = type, Start = Now(), Seconds = seconds };
+        patrol.Heroes.AddRange(heroes);
+        int hours = Math.Max(1, seconds / 3600);
+        for (int i = 0; i + 1 < row.m_DropItem.Length; i += 2)
+        {
+            int have;
+            patrol.Rewards.TryGetValue(row.m_DropItem[i], out have);
+            patrol.Rewards[row.m_DropItem[i]] = have + row.m_DropItem[i + 1] * Math.Max(1, row.m_Efficiency) * hours;
+        }
+        List<int> events = new List<int>(ServerTables.Get<CData_TerritoryEvent>().GetAll().Keys);
+        CData_Vip_Element vip = ServerTables.Get<CData_Vip>().GetValue_ByVipLv(a.VipLevel);
+        int space = vip.GetError() ? 0 : vip.m_TerritorySpace;
+        for (int i = 0; space > 0 && events.Count > 0 && (i + 1) * space <= seconds && row.m_DropItem.Length >= 2; i++)
+        {
+            PatrolEvent e = new PatrolEvent();
+            e.Event = (byte)events[Dice.Next(events.Count)];
+            e.Hero = heroes.Count == 0 ? 0 : heroes[Dice.Next(heroes.Count)];
+            int pick = Dice.Next(row.m_DropItem.Length / 2) * 2;
+            e.Item = row.m_DropItem[pick];
+            e.Count = row.m_DropItem[pick + 1];
+            patrol.Events.Add(e);
+        }
+        a.Patrols[territory] = patrol;
+        s.Server.Log("territory " + territory + " patrol type " + type + " (" + seconds + " s) with heroes " + string.Join(",", heroes) + " for " + stamina + " stamina");
+        Packet p = new Packet();
+        p.PutByte(territory);
+        s.Send(MessageKind.ID_S2C_RES_BEGIN_TERRITORY_PATROL, p);
+    }
+
+    // 1212: u8 territory. A patrol whose time is over brings its rewards and events' items. Reply: u8 territory.
+    static void TerritoryReward(Session s, Packet body)
+    {
+        Account a = s.Account;
+        if (a == null) { return; }
+        byte territory = body.GetByte();
+        Patrol patrol;
+        if (!a.Patrols.TryGetValue(territory, out patrol) || !patrol.Over(Now()))
+        {
+            Refuse(s, "territory " + territory + " has no finished patrol", 0);
+            return;
+        }
+        a.Patrols.Remove(territory);
+        Dictionary<int, int> all = new Dictionary<int, int>(patrol.Rewards);
+        foreach (PatrolEvent e in patrol.Events)
+        {
+            int have;
+            all.TryGetValue(e.Item, out have);
+            all[e.Item] = have + e.Count;
+        }
+        List<string> given = new List<string>();
+        foreach (KeyValuePair<int, int> r in all)
+        {
+            Give(s, r.Key, r.Value, Reason(MoneyFromType.eGCR_Territory));
+            given.Add(r.Key + " x" + r.Value);
+        }
+        s.Server.Log("territory " + territory + " patrol collected: " + string.Join(", ", given));
+        Packet p = new Packet();
+        p.PutByte(territory);
+        s.Send(MessageKind.ID_S2C_RES_GET_TERRITORY_REWARD, p);
+    }
+
+    /// <summary>The server's clock (unix seconds); a test may move it.</summary>
+    public static Func<uint> Now = () => (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+    #endregion
+
+    #region Spring hunting (SpringHunting.2.cs): 1189 -> 5104, 1191 -> 5106, 1169 -> 5021
+    // 1189: starts the hunt again from the first stage, once a day (the reply is not read).
+    static void CrusadeRestart(Session s, Packet body)
+    {
+        Account a = s.Account;
+        if (a == null) { return; }
+        if (a.CrusadeRestarts > 0 || a.CrusadeNow == 0)
+        {
+            Refuse(s, "spring hunting restarted today already, or not begun", 0);
+            return;
+        }
+        a.CrusadeRestarts++;
+        a.CrusadeNow = 0;
+        a.CrusadeChest = 0;
+        a.CrusadeHurtBlood.Clear();
+        s.Server.Log("spring hunting restarted");
+        Packet p = new Packet();
+        p.PutByte(0);
+        s.Send(MessageKind.ID_S2C_RES_CRUSADE_RESTART, p);
+    }
+
+    // 1191: from the start, sweeps the stages already beaten on a best day (up to the best progress less
+    // ParameterConfig FreeProgress, or NoFreeProgress from VIP 8: SpringHunting.Show); each stage gives its
+    // EctypeCfg m_CoinReward, each third one its chest (EctypeCrusade m_PackageID). 5106: u8 n x {bool chest, u8 n x {u32 item, u32 count}}.
+    static void CrusadeSweep(Session s, Packet body)
+    {
+        Account a = s.Account;
+        if (a == null) { return; }
+        int minus = Param(a.VipLevel >= 8 ? "NoFreeProgress" : "FreeProgress");
+        int to = a.CrusadeBest - minus;
+        if (a.CrusadeNow != 0 || to <= 0)
+        {
+            Refuse(s, "spring hunting sweep needs a new day and a best progress above " + minus, 0);
+            return;
+        }
+        Packet p = new Packet();
+        p.PutByte((byte)to);
+        List<string> given = new List<string>();
+        for (int progress = 1; progress <= to; progress++)
+        {
+            CData_EctypeCrusade_Element step = ServerTables.Get<CData_EctypeCrusade>().GetValue_ByID(progress);
+            CData_EctypeCfg_Element stage = ServerTables.Get<CData_EctypeCfg>().GetValue_ByEctypeID(step.m_EctypeID);
+            List<KeyValuePair<int, int>> items = new List<KeyValuePair<int, int>>();
+            bool chest = step.m_PackageID != 0 && progress % 3 == 0;
+            if (!stage.GetError() && stage.m_CoinReward > 0) { items.Add(new KeyValuePair<int, int>((int)MoneyID.Money_ID_Gold, stage.m_CoinReward)); }
+            if (chest) { items.AddRange(CrusadeChestItems(step.m_PackageID)); }
+            p.PutBool(chest);
+            p.PutByte((byte)items.Count);
+            foreach (KeyValuePair<int, int> item in items)
+            {
+                p.PutUInt((uint)item.Key);
+                p.PutUInt((uint)item.Value);
+                Give(s, item.Key, item.Value, (byte)ChangeBagWrap.eItemAddReason.eIAR_Crusade);
+                given.Add(item.Key + " x" + item.Value);
+            }
+        }
+        a.CrusadeNow = (byte)to;
+        a.CrusadeChest = (byte)(to / 3);
+        s.Server.Log("spring hunting swept to " + to + ": " + string.Join(", ", given));
+        s.Send(MessageKind.ID_S2C_RES_CRUSADE_SWEEP, p);
+    }
+
+    /// <summary>The items of a chest of the hunt (EctypeCrusade m_PackageID: a Present row, its diamonds and items).</summary>
+    static List<KeyValuePair<int, int>> CrusadeChestItems(int package)
+    {
+        List<KeyValuePair<int, int>> items = new List<KeyValuePair<int, int>>();
+        CData_Present_Element present = ServerTables.Get<CData_Present>().GetValue_ByItemId(package);
+        if (present.GetError()) { return items; }
+        if (present.m_DiamodNum > 0) { items.Add(new KeyValuePair<int, int>((int)MoneyID.Money_ID_Diamond, present.m_DiamodNum)); }
+        int[,] pairs = { { present.m_ItemID1, present.m_ItemNums1 }, { present.m_ItemID2, present.m_ItemNums2 }, { present.m_ItemID3, present.m_ItemNums3 },
+            { present.m_ItemID4, present.m_ItemNums4 }, { present.m_ItemID5, present.m_ItemNums5 } };
+        for (int i = 0; i < pairs.GetLength(0); i++)
+        {
+            if (pairs[i, 0] != 0 && pairs[i, 1] > 0) { items.Add(new KeyValuePair<int, int>(pairs[i, 0], pairs[i, 1])); }
+        }
+        return items;
+    }
+
+    // 1169: u8 progress: the chest after each third stage, once. Answered with its items (5021/5022).
+    static void CrusadeChest(Session s, Packet body)
+    {
+        Account a = s.Account;
+        if (a == null) { return; }
+        byte progress = body.GetByte();
+        CData_EctypeCrusade_Element step = ServerTables.Get<CData_EctypeCrusade>().GetValue_ByID(progress);
+        if (progress == 0 || progress != a.CrusadeNow || progress % 3 != 0 || a.CrusadeChest != progress / 3 - 1 || step.GetError() || step.m_PackageID == 0)
+        {
+            Refuse(s, "spring hunting chest " + progress + " is not to be taken", 0);
+            return;
+        }
+        a.CrusadeChest = (byte)(progress / 3);
+        List<string> given = new List<string>();
+        foreach (KeyValuePair<int, int> item in CrusadeChestItems(step.m_PackageID))
+        {
+            Give(s, item.Key, item.Value, (byte)ChangeBagWrap.eItemAddReason.eIAR_Crusade);
+            given.Add(item.Key + " x" + item.Value);
+        }
+        s.Server.Log("spring hunting chest " + progress + ": " + string.Join(", ", given));
+    }
+    #endregion
+
+    #region The modes' fights (through the campaign's 1116 and 1117)
+    /// <summary>True when the stage is one of a mode's (its fight and its result are the modes' part).</summary>
+    public static bool IsMode(CData_EctypeCfg_Element stage)
+    {
+        int d = stage.m_EctypeDifficulty;
+        return (d >= DarkHuntFirst && d <= DarkHuntLast) || d == SpringHunt || d == Hunter || d == Vortex || d == NoManLand;
+    }
+
+    /// <summary>
+    /// 1116 for a mode's stage: null when the fight may begin, else why not (the day's fights used up, a quest or
+    /// stage not on offer, a vortex stage not reached yet).
+    /// </summary>
+    public static string BattleBegin(Account a, CData_EctypeCfg_Element stage)
+    {
+        int id = stage.m_EctypeID;
+        int d = stage.m_EctypeDifficulty;
+        if (d >= DarkHuntFirst && d <= DarkHuntLast)
+        {
+            foreach (DarkHunt h in a.DarkHunts)
+            {
+                if (h.Stage == id) { return h.Done ? "dark hunt " + id + " done today" : null; }
+            }
+            return "dark hunt " + id + " not on offer";
+        }
+        if (d == SpringHunt)
+        {
+            CData_EctypeCrusade_Element next = ServerTables.Get<CData_EctypeCrusade>().GetValue_ByID(a.CrusadeNow + 1);
+            return !next.GetError() && next.m_EctypeID == id ? null : "spring hunting's next stage is not " + id;
+        }
+        if (d == Hunter)
+        {
+            CData_EctypeHunterExp_Element level = ServerTables.Get<CData_EctypeHunterExp>().GetValue_ByLevel(a.HunterLevel);
+            if (level.GetError() || a.HunterHunts >= level.m_Number) { return "no hunts left today"; }
+            return a.HunterQuests.Exists(q => q.Stage == id) ? null : "hunter quest " + id + " not on offer";
+        }
+        if (d == Vortex)
+        {
+            int world = stage.m_EctypeWorldCfgID;
+            if (a.VortexDayFights >= Param("VortexNum")) { return "no vortex fights left today"; }
+            if (world < 1 || world > VortexWorlds || world > a.VortexWorldsPassed + 1) { return "vortex world " + world + " not reached"; }
+            return world <= a.VortexWorldsPassed || stage.m_index <= a.Vortex[world - 1].Passed + 1 ? null : "vortex stage " + id + " not reached";
+        }
+        if (d == NoManLand)
+        {
+            if (a.NoManLandFights >= Param("NoManLandFreeTimes") + a.NoManLandBuys) { return "no no-man's-land fights left today"; }
+            foreach (NoManLandStage st in a.NoManLand)
+            {
+                if (st.Stage == id) { return null; }
+            }
+            return "no-man's-land stage " + id + " not on offer";
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// 1117 won on a mode's stage (stars 1-3): the mode's own result reaches the record and the client (the
+    /// stage's own awards of EctypeCfg are the campaign's).
+    /// </summary>
+    public static void BattleWon(Session s, CData_EctypeCfg_Element stage, int stars)
+    {
+        Account a = s.Account;
+        int id = stage.m_EctypeID;
+        int d = stage.m_EctypeDifficulty;
+        if (d >= DarkHuntFirst && d <= DarkHuntLast)
+        {
+            DarkHunt h = a.DarkHunts.Find(x => x.Stage == id);
+            if (h != null) { h.Done = true; }
+            s.Server.Log("dark hunt " + id + " won");
+        }
+        else if (d == SpringHunt)
+        {
+            a.CrusadeNow++;
+            a.CrusadeBest = Math.Max(a.CrusadeBest, a.CrusadeNow);
+            s.Server.Log("spring hunting at " + a.CrusadeNow + " (best " + a.CrusadeBest + ")");
+        }
+        else if (d == Hunter)
+        {
+            HunterQuest q = a.HunterQuests.Find(x => x.Stage == id);
+            a.HunterHunts++;
+            if (q == null) { return; }
+            CData_EctypeHunterReward_Element reward = ServerTables.Get<CData_EctypeHunterReward>().GetValue_ByID((int)q.Reward);
+            List<string> given = new List<string>();
+            if (!reward.GetError())
+            {
+                Give(s, (int)MoneyID.Money_ID_Diamond, reward.m_DiamondReward, Reason(MoneyFromType.eGCR_Hunter));
+                Give(s, (int)MoneyID.Money_ID_Gold, reward.m_CoinReward, Reason(MoneyFromType.eGCR_Hunter));
+                GiveTriples(s, reward.m_ShowReward, (byte)ChangeBagWrap.eItemAddReason.eIAR_Battle, given);
+                AddHunterExp(s, reward.m_HunterExp);
+            }
+            a.HunterQuests.Remove(q);
+            RollHunterQuests(a);
+            s.Server.Log("hunter quest " + id + " won (reward " + q.Reward + ": " + reward.m_DiamondReward + " diamonds, " + reward.m_CoinReward + " gold, " + reward.m_HunterExp + " hunter exp " + string.Join(", ", given) + "); hunts today " + a.HunterHunts);
+        }
+        else if (d == Vortex)
+        {
+            int world = stage.m_EctypeWorldCfgID;
+            VortexWorld w = a.Vortex[world - 1];
+            a.VortexDayFights++;
+            w.SetStars(stage.m_index, Math.Max(w.GetStars(stage.m_index), Math.Min(3, stars)));
+            if (world == a.VortexWorldsPassed + 1 && stage.m_index == w.Passed + 1)
+            {
+                w.Passed++;
+                if (w.Passed >= VortexStages(world).Count) { a.VortexWorldsPassed++; }
+            }
+            s.Server.Log("vortex " + world + "-" + stage.m_index + " won with " + stars + " stars (world stars " + w.StarCount() + ", fights today " + a.VortexDayFights + ")");
+        }
+        else if (d == NoManLand)
+        {
+            a.NoManLandFights++;
+            NoManLandStage st = Array.Find(a.NoManLand, x => x.Stage == id);
+            if (st != null)
+            {
+                a.NoManLandScore += st.Score;
+                s.Server.Log("no-man's-land " + id + " won: score +" + st.Score + " = " + a.NoManLandScore);
+                RollNoManLand(a);
+            }
+        }
+    }
+
+    /// <summary>The hunter's exp (5023 type 10); its level follows EctypeHunterExp's m_Exp.</summary>
+    static void AddHunterExp(Session s, int exp)
+    {
+        Account a = s.Account;
+        if (exp <= 0) { return; }
+        uint old = a.HunterExp;
+        a.HunterExp += (uint)exp;
+        CData_EctypeHunterExp table = ServerTables.Get<CData_EctypeHunterExp>();
+        CData_EctypeHunterExp_Element level = table.GetValue_ByLevel(a.HunterLevel);
+        if (!level.GetError() && level.m_Exp < a.HunterExp)
+        {
+            CData_EctypeHunterExp_Element next = table.GetValue_ByLevel(a.HunterLevel + 1);
+            if (!next.GetError() && next.m_Exp < a.HunterExp) { a.HunterLevel++; }
+        }
+        s.Send(MessageKind.ID_S2C_CHANGE_DATA, ChangeData(ChangeType.ChangeType_HunterExp, 0, (int)old, exp));
+    }
+    #endregion
+
+    #region The modes' part of the activity counters (5039, ActivityWrap)
+    /// <summary>u16 n x {u8 done, u32 stage}: the dark hunts of the day (ActivityWrap.UnSerialize).</summary>
+    public static void PutDarkHunts(Packet p, Account a)
+    {
+        if (a.DarkHunts.Count == 0) { RollDarkHunts(a); }
+        p.PutUShort((ushort)a.DarkHunts.Count);
+        foreach (DarkHunt h in a.DarkHunts)
+        {
+            p.PutByte((byte)(h.Done ? 1 : 0));
+            p.PutUInt((uint)h.Stage);
+        }
+    }
+
+    /// <summary>
+    /// u8 best, u8 now, u8 yesterday, u8 yesterday's reward taken, u8 restarts, u16 n x u32 hurt, u8 chests taken:
+    /// the spring hunting's part (ActivityWrap.UnSerialize, after the three gold and stamina counters).
+    /// </summary>
+    public static void PutCrusade(Packet p, Account a)
+    {
+        p.PutByte(a.CrusadeBest);
+        p.PutByte(a.CrusadeNow);
+        p.PutByte(a.CrusadeYesterday);
+        p.PutByte(a.CrusadeYesterdayTaken);
+        p.PutByte(a.CrusadeRestarts);
+        p.PutUShort((ushort)a.CrusadeHurtBlood.Count);
+        foreach (uint hp in a.CrusadeHurtBlood) { p.PutUInt(hp); }
+        p.PutByte(a.CrusadeChest);
+    }
+
+    /// <summary>The day's dark hunts: one stage of each dark-hunting difficulty (14 to 17) of EctypeCfg.</summary>
+    public static void RollDarkHunts(Account a)
+    {
+        a.DarkHunts.Clear();
+        for (int d = DarkHuntFirst; d <= DarkHuntLast; d++)
+        {
+            List<int> stages = StagesOf(d);
+            if (stages.Count > 0) { a.DarkHunts.Add(new DarkHunt { Stage = stages[Dice.Next(stages.Count)] }); }
+        }
+    }
+    #endregion
+}
+
+/// <summary>The modes' fields of the record.</summary>
+public sealed partial class Account
+{
+    /// <summary>The hunter home: the hunter's level and exp, the hunts done today and the quests on offer.</summary>
+    public byte HunterLevel = 1;
+    public uint HunterExp;
+    public byte HunterHunts;
+    public readonly List<HunterQuest> HunterQuests = new List<HunterQuest>();
+
+    /// <summary>The vortex: worlds passed, fights and bought fights today, each world's stages, stars and boxes.</summary>
+    public byte VortexWorldsPassed;
+    public byte VortexDayFights;
+    public byte VortexDayBuys;
+    public readonly VortexWorld[] Vortex = VortexWorld.All(Modes.VortexWorlds);
+
+    /// <summary>The no-man's-land: fights, refreshes and bought fights today, the score and the stages on offer.</summary>
+    public byte NoManLandFights;
+    public uint NoManLandRefreshes;
+    public byte NoManLandBuys;
+    public uint NoManLandScore;
+    public readonly NoManLandStage[] NoManLand = { new NoManLandStage(), new NoManLandStage(), new NoManLandStage() };
+
+    /// <summary>The territory's patrols under way or not yet collected, by territory.</summary>
+    public readonly SortedDictionary<byte, Patrol> Patrols = new SortedDictionary<byte, Patrol>();
+
+    /// <summary>Dark hunting: the day's stages and whether each is done (5039).</summary>
+    public readonly List<DarkHunt> DarkHunts = new List<DarkHunt>();
+
+    /// <summary>Spring hunting (the crusade): best, today's and yesterday's progress, restarts, chests taken (5039).</summary>
+    public byte CrusadeBest;
+    public byte CrusadeNow;
+    public byte CrusadeYesterday;
+    public byte CrusadeYesterdayTaken;
+    public byte CrusadeRestarts;
+    public byte CrusadeChest;
+    public readonly List<uint> CrusadeHurtBlood = new List<uint>();
+}
+
+public sealed class HunterQuest
+{
+    public uint Stage;
+    /// <summary>EctypeHunterReward id.</summary>
+    public uint Reward;
+}
+
+public sealed class VortexWorld
+{
+    public byte Passed;
+    /// <summary>2 bits of stars a stage (StaticMethod.GetTwoBit), stage 1 at bit 0.</summary>
+    public readonly byte[] Stars = new byte[3];
+    /// <summary>A bit a star box taken.</summary>
+    public byte Boxes;
+
+    public static VortexWorld[] All(int n)
+    {
+        VortexWorld[] all = new VortexWorld[n];
+        for (int i = 0; i < n; i++) { all[i] = new VortexWorld(); }
+        return all;
+    }
+
+    public int GetStars(int index)
+    {
+        int bit = (index - 1) * 2;
+        return bit < 0 || bit / 8 >= Stars.Length ? 0 : (Stars[bit / 8] >> (bit % 8)) & 3;
+    }
+
+    public void SetStars(int index, int stars)
+    {
+        int bit = (index - 1) * 2;
+        if (bit < 0 || bit / 8 >= Stars.Length) { return; }
+        Stars[bit / 8] = (byte)((Stars[bit / 8] & ~(3 << (bit % 8))) | ((stars & 3) << (bit % 8)));
+    }
+
+    /// <summary>The stars of the stages passed (CVortex.GetAllStarNumByWorld).</summary>
+    public int StarCount()
+    {
+        int n = 0;
+        for (int i = 1; i <= Passed; i++) { n += GetStars(i); }
+        return n;
+    }
+}
+
+public sealed class NoManLandStage
+{
+    public uint Stage;
+    /// <summary>EctypeNoManLandAddValueCfg id.</summary>
+    public byte Bonus;
+    public uint Score;
+}
+
+public sealed class Patrol
+{
+    public byte Territory;
+    public byte Type;
+    public uint Start;
+    public int Seconds;
+    public readonly List<uint> Heroes = new List<uint>();
+    public readonly List<PatrolEvent> Events = new List<PatrolEvent>();
+    /// <summary>Item to count, brought at the end.</summary>
+    public readonly SortedDictionary<int, int> Rewards = new SortedDictionary<int, int>();
+
+    public bool Over(uint now)
+    {
+        return now >= Start + (uint)Seconds;
+    }
+}
+
+public sealed class PatrolEvent
+{
+    public byte Event;
+    public uint Hero;
+    public int Item;
+    public int Count;
+}
+
+public sealed class DarkHunt
+{
+    public int Stage;
+    public bool Done;
 }
