@@ -155,6 +155,7 @@ public static class Login
         account.Diamond = Parameter("NewPlayerDiamond");
         account.Stamina = Parameter("NewPlayerStamina");
         account.Heroes[heroId] = NewHero(heroId);
+        Modes.NewPlayer(account);
         server.Log("player created: " + name + " with hero " + heroId + " in " + account.Key);
         return RegisterOk;
     }
@@ -370,21 +371,17 @@ public static class Login
         server.On(MessageKind.ID_C2S_REQ_GET_HOLIDAY, HolidayInfo);
         server.On(MessageKind.ID_C2S_REQ_GET_GROUP_MONEY, GroupMoney);
         server.On(MessageKind.ID_C2S_REQ_DRAWINFO, DrawInfo);
-        server.On(MessageKind.ID_C2S_REQ_HUNTER_INFO, HunterInfo);
         server.On(MessageKind.ID_C2S_REQ_EQUIP_MONEYS, EquipMoneys);
         server.On(MessageKind.ID_C2S_REQ_WORLD_RAND, WorldRand);
         server.On(MessageKind.ID_C2S_REQ_GET_CHARGELIST, ChargeList);
         server.On(MessageKind.ID_C2S_REQ_OPEN_FUNCTION_INFO, OpenFunctionInfo);
-        server.On(MessageKind.ID_C2S_REQ_NOMANLAND_INFO, NomanlandInfo);
         server.On(MessageKind.ID_C2S_REQ_GET_RANK_MATCH_NUM, RankMatchNum);
         server.On(MessageKind.ID_C2S_REQ_SHARE, Share);
         server.On(MessageKind.ID_C2S_REQ_FRIENDS_LIST, FriendsList);
         server.On(MessageKind.ID_C2S_REQ_RECOM_NEW_FRIENDS, RecommendedFriends);
         server.On(MessageKind.ID_C2S_REQ_ADD_FRIENDS_LIST, FriendRequests);
         server.On(MessageKind.ID_C2S_GetPVP, PvpRank);
-        server.On(MessageKind.ID_C2S_REQ_MAELSTROM_INFO, MaelstromInfo);
         server.On(MessageKind.ID_C2S_REQ_ACT_SHOP_INFO, ActShopInfo);
-        server.On(MessageKind.ID_C2S_REQ_GET_TERRITORY_INFO, TerritoryInfo);
     }
 
     /// <summary>The world notice (9007) the city gets on each login: type 0 (WorldNoticeGlobal shows its text), the text ParameterConfig WelcomeNotice with {0} the player's name.</summary>
@@ -544,24 +541,6 @@ public static class Login
         session.Send(MessageKind.ID_S2C_RES_DRAWINFO, p);
     }
 
-    // 1202 -> 5117: u8 hunter level, u32 exp, u8 refreshes, i16 n x {u32 ectype, u32 reward index} (CSMsgResponseHunterInfo).
-    static void HunterInfo(Session session, Packet body)
-    {
-        Account a = session.Account;
-        if (a == null) { return; }
-        Packet p = new Packet();
-        p.PutByte(a.HunterLevel);
-        p.PutUInt(a.HunterExp);
-        p.PutByte(a.HunterRefreshTimes);
-        p.PutShort((short)a.HunterEctypes.Count);
-        foreach (KeyValuePair<uint, uint> ectype in a.HunterEctypes)
-        {
-            p.PutUInt(ectype.Key);
-            p.PutUInt(ectype.Value);
-        }
-        session.Send(MessageKind.ID_S2C_RES_HUNTER_INFO, p);
-    }
-
     // 1263 -> 5181: u32, u32 the two equipment moneys (CSMsgResEquipMoneys).
     static void EquipMoneys(Session session, Packet body)
     {
@@ -601,25 +580,6 @@ public static class Login
         p.PutUShort((ushort)a.OpenFunctions.Count);
         foreach (ushort id in a.OpenFunctions) { p.PutUShort(id); }
         session.Send(MessageKind.ID_S2C_RES_OPEN_FUNCTION_INFO, p);
-    }
-
-    // 1276 -> 5195: u8 entries left, u32 refreshes left, u8 bought, u32 score, 3 x {u32 ectype, u8 bonus, u32 score} (S2CMsgResNomanlandInfo).
-    static void NomanlandInfo(Session session, Packet body)
-    {
-        Account a = session.Account;
-        if (a == null) { return; }
-        Packet p = new Packet();
-        p.PutByte(a.NoManLandEnterTimes);
-        p.PutUInt(a.NoManLandRefreshTimes);
-        p.PutByte(a.NoManLandBuyTimes);
-        p.PutUInt(a.NoManLandScore);
-        for (int i = 0; i < 3; i++)
-        {
-            p.PutUInt(a.NoManLandEctypes[i]);
-            p.PutByte(0);
-            p.PutUInt(0);
-        }
-        session.Send(MessageKind.ID_S2C_RES_NOMANLAND_INFO, p);
     }
 
     // 1280 -> 5200: u8 result, u32 rank matches, u8 flag (1 once asked before), u8 rank (CSMsgResponseGetRankMatchNum).
@@ -672,29 +632,10 @@ public static class Login
         session.Send(MessageKind.ID_S2C_GetPVP, p);
     }
 
-    // 1264 -> 5182: u8 worlds passed, u8 passes today, u8 bought today, 64 x {u8 passes, 3 x u8 stars, u8 reward} (CSMsgResMaelstromInfo).
-    static void MaelstromInfo(Session session, Packet body)
-    {
-        Account a = session.Account;
-        if (a == null) { return; }
-        Packet p = new Packet();
-        p.PutByte(a.MaelstromWorldsPassed);
-        p.PutByte(a.MaelstromPassesToday);
-        p.PutByte(a.MaelstromBoughtToday);
-        p.PutBytes(a.MaelstromWorlds);
-        session.Send(MessageKind.ID_S2C_RES_MAELSTROM_INFO, p);
-    }
-
     // 1197 (u8 shop, 0 all) -> 5112: u8 n shops x {u8 shop, u8 n x u16 bought} (CCSMsgResponseActShopInfo): none bought yet.
     static void ActShopInfo(Session session, Packet body)
     {
         session.Send(MessageKind.ID_S2C_RES_ACT_SHOP_INFO, Bytes(0));
-    }
-
-    // 1210 -> 5125: u8 n territories x TerritoryInfo (CCSMsgResponseGetTerritoryInfo): none patrolled yet.
-    static void TerritoryInfo(Session session, Packet body)
-    {
-        session.Send(MessageKind.ID_S2C_RES_GET_TERRITORY_INFO, Bytes(0));
     }
     #endregion
 }
@@ -730,30 +671,15 @@ public sealed partial class Account
     public uint DrawNormalFreeLastTime;
     public uint DrawGoldFreeLastTime;
     public byte DrawGoldNextLucky;
-    public byte HunterLevel;
-    public uint HunterExp;
-    public byte HunterRefreshTimes;
-    /// <summary>Hunter ectype id to its reward index.</summary>
-    public readonly SortedDictionary<uint, uint> HunterEctypes = new SortedDictionary<uint, uint>();
     public uint EquipMoney1;
     public uint EquipMoney2;
     public uint WorldBloodParty;
     public uint[] WorldBoxIds = new uint[2];
     public readonly List<ushort> OpenFunctions = new List<ushort>();
-    public byte NoManLandEnterTimes;
-    public uint NoManLandRefreshTimes;
-    public byte NoManLandBuyTimes;
-    public uint NoManLandScore;
-    public uint[] NoManLandEctypes = new uint[3];
     public uint RankMatchNum;
     public bool RankMatchAsked;
     public byte RankMatchRank;
     public byte ShareFlag;
-    public byte MaelstromWorldsPassed;
-    public byte MaelstromPassesToday;
-    public byte MaelstromBoughtToday;
-    /// <summary>64 worlds x {u8 passes, 3 x u8 stars, u8 reward}.</summary>
-    public byte[] MaelstromWorlds = new byte[64 * 5];
 }
 
 public sealed class PetRecord

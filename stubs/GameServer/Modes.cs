@@ -49,7 +49,7 @@ public static class Modes
     #region The record of a new player
     /// <summary>
     /// The modes' part of a new player's record: a chip count per treasure of the Treasure table and a level per
-    /// gun of the Gunskill table (5001 carries both lists; the client indexes them by id - 1).
+    /// gun of the Gunskill table (5001 carries both lists; the client indexes them by id - 1), the day's dark hunts.
     /// </summary>
     public static void NewPlayer(Account a)
     {
@@ -63,6 +63,18 @@ public static class Modes
         {
             while (a.Guns.Count < gun.Key) { a.Guns.Add(new GunRecord()); }
             a.Guns[gun.Key - 1].SkillId = (uint)gun.Value.m_GunskillID;
+        }
+        RollDarkHunts(a);
+    }
+
+    /// <summary>The day's dark hunts (5039's list, Account.Daily): a stage of each dark-hunting difficulty (14 to 17) of EctypeCfg.</summary>
+    public static void RollDarkHunts(Account a)
+    {
+        a.Daily.DarkHunts.Clear();
+        for (int d = DarkHuntFirst; d <= DarkHuntLast; d++)
+        {
+            List<int> stages = StagesOf(d);
+            if (stages.Count > 0) { a.Daily.DarkHunts[(uint)stages[Dice.Next(stages.Count)]] = 0; }
         }
     }
     #endregion
@@ -761,15 +773,15 @@ public static class Modes
     {
         Account a = s.Account;
         if (a == null) { return; }
-        if (a.CrusadeRestarts > 0 || a.CrusadeNow == 0)
+        if (a.Daily.CrusadeRestartNum > 0 || a.Daily.NowProgress == 0)
         {
             Refuse(s, "spring hunting restarted today already, or not begun", 0);
             return;
         }
-        a.CrusadeRestarts++;
-        a.CrusadeNow = 0;
-        a.CrusadeChest = 0;
-        a.CrusadeHurtBlood.Clear();
+        a.Daily.CrusadeRestartNum++;
+        a.Daily.NowProgress = 0;
+        a.Daily.CrusadeEctypeAwardFlag = 0;
+        a.Daily.HurtBlood.Clear();
         s.Server.Log("spring hunting restarted");
         Packet p = new Packet();
         p.PutByte(0);
@@ -784,8 +796,8 @@ public static class Modes
         Account a = s.Account;
         if (a == null) { return; }
         int minus = Param(a.VipLevel >= 8 ? "NoFreeProgress" : "FreeProgress");
-        int to = a.CrusadeBest - minus;
-        if (a.CrusadeNow != 0 || to <= 0)
+        int to = a.Daily.HistoryMaxProgress - minus;
+        if (a.Daily.NowProgress != 0 || to <= 0)
         {
             Refuse(s, "spring hunting sweep needs a new day and a best progress above " + minus, 0);
             return;
@@ -811,8 +823,8 @@ public static class Modes
                 given.Add(item.Key + " x" + item.Value);
             }
         }
-        a.CrusadeNow = (byte)to;
-        a.CrusadeChest = (byte)(to / 3);
+        a.Daily.NowProgress = (byte)to;
+        a.Daily.CrusadeEctypeAwardFlag = (byte)(to / 3);
         s.Server.Log("spring hunting swept to " + to + ": " + string.Join(", ", given));
         s.Send(MessageKind.ID_S2C_RES_CRUSADE_SWEEP, p);
     }
@@ -840,12 +852,12 @@ public static class Modes
         if (a == null) { return; }
         byte progress = body.GetByte();
         CData_EctypeCrusade_Element step = ServerTables.Get<CData_EctypeCrusade>().GetValue_ByID(progress);
-        if (progress == 0 || progress != a.CrusadeNow || progress % 3 != 0 || a.CrusadeChest != progress / 3 - 1 || step.GetError() || step.m_PackageID == 0)
+        if (progress == 0 || progress != a.Daily.NowProgress || progress % 3 != 0 || a.Daily.CrusadeEctypeAwardFlag != progress / 3 - 1 || step.GetError() || step.m_PackageID == 0)
         {
             Refuse(s, "spring hunting chest " + progress + " is not to be taken", 0);
             return;
         }
-        a.CrusadeChest = (byte)(progress / 3);
+        a.Daily.CrusadeEctypeAwardFlag = (byte)(progress / 3);
         List<string> given = new List<string>();
         foreach (KeyValuePair<int, int> item in CrusadeChestItems(step.m_PackageID))
         {
@@ -874,15 +886,13 @@ public static class Modes
         int d = stage.m_EctypeDifficulty;
         if (d >= DarkHuntFirst && d <= DarkHuntLast)
         {
-            foreach (DarkHunt h in a.DarkHunts)
-            {
-                if (h.Stage == id) { return h.Done ? "dark hunt " + id + " done today" : null; }
-            }
-            return "dark hunt " + id + " not on offer";
+            byte done;
+            if (!a.Daily.DarkHunts.TryGetValue((uint)id, out done)) { return "dark hunt " + id + " not on offer"; }
+            return done != 0 ? "dark hunt " + id + " done today" : null;
         }
         if (d == SpringHunt)
         {
-            CData_EctypeCrusade_Element next = ServerTables.Get<CData_EctypeCrusade>().GetValue_ByID(a.CrusadeNow + 1);
+            CData_EctypeCrusade_Element next = ServerTables.Get<CData_EctypeCrusade>().GetValue_ByID(a.Daily.NowProgress + 1);
             return !next.GetError() && next.m_EctypeID == id ? null : "spring hunting's next stage is not " + id;
         }
         if (d == Hunter)
@@ -921,15 +931,14 @@ public static class Modes
         int d = stage.m_EctypeDifficulty;
         if (d >= DarkHuntFirst && d <= DarkHuntLast)
         {
-            DarkHunt h = a.DarkHunts.Find(x => x.Stage == id);
-            if (h != null) { h.Done = true; }
+            if (a.Daily.DarkHunts.ContainsKey((uint)id)) { a.Daily.DarkHunts[(uint)id] = 1; }
             s.Server.Log("dark hunt " + id + " won");
         }
         else if (d == SpringHunt)
         {
-            a.CrusadeNow++;
-            a.CrusadeBest = Math.Max(a.CrusadeBest, a.CrusadeNow);
-            s.Server.Log("spring hunting at " + a.CrusadeNow + " (best " + a.CrusadeBest + ")");
+            a.Daily.NowProgress++;
+            a.Daily.HistoryMaxProgress = Math.Max(a.Daily.HistoryMaxProgress, a.Daily.NowProgress);
+            s.Server.Log("spring hunting at " + a.Daily.NowProgress + " (best " + a.Daily.HistoryMaxProgress + ")");
         }
         else if (d == Hunter)
         {
@@ -992,47 +1001,6 @@ public static class Modes
         s.Send(MessageKind.ID_S2C_CHANGE_DATA, ChangeData(ChangeType.ChangeType_HunterExp, 0, (int)old, exp));
     }
     #endregion
-
-    #region The modes' part of the activity counters (5039, ActivityWrap)
-    /// <summary>u16 n x {u8 done, u32 stage}: the dark hunts of the day (ActivityWrap.UnSerialize).</summary>
-    public static void PutDarkHunts(Packet p, Account a)
-    {
-        if (a.DarkHunts.Count == 0) { RollDarkHunts(a); }
-        p.PutUShort((ushort)a.DarkHunts.Count);
-        foreach (DarkHunt h in a.DarkHunts)
-        {
-            p.PutByte((byte)(h.Done ? 1 : 0));
-            p.PutUInt((uint)h.Stage);
-        }
-    }
-
-    /// <summary>
-    /// u8 best, u8 now, u8 yesterday, u8 yesterday's reward taken, u8 restarts, u16 n x u32 hurt, u8 chests taken:
-    /// the spring hunting's part (ActivityWrap.UnSerialize, after the three gold and stamina counters).
-    /// </summary>
-    public static void PutCrusade(Packet p, Account a)
-    {
-        p.PutByte(a.CrusadeBest);
-        p.PutByte(a.CrusadeNow);
-        p.PutByte(a.CrusadeYesterday);
-        p.PutByte(a.CrusadeYesterdayTaken);
-        p.PutByte(a.CrusadeRestarts);
-        p.PutUShort((ushort)a.CrusadeHurtBlood.Count);
-        foreach (uint hp in a.CrusadeHurtBlood) { p.PutUInt(hp); }
-        p.PutByte(a.CrusadeChest);
-    }
-
-    /// <summary>The day's dark hunts: one stage of each dark-hunting difficulty (14 to 17) of EctypeCfg.</summary>
-    public static void RollDarkHunts(Account a)
-    {
-        a.DarkHunts.Clear();
-        for (int d = DarkHuntFirst; d <= DarkHuntLast; d++)
-        {
-            List<int> stages = StagesOf(d);
-            if (stages.Count > 0) { a.DarkHunts.Add(new DarkHunt { Stage = stages[Dice.Next(stages.Count)] }); }
-        }
-    }
-    #endregion
 }
 
 /// <summary>The modes' fields of the record.</summary>
@@ -1059,18 +1027,6 @@ public sealed partial class Account
 
     /// <summary>The territory's patrols under way or not yet collected, by territory.</summary>
     public readonly SortedDictionary<byte, Patrol> Patrols = new SortedDictionary<byte, Patrol>();
-
-    /// <summary>Dark hunting: the day's stages and whether each is done (5039).</summary>
-    public readonly List<DarkHunt> DarkHunts = new List<DarkHunt>();
-
-    /// <summary>Spring hunting (the crusade): best, today's and yesterday's progress, restarts, chests taken (5039).</summary>
-    public byte CrusadeBest;
-    public byte CrusadeNow;
-    public byte CrusadeYesterday;
-    public byte CrusadeYesterdayTaken;
-    public byte CrusadeRestarts;
-    public byte CrusadeChest;
-    public readonly List<uint> CrusadeHurtBlood = new List<uint>();
 }
 
 public sealed class HunterQuest
@@ -1148,10 +1104,4 @@ public sealed class PatrolEvent
     public uint Hero;
     public int Item;
     public int Count;
-}
-
-public sealed class DarkHunt
-{
-    public int Stage;
-    public bool Done;
 }
