@@ -137,11 +137,9 @@ public class ModesRuleTests : IDisposable
         m_wire.Expect(MessageKind.ID_S2C_SHOWMSG);
 
         now += (uint)Modes.Param("TerritoryTime1");
-        int gold = m_account.Gold;
         m_wire.Send(MessageKind.ID_C2S_REQ_GET_TERRITORY_REWARD, Bytes(1));
         m_wire.Expect(MessageKind.ID_S2C_RES_GET_TERRITORY_REWARD);
-        Assert.True(m_account.Gold > gold);
-        Assert.True(m_account.ItemCount(row.m_DropItem[2]) >= row.m_DropItem[3]);
+        Assert.True(m_account.ItemCount(row.m_DropItem[0]) >= row.m_Efficiency);
         Assert.Empty(m_account.Patrols);
     }
 

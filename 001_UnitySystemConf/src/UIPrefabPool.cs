@@ -108,9 +108,8 @@ class UIPrefabPool
     }
 
     /// <summary>
-    /// A new copy of the kept prefab under parent (or at the top when parent is null), keeping the
-    /// prefab's name and its inactive state. Null, with a load started, when the prefab is not
-    /// loaded yet.
+    /// A new, shown copy of the kept prefab under parent (or at the top when parent is null), with
+    /// the prefab's name. Null, with a load started, when the prefab is not loaded yet.
     /// </summary>
     public GameObject DisplayResObj(Enum_PrefabName name, GameObject parent = null)
     {
@@ -123,6 +122,9 @@ class UIPrefabPool
         }
         GameObject obj = GameObject.Instantiate(prefab) as GameObject;
         obj.name = prefab.name;
+        // The kept prefab is inactive (UIMgr.ReplacementLabel hides it); its copy is shown (a
+        // frame's view hides it again until Active).
+        obj.SetActive(true);
         if (parent != null)
         {
             obj.transform.parent = parent.transform;

@@ -669,10 +669,11 @@ public static class Modes
         s.Send(MessageKind.ID_S2C_RES_GET_TERRITORY_INFO, p);
     }
 
-    // 1211: u8 territory, u8 patrol type (1 or 2: TerritoryTime1/2 seconds, Territory4NeedPower or
-    // Territory12NeedPower stamina), i16 n x u32 heroes. The TerritoryReward row of the territory and the number of
-    // heroes (m_NeedLord command level) gives what the patrol brings: m_DropItem [item, count ...] times
-    // m_Efficiency for each hour, and the events (TerritoryEvent) found on the way. Reply: u8 territory.
+    // 1211: u8 territory, u8 patrol type (1 or 2: one or two hours' worth, lasting TerritoryTime1/2 seconds, for
+    // Territory4NeedPower or Territory12NeedPower stamina), i16 n x u32 heroes. The TerritoryReward row of the
+    // territory and the number of heroes (m_NeedLord command level) gives what the patrol brings: each hour
+    // m_Efficiency finds, each an item of m_DropItem drawn with the weights m_Percent, and m_Diamond1 diamonds; and
+    // an event (TerritoryEvent) with one more find each VIP m_TerritorySpace seconds on the way. Reply: u8 territory.
     static void TerritoryPatrol(Session s, Packet body)
     {
         Account a = s.Account;
@@ -704,25 +705,25 @@ public static class Modes
         Give(s, (int)MoneyID.Money_ID_Fatigue, -stamina, 0);
         Patrol patrol = new Patrol { Territory = territory, Type = type, Start = Now(), Seconds = seconds };
         patrol.Heroes.AddRange(heroes);
-        int hours = Math.Max(1, seconds / 3600);
-        for (int i = 0; i + 1 < row.m_DropItem.Length; i += 2)
+        for (int i = 0; i < row.m_Efficiency * type; i++)
         {
+            int item = Find(row);
             int have;
-            patrol.Rewards.TryGetValue(row.m_DropItem[i], out have);
-            patrol.Rewards[row.m_DropItem[i]] = have + row.m_DropItem[i + 1] * Math.Max(1, row.m_Efficiency) * hours;
+            patrol.Rewards.TryGetValue(item, out have);
+            if (item != 0) { patrol.Rewards[item] = have + 1; }
         }
+        if (row.m_Diamond1 > 0) { patrol.Rewards[(int)MoneyID.Money_ID_Diamond] = row.m_Diamond1 * type; }
         List<int> events = new List<int>(ServerTables.Get<CData_TerritoryEvent>().GetAll().Keys);
         CData_Vip_Element vip = ServerTables.Get<CData_Vip>().GetValue_ByVipLv(a.VipLevel);
         int space = vip.GetError() ? 0 : vip.m_TerritorySpace;
-        for (int i = 0; space > 0 && events.Count > 0 && (i + 1) * space <= seconds && row.m_DropItem.Length >= 2; i++)
+        for (int i = 0; space > 0 && events.Count > 0 && (i + 1) * space <= seconds; i++)
         {
             PatrolEvent e = new PatrolEvent();
             e.Event = (byte)events[Dice.Next(events.Count)];
             e.Hero = heroes.Count == 0 ? 0 : heroes[Dice.Next(heroes.Count)];
-            int pick = Dice.Next(row.m_DropItem.Length / 2) * 2;
-            e.Item = row.m_DropItem[pick];
-            e.Count = row.m_DropItem[pick + 1];
-            patrol.Events.Add(e);
+            e.Item = Find(row);
+            e.Count = 1;
+            if (e.Item != 0) { patrol.Events.Add(e); }
         }
         a.Patrols[territory] = patrol;
         s.Server.Log("territory " + territory + " patrol type " + type + " (" + seconds + " s) with heroes " + string.Join(",", heroes) + " for " + stamina + " stamina");
@@ -761,6 +762,15 @@ public static class Modes
         Packet p = new Packet();
         p.PutByte(territory);
         s.Send(MessageKind.ID_S2C_RES_GET_TERRITORY_REWARD, p);
+    }
+
+    /// <summary>A patrol's find: an item of the row's m_DropItem, drawn with the weights m_Percent (evenly without them).</summary>
+    static int Find(CData_TerritoryReward_Element row)
+    {
+        if (row.m_DropItem.Length == 0) { return 0; }
+        int[] weights = new int[row.m_DropItem.Length];
+        for (int i = 0; i < weights.Length; i++) { weights[i] = row.m_Percent.Length == weights.Length ? row.m_Percent[i] : 1; }
+        return row.m_DropItem[Draw(weights)];
     }
 
     /// <summary>The server's clock (unix seconds); a test may move it.</summary>
