@@ -1,12 +1,18 @@
 /// <summary>
 /// Takes the server's update notices that ClientImpl forwards. Where a screen already changed its
-/// own data when it sent the request (star awards, the boss tower and bought entries), the notice
-/// needs nothing more here; a task or achievement taken is applied when its answer comes.
+/// own data when it sent the request (the chapters' star awards, the boss tower and bought entries),
+/// the notice needs nothing more here; a task or achievement taken is applied when its answer comes,
+/// and a vortex star box taken closes its panel and asks for the vortex again.
 /// </summary>
 class AddOrUpdateCmd
 {
     public void StarAwardAddOrUpdate(byte reqcode, int index)
     {
+        CVortexReward vortexReward = Mgr.UI.GetPanel<CVortexReward>(FrameID.FRAME_VORTEXGETREWARD);
+        if (reqcode == 0 && vortexReward.actived)
+        {
+            vortexReward.ReceiveMsgGetReward(index);
+        }
     }
 
     public void AchieveAwardUpdate(byte reqcode, byte type)

@@ -204,7 +204,7 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        /// <summary>The first match on this object or an active child, depth first.</summary>
+        /// <summary>The first match on this object or an active child, depth first; a placeholder without one answers as GetComponent does.</summary>
         public T GetComponentInChildren<T>() where T : Component { return (T)GetComponentInChildren(typeof(T)); }
         Component GetComponentInChildren(Type type)
         {
@@ -215,7 +215,7 @@ namespace UnityEngine
                 Component found = child.gameObject.GetComponentInChildren(type);
                 if (found != null) { return found; }
             }
-            return null;
+            return m_placeholder ? GetComponent(type) : null;
         }
         public T GetComponentInParent<T>() where T : Component
         {
