@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Sockets;
+using System.Linq;
 using System.Threading;
 using Xunit;
 
@@ -241,6 +242,212 @@ public class ModesRuleTests : IDisposable
         public void Dispose()
         {
             m_client.Close();
+        }
+    }
+}
+
+// The other modes from the start: one start for the class (the shipped data, the stand-in server, a new player
+// in the main city), then each mode is entered from where the city opens it and one step of it is done, checked
+// on the screen and in the server's record.
+public sealed class ModesFixture : IDisposable
+{
+    public const string City = "uiRoot/UI_CityMain/uipos_CityMain/";
+    public const string War = "uiRoot/UI_WarEnter/m_uipos/m_Anchor_BottomCenter/m_ChoiceBox/m_Panel/";
+    public readonly List<string> Log = new List<string>();
+    public readonly GameServer Server;
+    public readonly Account Account;
+
+    public ModesFixture()
+    {
+        Server = TestPlayer.StartServer(Log);
+        TestPlayer.Ship(Server.HttpPort);
+        TestPlayer.Play("wait 400\nclick uiRoot/UI_LoginServer/m_uipos/m_Button_Guest\nwait 300\n");
+        lock (Server.Lock)
+        {
+            Account = Server.Accounts.Values.Single();
+            // What the modes need first and no job of this group makes (the test's own call): the level the last
+            // of them opens at (the vortex, 35), a command level, the campaign's second map (the treasures open
+            // after the first map) and its elite stage 1013 (the hard challenge), diamonds and two relic shards.
+            Account.Level = 40;
+            Account.CurrentMap = 2;
+            Account.Diamond = 500;
+            Account.AddItem(8001, 2);
+        }
+        string city = Type("click uiRoot/UI_CreatePlayer/m_Button_Male\nwait 20\nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\nwait 600\nscreen\n");
+        Assert.Contains(City + "m_Buttonallpos/m_War [click]", city);
+    }
+
+    /// <summary>Types the commands into the running game; returns what they printed.</summary>
+    public string Type(string commands)
+    {
+        StringWriter output = new StringWriter();
+        Player.RunCommands(new StringReader(commands), output);
+        return output.ToString();
+    }
+
+    /// <summary>The war screen's activity slot (WarEnterCfg row slot + 1), its button.</summary>
+    public static string Activity(int slot)
+    {
+        return War + "UI_WarChoice[" + slot + "]/m_uipos/m_ActInfo/m_Button_war";
+    }
+
+    public bool Logged(string start)
+    {
+        lock (Log) { return Log.Exists(l => l.StartsWith(start)); }
+    }
+
+    public void Dispose()
+    {
+        Server.Dispose();
+        ResMgr.Resource.UFResource.DeInit();
+    }
+}
+
+[Collection("Player")]
+public class ModesTests : IClassFixture<ModesFixture>
+{
+    readonly ModesFixture m_game;
+
+    public ModesTests(ModesFixture game)
+    {
+        m_game = game;
+    }
+
+    Account Record { get { return m_game.Account; } }
+
+    [Fact]
+    public void AGunIsUnlockedForItsGold()
+    {
+        string gun = "uiRoot/UI_GunUp/m_uipos/";
+        string up = m_game.Type("click " + ModesFixture.City + "m_ConsumePos/m_Gun\nwait 30\nclick uiRoot/UI_GunMain/m_uipos/GunGroup/m_Gun1\nwait 30\n"
+            + "click " + gun + "m_Button_GunActive\nwait 30\nscreen\nclick " + gun + "m_TopTitle/m_Close_GunUp\nclick uiRoot/UI_GunMain/m_uipos/m_TopTitle/m_Close_Gun\nwait 5\n");
+
+        // GunSkillLevel 1/0: 100 gold for the first level; the next costs 200.
+        Assert.True(m_game.Logged("gun 1 up to level 1 for 100 gold"));
+        Assert.Equal(1, Record.Guns[0].Level);
+        Assert.Contains(gun + "m_Gun/m_Label_GunLvlCurNum \"1\"", up);
+        Assert.Contains(gun + "GunConsume/m_GameObject_NeedMoney/m_Label_NeedMoney \"200\"", up);
+    }
+
+    [Fact]
+    public void ATreasureChipIsMadeOfRelicShards()
+    {
+        string treasure = "uiRoot/UI_RoleFrame/UI_Treasure/m_uipos/";
+        int shards = Record.ItemCount(8001);
+        string up = m_game.Type("click " + ModesFixture.City + "m_ConsumePos/m_Lead\nwait 30\nclick uiRoot/UI_RoleFrame/m_uipos/m_Anchor_Left/ButtonPos/m_TresureButton\nwait 30\n"
+            + "click " + treasure + "m_Anchor_Right/CurTreasureInfo/m_GameObject_ChipInfo/m_Button_GetChip\nwait 30\nscreen\nclick uiRoot/UI_RoleFrame/m_uipos/m_TopBG/m_CloseButton\nwait 5\n");
+
+        // Treasure 1 chip 1 takes one relic shard (8001); the next chip shown is the second.
+        Assert.True(m_game.Logged("treasure 1 chip 1/4 for 8001 x1"));
+        Assert.Equal(1, Record.Treasures[0]);
+        Assert.Equal(shards - 1, Record.ItemCount(8001));
+        Assert.Contains("m_GameObject_ChipInfo/NextChip/m_Label_NextChipIndex \"2\"", up);
+    }
+
+    [Fact]
+    public void TheHunterHomesQuestsAreRefreshedForDiamonds()
+    {
+        string home = "uiRoot/UI_HunterHome/m_uipos/";
+        string open = m_game.Type("click " + ModesFixture.City + "m_Buttonallpos/m_War\nwait 30\nclick " + ModesFixture.Activity(3) + "\nwait 30\nscreen\n");
+        Assert.Contains(home + "GameObject_HunterTitle/m_Label_HunterTitle \"Novice Hunter\"", open);
+        Assert.Contains(home + "GameObject_HunterTitle/m_Label_HunterTaskTimeNum \"3\"", open);
+        int diamonds = Record.Diamond;
+
+        string refreshed = m_game.Type("click " + home + "m_Button_Refresh\nwait 40\nscreen\nclick " + home + "m_TopTitle/m_CloseButton\nwait 5\n");
+
+        Assert.True(m_game.Logged("hunter quests refreshed for 20 diamonds"));
+        Assert.Equal(diamonds - (int)HunterBuyType.Normal, Record.Diamond);
+        foreach (HunterQuest quest in Record.HunterQuests)
+        {
+            string name = ServerTables.Get<CData_EctypeCfg>().GetValue_ByEctypeID((int)quest.Stage).m_EctypName;
+            Assert.Contains("\"" + name + "\"", refreshed);
+        }
+    }
+
+    [Fact]
+    public void ATerritoryPatrolIsSentAndBringsItsFinds()
+    {
+        string territory = "uiRoot/UI_Territory/";
+        string map = territory + "m_uipos/m_GameObject_ExploreMap/";
+        m_game.Type("click " + ModesFixture.City + "m_Buttonallpos/m_War\nwait 30\nclick " + ModesFixture.Activity(4) + "\nwait 30\n"
+            + "click " + territory + "m_uipos/GameObject_ExploreP/m_GameObject_ExplorePoint0/UI_TerritoryPoint/m_uipos/m_Button_OpenExplore\nwait 10\n"
+            + "click " + map + "m_GameObject_ExploreDec/m_Button_AddHero\nwait 10\nclick " + territory + "m_GameObject_AddHero/m_HeroList/UI_SelHeroHead\n");
+        int stamina = Record.Stamina;
+        // The server's clock is set an hour back while the patrol starts (the test's own call): the patrol is
+        // over at once, for the server and for the client that reads its start.
+        Modes.Now = () => (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds() - (uint)Modes.Param("TerritoryTime1");
+        string sent;
+        try
+        {
+            sent = m_game.Type("click " + territory + "m_GameObject_AddHero/m_Button_Confirm\nwait 60\nscreen\n");
+        }
+        finally
+        {
+            Modes.Now = () => (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        }
+        Assert.True(m_game.Logged("territory 1 patrol type 1 (" + Modes.Param("TerritoryTime1") + " s) with heroes " + Record.MainHeroId));
+        Assert.Equal(stamina - Modes.Param("Territory4NeedPower"), Record.Stamina);
+        Assert.Contains(map + "m_GameObject_Exploring/m_Button_GetReward [click]", sent);
+        int shards = Record.ItemCount(8001);
+
+        string back = m_game.Type("click " + map + "m_GameObject_Exploring/m_Button_GetReward\nwait 40\nscreen\nclick " + territory + "m_uipos/m_TopTitle/m_CloseButton\nclick uiRoot/UI_WarEnter/m_uipos/m_TopTitle/m_Button_close\nwait 5\n");
+
+        // TerritoryReward 1/1: two finds of relic shards an hour.
+        Assert.True(m_game.Logged("territory 1 patrol collected: 8001 x"));
+        Assert.True(Record.ItemCount(8001) >= shards + 2);
+        Assert.Empty(Record.Patrols);
+        Assert.DoesNotContain("m_Button_GetReward [click]", back);
+    }
+
+    [Fact]
+    public void TheNoManLandsStagesAreRefreshedFreeOnce()
+    {
+        string land = "uiRoot/UI_EctypeNoManLand/m_uipos/m_Anchor_Center/";
+        string open = m_game.Type("click " + ModesFixture.City + "m_Buttonallpos/m_War\nwait 30\nclick " + ModesFixture.Activity(6) + "\nwait 60\nscreen\n");
+        Assert.Contains(land + "m_GameObject_Time/m_Label_TodayLeftOverTime \"Fights left today: 3\"", open);
+        Assert.Contains(land + "m_GameObject_Refresh/m_GameObject_RefreshFreeTime/m_Label_RefreshFreeTimeNum \"1\"", open);
+        int diamonds = Record.Diamond;
+
+        string refreshed = m_game.Type("click " + land + "m_GameObject_Refresh/m_Button_Refresh\nwait 60\nscreen\nclick uiRoot/UI_EctypeNoManLand/m_uipos/m_TopTitle/m_CloseButton\nclick uiRoot/UI_WarEnter/m_uipos/m_TopTitle/m_Button_close\nwait 5\n");
+
+        Assert.True(m_game.Logged("no-man's-land refresh 1 for 0 diamonds"));
+        Assert.Equal(1u, Record.NoManLandRefreshes);
+        Assert.Equal(diamonds, Record.Diamond);
+        Assert.DoesNotContain("m_Label_RefreshFreeTimeNum \"1\"", refreshed);
+    }
+
+    [Fact]
+    public void TheVortexShowsItsFirstWorldAndItsStage()
+    {
+        string vortex = "uiRoot/UI_Vortex/uipos/";
+        string open = m_game.Type("click " + ModesFixture.City + "m_Buttonallpos/m_War\nwait 30\nclick " + ModesFixture.Activity(5) + "\nwait 60\n"
+            + "click " + vortex + "m_Anchor_Middle/m_GameObject_Group1/m_GameObject_Group1Pos_0/UI_VortexPoint/m_Sprite_PointBg\nwait 30\nscreen\n"
+            + "click uiRoot/UI_VortexBattleInfo/m_uipos/m_TopTitle/m_Button_Close\nclick " + vortex + "m_Anchor_TopLeft/m_CloseButton\nwait 5\n");
+
+        Assert.Contains(vortex + "m_Anchor_TopLeft/m_GameObject_VortexTitle/m_Label_VortexTitleName \"The First Vortex\"", open);
+        Assert.Contains(vortex + "m_Anchor_BottomLeft/m_GameObject_VortexTime/m_Label_VortexTimeNum \"" + Modes.Param("VortexNum") + "\"", open);
+        Assert.Contains("m_Label_LevelTitle2 \"Vortex 1-1\"", open);
+    }
+}
+
+// A mode not open yet for the player's level is refused by the client: a new player (level 1) and the war screen
+// (FunctionOpenLvl PN_War, level 15).
+[Collection("Player")]
+public class ModesClosedTests
+{
+    [Fact]
+    public void TheWarIsRefusedBelowItsLevel()
+    {
+        List<string> log = new List<string>();
+        using (GameServer server = TestPlayer.StartServer(log))
+        {
+            TestPlayer.Ship(server.HttpPort);
+            string city = TestPlayer.Play("wait 400\nclick uiRoot/UI_LoginServer/m_uipos/m_Button_Guest\nwait 300\n"
+                + "click uiRoot/UI_CreatePlayer/m_Button_Male\nwait 20\nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\nwait 600\n"
+                + "click " + ModesFixture.City + "m_Buttonallpos/m_War\nwait 10\nscreen\n");
+            Assert.Contains("m_Label_MessageTip \"The war opens at level 15.\"", city);
+            Assert.DoesNotContain("uiRoot/UI_WarEnter", city);
+            ResMgr.Resource.UFResource.DeInit();
         }
     }
 }

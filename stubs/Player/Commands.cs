@@ -77,13 +77,39 @@ public static partial class Player
         output.Flush();
     }
 
-    /// <summary>An active object by its full path from a scene root, or null after an error line.</summary>
+    /// <summary>
+    /// An active object by its full path from a scene root, or null after an error line. A part "name[k]" is the k-th
+    /// (from 0) of the active children so named, as the screen lists objects that share their parent and name.
+    /// </summary>
     static GameObject At(string path, TextWriter output)
     {
-        GameObject go = GameObject.Find("/" + path.TrimStart('/'));
+        GameObject go = path.IndexOf('[') < 0 ? GameObject.Find("/" + path.TrimStart('/')) : AtIndexed(path.TrimStart('/').Split('/'));
         if (go == null)
         {
             output.WriteLine("! no active object at " + path);
+        }
+        return go;
+    }
+
+    static GameObject AtIndexed(string[] parts)
+    {
+        GameObject go = null;
+        foreach (GameObject root in PlayerLoop.SceneRoots())
+        {
+            if (root.activeInHierarchy && root.name == parts[0]) { go = root; break; }
+        }
+        for (int i = 1; go != null && i < parts.Length; i++)
+        {
+            string name = parts[i];
+            int k = 0;
+            int open = name.LastIndexOf('[');
+            if (open > 0 && name.EndsWith("]") && int.TryParse(name.Substring(open + 1, name.Length - open - 2), out k)) { name = name.Substring(0, open); }
+            GameObject next = null;
+            foreach (Transform child in go.transform)
+            {
+                if (child.gameObject.activeInHierarchy && child.name == name && k-- == 0) { next = child.gameObject; break; }
+            }
+            go = next;
         }
         return go;
     }
