@@ -285,10 +285,10 @@ public sealed class ModesFixture : IDisposable
         return output.ToString();
     }
 
-    /// <summary>The war screen's activity slot (WarEnterCfg row slot + 1), its button.</summary>
+    /// <summary>The war screen's activity slot (WarEnterCfg row slot + 1, from 0), its button: the slots share their prefab's name, "#k" is the k-th.</summary>
     public static string Activity(int slot)
     {
-        return War + "UI_WarChoice[" + slot + "]/m_uipos/m_ActInfo/m_Button_war";
+        return War + "UI_WarChoice#" + (slot + 1) + "/m_uipos/m_ActInfo/m_Button_war";
     }
 
     public bool Logged(string start)

@@ -107,6 +107,7 @@ public sealed class HeroRecord
     public byte CheatOrder;
 }
 
+/// <summary>One achievement type's progress: the last step reached (0 none), whether its reward is taken, the count.</summary>
 public struct AchievementRecord
 {
     /// <summary>The tier reached (5001's idx, 0 for the type's first row).</summary>

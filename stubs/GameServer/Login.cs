@@ -26,6 +26,8 @@ public static class Login
     public const ushort RegisterSystemError = 1002;
     /// <summary>The name block of 1004 (ClientComm.m_MAXNAMELENGTH).</summary>
     public const int NameBytes = 22;
+    /// <summary>A hero's equipment slots, each with its intensify level (the client's MAX_GRID_NUM, ClientMsg.cs).</summary>
+    public const int EquipSlots = 5;
 
     public static void Register(GameServer server)
     {
@@ -120,7 +122,7 @@ public static class Login
         byte[] raw = new byte[NameBytes];
         body.GetBytes(raw);
         string name = Encoding.UTF8.GetString(raw).TrimEnd('\0');
-        ushort result = Register(session, heroId, name);
+        ushort result = CreateRecord(session, heroId, name);
         session.Send(MessageKind.ID_S2C_RESPONSEREGISTER, UShort(result));
         if (result == RegisterOk)
         {
@@ -128,7 +130,8 @@ public static class Login
         }
     }
 
-    static ushort Register(Session session, byte heroId, string name)
+    /// <summary>The player in the record from 1004, or the 5004 result that refuses it.</summary>
+    static ushort CreateRecord(Session session, byte heroId, string name)
     {
         Account account = session.Account;
         GameServer server = session.Server;
@@ -162,7 +165,10 @@ public static class Login
         return RegisterOk;
     }
 
-    /// <summary>A hero as the player gets it: level 1 at the hero's first quality step, each of its skills at level 1.</summary>
+    /// <summary>
+    /// A hero as the player gets it: level 1 at the hero's first quality step, its equipment slots at intensify 0; its skills (Hero m_BornSkill after the
+    /// normal attack, the client's slots 1-4) at level 1, the first of them its m_UseSkill.
+    /// </summary>
     public static HeroRecord NewHero(byte heroId)
     {
         HeroRecord hero = new HeroRecord();
@@ -173,10 +179,12 @@ public static class Login
             quality = Math.Min(quality, step);
         }
         hero.Quality = (byte)(quality == int.MaxValue ? 1 : quality);
+        for (int i = 0; i < EquipSlots; i++) { hero.EquipLevels.Add(0); }
         CData_Hero_Element row = ServerTables.Get<CData_Hero>().GetValue_ByID(heroId);
-        if (!row.GetError() && row.m_Skill != null)
+        if (!row.GetError())
         {
-            foreach (int skill in row.m_Skill) { hero.SkillLevels.Add(1); }
+            hero.SkillId = (uint)row.m_UseSkill;
+            for (int i = 1; row.m_BornSkill != null && i < row.m_BornSkill.Length; i++) { hero.SkillLevels.Add(1); }
         }
         return hero;
     }
