@@ -266,8 +266,8 @@ public sealed class ModesFixture : IDisposable
         {
             Account = Server.Accounts.Values.Single();
             // What the modes need first and no job of this group makes (the test's own call): the level the last
-            // of them opens at (the vortex, 35), a command level, the campaign's second map (the treasures open
-            // after the first map) and its elite stage 1013 (the hard challenge), diamonds and two relic shards.
+            // of them opens at (the vortex, 35), the campaign's second map (the treasures open after the first
+            // map), diamonds and two relic shards.
             Account.Level = 40;
             Account.CurrentMap = 2;
             Account.Diamond = 500;
