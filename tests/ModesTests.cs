@@ -256,25 +256,27 @@ public sealed class ModesFixture : IDisposable
     public readonly List<string> Log = new List<string>();
     public readonly GameServer Server;
     public readonly Account Account;
+    /// <summary>The screen after a new player (level 1) pressed the city's war button.</summary>
+    public readonly string WarAtLevelOne;
 
     public ModesFixture()
     {
         Server = TestPlayer.StartServer(Log);
-        TestPlayer.Ship(Server.HttpPort);
-        TestPlayer.Play("wait 400\nclick uiRoot/UI_LoginServer/m_uipos/m_Button_Guest\nwait 300\n");
+        TestPlayer.ToCity(Server, "Ranger");
+        Account = TestPlayer.AccountNamed(Server, "Ranger");
+        WarAtLevelOne = Type("click " + City + "m_Buttonallpos/m_War\nwait 10\nscreen\n");
         lock (Server.Lock)
         {
-            Account = Server.Accounts.Values.Single();
             // What the modes need first and no job of this group makes (the test's own call): the level the last
             // of them opens at (the vortex, 35), the campaign's second map (the treasures open after the first
-            // map), diamonds and two relic shards.
+            // map), diamonds and two relic shards; the client has them as the player logs in again.
             Account.Level = 40;
             Account.CurrentMap = 2;
             Account.Diamond = 500;
             Account.AddItem(8001, 2);
         }
-        string city = Type("click uiRoot/UI_CreatePlayer/m_Button_Male\nwait 20\nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\nwait 600\nscreen\n");
-        Assert.Contains(City + "m_Buttonallpos/m_War [click]", city);
+        string city = Type(TestPlayer.LogOutAndInCommands + TestPlayer.ClosePopOutsCommands + "screen\n");
+        Assert.Contains(City + "m_Avatar/m_Label_AvatarLevel \"40\"", city);
     }
 
     /// <summary>Types the commands into the running game; returns what they printed.</summary>
@@ -314,6 +316,14 @@ public class ModesTests : IClassFixture<ModesFixture>
     }
 
     Account Record { get { return m_game.Account; } }
+
+    [Fact]
+    public void TheWarIsRefusedToANewPlayerBelowItsLevel()
+    {
+        // FunctionOpenLvl PN_War: level 15, tip 10031; the war screen does not open.
+        Assert.Contains("uiRoot/UI_MessageTip/GameObject_pos/m_Label_MessageTip \"The war opens at level 15.\"", m_game.WarAtLevelOne);
+        Assert.DoesNotContain("uiRoot/UI_WarEnter", m_game.WarAtLevelOne);
+    }
 
     [Fact]
     public void AGunIsUnlockedForItsGold()
@@ -427,27 +437,5 @@ public class ModesTests : IClassFixture<ModesFixture>
         Assert.Contains(vortex + "m_Anchor_TopLeft/m_GameObject_VortexTitle/m_Label_VortexTitleName \"The First Vortex\"", open);
         Assert.Contains(vortex + "m_Anchor_BottomLeft/m_GameObject_VortexTime/m_Label_VortexTimeNum \"" + Modes.Param("VortexNum") + "\"", open);
         Assert.Contains("m_Label_LevelTitle2 \"Vortex 1-1\"", open);
-    }
-}
-
-// A mode not open yet for the player's level is refused by the client: a new player (level 1) and the war screen
-// (FunctionOpenLvl PN_War, level 15).
-[Collection("Player")]
-public class ModesClosedTests
-{
-    [Fact]
-    public void TheWarIsRefusedBelowItsLevel()
-    {
-        List<string> log = new List<string>();
-        using (GameServer server = TestPlayer.StartServer(log))
-        {
-            TestPlayer.Ship(server.HttpPort);
-            string city = TestPlayer.Play("wait 400\nclick uiRoot/UI_LoginServer/m_uipos/m_Button_Guest\nwait 300\n"
-                + "click uiRoot/UI_CreatePlayer/m_Button_Male\nwait 20\nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\nwait 600\n"
-                + "click " + ModesFixture.City + "m_Buttonallpos/m_War\nwait 10\nscreen\n");
-            Assert.Contains("m_Label_MessageTip \"The war opens at level 15.\"", city);
-            Assert.DoesNotContain("uiRoot/UI_WarEnter", city);
-            ResMgr.Resource.UFResource.DeInit();
-        }
     }
 }
