@@ -22,6 +22,8 @@ public static class Modes
     public const int NoManLandSlots = 3;
     /// <summary>The hunter home's quests on offer.</summary>
     public const int HunterQuests = 3;
+    /// <summary>The hard challenge's fights a day (UIHardChallengeMain.m_AllChallengeNum).</summary>
+    public const int HardChallengeFights = 5;
 
     /// <summary>Draws of the server (quests, no-man's-land stages, sweep counts); a test may seed it.</summary>
     public static Random Dice = new Random();
@@ -879,11 +881,19 @@ public static class Modes
     #endregion
 
     #region The modes' fights (through the campaign's 1116 and 1117)
-    /// <summary>True when the stage is one of a mode's (its fight and its result are the modes' part).</summary>
+    /// <summary>True when the stage is one of a mode's (its fight and its result are the modes' part): a stage of a
+    /// mode's difficulty, or an elite achievement stage (EctypeStoryCfg ability 3, the hard challenge's).</summary>
     public static bool IsMode(CData_EctypeCfg_Element stage)
     {
         int d = stage.m_EctypeDifficulty;
-        return (d >= DarkHuntFirst && d <= DarkHuntLast) || d == SpringHunt || d == Hunter || d == Vortex || d == NoManLand;
+        return (d >= DarkHuntFirst && d <= DarkHuntLast) || d == SpringHunt || d == Hunter || d == Vortex || d == NoManLand || IsEliteAchieve(stage);
+    }
+
+    /// <summary>An elite achievement stage (EctypeStoryCfg m_EctypeAbility 3, PassTypeEnmu.EliteAchieveEctype).</summary>
+    public static bool IsEliteAchieve(CData_EctypeCfg_Element stage)
+    {
+        CData_EctypeStoryCfg_Element story = ServerTables.Get<CData_EctypeStoryCfg>().GetValue_ByEctypeID(stage.m_EctypeID);
+        return !story.GetError() && story.m_EctypeAbility == (int)PassTypeEnmu.EliteAchieveEctype;
     }
 
     /// <summary>
@@ -917,6 +927,10 @@ public static class Modes
             if (a.VortexDayFights >= Param("VortexNum")) { return "no vortex fights left today"; }
             if (world < 1 || world > VortexWorlds || world > a.VortexWorldsPassed + 1) { return "vortex world " + world + " not reached"; }
             return world <= a.VortexWorldsPassed || stage.m_index <= a.Vortex[world - 1].Passed + 1 ? null : "vortex stage " + id + " not reached";
+        }
+        if (IsEliteAchieve(stage))
+        {
+            return a.Daily.BuyResEctypeCount >= HardChallengeFights ? "no hard challenges left today" : null;
         }
         if (d == NoManLand)
         {
@@ -980,6 +994,22 @@ public static class Modes
                 if (w.Passed >= VortexStages(world).Count) { a.VortexWorldsPassed++; }
             }
             s.Server.Log("vortex " + world + "-" + stage.m_index + " won with " + stars + " stars (world stars " + w.StarCount() + ", fights today " + a.VortexDayFights + ")");
+        }
+        else if (IsEliteAchieve(stage))
+        {
+            // The hard challenge's fights of the day (5039 m_ucBuyResEctypeCount) and the stage's achievement flag
+            // (5107: 6 bytes a chapter, a bit an index, as WorldMapProp.SetEliteAchFinish).
+            CData_EctypeStoryCfg_Element story = ServerTables.Get<CData_EctypeStoryCfg>().GetValue_ByEctypeID(id);
+            a.Daily.BuyResEctypeCount++;
+            int bit = stage.m_index - 1;
+            int at = (story.m_ChapterID - 1) * 6 + bit / 8;
+            bool first = at >= 0 && at < a.EliteFlags.Length && (a.EliteFlags[at] & (1 << (bit % 8))) == 0;
+            if (first)
+            {
+                a.EliteFlags[at] |= (byte)(1 << (bit % 8));
+                a.AchievePassNum++;
+            }
+            s.Server.Log("elite achievement " + id + " won" + (first ? " first" : " again") + "; hard challenges today " + a.Daily.BuyResEctypeCount);
         }
         else if (d == NoManLand)
         {
