@@ -16,6 +16,7 @@ public static class Modes
     public const int Hunter = (int)EctypeType.Activity21;
     public const int Vortex = (int)EctypeType.Vortex;
     public const int NoManLand = (int)EctypeType.NomanLand;
+    public const int BloodFeast = (int)EctypeType.Castle;
     /// <summary>The vortex's reply always holds this many worlds (CSMsgResMaelstromInfo).</summary>
     public const int VortexWorlds = 64;
     /// <summary>The no-man's-land's three stages (CSMsgResNomanlandInfo).</summary>
@@ -51,7 +52,8 @@ public static class Modes
     #region The record of a new player
     /// <summary>
     /// The modes' part of a new player's record: a chip count per treasure of the Treasure table and a level per
-    /// gun of the Gunskill table (5001 carries both lists; the client indexes them by id - 1), the day's dark hunts.
+    /// gun of the Gunskill table (5001 carries both lists; the client indexes them by id - 1), the day's dark hunts
+    /// and the world map's blood feast (5100: a stage of difficulty Castle, EctypeType 6).
     /// </summary>
     public static void NewPlayer(Account a)
     {
@@ -67,6 +69,8 @@ public static class Modes
             a.Guns[gun.Key - 1].SkillId = (uint)gun.Value.m_GunskillID;
         }
         RollDarkHunts(a);
+        List<int> feasts = StagesOf((int)EctypeType.Castle);
+        a.WorldBloodParty = feasts.Count == 0 ? 0u : (uint)feasts[Dice.Next(feasts.Count)];
     }
 
     /// <summary>The day's dark hunts (5039's list, Account.Daily): a stage of each dark-hunting difficulty (14 to 17) of EctypeCfg.</summary>
@@ -886,7 +890,7 @@ public static class Modes
     public static bool IsMode(CData_EctypeCfg_Element stage)
     {
         int d = stage.m_EctypeDifficulty;
-        return (d >= DarkHuntFirst && d <= DarkHuntLast) || d == SpringHunt || d == Hunter || d == Vortex || d == NoManLand || IsEliteAchieve(stage);
+        return (d >= DarkHuntFirst && d <= DarkHuntLast) || d == SpringHunt || d == Hunter || d == Vortex || d == NoManLand || d == BloodFeast || IsEliteAchieve(stage);
     }
 
     /// <summary>An elite achievement stage (EctypeStoryCfg m_EctypeAbility 3, PassTypeEnmu.EliteAchieveEctype).</summary>
@@ -927,6 +931,10 @@ public static class Modes
             if (a.VortexDayFights >= Param("VortexNum")) { return "no vortex fights left today"; }
             if (world < 1 || world > VortexWorlds || world > a.VortexWorldsPassed + 1) { return "vortex world " + world + " not reached"; }
             return world <= a.VortexWorldsPassed || stage.m_index <= a.Vortex[world - 1].Passed + 1 ? null : "vortex stage " + id + " not reached";
+        }
+        if (d == BloodFeast)
+        {
+            return a.WorldBloodParty == id ? null : "blood feast " + id + " not on the map";
         }
         if (IsEliteAchieve(stage))
         {
@@ -994,6 +1002,11 @@ public static class Modes
                 if (w.Passed >= VortexStages(world).Count) { a.VortexWorldsPassed++; }
             }
             s.Server.Log("vortex " + world + "-" + stage.m_index + " won with " + stars + " stars (world stars " + w.StarCount() + ", fights today " + a.VortexDayFights + ")");
+        }
+        else if (d == BloodFeast)
+        {
+            a.WorldBloodParty = 0;
+            s.Server.Log("blood feast " + id + " won; it leaves the map");
         }
         else if (IsEliteAchieve(stage))
         {
