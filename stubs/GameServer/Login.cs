@@ -159,6 +159,12 @@ public static class Login
         account.Gold = Parameter("NewPlayerGold");
         account.Diamond = Parameter("NewPlayerDiamond");
         account.Stamina = Parameter("NewPlayerStamina");
+        // The starting bag: ParameterConfig NewPlayerItems, "item:count" pairs split by ';'.
+        foreach (string pair in (ServerTables.Get<CData_ParameterConfig>().GetValue_ByIndex("NewPlayerItems").m_Value ?? string.Empty).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+        {
+            string[] item = pair.Split(':');
+            account.AddItem(int.Parse(item[0]), int.Parse(item[1]));
+        }
         account.Heroes[heroId] = NewHero(heroId);
         Modes.NewPlayer(account);
         server.Log("player created: " + name + " with hero " + heroId + " in " + account.Key);
