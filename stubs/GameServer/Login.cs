@@ -384,7 +384,6 @@ public static class Login
         server.On(MessageKind.ID_C2S_REQ_PVP_INFO, PvpInfo);
         server.On(MessageKind.ID_C2S_REQ_GROUP_BATTLE_INFO, GroupBattleInfo);
         server.On(MessageKind.ID_C2S_REQ_GET_GROUP_MONEY, GroupMoney);
-        server.On(MessageKind.ID_C2S_REQ_DRAWINFO, DrawInfo);
         server.On(MessageKind.ID_C2S_REQ_EQUIP_MONEYS, EquipMoneys);
         server.On(MessageKind.ID_C2S_REQ_WORLD_RAND, WorldRand);
         server.On(MessageKind.ID_C2S_REQ_OPEN_FUNCTION_INFO, OpenFunctionInfo);
@@ -468,19 +467,6 @@ public static class Login
         Packet p = new Packet();
         p.PutUInt(a.UnionMoney);
         session.Send(MessageKind.ID_S2C_RES_GET_GROUP_MONEY, p);
-    }
-
-    // 1176 -> 5090: u8 free normal draws, u32 last free normal draw, u32 last free gold draw, u8 draws to the next lucky one (S2CMsgResLuckDrawInfo).
-    static void DrawInfo(Session session, Packet body)
-    {
-        Account a = session.Account;
-        if (a == null) { return; }
-        Packet p = new Packet();
-        p.PutByte(a.DrawNormalFreeCount);
-        p.PutUInt(a.DrawNormalFreeLastTime);
-        p.PutUInt(a.DrawGoldFreeLastTime);
-        p.PutByte(a.DrawGoldNextLucky);
-        session.Send(MessageKind.ID_S2C_RES_DRAWINFO, p);
     }
 
     // 1263 -> 5181: u32, u32 the two equipment moneys (CSMsgResEquipMoneys).
@@ -580,10 +566,6 @@ public sealed partial class Account
     public byte UnionPvpBattles;
     public byte UnionPvpBattlesBought;
     public uint UnionMoney;
-    public byte DrawNormalFreeCount;
-    public uint DrawNormalFreeLastTime;
-    public uint DrawGoldFreeLastTime;
-    public byte DrawGoldNextLucky;
     public uint EquipMoney1;
     public uint EquipMoney2;
     public uint WorldBloodParty;
