@@ -930,6 +930,7 @@ internal class BattleWinFrame : UIBasePanel
                 break;
             case EctypeType.NomanLand:
                 Mgr.UI.Active(FrameID.FRAME_ECTYPENOMANLAND);
+                Mgr.UI.GetPanel<CNoManLand>(FrameID.FRAME_ECTYPENOMANLAND).SendGetNomanlandInfoMsg();
                 break;
             default:
             break;

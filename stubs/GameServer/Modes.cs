@@ -534,6 +534,7 @@ public static class Modes
         p.PutUInt(a.NoManLandScore);
         PutNoManLand(p, a);
         s.Send(MessageKind.ID_S2C_RES_NOMANLAND_INFO, p);
+        s.Server.Log("no-man's-land: " + a.NoManLandFights + " fights, score " + a.NoManLandScore + ", stages " + NoManLandText(a));
     }
 
     // 1277: new stages; free NoManLandRefreshFreeTimes a day, then BuyPrice ECOST_NOMANLAND_REFRESH diamonds.
@@ -615,7 +616,7 @@ public static class Modes
     static string NoManLandText(Account a)
     {
         List<string> text = new List<string>();
-        foreach (NoManLandStage st in a.NoManLand) { text.Add(st.Stage + "+" + st.Bonus); }
+        foreach (NoManLandStage st in a.NoManLand) { text.Add(st.Stage + "+" + st.Bonus + " (" + st.Score + ")"); }
         return string.Join(", ", text);
     }
 
@@ -953,24 +954,27 @@ public static class Modes
     }
 
     /// <summary>
-    /// 1117 won on a mode's stage (stars 1-3): the mode's own result reaches the record and the client (the
-    /// stage's own awards of EctypeCfg are the campaign's).
+    /// 1117 won on a mode's stage (stars 1-3): the mode's own result reaches the record and the client, with the
+    /// stage's medals (EctypeCfg m_MedalReward, the hard challenge's badge coins; its other awards are the campaign's).
     /// </summary>
     public static void BattleWon(Session s, CData_EctypeCfg_Element stage, int stars)
     {
         Account a = s.Account;
         int id = stage.m_EctypeID;
         int d = stage.m_EctypeDifficulty;
+        Give(s, (int)MoneyID.Money_ID_MedalGold, stage.m_MedalReward, Reason(MoneyFromType.eGCR_EctypeAward));
         if (d >= DarkHuntFirst && d <= DarkHuntLast)
         {
             if (a.Daily.DarkHunts.ContainsKey((uint)id)) { a.Daily.DarkHunts[(uint)id] = 1; }
             s.Server.Log("dark hunt " + id + " won");
+            Tasks.SendActivity(s);
         }
         else if (d == SpringHunt)
         {
             a.Daily.NowProgress++;
             a.Daily.HistoryMaxProgress = Math.Max(a.Daily.HistoryMaxProgress, a.Daily.NowProgress);
             s.Server.Log("spring hunting at " + a.Daily.NowProgress + " (best " + a.Daily.HistoryMaxProgress + ")");
+            Tasks.SendActivity(s);
         }
         else if (d == Hunter)
         {
@@ -1023,6 +1027,7 @@ public static class Modes
                 a.AchievePassNum++;
             }
             s.Server.Log("elite achievement " + id + " won" + (first ? " first" : " again") + "; hard challenges today " + a.Daily.BuyResEctypeCount);
+            Tasks.SendActivity(s);
         }
         else if (d == NoManLand)
         {
