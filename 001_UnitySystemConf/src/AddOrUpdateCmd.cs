@@ -1,18 +1,24 @@
 /// <summary>
 /// Takes the server's update notices that ClientImpl forwards. Where a screen already changed its
-/// own data when it sent the request (the chapters' star awards, the boss tower and bought entries),
-/// the notice needs nothing more here; a task or achievement taken is applied when its answer comes,
-/// and a vortex star box taken closes its panel and asks for the vortex again.
+/// own data when it sent the request (the boss tower and bought entries), the notice needs nothing
+/// more here; a star chest, task or achievement taken is applied when its answer comes.
 /// </summary>
 class AddOrUpdateCmd
 {
+    /// <summary>
+    /// A star chest given (reqcode 0) is marked taken by the screen that asked for it: the map's
+    /// chest list (OpenStarReward) or the vortex's reward panel (CVortexReward).
+    /// </summary>
     public void StarAwardAddOrUpdate(byte reqcode, int index)
     {
-        CVortexReward vortexReward = Mgr.UI.GetPanel<CVortexReward>(FrameID.FRAME_VORTEXGETREWARD);
-        if (reqcode == 0 && vortexReward.actived)
-        {
-            vortexReward.ReceiveMsgGetReward(index);
-        }
+        if (reqcode != 0)
+            return;
+        OpenStarReward chests = Mgr.UI.GetPanel<OpenStarReward>(FrameID.STARREWARD_FRAME);
+        if (chests.Actived)
+            chests.RewardComplete(index);
+        CVortexReward vortex = Mgr.UI.GetPanel<CVortexReward>(FrameID.FRAME_VORTEXGETREWARD);
+        if (vortex.Actived)
+            vortex.ReceiveMsgGetReward(index);
     }
 
     public void AchieveAwardUpdate(byte reqcode, byte type)

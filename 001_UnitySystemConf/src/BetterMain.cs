@@ -4049,6 +4049,21 @@ public class BetterMain : BetterMainBase
         allQuitAI();
         Mgr.UI.Active(nResult == 0 ? FrameID.BATTLEWIN_FRAME : FrameID.BATTLELOSE_FRAME, null);
     }
+    // The server's answer to the battle's end: a win moves the map progress on and shows the win screen with its stars
+    // after the stage's closing talk; a loss shows the lose screen.
+    public void OnBattleOverAck(SituationType type)
+    {
+        if (type != SituationType.Req_Win)
+        {
+            OnBattleOver(1);
+            return;
+        }
+        BattleWinChangeData();
+        Mgr.UI.GetPanel<BattleWinFrame>(FrameID.BATTLEWIN_FRAME).StarLevel = calBattleStarCount();
+        HeroSkillButton talk = UIBattleMain.Instance().m_HeroSkillButton;
+        if (!talk.startBattleOverTalkDelay() && !talk.checkBattleOverTalk())
+            talk.OnBattleOverTalkFnsh(0);
+    }
     public void OnBattleOverMsgTimeOut(MessageKind msgid)
     {
         if (null == gameObject)

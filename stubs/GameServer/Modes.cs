@@ -954,6 +954,18 @@ public static class Modes
     }
 
     /// <summary>
+    /// 1143 (the campaign's sweep) on a mode's stage: only a vortex stage is swept (CVortexPass), each run one of the
+    /// day's vortex fights; null when the runs are taken, else why not.
+    /// </summary>
+    public static string Sweep(Account a, CData_EctypeCfg_Element stage, int count)
+    {
+        if (stage.m_EctypeDifficulty != Vortex) { return "a " + stage.m_EctypeDifficulty + " stage is not swept"; }
+        if (a.VortexDayFights + count > Param("VortexNum")) { return "vortex fights today " + a.VortexDayFights + " + " + count + " over " + Param("VortexNum"); }
+        a.VortexDayFights += (byte)count;
+        return null;
+    }
+
+    /// <summary>
     /// 1117 won on a mode's stage (stars 1-3): the mode's own result reaches the record and the client, with the
     /// stage's medals (EctypeCfg m_MedalReward, the hard challenge's badge coins; its other awards are the campaign's).
     /// </summary>
