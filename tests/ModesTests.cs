@@ -247,12 +247,22 @@ public class ModesRuleTests : IDisposable
 }
 
 // The other modes from the start: one start for the class (the shipped data, the stand-in server, a new player
-// in the main city), then each mode is entered from where the city opens it and one step of it is done, checked
-// on the screen and in the server's record.
+// in the main city), then each mode is entered from where the city opens it and one step of it is done (a fight
+// won, a level bought, a reward taken), checked on the screen and in the server's record.
 public sealed class ModesFixture : IDisposable
 {
     public const string City = "uiRoot/UI_CityMain/uipos_CityMain/";
     public const string War = "uiRoot/UI_WarEnter/m_uipos/m_Anchor_BottomCenter/m_ChoiceBox/m_Panel/";
+    /// <summary>The hero selection's Enter, the battle's frames (the modes' monsters fall in fewer), the win screen.</summary>
+    public const string Fight = "click uiRoot/UI_SelHero/m_Anchor_BottomCenter/m_Enter\nwait 600\nscreen\n";
+    public const string WinNext = "click uiRoot/UI_EctypeResultWin/m_ButtoneNext\nwait 300\nscreen\n";
+    /// <summary>Back to the city from wherever a mode's screen left the player (a missing button prints "! no active object").</summary>
+    public const string BackToCity =
+        "click uiRoot/UI_HunterHome/m_uipos/m_TopTitle/m_CloseButton\nclick uiRoot/UI_Vortex/uipos/m_Anchor_TopLeft/m_CloseButton\nwait 5\n"
+        + "click uiRoot/UI_Vortex/uipos/m_Anchor_TopLeft/m_CloseButton\nclick uiRoot/UI_EctypeNoManLand/m_uipos/m_TopTitle/m_CloseButton\n"
+        + "click uiRoot/UI_WarActDarkHunting/m_uipos/m_TopBG/m_Button_close\nclick uiRoot/UI_ActSpringHunting/m_uipos/m_GameObject_Top/m_Button_close\n"
+        + "click uiRoot/UI_HardChallengeMain/m_uipos/m_TopTitle/m_Close_HardChallengeMain\nclick uiRoot/UI_WarEnter/m_uipos/m_TopTitle/m_Button_close\n"
+        + "click uiRoot/MapFrame/m_BackHome\nwait 300\n";
     public readonly List<string> Log = new List<string>();
     public readonly GameServer Server;
     public readonly Account Account;
@@ -267,11 +277,12 @@ public sealed class ModesFixture : IDisposable
         WarAtLevelOne = Type("click " + City + "m_Buttonallpos/m_War\nwait 10\nscreen\n");
         lock (Server.Lock)
         {
-            // What the modes need first and no job of this group makes (the test's own call): the level the last
-            // of them opens at (the vortex, 35), the campaign's second map (the treasures open after the first
-            // map), diamonds and two relic shards; the client has them as the player logs in again.
+            // The test's own call, for what play reaches only after many steps of other groups' jobs: the level the
+            // last mode opens at (the vortex, 35; the campaign's wins and sweeps bring it), the treasures' opening
+            // (OpenRoleFrame.Tresure: the first map's stage 15), diamonds and two relic shards; the client has them
+            // as the player logs in again.
             Account.Level = 40;
-            Account.CurrentMap = 2;
+            Account.CurrentStage = 15;
             Account.Diamond = 500;
             Account.AddItem(8001, 2);
         }
@@ -287,10 +298,10 @@ public sealed class ModesFixture : IDisposable
         return output.ToString();
     }
 
-    /// <summary>The war screen's activity slot (WarEnterCfg row slot + 1, from 0), its button: the slots share their prefab's name, "#k" is the k-th.</summary>
+    /// <summary>The city's war button, then the war screen's activity slot (WarEnterCfg row slot + 1, from 0): the slots share their prefab's name, "#k" is the k-th.</summary>
     public static string Activity(int slot)
     {
-        return War + "UI_WarChoice#" + (slot + 1) + "/m_uipos/m_ActInfo/m_Button_war";
+        return "click " + City + "m_Buttonallpos/m_War\nwait 30\nclick " + War + "UI_WarChoice#" + (slot + 1) + "/m_uipos/m_ActInfo/m_Button_war\nwait 60\n";
     }
 
     public bool Logged(string start)
@@ -316,6 +327,12 @@ public class ModesTests : IClassFixture<ModesFixture>
     }
 
     Account Record { get { return m_game.Account; } }
+
+    /// <summary>The win screen's line of a money or item id and its count.</summary>
+    static string Won(int id, int count)
+    {
+        return "| uiRoot/UI_EctypeResultWin/m_ItemList/m_ItemGroup/" + id + "/m_num \"" + count + "\"";
+    }
 
     [Fact]
     public void TheWarIsRefusedToANewPlayerBelowItsLevel()
@@ -355,23 +372,24 @@ public class ModesTests : IClassFixture<ModesFixture>
     }
 
     [Fact]
-    public void TheHunterHomesQuestsAreRefreshedForDiamonds()
+    public void AHunterQuestIsWonForItsRewardAndTheHuntersExp()
     {
         string home = "uiRoot/UI_HunterHome/m_uipos/";
-        string open = m_game.Type("click " + ModesFixture.City + "m_Buttonallpos/m_War\nwait 30\nclick " + ModesFixture.Activity(3) + "\nwait 30\nscreen\n");
-        Assert.Contains(home + "GameObject_HunterTitle/m_Label_HunterTitle \"Novice Hunter\"", open);
+        string open = m_game.Type(ModesFixture.Activity(3) + "screen\n");
         Assert.Contains(home + "GameObject_HunterTitle/m_Label_HunterTaskTimeNum \"3\"", open);
-        int diamonds = Record.Diamond;
+        HunterQuest quest = Record.HunterQuests[0];
+        CData_EctypeHunterReward_Element reward = ServerTables.Get<CData_EctypeHunterReward>().GetValue_ByID((int)quest.Reward);
 
-        string refreshed = m_game.Type("click " + home + "m_Button_Refresh\nwait 40\nscreen\nclick " + home + "m_TopTitle/m_CloseButton\nwait 5\n");
+        string won = m_game.Type("click " + home + "m_GameObject_HunterTask/GameObject_HunterTask0/" + quest.Stage + "\nwait 30\n" + ModesFixture.Fight);
+        string back = m_game.Type(ModesFixture.WinNext + ModesFixture.BackToCity);
 
-        Assert.True(m_game.Logged("hunter quests refreshed for 20 diamonds"));
-        Assert.Equal(diamonds - (int)HunterBuyType.Normal, Record.Diamond);
-        foreach (HunterQuest quest in Record.HunterQuests)
-        {
-            string name = ServerTables.Get<CData_EctypeCfg>().GetValue_ByEctypeID((int)quest.Stage).m_EctypName;
-            Assert.Contains("\"" + name + "\"", refreshed);
-        }
+        // The quest's EctypeHunterReward row: diamonds, gold and hunter exp; one hunt of the day used.
+        Assert.True(m_game.Logged("hunter quest " + quest.Stage + " won (reward " + quest.Reward + ": " + reward.m_DiamondReward + " diamonds, " + reward.m_CoinReward + " gold, " + reward.m_HunterExp + " hunter exp"));
+        Assert.Equal(1, Record.HunterHunts);
+        Assert.Equal((uint)reward.m_HunterExp, Record.HunterExp);
+        Assert.Contains(Won((int)MoneyID.Money_ID_Diamond, reward.m_DiamondReward), won);
+        Assert.Contains(home + "GameObject_HunterTitle/m_Label_HunterTaskTimeNum \"2\"", back);
+        Assert.Contains(home + "GameObject_HunterTitle/m_HunterTitleEXP/m_Label_HunterExpNum1 \"" + reward.m_HunterExp + "\"", back);
     }
 
     [Fact]
@@ -379,7 +397,7 @@ public class ModesTests : IClassFixture<ModesFixture>
     {
         string territory = "uiRoot/UI_Territory/";
         string map = territory + "m_uipos/m_GameObject_ExploreMap/";
-        m_game.Type("click " + ModesFixture.City + "m_Buttonallpos/m_War\nwait 30\nclick " + ModesFixture.Activity(4) + "\nwait 30\n"
+        m_game.Type(ModesFixture.Activity(4)
             + "click " + territory + "m_uipos/GameObject_ExploreP/m_GameObject_ExplorePoint0/UI_TerritoryPoint/m_uipos/m_Button_OpenExplore\nwait 10\n"
             + "click " + map + "m_GameObject_ExploreDec/m_Button_AddHero\nwait 10\nclick " + territory + "m_GameObject_AddHero/m_HeroList/UI_SelHeroHead\n");
         int stamina = Record.Stamina;
@@ -410,32 +428,124 @@ public class ModesTests : IClassFixture<ModesFixture>
     }
 
     [Fact]
-    public void TheNoManLandsStagesAreRefreshedFreeOnce()
+    public void ANoMansLandStageIsWonForItsScore()
     {
         string land = "uiRoot/UI_EctypeNoManLand/m_uipos/m_Anchor_Center/";
-        string open = m_game.Type("click " + ModesFixture.City + "m_Buttonallpos/m_War\nwait 30\nclick " + ModesFixture.Activity(6) + "\nwait 60\nscreen\n");
+        string slot = land + "m_GameObject_EctypeEnterPos/m_GameObject_pos_diff1_";
+        string open = m_game.Type(ModesFixture.Activity(6) + "screen\n");
         Assert.Contains(land + "m_GameObject_Time/m_Label_TodayLeftOverTime \"Fights left today: 3\"", open);
-        Assert.Contains(land + "m_GameObject_Refresh/m_GameObject_RefreshFreeTime/m_Label_RefreshFreeTimeNum \"1\"", open);
-        int diamonds = Record.Diamond;
+        uint score = Record.NoManLand[0].Score;
 
-        string refreshed = m_game.Type("click " + land + "m_GameObject_Refresh/m_Button_Refresh\nwait 60\nscreen\nclick uiRoot/UI_EctypeNoManLand/m_uipos/m_TopTitle/m_CloseButton\nclick uiRoot/UI_WarEnter/m_uipos/m_TopTitle/m_Button_close\nwait 5\n");
+        // The first slot stands in one of two columns (CNoManLand picks one): both are clicked, one is there.
+        string won = m_game.Type("click " + slot + "1/m_GameObject_EctypeEnter(Clone)/m_Button_EctypeEnter\nclick " + slot + "2/m_GameObject_EctypeEnter(Clone)/m_Button_EctypeEnter\nwait 30\n"
+            + "click uiRoot/UI_EctypeNoManLandInfo/GameObject_pos/m_Enter\nwait 30\n" + ModesFixture.Fight);
+        string back = m_game.Type(ModesFixture.WinNext + ModesFixture.BackToCity);
 
-        Assert.True(m_game.Logged("no-man's-land refresh 1 for 0 diamonds"));
-        Assert.Equal(1u, Record.NoManLandRefreshes);
-        Assert.Equal(diamonds, Record.Diamond);
-        Assert.DoesNotContain("m_Label_RefreshFreeTimeNum \"1\"", refreshed);
+        Assert.Contains("uiRoot/UI_EctypeResultWin/m_ButtoneNext [click]", won);
+        Assert.True(m_game.Logged("no-man's-land 521 won: score +" + score));
+        Assert.Equal(1, Record.NoManLandFights);
+        Assert.Equal(score, Record.NoManLandScore);
+        Assert.Contains(land + "m_GameObject_Score/m_Label_TotalScore \"" + score + "\"", back);
+        Assert.Contains(land + "m_GameObject_Time/m_Label_TodayLeftOverTime \"Fights left today: 2\"", back);
     }
 
     [Fact]
-    public void TheVortexShowsItsFirstWorldAndItsStage()
+    public void AVortexStageIsWonAndItsWorldsFirstBoxTaken()
     {
         string vortex = "uiRoot/UI_Vortex/uipos/";
-        string open = m_game.Type("click " + ModesFixture.City + "m_Buttonallpos/m_War\nwait 30\nclick " + ModesFixture.Activity(5) + "\nwait 60\n"
-            + "click " + vortex + "m_Anchor_Middle/m_GameObject_Group1/m_GameObject_Group1Pos_0/UI_VortexPoint/m_Sprite_PointBg\nwait 30\nscreen\n"
-            + "click uiRoot/UI_VortexBattleInfo/m_uipos/m_TopTitle/m_Button_Close\nclick " + vortex + "m_Anchor_TopLeft/m_CloseButton\nwait 5\n");
-
+        string open = m_game.Type(ModesFixture.Activity(5)
+            + "click " + vortex + "m_Anchor_Middle/m_GameObject_Group1/m_GameObject_Group1Pos_0/UI_VortexPoint/m_Sprite_PointBg\nwait 30\nscreen\n");
         Assert.Contains(vortex + "m_Anchor_TopLeft/m_GameObject_VortexTitle/m_Label_VortexTitleName \"The First Vortex\"", open);
         Assert.Contains(vortex + "m_Anchor_BottomLeft/m_GameObject_VortexTime/m_Label_VortexTimeNum \"" + Modes.Param("VortexNum") + "\"", open);
         Assert.Contains("m_Label_LevelTitle2 \"Vortex 1-1\"", open);
+
+        m_game.Type("click uiRoot/UI_VortexBattleInfo/m_uipos/Anchor_Bottom/GameObject_LeveInt/m_Button_Enter\nwait 30\n"
+            + "click uiRoot/UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter\nwait 600\n");
+        string back = m_game.Type(ModesFixture.WinNext);
+        Assert.True(m_game.Logged("vortex 1-1 won with 3 stars"));
+        Assert.Equal(1, Record.Vortex[0].Passed);
+        // The vortex asked for its state again after the battle (CVortex.BattleOver): a fight used, three stars.
+        Assert.Contains(vortex + "m_Anchor_BottomLeft/m_GameObject_VortexTime/m_Label_VortexTimeNum \"" + (Modes.Param("VortexNum") - 1) + "\"", back);
+        Assert.Contains(vortex + "m_Anchor_TopLeft/All_StarShow/m_Label_Box1 \"3\"", back);
+        int diamonds = Record.Diamond;
+
+        string box = m_game.Type("click " + vortex + "m_Anchor_BottomLeft/GameObject_StarWar/m_Button_Box1\nwait 30\nscreen\n"
+            + "click uiRoot/UI_Vortex_GetReward/m_GameObject_GetReward/m_Button_Confirm\nwait 60\n" + ModesFixture.BackToCity);
+
+        // EctypeStarReward 501: three stars give 100 gold, 10 diamonds and a vortex crystal (8002).
+        Assert.Contains("m_Label_WinNumTitle \"Vortex I: the box of 3 stars\"", box);
+        Assert.True(m_game.Logged("vortex world 1 box 501 taken at 3 stars"));
+        Assert.Equal(diamonds + 10, Record.Diamond);
+        Assert.Equal(1, Record.Vortex[0].Boxes);
+    }
+
+    [Fact]
+    public void ADarkHuntIsWonOnceADay()
+    {
+        string hunting = "uiRoot/UI_WarActDarkHunting/m_uipos/";
+        string open = m_game.Type(ModesFixture.Activity(1) + "click " + hunting + "GameObject_Map/m_GameObject_GoldDaily\nwait 30\nscreen\n");
+        Assert.Contains(hunting + "GameObject_Talk/m_GameObject_BattleIntro/m_Label_BattleText \"The dark beasts wake at night.\"", open);
+
+        string won = m_game.Type("click " + hunting + "GameObject_Talk/m_GameObject_BattleIntro/m_Button_Battle\nwait 30\n" + ModesFixture.Fight);
+        m_game.Type(ModesFixture.WinNext + ModesFixture.BackToCity);
+
+        // EctypeCfg 531 (Gold Hunt): its gold; the day's hunt is marked done.
+        Assert.True(m_game.Logged("dark hunt 531 won"));
+        Assert.Equal(1, Record.Daily.DarkHunts[531]);
+        Assert.Contains(Won((int)MoneyID.Money_ID_Gold, 100), won);
+    }
+
+    [Fact]
+    public void TheSpringHuntingsFirstStageIsWonAndItsStepMovesOn()
+    {
+        string spring = "uiRoot/UI_ActSpringHunting/m_uipos/";
+        string open = m_game.Type(ModesFixture.Activity(2) + "screen\n");
+        Assert.Contains(spring + "CurStep/m_Label_CurStepNum \"1\"", open);
+
+        m_game.Type("click " + spring + "AllPoint/m_Button_Battle\nwait 30\nclick uiRoot/UI_ActSpringHuntingBattleInfo/m_uipos/m_Enter\nwait 30\n" + ModesFixture.Fight);
+        string back = m_game.Type(ModesFixture.WinNext);
+        m_game.Type(ModesFixture.BackToCity);
+
+        // EctypeCrusade 1 (stage 541) won: the day's progress is 1 and the screen shows the second step.
+        Assert.True(m_game.Logged("spring hunting at 1 (best 1)"));
+        Assert.Equal(1, Record.Daily.NowProgress);
+        Assert.Contains(spring + "CurStep/m_Label_CurStepNum \"2\"", back);
+    }
+
+    [Fact]
+    public void TheHardChallengeIsWonForItsBadges()
+    {
+        string main = "uiRoot/UI_HardChallengeMain/m_uipos/";
+        string open = m_game.Type(ModesFixture.Activity(0) + "wait 40\nclick " + main + "AllModelPos/m_ModelPos1\nwait 30\nscreen\n");
+        Assert.Contains("uiRoot/HardTypePassFrame/m_uipos/Anchor_Bottom/GameObject_LeveInt/m_Title/m_Label_FlagTitle \"Iron Warlord\"", open);
+        Assert.Contains(main + "TimeLeft/m_Label_TimeLeftNum \"5\"", open);
+
+        m_game.Type("click uiRoot/HardTypePassFrame/m_uipos/Anchor_Bottom/GameObject_LeveInt/m_Button_Enter\nwait 30\n" + ModesFixture.Fight);
+        string back = m_game.Type(ModesFixture.WinNext);
+        m_game.Type(ModesFixture.BackToCity);
+
+        // EctypeCfg 551: ten badge coins (m_MedalReward); a hard challenge of the day used, the achievement first won.
+        Assert.True(m_game.Logged("elite achievement 551 won first"));
+        Assert.Equal(10, Record.MedalGold);
+        Assert.Equal(1, Record.Daily.BuyResEctypeCount);
+        Assert.Contains(main + "TimeLeft/m_Label_TimeLeftNum \"4\"", back);
+        Assert.Contains(main + "m_GameObject_BadgeCoin/m_Label_BadgeCoinNum \"10\"", back);
+    }
+
+    [Fact]
+    public void TheBloodFeastOnTheMapIsWonAndLeavesIt()
+    {
+        string open = m_game.Type("click " + ModesFixture.City + "m_Buttonallpos/m_MissionEnter\nwait 300\nscreen\n"
+            + "click uiRoot/MapFrame/m_Three_Root/Flag/MapPoint_blood/Collider\nwait 30\nscreen\n");
+        Assert.Contains("uiRoot/MapFrame/m_Three_Root/Flag/MapPoint_blood/GameObject_ui/UI_MapPoint_All/m_UI_MapPoint_blood/m_Label_EctypeName_blood \"Blood Feast\"", open);
+        Assert.Contains("uiRoot/UI_EctypeInfoGeneral/m_Label_Title \"Blood Feast\"", open);
+
+        string won = m_game.Type("click uiRoot/UI_EctypeInfoGeneral/m_Enter\nwait 30\n" + ModesFixture.Fight);
+        m_game.Type(ModesFixture.WinNext + ModesFixture.BackToCity);
+
+        // EctypeCfg 561: its gold; the feast is gone from the record's world map.
+        Assert.True(m_game.Logged("blood feast 561 won; it leaves the map"));
+        Assert.Equal(0u, Record.WorldBloodParty);
+        Assert.Contains(Won((int)MoneyID.Money_ID_Gold, 200), won);
     }
 }
