@@ -192,6 +192,73 @@ public class ModesRuleTests : IDisposable
         Assert.Equal(2, info.GetByte());
     }
 
+    /// <summary>1116 for a stage with the main hero (i16 n, n heroes, u8 type, i32 pass, u8 chosen hero, u8 achieve).</summary>
+    void Begin(int pass)
+    {
+        Packet p = new Packet();
+        p.PutShort(1);
+        p.PutByte(1);
+        p.PutByte(0);
+        p.PutInt(pass);
+        p.PutByte(1);
+        p.PutByte(0);
+        m_wire.Send(MessageKind.ID_C2S_BEGIN_BATTLE, p);
+    }
+
+    /// <summary>1117 won with three stars (i32 pass, u8 end 0, u8 4 - stars, u8 enemy hp%).</summary>
+    void Win(int pass)
+    {
+        Packet p = new Packet();
+        p.PutInt(pass);
+        p.PutByte(0);
+        p.PutByte(1);
+        p.PutByte(0);
+        m_wire.Send(MessageKind.ID_C2S_BATTLE_OVER, p);
+        m_wire.Expect(MessageKind.ID_S2C_BATTLE_OVER);
+    }
+
+    /// <summary>1143 (u8 count, i32 pass).</summary>
+    void Sweep(int count, int pass)
+    {
+        Packet p = new Packet();
+        p.PutByte((byte)count);
+        p.PutInt(pass);
+        m_wire.Send(MessageKind.ID_C2S_SWEEP_REQ, p);
+    }
+
+    bool Logged(string text)
+    {
+        lock (m_log) { return m_log.Exists(l => l.Contains(text)); }
+    }
+
+    [Fact]
+    public void AModesFightsAreTheDaysOwnAndASweptVortexStageTakesThem()
+    {
+        // A dark hunt of the day (EctypeCfg 531, on offer from the start) is fought once: a second fight is refused.
+        Begin(531);
+        m_wire.Expect(MessageKind.ID_S2C_BEGIN_BATTLE);
+        Win(531);
+        Assert.Equal(1, m_account.Daily.DarkHunts[531]);
+        Begin(531);
+        m_wire.Expect(MessageKind.ID_S2C_SHOWMSG);
+        Assert.True(Logged("battle 531 refused"));
+
+        // The vortex's second stage is refused before the first is won; the first won with three stars is swept
+        // for the day's other fights (ParameterConfig VortexNum), and one more is refused.
+        Begin(502);
+        m_wire.Expect(MessageKind.ID_S2C_SHOWMSG);
+        Begin(501);
+        m_wire.Expect(MessageKind.ID_S2C_BEGIN_BATTLE);
+        Win(501);
+        int left = Modes.Param("VortexNum") - 1;
+        Sweep(left, 501);
+        m_wire.Expect(MessageKind.ID_S2C_SWEEP_RET);
+        Assert.Equal(Modes.Param("VortexNum"), m_account.VortexDayFights);
+        Sweep(1, 501);
+        m_wire.Expect(MessageKind.ID_S2C_SHOWMSG);
+        Assert.True(Logged("sweep 501 refused for Rules: vortex fights today " + Modes.Param("VortexNum") + " + 1 over"));
+    }
+
     /// <summary>A client connection in the game's framing (15-byte header, then the body).</summary>
     sealed class Wire : IDisposable
     {
