@@ -127,6 +127,7 @@ public static class Login
         if (result == RegisterOk)
         {
             EnterGame(session);
+            Social.Welcome(session.Server, session.Account);
         }
     }
 
@@ -156,6 +157,7 @@ public static class Login
         account.Name = name;
         account.MainHeroId = heroId;
         account.CreateTime = Now();
+        account.Level = Math.Max(account.Level, server.NewPlayerLevel);
         account.Gold = Parameter("NewPlayerGold");
         account.Diamond = Parameter("NewPlayerDiamond");
         account.Stamina = Parameter("NewPlayerStamina");
@@ -202,7 +204,8 @@ public static class Login
         p.PutShort(flag);
         p.PutUInt(Now());
         p.PutInt(0);
-        p.PutStringNoZeroEnd(a.Name);
+        // The client keeps the player's name as the server's C string, with its closing zero (GetStrTextTrim, the mail's greeting).
+        p.PutString(a.Name);
         p.PutByte(a.Level);
         p.PutInt(a.Exp);
         p.PutByte(a.CommandLevel);
@@ -381,17 +384,9 @@ public static class Login
     {
         server.On(MessageKind.ID_C2S_REQ_ELITE_FLAG, EliteFlags);
         server.On(MessageKind.ID_C2S_REQ_PET_INFO, PetInfo);
-        server.On(MessageKind.ID_C2S_REQ_PVP_INFO, PvpInfo);
-        server.On(MessageKind.ID_C2S_REQ_GROUP_BATTLE_INFO, GroupBattleInfo);
-        server.On(MessageKind.ID_C2S_REQ_GET_GROUP_MONEY, GroupMoney);
         server.On(MessageKind.ID_C2S_REQ_EQUIP_MONEYS, EquipMoneys);
         server.On(MessageKind.ID_C2S_REQ_WORLD_RAND, WorldRand);
         server.On(MessageKind.ID_C2S_REQ_OPEN_FUNCTION_INFO, OpenFunctionInfo);
-        server.On(MessageKind.ID_C2S_REQ_GET_RANK_MATCH_NUM, RankMatchNum);
-        server.On(MessageKind.ID_C2S_REQ_FRIENDS_LIST, FriendsList);
-        server.On(MessageKind.ID_C2S_REQ_RECOM_NEW_FRIENDS, RecommendedFriends);
-        server.On(MessageKind.ID_C2S_REQ_ADD_FRIENDS_LIST, FriendRequests);
-        server.On(MessageKind.ID_C2S_GetPVP, PvpRank);
     }
 
     /// <summary>The world notice (9007) the city gets on each login: type 0 (WorldNoticeGlobal shows its text), the text ParameterConfig WelcomeNotice with {0} the player's name.</summary>
@@ -437,38 +432,6 @@ public static class Login
         WelcomeNotice(session);
     }
 
-    // 1179 -> 5095: the client reads no field (S2CMsgResPvpInfo); it restarts its arena-point timer.
-    static void PvpInfo(Session session, Packet body)
-    {
-        session.Send(MessageKind.ID_S2C_RES_PVP_INFO, null);
-    }
-
-    // 1238 -> 5156: 18 defending heroes, u8 gun, u8 pet, u32 base points, i32 extra points, u8 battles, u8 bought (CSMsgResGroupBattleInfo).
-    static void GroupBattleInfo(Session session, Packet body)
-    {
-        Account a = session.Account;
-        if (a == null) { return; }
-        Packet p = new Packet();
-        p.PutBytes(a.UnionPvpDefence);
-        p.PutByte(a.UnionPvpGunId);
-        p.PutByte(a.UnionPvpPetId);
-        p.PutUInt(a.UnionPvpBasePoint);
-        p.PutInt(a.UnionPvpExtraPoint);
-        p.PutByte(a.UnionPvpBattles);
-        p.PutByte(a.UnionPvpBattlesBought);
-        session.Send(MessageKind.ID_S2C_RES_GROUP_BATTLE_INFO, p);
-    }
-
-    // 1236 -> 5146: u32 union money (CSMsgResponseGetGroupMoney).
-    static void GroupMoney(Session session, Packet body)
-    {
-        Account a = session.Account;
-        if (a == null) { return; }
-        Packet p = new Packet();
-        p.PutUInt(a.UnionMoney);
-        session.Send(MessageKind.ID_S2C_RES_GET_GROUP_MONEY, p);
-    }
-
     // 1263 -> 5181: u32, u32 the two equipment moneys (CSMsgResEquipMoneys).
     static void EquipMoneys(Session session, Packet body)
     {
@@ -504,46 +467,6 @@ public static class Login
         session.Send(MessageKind.ID_S2C_RES_OPEN_FUNCTION_INFO, p);
     }
 
-    // 1280 -> 5200: u8 result, u32 rank matches, u8 flag (1 once asked before), u8 rank (CSMsgResponseGetRankMatchNum).
-    static void RankMatchNum(Session session, Packet body)
-    {
-        Account a = session.Account;
-        if (a == null) { return; }
-        Packet p = new Packet();
-        p.PutByte(0);
-        p.PutUInt(a.RankMatchNum);
-        p.PutByte(a.RankMatchAsked ? (byte)1 : (byte)0);
-        p.PutByte(a.RankMatchRank);
-        a.RankMatchAsked = true;
-        session.Send(MessageKind.ID_S2C_RES_GET_RANK_MATCH_NUM, p);
-    }
-
-    // 1330 -> 5330, 1331 -> 5331, 1333 -> 5333: u16 n x a friend (CCSMsgResFriendsList ...): the record's friends, none yet.
-    static void FriendsList(Session session, Packet body)
-    {
-        session.Send(MessageKind.ID_S2C_RES_FRIENDS_LIST, UShort(0));
-    }
-
-    static void RecommendedFriends(Session session, Packet body)
-    {
-        session.Send(MessageKind.ID_S2C_RES_RECOM_NEW_FRIENDS, UShort(0));
-    }
-
-    static void FriendRequests(Session session, Packet body)
-    {
-        session.Send(MessageKind.ID_S2C_RES_ADD_FRIENDS_LIST, UShort(0));
-    }
-
-    // 1140 (u8 type, u32 account) -> 5053: u8 type, then the rank entries (SCMsgGetPVP): a rank 0 ends the list, so a
-    // player without an arena rank gets u16 0 (types 1-3), and the top lists (4-13) a count of 0.
-    static void PvpRank(Session session, Packet body)
-    {
-        byte type = body.GetByte();
-        Packet p = new Packet();
-        p.PutByte(type);
-        p.PutUShort(0);
-        session.Send(MessageKind.ID_S2C_GetPVP, p);
-    }
     #endregion
 }
 
@@ -558,22 +481,11 @@ public sealed partial class Account
     public byte[] EliteFlags = new byte[18];
     public byte PetInUse;
     public readonly List<PetRecord> Pets = new List<PetRecord>();
-    public byte[] UnionPvpDefence = new byte[18];
-    public byte UnionPvpGunId;
-    public byte UnionPvpPetId;
-    public uint UnionPvpBasePoint;
-    public int UnionPvpExtraPoint;
-    public byte UnionPvpBattles;
-    public byte UnionPvpBattlesBought;
-    public uint UnionMoney;
     public uint EquipMoney1;
     public uint EquipMoney2;
     public uint WorldBloodParty;
     public uint[] WorldBoxIds = new uint[2];
     public readonly List<ushort> OpenFunctions = new List<ushort>();
-    public uint RankMatchNum;
-    public bool RankMatchAsked;
-    public byte RankMatchRank;
 }
 
 public sealed class PetRecord

@@ -1,0 +1,408 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Sockets;
+using UnityEngine;
+using Xunit;
+
+// PvP from the start with two players (the arena's list of the accounts, the defending team, a challenge),
+// then the stand-in's ladder rules, and its replies read with the client's own message classes
+// (SCMsgGetPVP, S2CMsgEnterPVP, S2CMsgPVPEnd, S2CMsgResPvpInfo) as the game's handlers read them.
+[Collection("Player")]
+public class PvpTests : IClassFixture<TwoPlayers>
+{
+    const string Arena = "uiRoot/UI_PVPRank/m_uipos/";
+    const string OpenArena = "click " + TwoPlayers.City + "m_Buttonallpos/m_Pvp\nwait 60\n" +
+        "click uiRoot/UI_PVPEnter/m_uipos/m_Anchor_BottomCenter/m_ChoiceBox/m_sPanel/UI_PVPChoice/m_uipos/m_Button_PVP\nwait 100\n";
+    readonly TwoPlayers m_game;
+
+    public PvpTests(TwoPlayers game)
+    {
+        m_game = game;
+    }
+
+    [Fact]
+    public void TheArenaListsTheOtherAccountAboveAndTheDefendingTeamIsSet()
+    {
+        Account ann = m_game.Player("A");
+        Account bob = m_game.Player("B");
+        string set = m_game.Start("A", "wait 600\n" + OpenArena + "click " + Arena + "m_LeftCenter/AttackTeam/m_Button_AdjustTeaqm\nwait 30\n" +
+            "click uiRoot/UI_SelHero/m_Anchor_BottomCenter/m_GameObject_PvP/m_Button_PvPConfirm\nwait 30\nscreen\n");
+        // The main hero is always in the team (SelHeroFrame); the arena shows it as the defence.
+        Assert.True(m_game.Logged("pvp: Annabel defends with heroes " + ann.MainHeroId + ",0,0,0,0"));
+        Assert.Contains(Arena + "m_LeftCenter/AttackTeam/m_AttackTeamGroup/UI_HeroHead2/m_Hero_HeadIcon sprite=head_hero" + ann.MainHeroId, set);
+        Assert.Contains(Arena + "m_LeftCenter/MyRank/m_Label_MyRankNum \"" + ann.PvpRank + "\"", set);
+
+        string list = m_game.Start("B", "wait 600\n" + OpenArena + "screen\n");
+        string row = Arena + "m_RightCenter/m_GameObject_Player/m_GameObject_Player1(Clone)/";
+        Assert.True(ann.PvpRank < bob.PvpRank);
+        Assert.Contains(row + "m_Button_Player1/m_Label_Player1 \"Annabel\"", list);
+        Assert.Contains(row + "m_Label_PlayerRank1 \"" + ann.PvpRank + "\"", list);
+        Assert.Contains(row + "m_Button_Challenge1 [click]", list);
+        Assert.Contains(Arena + "m_LeftCenter/MyRank/m_Label_MyRankNum \"" + bob.PvpRank + "\"", list);
+    }
+
+    /// <summary>A server record of a created player with the given heroes (the first is its main hero).</summary>
+    internal static Account Player(GameServer server, uint id, string name, params byte[] heroes)
+    {
+        Account a = new Account();
+        a.Key = "1:" + name;
+        a.Id = id;
+        a.Name = name;
+        a.Level = 20;
+        a.MainHeroId = heroes.Length > 0 ? heroes[0] : (byte)0;
+        foreach (byte hero in heroes)
+        {
+            HeroRecord record = new HeroRecord();
+            record.Id = hero;
+            a.Heroes[hero] = record;
+        }
+        server.Accounts[a.Key] = a;
+        return a;
+    }
+
+    /// <summary>The attacker's main hero is made stronger than the defender's in the record before the start, so the client's battle is won.</summary>
+    internal static void Stronger(Account a, Account than)
+    {
+        a.Heroes[a.MainHeroId].Level = 10;
+        than.Heroes[than.MainHeroId].Level = 1;
+    }
+
+    [Fact]
+    public void AChallengeFoughtInTheBattleChangesTheRanksOnBothSides()
+    {
+        Account ann = m_game.Player("A");
+        Account bob = m_game.Player("B");
+        Pvp.EnsureRanked(m_game.Server, ann);
+        Pvp.EnsureRanked(m_game.Server, bob);
+        bool annAttacks = ann.PvpRank > bob.PvpRank;
+        Account attacker = annAttacks ? ann : bob;
+        Account defender = annAttacks ? bob : ann;
+        ushort high = defender.PvpRank;
+        ushort low = attacker.PvpRank;
+        Stronger(attacker, defender);
+        int coins = attacker.ArenaGold;
+        string row = Arena + "m_RightCenter/m_GameObject_Player/m_GameObject_Player1(Clone)/";
+
+        string fought = m_game.Start(annAttacks ? "A" : "B", "wait 600\n" + OpenArena + "click " + row + "m_Button_Challenge1\nwait 30\n" +
+            "click uiRoot/UI_SelHero/m_Anchor_BottomCenter/m_Enter\nwait 800\nscreen\n");
+        Assert.True(m_game.Logged("pvp: " + attacker.Name + " beat " + defender.Name + "; ranks now " + attacker.Name + " " + high + ", " + defender.Name + " " + low));
+        Assert.Equal(high, attacker.PvpRank);
+        Assert.Equal(low, defender.PvpRank);
+        // Back on the arena screen: the new rank, and the arena coins of the rank's tier (PvpRankReward type 1).
+        Assert.Contains(Arena + "m_LeftCenter/MyRank/m_Label_MyRankNum \"" + high + "\"", fought);
+        Assert.Equal(coins + (int)Pvp.RankReward(high).m_BattleReward, attacker.ArenaGold);
+        Assert.Contains(Arena + "m_LeftCenter/m_GameObject_WarCoin/m_Label_pvpcurrencyNum \"" + attacker.ArenaGold + "\"", fought);
+
+        // The other side sees its new rank and the fight in its reports.
+        string other = m_game.Start(annAttacks ? "B" : "A", "wait 600\n" + OpenArena + "screen\nclick " + Arena + "m_LeftCenter/AttackTeam/m_Button_WarDate\nwait 30\nscreen\n");
+        Assert.Contains(Arena + "m_LeftCenter/MyRank/m_Label_MyRankNum \"" + low + "\"", other);
+        Assert.Contains("\"" + attacker.Name + "\"", other.Substring(other.LastIndexOf("== screen")));
+    }
+
+    [Fact]
+    public void ATeamArenaFightAgainstTheOtherAccountIsWonAndCounted()
+    {
+        Account ann = m_game.Player("A");
+        Stronger(ann, m_game.Player("B"));
+        int wins = ann.MultiPvpWins;
+        string team = "uiRoot/UI_PvPMoreHero/m_uipos/";
+        string listed = m_game.Start("A", "wait 600\nclick " + TwoPlayers.City + "m_Buttonallpos/m_Pvp\nwait 60\n" +
+            "click uiRoot/UI_PVPEnter/m_uipos/m_Anchor_BottomCenter/m_ChoiceBox/m_sPanel/UI_PVPChoice#2/m_uipos/m_Button_PVP\nwait 60\nscreen\n");
+        string row = team + "GameObject_RightCenter/m_GameObject_PlayerPos/m_GameObject_Player0(Clone)/";
+        Assert.Contains(row + "Label_Player0 \"Bertram\"", listed);
+
+        string fought = m_game.Type("click " + row + "m_Button_Challenge1\nwait 30\nclick uiRoot/UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter\nwait 600\nscreen\n");
+        Assert.True(m_game.Logged("multi-pvp: Annabel beat Bertram"));
+        Assert.Equal(wins + 1, ann.MultiPvpWins);
+        Assert.Contains(team + "GameObject_LeftCenter/m_Label_WinRecordNum \"" + ann.MultiPvpWins + "\"", fought);
+    }
+
+    [Fact]
+    public void TheLadderTakesAccountsInOrderAndAWinnerFromBelowSwapsPlacesWithTheDefender()
+    {
+        GameServer server = new GameServer(AppContext.BaseDirectory);
+        Account a = Player(server, 1, "Ann", 1);
+        Account b = Player(server, 2, "Bob", 2);
+        Account c = Player(server, 3, "Cid", 1);
+        Assert.Equal(1, Pvp.EnsureRanked(server, a));
+        Assert.Equal(2, Pvp.EnsureRanked(server, b));
+        Assert.Equal(3, Pvp.EnsureRanked(server, c));
+        Assert.Equal(2, Pvp.EnsureRanked(server, b));
+
+        // The nearest above come first in the list (sorted by rank); the bottom one sees both above it.
+        Assert.Equal(new[] { a, b }, Pvp.CanAttack(server, c));
+
+        // A loss, or a win against someone ranked below, moves nobody.
+        Pvp.ApplyResult(server, c, a, false);
+        Pvp.ApplyResult(server, a, c, true);
+        Assert.Equal(new[] { a, b, c }, server.PvpLadder);
+
+        Pvp.ApplyResult(server, c, a, true);
+        Assert.Equal(1, c.PvpRank);
+        Assert.Equal(3, a.PvpRank);
+        Assert.Equal(2, b.PvpRank);
+        Assert.Same(c, Pvp.AtRank(server, 1));
+        Assert.Same(a, Pvp.AtRank(server, 3));
+    }
+
+    [Fact]
+    public void ARankFallsInTheSmallestTierAtOrAboveIt()
+    {
+        Assert.Equal(1, Pvp.RankTier(new[] { 1000, 1, 10 }, 1));
+        Assert.Equal(10, Pvp.RankTier(new[] { 1000, 1, 10 }, 2));
+        Assert.Equal(1000, Pvp.RankTier(new[] { 1000, 1, 10 }, 11));
+        Assert.Equal(0, Pvp.RankTier(new[] { 1000, 1, 10 }, 1001));
+        // The shipped rank rewards: the top rank earns more arena coins than the tenth.
+        Assert.True(Pvp.RankReward(1).m_BattleReward > Pvp.RankReward(10).m_BattleReward);
+    }
+
+    [Fact]
+    public void AChallengeReadByTheClientsClassesChangesBothRanksAndIsRefusedAfterTheDaysFights()
+    {
+        using (GameServer server = TestPlayer.StartServer())
+        using (Wire wire = new Wire(server))
+        {
+            Account ann = Player(server, 1, "Ann", 1);
+            Account bob = Player(server, 2, "Bob", 2);
+            Pvp.EnsureRanked(server, ann);
+            wire.Login(bob);
+
+            Packet list = wire.Ask(MessageKind.ID_C2S_GetPVP, MessageKind.ID_S2C_GetPVP, new C2SMsgGetPVP { m_ucType = 3 });
+            SCMsgGetPVP can = new SCMsgGetPVP();
+            can.UnSerialize(list);
+            Assert.Equal("Ann", can.m_PlayerInfosB_Simple[1].m_szSrcName);
+            Assert.Equal(1, can.m_PlayerInfosB_Simple[1].m_heroInfos.Count);
+
+            Packet enter = wire.Ask(MessageKind.ID_C2S_EnterPVP, MessageKind.ID_S2C_EnterPVP, new C2SMsgEnterPVP { m_usRank = 1 });
+            S2CMsgEnterPVP entered = new S2CMsgEnterPVP();
+            entered.UnSerialize(enter);
+            Assert.Equal(0, entered.m_ucRet);
+            Assert.True(entered.m_PlayerInfos[1].m_heroInfos.ContainsKey(1));
+            Assert.True(enter.End());
+
+            int diamonds = bob.Diamond;
+            // The battle ends as every battle does, with 1117: pass, result (0 won), stars, percent.
+            wire.Send(MessageKind.ID_C2S_BATTLE_OVER, 0, (byte)0, (byte)3, (byte)0);
+            wire.Read(MessageKind.ID_S2C_BATTLE_OVER);
+            S2CMsgPVPEnd end = new S2CMsgPVPEnd();
+            end.UnSerialize(wire.Read(MessageKind.ID_S2C_PVPEnd));
+            Assert.Equal(101, end.m_ucWin);
+            Assert.Equal(1, end.m_usRank);
+            Assert.Equal(1, bob.PvpRank);
+            Assert.Equal(2, ann.PvpRank);
+            Assert.Equal((int)Pvp.RankReward(1).m_BattleReward, bob.ArenaGold);
+            Assert.Single(ann.PvpReports);
+
+            // A rank better than the best so far gives its tier's diamonds inside an award bracket (9034 .. 9035).
+            wire.Read(MessageKind.ID_S2C_NOTIFY_AWARD_END);
+            Assert.Equal(1, bob.PvpBestRank);
+            Assert.Equal(diamonds + (int)Pvp.RankReward(1).m_DiamondReward, bob.Diamond);
+
+            // What the arena screen reads of the player itself (1179): rank and points.
+            new S2CMsgResPvpInfo().UnSerialize(wire.Ask(MessageKind.ID_C2S_REQ_PVP_INFO, MessageKind.ID_S2C_RES_PVP_INFO));
+            Assert.Equal(1, UnitySystemConf.SystemData.m_PVPInfo.usRank);
+            Assert.True(UnitySystemConf.SystemData.m_PVPInfo.uiPvpPoint > 0);
+
+            bob.PvpCount = Pvp.ArenaFightsPerDay;
+            entered = new S2CMsgEnterPVP();
+            entered.UnSerialize(wire.Ask(MessageKind.ID_C2S_EnterPVP, MessageKind.ID_S2C_EnterPVP, new C2SMsgEnterPVP { m_usRank = 2 }));
+            Assert.Equal((byte)S2CMsgEnterPVP.emEnterPVPRet.EP_NoCount, entered.m_ucRet);
+            Assert.Equal(PendingBattle.None, bob.Battle);
+        }
+    }
+}
+
+/// <summary>
+/// Two players on one stand-in server, each on its own device (its PlayerPrefs, which keep its guest account):
+/// Start(device) ends the running game and starts the player again from the first scene on that device, to the
+/// main city.
+/// </summary>
+public sealed class TwoPlayers : IDisposable
+{
+    public const string City = "uiRoot/UI_CityMain/uipos_CityMain/";
+    public readonly List<string> Log = new List<string>();
+    public readonly GameServer Server;
+    readonly Dictionary<string, string> m_names = new Dictionary<string, string>();
+    string m_device;
+
+    public TwoPlayers()
+    {
+        Server = TestPlayer.StartServer(Log);
+        // The arena opens at level 10 and the team arena at 18 (FunctionOpenLvl, CPVPEnter): the players start there.
+        Server.NewPlayerLevel = 18;
+        TestPlayer.Ship(Server.HttpPort);
+        Create("A", "Annabel", "Male");
+        Create("B", "Bertram", "Female");
+    }
+
+    /// <summary>A new device's first start: the guest signs in and creates its player.</summary>
+    void Create(string device, string name, string sex)
+    {
+        string city = Start(device, "click uiRoot/UI_CreatePlayer/m_Button_" + sex + "\ntype uiRoot/UI_CreatePlayer/m_uipos/m_Input_PlayerName " + name +
+            "\nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\nwait 600\nscreen\n");
+        Assert.Contains(City + "m_Avatar/m_Label_AvatarName \"" + name + "\"", city);
+        m_names[device] = name;
+    }
+
+    /// <summary>The record of the device's player.</summary>
+    public Account Player(string device)
+    {
+        lock (Server.Lock)
+        {
+            foreach (Account a in Server.Accounts.Values)
+            {
+                if (a.Name == m_names[device])
+                {
+                    return a;
+                }
+            }
+        }
+        return null;
+    }
+
+    /// <summary>Starts the player on the device (from the first scene, the guest sign-in), then types the commands; returns what they printed.</summary>
+    public string Start(string device, string commands = "wait 600\n")
+    {
+        string prefs = Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt");
+        string devices = Path.Combine(TestPlayer.Root, "devices");
+        Directory.CreateDirectory(devices);
+        if (m_device != null)
+        {
+            Stop();
+            File.Copy(prefs, Path.Combine(devices, m_device + ".txt"), true);
+        }
+        File.Delete(prefs);
+        if (File.Exists(Path.Combine(devices, device + ".txt")))
+        {
+            File.Copy(Path.Combine(devices, device + ".txt"), prefs);
+        }
+        TestPlayer.Reset();
+        ResMgr.Resource.UFResource.DeInit();
+        DisPatch.m_EventList.Clear();
+        m_device = device;
+        return TestPlayer.Play("wait 400\nclick uiRoot/UI_LoginServer/m_uipos/m_Button_Guest\nwait 300\n" + commands);
+    }
+
+    /// <summary>Types the commands into the running game; returns what they printed.</summary>
+    public string Type(string commands)
+    {
+        StringWriter output = new StringWriter();
+        global::Player.RunCommands(new StringReader(commands), output);
+        return output.ToString();
+    }
+
+    public bool Logged(string line)
+    {
+        lock (Log) { return Log.Contains(line); }
+    }
+
+    /// <summary>The game's link closes as the device is put away.</summary>
+    void Stop()
+    {
+        if (UnitySystemConf.GameBaseAll.mjfSorket != null)
+        {
+            UnitySystemConf.GameBaseAll.mjfSorket.SetCloseCallback(null);
+            UnitySystemConf.GameBaseAll.mjfSorket.Closed();
+            UnitySystemConf.GameBaseAll.mjfSorket = null;
+        }
+    }
+
+    public void Dispose()
+    {
+        Stop();
+        Server.Dispose();
+        ResMgr.Resource.UFResource.DeInit();
+    }
+}
+
+/// <summary>A client connection to the stand-in that speaks the game's framing; its session is given the account a login would give.</summary>
+internal sealed class Wire : IDisposable
+{
+    readonly GameServer m_server;
+    readonly TcpClient m_client;
+    readonly NetworkStream m_stream;
+
+    public Wire(GameServer server)
+    {
+        m_server = server;
+        m_client = new TcpClient("127.0.0.1", server.TcpPort);
+        m_client.ReceiveTimeout = 3000;
+        m_stream = m_client.GetStream();
+    }
+
+    /// <summary>Gives this connection's session the account (as the login would).</summary>
+    public void Login(Account account)
+    {
+        for (int i = 0; i < 300; i++)
+        {
+            // A session is named by its remote end point, this connection's local one, until it signs in.
+            string me = ":" + ((System.Net.IPEndPoint)m_client.Client.LocalEndPoint).Port;
+            foreach (Session s in m_server.Sessions)
+            {
+                if (s.Account == null && s.Name.EndsWith(me))
+                {
+                    s.Account = account;
+                    s.Name = account.Name;
+                    return;
+                }
+            }
+            System.Threading.Thread.Sleep(10);
+        }
+        throw new InvalidOperationException("no session");
+    }
+
+    /// <summary>Sends a request made of the arguments as the client packs them (PackUtil).</summary>
+    public void Send(MessageKind kind, params object[] args)
+    {
+        Packet body = PackUtil.CreatePacket((short)kind, args);
+        byte[] data = body.GetData();
+        byte[] frame = new byte[Session.HeaderSize + data.Length];
+        BitConverter.GetBytes((uint)frame.Length).CopyTo(frame, 0);
+        BitConverter.GetBytes((ushort)kind).CopyTo(frame, 8);
+        BitConverter.GetBytes((short)-1).CopyTo(frame, 10);
+        data.CopyTo(frame, Session.HeaderSize);
+        m_stream.Write(frame, 0, frame.Length);
+    }
+
+    /// <summary>Reads messages until one of that kind, and returns its body.</summary>
+    public Packet Read(MessageKind kind)
+    {
+        while (true)
+        {
+            byte[] header = ReadExactly(Session.HeaderSize);
+            byte[] body = ReadExactly((int)BitConverter.ToUInt32(header, 0) - Session.HeaderSize);
+            if (BitConverter.ToUInt16(header, 8) == (ushort)kind)
+            {
+                return new Packet(body);
+            }
+        }
+    }
+
+    public Packet Ask(MessageKind request, MessageKind reply, params object[] args)
+    {
+        Send(request, args);
+        return Read(reply);
+    }
+
+    byte[] ReadExactly(int count)
+    {
+        byte[] bytes = new byte[count];
+        int got = 0;
+        while (got < count)
+        {
+            int n = m_stream.Read(bytes, got, count - got);
+            if (n <= 0)
+            {
+                throw new IOException("the stand-in closed the link");
+            }
+            got += n;
+        }
+        return bytes;
+    }
+
+    public void Dispose()
+    {
+        m_client.Close();
+    }
+}
