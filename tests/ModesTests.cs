@@ -320,9 +320,8 @@ public sealed class ModesFixture : IDisposable
 {
     public const string City = "uiRoot/UI_CityMain/uipos_CityMain/";
     public const string War = "uiRoot/UI_WarEnter/m_uipos/m_Anchor_BottomCenter/m_ChoiceBox/m_Panel/";
-    /// <summary>The hero selection's Enter, the battle's frames (the modes' monsters fall in fewer), the win screen.</summary>
-    public const string Fight = "click uiRoot/UI_SelHero/m_Anchor_BottomCenter/m_Enter\nwait 600\nscreen\n";
-    public const string WinNext = "click uiRoot/UI_EctypeResultWin/m_ButtoneNext\nwait 300\nscreen\n";
+    /// <summary>The hero selection's Enter (the vortex has its own selection screen).</summary>
+    public const string Enter = "click uiRoot/UI_SelHero/m_Anchor_BottomCenter/m_Enter\n";
     /// <summary>Back to the city from wherever a mode's screen left the player (a missing button prints "! no active object").</summary>
     public const string BackToCity =
         "click uiRoot/UI_HunterHome/m_uipos/m_TopTitle/m_CloseButton\nclick uiRoot/UI_Vortex/uipos/m_Anchor_TopLeft/m_CloseButton\nwait 5\n"
@@ -338,6 +337,8 @@ public sealed class ModesFixture : IDisposable
 
     public ModesFixture()
     {
+        // The modes' draws (the hunter's quests, the no-man's-land's stages) the same each run.
+        Modes.Dice = new Random(1);
         Server = TestPlayer.StartServer(Log);
         TestPlayer.ToCity(Server, "Ranger");
         Account = TestPlayer.AccountNamed(Server, "Ranger");
@@ -363,6 +364,34 @@ public sealed class ModesFixture : IDisposable
         StringWriter output = new StringWriter();
         Player.RunCommands(new StringReader(commands), output);
         return output.ToString();
+    }
+
+    /// <summary>
+    /// The commands up to a battle's start, then its frames until the win screen shows (the modes' monsters fall
+    /// within five hundred frames; up to a thousand more); returns the last screen printed.
+    /// </summary>
+    public string Fight(string commands)
+    {
+        string shown = Type(commands + "wait 500\nscreen\n");
+        for (int i = 0; i < 10 && !shown.Contains("| uiRoot/UI_EctypeResultWin/m_ButtoneNext [click]"); i++)
+        {
+            shown = Type("wait 100\nscreen\n");
+        }
+        return shown;
+    }
+
+    /// <summary>
+    /// The win screen's Next, then frames until the screen the player is back on shows the awaited line (the city
+    /// scene's load and the mode's answers; up to a thousand frames); returns the last screen printed.
+    /// </summary>
+    public string WinNext(string awaited)
+    {
+        string shown = Type("click uiRoot/UI_EctypeResultWin/m_ButtoneNext\nwait 300\nscreen\n");
+        for (int i = 0; i < 7 && !shown.Contains(awaited); i++)
+        {
+            shown = Type("wait 100\nscreen\n");
+        }
+        return shown;
     }
 
     /// <summary>The city's war button, then the war screen's activity slot (WarEnterCfg row slot + 1, from 0): the slots share their prefab's name, "#k" is the k-th.</summary>
@@ -447,16 +476,20 @@ public class ModesTests : IClassFixture<ModesFixture>
         HunterQuest quest = Record.HunterQuests[0];
         CData_EctypeHunterReward_Element reward = ServerTables.Get<CData_EctypeHunterReward>().GetValue_ByID((int)quest.Reward);
 
-        string won = m_game.Type("click " + home + "m_GameObject_HunterTask/GameObject_HunterTask0/" + quest.Stage + "\nwait 30\n" + ModesFixture.Fight);
-        string back = m_game.Type(ModesFixture.WinNext + ModesFixture.BackToCity);
+        string won = m_game.Fight("click " + home + "m_GameObject_HunterTask/GameObject_HunterTask0/" + quest.Stage + "\nwait 30\n" + ModesFixture.Enter);
+        // A reward's hunter exp may raise the hunter's level, whose EctypeHunterExp row has more hunts a day.
+        CData_EctypeHunterExp_Element level = ServerTables.Get<CData_EctypeHunterExp>().GetValue_ByLevel(Record.HunterLevel);
+        string left = home + "GameObject_HunterTitle/m_Label_HunterTaskTimeNum \"" + (level.m_Number - 1) + "\"";
+        string back = m_game.WinNext(left);
+        m_game.Type(ModesFixture.BackToCity);
 
         // The quest's EctypeHunterReward row: diamonds, gold and hunter exp; one hunt of the day used.
         Assert.True(m_game.Logged("hunter quest " + quest.Stage + " won (reward " + quest.Reward + ": " + reward.m_DiamondReward + " diamonds, " + reward.m_CoinReward + " gold, " + reward.m_HunterExp + " hunter exp"));
         Assert.Equal(1, Record.HunterHunts);
         Assert.Equal((uint)reward.m_HunterExp, Record.HunterExp);
         Assert.Contains(Won((int)MoneyID.Money_ID_Diamond, reward.m_DiamondReward), won);
-        Assert.Contains(home + "GameObject_HunterTitle/m_Label_HunterTaskTimeNum \"2\"", back);
-        Assert.Contains(home + "GameObject_HunterTitle/m_HunterTitleEXP/m_Label_HunterExpNum1 \"" + reward.m_HunterExp + "\"", back);
+        Assert.Contains(left, back);
+        Assert.Contains(home + "GameObject_HunterTitle/m_Label_HunterTitle \"" + level.m_Name + "\"", back);
     }
 
     [Fact]
@@ -504,9 +537,10 @@ public class ModesTests : IClassFixture<ModesFixture>
         uint score = Record.NoManLand[0].Score;
 
         // The first slot stands in one of two columns (CNoManLand picks one): both are clicked, one is there.
-        string won = m_game.Type("click " + slot + "1/m_GameObject_EctypeEnter(Clone)/m_Button_EctypeEnter\nclick " + slot + "2/m_GameObject_EctypeEnter(Clone)/m_Button_EctypeEnter\nwait 30\n"
-            + "click uiRoot/UI_EctypeNoManLandInfo/GameObject_pos/m_Enter\nwait 30\n" + ModesFixture.Fight);
-        string back = m_game.Type(ModesFixture.WinNext + ModesFixture.BackToCity);
+        string won = m_game.Fight("click " + slot + "1/m_GameObject_EctypeEnter(Clone)/m_Button_EctypeEnter\nclick " + slot + "2/m_GameObject_EctypeEnter(Clone)/m_Button_EctypeEnter\nwait 30\n"
+            + "click uiRoot/UI_EctypeNoManLandInfo/GameObject_pos/m_Enter\nwait 30\n" + ModesFixture.Enter);
+        string back = m_game.WinNext(land + "m_GameObject_Time/m_Label_TodayLeftOverTime \"Fights left today: 2\"");
+        m_game.Type(ModesFixture.BackToCity);
 
         Assert.Contains("uiRoot/UI_EctypeResultWin/m_ButtoneNext [click]", won);
         Assert.True(m_game.Logged("no-man's-land 521 won: score +" + score));
@@ -526,9 +560,9 @@ public class ModesTests : IClassFixture<ModesFixture>
         Assert.Contains(vortex + "m_Anchor_BottomLeft/m_GameObject_VortexTime/m_Label_VortexTimeNum \"" + Modes.Param("VortexNum") + "\"", open);
         Assert.Contains("m_Label_LevelTitle2 \"Vortex 1-1\"", open);
 
-        m_game.Type("click uiRoot/UI_VortexBattleInfo/m_uipos/Anchor_Bottom/GameObject_LeveInt/m_Button_Enter\nwait 30\n"
-            + "click uiRoot/UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter\nwait 600\n");
-        string back = m_game.Type(ModesFixture.WinNext);
+        m_game.Fight("click uiRoot/UI_VortexBattleInfo/m_uipos/Anchor_Bottom/GameObject_LeveInt/m_Button_Enter\nwait 30\n"
+            + "click uiRoot/UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter\n");
+        string back = m_game.WinNext(vortex + "m_Anchor_BottomLeft/m_GameObject_VortexTime/m_Label_VortexTimeNum \"" + (Modes.Param("VortexNum") - 1) + "\"");
         Assert.True(m_game.Logged("vortex 1-1 won with 3 stars"));
         Assert.Equal(1, Record.Vortex[0].Passed);
         // The vortex asked for its state again after the battle (CVortex.BattleOver): a fight used, three stars.
@@ -553,8 +587,9 @@ public class ModesTests : IClassFixture<ModesFixture>
         string open = m_game.Type(ModesFixture.Activity(1) + "click " + hunting + "GameObject_Map/m_GameObject_GoldDaily\nwait 30\nscreen\n");
         Assert.Contains(hunting + "GameObject_Talk/m_GameObject_BattleIntro/m_Label_BattleText \"The dark beasts wake at night.\"", open);
 
-        string won = m_game.Type("click " + hunting + "GameObject_Talk/m_GameObject_BattleIntro/m_Button_Battle\nwait 30\n" + ModesFixture.Fight);
-        m_game.Type(ModesFixture.WinNext + ModesFixture.BackToCity);
+        string won = m_game.Fight("click " + hunting + "GameObject_Talk/m_GameObject_BattleIntro/m_Button_Battle\nwait 30\n" + ModesFixture.Enter);
+        m_game.WinNext(hunting + "GameObject_Map");
+        m_game.Type(ModesFixture.BackToCity);
 
         // EctypeCfg 531 (Gold Hunt): its gold; the day's hunt is marked done.
         Assert.True(m_game.Logged("dark hunt 531 won"));
@@ -569,8 +604,8 @@ public class ModesTests : IClassFixture<ModesFixture>
         string open = m_game.Type(ModesFixture.Activity(2) + "screen\n");
         Assert.Contains(spring + "CurStep/m_Label_CurStepNum \"1\"", open);
 
-        m_game.Type("click " + spring + "AllPoint/m_Button_Battle\nwait 30\nclick uiRoot/UI_ActSpringHuntingBattleInfo/m_uipos/m_Enter\nwait 30\n" + ModesFixture.Fight);
-        string back = m_game.Type(ModesFixture.WinNext);
+        m_game.Fight("click " + spring + "AllPoint/m_Button_Battle\nwait 30\nclick uiRoot/UI_ActSpringHuntingBattleInfo/m_uipos/m_Enter\nwait 30\n" + ModesFixture.Enter);
+        string back = m_game.WinNext(spring + "CurStep/m_Label_CurStepNum \"2\"");
         m_game.Type(ModesFixture.BackToCity);
 
         // EctypeCrusade 1 (stage 541) won: the day's progress is 1 and the screen shows the second step.
@@ -587,8 +622,8 @@ public class ModesTests : IClassFixture<ModesFixture>
         Assert.Contains("uiRoot/HardTypePassFrame/m_uipos/Anchor_Bottom/GameObject_LeveInt/m_Title/m_Label_FlagTitle \"Iron Warlord\"", open);
         Assert.Contains(main + "TimeLeft/m_Label_TimeLeftNum \"5\"", open);
 
-        m_game.Type("click uiRoot/HardTypePassFrame/m_uipos/Anchor_Bottom/GameObject_LeveInt/m_Button_Enter\nwait 30\n" + ModesFixture.Fight);
-        string back = m_game.Type(ModesFixture.WinNext);
+        m_game.Fight("click uiRoot/HardTypePassFrame/m_uipos/Anchor_Bottom/GameObject_LeveInt/m_Button_Enter\nwait 30\n" + ModesFixture.Enter);
+        string back = m_game.WinNext(main + "TimeLeft/m_Label_TimeLeftNum \"4\"");
         m_game.Type(ModesFixture.BackToCity);
 
         // EctypeCfg 551: ten badge coins (m_MedalReward); a hard challenge of the day used, the achievement first won.
@@ -607,8 +642,9 @@ public class ModesTests : IClassFixture<ModesFixture>
         Assert.Contains("uiRoot/MapFrame/m_Three_Root/Flag/MapPoint_blood/GameObject_ui/UI_MapPoint_All/m_UI_MapPoint_blood/m_Label_EctypeName_blood \"Blood Feast\"", open);
         Assert.Contains("uiRoot/UI_EctypeInfoGeneral/m_Label_Title \"Blood Feast\"", open);
 
-        string won = m_game.Type("click uiRoot/UI_EctypeInfoGeneral/m_Enter\nwait 30\n" + ModesFixture.Fight);
-        m_game.Type(ModesFixture.WinNext + ModesFixture.BackToCity);
+        string won = m_game.Fight("click uiRoot/UI_EctypeInfoGeneral/m_Enter\nwait 30\n" + ModesFixture.Enter);
+        m_game.WinNext("uiRoot/MapFrame/m_BackHome");
+        m_game.Type(ModesFixture.BackToCity);
 
         // EctypeCfg 561: its gold; the feast is gone from the record's world map.
         Assert.True(m_game.Logged("blood feast 561 won; it leaves the map"));
