@@ -170,6 +170,8 @@ public static class Login
         account.Heroes[heroId] = NewHero(heroId);
         Modes.NewPlayer(account);
         server.Log("player created: " + name + " with hero " + heroId + " in " + account.Key);
+        // The main hero is at the player's level (the client's 5023 handler keeps them together).
+        account.Heroes[heroId].Level = account.Level;
         return RegisterOk;
     }
 
