@@ -346,11 +346,12 @@ public sealed class ModesFixture : IDisposable
         lock (Server.Lock)
         {
             // The test's own call, for what play reaches only after many steps of other groups' jobs: the level the
-            // last mode opens at (the vortex, 35; the campaign's wins and sweeps bring it), the treasures' opening
-            // (OpenRoleFrame.Tresure: the first map's stage 15), diamonds and two relic shards; the client has them
-            // as the player logs in again.
+            // last mode opens at (the vortex, 35; the campaign's wins and sweeps bring it), the second map, where the
+            // treasures open (OpenRoleFrame.Tresure; the first map's last stage won brings it), diamonds and two
+            // relic shards; the client has them as the player logs in again.
             Account.Level = 40;
-            Account.CurrentStage = 15;
+            Account.CurrentMap = 2;
+            Account.CurrentStage = 0;
             Account.Diamond = 500;
             Account.AddItem(8001, 2);
         }
@@ -587,14 +588,17 @@ public class ModesTests : IClassFixture<ModesFixture>
         string open = m_game.Type(ModesFixture.Activity(1) + "click " + hunting + "GameObject_Map/m_GameObject_GoldDaily\nwait 30\nscreen\n");
         Assert.Contains(hunting + "GameObject_Talk/m_GameObject_BattleIntro/m_Label_BattleText \"The dark beasts wake at night.\"", open);
 
+        int shards = Record.ItemCount(8001);
         string won = m_game.Fight("click " + hunting + "GameObject_Talk/m_GameObject_BattleIntro/m_Button_Battle\nwait 30\n" + ModesFixture.Enter);
         m_game.WinNext(hunting + "GameObject_Map");
         m_game.Type(ModesFixture.BackToCity);
 
-        // EctypeCfg 531 (Gold Hunt): its gold; the day's hunt is marked done.
+        // EctypeCfg 531 (Gold Hunt): its gold and a relic shard (m_ItemAward 8001;1); the day's hunt is marked done.
         Assert.True(m_game.Logged("dark hunt 531 won"));
         Assert.Equal(1, Record.Daily.DarkHunts[531]);
+        Assert.Equal(shards + 1, Record.ItemCount(8001));
         Assert.Contains(Won((int)MoneyID.Money_ID_Gold, 100), won);
+        Assert.Contains(Won(8001, 1), won);
     }
 
     [Fact]

@@ -254,7 +254,8 @@ public static class Modes
             Refuse(s, "treasure " + id + " chip " + next.m_TreasureChipID + " needs " + next.m_NeedItemID + " x" + next.m_NeedItemNum, 0);
             return;
         }
-        Give(s, next.m_NeedItemID, -next.m_NeedItemNum, Reason(ChangeBagWrap.eItemOrMoneyRemoveReason.eIRR_Use));
+        // 5021's byte is read as a gain's reason first (eIAR_TurnCard is 1, eIRR_Use's value): the shards go with 0.
+        Give(s, next.m_NeedItemID, -next.m_NeedItemNum, Reason(ChangeBagWrap.eItemOrMoneyRemoveReason.eIRR_Unknow));
         a.Treasures[id - 1]++;
         s.Server.Log("treasure " + id + " chip " + a.Treasures[id - 1] + "/" + chips.Count + " for " + next.m_NeedItemID + " x" + next.m_NeedItemNum);
         if (a.Treasures[id - 1] == chips.Count && next.m_RewardID != 0)
