@@ -41,7 +41,7 @@ public static class Campaign
     {
         cfg = ServerTables.Get<CData_EctypeCfg>().GetValue_ByEctypeID(passId);
         story = ServerTables.Get<CData_EctypeStoryCfg>().GetValue_ByEctypeID(passId);
-        return !cfg.GetError() && !story.GetError();
+        return !cfg.GetError() && (!story.GetError() || Modes.IsMode(cfg));
     }
 
     /// <summary>The stages of one chapter and difficulty (EctypeStoryCfg m_ChapterID, m_EctypeAbility).</summary>
@@ -60,6 +60,7 @@ public static class Campaign
     /// <summary>A normal stage is open when it is at most one past the progress (chapter * 1000 + stages passed).</summary>
     public static bool IsOpen(Account a, CData_EctypeCfg_Element cfg, CData_EctypeStoryCfg_Element story)
     {
+        if (Modes.IsMode(cfg)) { return Modes.BattleBegin(a, cfg) == null; }
         if (story.m_EctypeAbility != 1) { return false; }
         return story.m_ChapterID * 1000 + cfg.m_index <= a.CurrentMap * 1000 + a.CurrentStage + 1;
     }
@@ -225,6 +226,7 @@ public static class Campaign
         // As the client's TaskFrame.BattleWin: a normal stage won is a stage passed (close type 99) and one more stage fought (14).
         if (story.m_EctypeAbility == 1) { Tasks.Progress(a, Tasks.StagePass, passId); Tasks.Progress(a, 14, 1); }
         string progress = Advance(a, cfg, story);
+        if (Modes.IsMode(cfg)) { Modes.BattleWon(session, cfg, stars); }
 
         ChangeData(session, 4, 0, had, Math.Max(stars, had));
         Fatigue(session, -cfg.m_NeedPower);
@@ -283,6 +285,7 @@ public static class Campaign
         else if (stars < 3) { refusal = "stage has " + stars + " stars, not 3"; }
         else if (count < 1) { refusal = "no runs"; }
         else if (a.Stamina < cfg.m_NeedPower * count) { refusal = "stamina " + a.Stamina + " below " + cfg.m_NeedPower * count; }
+        else if (Modes.IsMode(cfg)) { refusal = Modes.Sweep(a, cfg, count); }
         if (refusal != null)
         {
             Refuse(session, "sweep " + passId, refusal);
@@ -326,6 +329,7 @@ public static class Campaign
         Account a = session.Account;
         uint id = body.GetUInt();
         CData_EctypeStarReward_Element row = ServerTables.Get<CData_EctypeStarReward>().GetValue_ByID((int)id);
+        if (!row.GetError() && row.m_MapDifficulty == Modes.Vortex) { Modes.VortexBox(session, row); return; }
         int stars = 0;
         if (!row.GetError())
         {

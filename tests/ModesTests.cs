@@ -1,0 +1,658 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Sockets;
+using System.Linq;
+using System.Threading;
+using Xunit;
+
+// The other modes' rules on the stand-in server (stubs/GameServer/Modes.cs): each request goes over the wire in
+// the client's framing and its reply is read back; the prices, costs and draws come from the shipped tables.
+[Collection("Player")]
+public class ModesRuleTests : IDisposable
+{
+    readonly List<string> m_log = new List<string>();
+    readonly GameServer m_server;
+    readonly Wire m_wire;
+    readonly Account m_account;
+
+    public ModesRuleTests()
+    {
+        m_server = TestPlayer.StartServer(m_log);
+        m_wire = new Wire(m_server.TcpPort);
+        m_account = new Account();
+        m_account.Key = "1:rules";
+        m_account.Name = "Rules";
+        m_account.Id = 42;
+        m_account.Level = 40;
+        m_account.Gold = 1000;
+        m_account.Diamond = 100;
+        m_account.Stamina = 50;
+        m_account.Heroes[1] = new HeroRecord { Id = 1 };
+        Modes.NewPlayer(m_account);
+        m_server.Accounts[m_account.Key] = m_account;
+        // The test's own call: the connection is this account's (the login is another group's).
+        SpinWait.SpinUntil(() => m_server.Sessions.Count == 1, 2000);
+        m_server.Sessions[0].Account = m_account;
+    }
+
+    public void Dispose()
+    {
+        Modes.Now = () => (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        m_wire.Dispose();
+        m_server.Dispose();
+    }
+
+    static Packet Bytes(params byte[] values)
+    {
+        Packet p = new Packet();
+        foreach (byte b in values) { p.PutByte(b); }
+        return p;
+    }
+
+    [Fact]
+    public void AGunLevelCostsItsRowsGoldAndAFullPurseIsNeeded()
+    {
+        CData_GunSkillLevel_Element cost = ServerTables.Get<CData_GunSkillLevel>().GetValue_ByGunIDAndGunSillLv(1, 0);
+        m_wire.Send(MessageKind.ID_C2S_REQ_UP_GUN, Bytes(1));
+        Packet money = m_wire.Expect(MessageKind.ID_S2C_CHANGE_MONEY);
+        Assert.Equal((byte)MoneyID.Money_ID_Gold, money.GetByte());
+        Assert.Equal(1000u, money.GetUInt());
+        Assert.Equal(-cost.m_Needmoney, money.GetInt());
+        Packet up = m_wire.Expect(MessageKind.ID_S2C_RES_UP_GUN);
+        Assert.Equal(1, up.GetByte());
+        Assert.Equal(1, m_account.Guns[0].Level);
+        Assert.Equal(1000 - cost.m_Needmoney, m_account.Gold);
+
+        // Too little gold for the next level: refused with a tip (which also closes the waiting panel).
+        m_account.Gold = 0;
+        m_wire.Send(MessageKind.ID_C2S_REQ_UP_GUN, Bytes(1));
+        m_wire.Expect(MessageKind.ID_S2C_SHOWMSG);
+        Assert.Equal(1, m_account.Guns[0].Level);
+    }
+
+    [Fact]
+    public void ATreasureChipTakesItsShardsAndNoneWithoutThem()
+    {
+        CData_Treasure_Element chip = ServerTables.Get<CData_Treasure>().GetValue_ByTreasureIDAndTreasureChipID(1, 1);
+        m_wire.Send(MessageKind.ID_C2S_UP_TREASURE_LEVEL_REQ, Bytes(1));
+        m_wire.Expect(MessageKind.ID_S2C_SHOWMSG);
+        Assert.Equal(0, m_account.Treasures[0]);
+
+        m_account.AddItem(chip.m_NeedItemID, chip.m_NeedItemNum);
+        m_wire.Send(MessageKind.ID_C2S_UP_TREASURE_LEVEL_REQ, Bytes(1));
+        Packet bag = m_wire.Expect(MessageKind.ID_S2C_CHANGE_BAG);
+        bag.GetByte();
+        Assert.Equal(1, bag.GetShort());
+        Assert.Equal(chip.m_NeedItemID, bag.GetUShort());
+        Assert.Equal(-chip.m_NeedItemNum, bag.GetInt());
+        Packet up = m_wire.Expect(MessageKind.ID_S2C_UP_TREASURE_LEVEL_RET);
+        Assert.Equal(1, up.GetByte());
+        Assert.Equal(1, up.GetByte());
+        Assert.Equal(0, m_account.ItemCount(chip.m_NeedItemID));
+    }
+
+    [Fact]
+    public void HunterQuestsAreHunterStagesAndARefreshCostsItsDiamonds()
+    {
+        m_wire.Send(MessageKind.ID_C2S_REQ_HUNTER_INFO, null);
+        Packet info = m_wire.Expect(MessageKind.ID_S2C_RES_HUNTER_INFO);
+        Assert.Equal(1, info.GetByte());
+        info.GetUInt();
+        Assert.Equal(0, info.GetByte());
+        short n = info.GetShort();
+        Assert.Equal(Modes.HunterQuests, n);
+        for (int i = 0; i < n; i++)
+        {
+            Assert.Equal(Modes.Hunter, ServerTables.Get<CData_EctypeCfg>().GetValue_ByEctypeID((int)info.GetUInt()).m_EctypeDifficulty);
+            Assert.False(ServerTables.Get<CData_EctypeHunterReward>().GetValue_ByID((int)info.GetUInt()).GetError());
+        }
+
+        m_wire.Send(MessageKind.ID_C2S_REQ_HUNTER_REFRESH, null);
+        m_wire.Expect(MessageKind.ID_S2C_CHANGE_MONEY);
+        Packet refresh = m_wire.Expect(MessageKind.ID_S2C_RES_HUNTER_REFRESH);
+        Assert.Equal(Modes.HunterQuests, refresh.GetShort());
+        Assert.Equal(100 - (int)HunterBuyType.Normal, m_account.Diamond);
+
+        m_account.Diamond = 0;
+        m_wire.Send(MessageKind.ID_C2S_REQ_HUNTER_REFRESH, null);
+        m_wire.Expect(MessageKind.ID_S2C_SHOWMSG);
+    }
+
+    [Fact]
+    public void APatrolCostsStaminaAndBringsItsDropOnlyWhenItsTimeIsOver()
+    {
+        uint now = 1000000;
+        Modes.Now = () => now;
+        CData_TerritoryReward_Element row = ServerTables.Get<CData_TerritoryReward>().GetValue_ByIDAndHeroNum(1, 1);
+        Packet patrol = Bytes(1, 1);
+        patrol.PutShort(1);
+        patrol.PutUInt(1);
+        m_wire.Send(MessageKind.ID_C2S_REQ_BEGIN_TERRITORY_PATROL, patrol);
+        Packet stamina = m_wire.Expect(MessageKind.ID_S2C_CHANGE_DATA);
+        Assert.Equal((byte)ChangeType.ChangeType_Fatigue, stamina.GetByte());
+        m_wire.Expect(MessageKind.ID_S2C_RES_BEGIN_TERRITORY_PATROL);
+        Assert.Equal(50 - Modes.Param("Territory4NeedPower"), m_account.Stamina);
+
+        m_wire.Send(MessageKind.ID_C2S_REQ_GET_TERRITORY_REWARD, Bytes(1));
+        m_wire.Expect(MessageKind.ID_S2C_SHOWMSG);
+
+        now += (uint)Modes.Param("TerritoryTime1");
+        m_wire.Send(MessageKind.ID_C2S_REQ_GET_TERRITORY_REWARD, Bytes(1));
+        m_wire.Expect(MessageKind.ID_S2C_RES_GET_TERRITORY_REWARD);
+        Assert.True(m_account.ItemCount(row.m_DropItem[0]) >= row.m_Efficiency);
+        Assert.Empty(m_account.Patrols);
+    }
+
+    [Fact]
+    public void TheNoManLandsFreeRefreshesComeFirstThenItsPrice()
+    {
+        m_wire.Send(MessageKind.ID_C2S_REQ_NOMANLAND_INFO, null);
+        Packet info = m_wire.Expect(MessageKind.ID_S2C_RES_NOMANLAND_INFO);
+        info.GetByte();
+        info.GetUInt();
+        info.GetByte();
+        info.GetUInt();
+        for (int i = 0; i < Modes.NoManLandSlots; i++)
+        {
+            Assert.Equal(Modes.NoManLand, ServerTables.Get<CData_EctypeCfg>().GetValue_ByEctypeID((int)info.GetUInt()).m_EctypeDifficulty);
+            info.GetByte();
+            info.GetUInt();
+        }
+        for (int i = 0; i < Modes.Param("NoManLandRefreshFreeTimes"); i++)
+        {
+            m_wire.Send(MessageKind.ID_C2S_REQ_NOMANLAND_REFRESH, null);
+            m_wire.Expect(MessageKind.ID_S2C_RES_NOMANLAND_REFRESH);
+        }
+        Assert.Equal(100, m_account.Diamond);
+        m_wire.Send(MessageKind.ID_C2S_REQ_NOMANLAND_REFRESH, null);
+        m_wire.Expect(MessageKind.ID_S2C_RES_NOMANLAND_REFRESH);
+        Assert.Equal(100 - Modes.Price((int)ECOST_TYPE.ECOST_NOMANLAND_REFRESH, 0), m_account.Diamond);
+    }
+
+    [Fact]
+    public void AWonVortexStageKeepsItsBestStarsAndOpensTheNextStage()
+    {
+        List<int> stages = Modes.StagesOf(Modes.Vortex);
+        CData_EctypeCfg_Element first = ServerTables.Get<CData_EctypeCfg>().GetValue_ByEctypeID(stages[0]);
+        CData_EctypeCfg_Element second = ServerTables.Get<CData_EctypeCfg>().GetValue_ByEctypeID(stages[1]);
+        Assert.NotNull(Modes.BattleBegin(m_account, second));
+        Assert.Null(Modes.BattleBegin(m_account, first));
+        Session session = m_server.Sessions[0];
+        Modes.BattleWon(session, first, 2);
+        Modes.BattleWon(session, first, 1);
+        Assert.Equal(1, m_account.Vortex[0].Passed);
+        Assert.Equal(2, m_account.Vortex[0].GetStars(1));
+        Assert.Null(Modes.BattleBegin(m_account, second));
+
+        m_wire.Send(MessageKind.ID_C2S_REQ_MAELSTROM_INFO, null);
+        Packet info = m_wire.Expect(MessageKind.ID_S2C_RES_MAELSTROM_INFO);
+        Assert.Equal(3 + Modes.VortexWorlds * 5, info.Size);
+        Assert.Equal(0, info.GetByte());
+        Assert.Equal(2, info.GetByte());
+    }
+
+    /// <summary>1116 for a stage with the main hero (i16 n, n heroes, u8 type, i32 pass, u8 chosen hero, u8 achieve).</summary>
+    void Begin(int pass)
+    {
+        Packet p = new Packet();
+        p.PutShort(1);
+        p.PutByte(1);
+        p.PutByte(0);
+        p.PutInt(pass);
+        p.PutByte(1);
+        p.PutByte(0);
+        m_wire.Send(MessageKind.ID_C2S_BEGIN_BATTLE, p);
+    }
+
+    /// <summary>1117 won with three stars (i32 pass, u8 end 0, u8 4 - stars, u8 enemy hp%).</summary>
+    void Win(int pass)
+    {
+        Packet p = new Packet();
+        p.PutInt(pass);
+        p.PutByte(0);
+        p.PutByte(1);
+        p.PutByte(0);
+        m_wire.Send(MessageKind.ID_C2S_BATTLE_OVER, p);
+        m_wire.Expect(MessageKind.ID_S2C_BATTLE_OVER);
+    }
+
+    /// <summary>1143 (u8 count, i32 pass).</summary>
+    void Sweep(int count, int pass)
+    {
+        Packet p = new Packet();
+        p.PutByte((byte)count);
+        p.PutInt(pass);
+        m_wire.Send(MessageKind.ID_C2S_SWEEP_REQ, p);
+    }
+
+    bool Logged(string text)
+    {
+        lock (m_log) { return m_log.Exists(l => l.Contains(text)); }
+    }
+
+    [Fact]
+    public void AModesFightsAreTheDaysOwnAndASweptVortexStageTakesThem()
+    {
+        // A dark hunt of the day (EctypeCfg 531, on offer from the start) is fought once: a second fight is refused.
+        Begin(531);
+        m_wire.Expect(MessageKind.ID_S2C_BEGIN_BATTLE);
+        Win(531);
+        Assert.Equal(1, m_account.Daily.DarkHunts[531]);
+        Begin(531);
+        m_wire.Expect(MessageKind.ID_S2C_SHOWMSG);
+        Assert.True(Logged("battle 531 refused"));
+
+        // The vortex's second stage is refused before the first is won; the first won with three stars is swept
+        // for the day's other fights (ParameterConfig VortexNum), and one more is refused.
+        Begin(502);
+        m_wire.Expect(MessageKind.ID_S2C_SHOWMSG);
+        Begin(501);
+        m_wire.Expect(MessageKind.ID_S2C_BEGIN_BATTLE);
+        Win(501);
+        int left = Modes.Param("VortexNum") - 1;
+        Sweep(left, 501);
+        m_wire.Expect(MessageKind.ID_S2C_SWEEP_RET);
+        Assert.Equal(Modes.Param("VortexNum"), m_account.VortexDayFights);
+        Sweep(1, 501);
+        m_wire.Expect(MessageKind.ID_S2C_SHOWMSG);
+        Assert.True(Logged("sweep 501 refused for Rules: vortex fights today " + Modes.Param("VortexNum") + " + 1 over"));
+    }
+
+    /// <summary>A client connection in the game's framing (15-byte header, then the body).</summary>
+    sealed class Wire : IDisposable
+    {
+        readonly TcpClient m_client = new TcpClient();
+        readonly NetworkStream m_stream;
+
+        public Wire(int port)
+        {
+            m_client.Connect("127.0.0.1", port);
+            m_stream = m_client.GetStream();
+            m_stream.ReadTimeout = 5000;
+        }
+
+        public void Send(MessageKind kind, Packet body)
+        {
+            byte[] data = body == null ? new byte[0] : body.GetData();
+            byte[] frame = new byte[Session.HeaderSize + data.Length];
+            BitConverter.GetBytes((uint)frame.Length).CopyTo(frame, 0);
+            BitConverter.GetBytes((ushort)kind).CopyTo(frame, 8);
+            BitConverter.GetBytes((short)0).CopyTo(frame, 10);
+            data.CopyTo(frame, Session.HeaderSize);
+            m_stream.Write(frame, 0, frame.Length);
+        }
+
+        /// <summary>The next message of this kind (those before it are skipped).</summary>
+        public Packet Expect(MessageKind kind)
+        {
+            while (true)
+            {
+                byte[] header = Read(Session.HeaderSize);
+                byte[] body = Read((int)BitConverter.ToUInt32(header, 0) - Session.HeaderSize);
+                if (BitConverter.ToUInt16(header, 8) == (ushort)kind) { return new Packet(body); }
+            }
+        }
+
+        byte[] Read(int n)
+        {
+            byte[] buffer = new byte[n];
+            for (int read = 0; read < n;)
+            {
+                int got = m_stream.Read(buffer, read, n - read);
+                if (got <= 0) { throw new EndOfStreamException(); }
+                read += got;
+            }
+            return buffer;
+        }
+
+        public void Dispose()
+        {
+            m_client.Close();
+        }
+    }
+}
+
+// The other modes from the start: one start for the class (the shipped data, the stand-in server, a new player
+// in the main city), then each mode is entered from where the city opens it and one step of it is done (a fight
+// won, a level bought, a reward taken), checked on the screen and in the server's record.
+public sealed class ModesFixture : IDisposable
+{
+    public const string City = "uiRoot/UI_CityMain/uipos_CityMain/";
+    public const string War = "uiRoot/UI_WarEnter/m_uipos/m_Anchor_BottomCenter/m_ChoiceBox/m_Panel/";
+    /// <summary>The hero selection's Enter (the vortex has its own selection screen).</summary>
+    public const string Enter = "click uiRoot/UI_SelHero/m_Anchor_BottomCenter/m_Enter\n";
+    /// <summary>Back to the city from wherever a mode's screen left the player (a missing button prints "! no active object").</summary>
+    public const string BackToCity =
+        "click uiRoot/UI_HunterHome/m_uipos/m_TopTitle/m_CloseButton\nclick uiRoot/UI_Vortex/uipos/m_Anchor_TopLeft/m_CloseButton\nwait 5\n"
+        + "click uiRoot/UI_Vortex/uipos/m_Anchor_TopLeft/m_CloseButton\nclick uiRoot/UI_EctypeNoManLand/m_uipos/m_TopTitle/m_CloseButton\n"
+        + "click uiRoot/UI_WarActDarkHunting/m_uipos/m_TopBG/m_Button_close\nclick uiRoot/UI_ActSpringHunting/m_uipos/m_GameObject_Top/m_Button_close\n"
+        + "click uiRoot/UI_HardChallengeMain/m_uipos/m_TopTitle/m_Close_HardChallengeMain\nclick uiRoot/UI_WarEnter/m_uipos/m_TopTitle/m_Button_close\n"
+        + "click uiRoot/MapFrame/m_BackHome\nwait 300\n";
+    public readonly List<string> Log = new List<string>();
+    public readonly GameServer Server;
+    public readonly Account Account;
+    /// <summary>The screen after a new player (level 1) pressed the city's war button.</summary>
+    public readonly string WarAtLevelOne;
+
+    public ModesFixture()
+    {
+        // The modes' draws (the hunter's quests, the no-man's-land's stages) the same each run.
+        Modes.Dice = new Random(1);
+        Server = TestPlayer.StartServer(Log);
+        TestPlayer.ToCity(Server, "Ranger");
+        Account = TestPlayer.AccountNamed(Server, "Ranger");
+        WarAtLevelOne = Type("click " + City + "m_Buttonallpos/m_War\nwait 10\nscreen\n");
+        lock (Server.Lock)
+        {
+            // The test's own call, for what play reaches only after many steps of other groups' jobs: the level the
+            // last mode opens at (the vortex, 35; the campaign's wins and sweeps bring it), the second map, where the
+            // treasures open (OpenRoleFrame.Tresure; the first map's last stage won brings it), diamonds and two
+            // relic shards; the client has them as the player logs in again.
+            Account.Level = 40;
+            Account.CurrentMap = 2;
+            Account.CurrentStage = 0;
+            Account.Diamond = 500;
+            Account.AddItem(8001, 2);
+        }
+        string city = Type(TestPlayer.LogOutAndInCommands + TestPlayer.ClosePopOutsCommands + "screen\n");
+        Assert.Contains(City + "m_Avatar/m_Label_AvatarLevel \"40\"", city);
+    }
+
+    /// <summary>Types the commands into the running game; returns what they printed.</summary>
+    public string Type(string commands)
+    {
+        StringWriter output = new StringWriter();
+        Player.RunCommands(new StringReader(commands), output);
+        return output.ToString();
+    }
+
+    /// <summary>
+    /// The commands up to a battle's start, then its frames until the win screen shows (the modes' monsters fall
+    /// within five hundred frames; up to a thousand more); returns the last screen printed.
+    /// </summary>
+    public string Fight(string commands)
+    {
+        string shown = Type(commands + "wait 500\nscreen\n");
+        for (int i = 0; i < 10 && !shown.Contains("| uiRoot/UI_EctypeResultWin/m_ButtoneNext [click]"); i++)
+        {
+            shown = Type("wait 100\nscreen\n");
+        }
+        return shown;
+    }
+
+    /// <summary>
+    /// The win screen's Next, then frames until the screen the player is back on shows the awaited line (the city
+    /// scene's load and the mode's answers; up to a thousand frames); returns the last screen printed.
+    /// </summary>
+    public string WinNext(string awaited)
+    {
+        string shown = Type("click uiRoot/UI_EctypeResultWin/m_ButtoneNext\nwait 300\nscreen\n");
+        for (int i = 0; i < 7 && !shown.Contains(awaited); i++)
+        {
+            shown = Type("wait 100\nscreen\n");
+        }
+        return shown;
+    }
+
+    /// <summary>The city's war button, then the war screen's activity slot (WarEnterCfg row slot + 1, from 0): the slots share their prefab's name, "#k" is the k-th.</summary>
+    public static string Activity(int slot)
+    {
+        return "click " + City + "m_Buttonallpos/m_War\nwait 30\nclick " + War + "UI_WarChoice#" + (slot + 1) + "/m_uipos/m_ActInfo/m_Button_war\nwait 60\n";
+    }
+
+    public bool Logged(string start)
+    {
+        lock (Log) { return Log.Exists(l => l.StartsWith(start)); }
+    }
+
+    public void Dispose()
+    {
+        Server.Dispose();
+        ResMgr.Resource.UFResource.DeInit();
+    }
+}
+
+[Collection("Player")]
+public class ModesTests : IClassFixture<ModesFixture>
+{
+    readonly ModesFixture m_game;
+
+    public ModesTests(ModesFixture game)
+    {
+        m_game = game;
+    }
+
+    Account Record { get { return m_game.Account; } }
+
+    /// <summary>The win screen's line of a money or item id and its count.</summary>
+    static string Won(int id, int count)
+    {
+        return "| uiRoot/UI_EctypeResultWin/m_ItemList/m_ItemGroup/" + id + "/m_num \"" + count + "\"";
+    }
+
+    [Fact]
+    public void TheWarIsRefusedToANewPlayerBelowItsLevel()
+    {
+        // FunctionOpenLvl PN_War: level 15, tip 10031; the war screen does not open.
+        Assert.Contains("uiRoot/UI_MessageTip/GameObject_pos/m_Label_MessageTip \"The war opens at level 15.\"", m_game.WarAtLevelOne);
+        Assert.DoesNotContain("uiRoot/UI_WarEnter", m_game.WarAtLevelOne);
+    }
+
+    [Fact]
+    public void AGunIsUnlockedForItsGold()
+    {
+        string gun = "uiRoot/UI_GunUp/m_uipos/";
+        string up = m_game.Type("click " + ModesFixture.City + "m_ConsumePos/m_Gun\nwait 30\nclick uiRoot/UI_GunMain/m_uipos/GunGroup/m_Gun1\nwait 30\n"
+            + "click " + gun + "m_Button_GunActive\nwait 30\nscreen\nclick " + gun + "m_TopTitle/m_Close_GunUp\nclick uiRoot/UI_GunMain/m_uipos/m_TopTitle/m_Close_Gun\nwait 5\n");
+
+        // GunSkillLevel 1/0: 100 gold for the first level; the next costs 200.
+        Assert.True(m_game.Logged("gun 1 up to level 1 for 100 gold"));
+        Assert.Equal(1, Record.Guns[0].Level);
+        Assert.Contains(gun + "m_Gun/m_Label_GunLvlCurNum \"1\"", up);
+        Assert.Contains(gun + "GunConsume/m_GameObject_NeedMoney/m_Label_NeedMoney \"200\"", up);
+    }
+
+    [Fact]
+    public void ATreasureChipIsMadeOfRelicShards()
+    {
+        string treasure = "uiRoot/UI_RoleFrame/UI_Treasure/m_uipos/";
+        int shards = Record.ItemCount(8001);
+        string up = m_game.Type("click " + ModesFixture.City + "m_ConsumePos/m_Lead\nwait 30\nclick uiRoot/UI_RoleFrame/m_uipos/m_Anchor_Left/ButtonPos/m_TresureButton\nwait 30\n"
+            + "click " + treasure + "m_Anchor_Right/CurTreasureInfo/m_GameObject_ChipInfo/m_Button_GetChip\nwait 30\nscreen\nclick uiRoot/UI_RoleFrame/m_uipos/m_TopBG/m_CloseButton\nwait 5\n");
+
+        // Treasure 1 chip 1 takes one relic shard (8001); the next chip shown is the second.
+        Assert.True(m_game.Logged("treasure 1 chip 1/4 for 8001 x1"));
+        Assert.Equal(1, Record.Treasures[0]);
+        Assert.Equal(shards - 1, Record.ItemCount(8001));
+        Assert.Contains("m_GameObject_ChipInfo/NextChip/m_Label_NextChipIndex \"2\"", up);
+    }
+
+    [Fact]
+    public void AHunterQuestIsWonForItsRewardAndTheHuntersExp()
+    {
+        string home = "uiRoot/UI_HunterHome/m_uipos/";
+        string open = m_game.Type(ModesFixture.Activity(3) + "screen\n");
+        Assert.Contains(home + "GameObject_HunterTitle/m_Label_HunterTaskTimeNum \"3\"", open);
+        HunterQuest quest = Record.HunterQuests[0];
+        CData_EctypeHunterReward_Element reward = ServerTables.Get<CData_EctypeHunterReward>().GetValue_ByID((int)quest.Reward);
+
+        string won = m_game.Fight("click " + home + "m_GameObject_HunterTask/GameObject_HunterTask0/" + quest.Stage + "\nwait 30\n" + ModesFixture.Enter);
+        // A reward's hunter exp may raise the hunter's level, whose EctypeHunterExp row has more hunts a day.
+        CData_EctypeHunterExp_Element level = ServerTables.Get<CData_EctypeHunterExp>().GetValue_ByLevel(Record.HunterLevel);
+        string left = home + "GameObject_HunterTitle/m_Label_HunterTaskTimeNum \"" + (level.m_Number - 1) + "\"";
+        string back = m_game.WinNext(left);
+        m_game.Type(ModesFixture.BackToCity);
+
+        // The quest's EctypeHunterReward row: diamonds, gold and hunter exp; one hunt of the day used.
+        Assert.True(m_game.Logged("hunter quest " + quest.Stage + " won (reward " + quest.Reward + ": " + reward.m_DiamondReward + " diamonds, " + reward.m_CoinReward + " gold, " + reward.m_HunterExp + " hunter exp"));
+        Assert.Equal(1, Record.HunterHunts);
+        Assert.Equal((uint)reward.m_HunterExp, Record.HunterExp);
+        Assert.Contains(Won((int)MoneyID.Money_ID_Diamond, reward.m_DiamondReward), won);
+        Assert.Contains(left, back);
+        Assert.Contains(home + "GameObject_HunterTitle/m_Label_HunterTitle \"" + level.m_Name + "\"", back);
+    }
+
+    [Fact]
+    public void ATerritoryPatrolIsSentAndBringsItsFinds()
+    {
+        string territory = "uiRoot/UI_Territory/";
+        string map = territory + "m_uipos/m_GameObject_ExploreMap/";
+        m_game.Type(ModesFixture.Activity(4)
+            + "click " + territory + "m_uipos/GameObject_ExploreP/m_GameObject_ExplorePoint0/UI_TerritoryPoint/m_uipos/m_Button_OpenExplore\nwait 10\n"
+            + "click " + map + "m_GameObject_ExploreDec/m_Button_AddHero\nwait 10\nclick " + territory + "m_GameObject_AddHero/m_HeroList/UI_SelHeroHead\n");
+        int stamina = Record.Stamina;
+        // The server's clock is set an hour back while the patrol starts (the test's own call): the patrol is
+        // over at once, for the server and for the client that reads its start.
+        Modes.Now = () => (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds() - (uint)Modes.Param("TerritoryTime1");
+        string sent;
+        try
+        {
+            sent = m_game.Type("click " + territory + "m_GameObject_AddHero/m_Button_Confirm\nwait 60\nscreen\n");
+        }
+        finally
+        {
+            Modes.Now = () => (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        }
+        Assert.True(m_game.Logged("territory 1 patrol type 1 (" + Modes.Param("TerritoryTime1") + " s) with heroes " + Record.MainHeroId));
+        Assert.Equal(stamina - Modes.Param("Territory4NeedPower"), Record.Stamina);
+        Assert.Contains(map + "m_GameObject_Exploring/m_Button_GetReward [click]", sent);
+        int shards = Record.ItemCount(8001);
+
+        string back = m_game.Type("click " + map + "m_GameObject_Exploring/m_Button_GetReward\nwait 40\nscreen\nclick " + territory + "m_uipos/m_TopTitle/m_CloseButton\nclick uiRoot/UI_WarEnter/m_uipos/m_TopTitle/m_Button_close\nwait 5\n");
+
+        // TerritoryReward 1/1: two finds of relic shards an hour.
+        Assert.True(m_game.Logged("territory 1 patrol collected: 8001 x"));
+        Assert.True(Record.ItemCount(8001) >= shards + 2);
+        Assert.Empty(Record.Patrols);
+        Assert.DoesNotContain("m_Button_GetReward [click]", back);
+    }
+
+    [Fact]
+    public void ANoMansLandStageIsWonForItsScore()
+    {
+        string land = "uiRoot/UI_EctypeNoManLand/m_uipos/m_Anchor_Center/";
+        string slot = land + "m_GameObject_EctypeEnterPos/m_GameObject_pos_diff1_";
+        string open = m_game.Type(ModesFixture.Activity(6) + "screen\n");
+        Assert.Contains(land + "m_GameObject_Time/m_Label_TodayLeftOverTime \"Fights left today: 3\"", open);
+        uint score = Record.NoManLand[0].Score;
+
+        // The first slot stands in one of two columns (CNoManLand picks one): both are clicked, one is there.
+        string won = m_game.Fight("click " + slot + "1/m_GameObject_EctypeEnter(Clone)/m_Button_EctypeEnter\nclick " + slot + "2/m_GameObject_EctypeEnter(Clone)/m_Button_EctypeEnter\nwait 30\n"
+            + "click uiRoot/UI_EctypeNoManLandInfo/GameObject_pos/m_Enter\nwait 30\n" + ModesFixture.Enter);
+        string back = m_game.WinNext(land + "m_GameObject_Time/m_Label_TodayLeftOverTime \"Fights left today: 2\"");
+        m_game.Type(ModesFixture.BackToCity);
+
+        Assert.Contains("uiRoot/UI_EctypeResultWin/m_ButtoneNext [click]", won);
+        Assert.True(m_game.Logged("no-man's-land 521 won: score +" + score));
+        Assert.Equal(1, Record.NoManLandFights);
+        Assert.Equal(score, Record.NoManLandScore);
+        Assert.Contains(land + "m_GameObject_Score/m_Label_TotalScore \"" + score + "\"", back);
+        Assert.Contains(land + "m_GameObject_Time/m_Label_TodayLeftOverTime \"Fights left today: 2\"", back);
+    }
+
+    [Fact]
+    public void AVortexStageIsWonAndItsWorldsFirstBoxTaken()
+    {
+        string vortex = "uiRoot/UI_Vortex/uipos/";
+        string open = m_game.Type(ModesFixture.Activity(5)
+            + "click " + vortex + "m_Anchor_Middle/m_GameObject_Group1/m_GameObject_Group1Pos_0/UI_VortexPoint/m_Sprite_PointBg\nwait 30\nscreen\n");
+        Assert.Contains(vortex + "m_Anchor_TopLeft/m_GameObject_VortexTitle/m_Label_VortexTitleName \"The First Vortex\"", open);
+        Assert.Contains(vortex + "m_Anchor_BottomLeft/m_GameObject_VortexTime/m_Label_VortexTimeNum \"" + Modes.Param("VortexNum") + "\"", open);
+        Assert.Contains("m_Label_LevelTitle2 \"Vortex 1-1\"", open);
+
+        m_game.Fight("click uiRoot/UI_VortexBattleInfo/m_uipos/Anchor_Bottom/GameObject_LeveInt/m_Button_Enter\nwait 30\n"
+            + "click uiRoot/UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter\n");
+        string back = m_game.WinNext(vortex + "m_Anchor_BottomLeft/m_GameObject_VortexTime/m_Label_VortexTimeNum \"" + (Modes.Param("VortexNum") - 1) + "\"");
+        Assert.True(m_game.Logged("vortex 1-1 won with 3 stars"));
+        Assert.Equal(1, Record.Vortex[0].Passed);
+        // The vortex asked for its state again after the battle (CVortex.BattleOver): a fight used, three stars.
+        Assert.Contains(vortex + "m_Anchor_BottomLeft/m_GameObject_VortexTime/m_Label_VortexTimeNum \"" + (Modes.Param("VortexNum") - 1) + "\"", back);
+        Assert.Contains(vortex + "m_Anchor_TopLeft/All_StarShow/m_Label_Box1 \"3\"", back);
+        int diamonds = Record.Diamond;
+
+        string box = m_game.Type("click " + vortex + "m_Anchor_BottomLeft/GameObject_StarWar/m_Button_Box1\nwait 30\nscreen\n"
+            + "click uiRoot/UI_Vortex_GetReward/m_GameObject_GetReward/m_Button_Confirm\nwait 60\n" + ModesFixture.BackToCity);
+
+        // EctypeStarReward 501: three stars give 100 gold, 10 diamonds and a vortex crystal (8002).
+        Assert.Contains("m_Label_WinNumTitle \"Vortex I: the box of 3 stars\"", box);
+        Assert.True(m_game.Logged("vortex world 1 box 501 taken at 3 stars"));
+        Assert.Equal(diamonds + 10, Record.Diamond);
+        Assert.Equal(1, Record.Vortex[0].Boxes);
+    }
+
+    [Fact]
+    public void ADarkHuntIsWonOnceADay()
+    {
+        string hunting = "uiRoot/UI_WarActDarkHunting/m_uipos/";
+        string open = m_game.Type(ModesFixture.Activity(1) + "click " + hunting + "GameObject_Map/m_GameObject_GoldDaily\nwait 30\nscreen\n");
+        Assert.Contains(hunting + "GameObject_Talk/m_GameObject_BattleIntro/m_Label_BattleText \"The dark beasts wake at night.\"", open);
+
+        int shards = Record.ItemCount(8001);
+        string won = m_game.Fight("click " + hunting + "GameObject_Talk/m_GameObject_BattleIntro/m_Button_Battle\nwait 30\n" + ModesFixture.Enter);
+        m_game.WinNext(hunting + "GameObject_Map");
+        m_game.Type(ModesFixture.BackToCity);
+
+        // EctypeCfg 531 (Gold Hunt): its gold and a relic shard (m_ItemAward 8001;1); the day's hunt is marked done.
+        Assert.True(m_game.Logged("dark hunt 531 won"));
+        Assert.Equal(1, Record.Daily.DarkHunts[531]);
+        Assert.Equal(shards + 1, Record.ItemCount(8001));
+        Assert.Contains(Won((int)MoneyID.Money_ID_Gold, 100), won);
+        Assert.Contains(Won(8001, 1), won);
+    }
+
+    [Fact]
+    public void TheSpringHuntingsFirstStageIsWonAndItsStepMovesOn()
+    {
+        string spring = "uiRoot/UI_ActSpringHunting/m_uipos/";
+        string open = m_game.Type(ModesFixture.Activity(2) + "screen\n");
+        Assert.Contains(spring + "CurStep/m_Label_CurStepNum \"1\"", open);
+
+        m_game.Fight("click " + spring + "AllPoint/m_Button_Battle\nwait 30\nclick uiRoot/UI_ActSpringHuntingBattleInfo/m_uipos/m_Enter\nwait 30\n" + ModesFixture.Enter);
+        string back = m_game.WinNext(spring + "CurStep/m_Label_CurStepNum \"2\"");
+        m_game.Type(ModesFixture.BackToCity);
+
+        // EctypeCrusade 1 (stage 541) won: the day's progress is 1 and the screen shows the second step.
+        Assert.True(m_game.Logged("spring hunting at 1 (best 1)"));
+        Assert.Equal(1, Record.Daily.NowProgress);
+        Assert.Contains(spring + "CurStep/m_Label_CurStepNum \"2\"", back);
+    }
+
+    [Fact]
+    public void TheHardChallengeIsWonForItsBadges()
+    {
+        string main = "uiRoot/UI_HardChallengeMain/m_uipos/";
+        string open = m_game.Type(ModesFixture.Activity(0) + "wait 40\nclick " + main + "AllModelPos/m_ModelPos1\nwait 30\nscreen\n");
+        Assert.Contains("uiRoot/HardTypePassFrame/m_uipos/Anchor_Bottom/GameObject_LeveInt/m_Title/m_Label_FlagTitle \"Iron Warlord\"", open);
+        Assert.Contains(main + "TimeLeft/m_Label_TimeLeftNum \"5\"", open);
+
+        m_game.Fight("click uiRoot/HardTypePassFrame/m_uipos/Anchor_Bottom/GameObject_LeveInt/m_Button_Enter\nwait 30\n" + ModesFixture.Enter);
+        string back = m_game.WinNext(main + "TimeLeft/m_Label_TimeLeftNum \"4\"");
+        m_game.Type(ModesFixture.BackToCity);
+
+        // EctypeCfg 551: ten badge coins (m_MedalReward); a hard challenge of the day used, the achievement first won.
+        Assert.True(m_game.Logged("elite achievement 551 won first"));
+        Assert.Equal(10, Record.MedalGold);
+        Assert.Equal(1, Record.Daily.BuyResEctypeCount);
+        Assert.Contains(main + "TimeLeft/m_Label_TimeLeftNum \"4\"", back);
+        Assert.Contains(main + "m_GameObject_BadgeCoin/m_Label_BadgeCoinNum \"10\"", back);
+    }
+
+    [Fact]
+    public void TheBloodFeastOnTheMapIsWonAndLeavesIt()
+    {
+        string open = m_game.Type("click " + ModesFixture.City + "m_Buttonallpos/m_MissionEnter\nwait 300\nscreen\n"
+            + "click uiRoot/MapFrame/m_Three_Root/Flag/MapPoint_blood/Collider\nwait 30\nscreen\n");
+        Assert.Contains("uiRoot/MapFrame/m_Three_Root/Flag/MapPoint_blood/GameObject_ui/UI_MapPoint_All/m_UI_MapPoint_blood/m_Label_EctypeName_blood \"Blood Feast\"", open);
+        Assert.Contains("uiRoot/UI_EctypeInfoGeneral/m_Label_Title \"Blood Feast\"", open);
+
+        string won = m_game.Fight("click uiRoot/UI_EctypeInfoGeneral/m_Enter\nwait 30\n" + ModesFixture.Enter);
+        m_game.WinNext("uiRoot/MapFrame/m_BackHome");
+        m_game.Type(ModesFixture.BackToCity);
+
+        // EctypeCfg 561: its gold; the feast is gone from the record's world map.
+        Assert.True(m_game.Logged("blood feast 561 won; it leaves the map"));
+        Assert.Equal(0u, Record.WorldBloodParty);
+        Assert.Contains(Won((int)MoneyID.Money_ID_Gold, 200), won);
+    }
+}
