@@ -38,7 +38,7 @@ public class ModesRuleTests : IDisposable
 
     public void Dispose()
     {
-        Modes.Now = () => (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        GameServer.Now = TestPlayer.Clock;
         m_wire.Dispose();
         m_server.Dispose();
     }
@@ -123,7 +123,7 @@ public class ModesRuleTests : IDisposable
     public void APatrolCostsStaminaAndBringsItsDropOnlyWhenItsTimeIsOver()
     {
         uint now = 1000000;
-        Modes.Now = () => now;
+        GameServer.Now = () => now;
         CData_TerritoryReward_Element row = ServerTables.Get<CData_TerritoryReward>().GetValue_ByIDAndHeroNum(1, 1);
         Packet patrol = Bytes(1, 1);
         patrol.PutShort(1);
@@ -504,7 +504,7 @@ public class ModesTests : IClassFixture<ModesFixture>
         int stamina = Record.Stamina;
         // The server's clock is set an hour back while the patrol starts (the test's own call): the patrol is
         // over at once, for the server and for the client that reads its start.
-        Modes.Now = () => (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds() - (uint)Modes.Param("TerritoryTime1");
+        GameServer.Now = () => TestPlayer.Clock() - (uint)Modes.Param("TerritoryTime1");
         string sent;
         try
         {
@@ -512,7 +512,7 @@ public class ModesTests : IClassFixture<ModesFixture>
         }
         finally
         {
-            Modes.Now = () => (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            GameServer.Now = TestPlayer.Clock;
         }
         Assert.True(m_game.Logged("territory 1 patrol type 1 (" + Modes.Param("TerritoryTime1") + " s) with heroes " + Record.MainHeroId));
         Assert.Equal(stamina - Modes.Param("Territory4NeedPower"), Record.Stamina);

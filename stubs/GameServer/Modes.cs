@@ -711,7 +711,7 @@ public static class Modes
             return;
         }
         Give(s, (int)MoneyID.Money_ID_Fatigue, -stamina, 0);
-        Patrol patrol = new Patrol { Territory = territory, Type = type, Start = Now(), Seconds = seconds };
+        Patrol patrol = new Patrol { Territory = territory, Type = type, Start = GameServer.Now(), Seconds = seconds };
         patrol.Heroes.AddRange(heroes);
         for (int i = 0; i < row.m_Efficiency * type; i++)
         {
@@ -747,7 +747,7 @@ public static class Modes
         if (a == null) { return; }
         byte territory = body.GetByte();
         Patrol patrol;
-        if (!a.Patrols.TryGetValue(territory, out patrol) || !patrol.Over(Now()))
+        if (!a.Patrols.TryGetValue(territory, out patrol) || !patrol.Over(GameServer.Now()))
         {
             Refuse(s, "territory " + territory + " has no finished patrol", 0);
             return;
@@ -781,8 +781,6 @@ public static class Modes
         return row.m_DropItem[Draw(weights)];
     }
 
-    /// <summary>The server's clock (unix seconds); a test may move it.</summary>
-    public static Func<uint> Now = () => (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
     #endregion
 
     #region Spring hunting (SpringHunting.2.cs): 1189 -> 5104, 1191 -> 5106, 1169 -> 5021
