@@ -34,6 +34,9 @@ public static class TestPlayer
         ResPathMgr.Init();
         // Replies on 127.0.0.1 take well under a millisecond.
         Player.FrameMilliseconds = 1;
+        // The socket's and the web's callbacks run on the thread pool, which the tests' own blocked threads would
+        // otherwise leave waiting for a new thread (added about twice a second) on a machine of few cores.
+        System.Threading.ThreadPool.SetMinThreads(Math.Max(16, Environment.ProcessorCount), Math.Max(16, Environment.ProcessorCount));
     }
 
     static bool Running(int processId)
