@@ -390,12 +390,7 @@ public static class Campaign
         if (change == 0) { return; }
         Account a = session.Account;
         int old = moneyId == 50 ? a.Diamond : a.Gold;
-        Packet p = new Packet();
-        p.PutByte(moneyId);
-        p.PutUInt((uint)old);
-        p.PutInt(change);
-        p.PutByte(0);
-        session.Send(MessageKind.ID_S2C_CHANGE_MONEY, p);
+        global::Items.SendMoney(session, moneyId, old, change, 0);
         if (moneyId == 50) { a.Diamond += change; } else { a.Gold += change; }
     }
 
@@ -453,15 +448,10 @@ public static class Campaign
     static void Items(Session session, byte reason, List<KeyValuePair<int, int>> items)
     {
         if (items.Count == 0) { return; }
-        Packet p = new Packet();
-        p.PutByte(reason);
-        p.PutShort((short)items.Count);
         foreach (KeyValuePair<int, int> item in items)
         {
-            p.PutUShort((ushort)item.Key);
-            p.PutInt(item.Value);
             session.Account.AddItem(item.Key, item.Value);
         }
-        session.Send(MessageKind.ID_S2C_CHANGE_BAG, p);
+        global::Items.SendBag(session, reason, items);
     }
 }

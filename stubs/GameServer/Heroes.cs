@@ -64,48 +64,11 @@ public static class Heroes
         return hero;
     }
 
-    /// <summary>A money's amount by its id (ConstantDefine.cs MoneyID); -1 for an id the record does not keep.</summary>
-    public static long Money(Account a, int moneyId)
-    {
-        switch (moneyId)
-        {
-            case 50: return a.Diamond;
-            case 51: return a.Gold;
-            case 52: return a.Stamina;
-            case 53: return a.ArenaGold;
-            case 54: return a.CrusadeGold;
-            case 55: return a.MedalGold;
-            case 56: return a.HunterMoney;
-            case 58: return a.KingMedal;
-            case 63: return a.EquipMoney1;
-            case 64: return a.EquipMoney2;
-            default: return -1;
-        }
-    }
-
-    static void SetMoney(Account a, int moneyId, long value)
-    {
-        switch (moneyId)
-        {
-            case 50: a.Diamond = (int)value; break;
-            case 51: a.Gold = (int)value; break;
-            case 52: a.Stamina = (int)value; break;
-            case 53: a.ArenaGold = (int)value; break;
-            case 54: a.CrusadeGold = (int)value; break;
-            case 55: a.MedalGold = (int)value; break;
-            case 56: a.HunterMoney = (int)value; break;
-            case 58: a.KingMedal = (int)value; break;
-            case 63: a.EquipMoney1 = (uint)value; break;
-            case 64: a.EquipMoney2 = (uint)value; break;
-        }
-    }
-
     /// <summary>True when the record holds count of the item or money (a money id is 50-64); nothing is needed for id 0 or count 0.</summary>
     public static bool Has(Account a, int id, int count)
     {
         if (id == 0 || count <= 0) { return true; }
-        long have = id >= 50 && id <= 64 ? Money(a, id) : a.ItemCount(id);
-        return have >= count;
+        return Items.Holds(a, id) >= count;
     }
 
     /// <summary>Takes count of an item or money and tells the client (5021 or 5022).</summary>
@@ -113,21 +76,16 @@ public static class Heroes
     {
         if (id == 0 || count <= 0) { return; }
         Account a = s.Account;
-        if (id >= 50 && id <= 64)
+        int before = Items.MoneyOf(a, id);
+        if (before >= 0)
         {
-            long before = Money(a, id);
-            SetMoney(a, id, before - count);
-            Packet p = new Packet();
-            p.PutByte((byte)id);
-            p.PutUInt((uint)before);
-            p.PutInt(-count);
-            p.PutByte(reason);
-            s.Send(MessageKind.ID_S2C_CHANGE_MONEY, p);
+            Items.SetMoney(a, id, before - count);
+            Items.SendMoney(s, id, before, -count, reason);
         }
         else
         {
             a.AddItem(id, -count);
-            SendBag(s, reason, id, -count);
+            Items.SendBag(s, reason, id, -count);
         }
     }
 
@@ -136,32 +94,17 @@ public static class Heroes
     {
         if (id == 0 || count <= 0) { return; }
         Account a = s.Account;
-        if (id >= 50 && id <= 64)
+        int before = Items.MoneyOf(a, id);
+        if (before >= 0)
         {
-            long before = Money(a, id);
-            SetMoney(a, id, before + count);
-            Packet p = new Packet();
-            p.PutByte((byte)id);
-            p.PutUInt((uint)before);
-            p.PutInt(count);
-            p.PutByte(reason);
-            s.Send(MessageKind.ID_S2C_CHANGE_MONEY, p);
+            Items.SetMoney(a, id, before + count);
+            Items.SendMoney(s, id, before, count, reason);
         }
         else
         {
             a.AddItem(id, count);
-            SendBag(s, reason, id, count);
+            Items.SendBag(s, reason, id, count);
         }
-    }
-
-    static void SendBag(Session s, byte reason, int itemId, int delta)
-    {
-        Packet p = new Packet();
-        p.PutByte(reason);
-        p.PutShort(1);
-        p.PutUShort((ushort)itemId);
-        p.PutInt(delta);
-        s.Send(MessageKind.ID_S2C_CHANGE_BAG, p);
     }
 
     /// <summary>A tip from the ShowMessage table (5028); it also closes the client's waiting panel.</summary>

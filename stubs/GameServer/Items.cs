@@ -52,12 +52,7 @@ public sealed class ItemChanges
             Items.SetMoney(a, m.Key, old + m.Value);
             if (session != null)
             {
-                Packet p = new Packet();
-                p.PutByte((byte)m.Key);
-                p.PutUInt((uint)old);
-                p.PutInt(m.Value);
-                p.PutByte(moneyReason);
-                session.Send(MessageKind.ID_S2C_CHANGE_MONEY, p);
+                Items.SendMoney(session, m.Key, old, m.Value, moneyReason);
             }
         }
         foreach (KeyValuePair<int, int> i in Bag)
@@ -157,6 +152,23 @@ public static class Items
     static void Pay(ItemChanges c, Account a, int id, int amount)
     {
         if (MoneyOf(a, id) >= 0) { c.AddMoney(id, -amount); } else { c.AddItem(id, -amount); }
+    }
+
+    /// <summary>5022: u8 money id, u32 the amount before, i32 the change, u8 reason.</summary>
+    public static void SendMoney(Session session, int moneyId, int old, int change, byte reason)
+    {
+        Packet p = new Packet();
+        p.PutByte((byte)moneyId);
+        p.PutUInt((uint)old);
+        p.PutInt(change);
+        p.PutByte(reason);
+        session.Send(MessageKind.ID_S2C_CHANGE_MONEY, p);
+    }
+
+    /// <summary>5021 of one item.</summary>
+    public static void SendBag(Session session, byte reason, int itemId, int change)
+    {
+        SendBag(session, reason, new List<KeyValuePair<int, int>> { new KeyValuePair<int, int>(itemId, change) });
     }
 
     /// <summary>5021: u8 reason, i16 count, count × {u16 item, i32 change}.</summary>

@@ -94,43 +94,12 @@ public static class Modes
         return !row.GetError() && int.TryParse(row.m_Value, out value) ? value : 0;
     }
 
-    /// <summary>The player's amount of a money id (ConstantDefine.cs MoneyID), or -1 for an item.</summary>
-    public static int Money(Account a, int id)
-    {
-        switch ((MoneyID)id)
-        {
-            case MoneyID.Money_ID_Diamond: return a.Diamond;
-            case MoneyID.Money_ID_Gold: return a.Gold;
-            case MoneyID.Money_ID_ArenaGold: return a.ArenaGold;
-            case MoneyID.Money_ID_BossGold: return a.CrusadeGold;
-            case MoneyID.Money_ID_MedalGold: return a.MedalGold;
-            case MoneyID.Money_ID_HunterMoney: return a.HunterMoney;
-            case MoneyID.Money_ID_KingMedal: return a.KingMedal;
-            default: return -1;
-        }
-    }
-
-    static void SetMoney(Account a, int id, int value)
-    {
-        switch ((MoneyID)id)
-        {
-            case MoneyID.Money_ID_Diamond: a.Diamond = value; break;
-            case MoneyID.Money_ID_Gold: a.Gold = value; break;
-            case MoneyID.Money_ID_ArenaGold: a.ArenaGold = value; break;
-            case MoneyID.Money_ID_BossGold: a.CrusadeGold = value; break;
-            case MoneyID.Money_ID_MedalGold: a.MedalGold = value; break;
-            case MoneyID.Money_ID_HunterMoney: a.HunterMoney = value; break;
-            case MoneyID.Money_ID_KingMedal: a.KingMedal = value; break;
-        }
-    }
-
     /// <summary>Whether the player holds count of an item or money id (stamina is id 52).</summary>
     public static bool Has(Account a, int id, int count)
     {
         if (id == 0 || count <= 0) { return true; }
         if (id == (int)MoneyID.Money_ID_Fatigue) { return a.Stamina >= count; }
-        int money = Money(a, id);
-        return (money >= 0 ? money : a.ItemCount(id)) >= count;
+        return Items.Holds(a, id) >= count;
     }
 
     /// <summary>
@@ -148,26 +117,16 @@ public static class Modes
             s.Send(MessageKind.ID_S2C_CHANGE_DATA, ChangeData(ChangeType.ChangeType_Fatigue, 0, old, a.Stamina - old));
             return;
         }
-        int money = Money(a, id);
+        int money = Items.MoneyOf(a, id);
         if (money >= 0)
         {
             int now = Math.Max(0, money + count);
-            SetMoney(a, id, now);
-            Packet p = new Packet();
-            p.PutByte((byte)id);
-            p.PutUInt((uint)money);
-            p.PutInt(now - money);
-            p.PutByte(reason);
-            s.Send(MessageKind.ID_S2C_CHANGE_MONEY, p);
+            Items.SetMoney(a, id, now);
+            Items.SendMoney(s, id, money, now - money, reason);
             return;
         }
         a.AddItem(id, count);
-        Packet bag = new Packet();
-        bag.PutByte(reason);
-        bag.PutShort(1);
-        bag.PutUShort((ushort)id);
-        bag.PutInt(count);
-        s.Send(MessageKind.ID_S2C_CHANGE_BAG, bag);
+        Items.SendBag(s, reason, id, count);
     }
 
     /// <summary>5023: u8 change type, u8 hero, u32 old value, i32 change (Receive_ChangeData).</summary>

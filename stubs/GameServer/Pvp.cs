@@ -485,7 +485,7 @@ public static class Pvp
     {
         MoneyID money;
         int price = Price(type, count, out money);
-        int have = Money(a, money) ?? 0;
+        int have = Items.Holds(a, (int)money);
         if (price < 0 || have < price)
         {
             session.Server.Log(a.Name + " may not buy " + what + ": " + (price < 0 ? "none for sale" : "not enough of money " + (int)money));
@@ -997,50 +997,19 @@ public static class Pvp
         return p;
     }
 
-    /// <summary>The account's amount of a money (the ids of 5022), or null for a money this stand-in does not keep.</summary>
-    public static int? Money(Account a, MoneyID id)
-    {
-        switch (id)
-        {
-            case MoneyID.Money_ID_Diamond: return a.Diamond;
-            case MoneyID.Money_ID_Gold: return a.Gold;
-            case MoneyID.Money_ID_Fatigue: return a.Stamina;
-            case MoneyID.Money_ID_ArenaGold: return a.ArenaGold;
-            case MoneyID.Money_ID_BossGold: return a.CrusadeGold;
-            case MoneyID.Money_ID_MedalGold: return a.MedalGold;
-            case MoneyID.Money_ID_HunterMoney: return a.HunterMoney;
-            case MoneyID.Money_ID_KingMedal: return a.KingMedal;
-            case MoneyID.Money_ID_Union: return (int)a.UnionMoney;
-            default: return null;
-        }
-    }
-
     /// <summary>Adds delta (negative takes) of a money and tells the client with 5022.</summary>
     public static void ChangeMoney(Session session, Account a, MoneyID id, int delta)
     {
-        int old = Money(a, id) ?? 0;
-        int now = old + delta;
-        switch (id)
+        int old = Items.MoneyOf(a, (int)id);
+        if (old < 0)
         {
-            case MoneyID.Money_ID_Diamond: a.Diamond = now; break;
-            case MoneyID.Money_ID_Gold: a.Gold = now; break;
-            case MoneyID.Money_ID_Fatigue: a.Stamina = now; break;
-            case MoneyID.Money_ID_ArenaGold: a.ArenaGold = now; break;
-            case MoneyID.Money_ID_BossGold: a.CrusadeGold = now; break;
-            case MoneyID.Money_ID_MedalGold: a.MedalGold = now; break;
-            case MoneyID.Money_ID_HunterMoney: a.HunterMoney = now; break;
-            case MoneyID.Money_ID_KingMedal: a.KingMedal = now; break;
-            case MoneyID.Money_ID_Union: a.UnionMoney = (uint)now; break;
-            default: return;
+            return;
         }
-        Packet p = new Packet();
-        p.PutByte((byte)id);
-        p.PutUInt((uint)old);
-        p.PutInt(delta);
-        p.PutByte(0);
+        int now = old + delta;
+        Items.SetMoney(a, (int)id, now);
         if (session != null)
         {
-            session.Send(MessageKind.ID_S2C_CHANGE_MONEY, p);
+            Items.SendMoney(session, (int)id, old, delta, 0);
             session.Server.Log("money " + (int)id + " of " + a.Name + ": " + old + (delta < 0 ? " - " + (-delta) : " + " + delta) + " = " + now);
         }
     }

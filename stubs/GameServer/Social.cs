@@ -191,19 +191,12 @@ public static class Social
             return;
         }
         Account me = Of(session);
-        int before;
-        switch (moneyId)
-        {
-            case Diamond: before = me.Diamond; me.Diamond += amount; break;
-            case Gold: before = me.Gold; me.Gold += amount; break;
-            case Stamina: before = me.Stamina; me.Stamina += amount; break;
-            case Medal: before = me.MedalGold; me.MedalGold += amount; break;
-            default: before = me.ArenaGold; me.ArenaGold += amount; break;
-        }
-        Packet change = new Packet();
+        int before = Items.MoneyOf(me, moneyId);
+        Items.SetMoney(me, moneyId, before + amount);
         if (moneyId == Stamina)
         {
             // Stamina is one of the player's data (5023 ChangeType_Fatigue), not money.
+            Packet change = new Packet();
             change.PutByte((byte)ChangeType.ChangeType_Fatigue);
             change.PutByte(0);
             change.PutUInt((uint)before);
@@ -211,11 +204,7 @@ public static class Social
             session.Send(MessageKind.ID_S2C_CHANGE_DATA, change);
             return;
         }
-        change.PutByte((byte)moneyId);
-        change.PutUInt((uint)before);
-        change.PutInt(amount);
-        change.PutByte(MoneyFromMail);
-        session.Send(MessageKind.ID_S2C_CHANGE_MONEY, change);
+        Items.SendMoney(session, moneyId, before, amount, MoneyFromMail);
     }
 
     // ---- chat ----

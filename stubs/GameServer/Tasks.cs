@@ -299,20 +299,10 @@ public static class Tasks
     public static void AddMoney(Session s, int moneyId, int change, byte reason = 0)
     {
         Account a = s.Account;
-        int before;
-        switch (moneyId)
-        {
-            case Diamond: before = a.Diamond; a.Diamond += change; break;
-            case GoldId: before = a.Gold; a.Gold += change; break;
-            case Stamina: before = a.Stamina; a.Stamina += change; break;
-            default: return;
-        }
-        Packet p = new Packet();
-        p.PutByte((byte)moneyId);
-        p.PutUInt((uint)before);
-        p.PutInt(change);
-        p.PutByte(reason);
-        s.Send(MessageKind.ID_S2C_CHANGE_MONEY, p);
+        int before = Items.MoneyOf(a, moneyId);
+        if (before < 0) { return; }
+        Items.SetMoney(a, moneyId, before + change);
+        Items.SendMoney(s, moneyId, before, change, reason);
     }
 
     /// <summary>Gives items (a money id goes to AddMoney) and tells the client (5021).</summary>
@@ -322,7 +312,7 @@ public static class Tasks
         foreach (KeyValuePair<int, int> item in items)
         {
             if (item.Key == 0 || item.Value == 0) { continue; }
-            if (item.Key == Diamond || item.Key == GoldId || item.Key == Stamina)
+            if (Items.MoneyOf(s.Account, item.Key) >= 0)
             {
                 AddMoney(s, item.Key, item.Value);
                 continue;
@@ -331,15 +321,7 @@ public static class Tasks
             bag.Add(item);
         }
         if (bag.Count == 0) { return; }
-        Packet p = new Packet();
-        p.PutByte(reason);
-        p.PutShort((short)bag.Count);
-        foreach (KeyValuePair<int, int> item in bag)
-        {
-            p.PutUShort((ushort)item.Key);
-            p.PutInt(item.Value);
-        }
-        s.Send(MessageKind.ID_S2C_CHANGE_BAG, p);
+        Items.SendBag(s, reason, bag);
     }
 
     static void Add(Dictionary<int, int> items, int id, int count)

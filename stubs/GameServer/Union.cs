@@ -648,7 +648,7 @@ public static class Union
         {
             refused = "prayed today already";
         }
-        else if ((Pvp.Money(me, (MoneyID)row.m_NeedMoneyID) ?? 0) < row.m_NeedMoneyNum)
+        else if (Items.Holds(me, row.m_NeedMoneyID) < row.m_NeedMoneyNum)
         {
             refused = "not enough of money " + row.m_NeedMoneyID;
         }
@@ -725,17 +725,12 @@ public static class Union
     /// <summary>Adds (or with negative counts takes) items and sends 5021 with that reason.</summary>
     public static void ChangeItems(Session session, Account a, List<KeyValuePair<int, int>> items, byte reason)
     {
-        Packet p = new Packet();
-        p.PutByte(reason);
-        p.PutShort((short)items.Count);
         foreach (KeyValuePair<int, int> item in items)
         {
             a.AddItem(item.Key, item.Value);
-            p.PutUShort((ushort)item.Key);
-            p.PutInt(item.Value);
             session.Server.Log("item " + item.Key + " of " + a.Name + ": " + (item.Value < 0 ? "-" : "+") + Math.Abs(item.Value) + " = " + a.ItemCount(item.Key));
         }
-        session.Send(MessageKind.ID_S2C_CHANGE_BAG, p);
+        Items.SendBag(session, reason, items);
     }
 
     static void GroupMoney(Session session)
