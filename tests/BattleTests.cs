@@ -8,13 +8,13 @@ using Xunit;
 // are made by BetterCreaterBase.SetPlayerSt / SetMonsterSt (PlayerTeamAI / EmenyTeamAI with their
 // combat components, bound to the battle by BaseUnitAI.Init), and the battle ends in
 // BetterMain.OnBattleOver.
-[Collection("Player")]
-public class BattleTests
+/// <summary>The battle object as the scene holds it, on its one wave, fighting; units are made as the battle makes them.</summary>
+public abstract class BattleFixture
 {
-    readonly BetterMain m_Bm;
-    readonly BetterCreater m_Creater;
+    protected readonly BetterMain m_Bm;
+    protected readonly BetterCreater m_Creater;
 
-    public BattleTests()
+    protected BattleFixture()
     {
         TestPlayer.Reset();
         ResMgr.Resource.UFResource.DeInit();
@@ -38,18 +38,14 @@ public class BattleTests
         battle.AddComponent<StateController>();
         m_Creater = battle.AddComponent<BetterCreater>();
         m_Bm.emenyAllList.Add(new EmenyTeams());
+        m_Bm.emenyAllList2.Add(new EmenyTeams());
         m_Bm.curreWave = 1;
         m_Bm.totleWave = 1;
         m_Bm.m_Fighting = true;
     }
 
-    static BaseFrame Frame(FrameID id)
-    {
-        return (BaseFrame)Mgr.UI.GetFrame(id);
-    }
-
     // As BetterCreater.LoadInIt: made by SetPlayerSt, shown, in playerList.
-    BaseUnitAI Hero(string name, float x)
+    protected BaseUnitAI Hero(string name, float x)
     {
         GameObject go = m_Creater.SetPlayerSt(name, new Vector3(x, 0, 0), "", 0, 0, 1, "");
         go.SetActive(true);
@@ -59,14 +55,25 @@ public class BattleTests
     }
 
     // As BetterCreater.createPveEnemy: made by SetMonsterSt, on the enemy team, in the wave's list.
-    BaseUnitAI Monster(string name, float x)
+    protected BaseUnitAI Monster(string name, float x)
     {
         GameObject go = m_Creater.SetMonsterSt(name, new Vector3(x, 0, 0), 0, 0, m_Bm.office_sce, 1);
         BaseUnitAI ai = go.GetComponent<BaseUnitAI>();
         ai.setTeamType(BaseUnitAIBase.TeamType.EmenyTeam);
         ai.resetAI(0f, true);
         m_Bm.emenyAllList[0].emenyList.Add(ai);
+        m_Bm.emenyAllList2[0].emenyList.Add(ai);
         return ai;
+    }
+}
+
+[Collection("Player")]
+public class BattleTests : BattleFixture
+{
+
+    static BaseFrame Frame(FrameID id)
+    {
+        return (BaseFrame)Mgr.UI.GetFrame(id);
     }
 
     delegate void Serializer(ref Packet p);

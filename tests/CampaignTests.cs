@@ -519,65 +519,18 @@ public class CampaignRuleTests : IDisposable
 /// battle's win or loss, what it sends and the screen the server's answer opens.
 /// </summary>
 [Collection("Player")]
-public class CampaignBattleTests
+public class CampaignBattleTests : BattleFixture
 {
-    readonly BetterMain m_Bm;
-    readonly BetterCreater m_Creater;
-
     public CampaignBattleTests()
     {
-        TestPlayer.Reset();
-        ResMgr.Resource.UFResource.DeInit();
-        ResMgr.Resource.UFResource.Init();
-        new GameObject("GameAll");
-        new GameMain().StartUp();
-        Mgr.UI.Init();
-        GameObject root = new GameObject("gamerun");
-        GameObject battle = new GameObject("battle");
-        battle.transform.parent = root.transform;
-        GameRunOption opt = battle.AddComponent<GameRunOption>();
-        opt.plyer_poslist = new List<Vector3>();
-        opt.all_pos1 = new List<GameRunOption.PosZ>();
-        for (int i = 0; i < 5; i++)
-            opt.plyer_poslist.Add(Vector3.zero);
-        for (int i = 0; i < 6; i++)
-            opt.all_pos1.Add(new GameRunOption.PosZ { pz = new List<float> { 0, 0, 0, 0, 0 } });
-        m_Bm = battle.AddComponent<BetterMain>();
-        battle.AddComponent<StateController>();
-        m_Creater = battle.AddComponent<BetterCreater>();
-        m_Bm.emenyAllList.Add(new EmenyTeams());
-        m_Bm.emenyAllList2.Add(new EmenyTeams());
-        m_Bm.curreWave = 1;
-        m_Bm.totleWave = 1;
-        m_Bm.m_Fighting = true;
         m_Bm.isStartBetter = true;
         // As GameAllEx.Start and BetterMain.Start do.
         GameAllEx.Instance = GameObject.Find("GameAll").GetComponent<GameAllEx>();
-        m_Bm.scller = battle.GetComponent<StateController>();
+        m_Bm.scller = m_Bm.GetComponent<StateController>();
         m_Bm.ForceTerminateType = SituationType.Req_Err;
         // A stage without goals (EctypeCfg m_Condition empty), as the battle enters it.
         EctypeCondition.EnterBattle(new int[0]);
         SystemGlobal.s_BattleType = BattleType.BaType_PVE;
-    }
-
-    BaseUnitAI Hero(string name, float x)
-    {
-        GameObject go = m_Creater.SetPlayerSt(name, new Vector3(x, 0, 0), "", 0, 0, 1, "");
-        go.SetActive(true);
-        BaseUnitAI ai = go.GetComponent<BaseUnitAI>();
-        m_Bm.playerList.Add(ai);
-        return ai;
-    }
-
-    BaseUnitAI Monster(string name, float x)
-    {
-        GameObject go = m_Creater.SetMonsterSt(name, new Vector3(x, 0, 0), 0, 0, m_Bm.office_sce, 1);
-        BaseUnitAI ai = go.GetComponent<BaseUnitAI>();
-        ai.setTeamType(BaseUnitAIBase.TeamType.EmenyTeam);
-        ai.resetAI(0f, true);
-        m_Bm.emenyAllList[0].emenyList.Add(ai);
-        m_Bm.emenyAllList2[0].emenyList.Add(ai);
-        return ai;
     }
 
     static void Kill(BaseUnitAI unit)
