@@ -804,6 +804,9 @@ internal class BattleWinFrame : UIBasePanel
             break;
             case EctypeType.Castle:
                 (Mgr.UI.GetFrame(FrameID.MAP_FRAME) as MapFrame).AutoLoad = false;
+                // A won feast leaves the map: its saved pass id goes to 0.
+                if (!Mgr.UI.GetPanel<BattleLoseFrame>(FrameID.BATTLELOSE_FRAME).m_bBloodFail)
+                    (Mgr.UI.GetFrame(FrameID.MAP_FRAME) as MapFrame).RemoveBloodParty();
                 UISceneLoading.Instance.StartLoadScene("worldmap_" + Mgr.Prop.WorldMap.MapID, 
 					true, OnSwitchComplete, null);
             break;

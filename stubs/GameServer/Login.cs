@@ -154,6 +154,11 @@ public static class Login
         account.MainHeroId = heroId;
         account.CreateTime = GameServer.Now();
         account.Level = Math.Max(account.Level, server.NewPlayerLevel);
+        if (account.Level > 1)
+        {
+            // A player started above level 1 has its level's experience (Exp type 1), as the client counts levels from it.
+            account.Exp = ServerTables.Get<CData_Exp>().GetValue_BytypeAndLevel(1, account.Level).m_NeedExp;
+        }
         account.Gold = Parameter("NewPlayerGold");
         account.Diamond = Parameter("NewPlayerDiamond");
         account.Stamina = Parameter("NewPlayerStamina");
@@ -168,6 +173,7 @@ public static class Login
         server.Log("player created: " + name + " with hero " + heroId + " in " + account.Key);
         // The main hero is at the player's level (the client's 5023 handler keeps them together).
         account.Heroes[heroId].Level = account.Level;
+        account.Heroes[heroId].Exp = account.Exp;
         return RegisterOk;
     }
 
