@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using UnityEngine;
 using UnitySystemConf;
@@ -247,63 +245,30 @@ public class CampaignJobTests : IClassFixture<CampaignStart>
 public class CampaignRuleTests : IDisposable
 {
     readonly GameServer m_server;
-    readonly TcpListener m_listener;
-    readonly TcpClient m_client;
-    readonly Session m_session;
+    readonly Peer m_peer;
     readonly List<string> m_log = new List<string>();
 
     public CampaignRuleTests()
     {
         m_server = new GameServer(AppContext.BaseDirectory);
         m_server.Log = line => { lock (m_log) { m_log.Add(line); } };
-        m_listener = new TcpListener(IPAddress.Loopback, 0);
-        m_listener.Start();
-        m_client = new TcpClient();
-        m_client.Connect(IPAddress.Loopback, ((IPEndPoint)m_listener.LocalEndpoint).Port);
-        m_session = new Session(m_server, m_listener.AcceptTcpClient());
         // A new player's progress: the first stage (the tutorial's, index 1) passed.
-        m_session.Account = new Account { Key = "1:rules", Name = "Rules", MainHeroId = 1, Gold = 1000, Diamond = 100, Stamina = 60 };
-        m_session.Account.Heroes[1] = Heroes.NewHero(1, 0);
+        m_peer = Peer.Direct(m_server, new Account { Key = "1:rules", Name = "Rules", MainHeroId = 1, Gold = 1000, Diamond = 100, Stamina = 60 });
+        Record.Heroes[1] = Heroes.NewHero(1, 0);
         Campaign.Dice = new System.Random(2);
     }
 
     public void Dispose()
     {
-        m_client.Close();
-        m_session.Close();
-        m_listener.Stop();
+        m_peer.Dispose();
     }
 
-    Account Record { get { return m_session.Account; } }
-
-    List<KeyValuePair<MessageKind, Packet>> Ask(MessageKind kind, Action<Packet> write)
-    {
-        Packet body = new Packet();
-        write(body);
-        m_server.Dispatch(m_session, (ushort)kind, new Packet(body.GetData()));
-        List<KeyValuePair<MessageKind, Packet>> replies = new List<KeyValuePair<MessageKind, Packet>>();
-        NetworkStream stream = m_client.GetStream();
-        while (stream.DataAvailable || replies.Count == 0)
-        {
-            byte[] head = Read(stream, Session.HeaderSize);
-            byte[] data = Read(stream, (int)BitConverter.ToUInt32(head, 0) - Session.HeaderSize);
-            replies.Add(new KeyValuePair<MessageKind, Packet>((MessageKind)BitConverter.ToUInt16(head, 8), new Packet(data)));
-            System.Threading.Thread.Sleep(5);
-        }
-        return replies;
-    }
-
-    static byte[] Read(NetworkStream stream, int count)
-    {
-        byte[] buffer = new byte[count];
-        for (int read = 0; read < count; read += stream.Read(buffer, read, count - read)) { }
-        return buffer;
-    }
+    Account Record { get { return m_peer.Account; } }
 
     /// <summary>1116 as the hero selection sends it: five hero slots, the type, the stage, the chosen hero, the achievement.</summary>
     List<KeyValuePair<MessageKind, Packet>> Begin(int pass, byte hero = 1)
     {
-        return Ask(MessageKind.ID_C2S_BEGIN_BATTLE, p =>
+        return m_peer.Ask(MessageKind.ID_C2S_BEGIN_BATTLE, p =>
         {
             p.PutShort(5);
             p.PutByte(hero);
@@ -318,7 +283,7 @@ public class CampaignRuleTests : IDisposable
     /// <summary>1117 as BetterMain.GoToMain sends it: the stage, 0 won 1 lost, 4 - stars, the enemies' hp percent.</summary>
     List<KeyValuePair<MessageKind, Packet>> Over(int pass, byte end, int stars)
     {
-        return Ask(MessageKind.ID_C2S_BATTLE_OVER, p =>
+        return m_peer.Ask(MessageKind.ID_C2S_BATTLE_OVER, p =>
         {
             p.PutInt(pass);
             p.PutByte(end);
@@ -412,7 +377,7 @@ public class CampaignRuleTests : IDisposable
         // 101 and 102 passed; the tasks the login gives held, among them task 3 (close type 99: stage 103).
         Record.CurrentStage = 3;
         Tasks.Refresh(Record);
-        Func<byte> claim = () => Ask(MessageKind.ID_C2S_COMLETETASK_REQ, p => p.PutInt(3)).Last().Value.GetByte();
+        Func<byte> claim = () => m_peer.Ask(MessageKind.ID_C2S_COMLETETASK_REQ, p => p.PutInt(3)).Last().Value.GetByte();
         Assert.Equal(2, claim());                           // not finished
         Begin(103);
         Over(103, 1, 0);
@@ -436,7 +401,7 @@ public class CampaignRuleTests : IDisposable
     [Fact]
     public void ASweepNeedsThreeStarsAndTheStaminaOfEveryRun()
     {
-        Func<byte, int, List<KeyValuePair<MessageKind, Packet>>> sweep = (count, pass) => Ask(MessageKind.ID_C2S_SWEEP_REQ, p =>
+        Func<byte, int, List<KeyValuePair<MessageKind, Packet>>> sweep = (count, pass) => m_peer.Ask(MessageKind.ID_C2S_SWEEP_REQ, p =>
         {
             p.PutByte(count);
             p.PutInt(pass);
@@ -464,7 +429,7 @@ public class CampaignRuleTests : IDisposable
     [Fact]
     public void AStarChestOpensOnceWhenTheChapterHasItsStars()
     {
-        Func<uint, KeyValuePair<MessageKind, Packet>> chest = id => Ask(MessageKind.ID_C2S_RECEIVESTARAWARD, p => p.PutUInt(id)).Last();
+        Func<uint, KeyValuePair<MessageKind, Packet>> chest = id => m_peer.Ask(MessageKind.ID_C2S_RECEIVESTARAWARD, p => p.PutUInt(id)).Last();
         Record.StageStars[101] = 2;
         KeyValuePair<MessageKind, Packet> reply = chest(1101);
         Assert.Equal(MessageKind.ID_S2C_RECEIVESTARAWARD, reply.Key);

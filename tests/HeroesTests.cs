@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Xunit;
 
 /// <summary>
@@ -161,58 +159,24 @@ public class HeroesTests : IClassFixture<HeroesStart>
 public class HeroRulesTests : IDisposable
 {
     readonly GameServer m_server;
-    readonly TcpListener m_listener;
-    readonly TcpClient m_client;
-    readonly Session m_session;
+    readonly Peer m_peer;
     readonly List<string> m_log = new List<string>();
 
     public HeroRulesTests()
     {
         m_server = new GameServer(AppContext.BaseDirectory);
         m_server.Log = line => { lock (m_log) { m_log.Add(line); } };
-        m_listener = new TcpListener(IPAddress.Loopback, 0);
-        m_listener.Start();
-        m_client = new TcpClient();
-        m_client.Connect(IPAddress.Loopback, ((IPEndPoint)m_listener.LocalEndpoint).Port);
-        m_session = new Session(m_server, m_listener.AcceptTcpClient());
-        m_session.Account = new Account { Key = "1:rules", Name = "Rules", MainHeroId = 1, Gold = 1000 };
-        m_session.Account.Heroes[3] = Heroes.NewHero(3, 0);
+        m_peer = Peer.Direct(m_server, new Account { Key = "1:rules", Name = "Rules", MainHeroId = 1, Gold = 1000 });
+        Record.Heroes[3] = Heroes.NewHero(3, 0);
     }
 
     public void Dispose()
     {
-        m_client.Close();
-        m_session.Close();
-        m_listener.Stop();
+        m_peer.Dispose();
     }
 
-    Account Record { get { return m_session.Account; } }
+    Account Record { get { return m_peer.Account; } }
     HeroRecord Hero3 { get { return Record.Heroes[3]; } }
-
-    /// <summary>Sends the request as the client frames its body; returns the replies (kind, body) it answered with.</summary>
-    List<KeyValuePair<MessageKind, Packet>> Ask(MessageKind kind, Action<Packet> write)
-    {
-        Packet body = new Packet();
-        write(body);
-        m_server.Dispatch(m_session, (ushort)kind, new Packet(body.GetData()));
-        List<KeyValuePair<MessageKind, Packet>> replies = new List<KeyValuePair<MessageKind, Packet>>();
-        NetworkStream stream = m_client.GetStream();
-        while (stream.DataAvailable || replies.Count == 0)
-        {
-            byte[] head = Read(stream, Session.HeaderSize);
-            byte[] data = Read(stream, (int)BitConverter.ToUInt32(head, 0) - Session.HeaderSize);
-            replies.Add(new KeyValuePair<MessageKind, Packet>((MessageKind)BitConverter.ToUInt16(head, 8), new Packet(data)));
-            System.Threading.Thread.Sleep(5);
-        }
-        return replies;
-    }
-
-    static byte[] Read(NetworkStream stream, int count)
-    {
-        byte[] buffer = new byte[count];
-        for (int read = 0; read < count; read += stream.Read(buffer, read, count - read)) { }
-        return buffer;
-    }
 
     static Packet Reply(List<KeyValuePair<MessageKind, Packet>> replies, MessageKind kind)
     {
@@ -223,7 +187,7 @@ public class HeroRulesTests : IDisposable
     public void WearingNeedsTheSlotsItemInTheBagTheHerosLevelAndAnEmptySlot()
     {
         Func<byte, byte, byte> wear = (hero, slot) =>
-            Reply(Ask(MessageKind.ID_C2S_WEAREQUIP, p => { p.PutByte(hero); p.PutByte(slot); }), MessageKind.ID_S2C_WEAREQUIP).GetByte();
+            Reply(m_peer.Ask(MessageKind.ID_C2S_WEAREQUIP, p => { p.PutByte(hero); p.PutByte(slot); }), MessageKind.ID_S2C_WEAREQUIP).GetByte();
 
         Assert.Equal(3, wear(3, 0));                        // Ret_NoEquip: 3001 is not in the bag
         Record.AddItem(3001, 1);
@@ -247,7 +211,7 @@ public class HeroRulesTests : IDisposable
         {
             Assert.Equal(StaticMethod.GetSkillNeedGold(skill.m_NeedGold, skill.m_NeedGoldLv, level), Heroes.SkillGold(skill, level));
         }
-        Func<byte> up = () => Reply(Ask(MessageKind.ID_C2S_UP_SKILL_LEVEL, p => { p.PutByte(3); p.PutUInt(201); p.PutByte(0); }), MessageKind.ID_S2C_UP_SKILL_LEVEL).GetByte();
+        Func<byte> up = () => Reply(m_peer.Ask(MessageKind.ID_C2S_UP_SKILL_LEVEL, p => { p.PutByte(3); p.PutUInt(201); p.PutByte(0); }), MessageKind.ID_S2C_UP_SKILL_LEVEL).GetByte();
 
         Assert.Equal(1, up());                              // Ret_Enough_HeroLv: level 1 at skill level 1
         Hero3.Level = 3;
@@ -263,7 +227,7 @@ public class HeroRulesTests : IDisposable
     public void EvolvingPaysTheCurrentQualitysItemsAndGoldUpToTheLastStep()
     {
         CData_HeroQuality_Element step1 = ServerTables.Get<CData_HeroQuality>().GetValue_ByIDAndQualityLv(3, 1);
-        Func<byte> evolve = () => Reply(Ask(MessageKind.ID_C2S_UPDATEQUALITY, p => { p.PutByte(3); p.PutByte(0); }), MessageKind.ID_S2C_UPDATEQUALITY).GetByte();
+        Func<byte> evolve = () => Reply(m_peer.Ask(MessageKind.ID_C2S_UPDATEQUALITY, p => { p.PutByte(3); p.PutByte(0); }), MessageKind.ID_S2C_UPDATEQUALITY).GetByte();
 
         Assert.Equal(0, evolve());                          // quality 0 -> 1 costs gold only
         Assert.Equal(1000 - 100, Record.Gold);
@@ -284,26 +248,26 @@ public class HeroRulesTests : IDisposable
     {
         CData_EquipIntensify_Element row = ServerTables.Get<CData_EquipIntensify>().GetValue_ByTypeAndIntenLv(1, 0);
         Record.Gold = row.m_Money - 1;
-        List<KeyValuePair<MessageKind, Packet>> refused = Ask(MessageKind.ID_C2S_UPGRID_LEVEL, p => { p.PutByte(3); p.PutByte(1); });
+        List<KeyValuePair<MessageKind, Packet>> refused = m_peer.Ask(MessageKind.ID_C2S_UPGRID_LEVEL, p => { p.PutByte(3); p.PutByte(1); });
         Assert.Equal(20, Reply(refused, MessageKind.ID_S2C_SHOWMSG).GetByte());
         Assert.Equal(0, Hero3.EquipLevels[0]);
 
         Record.Gold = row.m_Money;
-        Packet done = Reply(Ask(MessageKind.ID_C2S_UPGRID_LEVEL, p => { p.PutByte(3); p.PutByte(1); }), MessageKind.ID_S2C_UPGRID_LEVEL);
+        Packet done = Reply(m_peer.Ask(MessageKind.ID_C2S_UPGRID_LEVEL, p => { p.PutByte(3); p.PutByte(1); }), MessageKind.ID_S2C_UPGRID_LEVEL);
         Assert.Equal(101, done.GetUShort());                // slot 1, level 1
         Assert.Equal(0, done.GetByte());                    // not doubled (m_DoubleRate 0)
         Assert.Equal(1, Hero3.EquipLevels[0]);
         Assert.Equal(0, Record.Gold);
         // Level 1 needs hero level 1 (m_Needlv): refused at level 0.
         Hero3.Level = 0;
-        Assert.Equal(15, Reply(Ask(MessageKind.ID_C2S_UPGRID_LEVEL, p => { p.PutByte(3); p.PutByte(1); }), MessageKind.ID_S2C_SHOWMSG).GetByte());
+        Assert.Equal(15, Reply(m_peer.Ask(MessageKind.ID_C2S_UPGRID_LEVEL, p => { p.PutByte(3); p.PutByte(1); }), MessageKind.ID_S2C_SHOWMSG).GetByte());
     }
 
     [Fact]
     public void TheStageRisesWithAllFiveSlotsWornForTheStagesGoldAndEmptiesThem()
     {
         CData_HeroEquip_Element stage0 = ServerTables.Get<CData_HeroEquip>().GetValue_ByIDAndLevel(3, 0);
-        Func<byte> raise = () => Reply(Ask(MessageKind.ID_C2S_UPDATEQUALITY, p => { p.PutByte(3); p.PutByte(1); }), MessageKind.ID_S2C_UPDATEQUALITY).GetByte();
+        Func<byte> raise = () => Reply(m_peer.Ask(MessageKind.ID_C2S_UPDATEQUALITY, p => { p.PutByte(3); p.PutByte(1); }), MessageKind.ID_S2C_UPDATEQUALITY).GetByte();
 
         Hero3.EquipMask = 15;
         Assert.Equal(1, raise());                           // Ret_Enough_Equip: slot 5 empty
@@ -322,8 +286,8 @@ public class HeroRulesTests : IDisposable
     [Fact]
     public void ASuitIsMadeOfItsPiecesOnceAndOnlyAnOwnedSuitIsWorn()
     {
-        Func<byte, MessageKind> make = id => Ask(MessageKind.ID_C2S_CALL_FASHION_REQ, p => p.PutByte(id)).Last().Key;
-        Func<byte, MessageKind> wear = id => Ask(MessageKind.ID_C2S_CHANGE_FASHION_REQ, p => p.PutByte(id)).Single().Key;
+        Func<byte, MessageKind> make = id => m_peer.Ask(MessageKind.ID_C2S_CALL_FASHION_REQ, p => p.PutByte(id)).Last().Key;
+        Func<byte, MessageKind> wear = id => m_peer.Ask(MessageKind.ID_C2S_CHANGE_FASHION_REQ, p => p.PutByte(id)).Single().Key;
 
         Assert.Equal(MessageKind.ID_S2C_SHOWMSG, wear(1));
         Assert.Equal(MessageKind.ID_S2C_SHOWMSG, make(1));  // five pieces 3901 missing
@@ -342,9 +306,9 @@ public class HeroRulesTests : IDisposable
     {
         CData_SuitCharm_Element row = ServerTables.Get<CData_SuitCharm>().GetValue_ByLv(28);
         Record.Level = 28;
-        Assert.Equal(MessageKind.ID_S2C_SHOWMSG, Ask(MessageKind.ID_C2S_REQ_RAND_ATTR, p => p.PutByte(1)).Single().Key);
+        Assert.Equal(MessageKind.ID_S2C_SHOWMSG, m_peer.Ask(MessageKind.ID_C2S_REQ_RAND_ATTR, p => p.PutByte(1)).Single().Key);
         Record.AddItem(row.m_Item1[0], row.m_Item1[1]);
-        Packet roll = Reply(Ask(MessageKind.ID_C2S_REQ_RAND_ATTR, p => p.PutByte(1)), MessageKind.ID_S2C_UP_AURE_LEVEL_RET);
+        Packet roll = Reply(m_peer.Ask(MessageKind.ID_C2S_REQ_RAND_ATTR, p => p.PutByte(1)), MessageKind.ID_S2C_UP_AURE_LEVEL_RET);
         short hp = roll.GetShort();
         short attack = roll.GetShort();
         Assert.InRange(hp, row.m_AddMinHp, row.m_AddMaxHp);
@@ -352,7 +316,7 @@ public class HeroRulesTests : IDisposable
         Assert.Equal(0, Record.ItemCount(row.m_Item1[0]));
         Assert.Equal(0, Record.RandAttrs[0]);
 
-        Assert.Equal(0, Reply(Ask(MessageKind.ID_C2S_REQ_USE_RAND_ATTR, p => { }), MessageKind.ID_S2C_RES_USE_RAND_ATTR).GetByte());
+        Assert.Equal(0, Reply(m_peer.Ask(MessageKind.ID_C2S_REQ_USE_RAND_ATTR, p => { }), MessageKind.ID_S2C_RES_USE_RAND_ATTR).GetByte());
         Assert.Equal(hp, (short)Record.RandAttrs[0]);
         Assert.Equal(attack, (short)Record.RandAttrs[1]);
         Assert.Equal(0, Record.LastRandAttrs[0]);
@@ -361,11 +325,11 @@ public class HeroRulesTests : IDisposable
     [Fact]
     public void CallingAHeroTakesItsSoulStonesAndARefusalGivesNoHero()
     {
-        Assert.Equal(19, Reply(Ask(MessageKind.ID_C2S_CALLHERO, p => p.PutByte(4)), MessageKind.ID_S2C_SHOWMSG).GetByte());
+        Assert.Equal(19, Reply(m_peer.Ask(MessageKind.ID_C2S_CALLHERO, p => p.PutByte(4)), MessageKind.ID_S2C_SHOWMSG).GetByte());
         Assert.False(Record.Heroes.ContainsKey(4));
 
         Record.AddItem(104, 10);
-        Packet added = Reply(Ask(MessageKind.ID_C2S_CALLHERO, p => p.PutByte(4)), MessageKind.ID_S2C_ADDHERO);
+        Packet added = Reply(m_peer.Ask(MessageKind.ID_C2S_CALLHERO, p => p.PutByte(4)), MessageKind.ID_S2C_ADDHERO);
         Assert.Equal(4, added.GetByte());
         Assert.Equal(0, Record.ItemCount(104));
         Assert.Equal(new byte[] { 1, 0, 0, 0 }, Record.Heroes[4].SkillLevels);

@@ -8,38 +8,18 @@ using Xunit;
 /// One start for LoginTests: the stand-in server, the shipped data and a new account's player "Tester" in the city, with
 /// screens while the city opens (the welcome notice scrolls by for a second, three after the city's view is up).
 /// </summary>
-public sealed class LoginFixture : IDisposable
+public sealed class LoginFixture : ServerFixture
 {
-    public readonly List<string> Log = new List<string>();
-    public readonly GameServer Server;
     public readonly string NewPlayer;
 
     public LoginFixture()
     {
-        Server = TestPlayer.StartServer(Log);
-        TestPlayer.Ship(Server.HttpPort);
         string screens = string.Empty;
         for (int i = 0; i < 10; i++)
         {
             screens += "wait 10\nscreen\n";
         }
         NewPlayer = TestPlayer.Play(TestPlayer.SignUpCommands("Tester") + "wait 80\n" + screens + TestPlayer.ClosePopOutsCommands + "screen\n");
-    }
-
-    /// <summary>The server's log lines from index from on.</summary>
-    public string LogSince(int from)
-    {
-        lock (Log) { return string.Join("\n", Log.GetRange(from, Log.Count - from)); }
-    }
-
-    public int LogCount
-    {
-        get { lock (Log) { return Log.Count; } }
-    }
-
-    public void Dispose()
-    {
-        Server.Dispose();
     }
 }
 

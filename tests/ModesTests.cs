@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net.Sockets;
 using System.Linq;
-using System.Threading;
 using Xunit;
 
 // The other modes' rules on the stand-in server (stubs/GameServer/Modes.cs): each request goes over the wire in
@@ -13,13 +11,13 @@ public class ModesRuleTests : IDisposable
 {
     readonly List<string> m_log = new List<string>();
     readonly GameServer m_server;
-    readonly Wire m_wire;
+    readonly Peer m_wire;
     readonly Account m_account;
 
     public ModesRuleTests()
     {
         m_server = TestPlayer.StartServer(m_log);
-        m_wire = new Wire(m_server.TcpPort);
+        m_wire = new Peer(m_server);
         m_account = new Account();
         m_account.Key = "1:rules";
         m_account.Name = "Rules";
@@ -32,8 +30,7 @@ public class ModesRuleTests : IDisposable
         Modes.NewPlayer(m_account);
         m_server.Accounts[m_account.Key] = m_account;
         // The test's own call: the connection is this account's (the login is another group's).
-        SpinWait.SpinUntil(() => m_server.Sessions.Count == 1, 2000);
-        m_server.Sessions[0].Account = m_account;
+        m_wire.Attach(m_account);
     }
 
     public void Dispose()
@@ -95,7 +92,7 @@ public class ModesRuleTests : IDisposable
     [Fact]
     public void HunterQuestsAreHunterStagesAndARefreshCostsItsDiamonds()
     {
-        m_wire.Send(MessageKind.ID_C2S_REQ_HUNTER_INFO, null);
+        m_wire.Send(MessageKind.ID_C2S_REQ_HUNTER_INFO);
         Packet info = m_wire.Expect(MessageKind.ID_S2C_RES_HUNTER_INFO);
         Assert.Equal(1, info.GetByte());
         info.GetUInt();
@@ -108,14 +105,14 @@ public class ModesRuleTests : IDisposable
             Assert.False(ServerTables.Get<CData_EctypeHunterReward>().GetValue_ByID((int)info.GetUInt()).GetError());
         }
 
-        m_wire.Send(MessageKind.ID_C2S_REQ_HUNTER_REFRESH, null);
+        m_wire.Send(MessageKind.ID_C2S_REQ_HUNTER_REFRESH);
         m_wire.Expect(MessageKind.ID_S2C_CHANGE_MONEY);
         Packet refresh = m_wire.Expect(MessageKind.ID_S2C_RES_HUNTER_REFRESH);
         Assert.Equal(Modes.HunterQuests, refresh.GetShort());
         Assert.Equal(100 - (int)HunterBuyType.Normal, m_account.Diamond);
 
         m_account.Diamond = 0;
-        m_wire.Send(MessageKind.ID_C2S_REQ_HUNTER_REFRESH, null);
+        m_wire.Send(MessageKind.ID_C2S_REQ_HUNTER_REFRESH);
         m_wire.Expect(MessageKind.ID_S2C_SHOWMSG);
     }
 
@@ -147,7 +144,7 @@ public class ModesRuleTests : IDisposable
     [Fact]
     public void TheNoManLandsFreeRefreshesComeFirstThenItsPrice()
     {
-        m_wire.Send(MessageKind.ID_C2S_REQ_NOMANLAND_INFO, null);
+        m_wire.Send(MessageKind.ID_C2S_REQ_NOMANLAND_INFO);
         Packet info = m_wire.Expect(MessageKind.ID_S2C_RES_NOMANLAND_INFO);
         info.GetByte();
         info.GetUInt();
@@ -161,11 +158,11 @@ public class ModesRuleTests : IDisposable
         }
         for (int i = 0; i < Modes.Param("NoManLandRefreshFreeTimes"); i++)
         {
-            m_wire.Send(MessageKind.ID_C2S_REQ_NOMANLAND_REFRESH, null);
+            m_wire.Send(MessageKind.ID_C2S_REQ_NOMANLAND_REFRESH);
             m_wire.Expect(MessageKind.ID_S2C_RES_NOMANLAND_REFRESH);
         }
         Assert.Equal(100, m_account.Diamond);
-        m_wire.Send(MessageKind.ID_C2S_REQ_NOMANLAND_REFRESH, null);
+        m_wire.Send(MessageKind.ID_C2S_REQ_NOMANLAND_REFRESH);
         m_wire.Expect(MessageKind.ID_S2C_RES_NOMANLAND_REFRESH);
         Assert.Equal(100 - Modes.Price((int)ECOST_TYPE.ECOST_NOMANLAND_REFRESH, 0), m_account.Diamond);
     }
@@ -185,7 +182,7 @@ public class ModesRuleTests : IDisposable
         Assert.Equal(2, m_account.Vortex[0].GetStars(1));
         Assert.Null(Modes.BattleBegin(m_account, second));
 
-        m_wire.Send(MessageKind.ID_C2S_REQ_MAELSTROM_INFO, null);
+        m_wire.Send(MessageKind.ID_C2S_REQ_MAELSTROM_INFO);
         Packet info = m_wire.Expect(MessageKind.ID_S2C_RES_MAELSTROM_INFO);
         Assert.Equal(3 + Modes.VortexWorlds * 5, info.Size);
         Assert.Equal(0, info.GetByte());
@@ -257,59 +254,6 @@ public class ModesRuleTests : IDisposable
         Sweep(1, 501);
         m_wire.Expect(MessageKind.ID_S2C_SHOWMSG);
         Assert.True(Logged("sweep 501 refused for Rules: vortex fights today " + Modes.Param("VortexNum") + " + 1 over"));
-    }
-
-    /// <summary>A client connection in the game's framing (15-byte header, then the body).</summary>
-    sealed class Wire : IDisposable
-    {
-        readonly TcpClient m_client = new TcpClient();
-        readonly NetworkStream m_stream;
-
-        public Wire(int port)
-        {
-            m_client.Connect("127.0.0.1", port);
-            m_stream = m_client.GetStream();
-            m_stream.ReadTimeout = 5000;
-        }
-
-        public void Send(MessageKind kind, Packet body)
-        {
-            byte[] data = body == null ? new byte[0] : body.GetData();
-            byte[] frame = new byte[Session.HeaderSize + data.Length];
-            BitConverter.GetBytes((uint)frame.Length).CopyTo(frame, 0);
-            BitConverter.GetBytes((ushort)kind).CopyTo(frame, 8);
-            BitConverter.GetBytes((short)0).CopyTo(frame, 10);
-            data.CopyTo(frame, Session.HeaderSize);
-            m_stream.Write(frame, 0, frame.Length);
-        }
-
-        /// <summary>The next message of this kind (those before it are skipped).</summary>
-        public Packet Expect(MessageKind kind)
-        {
-            while (true)
-            {
-                byte[] header = Read(Session.HeaderSize);
-                byte[] body = Read((int)BitConverter.ToUInt32(header, 0) - Session.HeaderSize);
-                if (BitConverter.ToUInt16(header, 8) == (ushort)kind) { return new Packet(body); }
-            }
-        }
-
-        byte[] Read(int n)
-        {
-            byte[] buffer = new byte[n];
-            for (int read = 0; read < n;)
-            {
-                int got = m_stream.Read(buffer, read, n - read);
-                if (got <= 0) { throw new EndOfStreamException(); }
-                read += got;
-            }
-            return buffer;
-        }
-
-        public void Dispose()
-        {
-            m_client.Close();
-        }
     }
 }
 

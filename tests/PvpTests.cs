@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -161,12 +160,12 @@ public class PvpTests : IClassFixture<TwoPlayers>
     public void AChallengeReadByTheClientsClassesChangesBothRanksAndIsRefusedAfterTheDaysFights()
     {
         using (GameServer server = TestPlayer.StartServer())
-        using (Wire wire = new Wire(server))
+        using (Peer wire = new Peer(server))
         {
             Account ann = Player(server, 1, "Ann", 1);
             Account bob = Player(server, 2, "Bob", 2);
             Pvp.EnsureRanked(server, ann);
-            wire.Login(bob);
+            wire.Attach(bob);
 
             Packet list = wire.Ask(MessageKind.ID_C2S_GetPVP, MessageKind.ID_S2C_GetPVP, new C2SMsgGetPVP { m_ucType = 3 });
             SCMsgGetPVP can = new SCMsgGetPVP();
@@ -184,9 +183,9 @@ public class PvpTests : IClassFixture<TwoPlayers>
             int diamonds = bob.Diamond;
             // The battle ends as every battle does, with 1117: pass, result (0 won), stars, percent.
             wire.Send(MessageKind.ID_C2S_BATTLE_OVER, 0, (byte)0, (byte)3, (byte)0);
-            wire.Read(MessageKind.ID_S2C_BATTLE_OVER);
+            wire.Expect(MessageKind.ID_S2C_BATTLE_OVER);
             S2CMsgPVPEnd end = new S2CMsgPVPEnd();
-            end.UnSerialize(wire.Read(MessageKind.ID_S2C_PVPEnd));
+            end.UnSerialize(wire.Expect(MessageKind.ID_S2C_PVPEnd));
             Assert.Equal(101, end.m_ucWin);
             Assert.Equal(1, end.m_usRank);
             Assert.Equal(1, bob.PvpRank);
@@ -195,7 +194,7 @@ public class PvpTests : IClassFixture<TwoPlayers>
             Assert.Single(ann.PvpReports);
 
             // A rank better than the best so far gives its tier's diamonds inside an award bracket (9034 .. 9035).
-            wire.Read(MessageKind.ID_S2C_NOTIFY_AWARD_END);
+            wire.Expect(MessageKind.ID_S2C_NOTIFY_AWARD_END);
             Assert.Equal(1, bob.PvpBestRank);
             Assert.Equal(diamonds + (int)Pvp.RankReward(1).m_DiamondReward, bob.Diamond);
 
@@ -314,96 +313,5 @@ public sealed class TwoPlayers : IDisposable
         Stop();
         Server.Dispose();
         ResMgr.Resource.UFResource.DeInit();
-    }
-}
-
-/// <summary>A client connection to the stand-in that speaks the game's framing; its session is given the account a login would give.</summary>
-internal sealed class Wire : IDisposable
-{
-    readonly GameServer m_server;
-    readonly TcpClient m_client;
-    readonly NetworkStream m_stream;
-
-    public Wire(GameServer server)
-    {
-        m_server = server;
-        m_client = new TcpClient("127.0.0.1", server.TcpPort);
-        m_client.ReceiveTimeout = 3000;
-        m_stream = m_client.GetStream();
-    }
-
-    /// <summary>Gives this connection's session the account (as the login would).</summary>
-    public void Login(Account account)
-    {
-        for (int i = 0; i < 300; i++)
-        {
-            // A session is named by its remote end point, this connection's local one, until it signs in.
-            string me = ":" + ((System.Net.IPEndPoint)m_client.Client.LocalEndPoint).Port;
-            foreach (Session s in m_server.Sessions)
-            {
-                if (s.Account == null && s.Name.EndsWith(me))
-                {
-                    s.Account = account;
-                    s.Name = account.Name;
-                    return;
-                }
-            }
-            System.Threading.Thread.Sleep(10);
-        }
-        throw new InvalidOperationException("no session");
-    }
-
-    /// <summary>Sends a request made of the arguments as the client packs them (PackUtil).</summary>
-    public void Send(MessageKind kind, params object[] args)
-    {
-        Packet body = PackUtil.CreatePacket((short)kind, args);
-        byte[] data = body.GetData();
-        byte[] frame = new byte[Session.HeaderSize + data.Length];
-        BitConverter.GetBytes((uint)frame.Length).CopyTo(frame, 0);
-        BitConverter.GetBytes((ushort)kind).CopyTo(frame, 8);
-        BitConverter.GetBytes((short)-1).CopyTo(frame, 10);
-        data.CopyTo(frame, Session.HeaderSize);
-        m_stream.Write(frame, 0, frame.Length);
-    }
-
-    /// <summary>Reads messages until one of that kind, and returns its body.</summary>
-    public Packet Read(MessageKind kind)
-    {
-        while (true)
-        {
-            byte[] header = ReadExactly(Session.HeaderSize);
-            byte[] body = ReadExactly((int)BitConverter.ToUInt32(header, 0) - Session.HeaderSize);
-            if (BitConverter.ToUInt16(header, 8) == (ushort)kind)
-            {
-                return new Packet(body);
-            }
-        }
-    }
-
-    public Packet Ask(MessageKind request, MessageKind reply, params object[] args)
-    {
-        Send(request, args);
-        return Read(reply);
-    }
-
-    byte[] ReadExactly(int count)
-    {
-        byte[] bytes = new byte[count];
-        int got = 0;
-        while (got < count)
-        {
-            int n = m_stream.Read(bytes, got, count - got);
-            if (n <= 0)
-            {
-                throw new IOException("the stand-in closed the link");
-            }
-            got += n;
-        }
-        return bytes;
-    }
-
-    public void Dispose()
-    {
-        m_client.Close();
     }
 }

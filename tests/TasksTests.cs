@@ -254,30 +254,30 @@ public class TasksTests : IClassFixture<TasksFixture>
     [Fact]
     public void ClaimsTheRecordDoesNotAllowAreRefused()
     {
-        using (StandInClient client = new StandInClient(m_game.Server, "rules-" + Guid.NewGuid().ToString("N")))
+        using (Peer client = Peer.Login(m_game.Server, "Rules" + Guid.NewGuid().ToString("N").Substring(0, 6)))
         {
             Account a = client.Account;
             int diamonds = a.Diamond;
             // A task not finished (Gold Rush, 0 of 1): 5035 u8 ret, i32 task.
-            Assert.Equal(new byte[] { 2, 1, 0, 0, 0 }, client.Ask(MessageKind.ID_C2S_COMLETETASK_REQ, MessageKind.ID_S2C_COMLETETASK_RET, p => p.PutInt(1)));
+            Assert.Equal(new byte[] { 2, 1, 0, 0, 0 }, client.Ask(MessageKind.ID_C2S_COMLETETASK_REQ, MessageKind.ID_S2C_COMLETETASK_RET, 1).GetData());
             // The level achievement's first tier (level 2) at level 1: 5033 u8 ret, u8 type.
-            Assert.Equal(new byte[] { 2, 1 }, client.Ask(MessageKind.ID_C2S_RECEIVE_ACHIEVE_AWARD, MessageKind.ID_S2C_RECEIVE_ACHIEVE_AWARD, p => p.PutByte(1)));
+            Assert.Equal(new byte[] { 2, 1 }, client.Ask(MessageKind.ID_C2S_RECEIVE_ACHIEVE_AWARD, MessageKind.ID_S2C_RECEIVE_ACHIEVE_AWARD, (byte)1).GetData());
             // The seven-day act's second day on the account's first day: 5097 u8 ret.
-            Assert.Equal(new byte[] { 1 }, client.Ask(MessageKind.ID_C2S_REQ_SENVEN_DAY, MessageKind.ID_S2C_RES_SENVEN_DAY, p => { p.PutByte(1); p.PutByte(0); p.PutByte(0); }));
+            Assert.Equal(new byte[] { 1 }, client.Ask(MessageKind.ID_C2S_REQ_SENVEN_DAY, MessageKind.ID_S2C_RES_SENVEN_DAY, (byte)1, (byte)0, (byte)0).GetData());
             // Today's sign-in twice: the second is refused (5042 ret 1, still one day signed).
-            Assert.Equal(0, client.Ask(MessageKind.ID_C2S_SIGN_REQ, MessageKind.ID_S2C_SIGN_RET, null)[0]);
-            Assert.Equal(new byte[] { 1, 0, 1, 1, 0 }, client.Ask(MessageKind.ID_C2S_SIGN_REQ, MessageKind.ID_S2C_SIGN_RET, null).Take(5).ToArray());
+            Assert.Equal(0, client.Ask(MessageKind.ID_C2S_SIGN_REQ, MessageKind.ID_S2C_SIGN_RET).GetByte());
+            Assert.Equal(new byte[] { 1, 0, 1, 1, 0 }, client.Ask(MessageKind.ID_C2S_SIGN_REQ, MessageKind.ID_S2C_SIGN_RET).GetData().Take(5).ToArray());
             // The first daily box before any daily task: refused with 5028.
-            client.Ask(MessageKind.ID_C2S_RECTASKACTYVITY_AWARD_REQ, MessageKind.ID_S2C_SHOWMSG, p => p.PutByte(1));
+            client.Ask(MessageKind.ID_C2S_RECTASKACTYVITY_AWARD_REQ, MessageKind.ID_S2C_SHOWMSG, (byte)1);
             // A gift code: listed, once (0, then 3 used); unlisted (1).
-            Assert.Equal(new byte[] { 1 }, client.Ask(MessageKind.ID_C2S_REQ_CARD_VERIFY, MessageKind.ID_S2C_RES_CARD_VERIFY, p => p.PutString("NOSUCHCODE")));
-            Assert.Equal(new byte[] { 0 }, client.Ask(MessageKind.ID_C2S_REQ_CARD_VERIFY, MessageKind.ID_S2C_RES_CARD_VERIFY, p => p.PutString("WELCOME2024")));
-            Assert.Equal(new byte[] { 3 }, client.Ask(MessageKind.ID_C2S_REQ_CARD_VERIFY, MessageKind.ID_S2C_RES_CARD_VERIFY, p => p.PutString("welcome2024")));
+            Assert.Equal(new byte[] { 1 }, client.Ask(MessageKind.ID_C2S_REQ_CARD_VERIFY, MessageKind.ID_S2C_RES_CARD_VERIFY, "NOSUCHCODE").GetData());
+            Assert.Equal(new byte[] { 0 }, client.Ask(MessageKind.ID_C2S_REQ_CARD_VERIFY, MessageKind.ID_S2C_RES_CARD_VERIFY, "WELCOME2024").GetData());
+            Assert.Equal(new byte[] { 3 }, client.Ask(MessageKind.ID_C2S_REQ_CARD_VERIFY, MessageKind.ID_S2C_RES_CARD_VERIFY, "welcome2024").GetData());
             // A receipt for no order, and one for an order billing has not seen paid: 5219 u8 ret.
-            Assert.Equal(new byte[] { 2 }, client.Ask(MessageKind.ID_C2S_REQ_VERIFY_RECEIPT, MessageKind.ID_S2C_RES_VERIFY_RECEIPT, p => Receipt(p, "12345")));
-            byte[] order = client.Ask(MessageKind.ID_C2S_REQ_GET_ORDER, MessageKind.ID_S2C_RES_GET_ORDER, p => p.PutByte(1));
+            Assert.Equal(new byte[] { 2 }, client.Ask(MessageKind.ID_C2S_REQ_VERIFY_RECEIPT, MessageKind.ID_S2C_RES_VERIFY_RECEIPT, Receipt("12345")).GetData());
+            byte[] order = client.Ask(MessageKind.ID_C2S_REQ_GET_ORDER, MessageKind.ID_S2C_RES_GET_ORDER, (byte)1).GetData();
             Assert.Equal(new byte[] { 0, 1 }, order.Take(2).ToArray());
-            Assert.Equal(new byte[] { 1 }, client.Ask(MessageKind.ID_C2S_REQ_VERIFY_RECEIPT, MessageKind.ID_S2C_RES_VERIFY_RECEIPT, p => Receipt(p, BitConverter.ToUInt64(order, 2).ToString())));
+            Assert.Equal(new byte[] { 1 }, client.Ask(MessageKind.ID_C2S_REQ_VERIFY_RECEIPT, MessageKind.ID_S2C_RES_VERIFY_RECEIPT, Receipt(BitConverter.ToUInt64(order, 2).ToString())).GetData());
 
             Assert.Equal(0, a.Tasks[1]);
             Assert.Equal(0, a.Achievements[0].Index);
@@ -290,105 +290,8 @@ public class TasksTests : IClassFixture<TasksFixture>
         }
     }
 
-    static void Receipt(Packet p, string receipt)
+    static object[] Receipt(string receipt)
     {
-        p.PutString("store");
-        p.PutString("diamond60");
-        p.PutByte(1);
-        p.PutString(receipt);
-        p.PutString(string.Empty);
-    }
-}
-
-/// <summary>A second client of the stand-in on the wire (the client's 15-byte framing): signs in, makes a player, then asks and reads answers.</summary>
-sealed class StandInClient : IDisposable
-{
-    readonly System.Net.Sockets.TcpClient m_tcp;
-    readonly System.Net.Sockets.NetworkStream m_stream;
-    readonly GameServer m_server;
-    uint m_uid;
-    short m_dialog = -1;
-    public Account Account;
-
-    public StandInClient(GameServer server, string uid)
-    {
-        m_server = server;
-        string token;
-        using (System.Net.Http.HttpClient http = new System.Net.Http.HttpClient())
-        {
-            string json = http.GetStringAsync("http://127.0.0.1:" + server.HttpPort + "/login?uid=" + uid + "&channel=1").Result;
-            token = json.Substring(json.IndexOf("\"msg\":\"") + 7).TrimEnd('}', '"');
-        }
-        m_tcp = new System.Net.Sockets.TcpClient("127.0.0.1", server.TcpPort);
-        m_stream = m_tcp.GetStream();
-        Packet login = new Packet();
-        login.PutUInt(1000 * 10000 + 1);
-        login.PutUInt(1);
-        login.PutString(uid);
-        login.PutULong(0);
-        login.PutString(token);
-        login.PutString("test");
-        login.PutUInt(1);
-        login.PutString(string.Empty);
-        Ask(MessageKind.ID_C2S_REQUESTVERIFYTOKEN, MessageKind.ID_S2C_NOTIFYSHOWMSG, p => Copy(login, p));
-        byte[] name = new byte[22];
-        System.Text.Encoding.UTF8.GetBytes("Rules" + uid.Substring(6, 6)).CopyTo(name, 0);
-        Ask(MessageKind.ID_C2S_REQUESTREGISTER, MessageKind.ID_S2C_NOTIFYSIGN, p => { p.PutByte(1); p.PutBytes(name); });
-        lock (server.Lock) { Account = server.Accounts["1:" + uid]; }
-    }
-
-    static void Copy(Packet from, Packet to)
-    {
-        byte[] data = from.GetData();
-        to.PutBytes(data);
-    }
-
-    /// <summary>Sends the request (its body written by body) and returns the body of the first answer of that kind.</summary>
-    public byte[] Ask(MessageKind request, MessageKind answer, Action<Packet> body)
-    {
-        Packet p = new Packet();
-        if (body != null) { body(p); }
-        byte[] data = p.Size == 0 ? new byte[0] : p.GetData();
-        byte[] frame = new byte[15 + data.Length];
-        BitConverter.GetBytes((uint)frame.Length).CopyTo(frame, 0);
-        BitConverter.GetBytes(m_uid).CopyTo(frame, 4);
-        BitConverter.GetBytes((ushort)request).CopyTo(frame, 8);
-        BitConverter.GetBytes(m_dialog).CopyTo(frame, 10);
-        BitConverter.GetBytes((short)1).CopyTo(frame, 12);
-        frame[14] = 1;
-        data.CopyTo(frame, 15);
-        m_stream.Write(frame, 0, frame.Length);
-        m_tcp.ReceiveTimeout = 5000;
-        while (true)
-        {
-            byte[] head = Read(15);
-            uint length = BitConverter.ToUInt32(head, 0);
-            ushort kind = BitConverter.ToUInt16(head, 8);
-            byte[] reply = Read((int)length - 15);
-            if (kind == (ushort)MessageKind.ID_S2C_RESPONSELOGIN)
-            {
-                m_uid = BitConverter.ToUInt32(head, 4);
-                m_dialog = BitConverter.ToInt16(head, 10);
-            }
-            if (kind == (ushort)answer) { return reply; }
-        }
-    }
-
-    byte[] Read(int count)
-    {
-        byte[] buffer = new byte[count];
-        int read = 0;
-        while (read < count)
-        {
-            int n = m_stream.Read(buffer, read, count - read);
-            if (n <= 0) { throw new IOException("the stand-in closed the connection"); }
-            read += n;
-        }
-        return buffer;
-    }
-
-    public void Dispose()
-    {
-        m_tcp.Close();
+        return new object[] { "store", "diamond60", (byte)1, receipt, string.Empty };
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -8,6 +9,35 @@ using Xunit;
 [CollectionDefinition("Player")]
 public class PlayerCollection
 {
+}
+
+/// <summary>A class fixture's stand-in server on the shipped data with its port (TestPlayer.Ship), its log lines kept.</summary>
+public abstract class ServerFixture : IDisposable
+{
+    public readonly List<string> Log = new List<string>();
+    public readonly GameServer Server;
+
+    protected ServerFixture()
+    {
+        Server = TestPlayer.StartServer(Log);
+        TestPlayer.Ship(Server.HttpPort);
+    }
+
+    /// <summary>The server's log lines from index from on.</summary>
+    public string LogSince(int from)
+    {
+        lock (Log) { return string.Join("\n", Log.GetRange(from, Log.Count - from)); }
+    }
+
+    public int LogCount
+    {
+        get { lock (Log) { return Log.Count; } }
+    }
+
+    public void Dispose()
+    {
+        Server.Dispose();
+    }
 }
 
 public static class TestPlayer

@@ -9,10 +9,8 @@ using Xunit;
 /// the player "Opener" made at its pause, the rest of the opening, the tutorial's first guide on the win screen and
 /// the city; screens every ten frames along the way.
 /// </summary>
-public sealed class TutorialFixture : IDisposable
+public sealed class TutorialFixture : ServerFixture
 {
-    public readonly List<string> Log = new List<string>();
-    public readonly GameServer Server;
     /// <summary>From the guest button to the create-player screen at the story's pause (the last screen).</summary>
     public readonly string[] Opening;
     /// <summary>From the confirm to the win screen with the guide's talk (the last screen).</summary>
@@ -25,8 +23,6 @@ public sealed class TutorialFixture : IDisposable
 
     public TutorialFixture()
     {
-        Server = TestPlayer.StartServer(Log);
-        TestPlayer.Ship(Server.HttpPort);
         Opening = TutorialTests.Screens(TestPlayer.Play("wait 400\nclick " + TestPlayer.GuestButton + "\n" + TutorialTests.Frames(40)));
         LogBeforeCreation = LogCount;
         OpeningLog = LogSince(0);
@@ -39,21 +35,6 @@ public sealed class TutorialFixture : IDisposable
     public Account Opener
     {
         get { return TestPlayer.AccountNamed(Server, "Opener"); }
-    }
-
-    public string LogSince(int from)
-    {
-        lock (Log) { return string.Join("\n", Log.GetRange(from, Log.Count - from)); }
-    }
-
-    public int LogCount
-    {
-        get { lock (Log) { return Log.Count; } }
-    }
-
-    public void Dispose()
-    {
-        Server.Dispose();
     }
 }
 

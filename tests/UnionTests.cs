@@ -284,21 +284,21 @@ public class UnionTests : IClassFixture<TwoPlayers>
     public void ACreatedUnionIsAppliedToAcceptedAndPutOutThroughItsMessages()
     {
         using (GameServer server = TestPlayer.StartServer())
-        using (Wire annWire = new Wire(server))
-        using (Wire bobWire = new Wire(server))
+        using (Peer annWire = new Peer(server))
+        using (Peer bobWire = new Peer(server))
         {
             Account ann = PvpTests.Player(server, 1, "Ann", 1);
             Account bob = PvpTests.Player(server, 2, "Bob", 2);
             ann.Diamond = 100;
-            annWire.Login(ann);
-            bobWire.Login(bob);
+            annWire.Attach(ann);
+            bobWire.Attach(bob);
             int price = Union.Parameter("GroupCreatePrice", 0);
 
             CSMsgResponseCreateGroup created = new CSMsgResponseCreateGroup();
             created.UnSerialize(annWire.Ask(MessageKind.ID_C2S_REQ_CREATE_GROUP, MessageKind.ID_S2C_RES_CREATE_GROUP, Create("Wolves")));
             Assert.Equal(1, created.m_ucRes);
             CSMsgResponseGetGroupInfo info = new CSMsgResponseGetGroupInfo();
-            info.UnSerialize(annWire.Read(MessageKind.ID_S2C_RES_PLAYER_GROUP_INFO));
+            info.UnSerialize(annWire.Expect(MessageKind.ID_S2C_RES_PLAYER_GROUP_INFO));
             Assert.StartsWith("Wolves\0", Encoding.UTF8.GetString(info.m_szName));
             Assert.Equal((byte)Union.Leader, info.m_ucJob);
             Assert.Equal(100 - price, ann.Diamond);
@@ -319,7 +319,7 @@ public class UnionTests : IClassFixture<TwoPlayers>
             CSMsgResponseJoinGroupApplyProcRes accepted = new CSMsgResponseJoinGroupApplyProcRes();
             accepted.UnSerialize(annWire.Ask(MessageKind.ID_C2S_REQ_JOIN_GROUP_APPLY_PROCESS, MessageKind.ID_S2C_RES_JOIN_GROUP_APPLY_PROCESS, bob.Id, (byte)0));
             Assert.Equal(1, accepted.m_ucRes);
-            bobWire.Read(MessageKind.ID_S2C_NOTIFY_JOIN_GROUP_RES);
+            bobWire.Expect(MessageKind.ID_S2C_NOTIFY_JOIN_GROUP_RES);
             Assert.Same(ann.Union, bob.Union);
 
             // A member may not put out the leader; the leader may put out a member, who is told.
@@ -328,7 +328,7 @@ public class UnionTests : IClassFixture<TwoPlayers>
             Assert.Equal(0, kick.ucRes);
             kick.UnSerialize(annWire.Ask(MessageKind.ID_C2S_REQ_KICK_GROUP_MEMBER, MessageKind.ID_S2C_RES_KICK_GROUP_MEMBER, new CSMsgRequestKickGroupMember { m_uiAccountID = bob.Id }));
             Assert.Equal(1, kick.ucRes);
-            bobWire.Read(MessageKind.ID_S2C_NOTIFY_KICK_GROUP_MEMBER);
+            bobWire.Expect(MessageKind.ID_S2C_NOTIFY_KICK_GROUP_MEMBER);
             Assert.Null(bob.Union);
         }
     }
@@ -337,7 +337,7 @@ public class UnionTests : IClassFixture<TwoPlayers>
     public void TheFinalsMeetTheUnionsWithTheMostPointsAndTakeTheMembersTeams()
     {
         using (GameServer server = TestPlayer.StartServer())
-        using (Wire wire = new Wire(server))
+        using (Peer wire = new Peer(server))
         {
             Account ann = PvpTests.Player(server, 1, "Ann", 1);
             Account bob = PvpTests.Player(server, 2, "Bob", 2);
@@ -345,7 +345,7 @@ public class UnionTests : IClassFixture<TwoPlayers>
             NewUnion(server, ann, "Wolves").BattlePoint = 50;
             NewUnion(server, bob, "Bears").BattlePoint = 80;
             NewUnion(server, cid, "Owls").BattlePoint = 10;
-            wire.Login(ann);
+            wire.Attach(ann);
             Assert.Null(Union.FinalOpponent(server, cid.Union));
 
             CSMsgResFinalOppoGroup oppo = new CSMsgResFinalOppoGroup();
