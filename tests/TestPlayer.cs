@@ -188,6 +188,15 @@ public static class TestPlayer
         return output.ToString();
     }
 
+    /// <summary>
+    /// Runs frames, ten at a time, until the screen shows path (a reply and the screen it opens, which take longer on a
+    /// busy machine or in a test that runs first), at most maxFrames.
+    /// </summary>
+    public static void WaitFor(string path, int maxFrames = 2000)
+    {
+        for (int n = 0; n < maxFrames && !Continue("wait 10\nscreen\n").Contains(path); n += 10) { }
+    }
+
     /// <summary>The login screen's guest button: it signs the device's guest account in (a new one on a fresh device).</summary>
     public const string GuestButton = "uiRoot/UI_LoginServer/m_uipos/m_Button_Guest";
 

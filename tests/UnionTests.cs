@@ -150,8 +150,9 @@ public class UnionTests : IClassFixture<TwoPlayers>
         Assert.Contains("uiRoot/UI_TaskDailyAward/m_uipos/m_GameObject_GetItem/m_GameObject_ItemPos/UI_ItemIcon/m_name \"Beast Food\"", prize);
         Assert.Equal(3, ann.ItemCount(6001));
 
-        string beast = m_game.Type("click " + Prayer + "m_Button_Close\nwait 5\nclick " + Hall + "GameObject_UnionMainButton/m_Button_UnionSacred\nwait 100\n" +
-            "click " + Beast + "m_Anchor_SacredLeft/m_Anchor_BottomLeft/m_Button_Sacredfeed\nwait 30\nclick " + Beast + "m_Anchor_SacredLeft/m_Anchor_BottomLeft/m_Button_Sacredfeed\nwait 30\nscreen\n");
+        m_game.Type("click " + Prayer + "m_Button_Close\nwait 5\nclick " + Hall + "GameObject_UnionMainButton/m_Button_UnionSacred\n");
+        TestPlayer.WaitFor(Beast);
+        string beast = m_game.Type("wait 100\nclick " + Beast + "m_Anchor_SacredLeft/m_Anchor_BottomLeft/m_Button_Sacredfeed\nwait 30\nclick " + Beast + "m_Anchor_SacredLeft/m_Anchor_BottomLeft/m_Button_Sacredfeed\nwait 30\nscreen\n");
         // Two feeds of the x1 tier (UnionSacred level 1: 20 exp of 30) raise the beast to level 2.
         Assert.Contains(Beast + "m_Anchor_SacredLeft/m_Label_SacredLevel/m_Label_SacredLevelNum \"2\"", beast);
         Assert.Contains(Beast + "m_Anchor_SacredLeft/Union_sacred_EXPAll/m_Union_sacred_EXP/m_Label_UnionSacredEXPNum1 \"10\"", beast);
