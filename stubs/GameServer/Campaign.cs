@@ -370,9 +370,7 @@ public static class Campaign
     static void Refuse(Session session, string what, string why)
     {
         session.Server.Log(what + " refused for " + session.Account.Name + ": " + why);
-        Packet p = new Packet();
-        p.PutByte(0);
-        session.Send(MessageKind.ID_S2C_SHOWMSG, p);
+        session.Tip(0);
     }
 
     /// <summary>5023 (u8 type 3 stamina, u8 0, u32 old, i32 change).</summary>

@@ -107,14 +107,6 @@ public static class Heroes
         }
     }
 
-    /// <summary>A tip from the ShowMessage table (5028); it also closes the client's waiting panel.</summary>
-    static void Tip(Session s, byte tipId)
-    {
-        Packet p = new Packet();
-        p.PutByte(tipId);
-        s.Send(MessageKind.ID_S2C_SHOWMSG, p);
-    }
-
     static HeroRecord Hero(Session s, byte heroId)
     {
         HeroRecord hero;
@@ -233,7 +225,7 @@ public static class Heroes
         HeroRecord hero = Hero(s, heroId);
         if (hero == null || grid < 1 || grid > hero.EquipLevels.Count)
         {
-            Tip(s, TipNoItem);
+            s.Tip(TipNoItem);
             return;
         }
         CData_EquipIntensify table = ServerTables.Get<CData_EquipIntensify>();
@@ -248,7 +240,7 @@ public static class Heroes
         if (refusal != 0)
         {
             Log(s, "refused to intensify slot " + grid + " of hero " + heroId + " at level " + level + " (tip " + refusal + ")");
-            Tip(s, refusal);
+            s.Tip(refusal);
             return;
         }
         Take(s, row.m_MoneyID == 0 ? Gold : row.m_MoneyID, row.m_Money, RemoveGrid);
@@ -478,7 +470,7 @@ public static class Heroes
         if (refusal != 0)
         {
             Log(s, "refused to call hero " + heroId);
-            Tip(s, refusal);
+            s.Tip(refusal);
             return;
         }
         Take(s, row.m_CostItemID1, row.m_CostItemNum1, RemoveCallHero);
@@ -648,7 +640,7 @@ public static class Heroes
         if (a == null || row.GetError() || suitId > 31 || row.m_HeroID != a.MainHeroId || (a.OwnedFashionMask & (1u << suitId)) != 0 || !Has(a, row.m_SuitUnlockItem, row.m_ItemNum))
         {
             Log(s, "refused to make suit " + suitId);
-            Tip(s, TipNoItem);
+            s.Tip(TipNoItem);
             return;
         }
         Take(s, row.m_SuitUnlockItem, row.m_ItemNum, RemoveFashion);
@@ -668,7 +660,7 @@ public static class Heroes
         if (a == null || suitId > 31 || (a.OwnedFashionMask & (1u << suitId)) == 0)
         {
             Log(s, "refused to wear suit " + suitId);
-            Tip(s, TipNoItem);
+            s.Tip(TipNoItem);
             return;
         }
         a.FashionId = suitId;
@@ -700,7 +692,7 @@ public static class Heroes
         if (a == null || row.GetError() || item == null || item.Length < 2 || !Has(a, item[0], item[1]) || !Has(a, moneyId, money))
         {
             Log(s, "refused to roll the charm (type " + useType + ")");
-            Tip(s, TipNoItem);
+            s.Tip(TipNoItem);
             return;
         }
         CharmSlots(a);

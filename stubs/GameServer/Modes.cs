@@ -178,9 +178,7 @@ public static class Modes
     static void Refuse(Session s, string why, byte tip)
     {
         s.Server.Log("refused: " + why);
-        Packet p = new Packet();
-        p.PutByte(tip);
-        s.Send(MessageKind.ID_S2C_SHOWMSG, p);
+        s.Tip(tip);
     }
 
     static byte Reason(ChangeBagWrap.eItemOrMoneyRemoveReason r) { return (byte)r; }

@@ -434,7 +434,7 @@ public static class Pvp
         }
         if (!Pay(session, me, BuyPriceFights, me.Daily.BuyPvpCount, "arena fights"))
         {
-            session.Send(MessageKind.ID_S2C_SHOWMSG, ShowMsg(0));
+            session.Tip(0);
             return;
         }
         me.Daily.BuyPvpCount++;
@@ -614,7 +614,7 @@ public static class Pvp
         if (index >= me.MultiPvpOpponents.Count)
         {
             session.Server.Log("multi-pvp: " + me.Name + " has no opponent " + index);
-            session.Send(MessageKind.ID_S2C_SHOWMSG, ShowMsg(0));
+            session.Tip(0);
             return;
         }
         Account target = me.MultiPvpOpponents[index];
@@ -987,14 +987,6 @@ public static class Pvp
             names.Add(a.Name + " (" + a.PvpRank + ")");
         }
         return names.Count == 0 ? "nobody" : string.Join(", ", names);
-    }
-
-    /// <summary>5028: a tip by text id (it also closes the client's waiting panel).</summary>
-    public static Packet ShowMsg(byte id)
-    {
-        Packet p = new Packet();
-        p.PutByte(id);
-        return p;
     }
 
     /// <summary>Adds delta (negative takes) of a money and tells the client with 5022.</summary>

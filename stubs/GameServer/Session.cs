@@ -71,6 +71,14 @@ public sealed class Session
         return true;
     }
 
+    /// <summary>5028: a tip of the ShowMessage table by its id; it also closes the client's waiting panel.</summary>
+    public void Tip(byte id)
+    {
+        Packet p = new Packet();
+        p.PutByte(id);
+        Send(MessageKind.ID_S2C_SHOWMSG, p);
+    }
+
     /// <summary>
     /// Sends one message. The client skips a frame without a body, so an empty body goes as one zero byte.
     /// </summary>

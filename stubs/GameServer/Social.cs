@@ -218,23 +218,8 @@ public static class Social
         body.GetUShort();
         string content = Session.ReadString(body);
         List<Session> targets = new List<Session>();
-        ushort result = Ok;
-        if (type == TalkPrivate)
-        {
-            Account other = Find(session.Server, to);
-            targets = other == null ? targets : SessionsOf(session.Server, other);
-            result = targets.Count == 0 ? NoSuchAccount : Ok;
-        }
-        else if (type == TalkWorld)
-        {
-            result = CanTalkToWorld(me) ? Ok : NotAllowed;
-            targets = result == Ok ? Others(session) : targets;
-        }
-        else
-        {
-            // Union lines (7) need the union's members and GM commands (6) a GM: neither is kept here.
-            result = NotAllowed;
-        }
+        // Union lines (7) need the union's members and GM commands (6) a GM: neither is kept here.
+        ushort result = type == TalkPrivate || type == TalkWorld ? Audience(session, me, type == TalkWorld, to, out targets) : NotAllowed;
         session.Server.Log("talk " + type + " from " + me.Name + " to " + (type == TalkPrivate ? to.ToString() : targets.Count + " others") + ": \"" + content + "\" result " + result);
         Packet reply = new Packet();
         reply.PutUShort(result);
@@ -271,22 +256,7 @@ public static class Social
         body.GetUShort();
         string content = Session.ReadString(body);
         List<Session> targets = new List<Session>();
-        ushort result;
-        if (type == KTalkWorld)
-        {
-            result = CanTalkToWorld(me) ? Ok : NotAllowed;
-            targets = result == Ok ? Others(session) : targets;
-        }
-        else if (type == KTalkPrivate)
-        {
-            Account other = Find(session.Server, to);
-            targets = other == null ? targets : SessionsOf(session.Server, other);
-            result = targets.Count == 0 ? NoSuchAccount : Ok;
-        }
-        else
-        {
-            result = NotAllowed;
-        }
+        ushort result = type == KTalkWorld || type == KTalkPrivate ? Audience(session, me, type == KTalkWorld, to, out targets) : NotAllowed;
         session.Server.Log("ktalk " + type + " from " + me.Name + " to " + (type == KTalkPrivate ? to.ToString() : targets.Count + " others") + ": \"" + content + "\" result " + result);
         Packet reply = new Packet();
         reply.PutUShort(result);
@@ -313,6 +283,20 @@ public static class Social
             line.PutStringNoZeroEnd(content);
             target.Send(MessageKind.ID_S2C_NOTIFY_KTALK, line);
         }
+    }
+
+    /// <summary>Who hears a line: every other connected account (world chat) or the connections of the account to; the sender's result.</summary>
+    static ushort Audience(Session session, Account me, bool world, uint to, out List<Session> targets)
+    {
+        if (world)
+        {
+            bool allowed = CanTalkToWorld(me);
+            targets = allowed ? Others(session) : new List<Session>();
+            return allowed ? Ok : NotAllowed;
+        }
+        Account other = Find(session.Server, to);
+        targets = other == null ? new List<Session>() : SessionsOf(session.Server, other);
+        return targets.Count == 0 ? NoSuchAccount : Ok;
     }
 
     /// <summary>World chat from ParameterConfig ChatLimitLv on, as the client checks before it sends.</summary>

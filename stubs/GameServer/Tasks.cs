@@ -517,7 +517,7 @@ public static class Tasks
         {
             // The reply is only the box id, which the client marks taken: a refusal is told with 5028 instead.
             s.Server.Log("daily box " + box + " refused (" + (row.GetError() ? "no such box" : taken ? "already taken" : "needs " + row.m_Schedule + " tasks") + ")");
-            SendShowMsg(s, 0);
+            s.Tip(0);
             return;
         }
         a.Daily.TaskActivityAwardFlag |= (byte)(1 << box);
@@ -527,13 +527,6 @@ public static class Tasks
         Packet p = new Packet();
         p.PutByte(box);
         s.Send(MessageKind.ID_S2C_RECTASKACTYVITY_AWARD_RET, p);
-    }
-
-    static void SendShowMsg(Session s, byte tip)
-    {
-        Packet p = new Packet();
-        p.PutByte(tip);
-        s.Send(MessageKind.ID_S2C_SHOWMSG, p);
     }
 
     // ---------------------------------------------------------------- achievements
