@@ -929,7 +929,8 @@ public class BaseUnitAI : BaseUnitAIBase
         isAttack = true;
         doAttack(ra, target);
         isAttack = false;
-        if (target.GetComponent<BaseUnitAI>() != null && target.GetComponent<BaseUnitAI>().isDead())
+        BaseUnitAI hit = target.GetComponent<BaseUnitAI>();
+        if (hit != null && hit.isDead())
             recheckBattleEnd();
         skillcd = Mathf.Max(ra.attack_cd, 0) / 1000f;
         if (baseAt != null && baseAt.m_Actions_pt.Count > 0)

@@ -74,36 +74,29 @@ public static class Heroes
     /// <summary>Takes count of an item or money and tells the client (5021 or 5022).</summary>
     public static void Take(Session s, int id, int count, byte reason)
     {
-        if (id == 0 || count <= 0) { return; }
-        Account a = s.Account;
-        int before = Items.MoneyOf(a, id);
-        if (before >= 0)
-        {
-            Items.SetMoney(a, id, before - count);
-            Items.SendMoney(s, id, before, -count, reason);
-        }
-        else
-        {
-            a.AddItem(id, -count);
-            Items.SendBag(s, reason, id, -count);
-        }
+        if (count > 0) { Change(s, id, -count, reason); }
     }
 
     /// <summary>Gives count of an item or money and tells the client (5021 or 5022).</summary>
     public static void Give(Session s, int id, int count, byte reason)
     {
-        if (id == 0 || count <= 0) { return; }
+        if (count > 0) { Change(s, id, count, reason); }
+    }
+
+    static void Change(Session s, int id, int delta, byte reason)
+    {
+        if (id == 0) { return; }
         Account a = s.Account;
         int before = Items.MoneyOf(a, id);
         if (before >= 0)
         {
-            Items.SetMoney(a, id, before + count);
-            Items.SendMoney(s, id, before, count, reason);
+            Items.SetMoney(a, id, before + delta);
+            Items.SendMoney(s, id, before, delta, reason);
         }
         else
         {
-            a.AddItem(id, count);
-            Items.SendBag(s, reason, id, count);
+            a.AddItem(id, delta);
+            Items.SendBag(s, reason, id, delta);
         }
     }
 

@@ -94,14 +94,6 @@ public static class Modes
         return !row.GetError() && int.TryParse(row.m_Value, out value) ? value : 0;
     }
 
-    /// <summary>Whether the player holds count of an item or money id (stamina is id 52).</summary>
-    public static bool Has(Account a, int id, int count)
-    {
-        if (id == 0 || count <= 0) { return true; }
-        if (id == (int)MoneyID.Money_ID_Fatigue) { return a.Stamina >= count; }
-        return Items.Holds(a, id) >= count;
-    }
-
     /// <summary>
     /// Adds (or takes, count below 0) an item or money id and tells the client: 5022 for money, 5023 for stamina,
     /// 5021 for an item. reason is the byte the client gets (an add or a remove reason, ChangeBagWrap.cs).
@@ -206,7 +198,7 @@ public static class Modes
             Refuse(s, "treasure " + id + " needs treasure " + needTreasure + " first", 0);
             return;
         }
-        if (!Has(a, next.m_NeedItemID, next.m_NeedItemNum))
+        if (!Heroes.Has(a, next.m_NeedItemID, next.m_NeedItemNum))
         {
             Refuse(s, "treasure " + id + " chip " + next.m_TreasureChipID + " needs " + next.m_NeedItemID + " x" + next.m_NeedItemNum, 0);
             return;
@@ -250,8 +242,8 @@ public static class Modes
             Refuse(s, "gun " + id + " is at its last level " + record.Level, 0);
             return;
         }
-        if (a.Level < cost.m_NeedLv || !Has(a, cost.m_NeedItem1[0], cost.m_NeedItem1[1]) || !Has(a, cost.m_NeedItem2[0], cost.m_NeedItem2[1])
-            || !Has(a, (int)MoneyID.Money_ID_Gold, cost.m_Needmoney))
+        if (a.Level < cost.m_NeedLv || !Heroes.Has(a, cost.m_NeedItem1[0], cost.m_NeedItem1[1]) || !Heroes.Has(a, cost.m_NeedItem2[0], cost.m_NeedItem2[1])
+            || !Heroes.Has(a, (int)MoneyID.Money_ID_Gold, cost.m_Needmoney))
         {
             Refuse(s, "gun " + id + " level " + (record.Level + 1) + " needs level " + cost.m_NeedLv + ", " + cost.m_Needmoney + " gold and its items", 0);
             return;
@@ -293,7 +285,7 @@ public static class Modes
         Account a = s.Account;
         if (a == null) { return; }
         int price = (int)HunterBuyType.Normal;
-        if (!Has(a, (int)MoneyID.Money_ID_Diamond, price))
+        if (!Heroes.Has(a, (int)MoneyID.Money_ID_Diamond, price))
         {
             Refuse(s, "hunter refresh needs " + price + " diamonds", 0);
             return;
@@ -414,7 +406,7 @@ public static class Modes
         if (a == null) { return; }
         CData_Vip_Element vip = ServerTables.Get<CData_Vip>().GetValue_ByVipLv(a.VipLevel);
         int price = Price((int)Enum_UI_WarEnter.Vortex, a.VortexDayBuys);
-        if (vip.GetError() || a.VortexDayBuys >= vip.m_Vortex || price < 0 || a.VortexDayFights == 0 || !Has(a, (int)MoneyID.Money_ID_Diamond, price))
+        if (vip.GetError() || a.VortexDayBuys >= vip.m_Vortex || price < 0 || a.VortexDayFights == 0 || !Heroes.Has(a, (int)MoneyID.Money_ID_Diamond, price))
         {
             Refuse(s, "vortex fight not for sale (bought " + a.VortexDayBuys + ", price " + price + ")", 0);
             return;
@@ -502,7 +494,7 @@ public static class Modes
         if (a == null) { return; }
         int free = Param("NoManLandRefreshFreeTimes");
         int price = a.NoManLandRefreshes < free ? 0 : Price((int)ECOST_TYPE.ECOST_NOMANLAND_REFRESH, (int)a.NoManLandRefreshes - free);
-        if (price < 0 || !Has(a, (int)MoneyID.Money_ID_Diamond, price))
+        if (price < 0 || !Heroes.Has(a, (int)MoneyID.Money_ID_Diamond, price))
         {
             Refuse(s, "no-man's-land refresh costs " + price + " diamonds", 0);
             return;
@@ -523,7 +515,7 @@ public static class Modes
         Account a = s.Account;
         if (a == null) { return; }
         int price = Price((int)ECOST_TYPE.ECOST_NOMANLAND_BUY, a.NoManLandBuys);
-        if (a.NoManLandBuys >= Param("NoManLandBuyTimes") || price < 0 || !Has(a, (int)MoneyID.Money_ID_Diamond, price))
+        if (a.NoManLandBuys >= Param("NoManLandBuyTimes") || price < 0 || !Heroes.Has(a, (int)MoneyID.Money_ID_Diamond, price))
         {
             Refuse(s, "no-man's-land fight not for sale (bought " + a.NoManLandBuys + ", price " + price + ")", 0);
             return;
