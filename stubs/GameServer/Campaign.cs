@@ -228,7 +228,7 @@ public static class Campaign
         string progress = Advance(a, cfg, story);
         if (Modes.IsMode(cfg)) { Modes.BattleWon(session, cfg, stars); }
 
-        ChangeData(session, 4, 0, had, Math.Max(stars, had));
+        session.ChangeData(ChangeType.ChangeType_PassStar, 0, had, Math.Max(stars, had));
         Fatigue(session, -cfg.m_NeedPower);
         Money(session, 51, cfg.m_CoinReward);
         Money(session, 50, cfg.m_DiamondReward);
@@ -378,26 +378,22 @@ public static class Campaign
     {
         if (change == 0) { return; }
         Account a = session.Account;
-        ChangeData(session, 3, 0, a.Stamina, change);
+        session.ChangeData(ChangeType.ChangeType_Fatigue, 0, a.Stamina, change);
         a.Stamina += change;
     }
 
     /// <summary>5022 (u8 money id, u32 old, i32 change, u8 reason): 50 diamonds, 51 gold.</summary>
     static void Money(Session session, byte moneyId, int change)
     {
-        if (change == 0) { return; }
-        Account a = session.Account;
-        int old = moneyId == 50 ? a.Diamond : a.Gold;
-        global::Items.SendMoney(session, moneyId, old, change, 0);
-        if (moneyId == 50) { a.Diamond += change; } else { a.Gold += change; }
+        if (change != 0) { global::Items.ChangeMoney(session, moneyId, change, 0); }
     }
 
     /// <summary>5023 type 1: the player's (and the main hero's) experience; the level follows Exp type 1 as the client counts it.</summary>
-    static void PlayerExp(Session session, int change)
+    public static void PlayerExp(Session session, int change)
     {
         if (change == 0) { return; }
         Account a = session.Account;
-        ChangeData(session, 1, 0, a.Exp, change);
+        session.ChangeData(ChangeType.ChangeType_LoardExp, 0, a.Exp, change);
         a.Exp += change;
         a.Level = (byte)Math.Max(a.Level, LevelOf(1, a.Level, a.Exp));
         HeroRecord main;
@@ -413,7 +409,7 @@ public static class Campaign
     {
         HeroRecord hero;
         if (change == 0 || !session.Account.Heroes.TryGetValue(heroId, out hero)) { return; }
-        ChangeData(session, 0, heroId, hero.Exp, change);
+        session.ChangeData(ChangeType.ChangeType_HeroExp, heroId, hero.Exp, change);
         hero.Exp += change;
         hero.Level = (byte)LevelOf(2, hero.Level, hero.Exp);
     }
@@ -430,16 +426,6 @@ public static class Campaign
             if (row.GetError()) { break; }
         }
         return level - 1;
-    }
-
-    static void ChangeData(Session session, byte type, byte heroId, int old, int change)
-    {
-        Packet p = new Packet();
-        p.PutByte(type);
-        p.PutByte(heroId);
-        p.PutUInt((uint)old);
-        p.PutInt(change);
-        session.Send(MessageKind.ID_S2C_CHANGE_DATA, p);
     }
 
     /// <summary>5021 (u8 reason: 2 chest, 3 battle; i16 n, each u16 item, i32 count): the items reach the bag.</summary>

@@ -85,17 +85,9 @@ public static class Heroes
 
     static void Change(Session s, int id, int delta, byte reason)
     {
-        if (id == 0) { return; }
-        Account a = s.Account;
-        int before = Items.MoneyOf(a, id);
-        if (before >= 0)
+        if (id != 0 && !Items.ChangeMoney(s, id, delta, reason))
         {
-            Items.SetMoney(a, id, before + delta);
-            Items.SendMoney(s, id, before, delta, reason);
-        }
-        else
-        {
-            a.AddItem(id, delta);
+            s.Account.AddItem(id, delta);
             Items.SendBag(s, reason, id, delta);
         }
     }
@@ -437,12 +429,7 @@ public static class Heroes
         int before = hero.Exp;
         hero.Exp = (int)Math.Min((long)cap, (long)before + (long)item.m_Value * count);
         hero.Level = HeroLevelFor(hero.Exp);
-        Packet p = new Packet();
-        p.PutByte((byte)ChangeType.ChangeType_HeroExp);
-        p.PutByte(heroId);
-        p.PutUInt((uint)before);
-        p.PutInt(hero.Exp - before);
-        s.Send(MessageKind.ID_S2C_CHANGE_DATA, p);
+        s.ChangeData(ChangeType.ChangeType_HeroExp, heroId, before, hero.Exp - before);
         Take(s, itemId, count, RemoveUse);
         Log(s, "hero " + heroId + " ate " + count + " of item " + itemId + ": exp " + before + " -> " + hero.Exp + ", level " + hero.Level);
         return true;

@@ -154,6 +154,16 @@ public static class Items
         if (MoneyOf(a, id) >= 0) { c.AddMoney(id, -amount); } else { c.AddItem(id, -amount); }
     }
 
+    /// <summary>Adds delta (negative takes) to a money of the record and tells the client (5022); false for an id the record does not keep.</summary>
+    public static bool ChangeMoney(Session session, int moneyId, int delta, byte reason)
+    {
+        int old = MoneyOf(session.Account, moneyId);
+        if (old < 0) { return false; }
+        SetMoney(session.Account, moneyId, old + delta);
+        SendMoney(session, moneyId, old, delta, reason);
+        return true;
+    }
+
     /// <summary>5022: u8 money id, u32 the amount before, i32 the change, u8 reason.</summary>
     public static void SendMoney(Session session, int moneyId, int old, int change, byte reason)
     {

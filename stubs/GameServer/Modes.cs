@@ -106,7 +106,7 @@ public static class Modes
         {
             int old = a.Stamina;
             a.Stamina = Math.Max(0, old + count);
-            s.Send(MessageKind.ID_S2C_CHANGE_DATA, ChangeData(ChangeType.ChangeType_Fatigue, 0, old, a.Stamina - old));
+            s.ChangeData(ChangeType.ChangeType_Fatigue, 0, old, a.Stamina - old);
             return;
         }
         int money = Items.MoneyOf(a, id);
@@ -119,17 +119,6 @@ public static class Modes
         }
         a.AddItem(id, count);
         Items.SendBag(s, reason, id, count);
-    }
-
-    /// <summary>5023: u8 change type, u8 hero, u32 old value, i32 change (Receive_ChangeData).</summary>
-    public static Packet ChangeData(ChangeType type, byte hero, int old, int change)
-    {
-        Packet p = new Packet();
-        p.PutByte((byte)type);
-        p.PutByte(hero);
-        p.PutUInt((uint)old);
-        p.PutInt(change);
-        return p;
     }
 
     /// <summary>Gives the rewards of a (id, min, max) triple list, each a count drawn between min and max.</summary>
@@ -1016,7 +1005,7 @@ public static class Modes
             CData_EctypeHunterExp_Element next = table.GetValue_ByLevel(a.HunterLevel + 1);
             if (!next.GetError() && next.m_Exp < a.HunterExp) { a.HunterLevel++; }
         }
-        s.Send(MessageKind.ID_S2C_CHANGE_DATA, ChangeData(ChangeType.ChangeType_HunterExp, 0, (int)old, exp));
+        s.ChangeData(ChangeType.ChangeType_HunterExp, 0, (int)old, exp);
     }
     #endregion
 }

@@ -79,6 +79,17 @@ public sealed class Session
         Send(MessageKind.ID_S2C_SHOWMSG, p);
     }
 
+    /// <summary>5023: one of the player's data (a ChangeType) changed: u8 type, u8 hero, u32 the old value, i32 the change.</summary>
+    public void ChangeData(ChangeType type, byte hero, int old, int change)
+    {
+        Packet p = new Packet();
+        p.PutByte((byte)type);
+        p.PutByte(hero);
+        p.PutUInt((uint)old);
+        p.PutInt(change);
+        Send(MessageKind.ID_S2C_CHANGE_DATA, p);
+    }
+
     /// <summary>
     /// Sends one message. The client skips a frame without a body, so an empty body goes as one zero byte.
     /// </summary>

@@ -190,21 +190,15 @@ public static class Social
         {
             return;
         }
-        Account me = Of(session);
-        int before = Items.MoneyOf(me, moneyId);
-        Items.SetMoney(me, moneyId, before + amount);
-        if (moneyId == Stamina)
+        if (moneyId != Stamina)
         {
-            // Stamina is one of the player's data (5023 ChangeType_Fatigue), not money.
-            Packet change = new Packet();
-            change.PutByte((byte)ChangeType.ChangeType_Fatigue);
-            change.PutByte(0);
-            change.PutUInt((uint)before);
-            change.PutInt(amount);
-            session.Send(MessageKind.ID_S2C_CHANGE_DATA, change);
+            Items.ChangeMoney(session, moneyId, amount, MoneyFromMail);
             return;
         }
-        Items.SendMoney(session, moneyId, before, amount, MoneyFromMail);
+        // Stamina is one of the player's data (5023 ChangeType_Fatigue), not money.
+        Account me = Of(session);
+        session.ChangeData(ChangeType.ChangeType_Fatigue, 0, me.Stamina, amount);
+        me.Stamina += amount;
     }
 
     // ---- chat ----

@@ -295,28 +295,13 @@ public static class Tasks
 
     // ---------------------------------------------------------------- rewards
 
-    /// <summary>Adds (or takes) money of that id and tells the client (5022).</summary>
-    public static void AddMoney(Session s, int moneyId, int change, byte reason = 0)
-    {
-        Account a = s.Account;
-        int before = Items.MoneyOf(a, moneyId);
-        if (before < 0) { return; }
-        Items.SetMoney(a, moneyId, before + change);
-        Items.SendMoney(s, moneyId, before, change, reason);
-    }
-
-    /// <summary>Gives items (a money id goes to AddMoney) and tells the client (5021).</summary>
+    /// <summary>Gives items (a money id goes to Items.ChangeMoney) and tells the client (5021).</summary>
     public static void AddItems(Session s, Dictionary<int, int> items, byte reason = BagReasonNone)
     {
         List<KeyValuePair<int, int>> bag = new List<KeyValuePair<int, int>>();
         foreach (KeyValuePair<int, int> item in items)
         {
-            if (item.Key == 0 || item.Value == 0) { continue; }
-            if (Items.MoneyOf(s.Account, item.Key) >= 0)
-            {
-                AddMoney(s, item.Key, item.Value);
-                continue;
-            }
+            if (item.Key == 0 || item.Value == 0 || Items.ChangeMoney(s, item.Key, item.Value, 0)) { continue; }
             s.Account.AddItem(item.Key, item.Value);
             bag.Add(item);
         }
@@ -347,29 +332,12 @@ public static class Tasks
         return items;
     }
 
-    /// <summary>Player exp (5023 type 1); the level follows the Exp table (type 1: the total exp each level needs).</summary>
+    /// <summary>Player exp as the campaign gives it (Campaign.PlayerExp: 5023 type 1, the level by the Exp table), logged.</summary>
     public static void AddPlayerExp(Session s, int exp)
     {
         if (exp <= 0) { return; }
-        Account a = s.Account;
-        int before = a.Exp;
-        a.Exp += exp;
-        CData_Exp table = ServerTables.Get<CData_Exp>();
-        while (true)
-        {
-            CData_Exp_Element next = table.GetValue_BytypeAndLevel(1, a.Level + 1);
-            if (next.GetError() || a.Exp < next.m_NeedExp) { break; }
-            a.Level++;
-        }
-        HeroRecord main;
-        if (a.Heroes.TryGetValue(a.MainHeroId, out main)) { main.Level = a.Level; main.Exp = a.Exp; }
-        Packet p = new Packet();
-        p.PutByte((byte)ChangeType.ChangeType_LoardExp);
-        p.PutByte(a.MainHeroId);
-        p.PutUInt((uint)before);
-        p.PutInt(exp);
-        s.Send(MessageKind.ID_S2C_CHANGE_DATA, p);
-        s.Server.Log("player exp +" + exp + " -> " + a.Exp + ", level " + a.Level);
+        Campaign.PlayerExp(s, exp);
+        s.Server.Log("player exp +" + exp + " -> " + s.Account.Exp + ", level " + s.Account.Level);
     }
 
     /// <summary>VIP exp (5023 type 6); the VIP level follows the Vip table (the exp each level needs).</summary>
@@ -381,12 +349,7 @@ public static class Tasks
         a.VipExp += exp;
         CData_Vip vip = ServerTables.Get<CData_Vip>();
         while (!vip.GetValue_ByVipLv(a.VipLevel + 1).GetError() && a.VipExp >= vip.GetValue_ByVipLv(a.VipLevel + 1).m_RechargeValue) { a.VipLevel++; }
-        Packet p = new Packet();
-        p.PutByte((byte)ChangeType.ChangeType_VipExp);
-        p.PutByte(a.MainHeroId);
-        p.PutUInt((uint)before);
-        p.PutInt(exp);
-        s.Send(MessageKind.ID_S2C_CHANGE_DATA, p);
+        s.ChangeData(ChangeType.ChangeType_VipExp, a.MainHeroId, before, exp);
     }
 
     static string Describe(Dictionary<int, int> items)
@@ -626,8 +589,8 @@ public static class Tasks
             gold += random.Next(row.m_GetGoldMin, Math.Max(row.m_GetGoldMin, row.m_GetGoldMax) + 1) * multiple;
         }
         a.Daily.HandGoldCount += (byte)turns;
-        AddMoney(s, Diamond, -cost);
-        AddMoney(s, GoldId, gold);
+        Items.ChangeMoney(s, Diamond, -cost, 0);
+        Items.ChangeMoney(s, GoldId, gold, 0);
         Progress(a, GetGold, a.Daily.HandGoldCount, false);
         s.Server.Log("gold hand: " + cost + " diamonds for " + gold + " gold (x" + multiple + "), turn " + a.Daily.HandGoldCount);
         p.PutByte(0);
@@ -796,7 +759,7 @@ public static class Tasks
         if (ret == 0)
         {
             if (kind <= 2) { act.SevenDay[day] |= (byte)(1 << kind); }
-            if (cost > 0) { AddMoney(s, Diamond, -cost); }
+            if (cost > 0) { Items.ChangeMoney(s, Diamond, -cost, 0); }
             AddItems(s, items);
             s.Server.Log("seven-day act day " + (day + 1) + " reward " + kind + ": " + Describe(items));
         }
@@ -869,7 +832,7 @@ public static class Tasks
         else { ret = 1; }
         if (ret == 0)
         {
-            if (cost > 0) { AddMoney(s, Diamond, -cost); }
+            if (cost > 0) { Items.ChangeMoney(s, Diamond, -cost, 0); }
             AddItems(s, items);
             s.Server.Log("activity " + type + "/" + pos + " taken" + (cost > 0 ? " for " + cost + " diamonds" : string.Empty) + ": " + Describe(items));
         }
@@ -1087,7 +1050,7 @@ public static class Tasks
             int diamonds = offer.Diamonds + offer.Extra;
             a.TotalCash += (uint)offer.Cents;
             a.Daily.AddGold += diamonds;
-            AddMoney(s, Diamond, diamonds);
+            Items.ChangeMoney(s, Diamond, diamonds, 0);
             AddVipExp(s, (int)offer.VipExp);
             Packet total = new Packet();
             total.PutUInt(a.TotalCash);

@@ -254,8 +254,7 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        /// <summary>The first match on this object or an active child, depth first.</summary>
-        /// <summary>An active one of this object or below; a placeholder holding none answers with one added to itself, as GetComponent does.</summary>
+        /// <summary>The first match on this object or an active child, depth first; a placeholder holding none answers with one added to itself, as GetComponent does.</summary>
         public T GetComponentInChildren<T>() where T : Component
         {
             Component found = GetComponentInChildren(typeof(T));
