@@ -189,12 +189,17 @@ public static class TestPlayer
     }
 
     /// <summary>
-    /// Runs frames, ten at a time, until the screen shows path (a reply and the screen it opens, which take longer on a
-    /// busy machine or in a test that runs first), at most maxFrames.
+    /// Runs frames, ten at a time, until the screen shows text (a reply and what it changes, which take longer on a
+    /// busy machine or in the first test to run), at most maxFrames; returns the last screen.
     /// </summary>
-    public static void WaitFor(string path, int maxFrames = 2000)
+    public static string WaitFor(string text, int maxFrames = 2000)
     {
-        for (int n = 0; n < maxFrames && !Continue("wait 10\nscreen\n").Contains(path); n += 10) { }
+        string screen = string.Empty;
+        for (int n = 0; n < maxFrames && !screen.Contains(text); n += 10)
+        {
+            screen = Continue("wait 10\nscreen\n");
+        }
+        return screen;
     }
 
     /// <summary>The login screen's guest button: it signs the device's guest account in (a new one on a fresh device).</summary>

@@ -145,23 +145,32 @@ public class UnionTests : IClassFixture<TwoPlayers>
         Account ann = m_game.Player("A");
         UnionRecord wolves = Made("Wolves", ann);
         wolves.Progress = 10;
-        string prize = m_game.Start("A", "wait 600\n" + Open + "click " + Hall + "GameObject_UnionMainButton/m_Button_UnionLevelup\nwait 30\n" +
-            "click " + Prayer + "UnionContribution/m_Button_Point1\nwait 20\nscreen\nclick uiRoot/UI_TaskDailyAward/m_uipos/m_Button_Confirm\nwait 30\n");
+        // This test is often the first to open the union's screens: each step waits for the reply it shows.
+        m_game.Start("A", "wait 600\n" + Open + "click " + Hall + "GameObject_UnionMainButton/m_Button_UnionLevelup\nwait 30\n" +
+            "click " + Prayer + "UnionContribution/m_Button_Point1\n");
+        string prize = TestPlayer.WaitFor("uiRoot/UI_TaskDailyAward/m_uipos/m_GameObject_GetItem");
+        m_game.Type("click uiRoot/UI_TaskDailyAward/m_uipos/m_Button_Confirm\nwait 30\n");
         Assert.Contains("uiRoot/UI_TaskDailyAward/m_uipos/m_GameObject_GetItem/m_GameObject_ItemPos/UI_ItemIcon/m_name \"Beast Food\"", prize);
         Assert.Equal(3, ann.ItemCount(6001));
 
+        string feed = "click " + Beast + "m_Anchor_SacredLeft/m_Anchor_BottomLeft/m_Button_Sacredfeed\n";
+        string exp = Beast + "m_Anchor_SacredLeft/Union_sacred_EXPAll/m_Union_sacred_EXP/m_Label_UnionSacredEXPNum1 ";
         m_game.Type("click " + Prayer + "m_Button_Close\nwait 5\nclick " + Hall + "GameObject_UnionMainButton/m_Button_UnionSacred\n");
         TestPlayer.WaitFor(Beast);
-        string beast = m_game.Type("wait 100\nclick " + Beast + "m_Anchor_SacredLeft/m_Anchor_BottomLeft/m_Button_Sacredfeed\nwait 30\nclick " + Beast + "m_Anchor_SacredLeft/m_Anchor_BottomLeft/m_Button_Sacredfeed\nwait 30\nscreen\n");
+        m_game.Type(feed);
+        TestPlayer.WaitFor(exp + "\"20\"");
+        m_game.Type(feed);
+        string beast = TestPlayer.WaitFor(Beast + "m_Anchor_SacredLeft/m_Label_SacredLevel/m_Label_SacredLevelNum \"2\"");
         // Two feeds of the x1 tier (UnionSacred level 1: 20 exp of 30) raise the beast to level 2.
         Assert.Contains(Beast + "m_Anchor_SacredLeft/m_Label_SacredLevel/m_Label_SacredLevelNum \"2\"", beast);
-        Assert.Contains(Beast + "m_Anchor_SacredLeft/Union_sacred_EXPAll/m_Union_sacred_EXP/m_Label_UnionSacredEXPNum1 \"10\"", beast);
+        Assert.Contains(exp + "\"10\"", beast);
         Assert.Contains("Annabel fed the sacred beast: +20 exp, +5 contribution\"", beast);
         Assert.Equal(1, ann.ItemCount(6001));
 
         // Level 2 opens the skill's next level, for the one food left.
         string skill = Beast + "m_Anchor_SacredRight/m_GameObject_skillscrollpanel/UI_UnionSacredSkill/m_uipos_SacredSkill/";
-        string raised = m_game.Type("click " + skill + "m_Button_SacredSkillUp\nwait 30\nscreen\n");
+        m_game.Type("click " + skill + "m_Button_SacredSkillUp\n");
+        string raised = TestPlayer.WaitFor(skill + "m_Label_SacredSkillLevelNum \"1\"");
         Assert.Contains(skill + "m_Label_SacredSkillLevelNum \"1\"", raised);
         Assert.Equal(1, wolves.BossSkills[1]);
         Assert.Equal(0, ann.ItemCount(6001));
