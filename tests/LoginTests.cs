@@ -92,7 +92,9 @@ public class LoginTests : IClassFixture<LoginFixture>
         Assert.Contains("m_Label_ServerName \"Zone Two\"", screen);
 
         int from = m_start.LogCount;
-        screen = TestPlayer.Continue("click " + TestPlayer.GuestButton + "\nwait 400\nclick uiRoot/UI_CreatePlayer/m_Button_Male\n"
+        TestPlayer.Continue("click " + TestPlayer.GuestButton + "\n");
+        TestPlayer.WaitFor("uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm");
+        screen = TestPlayer.Continue("click uiRoot/UI_CreatePlayer/m_Button_Male\n"
             + "type uiRoot/UI_CreatePlayer/m_uipos/m_Input_PlayerName \nclick uiRoot/UI_CreatePlayer/m_uipos/m_Button_Confirm\nwait 5\nscreen\n");
         Assert.Contains("m_Label_MessageTip \"The name must be 4 to 14 letters.\"", screen);
         Assert.Equal(2, PlayerPrefs.GetInt("Serverid"));
@@ -102,9 +104,10 @@ public class LoginTests : IClassFixture<LoginFixture>
         Assert.DoesNotContain("1004", log);
 
         // Back to the login screen, zone one and the city.
-        screen = TestPlayer.Continue("click uiRoot/UI_CreatePlayer/m_Button_Close\nwait 200\nclick uiRoot/UI_LoginServer/m_uipos/m_Button_ChangeServer\nwait 60\n"
+        TestPlayer.Continue("click uiRoot/UI_CreatePlayer/m_Button_Close\nwait 200\nclick uiRoot/UI_LoginServer/m_uipos/m_Button_ChangeServer\nwait 60\n"
             + "click uiRoot/UI_LoginServer/m_uipos/m_GameObject_ServerList/DragBox1/m_Panel1/m_Button_Server(Clone)\nwait 5\n"
-            + "click " + TestPlayer.GuestButton + "\nwait 300\nscreen\n");
+            + "click " + TestPlayer.GuestButton + "\n");
+        screen = TestPlayer.WaitFor(City);
         Assert.Contains(City, screen);
         Assert.Equal(1, PlayerPrefs.GetInt("Serverid"));
     }
