@@ -240,6 +240,49 @@ public class CampaignJobTests : IClassFixture<CampaignStart>
     }
 }
 
+/// <summary>
+/// A level-20 player (the stand-in's --level) spends all the stamina by play: the Wolf Den won, then swept ten times
+/// and again as often as the rest pays for; the next sweep and the stage's Enter open the buy-stamina window.
+/// </summary>
+[Collection("Player")]
+public class CampaignStaminaTests
+{
+    [Fact]
+    public void WithNoStaminaLeftTheSweepAndTheEnterOpenTheBuyStaminaWindowWithItsTexts()
+    {
+        const string Window = "| uiRoot/UI_BuyFatigueBrush/m_uipos/";
+        const string Ten = "click " + CampaignStart.Pass + "m_GameObject_Sweep/m_sweepTimes\nwait 5\n";
+        const string Close = "click uiRoot/UI_EctypeSweepInfo/m_uipos/m_Button_Close\nwait 30\n";
+        List<string> log = new List<string>();
+        using (GameServer server = TestPlayer.StartServer(log))
+        {
+            server.NewPlayerLevel = 20;
+            TestPlayer.ToCity(server, "Tired");
+            TestPlayer.Continue(CampaignStart.OpenMap + CampaignStart.Fight(600) + CampaignStart.WinNext +
+                "click " + CampaignStart.Pass + "m_PassItemGroup/m_Button_PassItem#2\nwait 30\n" + Ten);
+            TestPlayer.WaitFor("m_Label_Spirt \"54/");
+            TestPlayer.Continue(Close + Ten);
+            TestPlayer.WaitFor("m_Label_Spirt \"0/");
+            string swept = TestPlayer.Continue(Close + Ten + "screen\n");
+            string entered = TestPlayer.Continue("click uiRoot/UI_BuyFatigueBrush/m_uipos/m_Button_BuyClose\nwait 5\n" +
+                "click " + CampaignStart.Pass + "m_Enter\nwait 5\nscreen\n");
+
+            lock (log)
+            {
+                Assert.Contains(log, line => line.StartsWith("sweep 101 x9 for Tired: ") && line.Contains("stamina -54 (now 0)"));
+                Assert.Equal(2, log.Count(line => line.StartsWith("sweep 101 ")));
+            }
+            foreach (string shown in new[] { swept, entered })
+            {
+                Assert.Contains(Window + "m_Labell_BuyDocument \"Stamina bought today: 0/0\"", shown);
+                Assert.Contains(Window + "m_Labell_ItemLeft \"Stamina items: ", shown);
+            }
+            Assert.DoesNotContain("uiRoot/UI_SelHero/", entered);
+        }
+        TestPlayer.Reset();
+    }
+}
+
 /// <summary>The stand-in's campaign rules on one account record, each request answered as the client frames it.</summary>
 [Collection("Player")]
 public class CampaignRuleTests : IDisposable
