@@ -93,10 +93,14 @@ public class PvpTests : IClassFixture<TwoPlayers>
         Assert.Equal(coins + (int)Pvp.RankReward(high).m_BattleReward, attacker.ArenaGold);
         Assert.Contains(Arena + "m_LeftCenter/m_GameObject_WarCoin/m_Label_pvpcurrencyNum \"" + attacker.ArenaGold + "\"", fought);
 
-        // The other side sees its new rank and the fight in its reports.
+        // The other side sees its new rank and the fight in its reports, with how long ago it was (AttributeName
+        // TimeShow's unit words): the report is put two hours back in the record.
+        defender.PvpReports[defender.PvpReports.Count - 1].Time -= 2 * 3600;
         string other = m_game.Start(annAttacks ? "B" : "A", "wait 600\n" + OpenArena + "screen\nclick " + Arena + "m_LeftCenter/AttackTeam/m_Button_WarDate\nwait 30\nscreen\n");
         Assert.Contains(Arena + "m_LeftCenter/MyRank/m_Label_MyRankNum \"" + low + "\"", other);
-        Assert.Contains("\"" + attacker.Name + "\"", other.Substring(other.LastIndexOf("== screen")));
+        string reports = other.Substring(other.LastIndexOf("== screen"));
+        Assert.Contains("\"" + attacker.Name + "\"", reports);
+        Assert.Matches("UI_PvPRankWarDateInfo/m_uipos/m_Label_WarTime1 \"2 h \\d+ min \\d+ s ago\"", reports);
     }
 
     [Fact]
