@@ -71,4 +71,35 @@ public class PlayerTests
         Assert.Contains("| uiRoot/UI_2D_Camera/Login/Name input=\"my  name\"", text);
         Assert.DoesNotContain("not shown", text);
     }
+
+    [Fact]
+    public void AButtonTheGameDisabledTakesNoClick()
+    {
+        TestPlayer.Reset();
+        GameObject root = new GameObject("uiRoot");
+        int clicks = 0;
+        // As TaskDailyAward's confirm (UIButton.isEnabled false) and a claimed star chest (its collider off).
+        GameObject confirm = new GameObject("Confirm");
+        confirm.transform.parent = root.transform;
+        UIEventListener.Get(confirm).onClick = go => clicks++;
+        EventDelegate.Add(confirm.AddComponent<UIButton>().onClick, () => clicks++);
+        confirm.GetComponent<UIButton>().isEnabled = false;
+        GameObject chest = new GameObject("Chest");
+        chest.transform.parent = root.transform;
+        UIEventListener.Get(chest).onClick = go => clicks++;
+        chest.AddComponent<BoxCollider>().enabled = false;
+
+        StringWriter output = new StringWriter();
+        Player.RunCommands(new StringReader("click uiRoot/Confirm\nclick uiRoot/Chest\nscreen\n"), output);
+
+        Assert.Equal(0, clicks);
+        string text = output.ToString();
+        Assert.Contains("! the object at uiRoot/Confirm takes no click", text);
+        Assert.Contains("! the object at uiRoot/Chest takes no click", text);
+        Assert.DoesNotContain("[click]", text);
+        // Enabled again, it takes the click.
+        confirm.GetComponent<UIButton>().isEnabled = true;
+        Player.RunCommands(new StringReader("click uiRoot/Confirm\n"), output);
+        Assert.Equal(2, clicks);
+    }
 }

@@ -1,4 +1,5 @@
-// Replacement for NGUI (Unity UI plug-in): UIButtonColor and UIButton; OnClick runs the button's onClick delegates.
+// Replacement for NGUI (Unity UI plug-in): UIButtonColor and UIButton; OnClick runs the button's onClick delegates while
+// the button is enabled (isEnabled: its collider on, as in NGUI).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -28,7 +29,6 @@ public class UIButton : UIButtonColor
 {
     public List<EventDelegate> onClick = new List<EventDelegate>();
 
-    private bool mIsEnabled = true;
     private string mNormalSprite;
     private string mHoverSprite;
     private string mPressedSprite;
@@ -42,14 +42,36 @@ public class UIButton : UIButtonColor
         }
     }
 
+    /// <summary>
+    /// As in NGUI, the button's collider holds it: off, no click reaches the object (nor its UIEventListener).
+    /// A button the prefab gave no collider gets one, as NGUI's buttons all hold one.
+    /// </summary>
     public bool isEnabled
     {
-        get { return mIsEnabled && enabled; }
+        get
+        {
+            Collider col = HeldCollider();
+            return enabled && (col == null || col.enabled);
+        }
         set
         {
-            mIsEnabled = value;
+            Collider col = HeldCollider() ?? gameObject.AddComponent<BoxCollider>();
+            col.enabled = value;
             state = value ? State.Normal : State.Disabled;
         }
+    }
+
+    // The object's collider, if it holds one (GetComponent would add one to a placeholder).
+    private Collider HeldCollider()
+    {
+        foreach (Component c in GetComponents<Component>())
+        {
+            if (c is Collider col)
+            {
+                return col;
+            }
+        }
+        return null;
     }
 
     public override State state

@@ -138,6 +138,11 @@ public static partial class Player
         {
             return;
         }
+        if (ColliderOff(go))
+        {
+            output.WriteLine("! the object at " + path + " takes no click (its collider is off: the game disabled it)");
+            return;
+        }
         go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
         go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
         go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
@@ -244,6 +249,10 @@ public static partial class Player
 
     static bool TakesClick(GameObject go)
     {
+        if (ColliderOff(go))
+        {
+            return false;
+        }
         foreach (Component c in go.GetComponents<Component>())
         {
             if (c is UIEventListener listener && listener.enabled && (listener.onClick != null || listener.onPress != null))
@@ -254,6 +263,22 @@ public static partial class Player
         foreach (Component c in go.GetComponents<Component>())
         {
             if (c is UIButton button && button.isEnabled && button.onClick.Exists(d => d != null))
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// The object holds a collider that is off (collider.enabled false, or UIButton.isEnabled false): NGUI's tap finds
+    /// only enabled colliders, so nothing on the object hears it.
+    /// </summary>
+    static bool ColliderOff(GameObject go)
+    {
+        foreach (Component c in go.GetComponents<Component>())
+        {
+            if (c is Collider collider && !collider.enabled)
             {
                 return true;
             }
