@@ -384,6 +384,15 @@ public class ModesTests : IClassFixture<ModesFixture>
     }
 
     [Fact]
+    public void ASweepTheServerRefusesShowsWhy()
+    {
+        // The pass frame's stage, not won: the client sends the sweep, the stand-in refuses it with tip 25 (ShowMessage).
+        string refused = m_game.Type("click " + ModesFixture.City + "m_Buttonallpos/m_MissionEnter\nwait 300\nclick uiRoot/MapFrame/m_Three_Root/Flag/MapPoint_normal/1\nwait 100\n"
+            + "click " + CampaignStart.Pass + "m_GameObject_Sweep/m_Onesweep\nwait 30\nscreen\nclick uiRoot/UI_EctypePass/m_uipos/m_TopTitle/m_Close\nwait 5\n" + ModesFixture.BackToCity);
+        Assert.Contains("uiRoot/UI_MessageTip/GameObject_pos/m_Label_MessageTip \"Only a stage won with three stars can be swept.\"", refused);
+    }
+
+    [Fact]
     public void AGunIsUnlockedForItsGold()
     {
         string gun = "uiRoot/UI_GunUp/m_uipos/";

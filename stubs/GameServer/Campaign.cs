@@ -138,18 +138,19 @@ public static class Campaign
         CData_EctypeCfg_Element cfg;
         CData_EctypeStoryCfg_Element story;
         string refusal = null;
+        byte tip = Session.TipNotOpen;
         if (!Stage(passId, out cfg, out story)) { refusal = "no such stage"; }
-        else if (!IsOpen(a, cfg, story)) { refusal = "stage not open"; }
-        else if (a.Level < cfg.m_EctypeLvLimit) { refusal = "level " + a.Level + " below " + cfg.m_EctypeLvLimit; }
-        else if (a.Stamina < cfg.m_NeedPower) { refusal = "stamina " + a.Stamina + " below " + cfg.m_NeedPower; }
-        else if (heroes.Count == 0) { refusal = "no heroes"; }
+        else if (!IsOpen(a, cfg, story)) { refusal = Modes.IsMode(cfg) ? Modes.BattleBegin(a, cfg, out tip) : "stage not open"; }
+        else if (a.Level < cfg.m_EctypeLvLimit) { refusal = "level " + a.Level + " below " + cfg.m_EctypeLvLimit; tip = Session.TipLevel; }
+        else if (a.Stamina < cfg.m_NeedPower) { refusal = "stamina " + a.Stamina + " below " + cfg.m_NeedPower; tip = Session.TipNoStamina; }
+        else if (heroes.Count == 0) { refusal = "no heroes"; tip = Session.TipHeroes; }
         foreach (byte id in heroes)
         {
-            if (!a.Heroes.ContainsKey(id)) { refusal = "hero " + id + " not owned"; }
+            if (!a.Heroes.ContainsKey(id)) { refusal = "hero " + id + " not owned"; tip = Session.TipHeroes; }
         }
         if (refusal != null)
         {
-            Refuse(session, "battle " + passId, refusal);
+            Refuse(session, "battle " + passId, refusal, tip);
             return;
         }
         a.BattlePass = passId;
@@ -281,14 +282,15 @@ public static class Campaign
         byte stars;
         a.StageStars.TryGetValue(passId, out stars);
         string refusal = null;
+        byte tip = Session.TipNotOpen;
         if (!Stage(passId, out cfg, out story)) { refusal = "no such stage"; }
-        else if (stars < 3) { refusal = "stage has " + stars + " stars, not 3"; }
-        else if (count < 1) { refusal = "no runs"; }
-        else if (a.Stamina < cfg.m_NeedPower * count) { refusal = "stamina " + a.Stamina + " below " + cfg.m_NeedPower * count; }
-        else if (Modes.IsMode(cfg)) { refusal = Modes.Sweep(a, cfg, count); }
+        else if (stars < 3) { refusal = "stage has " + stars + " stars, not 3"; tip = Session.TipNotThreeStars; }
+        else if (count < 1) { refusal = "no runs"; tip = Session.TipNoneLeft; }
+        else if (a.Stamina < cfg.m_NeedPower * count) { refusal = "stamina " + a.Stamina + " below " + cfg.m_NeedPower * count; tip = Session.TipNoStamina; }
+        else if (Modes.IsMode(cfg)) { refusal = Modes.Sweep(a, cfg, count, out tip); }
         if (refusal != null)
         {
-            Refuse(session, "sweep " + passId, refusal);
+            Refuse(session, "sweep " + passId, refusal, tip);
             return;
         }
         List<List<KeyValuePair<int, int>>> runs = new List<List<KeyValuePair<int, int>>>();
@@ -367,10 +369,10 @@ public static class Campaign
         session.Send(MessageKind.ID_S2C_RECEIVESTARAWARD, p);
     }
 
-    static void Refuse(Session session, string what, string why)
+    static void Refuse(Session session, string what, string why, byte tip)
     {
         session.Server.Log(what + " refused for " + session.Account.Name + ": " + why);
-        session.Tip(0);
+        session.Tip(tip);
     }
 
     /// <summary>5023 (u8 type 3 stamina, u8 0, u32 old, i32 change).</summary>

@@ -177,19 +177,19 @@ public static class Modes
         Dictionary<int, CData_Treasure_Element> chips = ServerTables.Get<CData_Treasure>().GetValue_ByTreasureID(id);
         if (id == 0 || id > a.Treasures.Count || chips.Count == 0 || a.Treasures[id - 1] >= chips.Count)
         {
-            Refuse(s, "treasure " + id + " has no next chip", 0);
+            Refuse(s, "treasure " + id + " has no next chip", Session.TipTreasureDone);
             return;
         }
         CData_Treasure_Element next = chips[a.Treasures[id - 1] + 1];
         int needTreasure = chips[chips.Count].m_NeedTreasureID;
         if (needTreasure != 0 && (needTreasure > a.Treasures.Count || a.Treasures[needTreasure - 1] < ServerTables.Get<CData_Treasure>().GetValue_ByTreasureID(needTreasure).Count))
         {
-            Refuse(s, "treasure " + id + " needs treasure " + needTreasure + " first", 0);
+            Refuse(s, "treasure " + id + " needs treasure " + needTreasure + " first", Session.TipTreasureFirst);
             return;
         }
         if (!Heroes.Has(a, next.m_NeedItemID, next.m_NeedItemNum))
         {
-            Refuse(s, "treasure " + id + " chip " + next.m_TreasureChipID + " needs " + next.m_NeedItemID + " x" + next.m_NeedItemNum, 0);
+            Refuse(s, "treasure " + id + " chip " + next.m_TreasureChipID + " needs " + next.m_NeedItemID + " x" + next.m_NeedItemNum, Heroes.TipNoItem);
             return;
         }
         // 5021's byte is read as a gain's reason first (eIAR_TurnCard is 1, eIRR_Use's value): the shards go with 0.
@@ -220,7 +220,7 @@ public static class Modes
         CData_Gunskill_Element gun = ServerTables.Get<CData_Gunskill>().GetValue_ByGunID(id);
         if (gun.GetError() || id > a.Guns.Count)
         {
-            Refuse(s, "no gun " + id, 0);
+            Refuse(s, "no gun " + id, Session.TipNoGun);
             return;
         }
         GunRecord record = a.Guns[id - 1];
@@ -228,13 +228,14 @@ public static class Modes
         CData_GunSkillLevel_Element cost = table.GetValue_ByGunIDAndGunSillLv(id, record.Level);
         if (cost.GetError() || table.GetValue_ByGunIDAndGunSillLv(id, record.Level + 1).GetError())
         {
-            Refuse(s, "gun " + id + " is at its last level " + record.Level, 0);
+            Refuse(s, "gun " + id + " is at its last level " + record.Level, Session.TipGunTop);
             return;
         }
-        if (a.Level < cost.m_NeedLv || !Heroes.Has(a, cost.m_NeedItem1[0], cost.m_NeedItem1[1]) || !Heroes.Has(a, cost.m_NeedItem2[0], cost.m_NeedItem2[1])
-            || !Heroes.Has(a, (int)MoneyID.Money_ID_Gold, cost.m_Needmoney))
+        bool items = Heroes.Has(a, cost.m_NeedItem1[0], cost.m_NeedItem1[1]) && Heroes.Has(a, cost.m_NeedItem2[0], cost.m_NeedItem2[1]);
+        if (a.Level < cost.m_NeedLv || !items || !Heroes.Has(a, (int)MoneyID.Money_ID_Gold, cost.m_Needmoney))
         {
-            Refuse(s, "gun " + id + " level " + (record.Level + 1) + " needs level " + cost.m_NeedLv + ", " + cost.m_Needmoney + " gold and its items", 0);
+            Refuse(s, "gun " + id + " level " + (record.Level + 1) + " needs level " + cost.m_NeedLv + ", " + cost.m_Needmoney + " gold and its items",
+                a.Level < cost.m_NeedLv ? Session.TipLevel : !items ? Heroes.TipNoItem : Heroes.TipNoMoney);
             return;
         }
         byte reason = Reason(ChangeBagWrap.eItemOrMoneyRemoveReason.eIRR_UpGun);
@@ -276,7 +277,7 @@ public static class Modes
         int price = (int)HunterBuyType.Normal;
         if (!Heroes.Has(a, (int)MoneyID.Money_ID_Diamond, price))
         {
-            Refuse(s, "hunter refresh needs " + price + " diamonds", 0);
+            Refuse(s, "hunter refresh needs " + price + " diamonds", Session.TipNoDiamond);
             return;
         }
         Give(s, (int)MoneyID.Money_ID_Diamond, -price, Reason(MoneyFromType.eGCR_Hunter));
@@ -395,9 +396,10 @@ public static class Modes
         if (a == null) { return; }
         CData_Vip_Element vip = ServerTables.Get<CData_Vip>().GetValue_ByVipLv(a.VipLevel);
         int price = Price((int)Enum_UI_WarEnter.Vortex, a.VortexDayBuys);
-        if (vip.GetError() || a.VortexDayBuys >= vip.m_Vortex || price < 0 || a.VortexDayFights == 0 || !Heroes.Has(a, (int)MoneyID.Money_ID_Diamond, price))
+        bool forSale = !vip.GetError() && a.VortexDayBuys < vip.m_Vortex && price >= 0 && a.VortexDayFights != 0;
+        if (!forSale || !Heroes.Has(a, (int)MoneyID.Money_ID_Diamond, price))
         {
-            Refuse(s, "vortex fight not for sale (bought " + a.VortexDayBuys + ", price " + price + ")", 0);
+            Refuse(s, "vortex fight not for sale (bought " + a.VortexDayBuys + ", price " + price + ")", forSale ? Session.TipNoDiamond : Session.TipSoldOut);
             return;
         }
         Give(s, (int)MoneyID.Money_ID_Diamond, -price, Reason(MoneyFromType.eGCR_BuyMaelstrom));
@@ -485,7 +487,7 @@ public static class Modes
         int price = a.NoManLandRefreshes < free ? 0 : Price((int)ECOST_TYPE.ECOST_NOMANLAND_REFRESH, (int)a.NoManLandRefreshes - free);
         if (price < 0 || !Heroes.Has(a, (int)MoneyID.Money_ID_Diamond, price))
         {
-            Refuse(s, "no-man's-land refresh costs " + price + " diamonds", 0);
+            Refuse(s, "no-man's-land refresh costs " + price + " diamonds", price < 0 ? Session.TipSoldOut : Session.TipNoDiamond);
             return;
         }
         Give(s, (int)MoneyID.Money_ID_Diamond, -price, Reason(MoneyFromType.eGCR_NomanlandRefresh));
@@ -504,9 +506,10 @@ public static class Modes
         Account a = s.Account;
         if (a == null) { return; }
         int price = Price((int)ECOST_TYPE.ECOST_NOMANLAND_BUY, a.NoManLandBuys);
-        if (a.NoManLandBuys >= Param("NoManLandBuyTimes") || price < 0 || !Heroes.Has(a, (int)MoneyID.Money_ID_Diamond, price))
+        bool forSale = a.NoManLandBuys < Param("NoManLandBuyTimes") && price >= 0;
+        if (!forSale || !Heroes.Has(a, (int)MoneyID.Money_ID_Diamond, price))
         {
-            Refuse(s, "no-man's-land fight not for sale (bought " + a.NoManLandBuys + ", price " + price + ")", 0);
+            Refuse(s, "no-man's-land fight not for sale (bought " + a.NoManLandBuys + ", price " + price + ")", forSale ? Session.TipNoDiamond : Session.TipSoldOut);
             return;
         }
         Give(s, (int)MoneyID.Money_ID_Diamond, -price, Reason(MoneyFromType.eGCR_NomanlandBuyTimes));
@@ -633,19 +636,20 @@ public static class Modes
         int seconds = Param("TerritoryTime" + type);
         int stamina = Param(type == 1 ? "Territory4NeedPower" : "Territory12NeedPower");
         string why = null;
+        byte tip = Session.TipNoPatrol;
         if (row.GetError() || seconds <= 0) { why = "territory " + territory + " has no patrol of " + heroes.Count + " heroes, type " + type; }
-        else if (a.CommandLevel < row.m_NeedLord) { why = "territory " + territory + " needs command level " + row.m_NeedLord; }
-        else if (a.Patrols.ContainsKey(territory)) { why = "territory " + territory + " is patrolled already"; }
-        else if (a.Stamina < stamina) { why = "territory patrol needs " + stamina + " stamina"; }
+        else if (a.CommandLevel < row.m_NeedLord) { why = "territory " + territory + " needs command level " + row.m_NeedLord; tip = Session.TipCommandLevel; }
+        else if (a.Patrols.ContainsKey(territory)) { why = "territory " + territory + " is patrolled already"; tip = Session.TipPatrolling; }
+        else if (a.Stamina < stamina) { why = "territory patrol needs " + stamina + " stamina"; tip = Session.TipNoStamina; }
         foreach (uint hero in heroes)
         {
             bool busy = false;
             foreach (Patrol other in a.Patrols.Values) { busy |= other.Heroes.Contains(hero); }
-            if (!a.Heroes.ContainsKey((byte)hero) || busy) { why = "hero " + hero + " cannot patrol"; }
+            if (!a.Heroes.ContainsKey((byte)hero) || busy) { why = "hero " + hero + " cannot patrol"; tip = Session.TipHeroBusy; }
         }
         if (why != null)
         {
-            Refuse(s, why, 0);
+            Refuse(s, why, tip);
             return;
         }
         Give(s, (int)MoneyID.Money_ID_Fatigue, -stamina, 0);
@@ -687,7 +691,7 @@ public static class Modes
         Patrol patrol;
         if (!a.Patrols.TryGetValue(territory, out patrol) || !patrol.Over(GameServer.Now()))
         {
-            Refuse(s, "territory " + territory + " has no finished patrol", 0);
+            Refuse(s, "territory " + territory + " has no finished patrol", Session.TipPatrolNotBack);
             return;
         }
         a.Patrols.Remove(territory);
@@ -729,7 +733,7 @@ public static class Modes
         if (a == null) { return; }
         if (a.Daily.CrusadeRestartNum > 0 || a.Daily.NowProgress == 0)
         {
-            Refuse(s, "spring hunting restarted today already, or not begun", 0);
+            Refuse(s, "spring hunting restarted today already, or not begun", Session.TipRestartOnce);
             return;
         }
         a.Daily.CrusadeRestartNum++;
@@ -753,7 +757,7 @@ public static class Modes
         int to = a.Daily.HistoryMaxProgress - minus;
         if (a.Daily.NowProgress != 0 || to <= 0)
         {
-            Refuse(s, "spring hunting sweep needs a new day and a best progress above " + minus, 0);
+            Refuse(s, "spring hunting sweep needs a new day and a best progress above " + minus, Session.TipNothingToSweep);
             return;
         }
         Packet p = new Packet();
@@ -808,7 +812,7 @@ public static class Modes
         CData_EctypeCrusade_Element step = ServerTables.Get<CData_EctypeCrusade>().GetValue_ByID(progress);
         if (progress == 0 || progress != a.Daily.NowProgress || progress % 3 != 0 || a.Daily.CrusadeEctypeAwardFlag != progress / 3 - 1 || step.GetError() || step.m_PackageID == 0)
         {
-            Refuse(s, "spring hunting chest " + progress + " is not to be taken", 0);
+            Refuse(s, "spring hunting chest " + progress + " is not to be taken", Session.TipNoChest);
             return;
         }
         a.Daily.CrusadeEctypeAwardFlag = (byte)(progress / 3);
@@ -840,16 +844,24 @@ public static class Modes
 
     /// <summary>
     /// 1116 for a mode's stage: null when the fight may begin, else why not (the day's fights used up, a quest or
-    /// stage not on offer, a vortex stage not reached yet).
+    /// stage not on offer, a vortex stage not reached yet), with the tip that says so.
     /// </summary>
     public static string BattleBegin(Account a, CData_EctypeCfg_Element stage)
     {
+        byte tip;
+        return BattleBegin(a, stage, out tip);
+    }
+
+    public static string BattleBegin(Account a, CData_EctypeCfg_Element stage, out byte tip)
+    {
         int id = stage.m_EctypeID;
         int d = stage.m_EctypeDifficulty;
+        tip = Session.TipNotOpen;
         if (d >= DarkHuntFirst && d <= DarkHuntLast)
         {
             byte done;
             if (!a.Daily.DarkHunts.TryGetValue((uint)id, out done)) { return "dark hunt " + id + " not on offer"; }
+            tip = Session.TipWonToday;
             return done != 0 ? "dark hunt " + id + " done today" : null;
         }
         if (d == SpringHunt)
@@ -860,13 +872,13 @@ public static class Modes
         if (d == Hunter)
         {
             CData_EctypeHunterExp_Element level = ServerTables.Get<CData_EctypeHunterExp>().GetValue_ByLevel(a.HunterLevel);
-            if (level.GetError() || a.HunterHunts >= level.m_Number) { return "no hunts left today"; }
+            if (level.GetError() || a.HunterHunts >= level.m_Number) { tip = Session.TipNoHunts; return "no hunts left today"; }
             return a.HunterQuests.Exists(q => q.Stage == id) ? null : "hunter quest " + id + " not on offer";
         }
         if (d == Vortex)
         {
             int world = stage.m_EctypeWorldCfgID;
-            if (a.VortexDayFights >= Param("VortexNum")) { return "no vortex fights left today"; }
+            if (a.VortexDayFights >= Param("VortexNum")) { tip = Session.TipNoneLeft; return "no vortex fights left today"; }
             if (world < 1 || world > VortexWorlds || world > a.VortexWorldsPassed + 1) { return "vortex world " + world + " not reached"; }
             return world <= a.VortexWorldsPassed || stage.m_index <= a.Vortex[world - 1].Passed + 1 ? null : "vortex stage " + id + " not reached";
         }
@@ -876,11 +888,12 @@ public static class Modes
         }
         if (IsEliteAchieve(stage))
         {
+            tip = Session.TipNoneLeft;
             return a.Daily.BuyResEctypeCount >= HardChallengeFights ? "no hard challenges left today" : null;
         }
         if (d == NoManLand)
         {
-            if (a.NoManLandFights >= Param("NoManLandFreeTimes") + a.NoManLandBuys) { return "no no-man's-land fights left today"; }
+            if (a.NoManLandFights >= Param("NoManLandFreeTimes") + a.NoManLandBuys) { tip = Session.TipNoneLeft; return "no no-man's-land fights left today"; }
             foreach (NoManLandStage st in a.NoManLand)
             {
                 if (st.Stage == id) { return null; }
@@ -892,11 +905,13 @@ public static class Modes
 
     /// <summary>
     /// 1143 (the campaign's sweep) on a mode's stage: only a vortex stage is swept (CVortexPass), each run one of the
-    /// day's vortex fights; null when the runs are taken, else why not.
+    /// day's vortex fights; null when the runs are taken, else why not, with the tip that says so.
     /// </summary>
-    public static string Sweep(Account a, CData_EctypeCfg_Element stage, int count)
+    public static string Sweep(Account a, CData_EctypeCfg_Element stage, int count, out byte tip)
     {
+        tip = Session.TipNotSwept;
         if (stage.m_EctypeDifficulty != Vortex) { return "a " + stage.m_EctypeDifficulty + " stage is not swept"; }
+        tip = Session.TipNoneLeft;
         if (a.VortexDayFights + count > Param("VortexNum")) { return "vortex fights today " + a.VortexDayFights + " + " + count + " over " + Param("VortexNum"); }
         a.VortexDayFights += (byte)count;
         return null;

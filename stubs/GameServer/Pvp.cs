@@ -434,7 +434,8 @@ public static class Pvp
         }
         if (!Pay(session, me, BuyPriceFights, me.Daily.BuyPvpCount, "arena fights"))
         {
-            session.Tip(0);
+            MoneyID money;
+            session.Tip(Price(BuyPriceFights, me.Daily.BuyPvpCount, out money) < 0 ? Session.TipSoldOut : Session.TipNoDiamond);
             return;
         }
         me.Daily.BuyPvpCount++;
@@ -614,7 +615,7 @@ public static class Pvp
         if (index >= me.MultiPvpOpponents.Count)
         {
             session.Server.Log("multi-pvp: " + me.Name + " has no opponent " + index);
-            session.Tip(0);
+            session.Tip(Session.TipOpponentGone);
             return;
         }
         Account target = me.MultiPvpOpponents[index];

@@ -480,7 +480,7 @@ public static class Tasks
         {
             // The reply is only the box id, which the client marks taken: a refusal is told with 5028 instead.
             s.Server.Log("daily box " + box + " refused (" + (row.GetError() ? "no such box" : taken ? "already taken" : "needs " + row.m_Schedule + " tasks") + ")");
-            s.Tip(0);
+            s.Tip(taken ? Session.TipBoxTaken : Session.TipBoxTasks);
             return;
         }
         a.Daily.TaskActivityAwardFlag |= (byte)(1 << box);
@@ -790,7 +790,8 @@ public static class Tasks
     /// <summary>
     /// 1161 (u16 type, u16 pos) -> 5075 (u16 result, type, pos): 0 the first recharge's gift once VIP exp
     /// reaches ParameterConfig FirstCharge (Forever bit 0); 4 the VIP pack of level pos for its Vip row's
-    /// price (Forever bit 1 + pos). Others are not on offer (result 1: tip 10060).
+    /// price (Forever bit 1 + pos). Others are not on offer (result 1). A refused result n is the client's tip 10059 + n:
+    /// 2 taken, 3 no recharge yet, 4 VIP level too low, 6 not enough diamonds (10064 is the territory's).
     /// </summary>
     static void ActivityEvent(Session s, Packet body)
     {
@@ -821,7 +822,7 @@ public static class Tasks
             if (vip.GetError() || pos + 1 >= forever.Length * 8) { ret = 1; }
             else if (Flag(forever, 1 + pos)) { ret = 2; }
             else if (a.VipLevel < pos) { ret = 4; }
-            else if (a.Diamond < vip.m_Agioprice) { ret = 5; }
+            else if (a.Diamond < vip.m_Agioprice) { ret = 6; }
             else
             {
                 SetFlag(forever, 1 + pos);

@@ -1021,7 +1021,7 @@ public static class Union
         if (me.Union == null || index >= me.UnionOpponents.Count || me.UnionOpponents[index].Union == null || me.UnionOpponents[index].Union == me.Union)
         {
             session.Server.Log("union pvp: " + me.Name + " has no opponent " + index);
-            session.Tip(0);
+            session.Tip(Session.TipOpponentGone);
             return;
         }
         Account target = me.UnionOpponents[index];
