@@ -83,8 +83,21 @@ public class PvpTests : IClassFixture<TwoPlayers>
         int coins = attacker.ArenaGold;
         string row = Arena + "m_RightCenter/m_GameObject_Player/m_GameObject_Player1(Clone)/";
 
-        string fought = m_game.Start(annAttacks ? "A" : "B", "wait 600\n" + OpenArena + "click " + row + "m_Button_Challenge1\nwait 30\n" +
-            "click uiRoot/UI_SelHero/m_Anchor_BottomCenter/m_Enter\nwait 800\nscreen\n");
+        m_game.Start(annAttacks ? "A" : "B", "wait 600\n" + OpenArena + "click " + row + "m_Button_Challenge1\nwait 30\n" +
+            "click uiRoot/UI_SelHero/m_Anchor_BottomCenter/m_Enter\nwait 700\n");
+        // The fight's card flip (DrawTheFlop at the player's level): the free card, then the second for its gold; each
+        // card shows the item it gave (a companion's hero card).
+        int gold = attacker.Gold;
+        CData_DrawTheFlop_Element flop = Pvp.FlopRow(attacker.Level);
+        string card = Flip + "GameObject_Reward/GameObject_LuckReward1/m_GameObject_RewardIcon1/UI_ItemIcon/m_name \"" +
+            ServerTables.Get<CData_Item>().GetValue_ByItemID(flop.m_DropPackage2[0]).m_ItemName + "\"";
+        string turned = m_game.Type("click " + Flip + "m_Anchor_BottomCenter/m_Button_confirm\nwait 40\n" +
+            "click " + Flip + "GameObject_Reward/GameObject_LuckReward0/m_Button_pay0\nwait 30\nclick " + Flip + "GameObject_Reward/GameObject_LuckReward1/m_Button_pay1\nwait 30\nscreen\n" +
+            "click " + Flip + "m_Button_Close\n");
+        Assert.Contains(card, turned);
+        Assert.True(m_game.Logged("card flip: " + attacker.Name + " turns card 2 for " + flop.m_CoinNeed2 + " of money 51"));
+        Assert.Equal(gold - flop.m_CoinNeed2, attacker.Gold);
+        string fought = TestPlayer.WaitFor(Arena + "m_LeftCenter/MyRank/m_Label_MyRankNum \"" + high + "\"");
         Assert.True(m_game.Logged("pvp: " + attacker.Name + " beat " + defender.Name + "; ranks now " + attacker.Name + " " + high + ", " + defender.Name + " " + low));
         Assert.Equal(high, attacker.PvpRank);
         Assert.Equal(low, defender.PvpRank);
@@ -103,11 +116,40 @@ public class PvpTests : IClassFixture<TwoPlayers>
         Assert.Matches("UI_PvPRankWarDateInfo/m_uipos/m_Label_WarTime1 \"2 h \\d+ min \\d+ s ago\"", reports);
     }
 
+    /// <summary>The companions the card flip's hero cards give (DrawTheFlop), added to the record as a used card adds them (Items.AddHero).</summary>
+    internal static readonly byte[] Companions = { 7, 16, 21, 31 };
+
+    /// <summary>A team screen's main team takes exactly five heroes (CSelHeroMorePvP): the account has the four companions besides its main hero.</summary>
+    internal static void FiveHeroes(Account a)
+    {
+        foreach (byte hero in Companions)
+        {
+            if (!a.Heroes.ContainsKey(hero))
+            {
+                Items.AddHero(a, hero);
+            }
+        }
+    }
+
+    /// <summary>The clicks that add the four companions to the main team the team screen opens with (the main hero is always in it).</summary>
+    internal const string PickFour = "click uiRoot/UI_SelHeroMorePvP/m_uipos/m_AllHero/m_HeroGroup/UI_SelHeroHead#2\n" +
+        "click uiRoot/UI_SelHeroMorePvP/m_uipos/m_AllHero/m_HeroGroup/UI_SelHeroHead#3\n" +
+        "click uiRoot/UI_SelHeroMorePvP/m_uipos/m_AllHero/m_HeroGroup/UI_SelHeroHead#4\n" +
+        "click uiRoot/UI_SelHeroMorePvP/m_uipos/m_AllHero/m_HeroGroup/UI_SelHeroHead#5\nwait 10\n";
+
+    /// <summary>The card flip after a fight (CRandomReward).</summary>
+    internal const string Flip = "uiRoot/UI_RandomReward/m_uipos/";
+
+    /// <summary>The flip's cards dealt, its free card turned, then closed (back to the city and the fight's screen).</summary>
+    internal const string TurnFreeCardAndClose = "click " + Flip + "m_Anchor_BottomCenter/m_Button_confirm\nwait 40\n" +
+        "click " + Flip + "GameObject_Reward/GameObject_LuckReward0/m_Button_pay0\nwait 30\nclick " + Flip + "m_Button_Close\n";
+
     [Fact]
     public void ATeamArenaFightAgainstTheOtherAccountIsWonAndCounted()
     {
         Account ann = m_game.Player("A");
         Stronger(ann, m_game.Player("B"));
+        FiveHeroes(ann);
         int wins = ann.MultiPvpWins;
         string team = "uiRoot/UI_PvPMoreHero/m_uipos/";
         string listed = m_game.Start("A", "wait 600\nclick " + TwoPlayers.City + "m_Buttonallpos/m_Pvp\nwait 60\n" +
@@ -115,10 +157,12 @@ public class PvpTests : IClassFixture<TwoPlayers>
         string row = team + "GameObject_RightCenter/m_GameObject_PlayerPos/m_GameObject_Player0(Clone)/";
         Assert.Contains(row + "Label_Player0 \"Bertram\"", listed);
 
-        string fought = m_game.Type("click " + row + "m_Button_Challenge1\nwait 30\nclick uiRoot/UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter\nwait 600\nscreen\n");
+        // The win's card flip: its free card, then back to the team arena.
+        m_game.Type("click " + row + "m_Button_Challenge1\nwait 30\n" + PickFour + "click uiRoot/UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter\nwait 600\n" + TurnFreeCardAndClose);
+        string back = TestPlayer.WaitFor(team + "GameObject_LeftCenter/m_Label_WinRecordNum \"" + (wins + 1) + "\"");
         Assert.True(m_game.Logged("multi-pvp: Annabel beat Bertram"));
         Assert.Equal(wins + 1, ann.MultiPvpWins);
-        Assert.Contains(team + "GameObject_LeftCenter/m_Label_WinRecordNum \"" + ann.MultiPvpWins + "\"", fought);
+        Assert.Contains(team + "GameObject_LeftCenter/m_Label_WinRecordNum \"" + ann.MultiPvpWins + "\"", back);
     }
 
     [Fact]

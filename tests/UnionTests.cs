@@ -214,6 +214,7 @@ public class UnionTests : IClassFixture<TwoPlayers>
         UnionRecord wolves = Made("Wolves", ann);
         Made("Bears", bob);
         PvpTests.Stronger(ann, bob);
+        PvpTests.FiveHeroes(ann);
         int before = ann.UnionPvpExtraPoint;
         string fight = Hall + "m_GameObject_PvP1/m_Button_UnionPvP1";
         string war = m_game.Start("A", "wait 600\n" + Open + "click " + fight + "\nwait 30\nscreen\n");
@@ -221,14 +222,14 @@ public class UnionTests : IClassFixture<TwoPlayers>
         Assert.Contains(pvp + "GameObject_UnionPvP/GameObject_UnionPvPList/m_GameObject_PlayerPos/m_GameObject_Player/GameObject_PlayerDec/m_Label_PlayerName \"Bertram\"", war);
         Assert.Contains(pvp + "GameObject_UnionPvP/GameObject_UnionPvPList/m_GameObject_PlayerPos/m_GameObject_Player/GameObject_PlayerDec/m_Label_UnionName \"Bears", war);
 
-        string won = m_game.Type("click " + pvp + "ButtonList/m_Button_UnionPvP\nwait 30\nclick uiRoot/UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter\nwait 500\nscreen\n" +
-            "click uiRoot/UI_UnionPointPvPWin/m_uipos/m_ButtoneOK\nwait 300\nscreen\n");
+        string won = m_game.Type("click " + pvp + "ButtonList/m_Button_UnionPvP\nwait 30\n" + PvpTests.PickFour + "click uiRoot/UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter\nwait 500\nscreen\n" +
+            "click uiRoot/UI_UnionPointPvPWin/m_uipos/m_ButtoneOK\nwait 60\n" + PvpTests.TurnFreeCardAndClose);
+        string back = TestPlayer.WaitFor(pvp + "GameObject_UnionPvP/GameObject_MyUnionPvP/m_Label_UnionScoreNum");
         // A won fight scores the level's fixed points (UnionMatchNum) and as many again as extra points.
         int points = 2 * Union.FixedPoints(ann.Level);
         Assert.True(m_game.Logged("union pvp: Annabel beat Bertram: +" + points + " points, Annabel " + (before + points) + ", Wolves " + wolves.BattlePoint));
         Assert.Equal(before + points, ann.UnionPvpExtraPoint);
         Assert.Contains("uiRoot/UI_UnionPointPvPWin/m_uipos/m_ButtoneOK [click]", won);
-        string back = won.Substring(won.LastIndexOf("== screen"));
         Assert.Contains(pvp + "GameObject_UnionPvP/GameObject_MyUnionPvP/m_Label_UnionScoreNum \"" + wolves.BattlePoint + "\"", back);
         Assert.Contains(pvp + "GameObject_UnionPvP/m_GameObject_Hiden/m_GameObject_MyScoreInfo/m_Label_MyScoreNum \"" + (ann.UnionPvpBasePoint + ann.UnionPvpExtraPoint) + "\"", back);
     }

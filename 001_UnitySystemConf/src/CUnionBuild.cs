@@ -466,7 +466,7 @@ class CUnionBuild : UIBasePanel
 
     void OnRankList(GameObject go)
     {
-        Mgr.UI.Active(FrameID.FRAME_UNITIONPVPRANK);
+        Mgr.UI.Active(FrameID.FRAME_UNITIONPVPRANK, (int)CUnionPvpRank.enRankType.RT_Union);
     }
 
     void OnSacred(GameObject go)

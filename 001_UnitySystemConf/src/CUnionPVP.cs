@@ -324,7 +324,7 @@ class CUnionPVP : UIBasePanel
 
     void OnBtnRank(GameObject go)
     {
-        Mgr.UI.Active(FrameID.FRAME_UNITIONPVPRANK);
+        Mgr.UI.Active(FrameID.FRAME_UNITIONPVPRANK, (int)CUnionPvpRank.enRankType.RT_Union);
     }
 
     void OnBtnWarDate(GameObject go)

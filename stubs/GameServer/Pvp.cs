@@ -44,6 +44,9 @@ public sealed partial class Account
     /// <summary>The arena season (5200): its number, and the rank the account ended the last one with.</summary>
     public uint RankMatchNum;
     public byte RankMatchRank;
+    /// <summary>The card flip after a fight (5093): when it was offered (0 while none is open) and the cards turned so far.</summary>
+    public uint TurnCardTime;
+    public byte TurnCardsTaken;
 }
 
 /// <summary>One fight as the other side's report list shows it (CBattleReport).</summary>
@@ -135,6 +138,18 @@ public static class Pvp
     const byte ArenaLost = 102;
     public const byte MultiWin = 1;
     public const byte MultiLost = 2;
+    /// <summary>
+    /// The card flip (CRandomReward): four cards, turned in order (the first free, the second for DrawTheFlop's gold, the
+    /// third and fourth for its diamonds) or all at once (m_ucNum 0) for its special price; the screen shows its cards up to
+    /// 9 minutes after the notice and takes a pick for 60 s; the flip's row is DrawTheFlop type 1 at the player's level (as
+    /// CRandomReward.ShowMoney reads it); 5021's reason 1 puts a card's item on the card; 5094 u8 0 turned, 1 refused.
+    /// </summary>
+    const int TurnCards = 4;
+    const uint TurnCardWindow = 9 * 60 + 60;
+    const int FlopRewordType = 1;
+    const byte BagTurnCard = 1;
+    const byte TurnCardDone = 0;
+    const byte TurnCardFailed = 1;
 
     public static void Register(GameServer server)
     {
@@ -152,6 +167,7 @@ public static class Pvp
         server.On(MessageKind.ID_C2S_REQ_DOWNLOAD_FAME_VOICE, DownloadVoice);
         server.On(MessageKind.ID_C2S_REQ_MULTIPVP_OPPONENT, (s, b) => MultiPvpOpponents(s));
         server.On(MessageKind.ID_C2S_REQ_MULTIPVP_START, MultiPvpStart);
+        server.On(MessageKind.ID_C2S_REQ_TURN_CARD, TurnCard);
         MessageHandler earlier = server.HandlerOf(MessageKind.ID_C2S_BATTLE_OVER);
         server.On(MessageKind.ID_C2S_BATTLE_OVER, (s, b) =>
         {
@@ -628,6 +644,126 @@ public static class Pvp
         session.Server.Log("multi-pvp: " + me.Name + " fights " + target.Name);
     }
 
+    // ---- the card flip after a fight ----
+
+    /// <summary>5093 after a fight whose end opens the card flip (the arena's, a won team arena fight, a union fight): four cards to turn.</summary>
+    public static void OfferTurnCard(Session session, Account me)
+    {
+        me.TurnCardTime = GameServer.Now();
+        me.TurnCardsTaken = 0;
+        session.Send(MessageKind.ID_S2C_NOTIFY_TURN_CARD, new Packet());
+        session.Server.Log("card flip: " + me.Name + " may turn " + TurnCards + " cards");
+    }
+
+    /// <summary>The DrawTheFlop row of a player's level (the client's prices).</summary>
+    public static CData_DrawTheFlop_Element FlopRow(int level)
+    {
+        return ServerTables.Get<CData_DrawTheFlop>().GetValue_ByRewordTypeAndLv(FlopRewordType, level);
+    }
+
+    /// <summary>The price of turning card num (1-4, 0 for all four) and its money: free, gold, diamonds, diamonds; all four at the special price.</summary>
+    public static int FlopPrice(CData_DrawTheFlop_Element row, int num, out MoneyID money)
+    {
+        money = num == 2 ? MoneyID.Money_ID_Gold : MoneyID.Money_ID_Diamond;
+        switch (num)
+        {
+            case 0: return row.m_SpecDiamondNeed;
+            case 2: return row.m_CoinNeed2;
+            case 3: return row.m_DiamondNeed3;
+            case 4: return row.m_DiamondNeed4;
+            default: return 0;
+        }
+    }
+
+    /// <summary>The item card num (1-4) gives: one of its package (m_DropPackageN), drawn by the package's chances (m_DropChanceN).</summary>
+    public static int FlopItem(CData_DrawTheFlop_Element row, int num)
+    {
+        int[][] packages = { row.m_DropPackage1, row.m_DropPackage2, row.m_DropPackage3, row.m_DropPackage4 };
+        int[][] chances = { row.m_DropChance1, row.m_DropChance2, row.m_DropChance3, row.m_DropChance4 };
+        int[] items = packages[num - 1];
+        int[] weights = chances[num - 1];
+        int total = 0;
+        for (int i = 0; i < items.Length && i < weights.Length; i++)
+        {
+            total += Math.Max(0, weights[i]);
+        }
+        int roll = total > 0 ? Items.Random.Next(total) : 0;
+        for (int i = 0; i < items.Length && i < weights.Length; i++)
+        {
+            roll -= Math.Max(0, weights[i]);
+            if (roll < 0)
+            {
+                return items[i];
+            }
+        }
+        return items.Length > 0 ? items[0] : 0;
+    }
+
+    /// <summary>1178 u8 num: the next card (num = the cards turned + 1) or all four (0, before any), paid as DrawTheFlop says; 5094.</summary>
+    static void TurnCard(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        byte num = body.GetByte();
+        CData_DrawTheFlop_Element row = FlopRow(me.Level);
+        MoneyID money = MoneyID.Money_ID_None;
+        int price = row.GetError() ? 0 : FlopPrice(row, num, out money);
+        string refused = null;
+        byte tip = 0;
+        if (row.GetError())
+        {
+            refused = "no DrawTheFlop row for level " + me.Level;
+        }
+        else if (me.TurnCardTime == 0 || GameServer.Now() - me.TurnCardTime > TurnCardWindow)
+        {
+            refused = "no card flip is open";
+        }
+        else if (num > TurnCards || (num == 0 ? me.TurnCardsTaken != 0 : num != me.TurnCardsTaken + 1))
+        {
+            refused = "card " + num + " after " + me.TurnCardsTaken + " turned";
+        }
+        else if (Items.Holds(me, (int)money) < price)
+        {
+            refused = "not enough of money " + (int)money + " (" + price + ")";
+            tip = money == MoneyID.Money_ID_Gold ? Heroes.TipNoMoney : Session.TipNoDiamond;
+        }
+        Packet p = new Packet();
+        if (refused != null)
+        {
+            session.Server.Log("card flip: " + me.Name + " may not turn card " + num + ": " + refused);
+            if (tip != 0)
+            {
+                session.Tip(tip);
+            }
+            p.PutByte(TurnCardFailed);
+            session.Send(MessageKind.ID_S2C_RES_TURN_CARD, p);
+            return;
+        }
+        if (price > 0)
+        {
+            ChangeMoney(session, me, money, -price);
+        }
+        int first = num == 0 ? 1 : num;
+        int last = num == 0 ? TurnCards : num;
+        List<KeyValuePair<int, int>> items = new List<KeyValuePair<int, int>>();
+        for (int card = first; card <= last; card++)
+        {
+            items.Add(new KeyValuePair<int, int>(FlopItem(row, card), 1));
+        }
+        me.TurnCardsTaken = (byte)last;
+        if (last == TurnCards)
+        {
+            me.TurnCardTime = 0;
+        }
+        session.Server.Log("card flip: " + me.Name + " turns " + (num == 0 ? "all cards" : "card " + num) + " for " + price + " of money " + (int)money);
+        Union.ChangeItems(session, me, items, BagTurnCard);
+        p.PutByte(TurnCardDone);
+        session.Send(MessageKind.ID_S2C_RES_TURN_CARD, p);
+    }
+
     /// <summary>Answers 1117 for the PvP battles of this file; false if the account's battle is not one of them.</summary>
     static bool BattleOver(Session session, Packet body)
     {
@@ -656,6 +792,10 @@ public static class Pvp
                 record.Value++;
                 me.Achievements[AchievementMultiPvp] = record;
             }
+            if (won)
+            {
+                OfferTurnCard(session, me);
+            }
             Packet m = new Packet();
             m.PutByte((byte)me.BattleIndex);
             m.PutByte(won ? MultiWin : MultiLost);
@@ -674,6 +814,7 @@ public static class Pvp
         target.PvpReportNew = true;
         server.Log("pvp: " + me.Name + (won ? " beat " : " lost to ") + target.Name + "; ranks now " + me.Name + " " + me.PvpRank + ", " + target.Name + " " + target.PvpRank);
 
+        OfferTurnCard(session, me);
         Packet end = new Packet();
         end.PutByte(EnterSuccess);
         end.PutByte(won ? ArenaWin : ArenaLost);

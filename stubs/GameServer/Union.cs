@@ -1081,6 +1081,7 @@ public static class Union
             AddNews(me.Union, me.Name + (won ? " beat " : " lost to ") + target.Name + " of " + NameOf(target));
         }
         session.Send(MessageKind.ID_S2C_BATTLE_OVER, new Packet());
+        Pvp.OfferTurnCard(session, me);
         Packet end = new Packet();
         end.PutByte((byte)me.BattleIndex);
         end.PutByte(won ? Pvp.MultiWin : Pvp.MultiLost);
