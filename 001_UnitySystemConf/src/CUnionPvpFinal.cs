@@ -4,7 +4,8 @@ using UnitySystemConf;
 /// <summary>
 /// The guild final battle's main screen (FRAME_UNIONPVPFINAL): the two guilds and their points
 /// (CSMsgResFinalOppoGroup, asked for with 1253), the stage (m_ucStage: 0 the members sign their
-/// teams, 1 the leaders place them, 2 the battle), how many points of each side are held, and the
+/// teams, 1 the two guilds are drawn, then the map's states from setDef on: 2 the leaders place
+/// the teams, 3 they call attackers, 4 the battle, 5 the end), how many points of each side are held, and the
 /// results of the last rounds (CSMsgResFinalRank, 1258). The positions of both sides are asked
 /// for with CSMsgReqFinalPos (1242); the answer holds the type, then our side's and the other
 /// side's positions, each as CGroupFinalPos.SerializeGroupPos reads them.
@@ -27,8 +28,8 @@ class CUnionPvpFinal : UIBasePanel
         UIEventListener.Get(m_UIInfo.m_CloseButton).onClick = OnClose;
         UIEventListener.Get(m_UIInfo.m_Button_EditTeam).onClick = OnEditTeam;
         UIEventListener.Get(m_UIInfo.m_Button_OneAddTeam).onClick = OnMap;
-        UIEventListener.Get(m_UIInfo.m_Button_MyUnion).onClick = OnMap;
-        UIEventListener.Get(m_UIInfo.m_Button_UnionHostile).onClick = OnMap;
+        UIEventListener.Get(m_UIInfo.m_Button_MyUnion).onClick = go => { CUnionPvpFinalState.Instance().m_curCampFlag = CUnionPvpFinalState.CampType.my; OnMap(go); };
+        UIEventListener.Get(m_UIInfo.m_Button_UnionHostile).onClick = go => { CUnionPvpFinalState.Instance().m_curCampFlag = CUnionPvpFinalState.CampType.enemy; OnMap(go); };
         UIEventListener.Get(m_UIInfo.m_Button_Confirm).onClick = OnCloseTip;
         UIEventListener.Get(m_UIInfo.m_Button_Canel).onClick = OnCloseTip;
     }
@@ -82,6 +83,7 @@ class CUnionPvpFinal : UIBasePanel
     {
         CSMsgResFinalOppoGroup res = (CSMsgResFinalOppoGroup)PackUtil.Unpack(typeof(CSMsgResFinalOppoGroup), pack);
         CUnionPvpFinalData.Instance().m_FinalOppoGroup = res;
+        CUnionPvpFinalState.Instance().m_curPvpState = (CUnionPvpFinalState.ProgressState)Mathf.Max(0, res.m_ucStage - 1);
         RefreshFinalOppoGroupView();
     }
 

@@ -1,6 +1,7 @@
-// Stand-in for the game's server: the console program. `GameServer [--http PORT] [--tcp PORT] [--level N]` listens on
-// 127.0.0.1 (by default 18080 for HTTP and 18081 for the game's TCP messages, the ports the shipped data
-// names) and logs every message until it is stopped.
+// Stand-in for the game's server: the console program. `GameServer [--http PORT] [--tcp PORT] [--level N] [--clock UNIX]`
+// listens on 127.0.0.1 (by default 18080 for HTTP and 18081 for the game's TCP messages, the ports the shipped data
+// names) and logs every message until it is stopped; --clock starts the server's clock (GameServer.Now) at that time
+// (unix seconds, UTC), from where it runs on, as the tests' clock does.
 using System;
 using System.Threading;
 
@@ -16,6 +17,12 @@ public static class Program
             if (args[i] == "--http") { http = int.Parse(args[i + 1]); }
             else if (args[i] == "--tcp") { tcp = int.Parse(args[i + 1]); }
             else if (args[i] == "--level") { level = byte.Parse(args[i + 1]); }
+            else if (args[i] == "--clock")
+            {
+                uint start = uint.Parse(args[i + 1]);
+                System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+                GameServer.Now = () => start + (uint)clock.Elapsed.TotalSeconds;
+            }
         }
         GameServer server = new GameServer(AppContext.BaseDirectory);
         server.NewPlayerLevel = level;

@@ -12,6 +12,7 @@ public enum PendingBattle
     Arena,
     MultiPvp,
     UnionBattle,
+    UnionFinal,
 }
 
 public sealed partial class Account
@@ -1039,18 +1040,7 @@ public static class Pvp
         p.PutByte((byte)team.Count);
         foreach (byte id in team)
         {
-            HeroRecord hero = a.Heroes[id];
-            p.PutByte(hero.Id);
-            p.PutByte(hero.Level);
-            p.PutUInt((uint)hero.Exp);
-            p.PutByte(hero.Quality);
-            p.PutByte(hero.Stage);
-            p.PutByte(hero.EquipMask);
-            PutFixed(p, hero.EquipLevels, 5);
-            PutFixed(p, hero.SkillLevels, 4);
-            PutFixed(p, new List<byte>(), 3);
-            PutFixed(p, hero.CheatSkills, cheats);
-            p.PutByte(hero.CheatOrder);
+            WriteBattleHero(p, a.Heroes[id], cheats);
         }
         p.PutByte((byte)a.Treasures.Count);
         foreach (byte t in a.Treasures)
@@ -1063,6 +1053,22 @@ public static class Pvp
         {
             p.PutUShort(0);
         }
+    }
+
+    /// <summary>A hero a battle is fought against: id, level, u32 exp, quality, stage, equipment mask and levels, skills, bonds, cheats (cheats bytes), cheat order.</summary>
+    public static void WriteBattleHero(Packet p, HeroRecord hero, int cheats)
+    {
+        p.PutByte(hero.Id);
+        p.PutByte(hero.Level);
+        p.PutUInt((uint)hero.Exp);
+        p.PutByte(hero.Quality);
+        p.PutByte(hero.Stage);
+        p.PutByte(hero.EquipMask);
+        PutFixed(p, hero.EquipLevels, 5);
+        PutFixed(p, hero.SkillLevels, 4);
+        PutFixed(p, new List<byte>(), 3);
+        PutFixed(p, hero.CheatSkills, cheats);
+        p.PutByte(hero.CheatOrder);
     }
 
     static void PutFixed(Packet p, List<byte> values, int count)

@@ -31,6 +31,11 @@ public sealed class UnionRecord
     public uint BossExp;
     public readonly List<BossFeed> BossNews = new List<BossFeed>();
     public readonly SortedDictionary<ushort, ushort> BossSkills = new SortedDictionary<ushort, ushort>();
+    /// <summary>The finals of the week FinalWeek: the points the union took there, the power floor the leader set in each area, the placed teams.</summary>
+    public uint FinalWeek;
+    public uint FinalPoints;
+    public readonly uint[] FinalPowerLimit = new uint[3];
+    public readonly List<FinalPosition> FinalPositions = new List<FinalPosition>();
 
     public Account Leader
     {
@@ -80,6 +85,27 @@ public sealed partial class Account
     public readonly List<Account> UnionOpponents = new List<Account>();
     /// <summary>The teams the account signed for the union finals.</summary>
     public readonly List<FinalTeam> FinalTeams = new List<FinalTeam>();
+    /// <summary>The claimed union PvP points rewards: bit 16 + n for the n-th UnionBattlePointReward row (5132's flag word, CUnionPvpReward).</summary>
+    public uint UnionPvpRewardBits;
+    /// <summary>The heroes the account attacked with in the finals of week FinalUsedWeek, and the point it is attacking.</summary>
+    public uint FinalUsedWeek;
+    public readonly List<byte> FinalUsedHeroes = new List<byte>();
+    public FinalPosition FinalAttack;
+}
+
+/// <summary>A point of a union's side in the finals (CFinalPosData): the member's team placed there, and the attack on it.</summary>
+public sealed class FinalPosition
+{
+    public byte Area;
+    public byte Pos;
+    public Account Defender;
+    public FinalTeam Team;
+    /// <summary>enumFinalPosStatus: 0 not attacked, 1 fighting, 2 taken by the attacker, 3 held.</summary>
+    public byte Status;
+    /// <summary>The member of the other union its leader called to attack this point (0: anyone).</summary>
+    public uint AttackLimit;
+    public Account Attacker;
+    public readonly List<byte> AttackHeroes = new List<byte>();
 }
 
 /// <summary>A team signed for the union finals: its id, the slot the client shows it in, pet, gun and heroes.</summary>
@@ -97,6 +123,15 @@ public sealed partial class GameServer
     /// <summary>The unions, in the order they were created. Guarded by Lock.</summary>
     public readonly List<UnionRecord> Unions = new List<UnionRecord>();
     public uint NextUnionId = 1;
+    /// <summary>
+    /// The finals of the week FinalsWeek: the two unions that meet (fixed when the teams are placed), whether the end was
+    /// settled (places and rewards), and the four places before and after the last finals (5176).
+    /// </summary>
+    public uint FinalsWeek;
+    public UnionRecord[] FinalPair;
+    public bool FinalsSettled;
+    public readonly List<UnionRecord> FinalBefore = new List<UnionRecord>();
+    public readonly List<UnionRecord> FinalAfter = new List<UnionRecord>();
 }
 
 public static class Union
@@ -109,10 +144,33 @@ public static class Union
     public const byte Member = 0;
     public const byte Deputy = 5;
     public const byte Leader = 10;
-    /// <summary>The finals: the stage while the members sign their teams, the map's areas (enumGroupAreaType), the teams a member signs at most.</summary>
-    const byte FinalStageSign = 0;
+    /// <summary>The finals' stages (CUnionPvpFinal: the map's CUnionPvpFinalState.ProgressState is the stage - 1): the members sign their teams, the two unions are drawn, the leaders place the teams, call attackers, the battle, the end.</summary>
+    public const byte FinalStageSign = 0;
+    public const byte FinalStageDrawn = 1;
+    public const byte FinalStagePlace = 2;
+    public const byte FinalStageCall = 3;
+    public const byte FinalStageBattle = 4;
+    public const byte FinalStageEnd = 5;
+    /// <summary>The map's areas (enumGroupAreaType), the teams a member signs at most, the places 5176 lists.</summary>
     const byte FinalAreas = 3;
     const int FinalTeamsEach = 3;
+    const int FinalPlaces = 4;
+    /// <summary>A point's status (enumFinalPosStatus) and the finals battle's end (enumGroupFinalEnd).</summary>
+    public const byte FinalInit = 0;
+    public const byte FinalFighting = 1;
+    public const byte FinalTaken = 2;
+    public const byte FinalHeld = 3;
+    const byte FinalEndWin = 1;
+    const byte FinalEndFailed = 2;
+    /// <summary>The finals' refusals beside the stand-in's (ShowMessage): only a leader or deputy arranges; that point or team is not free.</summary>
+    public const byte TipFinalArrange = 201;
+    public const byte TipFinalPoint = 202;
+    /// <summary>The first claimed bit of the points rewards in 5132's flag word; players the rank lists; the reasons of the gifts' 5021 and the place rewards' UnionMatchReward types.</summary>
+    const int RewardBit = 16;
+    const int RankListed = 50;
+    const byte BagGift = 2;
+    const int UnionPlaceReward = 1;
+    const int PlayerPlaceReward = 3;
     /// <summary>The fixed text blocks of the declaration and the notice, closing zero included (CUnionCreate).</summary>
     const int DeclareBlock = 30 * 2 + 1;
     const int NoticeBlock = 60 * 2 + 1;
@@ -153,6 +211,15 @@ public static class Union
         server.On(MessageKind.ID_C2S_REQ_FINAL_GET_MYTEAM, (s, b) => FinalMyTeams(s));
         server.On(MessageKind.ID_C2S_REQ_FINAL_SIGNTEAM, FinalSignTeams);
         server.On(MessageKind.ID_C2S_REQ_FINAL_GET_ALLTEAM, (s, b) => FinalAllTeams(s));
+        server.On(MessageKind.ID_C2S_REQ_FINAL_DISPTEAM, FinalPlace);
+        server.On(MessageKind.ID_C2S_REQ_FINAL_CANCELTEAM, FinalWithdraw);
+        server.On(MessageKind.ID_C2S_REQ_FINAL_KEYDISPTEAM, (s, b) => FinalPlaceAll(s));
+        server.On(MessageKind.ID_C2S_REQ_FINAL_DISPROLE, FinalCallAttacker);
+        server.On(MessageKind.ID_C2S_REQ_FINAL_DISPPOWER, FinalPower);
+        server.On(MessageKind.ID_C2S_REQ_FINAL_USEDHERO, (s, b) => FinalUsedHeroes(s));
+        server.On(MessageKind.ID_C2S_REQ_FINAL_START, FinalStart);
+        server.On(MessageKind.ID_C2S_REQ_GROUP_BATTLE_POINT_REWARD, PointReward);
+        server.On(MessageKind.ID_C2S_REQ_PLAYER_GP_RANK, PlayerRank);
         MessageHandler earlier = server.HandlerOf(MessageKind.ID_C2S_BATTLE_OVER);
         server.On(MessageKind.ID_C2S_BATTLE_OVER, (s, b) =>
         {
@@ -1062,13 +1129,17 @@ public static class Union
     static bool BattleOver(Session session, Packet body)
     {
         Account me = session.Account;
-        if (me == null || me.Battle != PendingBattle.UnionBattle)
+        if (me == null || (me.Battle != PendingBattle.UnionBattle && me.Battle != PendingBattle.UnionFinal))
         {
             return false;
         }
         GameServer server = session.Server;
         body.GetInt();
         bool won = body.GetByte() == (byte)SituationType.Req_Win;
+        if (me.Battle == PendingBattle.UnionFinal)
+        {
+            return FinalOver(session, me, won);
+        }
         Account target = me.BattleTarget;
         me.Battle = PendingBattle.None;
         me.BattleTarget = null;
@@ -1154,17 +1225,301 @@ public static class Union
         session.Send(MessageKind.ID_S2C_RES_FINAL_OPEN_FLAG, p);
     }
 
-    // ---- the finals: the two unions with the most points meet; the members sign their teams ----
+    // ---- the union PvP points rewards and the players' ranks ----
 
-    /// <summary>The union a union meets in the finals: of the two with the most PvP points, the other one (null if it is not one of them).</summary>
-    public static UnionRecord FinalOpponent(GameServer server, UnionRecord u)
+    /// <summary>The n-th row (0 first) of UnionBattlePointReward holding that reward id, or -1: its claimed bit is 16 + n (CUnionPvpReward).</summary>
+    public static int RewardSerial(int rewardId)
     {
+        int serial = 0;
+        foreach (int id in ServerTables.Get<CData_UnionBattlePointReward>().GetAll().Keys)
+        {
+            if (id == rewardId)
+            {
+                return serial;
+            }
+            serial++;
+        }
+        return -1;
+    }
+
+    /// <summary>1239 u8 reward id: a points reward (UnionBattlePointReward) once the player's union PvP points reach it, once; 5157 u8 0 given (1 refused), u8 id.</summary>
+    static void PointReward(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        byte id = body.GetByte();
+        CData_UnionBattlePointReward_Element row = ServerTables.Get<CData_UnionBattlePointReward>().GetValue_ByRewardID(id);
+        int serial = RewardSerial(id);
+        long points = me.UnionPvpBasePoint + me.UnionPvpExtraPoint;
+        string refused = null;
+        if (me.Union == null)
+        {
+            refused = "not in a union";
+        }
+        else if (row.GetError() || serial < 0)
+        {
+            refused = "no such reward";
+        }
+        else if ((me.UnionPvpRewardBits & (1u << (serial + RewardBit))) != 0)
+        {
+            refused = "taken already";
+        }
+        else if (points < row.m_NeedUnionBattlePoint)
+        {
+            refused = points + " of " + row.m_NeedUnionBattlePoint + " points";
+        }
+        Packet p = new Packet();
+        if (refused != null)
+        {
+            session.Server.Log("union pvp: " + me.Name + " may not take points reward " + id + ": " + refused);
+            session.Tip(Session.TipBoxTaken);
+            p.PutByte(1);
+            p.PutByte(id);
+            session.Send(MessageKind.ID_S2C_RES_GROUP_BATTLE_POINT_REWARD, p);
+            return;
+        }
+        me.UnionPvpRewardBits |= 1u << (serial + RewardBit);
+        session.Server.Log("union pvp: " + me.Name + " takes points reward " + id + " (" + row.m_NeedUnionBattlePoint + " points)");
+        foreach (int[] item in new[] { row.m_RewardItem1, row.m_RewardItem2, row.m_RewardItem3, row.m_RewardItem4 })
+        {
+            if (item != null && item.Length > 1 && item[0] != 0)
+            {
+                Heroes.Give(session, item[0], item[1], BagGift);
+            }
+        }
+        p.PutByte(0);
+        p.PutByte(id);
+        session.Send(MessageKind.ID_S2C_RES_GROUP_BATTLE_POINT_REWARD, p);
+    }
+
+    /// <summary>The players of the unions by their union PvP points (base and extra), most first, the earlier player first on a tie.</summary>
+    public static List<Account> RankedPlayers(GameServer server)
+    {
+        List<Account> order = new List<Account>();
+        foreach (UnionRecord u in server.Unions)
+        {
+            order.AddRange(u.Members);
+        }
+        order.Sort((x, y) =>
+        {
+            long a = x.UnionPvpBasePoint + x.UnionPvpExtraPoint;
+            long b = y.UnionPvpBasePoint + y.UnionPvpExtraPoint;
+            return a != b ? b.CompareTo(a) : x.Id.CompareTo(y.Id);
+        });
+        return order;
+    }
+
+    /// <summary>
+    /// 1275 u8 type: the players' union PvP rank: type 0 (simple) 5194 (u16 own place, then each player's id, name and points),
+    /// the others 5193 (u8 type, then each player with its union); the client finds its own place in the list.
+    /// </summary>
+    static void PlayerRank(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        byte type = body.GetByte();
+        List<Account> order = RankedPlayers(session.Server);
+        if (order.Count > RankListed)
+        {
+            order.RemoveRange(RankListed, order.Count - RankListed);
+        }
+        Packet p = new Packet();
+        if (type == 0)
+        {
+            p.PutUShort((ushort)(order.IndexOf(me) + 1));
+            p.PutUShort((ushort)order.Count);
+            foreach (Account a in order)
+            {
+                p.PutUInt(a.Id);
+                p.PutStringNoZeroEnd(a.Name);
+                p.PutUInt((uint)(a.UnionPvpBasePoint + a.UnionPvpExtraPoint));
+            }
+            session.Send(MessageKind.ID_S2C_RES_PLAYER_SIMPLE_GP_RANK, p);
+        }
+        else
+        {
+            p.PutByte(type);
+            p.PutUShort((ushort)order.Count);
+            foreach (Account a in order)
+            {
+                p.PutUInt(a.Id);
+                p.PutStringNoZeroEnd(a.Name);
+                p.PutByte(a.Level);
+                p.PutByte(a.VipLevel);
+                p.PutByte(a.HeadId);
+                p.PutByte(a.FrameId);
+                p.PutByte(MainHeroQuality(a));
+                p.PutUInt(a.Union == null ? 0 : a.Union.Id);
+                p.PutStringNoZeroEnd(NameOf(a));
+                p.PutByte(a.Union == null ? (byte)0 : a.Union.Icon);
+                p.PutByte(a.Union == null ? (byte)0 : a.Union.Level);
+                p.PutUShort((ushort)a.UnionPvpBasePoint);
+                p.PutInt(a.UnionPvpExtraPoint);
+            }
+            session.Send(MessageKind.ID_S2C_RES_PLAYER_GP_RANK, p);
+        }
+        session.Server.Log("union pvp: " + me.Name + " is " + (order.IndexOf(me) + 1) + " of " + order.Count + " players by points");
+    }
+
+    // ---- the finals: the two unions with the most points meet; the members sign their teams, the leaders place them on
+    // the points of the three areas (UnionFinalMatchMain), call members to attack the other union's points, and the members
+    // attack them in the battle; each point taken gives its area's points and reward. The stage follows the server's clock:
+    // on the weekday ParameterConfig UnionFinalDay the stages 1-5 begin at the minutes of UnionFinalStageMinutes (UTC),
+    // before that day the members sign (stage 0), after it the result stands (5); a new week starts the finals afresh. ----
+
+    /// <summary>The week of a time: weeks begin on Monday 00:00 (UTC).</summary>
+    public static uint WeekOf(uint time)
+    {
+        return (time / 86400u + 3u) / 7u;
+    }
+
+    /// <summary>The finals' stage at that time: 0 the members sign their teams, 1 the two unions are drawn, 2 the leaders place the teams, 3 they call attackers, 4 the battle, 5 the end.</summary>
+    public static byte FinalStage(uint time)
+    {
+        int day = (int)((time / 86400u + 3u) % 7u);
+        int finalDay = (Parameter("UnionFinalDay", 6) + 6) % 7;
+        if (day != finalDay)
+        {
+            return (byte)(day < finalDay ? FinalStageSign : FinalStageEnd);
+        }
+        CData_ParameterConfig_Element row = ServerTables.Get<CData_ParameterConfig>().GetValue_ByIndex("UnionFinalStageMinutes");
+        int minute = (int)(time % 86400u / 60u);
+        byte stage = FinalStageSign;
+        foreach (string start in row.GetError() ? new string[0] : row.m_Value.Split(';'))
+        {
+            int at;
+            if (int.TryParse(start, out at) && minute >= at)
+            {
+                stage++;
+            }
+        }
+        return stage;
+    }
+
+    /// <summary>The finals' record of this week: last week's points, placed teams, used heroes and the pair are forgotten when the week turns.</summary>
+    static void FinalsOfThisWeek(GameServer server)
+    {
+        uint week = WeekOf(GameServer.Now());
+        if (server.FinalsWeek == week)
+        {
+            return;
+        }
+        server.FinalsWeek = week;
+        server.FinalPair = null;
+        server.FinalsSettled = false;
+        foreach (UnionRecord u in server.Unions)
+        {
+            u.FinalPoints = 0;
+            u.FinalPositions.Clear();
+            Array.Clear(u.FinalPowerLimit, 0, u.FinalPowerLimit.Length);
+        }
+    }
+
+    /// <summary>The two unions of the finals: the two with the most PvP points; fixed (with the places before the finals) once the teams are placed.</summary>
+    public static UnionRecord[] FinalPair(GameServer server)
+    {
+        FinalsOfThisWeek(server);
+        if (server.FinalPair != null)
+        {
+            return server.FinalPair;
+        }
         List<UnionRecord> order = Ranked(server);
-        if (u == null || order.Count < 2 || order.IndexOf(u) > 1)
+        if (order.Count < 2)
         {
             return null;
         }
-        return order[0] == u ? order[1] : order[0];
+        UnionRecord[] pair = { order[0], order[1] };
+        if (FinalStage(GameServer.Now()) > FinalStageSign)
+        {
+            server.FinalPair = pair;
+            server.FinalBefore.Clear();
+            server.FinalBefore.AddRange(order.GetRange(0, Math.Min(FinalPlaces, order.Count)));
+            server.Log("union final: " + pair[0].Name + " meets " + pair[1].Name);
+        }
+        return pair;
+    }
+
+    /// <summary>The union a union meets in the finals (null if it is not one of the two).</summary>
+    public static UnionRecord FinalOpponent(GameServer server, UnionRecord u)
+    {
+        UnionRecord[] pair = FinalPair(server);
+        if (u == null || pair == null || (pair[0] != u && pair[1] != u))
+        {
+            return null;
+        }
+        return pair[0] == u ? pair[1] : pair[0];
+    }
+
+    /// <summary>
+    /// The end of the finals, once: the union with more finals points wins (the higher placed on a tie); the places after
+    /// (the two, then the others by PvP points) are kept, and every member gets its union's place reward (UnionMatchReward
+    /// type 1) and its own place reward by PvP points (type 3) by mail.
+    /// </summary>
+    static void SettleFinals(GameServer server)
+    {
+        UnionRecord[] pair = FinalPair(server);
+        if (server.FinalsSettled || pair == null || FinalStage(GameServer.Now()) < FinalStageEnd)
+        {
+            return;
+        }
+        server.FinalsSettled = true;
+        UnionRecord winner = pair[1].FinalPoints > pair[0].FinalPoints ? pair[1] : pair[0];
+        List<UnionRecord> after = new List<UnionRecord> { winner, winner == pair[0] ? pair[1] : pair[0] };
+        foreach (UnionRecord u in Ranked(server))
+        {
+            if (!after.Contains(u))
+            {
+                after.Add(u);
+            }
+        }
+        server.FinalAfter.Clear();
+        server.FinalAfter.AddRange(after.GetRange(0, Math.Min(FinalPlaces, after.Count)));
+        server.Log("union final: " + winner.Name + " wins the finals, " + pair[0].Name + " " + pair[0].FinalPoints + " : " + pair[1].Name + " " + pair[1].FinalPoints);
+        for (int place = 0; place < after.Count; place++)
+        {
+            foreach (Account a in after[place].Members)
+            {
+                MailPlaceReward(server, a, UnionPlaceReward, place + 1);
+            }
+        }
+        List<Account> players = RankedPlayers(server);
+        for (int place = 0; place < players.Count; place++)
+        {
+            MailPlaceReward(server, players[place], PlayerPlaceReward, place + 1);
+        }
+    }
+
+    /// <summary>The reward of a place (UnionMatchReward of the type, the row of the smallest m_Rank at or above it) by mail.</summary>
+    static void MailPlaceReward(GameServer server, Account a, int type, int place)
+    {
+        CData_UnionMatchReward table = ServerTables.Get<CData_UnionMatchReward>();
+        Dictionary<int, CData_UnionMatchReward_Element> rows = table.GetValue_ByMatchType(type);
+        if (rows == null)
+        {
+            return;
+        }
+        CData_UnionMatchReward_Element row = table.GetValue_ByMatchTypeAndRank(type, Pvp.RankTier(rows.Keys, place));
+        if (row.GetError())
+        {
+            return;
+        }
+        Dictionary<int, int> rewards = new Dictionary<int, int>();
+        if (row.m_RewardDiamond > 0) { rewards[50] = row.m_RewardDiamond; }
+        if (row.m_RewardMoney51 > 0) { rewards[51] = row.m_RewardMoney51; }
+        foreach (int[] item in new[] { row.m_RewardItem1, row.m_RewardItem2, row.m_RewardItem3 })
+        {
+            if (item != null && item.Length > 1 && item[0] != 0)
+            {
+                rewards[item[0]] = item[1];
+            }
+        }
+        Social.SendMail(server, a, row.m_EmailTitle, row.m_EmailDoc.Replace("%d", place.ToString()), rewards);
     }
 
     static void FinalOpponent(Session session)
@@ -1174,22 +1529,26 @@ public static class Union
         {
             return;
         }
-        UnionRecord opponent = FinalOpponent(session.Server, me.Union);
-        // CSMsgResFinalOppoGroup: u8 final type, u8 stage (0: the members sign their teams), u32 our points,
-        // u8 our place, u32 the other union's id and points, u8 its place, its name in a fixed block.
+        GameServer server = session.Server;
+        UnionRecord opponent = FinalOpponent(server, me.Union);
+        SettleFinals(server);
+        List<UnionRecord> order = Ranked(server);
+        // CSMsgResFinalOppoGroup: u8 final type, u8 stage, u32 our finals points, u8 our place, u32 the other union's id
+        // and finals points, u8 its place, its name in a fixed block.
         Packet p = new Packet();
         p.PutByte(0);
-        p.PutByte(FinalStageSign);
-        p.PutUInt(me.Union == null ? 0 : me.Union.BattlePoint);
-        p.PutByte((byte)(me.Union == null ? 0 : Ranked(session.Server).IndexOf(me.Union)));
+        p.PutByte(FinalStage(GameServer.Now()));
+        p.PutUInt(opponent == null ? 0 : me.Union.FinalPoints);
+        p.PutByte((byte)Math.Max(0, order.IndexOf(me.Union)));
         p.PutUInt(opponent == null ? 0 : opponent.Id);
-        p.PutUInt(opponent == null ? 0 : opponent.BattlePoint);
-        p.PutByte((byte)(opponent == null ? 0 : Ranked(session.Server).IndexOf(opponent)));
+        p.PutUInt(opponent == null ? 0 : opponent.FinalPoints);
+        p.PutByte((byte)(opponent == null ? 0 : order.IndexOf(opponent)));
         PutFixed(p, opponent == null ? string.Empty : opponent.Name, ClientComm.m_MAXNAMELENGTH);
         session.Send(MessageKind.ID_S2C_RES_FINAL_OPPOGROUP, p);
-        session.Server.Log("union final: " + NameOf(me) + (opponent == null ? " meets nobody" : " meets " + opponent.Name));
+        server.Log("union final: stage " + FinalStage(GameServer.Now()) + ", " + NameOf(me) + (opponent == null ? " meets nobody" : " (" + me.Union.FinalPoints + ") meets " + opponent.Name + " (" + opponent.FinalPoints + ")"));
     }
 
+    /// <summary>1242 u8 type: 5160 u8 type, then our side's and the other side's points as CGroupFinalPos reads them.</summary>
     static void FinalPositions(Session session, Packet body)
     {
         Account me = session.Account;
@@ -1199,34 +1558,446 @@ public static class Union
         }
         byte type = body.GetByte();
         UnionRecord opponent = FinalOpponent(session.Server, me.Union);
-        // u8 type, then each side (ours, theirs): u32 union id, three areas of {u8 area, u32 power floor, u8 positions}:
-        // no team is placed while the members sign theirs.
         Packet p = new Packet();
         p.PutByte(type);
-        foreach (UnionRecord side in new[] { me.Union, opponent })
+        WriteSide(p, opponent == null ? null : me.Union, opponent);
+        WriteSide(p, opponent, me.Union);
+        session.Send(MessageKind.ID_S2C_RES_FINAL_POS, p);
+    }
+
+    /// <summary>A side of the finals (CGroupFinalPos): u32 union id, then each area's u8 index, u32 power floor, u8 points and its points.</summary>
+    static void WriteSide(Packet p, UnionRecord side, UnionRecord other)
+    {
+        p.PutUInt(side == null ? 0 : side.Id);
+        for (byte area = 0; area < FinalAreas; area++)
         {
-            p.PutUInt(side == null ? 0 : side.Id);
-            for (byte area = 0; area < FinalAreas; area++)
+            List<FinalPosition> points = side == null ? new List<FinalPosition>() : side.FinalPositions.FindAll(f => f.Area == area);
+            p.PutByte(area);
+            p.PutUInt(side == null ? 0 : side.FinalPowerLimit[area]);
+            p.PutByte((byte)points.Count);
+            foreach (FinalPosition f in points)
             {
-                p.PutByte(area);
-                p.PutUInt(0);
-                p.PutByte(0);
+                // CFinalPosData: the point, its union, the defender's base and team, the status, the called attacker, the
+                // attacker's union, base and team.
+                p.PutByte(f.Pos);
+                p.PutUInt(side.Id);
+                WriteTeamBase(p, f.Defender);
+                WriteTeamHero(p, f.Defender, f.Team, f.Area, f.Pos);
+                p.PutByte(f.Status);
+                p.PutUInt(f.AttackLimit);
+                p.PutUInt(f.Attacker == null || other == null ? 0 : other.Id);
+                WriteTeamBase(p, f.Attacker);
+                WriteTeamHero(p, f.Attacker, null, f.Area, f.Pos, f.AttackHeroes);
             }
         }
-        session.Send(MessageKind.ID_S2C_RES_FINAL_POS, p);
+    }
+
+    /// <summary>Why the account may not arrange its union's side at the stage (null if it may): a leader or deputy of one of the two unions.</summary>
+    static string MayArrange(GameServer server, Account me, byte stage)
+    {
+        if (FinalOpponent(server, me.Union) == null)
+        {
+            return "its union is not in the finals";
+        }
+        if (FinalStage(GameServer.Now()) != stage)
+        {
+            return "the finals are at stage " + FinalStage(GameServer.Now());
+        }
+        return me.Union.Jobs[me] == Member ? "a member may not arrange the teams" : null;
+    }
+
+    static FinalPosition PositionAt(UnionRecord u, int area, int pos)
+    {
+        return u == null ? null : u.FinalPositions.Find(f => f.Area == area && f.Pos == pos);
+    }
+
+    /// <summary>Why that member's team may not go on that point (null if it may): a signed team not placed yet, a free point of the area.</summary>
+    static string MayPlace(Account me, Account member, int teamId, int area, int pos)
+    {
+        CData_UnionFinalMatchMain_Element row = ServerTables.Get<CData_UnionFinalMatchMain>().GetValue_ByAreaType(area);
+        if (member == null || member.Union != me.Union || teamId >= member.FinalTeams.Count)
+        {
+            return "no such signed team";
+        }
+        if (row.GetError() || pos >= row.m_PointNum || PositionAt(me.Union, area, pos) != null)
+        {
+            return "point " + area + "/" + pos + " is not free";
+        }
+        return me.Union.FinalPositions.Exists(f => f.Team == member.FinalTeams[teamId]) ? "the team is placed already" : null;
+    }
+
+    static FinalPosition Place(UnionRecord u, Account member, int teamId, int area, int pos)
+    {
+        FinalPosition f = new FinalPosition { Area = (byte)area, Pos = (byte)pos, Defender = member, Team = member.FinalTeams[teamId] };
+        u.FinalPositions.Add(f);
+        return f;
+    }
+
+    /// <summary>1243 u32 member, u8 team, u8 area, u8 point: a leader places a member's signed team (stage 1); 5161 echoes it.</summary>
+    static void FinalPlace(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        GameServer server = session.Server;
+        uint accountId = body.GetUInt();
+        byte teamId = body.GetByte();
+        byte area = body.GetByte();
+        byte pos = body.GetByte();
+        Account member = server.AccountById(accountId);
+        string refused = MayArrange(server, me, FinalStagePlace) ?? MayPlace(me, member, teamId, area, pos);
+        if (refused != null)
+        {
+            FinalRefused(session, "place a team on " + area + "/" + pos, refused);
+            return;
+        }
+        Place(me.Union, member, teamId, area, pos);
+        server.Log("union final: " + me.Name + " places " + member.Name + "'s team " + teamId + " on point " + area + "/" + pos + " of " + me.Union.Name);
+        Packet p = new Packet();
+        p.PutUInt(accountId);
+        p.PutByte(teamId);
+        p.PutByte(area);
+        p.PutByte(pos);
+        session.Send(MessageKind.ID_S2C_RES_FINAL_DISPTEAM, p);
+    }
+
+    /// <summary>1250 u32 member, u8 team, u8 area, u8 point: a leader takes a placed team off its point (stage 1); 5168 echoes it.</summary>
+    static void FinalWithdraw(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        GameServer server = session.Server;
+        uint accountId = body.GetUInt();
+        byte teamId = body.GetByte();
+        byte area = body.GetByte();
+        byte pos = body.GetByte();
+        string refused = MayArrange(server, me, FinalStagePlace);
+        FinalPosition f = refused == null ? PositionAt(me.Union, area, pos) : null;
+        if (refused == null && (f == null || f.Defender.Id != accountId || f.Defender.FinalTeams.IndexOf(f.Team) != teamId))
+        {
+            refused = "that team is not on point " + area + "/" + pos;
+        }
+        if (refused != null)
+        {
+            FinalRefused(session, "take the team off " + area + "/" + pos, refused);
+            return;
+        }
+        me.Union.FinalPositions.Remove(f);
+        server.Log("union final: " + me.Name + " takes " + f.Defender.Name + "'s team " + teamId + " off point " + area + "/" + pos);
+        Packet p = new Packet();
+        p.PutUInt(accountId);
+        p.PutByte(teamId);
+        p.PutByte(area);
+        p.PutByte(pos);
+        session.Send(MessageKind.ID_S2C_RES_FINAL_CANCELTEAM, p);
+    }
+
+    /// <summary>1252: a leader places every signed team not placed yet on the free points, area by area (stage 1); 5170 u8 0, then the client asks for the points.</summary>
+    static void FinalPlaceAll(Session session)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        GameServer server = session.Server;
+        string refused = MayArrange(server, me, FinalStagePlace);
+        int placed = 0;
+        if (refused == null)
+        {
+            foreach (Account member in me.Union.Members)
+            {
+                for (int team = 0; team < member.FinalTeams.Count; team++)
+                {
+                    for (int area = 0; area < FinalAreas; area++)
+                    {
+                        int points = ServerTables.Get<CData_UnionFinalMatchMain>().GetValue_ByAreaType(area).m_PointNum;
+                        int pos = 0;
+                        while (pos < points && PositionAt(me.Union, area, pos) != null)
+                        {
+                            pos++;
+                        }
+                        if (MayPlace(me, member, team, area, pos) == null)
+                        {
+                            Place(me.Union, member, team, area, pos);
+                            placed++;
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+        server.Log("union final: " + me.Name + (refused == null ? " places " + placed + " teams at once" : " may not place the teams at once: " + refused));
+        Packet p = new Packet();
+        p.PutByte((byte)(refused == null ? 0 : 1));
+        session.Send(MessageKind.ID_S2C_RES_FINAL_KEYDISPTEAM, p);
+    }
+
+    /// <summary>1244 u32 member, u8 area, u8 point: a leader calls a member (0: anyone) to attack a point of the other union (stage 2); 5162 echoes it.</summary>
+    static void FinalCallAttacker(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        GameServer server = session.Server;
+        uint accountId = body.GetUInt();
+        byte area = body.GetByte();
+        byte pos = body.GetByte();
+        string refused = MayArrange(server, me, FinalStageCall);
+        Account member = server.AccountById(accountId);
+        FinalPosition f = refused == null ? PositionAt(FinalOpponent(server, me.Union), area, pos) : null;
+        if (refused == null && f == null)
+        {
+            refused = "the other union holds no point " + area + "/" + pos;
+        }
+        else if (refused == null && accountId != 0 && (member == null || member.Union != me.Union))
+        {
+            refused = "not a member";
+        }
+        if (refused != null)
+        {
+            FinalRefused(session, "call an attacker to " + area + "/" + pos, refused);
+            return;
+        }
+        f.AttackLimit = accountId;
+        server.Log("union final: " + me.Name + " calls " + (member == null ? "anyone" : member.Name) + " to attack point " + area + "/" + pos + " of " + f.Defender.Union.Name);
+        Packet p = new Packet();
+        p.PutUInt(accountId);
+        p.PutByte(area);
+        p.PutByte(pos);
+        session.Send(MessageKind.ID_S2C_RES_FINAL_DISPROLE, p);
+    }
+
+    /// <summary>1245 u32 power, u8 area: a leader sets an area's power floor (stages 2 and 3, as the map offers it); 5163 echoes it.</summary>
+    static void FinalPower(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        GameServer server = session.Server;
+        uint power = body.GetUInt();
+        byte area = body.GetByte();
+        string refused = MayArrange(server, me, FinalStage(GameServer.Now()) == FinalStageBattle ? FinalStageBattle : FinalStageCall);
+        if (refused == null && area >= FinalAreas)
+        {
+            refused = "no area " + area;
+        }
+        if (refused != null)
+        {
+            FinalRefused(session, "set the power of area " + area, refused);
+            return;
+        }
+        me.Union.FinalPowerLimit[area] = power;
+        server.Log("union final: " + me.Name + " sets the power of area " + area + " of " + me.Union.Name + " to " + power);
+        Packet p = new Packet();
+        p.PutUInt(power);
+        p.PutByte(area);
+        session.Send(MessageKind.ID_S2C_RES_FINAL_DISPPOWER, p);
+    }
+
+    /// <summary>The heroes the account attacked with in this week's finals.</summary>
+    static List<byte> UsedHeroes(Account me)
+    {
+        if (me.FinalUsedWeek != WeekOf(GameServer.Now()))
+        {
+            me.FinalUsedWeek = WeekOf(GameServer.Now());
+            me.FinalUsedHeroes.Clear();
+        }
+        return me.FinalUsedHeroes;
+    }
+
+    /// <summary>1255: 5173 i16 count and the heroes the account attacked with in these finals (the team screen leaves them out).</summary>
+    static void FinalUsedHeroes(Session session)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        List<byte> used = UsedHeroes(me);
+        Packet p = new Packet();
+        p.PutShort((short)used.Count);
+        p.PutBytes(used.ToArray());
+        session.Send(MessageKind.ID_S2C_RES_FINAL_USEDHERO, p);
+    }
+
+    /// <summary>
+    /// 1246 u8 area, u8 point, u8 count, i16 count and the heroes: a member attacks a point of the other union in the battle
+    /// (stage 3), with heroes it owns and has not attacked with in these finals, unless the leader called another member
+    /// there; 5164 the point, its union and the defender's team, fought in the client's battle code like a union fight.
+    /// </summary>
+    static void FinalStart(Session session, Packet body)
+    {
+        Account me = session.Account;
+        if (me == null)
+        {
+            return;
+        }
+        GameServer server = session.Server;
+        byte area = body.GetByte();
+        byte pos = body.GetByte();
+        body.GetByte();
+        short count = body.GetShort();
+        List<byte> heroes = new List<byte>();
+        for (int i = 0; i < count; i++)
+        {
+            heroes.Add(body.GetByte());
+        }
+        UnionRecord opponent = FinalOpponent(server, me.Union);
+        FinalPosition f = PositionAt(opponent, area, pos);
+        string refused = null;
+        byte tip = TipFinalPoint;
+        if (opponent == null)
+        {
+            refused = "its union is not in the finals";
+        }
+        else if (FinalStage(GameServer.Now()) != FinalStageBattle)
+        {
+            refused = "the finals are at stage " + FinalStage(GameServer.Now());
+            tip = Session.TipNotOpen;
+        }
+        else if (f == null || f.Status != FinalInit)
+        {
+            refused = "point " + area + "/" + pos + " can't be attacked";
+        }
+        else if (f.AttackLimit != 0 && f.AttackLimit != me.Id)
+        {
+            refused = "another member is called to attack it";
+        }
+        else if (heroes.Count == 0 || !heroes.TrueForAll(h => me.Heroes.ContainsKey(h) && !UsedHeroes(me).Contains(h)))
+        {
+            refused = "heroes " + string.Join(",", heroes) + " are not its own or attacked already";
+            tip = Session.TipHeroes;
+        }
+        if (refused != null)
+        {
+            FinalRefused(session, "attack point " + area + "/" + pos, refused, tip);
+            return;
+        }
+        UsedHeroes(me).AddRange(heroes);
+        f.Status = FinalFighting;
+        f.Attacker = me;
+        f.AttackHeroes.Clear();
+        f.AttackHeroes.AddRange(heroes);
+        me.Battle = PendingBattle.UnionFinal;
+        me.BattleTarget = f.Defender;
+        me.FinalAttack = f;
+        Packet p = new Packet();
+        p.PutByte(pos);
+        p.PutUInt(opponent.Id);
+        Account d = f.Defender;
+        p.PutUInt(d.Id);
+        p.PutStringNoZeroEnd(d.Name);
+        p.PutByte(d.HeadId);
+        p.PutByte(d.FrameId);
+        p.PutByte(d.Level);
+        p.PutByte(d.CommandLevel);
+        p.PutByte(0);
+        p.PutByte(0);
+        PutTreasures(p, d);
+        p.PutByte(d.FashionId);
+        p.PutUInt(d.OwnedFashionMask);
+        for (int i = 0; i < 4; i++)
+        {
+            p.PutUShort(0);
+        }
+        p.PutByte(f.Team.PetId);
+        p.PutByte(0);
+        p.PutByte(f.Team.GunId);
+        p.PutByte(0);
+        p.PutByte(0);
+        p.PutUInt(0);
+        List<byte> team = f.Team.Heroes.FindAll(h => d.Heroes.ContainsKey(h));
+        p.PutByte((byte)team.Count);
+        foreach (byte id in team)
+        {
+            Pvp.WriteBattleHero(p, d.Heroes[id], 18);
+        }
+        session.Send(MessageKind.ID_S2C_RES_FINAL_START, p);
+        server.Log("union final: " + me.Name + " (" + me.Union.Name + ") attacks " + d.Name + "'s team on point " + area + "/" + pos + " with heroes " + string.Join(",", heroes));
+    }
+
+    /// <summary>Answers 1117 of a finals attack: 5165 u8 1 won (the point is taken: the area's points to the union, its reward to the attacker) or 2 lost (the point held); both unions hear the point's status (9021).</summary>
+    static bool FinalOver(Session session, Account me, bool won)
+    {
+        GameServer server = session.Server;
+        FinalPosition f = me.FinalAttack;
+        me.FinalAttack = null;
+        me.Battle = PendingBattle.None;
+        me.BattleTarget = null;
+        session.Send(MessageKind.ID_S2C_BATTLE_OVER, new Packet());
+        CData_UnionFinalMatchMain_Element row = ServerTables.Get<CData_UnionFinalMatchMain>().GetValue_ByAreaType(f.Area);
+        UnionRecord owner = f.Defender.Union;
+        f.Status = won ? FinalTaken : FinalHeld;
+        int gained = won && !row.GetError() ? row.m_PointValue : 0;
+        if (me.Union != null)
+        {
+            me.Union.FinalPoints += (uint)gained;
+        }
+        server.Log("union final: " + me.Name + (won ? " takes " : " fails to take ") + f.Defender.Name + "'s point " + f.Area + "/" + f.Pos + ": " + NameOf(me) + " " + (me.Union == null ? 0 : me.Union.FinalPoints) + " points");
+        Packet end = new Packet();
+        end.PutByte(won ? FinalEndWin : FinalEndFailed);
+        session.Send(MessageKind.ID_S2C_RES_FINAL_END, end);
+        if (won && !row.GetError())
+        {
+            Heroes.Give(session, row.m_ItemID1, row.m_ItemNums1, BagGift);
+            Heroes.Give(session, row.m_ItemID2, row.m_ItemNums2, BagGift);
+            Heroes.Give(session, row.m_ItemID3, row.m_ItemNums3, BagGift);
+            Heroes.Give(session, (int)MoneyID.Money_ID_Diamond, (int)row.m_DiamondReward, BagGift);
+            Heroes.Give(session, (int)MoneyID.Money_ID_Gold, row.m_CoinReward, BagGift);
+        }
+        Packet note = new Packet();
+        note.PutUInt(owner == null ? 0 : owner.Id);
+        note.PutByte(f.Area);
+        note.PutByte(f.Pos);
+        note.PutByte(f.Status);
+        note.PutUInt((uint)gained);
+        note.PutUInt(me.Union == null ? 0 : me.Union.FinalPoints);
+        foreach (UnionRecord u in new[] { owner, me.Union })
+        {
+            foreach (Account a in u == null ? new List<Account>() : u.Members)
+            {
+                Session s = server.SessionOf(a);
+                if (s != null)
+                {
+                    s.Send(MessageKind.ID_S2C_NOTIFY_FINAL_POSSTATUS, note);
+                }
+            }
+        }
+        return true;
+    }
+
+    static void FinalRefused(Session session, string what, string why, byte tip = TipFinalArrange)
+    {
+        session.Server.Log("union final: " + session.Account.Name + " may not " + what + ": " + why);
+        session.Tip(why.StartsWith("the finals are at stage") ? Session.TipNotOpen : tip);
     }
 
     static void FinalRank(Session session, Packet body)
     {
         byte type = body.GetByte();
-        // CSMsgResFinalRank: u8 type, the four places before and after the last finals (u32 id, fixed name):
-        // no finals have been fought yet.
+        GameServer server = session.Server;
+        FinalPair(server);
+        SettleFinals(server);
+        // CSMsgResFinalRank: u8 type, the four places before the last finals and the four after (u32 id, fixed name).
         Packet p = new Packet();
         p.PutByte(type);
-        for (int i = 0; i < 8; i++)
+        foreach (List<UnionRecord> places in new[] { server.FinalBefore, server.FinalAfter })
         {
-            p.PutUInt(0);
-            PutFixed(p, string.Empty, ClientComm.m_MAXNAMELENGTH);
+            for (int i = 0; i < FinalPlaces; i++)
+            {
+                p.PutUInt(i < places.Count ? places[i].Id : 0);
+                PutFixed(p, i < places.Count ? places[i].Name : string.Empty, ClientComm.m_MAXNAMELENGTH);
+            }
         }
         session.Send(MessageKind.ID_S2C_RES_FINAL_RANK, p);
     }
@@ -1243,7 +2014,7 @@ public static class Union
         session.Send(MessageKind.ID_S2C_RES_FINAL_GET_MYTEAM, p);
     }
 
-    /// <summary>1251: the member's teams for the finals (each its pet, gun and heroes); the answer 5169 is read as nothing.</summary>
+    /// <summary>1251: the member's teams for the finals (each its pet, gun and heroes), while the members sign them (stage 0); the answer 5169 is read as nothing.</summary>
     static void FinalSignTeams(Session session, Packet body)
     {
         Account me = session.Account;
@@ -1270,7 +2041,8 @@ public static class Union
             }
             teams.Add(team);
         }
-        if (me.Union != null && owned && teams.Count <= FinalTeamsEach)
+        byte stage = FinalStage(GameServer.Now());
+        if (me.Union != null && owned && teams.Count <= FinalTeamsEach && stage == FinalStageSign)
         {
             me.FinalTeams.Clear();
             me.FinalTeams.AddRange(teams);
@@ -1278,7 +2050,7 @@ public static class Union
         }
         else
         {
-            session.Server.Log("union final: " + me.Name + " may not sign these teams");
+            session.Server.Log("union final: " + me.Name + " may not sign these teams" + (stage != FinalStageSign ? " at stage " + stage : string.Empty));
         }
         session.Send(MessageKind.ID_S2C_RES_FINAL_SIGNTEAM, new Packet());
     }
@@ -1302,50 +2074,69 @@ public static class Union
         session.Send(MessageKind.ID_S2C_RES_FINAL_GET_ALLTEAM, p);
     }
 
-    /// <summary>CFinalTeamData.SerializeSimpleTeam: the member (CTeamBase), then its teams (CTeamHero's simple form).</summary>
+    /// <summary>CFinalTeamData.SerializeSimpleTeam: the member (CTeamBase), then its teams (CTeamHero's simple form) with the point each is placed on.</summary>
     static void WriteFinalTeams(Packet p, Account a)
     {
-        p.PutUInt(a.Id);
-        p.PutStringNoZeroEnd(a.Name);
-        p.PutByte(a.HeadId);
-        p.PutByte(a.FrameId);
-        p.PutByte(a.Level);
-        p.PutByte(a.CommandLevel);
-        p.PutByte(a.VipLevel);
-        p.PutByte(0);
-        for (int i = 0; i < 16; i++)
+        WriteTeamBase(p, a);
+        p.PutByte((byte)a.FinalTeams.Count);
+        foreach (FinalTeam team in a.FinalTeams)
         {
-            p.PutByte(i < a.Treasures.Count ? a.Treasures[i] : (byte)0);
+            FinalPosition f = a.Union == null ? null : a.Union.FinalPositions.Find(x => x.Team == team);
+            WriteTeamHero(p, a, team, f == null ? FinalAreas : f.Area, f == null ? (byte)0 : f.Pos);
         }
-        p.PutByte(a.FashionId);
-        p.PutUInt(a.OwnedFashionMask);
+    }
+
+    /// <summary>CTeamBase: u32 id, name, head, frame, level, command level, VIP, gun master level, 16 treasure bytes, the fashion (none: zeros).</summary>
+    static void WriteTeamBase(Packet p, Account a)
+    {
+        p.PutUInt(a == null ? 0 : a.Id);
+        p.PutStringNoZeroEnd(a == null ? string.Empty : a.Name);
+        p.PutByte(a == null ? (byte)0 : a.HeadId);
+        p.PutByte(a == null ? (byte)0 : a.FrameId);
+        p.PutByte(a == null ? (byte)0 : a.Level);
+        p.PutByte(a == null ? (byte)0 : a.CommandLevel);
+        p.PutByte(a == null ? (byte)0 : a.VipLevel);
+        p.PutByte(0);
+        PutTreasures(p, a);
+        p.PutByte(a == null ? (byte)0 : a.FashionId);
+        p.PutUInt(a == null ? 0 : a.OwnedFashionMask);
         for (int i = 0; i < 4; i++)
         {
             p.PutUShort(0);
         }
-        p.PutByte((byte)a.FinalTeams.Count);
-        foreach (FinalTeam team in a.FinalTeams)
+    }
+
+    static void PutTreasures(Packet p, Account a)
+    {
+        for (int i = 0; i < 16; i++)
         {
-            p.PutByte(team.TeamId);
-            p.PutByte(team.ClientTeamId);
-            p.PutByte(FinalAreas);
-            p.PutByte(0);
-            p.PutByte(team.PetId);
-            p.PutByte(0);
-            p.PutByte(team.GunId);
-            p.PutByte(0);
-            p.PutByte(0);
-            p.PutUInt(Pvp.PowerOf(a, team.Heroes));
-            p.PutByte((byte)team.Heroes.Count);
-            foreach (byte id in team.Heroes)
-            {
-                HeroRecord hero;
-                a.Heroes.TryGetValue(id, out hero);
-                p.PutByte(id);
-                p.PutByte(hero == null ? (byte)0 : hero.Level);
-                p.PutByte(hero == null ? (byte)0 : hero.Quality);
-                p.PutByte(hero == null ? (byte)0 : hero.Stage);
-            }
+            p.PutByte(a != null && i < a.Treasures.Count ? a.Treasures[i] : (byte)0);
+        }
+    }
+
+    /// <summary>CTeamHero's simple form: team id, client team id, area, point, pet, gun, u32 power, then each hero (id, level, quality, stage).</summary>
+    static void WriteTeamHero(Packet p, Account a, FinalTeam team, byte area, byte pos, List<byte> heroes = null)
+    {
+        List<byte> ids = heroes ?? (team == null ? new List<byte>() : team.Heroes);
+        p.PutByte(team == null ? (byte)0 : team.TeamId);
+        p.PutByte(team == null ? (byte)0 : team.ClientTeamId);
+        p.PutByte(area);
+        p.PutByte(pos);
+        p.PutByte(team == null ? (byte)0 : team.PetId);
+        p.PutByte(0);
+        p.PutByte(team == null ? (byte)0 : team.GunId);
+        p.PutByte(0);
+        p.PutByte(0);
+        p.PutUInt(a == null ? 0 : Pvp.PowerOf(a, ids));
+        p.PutByte((byte)(a == null ? 0 : ids.Count));
+        foreach (byte id in a == null ? new List<byte>() : ids)
+        {
+            HeroRecord hero;
+            a.Heroes.TryGetValue(id, out hero);
+            p.PutByte(id);
+            p.PutByte(hero == null ? (byte)0 : hero.Level);
+            p.PutByte(hero == null ? (byte)0 : hero.Quality);
+            p.PutByte(hero == null ? (byte)0 : hero.Stage);
         }
     }
 
@@ -1378,7 +2169,7 @@ public static class Union
         p.PutUShort((ushort)u.Members.Count);
         p.PutUShort((ushort)MaxMembers(u.Level));
         p.PutUShort(u.Progress);
-        p.PutUInt(0);
+        p.PutUInt(me.UnionPvpRewardBits);
         p.PutUInt(u.BattlePoint);
         p.PutUShort((ushort)(Ranked(session.Server).IndexOf(u) + 1));
         session.Send(MessageKind.ID_S2C_RES_PLAYER_GROUP_INFO, p);
