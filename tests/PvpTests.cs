@@ -84,16 +84,17 @@ public class PvpTests : IClassFixture<TwoPlayers>
         string row = Arena + "m_RightCenter/m_GameObject_Player/m_GameObject_Player1(Clone)/";
 
         m_game.Start(annAttacks ? "A" : "B", "wait 600\n" + OpenArena + "click " + row + "m_Button_Challenge1\nwait 30\n" +
-            "click uiRoot/UI_SelHero/m_Anchor_BottomCenter/m_Enter\nwait 700\n");
+            "click uiRoot/UI_SelHero/m_Anchor_BottomCenter/m_Enter\n");
         // The fight's card flip (DrawTheFlop at the player's level): the free card, then the second for its gold; each
         // card shows the item it gave (a companion's hero card).
         int gold = attacker.Gold;
         CData_DrawTheFlop_Element flop = Pvp.FlopRow(attacker.Level);
         string card = Flip + "GameObject_Reward/GameObject_LuckReward1/m_GameObject_RewardIcon1/UI_ItemIcon/m_name \"" +
             ServerTables.Get<CData_Item>().GetValue_ByItemID(flop.m_DropPackage2[0]).m_ItemName + "\"";
-        string turned = m_game.Type("click " + Flip + "m_Anchor_BottomCenter/m_Button_confirm\nwait 40\n" +
-            "click " + Flip + "GameObject_Reward/GameObject_LuckReward0/m_Button_pay0\nwait 30\nclick " + Flip + "GameObject_Reward/GameObject_LuckReward1/m_Button_pay1\nwait 30\nscreen\n" +
-            "click " + Flip + "m_Button_Close\n");
+        TurnFreeCard(m_game);
+        m_game.Type("click " + Flip + "GameObject_Reward/GameObject_LuckReward1/m_Button_pay1\n");
+        string turned = TestPlayer.WaitFor(card);
+        m_game.Type("click " + Flip + "m_Button_Close\n");
         Assert.Contains(card, turned);
         Assert.True(m_game.Logged("card flip: " + attacker.Name + " turns card 2 for " + flop.m_CoinNeed2 + " of money 51"));
         Assert.Equal(gold - flop.m_CoinNeed2, attacker.Gold);
@@ -140,9 +141,16 @@ public class PvpTests : IClassFixture<TwoPlayers>
     /// <summary>The card flip after a fight (CRandomReward).</summary>
     internal const string Flip = "uiRoot/UI_RandomReward/m_uipos/";
 
-    /// <summary>The flip's cards dealt, its free card turned, then closed (back to the city and the fight's screen).</summary>
-    internal const string TurnFreeCardAndClose = "click " + Flip + "m_Anchor_BottomCenter/m_Button_confirm\nwait 40\n" +
-        "click " + Flip + "GameObject_Reward/GameObject_LuckReward0/m_Button_pay0\nwait 30\nclick " + Flip + "m_Button_Close\n";
+    /// <summary>Once the fight's card flip shows its cards: dealt, the free card turned (waiting for each step's screen).</summary>
+    internal static void TurnFreeCard(TwoPlayers game)
+    {
+        string pay = Flip + "GameObject_Reward/GameObject_LuckReward0/";
+        TestPlayer.WaitFor(Flip + "m_Anchor_BottomCenter/m_Button_confirm [click]");
+        game.Type("click " + Flip + "m_Anchor_BottomCenter/m_Button_confirm\n");
+        TestPlayer.WaitFor(pay + "m_Button_pay0 [click]");
+        game.Type("click " + pay + "m_Button_pay0\n");
+        TestPlayer.WaitFor(pay + "m_GameObject_RewardIcon0/UI_ItemIcon/m_name");
+    }
 
     [Fact]
     public void ATeamArenaFightAgainstTheOtherAccountIsWonAndCounted()
@@ -158,7 +166,9 @@ public class PvpTests : IClassFixture<TwoPlayers>
         Assert.Contains(row + "Label_Player0 \"Bertram\"", listed);
 
         // The win's card flip: its free card, then back to the team arena.
-        m_game.Type("click " + row + "m_Button_Challenge1\nwait 30\n" + PickFour + "click uiRoot/UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter\nwait 600\n" + TurnFreeCardAndClose);
+        m_game.Type("click " + row + "m_Button_Challenge1\nwait 30\n" + PickFour + "click uiRoot/UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter\n");
+        TurnFreeCard(m_game);
+        m_game.Type("click " + Flip + "m_Button_Close\n");
         string back = TestPlayer.WaitFor(team + "GameObject_LeftCenter/m_Label_WinRecordNum \"" + (wins + 1) + "\"");
         Assert.True(m_game.Logged("multi-pvp: Annabel beat Bertram"));
         Assert.Equal(wins + 1, ann.MultiPvpWins);
@@ -245,6 +255,22 @@ public class PvpTests : IClassFixture<TwoPlayers>
             wire.Expect(MessageKind.ID_S2C_NOTIFY_AWARD_END);
             Assert.Equal(1, bob.PvpBestRank);
             Assert.Equal(diamonds + (int)Pvp.RankReward(1).m_DiamondReward, bob.Diamond);
+
+            // The fight's card flip: cards are turned in order, the second for DrawTheFlop's gold, refused without it.
+            CData_DrawTheFlop_Element flop = Pvp.FlopRow(bob.Level);
+            S2CMsgResTurnCard turned = new S2CMsgResTurnCard();
+            turned.UnSerialize(wire.Ask(MessageKind.ID_C2S_REQ_TURN_CARD, MessageKind.ID_S2C_RES_TURN_CARD, (byte)2));
+            Assert.Equal(1, turned.ucResult);
+            turned.UnSerialize(wire.Ask(MessageKind.ID_C2S_REQ_TURN_CARD, MessageKind.ID_S2C_RES_TURN_CARD, (byte)1));
+            Assert.Equal(0, turned.ucResult);
+            Assert.Equal(1, bob.ItemCount(flop.m_DropPackage1[0]));
+            wire.Send(MessageKind.ID_C2S_REQ_TURN_CARD, (byte)2);
+            Assert.Equal(Heroes.TipNoMoney, wire.Expect(MessageKind.ID_S2C_SHOWMSG).GetByte());
+            Assert.Equal(1, wire.Expect(MessageKind.ID_S2C_RES_TURN_CARD).GetByte());
+            bob.Gold = flop.m_CoinNeed2;
+            turned.UnSerialize(wire.Ask(MessageKind.ID_C2S_REQ_TURN_CARD, MessageKind.ID_S2C_RES_TURN_CARD, (byte)2));
+            Assert.Equal(0, turned.ucResult);
+            Assert.Equal(0, bob.Gold);
 
             // What the arena screen reads of the player itself (1179): rank and points.
             new S2CMsgResPvpInfo().UnSerialize(wire.Ask(MessageKind.ID_C2S_REQ_PVP_INFO, MessageKind.ID_S2C_RES_PVP_INFO));

@@ -29,7 +29,10 @@ public class UnionTests : IClassFixture<TwoPlayers>
                 a.Union = null;
                 a.UnionPrayed = false;
                 a.UnionPrayRewards.Clear();
+                a.UnionPvpRewardBits = 0;
+                a.FinalTeams.Clear();
             }
+            game.Server.FinalsWeek = 0;
         }
     }
 
@@ -223,7 +226,9 @@ public class UnionTests : IClassFixture<TwoPlayers>
         Assert.Contains(pvp + "GameObject_UnionPvP/GameObject_UnionPvPList/m_GameObject_PlayerPos/m_GameObject_Player/GameObject_PlayerDec/m_Label_UnionName \"Bears", war);
 
         string won = m_game.Type("click " + pvp + "ButtonList/m_Button_UnionPvP\nwait 30\n" + PvpTests.PickFour + "click uiRoot/UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter\nwait 500\nscreen\n" +
-            "click uiRoot/UI_UnionPointPvPWin/m_uipos/m_ButtoneOK\nwait 60\n" + PvpTests.TurnFreeCardAndClose);
+            "click uiRoot/UI_UnionPointPvPWin/m_uipos/m_ButtoneOK\n");
+        PvpTests.TurnFreeCard(m_game);
+        m_game.Type("click " + PvpTests.Flip + "m_Button_Close\n");
         string back = TestPlayer.WaitFor(pvp + "GameObject_UnionPvP/GameObject_MyUnionPvP/m_Label_UnionScoreNum");
         // A won fight scores the level's fixed points (UnionMatchNum) and as many again as extra points.
         int points = 2 * Union.FixedPoints(ann.Level);
@@ -232,6 +237,127 @@ public class UnionTests : IClassFixture<TwoPlayers>
         Assert.Contains("uiRoot/UI_UnionPointPvPWin/m_uipos/m_ButtoneOK [click]", won);
         Assert.Contains(pvp + "GameObject_UnionPvP/GameObject_MyUnionPvP/m_Label_UnionScoreNum \"" + wolves.BattlePoint + "\"", back);
         Assert.Contains(pvp + "GameObject_UnionPvP/m_GameObject_Hiden/m_GameObject_MyScoreInfo/m_Label_MyScoreNum \"" + (ann.UnionPvpBasePoint + ann.UnionPvpExtraPoint) + "\"", back);
+    }
+
+    [Fact]
+    public void TheUnionRankOpensFromTheHallAndFromTheUnionPvpAndShowsThePlayersRank()
+    {
+        Account ann = m_game.Player("A");
+        Account bob = m_game.Player("B");
+        Made("Wolves", ann).BattlePoint = 40;
+        Made("Bears", bob).BattlePoint = 90;
+        ann.UnionPvpExtraPoint = 120;
+        bob.UnionPvpExtraPoint = 30;
+        string rank = "uiRoot/UI_UnionPvPRank/";
+        string row = rank + "m_uipos/m_GameObject_UnionRankMain/m_GameObject_UnionRank/m_UnionRank(Clone)";
+        string fromHall = m_game.Start("A", "wait 600\n" + Open + "click " + Hall + "GameObject_UnionMainButton/m_Button_UnionRankList\nwait 30\nscreen\n" +
+            "click " + rank + "m_uipos/m_Button_Close\nwait 5\n");
+        string fromPvp = m_game.Type("click " + Hall + "m_GameObject_PvP1/m_Button_UnionPvP1\nwait 30\nclick uiRoot/UI_UnionPVP/m_uipos/ButtonList/m_Button_GotoRank\nwait 30\nscreen\n");
+        // The unions by their points, from either button (CUnionPvpRank's union tab).
+        foreach (string shown in new[] { fromHall, fromPvp })
+        {
+            Assert.Contains(row + "/m_Label_UnionName \"Bears\"", shown);
+            Assert.Contains(row + "#2/m_Label_UnionName \"Wolves\"", shown);
+            Assert.Contains(rank + "m_uipos/m_GameObject_MyUnion/m_Label_MuDec3 \"Rank 2\"", shown);
+        }
+
+        // The players' tab: the players by their union PvP points (1275), the player's own place.
+        string players = m_game.Type("click " + rank + "m_Button_ChagneRanking2\nwait 30\nscreen\n");
+        string person = rank + "m_uipos/m_GameObject_UnionPersonRankMain/m_GameObject_UnionPersonRank/m_UnionPersonRank(Clone)";
+        Assert.Contains(person + "/m_Label_UnionPersonName \"Annabel\"", players);
+        Assert.Contains(person + "/m_Label_UnionPersonScore \"120\"", players);
+        Assert.Contains(person + "#2/m_Label_UnionPersonName \"Bertram\"", players);
+        Assert.Contains(rank + "m_uipos/m_GameObject_Myself/m_Label_MYMuDec3 \"Rank 1\"", players);
+        Assert.True(m_game.Logged("union pvp: Annabel is 1 of 2 players by points"));
+    }
+
+    [Fact]
+    public void APointsRewardIsTakenOnceItsPointsAreReached()
+    {
+        Account ann = m_game.Player("A");
+        Made("Wolves", ann);
+        ann.UnionPvpExtraPoint = 120;
+        CData_UnionBattlePointReward_Element first = ServerTables.Get<CData_UnionBattlePointReward>().GetValue_ByRewardID(1);
+        string view = "uiRoot/UI_UnionPvPReward/m_Sprite_RewardView/m_GameObject_RewardPos/";
+        string open = Open + "click " + Hall + "m_GameObject_PvP1/m_Button_UnionPvP1\nwait 30\nclick uiRoot/UI_UnionPVP/m_uipos/ButtonList/m_GameObject_UnionNextWard/m_Button_UnionPvPReward\nwait 30\n";
+        int item = ann.ItemCount(first.m_RewardItem2[0]);
+        uint coins = ann.UnionMoney;
+        string taken = m_game.Start("A", "wait 600\n" + open + "screen\nclick " + view + "m_RewardInfo(Clone)/m_GameObject_ItemInfo/m_GetItemGroup/m_ButtonGet\nwait 30\nscreen\n");
+        Assert.Contains(view + "m_RewardInfo(Clone)/m_InfoName/m_Label_InfoName \"" + first.m_NeedUnionBattlePoint + "\"", taken);
+        Assert.True(m_game.Logged("union pvp: Annabel takes points reward 1 (" + first.m_NeedUnionBattlePoint + " points)"));
+        Assert.Equal(coins + (uint)first.m_RewardItem1[1], ann.UnionMoney);
+        Assert.Equal(item + first.m_RewardItem2[1], ann.ItemCount(first.m_RewardItem2[0]));
+        Assert.DoesNotContain(view + "m_RewardInfo(Clone)/m_GameObject_ItemInfo/m_GetItemGroup/m_ButtonGet [click]", taken.Substring(taken.LastIndexOf("== screen")));
+
+        // Started again, the union's info carries the claimed reward: its button is gone; the third reward's points
+        // (300) are not reached, so its button takes no click.
+        string again = m_game.Start("A", "wait 600\n" + open + "screen\nclick " + view + "m_RewardInfo(Clone)#3/m_GameObject_ItemInfo/m_GetItemGroup/m_ButtonGet\n");
+        Assert.DoesNotContain(view + "m_RewardInfo(Clone)/m_GameObject_ItemInfo/m_GetItemGroup/m_ButtonGet [click]", again);
+        Assert.Contains(view + "m_RewardInfo(Clone)#2/m_GameObject_ItemInfo/m_GetItemGroup/m_ButtonGet [click]", again);
+        Assert.Contains("! the object at " + view + "m_RewardInfo(Clone)#3/m_GameObject_ItemInfo/m_GetItemGroup/m_ButtonGet takes no click", again);
+    }
+
+    /// <summary>Saturday of the tests' week (UnionFinalDay), at the minute given.</summary>
+    static uint FinalsDay(int hour, int minute)
+    {
+        return (TestPlayer.Clock() / 86400u + 5u) * 86400u + (uint)(hour * 3600 + minute * 60);
+    }
+
+    [Fact]
+    public void TheFinalsTeamsArePlacedAPointIsTakenInTheBattleAndTheWinnerShown()
+    {
+        Account ann = m_game.Player("A");
+        Account bob = m_game.Player("B");
+        PvpTests.Stronger(ann, bob);
+        PvpTests.FiveHeroes(ann);
+        PvpTests.FiveHeroes(bob);
+        UnionRecord wolves = Made("Wolves", ann);
+        UnionRecord bears = Made("Bears", bob);
+        wolves.BattlePoint = 80;
+        bears.BattlePoint = 50;
+        // Both signed a team of their five heroes while the members signed (1251).
+        foreach (Account a in new[] { ann, bob })
+        {
+            FinalTeam team = new FinalTeam();
+            team.Heroes.AddRange(a.Heroes.Keys);
+            a.FinalTeams.Add(team);
+        }
+        string finals = Open + "click " + Hall + "m_GameObject_PvP2/m_Button_UnionPvP2\nwait 60\n";
+        string map = "uiRoot/UI_UnionPvPFinalMap/m_uipos/";
+        string point = map + "GameObject_MyUnionList/m_GameObject_PointList1/UI_UnionPvPFinalInfo/m_uipos/";
+        string process = "uiRoot/UI_UnionPvPFinal/m_uipos/m_Anchor_Center/m_GameObject_ProcessThird/";
+        try
+        {
+            // The leaders place their teams (UnionFinalStageMinutes: from 20:05): Annabel one from the list, Bertram all at once.
+            GameServer.Now = () => FinalsDay(20, 6);
+            string placed = m_game.Start("A", "wait 600\n" + finals + "click " + process + "m_Button_MyUnion\nwait 60\nclick " + map + "GameObject_AddTeam/m_Button_AddTeam\nwait 30\n" +
+                "click uiRoot/UI_UnionPvPFinalTeamList/m_uipos/m_TeamListPos/UI_UnionPvPFinalTeamInfo\nclick uiRoot/UI_UnionPvPFinalTeamList/m_uipos/m_Button_Confirm\nwait 30\nscreen\n");
+            Assert.True(m_game.Logged("union final: Annabel places Annabel's team 0 on point 0/0 of Wolves"));
+            Assert.Contains(point + "m_GameObject_Common/m_Label_PlayerName \"Annabel (team 1)\"", placed);
+            m_game.Start("B", "wait 600\n" + finals + "click " + process + "m_Button_MyUnion\nwait 60\nclick " + map + "GameObject_AddTeam/m_Button_OneAddTeam\nwait 10\n" +
+                "click " + map + "m_GameObject_Tip/m_Button_Confirm\nwait 30\n");
+            Assert.True(m_game.Logged("union final: Bertram places 1 teams at once"));
+
+            // The battle (from 20:20): Annabel attacks Bertram's point with her five heroes and takes it.
+            GameServer.Now = () => FinalsDay(20, 21);
+            m_game.Start("A", "wait 600\n" + finals + "click " + process + "m_Button_UnionHostile\nwait 60\nclick " + point + "m_Button_Battle\nwait 30\n" +
+                PvpTests.PickFour + "click uiRoot/UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter\n");
+            CData_UnionFinalMatchMain_Element area = ServerTables.Get<CData_UnionFinalMatchMain>().GetValue_ByAreaType(0);
+            string won = TestPlayer.WaitFor("uiRoot/UI_UnionPvPFinalWin/uipos/m_uiposWin/m_Label_PointScoreNum \"" + area.m_PointValue + "\"");
+            Assert.Contains("uiRoot/UI_UnionPvPFinalWin/uipos/m_uiposWin/m_Label_PlayerName2 \"Bertram\"", won);
+            Assert.True(m_game.Logged("union final: Annabel takes Bertram's point 0/0: Wolves " + area.m_PointValue + " points"));
+
+            // The end (from 20:50): the winner on the finals' screen, and its places' rewards mailed.
+            GameServer.Now = () => FinalsDay(20, 51);
+            string end = m_game.Start("A", "wait 600\n" + finals + "screen\n");
+            Assert.Contains("uiRoot/UI_UnionPvPFinal/m_uipos/m_Anchor_Top/GameObject_Process/m_GameObject_PVPResult/m_Label_PVPResultWinName \"Wolves\"", end);
+            Assert.Contains("uiRoot/UI_UnionPvPFinal/m_uipos/m_Anchor_Top/GameObject_Process/m_Label_UnionNum0 \"" + area.m_PointValue + "\"", end);
+            Assert.Contains(ann.Mails, m => m.Title == ServerTables.Get<CData_UnionMatchReward>().GetValue_ByMatchTypeAndRank(1, 1).m_EmailTitle);
+        }
+        finally
+        {
+            GameServer.Now = TestPlayer.Clock;
+        }
     }
 
     [Fact]
@@ -359,11 +485,12 @@ public class UnionTests : IClassFixture<TwoPlayers>
             wire.Attach(ann);
             Assert.Null(Union.FinalOpponent(server, cid.Union));
 
+            // Monday, the tests' day: the members sign their teams (stage 0); no finals points yet.
             CSMsgResFinalOppoGroup oppo = new CSMsgResFinalOppoGroup();
             oppo.UnSerialize(wire.Ask(MessageKind.ID_C2S_REQ_FINAL_OPPOGROUP, MessageKind.ID_S2C_RES_FINAL_OPPOGROUP, new CSMsgReqFinalOppoGroup()));
             Assert.StartsWith("Bears\0", oppo.m_szOppoGroupName);
-            Assert.Equal(80u, oppo.m_uiOppoPoint);
-            Assert.Equal(50u, oppo.m_uiPoint);
+            Assert.Equal(Union.FinalStageSign, oppo.m_ucStage);
+            Assert.Equal(0u, oppo.m_uiOppoPoint);
 
             Packet pos = wire.Ask(MessageKind.ID_C2S_REQ_FINAL_POS, MessageKind.ID_S2C_RES_FINAL_POS, new CSMsgReqFinalPos());
             pos.GetByte();
@@ -389,6 +516,65 @@ public class UnionTests : IClassFixture<TwoPlayers>
             Assert.Equal("Ann", mine.m_stTeamBase.m_strName);
             Assert.Equal(1, mine.m_ucTeamNum);
             Assert.Equal(1, mine.m_astTeamHero[0].m_astHero[0].m_heroID);
+
+            // A team is placed only while the leaders place them (Saturday from 20:05), on a free point.
+            wire.Send(MessageKind.ID_C2S_REQ_FINAL_DISPTEAM, ann.Id, (byte)0, (byte)0, (byte)1);
+            Assert.Equal(Session.TipNotOpen, wire.Expect(MessageKind.ID_S2C_SHOWMSG).GetByte());
+            try
+            {
+                GameServer.Now = () => FinalsDay(20, 6);
+                CSMsgResFinalDispTeam placed = new CSMsgResFinalDispTeam();
+                placed.UnSerialize(wire.Ask(MessageKind.ID_C2S_REQ_FINAL_DISPTEAM, MessageKind.ID_S2C_RES_FINAL_DISPTEAM, ann.Id, (byte)0, (byte)0, (byte)1));
+                Assert.Equal(1, placed.m_ucPosIndex);
+                wire.Send(MessageKind.ID_C2S_REQ_FINAL_DISPTEAM, ann.Id, (byte)0, (byte)0, (byte)2);
+                Assert.Equal(Union.TipFinalPoint, wire.Expect(MessageKind.ID_S2C_SHOWMSG).GetByte());
+                Assert.Single(ann.Union.FinalPositions);
+                Union.FinalPair(server);
+                bob.FinalTeams.Add(new FinalTeam());
+                bob.FinalTeams[0].Heroes.Add(2);
+                bob.Union.FinalPositions.Add(new FinalPosition { Defender = bob, Team = bob.FinalTeams[0] });
+
+                // In the battle (from 20:20) a point is attacked with the attacker's own heroes, once.
+                GameServer.Now = () => FinalsDay(20, 21);
+                wire.Send(MessageKind.ID_C2S_REQ_FINAL_START, (byte)0, (byte)0, (byte)1, new byte[] { 2 });
+                Assert.Equal(Session.TipHeroes, wire.Expect(MessageKind.ID_S2C_SHOWMSG).GetByte());
+                CCSMsgResFinalStart start = new CCSMsgResFinalStart();
+                start.UnSerialize(wire.Ask(MessageKind.ID_C2S_REQ_FINAL_START, MessageKind.ID_S2C_RES_FINAL_START, (byte)0, (byte)0, (byte)1, new byte[] { 1 }));
+                Assert.Equal("Bob", start.Competitor.m_szSrcName);
+                Assert.True(start.Competitor.m_heroInfos.ContainsKey(2));
+                wire.Send(MessageKind.ID_C2S_BATTLE_OVER, 0, (byte)0, (byte)3, (byte)0);
+                Assert.Equal(1, wire.Expect(MessageKind.ID_S2C_RES_FINAL_END).GetByte());
+                Assert.Equal(Union.FinalTaken, bob.Union.FinalPositions[0].Status);
+                wire.Send(MessageKind.ID_C2S_REQ_FINAL_START, (byte)0, (byte)0, (byte)1, new byte[] { 1 });
+                Assert.Equal(Union.TipFinalPoint, wire.Expect(MessageKind.ID_S2C_SHOWMSG).GetByte());
+            }
+            finally
+            {
+                GameServer.Now = TestPlayer.Clock;
+            }
+        }
+    }
+
+    [Fact]
+    public void APointsRewardIsRefusedASecondTimeAndBeforeItsPoints()
+    {
+        using (GameServer server = TestPlayer.StartServer())
+        using (Peer wire = new Peer(server))
+        {
+            Account ann = PvpTests.Player(server, 1, "Ann", 1);
+            NewUnion(server, ann, "Wolves");
+            ann.UnionPvpExtraPoint = ServerTables.Get<CData_UnionBattlePointReward>().GetValue_ByRewardID(1).m_NeedUnionBattlePoint;
+            wire.Attach(ann);
+            CSMsgResGetGBPointReward got = new CSMsgResGetGBPointReward();
+            got.UnSerialize(wire.Ask(MessageKind.ID_C2S_REQ_GROUP_BATTLE_POINT_REWARD, MessageKind.ID_S2C_RES_GROUP_BATTLE_POINT_REWARD, (byte)1));
+            Assert.Equal(0, got.m_ucResult);
+            Assert.Equal(1u << 16, ann.UnionPvpRewardBits);
+            foreach (byte id in new byte[] { 1, 2 })
+            {
+                got.UnSerialize(wire.Ask(MessageKind.ID_C2S_REQ_GROUP_BATTLE_POINT_REWARD, MessageKind.ID_S2C_RES_GROUP_BATTLE_POINT_REWARD, id));
+                Assert.Equal(1, got.m_ucResult);
+            }
+            Assert.Equal(1u << 16, ann.UnionPvpRewardBits);
         }
     }
 

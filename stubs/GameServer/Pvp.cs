@@ -42,7 +42,7 @@ public sealed partial class Account
     public string FameSign = string.Empty;
     public uint Kudos;
     public byte[] FameVoice;
-    /// <summary>The arena season (5200): its number, and the rank the account ended the last one with.</summary>
+    /// <summary>The arena season (5200): its number, and the account's place in the points' top group.</summary>
     public uint RankMatchNum;
     public byte RankMatchRank;
     /// <summary>The card flip after a fight (5093): when it was offered (0 while none is open) and the cards turned so far.</summary>
@@ -146,6 +146,8 @@ public static class Pvp
     /// CRandomReward.ShowMoney reads it); 5021's reason 1 puts a card's item on the card; 5094 u8 0 turned, 1 refused.
     /// </summary>
     const int TurnCards = 4;
+    /// <summary>The hour of Sunday (server clock) the arena season ends at, as CPVPEnter counts down to it.</summary>
+    const uint SeasonEndHour = 20;
     const uint TurnCardWindow = 9 * 60 + 60;
     const int FlopRewordType = 1;
     const byte BagTurnCard = 1;
@@ -420,6 +422,11 @@ public static class Pvp
         session.Send(MessageKind.ID_S2C_RES_GET_BATTLE_REPORT, p);
     }
 
+    /// <summary>
+    /// 1280 -> 5200: u8 result, u32 season number, u8 flag (1 once the season is over: the arena's screen counts down to
+    /// Sunday 20:00 of the server's clock, and the next season begins as the week turns), u8 the player's place among
+    /// those above ParameterConfig PvpPoints points (the top group the screen shows it in; 0 below them).
+    /// </summary>
     static void RankMatchNum(Session session, Packet body)
     {
         Account me = session.Account;
@@ -427,18 +434,39 @@ public static class Pvp
         {
             return;
         }
-        // CSMsgResponseGetRankMatchNum: u8 result, u32 season number, u8 flag (m_ucRankMatchFlag: 0 while the
-        // season runs, which the stand-in's always does), u8 the rank the last season ended with.
         if (me.RankMatchNum == 0)
         {
             me.RankMatchNum = 1;
         }
+        uint now = GameServer.Now();
+        bool over = (now / 86400u + 3u) % 7u == 6u && now % 86400u >= SeasonEndHour * 3600u;
+        me.RankMatchRank = TopPlace(session.Server, me);
         Packet p = new Packet();
         p.PutByte(0);
         p.PutUInt(me.RankMatchNum);
-        p.PutByte(0);
+        p.PutByte((byte)(over ? 1 : 0));
         p.PutByte(me.RankMatchRank);
         session.Send(MessageKind.ID_S2C_RES_GET_RANK_MATCH_NUM, p);
+        session.Server.Log("pvp: season " + me.RankMatchNum + (over ? " is over" : " runs") + ", " + me.Name + " " + me.PvpPoint + " points" + (me.RankMatchRank == 0 ? string.Empty : ", place " + me.RankMatchRank + " of the top group"));
+    }
+
+    /// <summary>The account's place by points among the accounts with more than ParameterConfig PvpPoints points, 0 if it is not one of them.</summary>
+    public static byte TopPlace(GameServer server, Account me)
+    {
+        int cap = Union.Parameter("PvpPoints", 0);
+        if (me.PvpPoint <= cap)
+        {
+            return 0;
+        }
+        int place = 1;
+        foreach (Account a in server.PvpLadder)
+        {
+            if (a != me && a.PvpPoint > cap && (a.PvpPoint > me.PvpPoint || (a.PvpPoint == me.PvpPoint && a.PvpRank < me.PvpRank)))
+            {
+                place++;
+            }
+        }
+        return (byte)Math.Min(place, byte.MaxValue);
     }
 
     /// <summary>1173: the day's fights again, for the price of the day's next purchase (BuyPrice type 2); 5087 reads nothing and resets the count.</summary>

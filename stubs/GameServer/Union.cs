@@ -1066,6 +1066,8 @@ public static class Union
             p.PutUInt(a.Union.BattlePoint);
             Pvp.WriteSimpleBody(p, a);
         }
+        // The report flag (no screen reads m_ucGroupBattleReportFlag) and the points' multiplier (CUnionPointPvPWin shows a
+        // bonus above 1; no table gives the union PvP one, and the extra points are not multiplied).
         p.PutByte(0);
         p.PutByte(1);
         session.Send(MessageKind.ID_S2C_RES_GROUP_BATTLE_OPPONENT, p);
@@ -1647,10 +1649,11 @@ public static class Union
         byte area = body.GetByte();
         byte pos = body.GetByte();
         Account member = server.AccountById(accountId);
-        string refused = MayArrange(server, me, FinalStagePlace) ?? MayPlace(me, member, teamId, area, pos);
-        if (refused != null)
+        string refused = MayArrange(server, me, FinalStagePlace);
+        string taken = refused == null ? MayPlace(me, member, teamId, area, pos) : null;
+        if (refused != null || taken != null)
         {
-            FinalRefused(session, "place a team on " + area + "/" + pos, refused);
+            FinalRefused(session, "place a team on " + area + "/" + pos, refused ?? taken, refused == null ? TipFinalPoint : TipFinalArrange);
             return;
         }
         Place(me.Union, member, teamId, area, pos);
@@ -1680,7 +1683,8 @@ public static class Union
         FinalPosition f = refused == null ? PositionAt(me.Union, area, pos) : null;
         if (refused == null && (f == null || f.Defender.Id != accountId || f.Defender.FinalTeams.IndexOf(f.Team) != teamId))
         {
-            refused = "that team is not on point " + area + "/" + pos;
+            FinalRefused(session, "take the team off " + area + "/" + pos, "that team is not on point " + area + "/" + pos, TipFinalPoint);
+            return;
         }
         if (refused != null)
         {
@@ -1753,13 +1757,10 @@ public static class Union
         string refused = MayArrange(server, me, FinalStageCall);
         Account member = server.AccountById(accountId);
         FinalPosition f = refused == null ? PositionAt(FinalOpponent(server, me.Union), area, pos) : null;
-        if (refused == null && f == null)
+        if (refused == null && (f == null || (accountId != 0 && (member == null || member.Union != me.Union))))
         {
-            refused = "the other union holds no point " + area + "/" + pos;
-        }
-        else if (refused == null && accountId != 0 && (member == null || member.Union != me.Union))
-        {
-            refused = "not a member";
+            FinalRefused(session, "call an attacker to " + area + "/" + pos, f == null ? "the other union holds no point " + area + "/" + pos : "not a member", TipFinalPoint);
+            return;
         }
         if (refused != null)
         {
