@@ -1087,6 +1087,12 @@ public static class Union
         {
             body.GetByte();
         }
+        if (me.UnionOpponents.Count == 0)
+        {
+            // The union PvP screen asks for its opponents only while the client's shared opponent list (the team
+            // arena's too) is empty: an attack on an opponent the stand-in never offered takes the list as it is now.
+            me.UnionOpponents.AddRange(OpponentsOf(session.Server, me));
+        }
         if (me.Union == null || index >= me.UnionOpponents.Count || me.UnionOpponents[index].Union == null || me.UnionOpponents[index].Union == me.Union)
         {
             session.Server.Log("union pvp: " + me.Name + " has no opponent " + index);
