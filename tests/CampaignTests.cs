@@ -84,7 +84,7 @@ public sealed class CampaignStart : IDisposable
             Account a = Account;
             return "progress " + a.CurrentMap + "-" + a.CurrentStage + ", stars " + string.Join(" ", a.StageStars.Select(s => s.Key + ":" + s.Value)) +
                 ", gold " + a.Gold + ", diamonds " + a.Diamond + ", stamina " + a.Stamina + ", exp " + a.Exp +
-                ", 2001 x" + a.ItemCount(2001) + ", 2002 x" + a.ItemCount(2002);
+                ", 2001 x" + a.ItemCount(2001) + ", 2003 x" + a.ItemCount(2003);
         }
     }
 
@@ -110,10 +110,10 @@ public class CampaignJobTests : IClassFixture<CampaignStart>
         this.start = start;
     }
 
-    /// <summary>The counts of the server's log line of that start ("drops 2001 x1, 2002 x1"), by item.</summary>
+    /// <summary>The counts of the server's log line of that start ("drops 2001 x1, 2003 x1"), by item.</summary>
     static Dictionary<int, int> Drops(string line)
     {
-        Dictionary<int, int> drops = new Dictionary<int, int> { { 2001, 0 }, { 2002, 0 } };
+        Dictionary<int, int> drops = new Dictionary<int, int> { { 2001, 0 }, { 2003, 0 } };
         string list = line.Substring(line.LastIndexOf("drops ") + "drops ".Length);
         foreach (string drop in list.Split(new[] { ", " }, StringSplitOptions.RemoveEmptyEntries))
         {
@@ -141,7 +141,7 @@ public class CampaignJobTests : IClassFixture<CampaignStart>
         Dictionary<int, int> drops = Drops(won);
         Assert.Equal(1, drops[2001]);
         Assert.StartsWith("progress 1-2, stars 101:3, ", start.Record101);
-        Assert.EndsWith("2001 x1, 2002 x" + drops[2002], start.Record101);
+        Assert.EndsWith("2001 x1, 2003 x" + drops[2003], start.Record101);
         // Back on the map: the chapter's stars and the next stage chosen in the stage list.
         Assert.Contains("m_Label_StarNum_normal \"3/12\"", start.Map101);
         Assert.Contains("| " + CampaignStart.Pass + "m_Label_FlagTitle \"Bandit Camp\"", start.Map101);
@@ -176,7 +176,7 @@ public class CampaignJobTests : IClassFixture<CampaignStart>
         Dictionary<int, int> drops = Drops(line);
         Assert.Equal(2, drops[2001]);
         Assert.Contains("/m_GameObject_ItemPos3/UI_ItemIcon/m_num \"2\"", start.Swept);
-        Assert.Equal(Shift(start.Record103, 150, 0, -6, 600, 2, drops[2002]), start.RecordSwept);
+        Assert.Equal(Shift(start.Record103, 150, 0, -6, 600, 2, drops[2003]), start.RecordSwept);
     }
 
     [Fact]
@@ -229,7 +229,7 @@ public class CampaignJobTests : IClassFixture<CampaignStart>
     /// <summary>The record text with gold, diamonds, stamina, experience and the two drops changed by these amounts.</summary>
     static string Shift(string record, int gold, int diamonds, int stamina, int exp, int pelts, int badges)
     {
-        string[] names = { "gold ", "diamonds ", "stamina ", "exp ", "2001 x", "2002 x" };
+        string[] names = { "gold ", "diamonds ", "stamina ", "exp ", "2001 x", "2003 x" };
         int[] changes = { gold, diamonds, stamina, exp, pelts, badges };
         for (int i = 0; i < names.Length; i++)
         {
@@ -504,7 +504,7 @@ public class CampaignRuleTests : IDisposable
         {
             List<KeyValuePair<int, int>> drops = Campaign.Drops(wolfDen);
             Assert.Equal(new KeyValuePair<int, int>(2001, 1), drops[0]);
-            badges += drops.Count(d => d.Key == 2002);
+            badges += drops.Count(d => d.Key == 2003);
         }
         // The Bandit Badge's chance is 500 per mille.
         Assert.InRange(badges, 430, 570);

@@ -39,11 +39,11 @@ public sealed partial class Account
     public byte NewMailFlag;
     public byte HeadId;
     public byte FrameId;
-    /// <summary>The map and stage the player has reached, normal and elite.</summary>
+    /// <summary>The map and stage the player has reached, normal and elite: a new player has passed the first normal stage (the opening's), no elite one.</summary>
     public byte CurrentMap = 1;
     public byte CurrentEliteMap = 1;
     public byte CurrentStage = 1;
-    public byte CurrentEliteStage = 1;
+    public byte CurrentEliteStage;
     public uint GoldFlag;
     /// <summary>The mysterious and the black-market merchants' times.</summary>
     public uint ShopTimeA;

@@ -1,8 +1,11 @@
 // Stand-in for the game's server: the campaign map, stages, battles and sweeps. The stages, their costs,
 // rewards and drops come from EctypeCfg and EctypeStoryCfg, the chapter chests from EctypeStarReward, the
-// levels from Exp; the record keeps each stage's stars, the map progress and the claimed chests.
+// levels from Exp; the record keeps each stage's stars, the map progress (normal and elite), the claimed
+// chests, the elite stages' tries of the day and the world map's chests. Purchases (stamina, an elite
+// stage's tries) are priced by BuyPrice and counted against Vip.
 // EctypeCfg drops, read by the server only: m_ItemAward "item;count;..." always drops, m_RandomAward
-// "item;count;chance per mille;..." drops by chance.
+// "item;count;chance per mille;..." drops by chance. A world map chest is an EctypeCfg row of difficulty
+// EctypeType.Chests: its drops and m_CoinReward gold. ParameterConfig BuyFatigue: the stamina a buy gives.
 using System;
 using System.Collections.Generic;
 
@@ -16,6 +19,13 @@ public sealed partial class Account
     public int BattlePass;
     public readonly List<byte> BattleHeroes = new List<byte>();
     public readonly List<KeyValuePair<int, int>> BattleDrops = new List<KeyValuePair<int, int>>();
+    /// <summary>The elite stages' tries used and tries bought on EliteDay, by ectype id.</summary>
+    public readonly SortedDictionary<int, byte> EliteTries = new SortedDictionary<int, byte>();
+    public readonly SortedDictionary<int, byte> EliteBuys = new SortedDictionary<int, byte>();
+    public DateTime EliteDay = DateTime.MinValue;
+    /// <summary>The world map's two chests (5100: EctypeCfg ids, 0 for none) and the refresh they were laid out in.</summary>
+    public uint[] WorldBoxIds = new uint[2];
+    public DateTime WorldBoxRefresh = DateTime.MinValue;
 }
 
 public static class Campaign
@@ -34,6 +44,10 @@ public static class Campaign
         server.On(MessageKind.ID_C2S_BATTLE_OVER, BattleOver);
         server.On(MessageKind.ID_C2S_SWEEP_REQ, Sweep);
         server.On(MessageKind.ID_C2S_RECEIVESTARAWARD, StarAward);
+        server.On(MessageKind.ID_C2S_BUY_FATIGUE_REQ, BuyFatigue);
+        server.On(MessageKind.ID_C2S_BUY_RESECTYPECOUNT_REQ, BuyTries);
+        server.On(MessageKind.ID_C2S_REQ_WORLD_RAND, WorldRand);
+        server.On(MessageKind.ID_C2S_OPEMDROPITEM, OpenChest);
     }
 
     /// <summary>A stage's row and its place on the map (error rows when it is not a campaign stage).</summary>
@@ -57,50 +71,103 @@ public static class Campaign
         return list;
     }
 
-    /// <summary>A normal stage is open when it is at most one past the progress (chapter * 1000 + stages passed).</summary>
+    /// <summary>A normal or elite stage is open when it is at most one past its difficulty's progress (chapter * 1000 + stages passed).</summary>
     public static bool IsOpen(Account a, CData_EctypeCfg_Element cfg, CData_EctypeStoryCfg_Element story)
     {
         if (Modes.IsMode(cfg)) { return Modes.BattleBegin(a, cfg) == null; }
+        if (IsElite(story)) { return story.m_ChapterID * 1000 + cfg.m_index <= a.CurrentEliteMap * 1000 + a.CurrentEliteStage + 1; }
         if (story.m_EctypeAbility != 1) { return false; }
         return story.m_ChapterID * 1000 + cfg.m_index <= a.CurrentMap * 1000 + a.CurrentStage + 1;
     }
 
-    /// <summary>1107 (u8 map) -> 5098: the chapter's stars, two bits a stage index, and the chests claimed.</summary>
+    static bool IsElite(CData_EctypeStoryCfg_Element story)
+    {
+        return story.m_EctypeAbility == (int)PassTypeEnmu.Elite;
+    }
+
+    /// <summary>The elite tries and buys of the record brought to today (a new game day clears them).</summary>
+    static void EliteToday(Account a)
+    {
+        DateTime today = Tasks.GameDay(GameServer.Time);
+        if (a.EliteDay == today) { return; }
+        a.EliteDay = today;
+        a.EliteTries.Clear();
+        a.EliteBuys.Clear();
+    }
+
+    static int CountOf(SortedDictionary<int, byte> counts, int passId)
+    {
+        byte n;
+        return counts.TryGetValue(passId, out n) ? n : 0;
+    }
+
+    /// <summary>An elite stage's tries left today: EctypeCfg m_EnterNum less those used since the last buy.</summary>
+    static int TriesLeft(Account a, CData_EctypeCfg_Element cfg)
+    {
+        EliteToday(a);
+        return cfg.m_EnterNum - CountOf(a.EliteTries, cfg.m_EctypeID);
+    }
+
+    /// <summary>As the client's StaticMethod.SetTwoBit: two bits a stage, by its 1-based index.</summary>
+    static void PutTwoBits(byte[] bytes, int index, int value)
+    {
+        if (index < 1 || index > StageSlots) { return; }
+        int bit = (index - 1) * 2;
+        bytes[bit / 8] |= (byte)((value & 3) << (bit % 8));
+    }
+
+    /// <summary>
+    /// 1107 (u8 map) -> 5098: the chapter's normal and elite stars (two bits a stage index), the elite stages'
+    /// tries used today (two bits a stage index) and tries bought today (a byte a stage index), the chests claimed.
+    /// </summary>
     static void World(Session session, Packet body)
     {
         Account a = session.Account;
         byte map = body.GetByte();
+        EliteToday(a);
         byte[] normal = new byte[StarBytes];
         byte[] elite = new byte[StarBytes];
+        byte[] tries = new byte[StarBytes];
+        byte[] buys = new byte[StageSlots];
         foreach (CData_EctypeCfg_Element cfg in ChapterStages(map, 1))
         {
-            byte stars;
-            if (a.StageStars.TryGetValue(cfg.m_EctypeID, out stars) && cfg.m_index >= 1 && cfg.m_index <= StageSlots)
-            {
-                int bit = (cfg.m_index - 1) * 2;
-                normal[bit / 8] |= (byte)(stars << (bit % 8));
-            }
+            PutTwoBits(normal, cfg.m_index, CountOf(a.StageStars, cfg.m_EctypeID));
+        }
+        foreach (CData_EctypeCfg_Element cfg in ChapterStages(map, (int)PassTypeEnmu.Elite))
+        {
+            PutTwoBits(elite, cfg.m_index, CountOf(a.StageStars, cfg.m_EctypeID));
+            PutTwoBits(tries, cfg.m_index, CountOf(a.EliteTries, cfg.m_EctypeID));
+            if (cfg.m_index >= 1 && cfg.m_index <= StageSlots) { buys[cfg.m_index - 1] = (byte)CountOf(a.EliteBuys, cfg.m_EctypeID); }
         }
         Packet p = new Packet();
         p.PutByte(map);
         PutBytes(p, normal);
         PutBytes(p, elite);
-        PutBytes(p, new byte[StarBytes]);
-        PutBytes(p, new byte[StageSlots]);
+        PutBytes(p, tries);
+        PutBytes(p, buys);
         p.PutUInt(Awards(a, map, 1));
         p.PutUInt(Awards(a, map, 2));
         session.Send(MessageKind.ID_S2C_RES_WORLD, p);
-        session.Server.Log("world: map " + map + " for " + a.Name + ", progress " + a.CurrentMap + "-" + a.CurrentStage + ", stars " + Stars(a, map));
+        session.Server.Log("world: map " + map + " for " + a.Name + ", progress " + a.CurrentMap + "-" + a.CurrentStage + ", stars " + Stars(a, map, 1) +
+            "; elite progress " + a.CurrentEliteMap + "-" + a.CurrentEliteStage + ", stars " + Stars(a, map, (int)PassTypeEnmu.Elite) + ", tries used " + Tries(a, map));
     }
 
-    static string Stars(Account a, int map)
+    static string Stars(Account a, int map, int ability)
     {
         List<string> list = new List<string>();
-        foreach (CData_EctypeCfg_Element cfg in ChapterStages(map, 1))
+        foreach (CData_EctypeCfg_Element cfg in ChapterStages(map, ability))
         {
-            byte stars;
-            a.StageStars.TryGetValue(cfg.m_EctypeID, out stars);
-            list.Add(cfg.m_EctypeID + ":" + stars);
+            list.Add(cfg.m_EctypeID + ":" + CountOf(a.StageStars, cfg.m_EctypeID));
+        }
+        return string.Join(" ", list);
+    }
+
+    static string Tries(Account a, int map)
+    {
+        List<string> list = new List<string>();
+        foreach (CData_EctypeCfg_Element cfg in ChapterStages(map, (int)PassTypeEnmu.Elite))
+        {
+            list.Add(cfg.m_EctypeID + ":" + CountOf(a.EliteTries, cfg.m_EctypeID) + "/" + cfg.m_EnterNum);
         }
         return string.Join(" ", list);
     }
@@ -120,8 +187,9 @@ public static class Campaign
 
     /// <summary>
     /// 1116 (i16 n + n heroes, u8 type, i32 pass, u8 chosen hero, u8 achieve) -> 5031: the drops this battle
-    /// will give if won, chosen now from the stage's row. A stage that is not open, a hero not owned or too
-    /// little stamina is refused (5028, which also closes the client's waiting panel).
+    /// will give if won, chosen now from the stage's row. A stage that is not open, an elite stage without
+    /// tries left today, a hero not owned or too little stamina is refused (5028, which also closes the
+    /// client's waiting panel).
     /// </summary>
     static void BeginBattle(Session session, Packet body)
     {
@@ -142,6 +210,7 @@ public static class Campaign
         if (!Stage(passId, out cfg, out story)) { refusal = "no such stage"; }
         else if (!IsOpen(a, cfg, story)) { refusal = Modes.IsMode(cfg) ? Modes.BattleBegin(a, cfg, out tip) : "stage not open"; }
         else if (a.Level < cfg.m_EctypeLvLimit) { refusal = "level " + a.Level + " below " + cfg.m_EctypeLvLimit; tip = Session.TipLevel; }
+        else if (IsElite(story) && TriesLeft(a, cfg) <= 0) { refusal = "no tries left today"; tip = Session.TipNoneLeft; }
         else if (a.Stamina < cfg.m_NeedPower) { refusal = "stamina " + a.Stamina + " below " + cfg.m_NeedPower; tip = Session.TipNoStamina; }
         else if (heroes.Count == 0) { refusal = "no heroes"; tip = Session.TipHeroes; }
         foreach (byte id in heroes)
@@ -197,7 +266,8 @@ public static class Campaign
     /// <summary>
     /// 1117 (i32 pass, u8 end 0 win 1 loss 2 left, u8 4 - stars, u8 enemy hp%) -> the rewards of a win
     /// (5023 the stage's best stars, stamina and experience, 5022 gold and diamonds, 5021 the drops), then
-    /// 5032. A win keeps the best stars and moves the progress on when the stage was the next one.
+    /// 5032. A win keeps the best stars and moves the progress on when the stage was the next one; an elite
+    /// win uses one of the stage's tries of the day.
     /// </summary>
     static void BattleOver(Session session, Packet body)
     {
@@ -227,6 +297,11 @@ public static class Campaign
         // As the client's TaskFrame.BattleWin: a normal stage won is a stage passed (close type 99) and one more stage fought (14).
         if (story.m_EctypeAbility == 1) { Tasks.Progress(a, Tasks.StagePass, passId); Tasks.Progress(a, 14, 1); }
         string progress = Advance(a, cfg, story);
+        if (IsElite(story))
+        {
+            a.EliteTries[passId] = (byte)(CountOf(a.EliteTries, passId) + 1);
+            progress += ", tries used " + a.EliteTries[passId] + "/" + cfg.m_EnterNum;
+        }
         if (Modes.IsMode(cfg)) { Modes.BattleWon(session, cfg, stars); }
 
         session.ChangeData(ChangeType.ChangeType_PassStar, 0, had, Math.Max(stars, had));
@@ -245,32 +320,40 @@ public static class Campaign
         a.BattleDrops.Clear();
     }
 
-    /// <summary>As the client's BetterMain.BattleWinChangeData: the next stage, or the next chapter's first when this was the chapter's last and one follows.</summary>
+    /// <summary>
+    /// As the client's BetterMain.BattleWinChangeData: the next stage of the difficulty (normal or elite), or the
+    /// next chapter's first when this was the chapter's last and one follows.
+    /// </summary>
     static string Advance(Account a, CData_EctypeCfg_Element cfg, CData_EctypeStoryCfg_Element story)
     {
-        if (story.m_EctypeAbility != 1 || story.m_ChapterID * 1000 + cfg.m_index < a.CurrentMap * 1000 + a.CurrentStage + 1)
+        bool elite = IsElite(story);
+        string name = elite ? "elite progress " : "progress ";
+        byte map = elite ? a.CurrentEliteMap : a.CurrentMap;
+        byte stage = elite ? a.CurrentEliteStage : a.CurrentStage;
+        if ((story.m_EctypeAbility != 1 && !elite) || story.m_ChapterID * 1000 + cfg.m_index < map * 1000 + stage + 1)
         {
-            return "progress stays " + a.CurrentMap + "-" + a.CurrentStage;
+            return name + "stays " + map + "-" + stage;
         }
-        if (cfg.m_index == ChapterStages(story.m_ChapterID, 1).Count)
+        if (cfg.m_index == ChapterStages(story.m_ChapterID, story.m_EctypeAbility).Count)
         {
             if (story.m_ChapterID < ServerTables.Get<CData_WorldCamera>().GetAll().Count)
             {
-                a.CurrentMap = (byte)(story.m_ChapterID + 1);
-                a.CurrentStage = 0;
+                map = (byte)(story.m_ChapterID + 1);
+                stage = 0;
             }
         }
         else
         {
-            a.CurrentStage++;
+            stage++;
         }
-        return "progress " + a.CurrentMap + "-" + a.CurrentStage;
+        if (elite) { a.CurrentEliteMap = map; a.CurrentEliteStage = stage; } else { a.CurrentMap = map; a.CurrentStage = stage; }
+        return name + map + "-" + stage;
     }
 
     /// <summary>
     /// 1143 (u8 count, i32 pass) -> 5056 (i32 pass, i16 runs, each run's drops): a stage won with three
-    /// stars is fought again count times at once; each run costs its stamina and gives its experience,
-    /// gold (the client adds the gold itself, SweepInfo) and drops (5021).
+    /// stars is fought again count times at once; each run costs its stamina (and an elite stage's run one of its
+    /// tries of the day) and gives its experience, gold (the client adds the gold itself, SweepInfo) and drops (5021).
     /// </summary>
     static void Sweep(Session session, Packet body)
     {
@@ -287,6 +370,7 @@ public static class Campaign
         else if (stars < 3) { refusal = "stage has " + stars + " stars, not 3"; tip = Session.TipNotThreeStars; }
         else if (count < 1) { refusal = "no runs"; tip = Session.TipNoneLeft; }
         else if (a.Stamina < cfg.m_NeedPower * count) { refusal = "stamina " + a.Stamina + " below " + cfg.m_NeedPower * count; tip = Session.TipNoStamina; }
+        else if (IsElite(story) && TriesLeft(a, cfg) < count) { refusal = TriesLeft(a, cfg) + " tries left today, not " + count; tip = Session.TipNoneLeft; }
         else if (Modes.IsMode(cfg)) { refusal = Modes.Sweep(a, cfg, count, out tip); }
         if (refusal != null)
         {
@@ -302,6 +386,7 @@ public static class Campaign
             all.AddRange(drops);
         }
         a.Gold += cfg.m_CoinReward * count;
+        if (IsElite(story)) { a.EliteTries[passId] = (byte)(CountOf(a.EliteTries, passId) + count); }
         Fatigue(session, -cfg.m_NeedPower * count);
         PlayerExp(session, cfg.m_ExpAward * count);
         Items(session, 3, all);
@@ -367,6 +452,140 @@ public static class Campaign
         p.PutByte(result);
         p.PutUInt(id);
         session.Send(MessageKind.ID_S2C_RECEIVESTARAWARD, p);
+    }
+
+    /// <summary>
+    /// 1150 -> 5063 (read nothing): ParameterConfig BuyFatigue stamina (5023) for the price of BuyPrice type
+    /// Buy_Fatigue at the day's buys (5022); refused (5028) past the VIP level's Vip m_Fatigue buys a day or
+    /// without the price.
+    /// </summary>
+    static void BuyFatigue(Session session, Packet body)
+    {
+        Account a = session.Account;
+        Tasks.Refresh(a);
+        int bought = a.Daily.BuyFatigueCount;
+        int most = ServerTables.Get<CData_Vip>().GetValue_ByVipLv(a.VipLevel).m_Fatigue;
+        if (bought >= most)
+        {
+            Refuse(session, "stamina buy", bought + " of VIP " + a.VipLevel + "'s " + most + " bought today", Session.TipSoldOut);
+            return;
+        }
+        if (!Pvp.Pay(session, a, (int)Enum_Buy.Buy_Fatigue, bought, "stamina"))
+        {
+            MoneyID money;
+            Refuse(session, "stamina buy", "the price not paid", Pvp.Price((int)Enum_Buy.Buy_Fatigue, bought, out money) < 0 ? Session.TipSoldOut : Session.TipNoDiamond);
+            return;
+        }
+        a.Daily.BuyFatigueCount++;
+        Fatigue(session, Modes.Param("BuyFatigue"));
+        session.Send(MessageKind.ID_S2C_BUY_FATIGUE_RET, new Packet());
+        session.Server.Log("stamina bought by " + a.Name + ": +" + Modes.Param("BuyFatigue") + " (now " + a.Stamina + "), " + a.Daily.BuyFatigueCount + " of " + most + " today");
+    }
+
+    /// <summary>
+    /// 1151 (i32 pass) -> 5064 (read nothing): an elite stage's tries of the day again, for the price of BuyPrice
+    /// type Buy_EliteCount at the stage's buys today; refused (5028) for a stage that is not elite, past the VIP
+    /// level's Vip m_BuyEctype buys a stage a day or without the price.
+    /// </summary>
+    static void BuyTries(Session session, Packet body)
+    {
+        Account a = session.Account;
+        int passId = body.GetInt();
+        CData_EctypeCfg_Element cfg;
+        CData_EctypeStoryCfg_Element story;
+        EliteToday(a);
+        int bought = CountOf(a.EliteBuys, passId);
+        int most = ServerTables.Get<CData_Vip>().GetValue_ByVipLv(a.VipLevel).m_BuyEctype;
+        if (!Stage(passId, out cfg, out story) || !IsElite(story))
+        {
+            Refuse(session, "tries of " + passId, "not an elite stage", Session.TipNotOpen);
+            return;
+        }
+        if (bought >= most)
+        {
+            Refuse(session, "tries of " + passId, bought + " of VIP " + a.VipLevel + "'s " + most + " bought today", Session.TipSoldOut);
+            return;
+        }
+        if (!Pvp.Pay(session, a, (int)Enum_Buy.Buy_EliteCount, bought, "the tries of " + passId))
+        {
+            MoneyID money;
+            Refuse(session, "tries of " + passId, "the price not paid", Pvp.Price((int)Enum_Buy.Buy_EliteCount, bought, out money) < 0 ? Session.TipSoldOut : Session.TipNoDiamond);
+            return;
+        }
+        a.EliteBuys[passId] = (byte)(bought + 1);
+        a.EliteTries[passId] = 0;
+        session.Send(MessageKind.ID_S2C_BUY_RESECTYPECOUNT_RET, new Packet());
+        session.Server.Log("tries of " + passId + " bought by " + a.Name + ": " + cfg.m_EnterNum + " again, " + (bought + 1) + " of " + most + " buys today");
+    }
+
+    /// <summary>The hours at which the client's map lays its chests out again (MapFrame.GetCountDownTime).</summary>
+    static readonly int[] ChestHours = { 8, 12, 16, 20 };
+
+    /// <summary>
+    /// 1184 -> 5100 (u32 blood feast, 2 x u32 chests): the world map's chests are laid out again once at each of
+    /// the client's refresh hours, each an EctypeCfg row of difficulty EctypeType.Chests drawn by the dice.
+    /// </summary>
+    static void WorldRand(Session session, Packet body)
+    {
+        Account a = session.Account;
+        if (a == null) { return; }
+        DateTime now = GameServer.Time;
+        DateTime refresh = now.Date.AddHours(ChestHours[ChestHours.Length - 1] - 24);
+        foreach (int hour in ChestHours)
+        {
+            if (now.Hour >= hour) { refresh = now.Date.AddHours(hour); }
+        }
+        if (a.WorldBoxRefresh != refresh)
+        {
+            a.WorldBoxRefresh = refresh;
+            List<int> chests = Modes.StagesOf((int)EctypeType.Chests);
+            for (int i = 0; i < a.WorldBoxIds.Length; i++)
+            {
+                a.WorldBoxIds[i] = chests.Count == 0 ? 0u : (uint)chests[Dice.Next(chests.Count)];
+            }
+            session.Server.Log("world chests for " + a.Name + ": " + string.Join(", ", a.WorldBoxIds));
+        }
+        Packet p = new Packet();
+        p.PutUInt(a.WorldBloodParty);
+        p.PutUInt(a.WorldBoxIds[0]);
+        p.PutUInt(a.WorldBoxIds[1]);
+        session.Send(MessageKind.ID_S2C_RES_WORLD_RAND, p);
+    }
+
+    /// <summary>
+    /// 1120 (i32 chest) -> 5037 (u8 0, i16 n, n x {u32 item, u32 count}): a chest on the world map (5100) gives its
+    /// drops (5021) and m_CoinReward gold (5022) and leaves the map; any other gives nothing (u8 1, no items).
+    /// </summary>
+    static void OpenChest(Session session, Packet body)
+    {
+        Account a = session.Account;
+        int id = body.GetInt();
+        int slot = id == 0 ? -1 : Array.IndexOf(a.WorldBoxIds, (uint)id);
+        CData_EctypeCfg_Element cfg = ServerTables.Get<CData_EctypeCfg>().GetValue_ByEctypeID(id);
+        Packet p = new Packet();
+        if (slot < 0 || cfg.GetError())
+        {
+            session.Server.Log("chest " + id + " refused for " + a.Name + ": not on the map");
+            p.PutByte(1);
+            p.PutShort(0);
+            session.Send(MessageKind.ID_S2C_OPEMDROPITEM, p);
+            return;
+        }
+        a.WorldBoxIds[slot] = 0;
+        List<KeyValuePair<int, int>> drops = Drops(cfg);
+        Money(session, 51, cfg.m_CoinReward);
+        Items(session, 2, drops);
+        List<KeyValuePair<int, int>> shown = new List<KeyValuePair<int, int>>(drops);
+        if (cfg.m_CoinReward > 0) { shown.Add(new KeyValuePair<int, int>(51, cfg.m_CoinReward)); }
+        p.PutByte(0);
+        p.PutShort((short)shown.Count);
+        foreach (KeyValuePair<int, int> item in shown)
+        {
+            p.PutUInt((uint)item.Key);
+            p.PutUInt((uint)item.Value);
+        }
+        session.Send(MessageKind.ID_S2C_OPEMDROPITEM, p);
+        session.Server.Log("chest " + id + " (" + cfg.m_EctypName + ") opened by " + a.Name + ": gold +" + cfg.m_CoinReward + ", drops " + DropText(drops));
     }
 
     static void Refuse(Session session, string what, string why, byte tip)

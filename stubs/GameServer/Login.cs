@@ -389,7 +389,6 @@ public static class Login
         server.On(MessageKind.ID_C2S_REQ_ELITE_FLAG, EliteFlags);
         server.On(MessageKind.ID_C2S_REQ_PET_INFO, PetInfo);
         server.On(MessageKind.ID_C2S_REQ_EQUIP_MONEYS, EquipMoneys);
-        server.On(MessageKind.ID_C2S_REQ_WORLD_RAND, WorldRand);
         server.On(MessageKind.ID_C2S_REQ_OPEN_FUNCTION_INFO, OpenFunctionInfo);
     }
 
@@ -447,18 +446,6 @@ public static class Login
         session.Send(MessageKind.ID_S2C_RES_EQUIP_MONEYS, p);
     }
 
-    // 1184 -> 5100: u32 blood party, 2 x u32 world-map box ids (CSMsgResponseWorldRand).
-    static void WorldRand(Session session, Packet body)
-    {
-        Account a = session.Account;
-        if (a == null) { return; }
-        Packet p = new Packet();
-        p.PutUInt(a.WorldBloodParty);
-        p.PutUInt(a.WorldBoxIds[0]);
-        p.PutUInt(a.WorldBoxIds[1]);
-        session.Send(MessageKind.ID_S2C_RES_WORLD_RAND, p);
-    }
-
     // 1270 -> 5188: u8 notify (0 a reply), u16 n x u16 opened function ids (CCSMsgResOpenFunctionInfo).
     static void OpenFunctionInfo(Session session, Packet body)
     {
@@ -488,7 +475,6 @@ public sealed partial class Account
     public uint EquipMoney1;
     public uint EquipMoney2;
     public uint WorldBloodParty;
-    public uint[] WorldBoxIds = new uint[2];
     public readonly List<ushort> OpenFunctions = new List<ushort>();
 }
 
