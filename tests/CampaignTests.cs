@@ -241,18 +241,162 @@ public class CampaignJobTests : IClassFixture<CampaignStart>
 }
 
 /// <summary>
+/// A level-10 player (the stand-in's --level: the map's chests and its elite mode open at 10) from the start: hero 3
+/// called from the hero list and the tavern's free diamond draw (hero 5 or 6); on the map a chest opened, the Wolf
+/// Den fought with the main hero and the two others chosen by click; then the elite mode's flag, its stage 1013 won,
+/// swept until its three tries of the day are used, and the tries bought again after the map is asked for anew.
+/// </summary>
+public sealed class CampaignEliteStart : IDisposable
+{
+    public readonly List<string> Log = new List<string>();
+    public readonly GameServer Server;
+    public readonly string Chest, Chosen, WonDen, EliteMap, WonElite, NoTries, BuyAsked, Bought;
+
+    const string Hard = "click uiRoot/MapFrame/m_Three_Root/Flag/MapPoint_hard/4\nwait 100\n";
+    const string Select = "uiRoot/UI_SelHero/m_AllHero/m_HeroGroup/UI_SelHeroHead";
+
+    public CampaignEliteStart()
+    {
+        Campaign.Dice = new System.Random(1);
+        Items.Random = new System.Random(1);
+        Server = TestPlayer.StartServer(Log);
+        Server.NewPlayerLevel = 10;
+        TestPlayer.ToCity(Server, "Keeper");
+        TestPlayer.Continue("click " + HeroesTests.HeroList + "\nwait 100\nclick " + HeroesTests.Card(1) + "\nwait 100\n" +
+            "click uiRoot/UI_HeroGet/m_uipos/m_Button_Close\nwait 50\nclick uiRoot/UI_herolist/View/m_TopTitle/m_CloseButton\nwait 50\n" +
+            "click uiRoot/UI_CityMain/uipos_CityMain/m_ConsumePos/m_Button_Bar\nwait 100\nclick uiRoot/UI_BarPrefab/m_uipos/m_Button_diamandBox\nwait 60\n" +
+            "click uiRoot/UI_BarPrefab/m_uipos/m_DiamondBuy/m_Button_DiamondBuy1Time\nwait 100\n" +
+            "click uiRoot/UI_HeroGet/m_uipos/m_Button_Close\nwait 30\nclick uiRoot/UI_BarPrefab/m_uipos/m_TopBG/m_Close\nwait 150\n");
+        Chest = TestPlayer.Continue("click uiRoot/UI_CityMain/uipos_CityMain/m_Buttonallpos/m_MissionEnter\nwait 300\n" +
+            "click uiRoot/MapFrame/m_Three_Root/Flag/map_baoxiang_02_keep/Collider\nwait 100\nscreen\n");
+        Chosen = TestPlayer.Continue("click uiRoot/UI_BaoXiangGetInfo/m_Button_Close\nwait 30\n" +
+            "click uiRoot/MapFrame/m_Three_Root/Flag/MapPoint_normal/1\nwait 100\nclick " + CampaignStart.Pass + "m_Enter\nwait 100\n" +
+            "click " + Select + "#2\nwait 10\nclick " + Select + "#3\nwait 10\nscreen\n");
+        WonDen = TestPlayer.Continue("click uiRoot/UI_SelHero/m_Anchor_BottomCenter/m_Enter\nwait 600\nscreen\n");
+        EliteMap = TestPlayer.Continue(CampaignStart.WinNext.Replace("screen\n", string.Empty) +
+            "click uiRoot/UI_EctypePass/m_uipos/m_TopTitle/m_Close\nwait 60\nclick uiRoot/MapFrame/m_DifficulteSel/m_Button_HardType\nwait 100\nscreen\n");
+        WonElite = TestPlayer.Continue(Hard + CampaignStart.Fight(1000) + CampaignStart.WinNext);
+        // The win used one try; two sweeps the rest. Back in the city and on the map again, the map's 5098 holds them.
+        const string OneSweep = "click " + CampaignStart.Pass + "m_GameObject_Sweep/m_Onesweep\nwait 200\nclick uiRoot/UI_EctypeSweepInfo/m_uipos/m_Button_Close\nwait 30\n";
+        NoTries = TestPlayer.Continue(Hard + OneSweep + OneSweep + "click uiRoot/UI_EctypePass/m_uipos/m_TopTitle/m_Close\nwait 60\nclick uiRoot/MapFrame/m_BackHome\nwait 300\n" +
+            "click uiRoot/UI_CityMain/uipos_CityMain/m_Buttonallpos/m_MissionEnter\nwait 300\n" + Hard + "screen\n");
+        BuyAsked = TestPlayer.Continue("click " + CampaignStart.Pass + "m_GameObject_TodayLeft/m_Button_TodayLeftBuy\nwait 10\nscreen\n");
+        Bought = TestPlayer.Continue("click uiRoot/UI_MessageConfirm/m_uipos/m_Button_BuyDiamond\nwait 30\nscreen\n");
+    }
+
+    public Account Account
+    {
+        get { return TestPlayer.AccountNamed(Server, "Keeper"); }
+    }
+
+    public bool Logged(string line)
+    {
+        lock (Log) { return Log.Contains(line); }
+    }
+
+    public string LoggedStart(string start)
+    {
+        lock (Log) { return Log.FirstOrDefault(line => line.StartsWith(start)); }
+    }
+
+    public void Dispose()
+    {
+        Server.Dispose();
+        TestPlayer.Reset();
+    }
+}
+
+[Collection("Player")]
+public class CampaignEliteTests : IClassFixture<CampaignEliteStart>
+{
+    readonly CampaignEliteStart start;
+
+    public CampaignEliteTests(CampaignEliteStart start)
+    {
+        this.start = start;
+    }
+
+    [Fact]
+    public void AChestOnTheMapOpensForItsDropsAndGold()
+    {
+        Assert.True(start.Logged("world chests for Keeper: 601, 601"));
+        string opened = start.LoggedStart("chest 601 (Supply Chest) opened by Keeper: gold +200, drops 2001 x2");
+        Assert.NotNull(opened);
+        // The Wolf Pelts, the Bandit Badge if its chance came, then the gold.
+        Assert.Contains("| uiRoot/UI_BaoXiangGetInfo/m_ItemGroup/UI_ItemIcon/m_name \"Wolf Pelt\"", start.Chest);
+        Assert.Contains("| uiRoot/UI_BaoXiangGetInfo/m_ItemGroup/UI_ItemIcon" + (opened.EndsWith("2003 x1") ? "#3" : "#2") + "/m_num \"200\"", start.Chest);
+        lock (start.Server.Lock) { Assert.Equal(new uint[] { 0, 601 }, start.Account.WorldBoxIds); }
+    }
+
+    [Fact]
+    public void TheWolfDenIsWonWithTheMainHeroAndTwoHeroesChosenByClick()
+    {
+        byte drawn;
+        lock (start.Server.Lock) { drawn = start.Account.Heroes.ContainsKey(5) ? (byte)5 : (byte)6; }
+        string team = "uiRoot/UI_SelHero/m_Anchor_BottomCenter/m_SelectionHero/";
+        Assert.Contains(team + "m_Parent/UI_HeroHead2/m_Hero_HeadIcon sprite=head_3", start.Chosen);
+        Assert.Contains(team + "m_Parent/UI_HeroHead2#2/m_Hero_HeadIcon sprite=head_hero" + drawn, start.Chosen);
+        Assert.Contains(team + "MainHero/UI_HeroHead2/m_Hero_HeadIcon sprite=head_hero1", start.Chosen);
+        Assert.NotNull(start.LoggedStart("battle 101 (Wolf Den) begins for Keeper with heroes 1,3," + drawn + ","));
+        Assert.NotNull(start.LoggedStart("battle 101 won by Keeper: 3 stars (best 3), progress 1-2, "));
+        // The two heroes fought: their experience on the win screen.
+        Assert.Contains("m_HeroList/m_HeroHead(Clone)/m_Sprite_Head sprite=head_3", start.WonDen);
+        Assert.Contains("m_HeroList/m_HeroHead(Clone)#2/m_Sprite_Head sprite=head_hero" + drawn, start.WonDen);
+    }
+
+    [Fact]
+    public void TheEliteStageIsWonOnItsFlagAndItsStarsShowOnTheEliteMap()
+    {
+        const string Flag = "| uiRoot/MapFrame/m_Three_Root/Flag/MapPoint_hard/GameObject_ui/UI_MapPoint_All/m_UI_MapPoint_hard/";
+        Assert.Contains("m_Label_AreaName \"Border MarchElite\"", start.EliteMap);
+        Assert.Contains(Flag + "m_Label_EctypeName_hard \"Border Keep\"", start.EliteMap);
+        Assert.Contains(Flag + "star_hard/m_Label_StarNum_hard \"0/3\"", start.EliteMap);
+        Assert.NotNull(start.LoggedStart("battle 1013 won by Keeper: 3 stars (best 3), elite progress 2-0, tries used 1/3, gold +300, exp +40, stamina -12"));
+        Assert.Contains(Flag + "star_hard/m_Label_StarNum_hard \"3/3\"", start.WonElite);
+        lock (start.Server.Lock)
+        {
+            Assert.Equal(3, start.Account.StageStars[1013]);
+            Assert.Equal(2, start.Account.CurrentEliteMap);
+            Assert.Equal(2, start.Account.CurrentStage);
+        }
+    }
+
+    [Fact]
+    public void TheEliteStagesTriesUsedUpAreBoughtAgain()
+    {
+        const string Frame = "| " + CampaignStart.Pass;
+        Assert.Equal(2, start.Log.Count(line => line.StartsWith("sweep 1013 x1 for Keeper: ")));
+        Assert.NotNull(start.LoggedStart("world: map 1 for Keeper, progress 1-2, stars 1:0 101:3 102:0 103:0; elite progress 2-0, stars 1013:3, tries used 1013:3/3"));
+        Assert.Contains(Frame + "m_GameObject_LeftTime/m_Label_TodayLeft \"Left today: 0\"", start.NoTries);
+        Assert.Contains(Frame + "m_GameObject_TodayLeft/m_Label_TodayLeftPrice \"20\"", start.NoTries);
+        Assert.Contains("m_Label_MessageConfirmText \"Spend 20 diamonds on more tries at this stage? Bought today: 0/1.\"", start.BuyAsked);
+        Assert.True(start.Logged("tries of 1013 bought by Keeper: 3 again, 1 of 1 buys today"));
+        Assert.Contains(Frame + "m_GameObject_LeftTime/m_Label_TodayLeft \"Left today: 3\"", start.Bought);
+        Assert.Contains(Frame + "m_GameObject_Sweep/m_sweepTimes/m_Label_sweepTimes \"Sweep 3\"", start.Bought);
+        lock (start.Server.Lock)
+        {
+            Assert.Equal(0, start.Account.EliteTries[1013]);
+            Assert.Equal(1, start.Account.EliteBuys[1013]);
+            Assert.Equal(80, start.Account.Diamond);
+        }
+    }
+}
+
+/// <summary>
 /// A level-20 player (the stand-in's --level) spends all the stamina by play: the Wolf Den won, then swept ten times
-/// and again as often as the rest pays for; the next sweep and the stage's Enter open the buy-stamina window.
+/// and again as often as the rest pays for; the next sweep and the stage's Enter open the buy-stamina window, where
+/// stamina is bought twice (VIP 0's Vip m_Fatigue) and the third buy is refused.
 /// </summary>
 [Collection("Player")]
 public class CampaignStaminaTests
 {
     [Fact]
-    public void WithNoStaminaLeftTheSweepAndTheEnterOpenTheBuyStaminaWindowWithItsTexts()
+    public void WithNoStaminaLeftTheSweepOpensTheBuyWindowWhereStaminaIsBoughtUpToTheDaysCount()
     {
         const string Window = "| uiRoot/UI_BuyFatigueBrush/m_uipos/";
         const string Ten = "click " + CampaignStart.Pass + "m_GameObject_Sweep/m_sweepTimes\nwait 5\n";
         const string Close = "click uiRoot/UI_EctypeSweepInfo/m_uipos/m_Button_Close\nwait 30\n";
+        const string Buy = "click uiRoot/UI_BuyFatigueBrush/m_uipos/m_Button_BuyConfirm\nwait 5\n";
         List<string> log = new List<string>();
         using (GameServer server = TestPlayer.StartServer(log))
         {
@@ -266,18 +410,40 @@ public class CampaignStaminaTests
             string swept = TestPlayer.Continue(Close + Ten + "screen\n");
             string entered = TestPlayer.Continue("click uiRoot/UI_BuyFatigueBrush/m_uipos/m_Button_BuyClose\nwait 5\n" +
                 "click " + CampaignStart.Pass + "m_Enter\nwait 5\nscreen\n");
+            TestPlayer.Continue(Buy);
+            string bought = TestPlayer.WaitFor(Window + "m_Labell_BuyDocument \"Stamina bought today: 1/2\"");
+            TestPlayer.Continue(Buy);
+            TestPlayer.WaitFor(Window + "m_Labell_BuyDocument \"Stamina bought today: 2/2\"");
+            string refused = TestPlayer.Continue(Buy + "screen\n");
 
             lock (log)
             {
                 Assert.Contains(log, line => line.StartsWith("sweep 101 x9 for Tired: ") && line.Contains("stamina -54 (now 0)"));
                 Assert.Equal(2, log.Count(line => line.StartsWith("sweep 101 ")));
+                // BuyPrice type 0: 20 diamonds, then 50; ParameterConfig BuyFatigue: 120 stamina a buy.
+                Assert.Contains("Tired buys stamina for 20 of money 50", log);
+                Assert.Contains("stamina bought by Tired: +120 (now 120), 1 of 2 today", log);
+                Assert.Contains("stamina bought by Tired: +120 (now 240), 2 of 2 today", log);
+                Assert.Equal(2, log.Count(line => line.StartsWith("stamina bought by ")));
             }
             foreach (string shown in new[] { swept, entered })
             {
-                Assert.Contains(Window + "m_Labell_BuyDocument \"Stamina bought today: 0/0\"", shown);
-                Assert.Contains(Window + "m_Labell_ItemLeft \"Stamina items: ", shown);
+                Assert.Contains(Window + "m_Labell_BuyDocument \"Stamina bought today: 0/2\"", shown);
+                Assert.Contains(Window + "m_Labell_DiamondNums \"20\"", shown);
+                Assert.Contains(Window + "m_Labell_ItemLeft \"Stamina items: 0\"", shown);
             }
             Assert.DoesNotContain("uiRoot/UI_SelHero/", entered);
+            Assert.Contains("m_Label_Spirt \"120/", bought);
+            Assert.Contains(Window + "m_Labell_DiamondNums \"50\"", bought);
+            // The day's count reached: the client offers a higher VIP level instead of a third buy.
+            Assert.Contains("m_Label_MessageConfirmText \"No stamina purchases left today.\\nA higher VIP level buys more. Top up?\"", refused);
+            lock (server.Lock)
+            {
+                Account a = TestPlayer.AccountNamed(server, "Tired");
+                Assert.Equal(240, a.Stamina);
+                Assert.Equal(30, a.Diamond);
+                Assert.Equal(2, a.Daily.BuyFatigueCount);
+            }
         }
         TestPlayer.Reset();
     }
@@ -493,6 +659,120 @@ public class CampaignRuleTests : IDisposable
         // The second chest needs nine stars.
         Assert.Equal(1, chest(1102).Value.GetByte());
         Assert.Equal("star chest 1102 refused for Rules: 3 stars of 9", LastLog());
+    }
+
+    [Fact]
+    public void StaminaIsBoughtAtTheBuyPricesPriceUpToTheVipLevelsCountOfTheDay()
+    {
+        Func<KeyValuePair<MessageKind, Packet>> buy = () => m_peer.Ask(MessageKind.ID_C2S_BUY_FATIGUE_REQ, p => { }).Last();
+        // BuyPrice type 0: 20 diamonds the first, 50 the next; ParameterConfig BuyFatigue: 120 stamina.
+        Record.Diamond = 60;
+        Assert.Equal(MessageKind.ID_S2C_BUY_FATIGUE_RET, buy().Key);
+        Assert.Equal(180, Record.Stamina);
+        Assert.Equal(40, Record.Diamond);
+        KeyValuePair<MessageKind, Packet> refused = buy();
+        Assert.Equal(MessageKind.ID_S2C_SHOWMSG, refused.Key);
+        Assert.Equal(Session.TipNoDiamond, refused.Value.GetByte());
+        Assert.Equal("stamina buy refused for Rules: the price not paid", LastLog());
+        Assert.Equal(1, Record.Daily.BuyFatigueCount);
+
+        Record.Diamond = 100;
+        Assert.Equal(MessageKind.ID_S2C_BUY_FATIGUE_RET, buy().Key);
+        Assert.Equal(50, Record.Diamond);
+        // VIP 0 buys twice a day (Vip m_Fatigue), VIP 1 four times.
+        refused = buy();
+        Assert.Equal(Session.TipSoldOut, refused.Value.GetByte());
+        Assert.Equal("stamina buy refused for Rules: 2 of VIP 0's 2 bought today", LastLog());
+        Assert.Equal(300, Record.Stamina);
+        Record.VipLevel = 1;
+        Assert.Equal(MessageKind.ID_S2C_BUY_FATIGUE_RET, buy().Key);
+        Assert.Equal(3, Record.Daily.BuyFatigueCount);
+    }
+
+    [Fact]
+    public void AnEliteStagesWinsAndSweepsUseItsTriesOfTheDayWhichABuyGivesBackUpToTheVipLevelsCount()
+    {
+        Func<int, List<KeyValuePair<MessageKind, Packet>>> buyTries = pass => m_peer.Ask(MessageKind.ID_C2S_BUY_RESECTYPECOUNT_REQ, p => p.PutInt(pass));
+        Func<CCSMsgResponseWorld> world = () =>
+        {
+            CCSMsgResponseWorld w = new CCSMsgResponseWorld();
+            w.UnSerialize(m_peer.Ask(MessageKind.ID_C2S_REQ_WORLD, p => p.PutByte(1)).Single().Value);
+            return w;
+        };
+        Record.Level = 10;
+        Record.Stamina = 100;
+        // A new player's first elite stage (1013, index 1) is open; its win moves the elite progress on, not the normal one.
+        Assert.Equal(MessageKind.ID_S2C_BEGIN_BATTLE, Begin(1013).Single().Key);
+        Over(1013, 0, 3);
+        Assert.StartsWith("battle 1013 won by Rules: 3 stars (best 3), elite progress 2-0, tries used 1/3, ", LastLog());
+        Assert.Equal(1, Record.CurrentStage);
+        m_peer.Ask(MessageKind.ID_C2S_SWEEP_REQ, p => { p.PutByte(2); p.PutInt(1013); });
+        Assert.Equal(MessageKind.ID_S2C_SHOWMSG, m_peer.Ask(MessageKind.ID_C2S_SWEEP_REQ, p => { p.PutByte(1); p.PutInt(1013); }).Single().Key);
+        Assert.Equal("sweep 1013 refused for Rules: 0 tries left today, not 1", LastLog());
+        Assert.Equal(MessageKind.ID_S2C_SHOWMSG, Begin(1013).Single().Key);
+        Assert.Equal("battle 1013 refused for Rules: no tries left today", LastLog());
+        // 5098: the stage's elite stars and its tries used, two bits at its index; its buys, a byte.
+        CCSMsgResponseWorld shown = world();
+        Assert.Equal(3, StaticMethod.GetTwoBit(shown.m_ucElitePass, 1));
+        Assert.Equal(3, StaticMethod.GetTwoBit(shown.m_ucEliteCount, 1));
+        Assert.Equal(0, shown.m_ucEliteBuy[0]);
+
+        // BuyPrice type 1: 20 diamonds for the tries again; VIP 0 buys once a stage (Vip m_BuyEctype); normal stages' tries are not sold.
+        Assert.Equal(MessageKind.ID_S2C_BUY_RESECTYPECOUNT_RET, buyTries(1013).Single(r => r.Key != MessageKind.ID_S2C_CHANGE_MONEY).Key);
+        Assert.Equal(80, Record.Diamond);
+        Assert.Equal(MessageKind.ID_S2C_SHOWMSG, buyTries(1013).Single().Key);
+        Assert.Equal("tries of 1013 refused for Rules: 1 of VIP 0's 1 bought today", LastLog());
+        Assert.Equal(MessageKind.ID_S2C_SHOWMSG, buyTries(101).Single().Key);
+        Assert.Equal("tries of 101 refused for Rules: not an elite stage", LastLog());
+        shown = world();
+        Assert.Equal(0, StaticMethod.GetTwoBit(shown.m_ucEliteCount, 1));
+        Assert.Equal(1, shown.m_ucEliteBuy[0]);
+        Assert.Equal(MessageKind.ID_S2C_BEGIN_BATTLE, Begin(1013).Single().Key);
+    }
+
+    [Fact]
+    public void TheMapsChestsAreLaidOutAtEachRefreshHourAndEachOpensOnce()
+    {
+        uint now = TestPlayer.Clock();
+        GameServer.Now = () => now;
+        try
+        {
+            Func<uint[]> rand = () =>
+            {
+                Packet p = m_peer.Ask(MessageKind.ID_C2S_REQ_WORLD_RAND, b => { }).Single().Value;
+                return new[] { p.GetUInt(), p.GetUInt(), p.GetUInt() };
+            };
+            Func<int, OpenDropItemWrap> open = id =>
+            {
+                OpenDropItemWrap w = new OpenDropItemWrap();
+                w.UnSerialize(m_peer.Ask(MessageKind.ID_C2S_OPEMDROPITEM, p => p.PutInt(id)).Last().Value);
+                return w;
+            };
+            // EctypeCfg 601, the one row of difficulty Chests, in both places.
+            Assert.Equal(new uint[] { 0, 601, 601 }, rand());
+            OpenDropItemWrap opened = open(601);
+            Assert.Equal(0, opened.ucRet);
+            Assert.Equal(2001u, opened.m_vecItem[0].uiID);
+            Assert.Equal(2u, opened.m_vecItem[0].uiNum);
+            Assert.Equal(51u, opened.m_vecItem.Last().uiID);
+            Assert.Equal(200u, opened.m_vecItem.Last().uiNum);
+            Assert.Equal(1200, Record.Gold);
+            Assert.Equal(2, Record.ItemCount(2001));
+            Assert.Equal(0, open(601).ucRet);
+            OpenDropItemWrap none = open(601);
+            Assert.Equal(1, none.ucRet);
+            Assert.Empty(none.m_vecItem);
+            Assert.Equal("chest 601 refused for Rules: not on the map", LastLog());
+            Assert.Equal(1, open(101).ucRet);
+            // Taken until the next refresh hour (the client's 8, 12, 16 and 20).
+            Assert.Equal(new uint[] { 0, 0, 0 }, rand());
+            now += 4 * 3600;
+            Assert.Equal(new uint[] { 0, 601, 601 }, rand());
+        }
+        finally
+        {
+            GameServer.Now = TestPlayer.Clock;
+        }
     }
 
     [Fact]
