@@ -55,9 +55,9 @@ public sealed partial class Account
     public byte AchievePassNum;
     public byte FashionId;
     public uint OwnedFashionMask;
-    /// <summary>The suit charm's random attributes, and the last roll not yet used.</summary>
-    public readonly List<ushort> RandAttrs = new List<ushort>();
-    public readonly List<short> LastRandAttrs = new List<short>();
+    /// <summary>The suit charm's four random attributes (hp, attack, light and dark defence), and the last roll not yet used.</summary>
+    public readonly List<ushort> RandAttrs = new List<ushort>(new ushort[4]);
+    public readonly List<short> LastRandAttrs = new List<short>(new short[4]);
     /// <summary>32 flags at the end of 5001 (the achievement shop's).</summary>
     public byte[] ShopFlags = new byte[32];
 

@@ -1,6 +1,6 @@
 // Stand-in for the game's server: heroes: level, skills, equipment, evolution, cheats, relations, suits.
 // Each change is checked against the account's record and the tables the client ships (Hero, HeroAdd,
-// HeroQuality, HeroEquip, EquipIntensify, Skill, HeroCheats, HeroCheatsOder, Compose, Suit, SuitCharm,
+// HeroQuality, HeroEquip, EquipIntensify, Skill, HeroCheats, HeroCheatsOder, Compose, ComposeSoul, Suit, SuitCharm,
 // ParameterConfig), applied, and answered with the reply the client reads; the bag and money changes go
 // as 5021 and 5022 before the reply.
 using System;
@@ -464,6 +464,32 @@ public static class Heroes
         s.Send(MessageKind.ID_S2C_ADDHERO, p);
     }
 
+    /// <summary>
+    /// Soul stones composed on the evolution screen's soul panel (1115: the hero, 1 for the main hero, another soul stone
+    /// and how many of it): they make the stone of the hero's quality step (HeroQuality m_CostItemID) by ComposeSoul,
+    /// one for each m_CompNeedValue of the stones' m_SoulValue (rounded up, as the panel counts them) and m_CompNeedMoney
+    /// gold; false, with nothing changed, when the rows or the record refuse it.
+    /// </summary>
+    public static bool ComposeSoul(Session s, byte heroId, int itemId, int count)
+    {
+        Account a = s.Account;
+        HeroRecord hero = a == null ? null : Hero(s, heroId == 1 ? a.MainHeroId : heroId);
+        if (hero == null) { return false; }
+        int target = ServerTables.Get<CData_HeroQuality>().GetValue_ByIDAndQualityLv(hero.Id, hero.Quality).m_CostItemID;
+        CData_ComposeSoul_Element made = ServerTables.Get<CData_ComposeSoul>().GetValue_BySoulID(target);
+        CData_ComposeSoul_Element used = ServerTables.Get<CData_ComposeSoul>().GetValue_BySoulID(itemId);
+        if (made.GetError() || made.m_IsComp == 0 || used.GetError() || used.m_SoulValue <= 0 || itemId == target) { return false; }
+        int need = Math.Max(1, (made.m_CompNeedValue + used.m_SoulValue - 1) / used.m_SoulValue);
+        int stones = count / need;
+        int gold = stones * made.m_CompNeedMoney;
+        if (stones < 1 || stones * need != count || !Has(a, itemId, count) || !Has(a, Gold, gold)) { return false; }
+        Take(s, Gold, gold, RemoveUse);
+        Take(s, itemId, count, RemoveUse);
+        Give(s, target, stones, RemoveUse);
+        Log(s, "composed " + count + " of soul stone " + itemId + " into " + stones + " of " + target + " for hero " + hero.Id + " and " + gold + " gold");
+        return true;
+    }
+
     // ---- cheats ----
 
     /// <summary>The cost of a step to level (CHeroCheats: the base, and the step for each full ten levels).</summary>
@@ -611,6 +637,16 @@ public static class Heroes
     }
     // ---- suits ----
 
+    /// <summary>The suit a new player wears: its main hero's Suit row that takes no item (0 if it has none).</summary>
+    public static byte FreeSuit(byte heroId)
+    {
+        foreach (CData_Suit_Element row in ServerTables.Get<CData_Suit>().GetAll().Values)
+        {
+            if (row.m_HeroID == heroId && row.m_SuitUnlockItem == 0) { return (byte)row.m_SuitID; }
+        }
+        return 0;
+    }
+
     // 1162 -> 5076: u8 suit, u32 the suits owned (a bit a suit id). The main hero's suit is made of its Suit row's item.
     static void CallFashion(Session s, Packet body)
     {
@@ -651,13 +687,6 @@ public static class Heroes
     }
     // ---- the suits' charm ----
 
-    /// <summary>The charm's four stats (hp, attack, light and dark defence) and the last roll, four of each.</summary>
-    static void CharmSlots(Account a)
-    {
-        while (a.RandAttrs.Count < 4) { a.RandAttrs.Add(0); }
-        while (a.LastRandAttrs.Count < 4) { a.LastRandAttrs.Add(0); }
-    }
-
     // 1163 -> 5077: i16 x4, the roll. The SuitCharm row of the player's level: type 1 costs m_Item1, type 2 m_Item2 and
     // gold m_money2, type 3 m_Item3 and diamonds m_diamond3 (each item "id;count"); each stat moves within its
     // m_AddMin..m_AddMax, never below 0 nor past the row's cap.
@@ -675,7 +704,6 @@ public static class Heroes
             s.Tip(TipNoItem);
             return;
         }
-        CharmSlots(a);
         Take(s, item[0], item[1], RemoveRandAttr);
         Take(s, moneyId, money, RemoveRandAttr);
         int[] caps = { row.m_Hp, row.m_Att, row.m_LightDef, row.m_DarkDef };
@@ -692,14 +720,13 @@ public static class Heroes
         s.Send(MessageKind.ID_S2C_UP_AURE_LEVEL_RET, p);
     }
 
-    // 1195 -> 5110: u8 result (0 taken): the last roll is added to the stats.
+    // 1195 -> 5110: u8 result, 0 when a roll was there to take (it is added to the stats), else 1.
     static void UseRandAttr(Session s, Packet body)
     {
         Account a = s.Account;
         byte result = 1;
-        if (a != null)
+        if (a != null && a.LastRandAttrs.Exists(roll => roll != 0))
         {
-            CharmSlots(a);
             for (int i = 0; i < 4; i++)
             {
                 a.RandAttrs[i] = (ushort)(a.RandAttrs[i] + a.LastRandAttrs[i]);
@@ -707,6 +734,10 @@ public static class Heroes
             }
             result = 0;
             Log(s, "charm stats now " + string.Join(",", a.RandAttrs));
+        }
+        else
+        {
+            Log(s, "no charm roll to take");
         }
         Packet p = new Packet();
         p.PutByte(result);

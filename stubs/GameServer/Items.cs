@@ -262,7 +262,7 @@ public static class Items
     }
 
     /// <summary>1115 u8 hero, u32 item, u32 count: a hero card or a chest (Use), else an experience potion on a hero
-    /// (Heroes.UseExpItem); the wait window closes on 5021.</summary>
+    /// (Heroes.UseExpItem) or soul stones composed for one (Heroes.ComposeSoul); the wait window closes on 5021.</summary>
     static void UseItem(Session session, Packet body)
     {
         byte heroId = body.GetByte();
@@ -272,7 +272,7 @@ public static class Items
         ItemChanges c = new ItemChanges();
         byte newHero;
         string refused = Use(a, itemId, count, c, out newHero);
-        if (refused != null && Heroes.UseExpItem(session, heroId, itemId, count))
+        if (refused != null && (Heroes.UseExpItem(session, heroId, itemId, count) || Heroes.ComposeSoul(session, heroId, itemId, count)))
         {
             return;
         }

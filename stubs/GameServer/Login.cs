@@ -152,6 +152,7 @@ public static class Login
         }
         account.Name = name;
         account.MainHeroId = heroId;
+        account.FashionId = Heroes.FreeSuit(heroId);
         account.CreateTime = GameServer.Now();
         account.Level = Math.Max(account.Level, server.NewPlayerLevel);
         if (account.Level > 1)
