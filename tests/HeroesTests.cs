@@ -306,6 +306,8 @@ public class HeroRulesTests : IDisposable
     {
         CData_SuitCharm_Element row = ServerTables.Get<CData_SuitCharm>().GetValue_ByLv(28);
         Record.Level = 28;
+        // Nothing rolled: nothing to take (1).
+        Assert.Equal(1, Reply(m_peer.Ask(MessageKind.ID_C2S_REQ_USE_RAND_ATTR, p => { }), MessageKind.ID_S2C_RES_USE_RAND_ATTR).GetByte());
         Assert.Equal(MessageKind.ID_S2C_SHOWMSG, m_peer.Ask(MessageKind.ID_C2S_REQ_RAND_ATTR, p => p.PutByte(1)).Single().Key);
         Record.AddItem(row.m_Item1[0], row.m_Item1[1]);
         Packet roll = Reply(m_peer.Ask(MessageKind.ID_C2S_REQ_RAND_ATTR, p => p.PutByte(1)), MessageKind.ID_S2C_UP_AURE_LEVEL_RET);
@@ -320,6 +322,67 @@ public class HeroRulesTests : IDisposable
         Assert.Equal(hp, (short)Record.RandAttrs[0]);
         Assert.Equal(attack, (short)Record.RandAttrs[1]);
         Assert.Equal(0, Record.LastRandAttrs[0]);
+    }
+
+    [Fact]
+    public void OtherSoulStonesComposeIntoTheHerosStepStoneByTheirValueForGold()
+    {
+        // ComposeSoul: hero 3's step stone (103) takes 20 of value, a stone of 104 is worth 10, for 50 gold a stone made.
+        Action<int, uint> compose = (item, count) => m_peer.Ask(MessageKind.ID_C2S_USE_ITEM, p => { p.PutByte(3); p.PutUInt((uint)item); p.PutUInt(count); });
+        Record.AddItem(104, 5);
+        Record.Gold = 60;
+        compose(104, 3);                                    // not a whole stone's worth
+        compose(104, 4);                                    // two stones need 100 gold
+        compose(103, 2);                                    // the step stone itself
+        Assert.Equal(5, Record.ItemCount(104));
+        Assert.Equal(0, Record.ItemCount(103));
+        compose(104, 2);
+        Assert.Equal(3, Record.ItemCount(104));
+        Assert.Equal(1, Record.ItemCount(103));
+        Assert.Equal(10, Record.Gold);
+    }
+
+    [Fact]
+    public void EachHeroOfTheListHasItsStepsFromZeroAndEveryMaterialTheHeroJobsAskForHasASourceInPlay()
+    {
+        // Sources: a stage's drops, a recipe, a shop's goods, a chest, the tavern, a new player's bag.
+        HashSet<int> sources = new HashSet<int>();
+        foreach (CData_EctypeCfg_Element stage in ServerTables.Get<CData_EctypeCfg>().GetAll().Values)
+        {
+            sources.UnionWith(stage.m_ItemAward.Where((id, i) => i % 2 == 0));
+            sources.UnionWith(stage.m_RandomAward.Where((id, i) => i % 3 == 0));
+        }
+        sources.UnionWith(ServerTables.Get<CData_Compose>().GetAll().Keys);
+        sources.UnionWith(ServerTables.Get<CData_ShopGoods>().GetAll().Values.SelectMany(shop => shop.Values).Select(g => g.m_ItemID));
+        sources.UnionWith(ServerTables.Get<CData_Present>().GetAll().Values.SelectMany(c => new[] { c.m_ItemID1, c.m_ItemID2, c.m_ItemID3, c.m_ItemID4, c.m_ItemID5 }));
+        sources.UnionWith(ServerTables.Get<CData_Luckdraw>().GetAll().Values.SelectMany(d => d.m_HeroSoulID));
+        sources.UnionWith(ServerTables.Get<CData_ParameterConfig>().GetValue_ByIndex("NewPlayerItems").m_Value.Split(';').Select(pair => int.Parse(pair.Split(':')[0])));
+
+        List<int> needed = new List<int>();
+        List<int> heroes = new List<int> { 1, 2 };
+        foreach (CData_HeroAdd_Element add in ServerTables.Get<CData_HeroAdd>().GetAll().Values)
+        {
+            heroes.Add(add.m_ID);
+            if (add.m_CostItemNum1 > 0) { needed.Add(add.m_CostItemID1); }
+        }
+        CData_ComposeSoul souls = ServerTables.Get<CData_ComposeSoul>();
+        foreach (int hero in heroes)
+        {
+            Dictionary<int, CData_HeroQuality_Element> steps = ServerTables.Get<CData_HeroQuality>().GetValue_ByID(hero);
+            Assert.Equal(Enumerable.Range(0, steps.Count), steps.Keys.OrderBy(k => k));
+            foreach (CData_HeroQuality_Element step in steps.Values.Where(q => q.m_CostItemNum > 0))
+            {
+                // The main heroes' stones are made of the others' on the evolution screen (ComposeSoul).
+                if (hero <= 2) { Assert.Equal(1, souls.GetValue_BySoulID(step.m_CostItemID).m_IsComp); }
+                else { needed.Add(step.m_CostItemID); }
+            }
+            CData_HeroEquip_Element stage0 = ServerTables.Get<CData_HeroEquip>().GetValue_ByIDAndLevel(hero, 0);
+            Assert.False(stage0.GetError());
+            needed.AddRange(new[] { stage0.m_EquipID1, stage0.m_EquipID2, stage0.m_EquipID3, stage0.m_EquipID4, stage0.m_EquipID5 });
+        }
+        needed.AddRange(ServerTables.Get<CData_Suit>().GetAll().Values.Where(suit => suit.m_ItemNum > 0).Select(suit => suit.m_SuitUnlockItem));
+        needed.AddRange(ServerTables.Get<CData_SuitCharm>().GetAll().Values.SelectMany(c => new[] { c.m_Item1, c.m_Item2, c.m_Item3 }).Where(i => i.Length > 1).Select(i => i[0]));
+        Assert.DoesNotContain(needed, id => !sources.Contains(id));
     }
 
     [Fact]
@@ -494,6 +557,142 @@ public class HeroIntensifyTests : IClassFixture<HeroesLevel20Start>
         lock (m_start.Log)
         {
             Assert.DoesNotContain(m_start.Log, line => line.Contains("intensified to 6") || line.Contains("refused to intensify"));
+        }
+    }
+}
+
+/// <summary>
+/// A female player's start at level 28, where the charm opens (FunctionOpenLvl PN_CharmButton): the suit and charm pages
+/// with nothing gathered; then, the test's own call giving the record what the campaign's job brings (its first map won
+/// and the Hill Road, 201, won with three stars), the Hill Road swept ten times from the map as a player does; then the
+/// second suit made of its pieces and worn, the charm rolled and taken, hero 4 called from its stones and hero 3 evolved
+/// through its first band. What each step printed and the server's log are kept for the tests.
+/// </summary>
+public sealed class HeroesSuitStart : IDisposable
+{
+    public readonly List<string> Log = new List<string>();
+    public readonly GameServer Server;
+    public readonly string Pages, Swept, Suit, Heroes;
+
+    public const string Suits = "uiRoot/UI_RoleFrame/UI_Suit/m_GameObject_Suit/";
+    public const string Robe = Suits + "m_Anchor_Suit_Right/GameObject_SuitInfo/m_Sprite_SuitBG/DragBox/m_Panel/UI_SuitInfo#2";
+    public const string Charm = "uiRoot/UI_RoleFrame/UI_Charm/m_uipos/";
+    const string Lead = "click uiRoot/UI_CityMain/uipos_CityMain/m_ConsumePos/m_Lead\nwait 30\n";
+    const string ToCharm = "click uiRoot/UI_RoleFrame/m_uipos/m_Anchor_Left/ButtonPos/m_CharmButton\nwait 30\n";
+    const string Roll = "click " + Charm + "CharmUpType/m_Button_CharmUp\nwait 30\n";
+    const string Take = "click " + Charm + "CharmUpType/m_Button_CharmUpConfirm\nwait 30\n";
+    const string CloseRole = "click uiRoot/UI_RoleFrame/m_uipos/m_TopBG/m_CloseButton\nwait 30\n";
+    const string Evolution = "uiRoot/UI_HeroDetailInfo/UI_HeroEvolutionNew/m_UI_Pos/";
+
+    public HeroesSuitStart()
+    {
+        Server = TestPlayer.StartServer(Log);
+        Server.NewPlayerLevel = 28;
+        TestPlayer.ToCity(Server, "Lyra", true);
+        Pages = TestPlayer.Continue(Lead + "screen\nclick " + Robe + "\nwait 10\nclick " + Suits + "m_Anchor_Suit_Left/GameObject_CurSuitDetail/m_Button_SuitUp\nwait 30\nscreen\n" +
+            "click uiRoot/UI_ItemFromInfo/m_uipos/ui_ItemFromPanel/m_Button_FromBack\nwait 10\n" + ToCharm + "screen\n" + Roll + "screen\n" + Take + CloseRole);
+        lock (Server.Lock)
+        {
+            Account a = Account;
+            foreach (int stage in new[] { 101, 102, 103, 201 }) { a.StageStars[stage] = 3; }
+            a.CurrentMap = 2;
+            a.CurrentStage = 0;
+        }
+        Swept = TestPlayer.Continue(TestPlayer.LogOutAndInCommands + TestPlayer.ClosePopOutsCommands +
+            "click uiRoot/UI_CityMain/uipos_CityMain/m_Buttonallpos/m_MissionEnter\nwait 300\n" +
+            "click uiRoot/MapFrame/m_GameObject_MapList/m_Button_ShowMapList\nwait 30\nclick uiRoot/MapFrame/m_GameObject_MapList/m_MapButton/m_Button_GoMap(Clone)#2\nwait 300\n" +
+            "click uiRoot/MapFrame/m_Three_Root/Flag/MapPoint_normal/3\nwait 100\nclick " + CampaignStart.Pass + "m_GameObject_Sweep/m_sweepTimes\nwait 200\nscreen\n" +
+            "click uiRoot/UI_EctypeSweepInfo/m_uipos/m_Button_Close\nwait 30\nclick uiRoot/UI_EctypePass/m_uipos/m_TopTitle/m_Close\nwait 30\nclick uiRoot/MapFrame/m_BackHome\nwait 300\n");
+        Suit = TestPlayer.Continue(Lead + "click " + Robe + "\nwait 10\nclick " + Suits + "m_Anchor_Suit_Left/GameObject_CurSuitDetail/m_Button_SuitUp\nwait 30\nscreen\n" +
+            "click " + Suits + "m_Anchor_Suit_Left/m_Button_SuitGetOn\nwait 30\nscreen\n" + ToCharm + Roll + "screen\n" + Take + "screen\n" + CloseRole);
+        string up = "click " + Evolution + "m_ShowCurInfo/m_Anchor_LeftCenter_ShowCurInfo/m_Button_up\nwait 40\n";
+        Heroes = TestPlayer.Continue("click " + HeroesTests.HeroList + "\nwait 100\nclick " + HeroesTests.Card(1) + "\nwait 100\nclick uiRoot/UI_HeroGet/m_uipos/m_Button_Close\nwait 50\n" +
+            "screen\nclick " + HeroesTests.Card(2) + "\nwait 100\nscreen\nclick uiRoot/UI_HeroGet/m_uipos/m_Button_Close\nwait 50\n" +
+            "click " + HeroesTests.Card(1) + "\nwait 100\nclick uiRoot/UI_HeroDetailInfo/m_Anchor_RightCenter/ButtonPos/m_EvolutionButton\nwait 50\n" +
+            string.Concat(Enumerable.Repeat(up, 9)) + "screen\nclick " + Evolution + "m_ShowBigCurInfo/m_Anchor_LeftCenter_ShowBigCurInfo/m_Button_Bigup\nwait 60\nscreen\n");
+    }
+
+    public Account Account
+    {
+        get { return TestPlayer.AccountNamed(Server, "Lyra"); }
+    }
+
+    public bool Logged(string text)
+    {
+        lock (Log) { return Log.Exists(line => line.Contains(text)); }
+    }
+
+    public void Dispose()
+    {
+        Server.Dispose();
+    }
+}
+
+[Collection("Player")]
+public class HeroSuitTests : IClassFixture<HeroesSuitStart>
+{
+    readonly HeroesSuitStart m_start;
+
+    public HeroSuitTests(HeroesSuitStart start)
+    {
+        m_start = start;
+    }
+
+    static string Screen(string shown, int k)
+    {
+        return shown.Split(new[] { "== screen" }, StringSplitOptions.None)[k];
+    }
+
+    [Fact]
+    public void AFemalePlayerWearsHerFreeSuitAndOpensTheSuitAndCharmPagesWhichRefuseWithoutMaterials()
+    {
+        // The female hero's free suit (Suit 2) is worn; the Mage Robe takes five pieces, which the source panel says where to find.
+        Assert.Contains(HeroesSuitStart.Suits + "m_Anchor_Suit_Left/GameObject_CurSuitDetail/GameObject_CurSuitDetailName/m_Label_CurSuitDetailName \"Travel Dress\"", Screen(m_start.Pages, 1));
+        Assert.Contains(HeroesSuitStart.Robe + "/m_uipos/m_Sprite_CurSuitBG/m_Label_SuitUpItemNum \"0/5\"", Screen(m_start.Pages, 1));
+        Assert.Contains("/UI_ItemFromList/m_Label_ItemFromString \"Dropped on the Hill Road\"", Screen(m_start.Pages, 2));
+        // The charm's four stats at 0 of the level's caps; a roll without a Charm Stone is refused, and so is taking no roll.
+        Assert.Contains(HeroesSuitStart.Charm + "CharmGroup/Charm1/m_Label_CharmProNum1 \"0/500\"", Screen(m_start.Pages, 3));
+        Assert.Contains("m_Label_MessageTip \"Not enough items.\"", Screen(m_start.Pages, 4));
+        Assert.True(m_start.Logged("refused to roll the charm (type 1)"));
+        Assert.True(m_start.Logged("no charm roll to take"));
+    }
+
+    [Fact]
+    public void TheHillRoadsSweepsGatherThePiecesForTheSecondSuitWhichIsMadeAndWornAndTheCharmStoneForARoll()
+    {
+        Assert.True(m_start.Logged("drops 2001 x1, 103 x2, 104 x2, 40 x1, 3901 x1, 3902 x1"));
+        Assert.True(m_start.Logged("suit 3 made for 5 of item 3902"));
+        Assert.True(m_start.Logged("wears suit 3"));
+        // Worn: the wear button goes; the charm's roll is added to its stats once taken.
+        Assert.Contains(HeroesSuitStart.Suits + "m_Anchor_Suit_Left/m_Button_SuitGetOn [click]", Screen(m_start.Suit, 1));
+        Assert.DoesNotContain("m_Button_SuitGetOn", Screen(m_start.Suit, 2));
+        Assert.Contains(HeroesSuitStart.Charm + "CharmMetLeft/m_Label_MetLeftNum \"9\"", Screen(m_start.Suit, 3));
+        lock (m_start.Server.Lock)
+        {
+            Account a = m_start.Account;
+            Assert.Equal(3, a.FashionId);
+            Assert.Equal(1u << 3, a.OwnedFashionMask);
+            Assert.Contains(HeroesSuitStart.Charm + "CharmGroup/Charm1/m_Label_CharmProNum1 \"" + a.RandAttrs[0] + "/500\"", Screen(m_start.Suit, 4));
+            Assert.InRange(a.RandAttrs[0], 10, 100);
+            Assert.Equal(new short[4], a.LastRandAttrs.ToArray());
+        }
+    }
+
+    [Fact]
+    public void AHeroIsCalledFromTheGatheredStonesAndTheFirstBandsLastStepShowsTheEvolutionsSuccess()
+    {
+        Assert.Contains(HeroesTests.Card(2) + "/m_Pos/m_SoulStone/m_Label_SoulStoneNum \"20/10\"", Screen(m_start.Heroes, 1));
+        Assert.True(m_start.Logged("called hero 4 for 10 of item 104"));
+        Assert.Contains("uiRoot/UI_HeroGet/m_uipos/m_GameObject_Title/m_Label_Title1 \"New hero: Archer\"", Screen(m_start.Heroes, 2));
+        // Quality 9's step is the band's last (the big button), and quality 10 opens UIEvolutionSucceed.
+        Assert.Contains("m_ShowBigCurInfo/m_Anchor_LeftCenter_ShowBigCurInfo/m_Button_Bigup [click]", Screen(m_start.Heroes, 3));
+        Assert.Contains("/UI_EvolutionSucceed/m_UI_pos/m_Title/m_Label_Evolution1 \"Veteran\"", Screen(m_start.Heroes, 4));
+        Assert.True(m_start.Logged("hero 3 evolved to quality 10 for 100 gold"));
+        lock (m_start.Server.Lock)
+        {
+            Assert.Equal(10, m_start.Account.Heroes[3].Quality);
+            Assert.Equal(20 - 18, m_start.Account.ItemCount(103));
+            Assert.Equal(10, m_start.Account.ItemCount(104));
         }
     }
 }
