@@ -272,18 +272,11 @@ public class SocialTests : IClassFixture<SocialCity>
     }
 
     [Fact]
-    public void TheWelcomeMailIsReadAndItsAttachmentTakenToTheBagWhileATextOnlyMailLeavesTheServer()
+    public void TheWelcomeMailIsReadAndItsAttachmentTakenToTheBag()
     {
-        // Another job's mail without rewards, beside the welcome mail the login sent.
-        MailRecord news;
-        lock (m_city.Server.Lock) { news = Social.SendMail(m_city.Server, m_city.Annie, "News", "Nothing to take.", null); }
         m_city.Type("click uiRoot/UI_CityMain/uipos_CityMain/m_Button_Mail\n");
-        string list = m_city.Screen("\"News\"");
+        string list = m_city.Screen("\"Welcome\"");
         Assert.Contains(Mail + "Emailinfo_panel/m_Panel/UI_EmailInfo/m_uipos/m_Sprite_BgNewMail/m_Label_NewMailTitle \"Welcome\"", list);
-        Assert.Contains("m_Label_NewMailTitle \"News\"", list);
-        // Listed, the text-only mail is kept on the device and the server is asked to delete it (1153).
-        Assert.True(SpinWait.SpinUntil(() => m_city.Logged("mail " + news.Id + " of Annie taken").Count == 1, 5000));
-        Assert.DoesNotContain(news, m_city.Annie.Mails);
 
         string read = m_city.Type("click " + Mail + "Emailinfo_panel/m_Panel/UI_EmailInfo\nwait 5\nscreen\n");
         Assert.Contains("m_Label_MailContents \"    Welcome, commander! Take these to start with.\"", read);

@@ -340,11 +340,12 @@ class CTutorial
     }
 
     /// <summary>
-    /// No guide is running.
+    /// A guide is running, waiting for its step's done condition: the battle's win screen then
+    /// keeps the level-up screen only for a level-up guide (BattleWinFrame).
     /// </summary>
     public static bool CheckIsDoneCondition()
     {
-        return !s_IsActive;
+        return s_IsActive;
     }
 
     /// <summary>

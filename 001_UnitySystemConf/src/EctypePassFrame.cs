@@ -553,6 +553,7 @@ class EctypePassFrame : UIBasePanel
         _effectPool.Clear();
 
         MapFrame mapFrame = Mgr.UI.GetPanel<MapFrame>(FrameID.MAP_FRAME);
+        UI_CityMainLogic.Instance().ResetMoneyInfo();
 
         //返回到主城
         if (UISceneLoading.Instance.m_SceneType != SceneType.mainCity && !mapFrame.m_mainlistOpend)

@@ -243,6 +243,7 @@ class GrowFund:UIBasePanel
         }
         clearGetGrowFundUIs();
 		DeActive();
+        UI_CityMainLogic.Instance().ResetMoneyInfo();
         UI_CityMainLogic.Instance().ShowGrowPoint();
 		// Called on every close, including the Update-free path through DeActive, so the city
 		// popout sequence can move past step 3.

@@ -8,6 +8,9 @@
 //   11000 + id), whose confirm returns to the login screen.
 // - 1004 (main hero, 22-byte name) creates the player: 5004 with the result, then 5001 (flag 0) and 9008.
 // - 1100 -> 5014 the heroes (the city waits for one), 1192 -> 5107, 1005 -> 5005, 1009 -> 5092, 1003 -> 5003.
+// - The player's own screens: a new name (1156 -> 5070, by the create-player's name rule), a head or frame
+//   (1157 -> 5071, PlayerHead's conditions), the account's binding (1299 -> 5218) and the lord rank's injection
+//   (1160 -> 5074, paid as Lords says).
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -23,7 +26,16 @@ public static class Login
     public const ushort RegisterOk = 0;
     public const ushort RegisterNameLength = 1;
     public const ushort RegisterNameTaken = 1000;
+    public const ushort RegisterNameInvalid = 1001;
     public const ushort RegisterSystemError = 1002;
+    public const ushort RegisterNameShort = 1004;
+    /// <summary>The client's shortest name in UTF-8 bytes (CreatePlayer and PlayerHead refuse a shorter one).</summary>
+    public const int NameMinBytes = 4;
+    /// <summary>5070 results (Enum_Register_Name) for the create-player's 5004 ones.</summary>
+    static readonly Dictionary<ushort, ushort> RenameResults = new Dictionary<ushort, ushort>
+    {
+        { RegisterOk, 0 }, { RegisterNameLength, 1 }, { RegisterNameTaken, 3 }, { RegisterNameInvalid, 4 }, { RegisterNameShort, 5 }, { RegisterSystemError, 7 },
+    };
     /// <summary>The name block of 1004 (ClientComm.m_MAXNAMELENGTH).</summary>
     public const int NameBytes = 22;
     /// <summary>A hero's equipment slots, each with its intensify level (the client's MAX_GRID_NUM, ClientMsg.cs).</summary>
@@ -37,6 +49,10 @@ public static class Login
         server.On(MessageKind.ID_C2S_REQUESTHELLO, Hello);
         server.On(MessageKind.ID_C2S_REQUESTVERIFYSIGN, VerifySign);
         server.On(MessageKind.ID_C2S_REQUESTLOGOUT, Logout);
+        server.On(MessageKind.ID_C2S_RegisterName, Rename);
+        server.On(MessageKind.ID_C2S_CHANGE_HEAD_REQ, ChangeHead);
+        server.On(MessageKind.ID_C2S_REQ_BIND_ACCOUNT, BindAccount);
+        server.On(MessageKind.ID_C2S_ADD_LORD_EXP_REQ, AddLordExp);
         RegisterCity(server);
     }
 
@@ -137,18 +153,10 @@ public static class Login
             server.Log("create player refused: no account without a player, or no main hero " + heroId);
             return RegisterSystemError;
         }
-        if (name.Trim().Length == 0 || Encoding.UTF8.GetByteCount(name) > NameBytes)
+        ushort refused = NameRefusal(server, account, name, "create player");
+        if (refused != RegisterOk)
         {
-            server.Log("create player refused: name length");
-            return RegisterNameLength;
-        }
-        foreach (Account other in server.Accounts.Values)
-        {
-            if (other.Zone == account.Zone && other.Name == name)
-            {
-                server.Log("create player refused: " + name + " is taken in zone " + account.Zone);
-                return RegisterNameTaken;
-            }
+            return refused;
         }
         account.Name = name;
         account.MainHeroId = heroId;
@@ -175,6 +183,152 @@ public static class Login
         account.Heroes[heroId].Level = account.Level;
         account.Heroes[heroId].Exp = account.Exp;
         return RegisterOk;
+    }
+
+    /// <summary>
+    /// The player's name rule, for a new player and a new name: not empty, 4 to 22 UTF-8 bytes (the client's bounds and
+    /// its name block), no Undueword word in it (GameUtility.HaveUndueWord), and no other player of the zone by that
+    /// name (the player's own one included). RegisterOk, or the 5004 result that refuses it (logged).
+    /// </summary>
+    static ushort NameRefusal(GameServer server, Account account, string name, string what)
+    {
+        int bytes = Encoding.UTF8.GetByteCount(name);
+        string why = null;
+        ushort result = RegisterOk;
+        if (name.Trim().Length == 0 || bytes > NameBytes) { why = "name length"; result = RegisterNameLength; }
+        else if (bytes < NameMinBytes) { why = "name shorter than " + NameMinBytes + " bytes"; result = RegisterNameShort; }
+        else
+        {
+            foreach (CData_Undueword_Element word in ServerTables.Get<CData_Undueword>().GetAll().Values)
+            {
+                if (name.Contains(word.m_Unduewords)) { why = name + " holds \"" + word.m_Unduewords + "\""; result = RegisterNameInvalid; break; }
+            }
+        }
+        foreach (Account other in server.Accounts.Values)
+        {
+            if (result == RegisterOk && other.Zone == account.Zone && other.Name == name)
+            {
+                why = name + " is taken in zone " + account.Zone;
+                result = RegisterNameTaken;
+            }
+        }
+        if (why != null) { server.Log(what + " refused: " + why); }
+        return result;
+    }
+
+    // 1156: 22 bytes of the new name -> 5070: the 22 bytes, u16 result (Enum_Register_Name). The name rule is the
+    // create-player's; the record keeps the new name and counts the renames (5001's count the rename page reads).
+    static void Rename(Session session, Packet body)
+    {
+        Account account = session.Account;
+        if (account == null || account.Name.Length == 0) { return; }
+        byte[] raw = new byte[NameBytes];
+        body.GetBytes(raw);
+        string name = Encoding.UTF8.GetString(raw).TrimEnd('\0');
+        ushort result = RenameResults[NameRefusal(session.Server, account, name, "rename of " + account.Name)];
+        if (result == 0)
+        {
+            session.Server.Log("rename: " + account.Name + " is now " + name);
+            account.Name = name;
+            account.FreeTalkCount++;
+        }
+        Packet p = new Packet();
+        p.PutBytes(raw);
+        p.PutUShort(result);
+        session.Send(MessageKind.ID_S2C_RegisterName, p);
+    }
+
+    // 1157: u8 type (1 a head, 2 a frame), u8 id -> 5071 the same two bytes once the record has it. PlayerHead's row
+    // says who may have it (the lists of PlayerHead.CanChangeHeroHead and CanChangeHeadQulity); else a 5028 tip.
+    static void ChangeHead(Session session, Packet body)
+    {
+        Account a = session.Account;
+        if (a == null) { return; }
+        byte type = body.GetByte();
+        byte id = body.GetByte();
+        CData_PlayerHead_Element row = ServerTables.Get<CData_PlayerHead>().GetValue_ByHeadTypeAndHeadID(type, id);
+        HeroRecord hero;
+        bool open = !row.GetError() && (type == 1
+            ? (row.m_ConditionType == 1 && (row.m_ConditionValue2 == 10 || (a.Heroes.TryGetValue(id, out hero) && hero.Quality >= row.m_ConditionValue2)))
+                || (row.m_ConditionType == 2 && a.CommandLevel >= row.m_ConditionValue1)
+            : (row.m_ConditionType == 1 && a.VipLevel >= row.m_ConditionValue1) || (row.m_ConditionType == 2 && a.CommandLevel >= row.m_ConditionValue1));
+        if (!open)
+        {
+            session.Server.Log((type == 1 ? "head " : "frame ") + id + " refused for " + a.Name + ": not unlocked");
+            session.Tip(Session.TipHeadLocked);
+            return;
+        }
+        if (type == 1) { a.HeadId = id; } else { a.FrameId = id; }
+        session.Server.Log(a.Name + " takes " + (type == 1 ? "head " : "frame ") + id + " (" + row.m_HeadIcon + ")");
+        session.Send(MessageKind.ID_S2C_CHANGE_HEAD_RET, Bytes(type, id));
+    }
+
+    // 1299: str new identity (the platform account), str token (the sign-in's, from FBLoginServerAdd) -> 5218 u16:
+    // 0 bound, else the ShowMessage id the client shows (11002 a token the sign-in did not give, 1006 an identity
+    // that is another account of the zone). The sign-in keeps the binding: the identity then signs in as this account.
+    static void BindAccount(Session session, Packet body)
+    {
+        Account a = session.Account;
+        if (a == null) { return; }
+        string identity = Session.ReadString(body);
+        string token = Session.ReadString(body);
+        GameServer server = session.Server;
+        string key = a.Zone + ":" + identity;
+        Account other;
+        ushort result = server.Accounts.TryGetValue(key, out other) && other != a ? BindTaken
+            : identity.Length == 0 || !server.Bind(identity, token) ? BindBadToken
+            : (ushort)0;
+        if (result == 0)
+        {
+            server.Accounts[key] = a;
+        }
+        server.Log("bind " + a.Key + " to " + identity + ": result " + result);
+        session.Send(MessageKind.ID_S2C_RES_BIND_ACCOUNT, UShort(result));
+    }
+
+    /// <summary>5218's refusals: ShowMessage ids.</summary>
+    const ushort BindBadToken = 11002, BindTaken = 1006;
+    /// <summary>The lord rank's blood: the item LordRank spends (its m_UPDATAITEMID).</summary>
+    public const int LordItem = 40;
+    /// <summary>Lords' crit multipliers, in the order of their weights m_1rate, m_2rate, m_3rate, m_10rate.</summary>
+    static readonly int[] LordCrits = { 1, 2, 3, 10 };
+
+    // 1160: u8 items to use (the next Lords row's m_OneTimeUseItemNum) -> 5074: u32 exp added, u8 the crit multiplier.
+    // The next rank's row sets the price in item 40 (taken, 5021); each item gives one command exp, times the crit drawn
+    // by the row's weights (Items.Random). The command level follows Lords m_LordExp as the client counts it
+    // (LordRank.CulcCurLordLv). No next row, or too few items: a 5028 tip.
+    static void AddLordExp(Session session, Packet body)
+    {
+        Account a = session.Account;
+        if (a == null) { return; }
+        body.GetByte();
+        CData_Lords lords = ServerTables.Get<CData_Lords>();
+        CData_Lords_Element next = lords.GetValue_ByLordLv(a.CommandLevel + 1);
+        if (next.GetError() || !Heroes.Has(a, LordItem, next.m_OneTimeUseItemNum))
+        {
+            session.Server.Log("lord rank of " + a.Name + " refused: " + (next.GetError() ? "top rank " + a.CommandLevel : "needs " + next.m_OneTimeUseItemNum + " of item " + LordItem + ", has " + a.ItemCount(LordItem)));
+            session.Tip(next.GetError() ? Session.TipLordTop : Heroes.TipNoItem);
+            return;
+        }
+        Heroes.Take(session, LordItem, next.m_OneTimeUseItemNum, 0);
+        int[] weights = { next.m_1rate, next.m_2rate, next.m_3rate, next.m_10rate };
+        int total = 0;
+        foreach (int w in weights) { total += Math.Max(0, w); }
+        int roll = total > 0 ? Items.Random.Next(total) : 0;
+        int crit = 0;
+        while (crit < weights.Length - 1 && (roll -= Math.Max(0, weights[crit])) >= 0) { crit++; }
+        int exp = next.m_OneTimeUseItemNum * LordCrits[crit];
+        byte level = a.CommandLevel;
+        a.CommandExp += exp;
+        while (!lords.GetValue_ByLordLv(a.CommandLevel + 1).GetError() && a.CommandExp >= lords.GetValue_ByLordLv(a.CommandLevel + 1).m_LordExp)
+        {
+            a.CommandLevel++;
+        }
+        session.Server.Log("lord rank of " + a.Name + ": " + next.m_OneTimeUseItemNum + " of item " + LordItem + " give " + exp + " exp (x" + LordCrits[crit] + "), exp " + a.CommandExp + ", level " + level + (a.CommandLevel != level ? " -> " + a.CommandLevel : string.Empty));
+        Packet p = new Packet();
+        p.PutUInt((uint)exp);
+        p.PutByte((byte)LordCrits[crit]);
+        session.Send(MessageKind.ID_S2C_ADD_LORD_EXP_RET, p);
     }
 
     /// <summary>

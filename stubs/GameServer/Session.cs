@@ -73,12 +73,13 @@ public sealed class Session
 
     /// <summary>
     /// 5028 ids of the refusals' ShowMessage rows that say why: the client's own 31 (and Heroes' 15, 18, 19, 20), the rest
-    /// this stand-in's rows 21-46; 0 shows nothing.
+    /// this stand-in's rows 21-46 and 150-151; 0 shows nothing.
     /// </summary>
     public const byte TipNotOpen = 21, TipLevel = 22, TipNoStamina = 23, TipHeroes = 24, TipNotThreeStars = 25, TipNoneLeft = 26,
         TipWonToday = 27, TipNoDiamond = 28, TipSoldOut = 29, TipNotSwept = 30, TipNoHunts = 31, TipTreasureDone = 32, TipTreasureFirst = 33,
         TipGunTop = 34, TipNoGun = 35, TipNoPatrol = 36, TipCommandLevel = 37, TipPatrolling = 38, TipHeroBusy = 39, TipPatrolNotBack = 40,
-        TipRestartOnce = 41, TipNothingToSweep = 42, TipNoChest = 43, TipOpponentGone = 44, TipBoxTaken = 45, TipBoxTasks = 46;
+        TipRestartOnce = 41, TipNothingToSweep = 42, TipNoChest = 43, TipOpponentGone = 44, TipBoxTaken = 45, TipBoxTasks = 46,
+        TipHeadLocked = 150, TipLordTop = 151;
 
     /// <summary>5028: a tip of the ShowMessage table by its id; it also closes the client's waiting panel.</summary>
     public void Tip(byte id)

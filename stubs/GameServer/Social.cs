@@ -1,8 +1,9 @@
-// Stand-in for the game's server: mail, friends and chat. Mail comes from the server itself (the welcome
-// mail of a new account, rewards other jobs send with SendMail); taking a mail's attachment (1153) puts
-// its money and items on the record. Friends are the other accounts it holds: requests, accepts, stamina
-// gifts and friend messages reach the other account's connection at once when it is connected. Chat lines
-// go to every connected account (world) or to one (private); the black list is the client's own.
+// Stand-in for the game's server: mail, friends, chat and the rank lists. Mail comes from the server itself
+// (the welcome mail of a new account); taking a mail's attachment (1153) puts its money and items on the
+// record. Friends are the other accounts it holds: requests, accepts, stamina gifts and friend messages reach
+// the other account's connection at once when it is connected. Chat lines go to every connected account
+// (world) or to one (private); the black list is the client's own. The rank lists (1188) rank every player
+// of the server by the tab's value in its record.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -37,6 +38,7 @@ public static class Social
         server.On(MessageKind.ID_C2S_REQ_OFFLINE_FRIEND_MSG, (s, p) => OfflineMessages(s, p.GetUInt()));
         server.On(MessageKind.ID_C2S_REQ_SEND_FRIEND_FATIGUE, (s, p) => GiveStamina(s, p.GetUInt()));
         server.On(MessageKind.ID_C2S_REQ_GET_FRIEND_FATIGUE, (s, p) => TakeStamina(s, p.GetUInt()));
+        server.On(MessageKind.ID_C2S_REQ_RANK_INFO, RankList);
     }
 
     // ---- mail ----
@@ -44,46 +46,31 @@ public static class Social
     /// <summary>
     /// The system's welcome mail to a new account: Present row WelcomeMailPresent (a number in ParameterConfig)
     /// gives its diamonds, items and text, AttributeName WelcomeMailTitle its title. The login calls this once
-    /// when it makes the account's player.
+    /// when it makes the account's player. The mail lives ParameterConfig MailLiveDays days; a connected client
+    /// hears of it at once (9009).
     /// </summary>
     public static MailRecord Welcome(GameServer server, Account account)
     {
         CData_Present_Element present = ServerTables.Get<CData_Present>().GetValue_ByItemId(Parameter("WelcomeMailPresent"));
-        SortedDictionary<int, int> rewards = new SortedDictionary<int, int>();
-        if (present.m_DiamodNum != 0) { rewards[Diamond] = present.m_DiamodNum; }
-        int[,] items = { { present.m_ItemID1, present.m_ItemNums1 }, { present.m_ItemID2, present.m_ItemNums2 }, { present.m_ItemID3, present.m_ItemNums3 } };
-        for (int i = 0; i < items.GetLength(0); i++)
-        {
-            if (items[i, 0] != 0) { rewards[items[i, 0]] = items[i, 1]; }
-        }
-        return SendMail(server, account, Text("WelcomeMailTitle"), present.m_Description, rewards);
-    }
-
-    /// <summary>
-    /// A system mail to account, with rewards by item id: 50 diamonds, 51 gold, 55 medals and 53 arena money go in
-    /// the mail's money fields, every other id in one of its three item slots (so at most three other ids). It
-    /// lives ParameterConfig MailLiveDays days; a connected client hears of it at once (9009).
-    /// </summary>
-    public static MailRecord SendMail(GameServer server, Account account, string title, string content, IDictionary<int, int> rewards)
-    {
         MailRecord mail = new MailRecord();
         mail.Id = ++account.LastMailId;
         mail.CreateTime = GameServer.Now();
         mail.ExpireTime = mail.CreateTime + (uint)Parameter("MailLiveDays") * 86400u;
-        mail.Title = title ?? string.Empty;
-        mail.Content = content ?? string.Empty;
-        foreach (KeyValuePair<int, int> reward in rewards ?? new Dictionary<int, int>())
+        mail.Title = Text("WelcomeMailTitle");
+        mail.Content = present.m_Description ?? string.Empty;
+        // Diamonds, gold, medals and arena money go in the mail's money fields, other items in its three item slots.
+        mail.Diamond = present.m_DiamodNum;
+        int[,] items = { { present.m_ItemID1, present.m_ItemNums1 }, { present.m_ItemID2, present.m_ItemNums2 }, { present.m_ItemID3, present.m_ItemNums3 } };
+        for (int i = 0; i < items.GetLength(0); i++)
         {
-            switch (reward.Key)
+            switch (items[i, 0])
             {
-                case Diamond: mail.Diamond += reward.Value; break;
-                case Gold: mail.Gold += reward.Value; break;
-                case Medal: mail.Medal += reward.Value; break;
-                case Arena: mail.Arena += reward.Value; break;
-                default:
-                    if (mail.Items.Count == 3) { throw new ArgumentException("a mail holds three items at most"); }
-                    mail.Items.Add(new KeyValuePair<int, int>(reward.Key, reward.Value));
-                    break;
+                case 0: break;
+                case Diamond: mail.Diamond += items[i, 1]; break;
+                case Gold: mail.Gold += items[i, 1]; break;
+                case Medal: mail.Medal += items[i, 1]; break;
+                case Arena: mail.Arena += items[i, 1]; break;
+                default: mail.Items.Add(new KeyValuePair<int, int>(items[i, 0], items[i, 1])); break;
             }
         }
         account.Mails.Add(mail);
@@ -568,12 +555,13 @@ public static class Social
         packet.PutUInt((uint)account.VipExp);
         packet.PutByte(account.HeadId);
         packet.PutByte(account.FrameId);
-        packet.PutUInt(0);
-        packet.PutStringNoZeroEnd(string.Empty);
+        packet.PutUInt(account.Union == null ? 0u : account.Union.Id);
+        packet.PutStringNoZeroEnd(global::Union.NameOf(account));
         packet.PutByte((byte)(viewer.Offline.ContainsKey(account.Id) ? 1 : 0));
         packet.PutUInt(OfflineSince(server, account));
-        packet.PutByte(0);
-        packet.PutUInt(0);
+        // The ladder: the arena rank (one byte: 255 for any rank below) and its points.
+        packet.PutByte((byte)Math.Min(account.PvpRank, (ushort)255));
+        packet.PutUInt(account.PvpPoint);
         ResetDay(viewer);
         byte from;
         viewer.StaminaFrom.TryGetValue(account.Id, out from);
@@ -613,6 +601,69 @@ public static class Social
     static int FriendMax()
     {
         return Parameter("FriendMax");
+    }
+
+    // ---- rank lists ----
+
+    /// <summary>The rank list's length (CCommonRankList shows ranks 1-50).</summary>
+    const int RankListLength = 50;
+
+    // 1188: u8 rank type (the list's tab less 2: 2 stars, 3 lord rank, 4 spring hunting, 5 power, 6 hero duel wins),
+    // u8 request (0: the ranks; the list asks for nothing else) -> 5103: u8 result (0, or 2 an unknown type), u8 type,
+    // u32 the asker's own value, u8 0 (no hall-of-fame entries: that is the ranks' request), u8 n x {u32 id, str name,
+    // u8 head, u8 frame, u8 level, u8 VIP, u32 union id, u32 value, str union name}: the players by value, then by id.
+    static void RankList(Session session, Packet body)
+    {
+        Account me = Of(session);
+        byte type = body.GetByte();
+        body.GetByte();
+        Func<Account, uint> value = RankValue(type);
+        Packet reply = new Packet();
+        if (value == null)
+        {
+            session.Server.Log("rank list " + type + " for " + me.Name + ": no such list");
+            reply.PutByte(2);
+            session.Send(MessageKind.ID_S2C_RES_RANK_INFO, reply);
+            return;
+        }
+        List<Account> ranked = Players(session.Server, a => true);
+        ranked.Sort((a, b) => value(a) != value(b) ? value(b).CompareTo(value(a)) : a.Id.CompareTo(b.Id));
+        if (ranked.Count > RankListLength) { ranked.RemoveRange(RankListLength, ranked.Count - RankListLength); }
+        reply.PutByte(0);
+        reply.PutByte(type);
+        reply.PutUInt(value(me));
+        reply.PutByte(0);
+        reply.PutByte((byte)ranked.Count);
+        StringBuilder text = new StringBuilder();
+        foreach (Account a in ranked)
+        {
+            reply.PutUInt(a.Id);
+            reply.PutStringNoZeroEnd(a.Name);
+            reply.PutByte(a.HeadId);
+            reply.PutByte(a.FrameId);
+            reply.PutByte(a.Level);
+            reply.PutByte(a.VipLevel);
+            reply.PutUInt(a.Union == null ? 0u : a.Union.Id);
+            reply.PutUInt(value(a));
+            reply.PutStringNoZeroEnd(global::Union.NameOf(a));
+            text.Append(", " + a.Name + " " + value(a));
+        }
+        session.Server.Log("rank list " + type + " for " + me.Name + " (" + value(me) + ")" + text);
+        session.Send(MessageKind.ID_S2C_RES_RANK_INFO, reply);
+    }
+
+    /// <summary>What a rank list ranks, from the record (CHallFame.RankType's numbers); null for a type it does not know.</summary>
+    static Func<Account, uint> RankValue(byte type)
+    {
+        switch (type)
+        {
+            case 2: return a => { uint stars = 0; foreach (byte s in a.StageStars.Values) { stars += s; } return stars; };
+            case 3: return a => a.CommandLevel;
+            case 4: return a => a.Daily.HistoryMaxProgress;
+            case 5: return a => Pvp.PowerOf(a, a.Heroes.Keys);
+            case 6: return a => a.MultiPvpWins;
+            default: return null;
+        }
     }
 
     // ---- records ----

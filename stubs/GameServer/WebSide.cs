@@ -1,7 +1,7 @@
 // Stand-in for the game's server: its HTTP side on 127.0.0.1, one GET per connection. It serves
 // updateinfo.zip, made from its own updateinfo/ folder with its TCP port in each Loginserver, and stands in
-// for the sign-in service: GET /login?uid=...&channel=... answers {"code":0,"msg":"<token>"} and keeps the
-// token for the account's 1008.
+// for the sign-in service: GET /login?uid=...&channel=... (or token=... for a platform account) answers
+// {"code":0,"msg":"<token>"} and keeps the token for the account's 1008; a binding (1299) keeps it for the identity bound.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -26,6 +26,20 @@ public sealed partial class GameServer
         }
     }
 
+    /// <summary>
+    /// The binding of a platform identity (1299): token must be one the sign-in gave; the identity then signs in with
+    /// it (its 1008 is checked against it). False for a token the sign-in did not give.
+    /// </summary>
+    public bool Bind(string identity, string token)
+    {
+        lock (m_tokens)
+        {
+            if (string.IsNullOrEmpty(token) || !m_tokens.ContainsValue(token)) { return false; }
+            m_tokens[identity] = token;
+            return true;
+        }
+    }
+
     void ServeHttp(TcpClient client)
     {
         using (client)
@@ -46,11 +60,12 @@ public sealed partial class GameServer
                     type = "application/zip";
                     body = UpdateInfoZip();
                 }
-                else if (uri.AbsolutePath == "/login" && query.ContainsKey("uid") && query["uid"].Length > 0)
+                else if (uri.AbsolutePath == "/login" && ((query.ContainsKey("uid") && query["uid"].Length > 0) || (query.ContainsKey("token") && query["token"].Length > 0)))
                 {
+                    // A guest by its uid, a platform account (FBLoginServerAdd) by the platform's token.
                     status = 200;
                     type = "application/json";
-                    body = Encoding.UTF8.GetBytes("{\"code\":0,\"msg\":\"" + SignIn(query["uid"]) + "\"}");
+                    body = Encoding.UTF8.GetBytes("{\"code\":0,\"msg\":\"" + SignIn(query.ContainsKey("uid") ? query["uid"] : query["token"]) + "\"}");
                 }
             }
             Log("http " + (line.Length >= 2 ? line[0] + " " + line[1] : "?") + " -> " + status);
