@@ -97,6 +97,8 @@ public class SocialRuleTests : IDisposable
             requests.UnSerialize(bob.Read(MessageKind.ID_S2C_RES_ADD_FRIENDS_LIST));
             Assert.Equal("Ann", Assert.Single(requests.m_vecAddFriendsInfo).m_szName.TrimEnd('\0'));
 
+            // A friend's data carries her union and her place on the arena ladder, from her record.
+            lock (m_server.Lock) { ann.Account.Union = new UnionRecord { Id = 7, Name = "Wolves" }; ann.Account.PvpRank = 12; ann.Account.PvpPoint = 340; }
             Packet accept = new Packet();
             accept.PutUInt(ann.Account.Id);
             bob.Send(MessageKind.ID_C2S_REQ_ACCEPT_ADD_FRIEND, accept);
@@ -104,6 +106,10 @@ public class SocialRuleTests : IDisposable
             accepted.UnSerialize(bob.Read(MessageKind.ID_S2C_RES_ACCEPT_ADD_FRIEND));
             Assert.Equal(0, accepted.m_ucRes);
             Assert.Equal("Ann", accepted.m_friendData.m_szName);
+            Assert.Equal(7u, accepted.m_friendData.m_uiGuildID);
+            Assert.Equal("Wolves", accepted.m_friendData.m_szGuildName);
+            Assert.Equal(12, accepted.m_friendData.m_ucLadderRank);
+            Assert.Equal(340u, accepted.m_friendData.m_uiLadderScore);
             // Ann is connected: online (the client reads a 0 time as the largest).
             Assert.Equal(uint.MaxValue, accepted.m_friendData.m_uiOfflineTimeStamp);
             CCSMsgNtfAcceptAddFriend told = new CCSMsgNtfAcceptAddFriend();
@@ -298,6 +304,39 @@ public class SocialTests : IClassFixture<SocialCity>
         Assert.Equal(1, m_city.Annie.ItemCount(7001));
         Assert.Empty(m_city.Annie.Mails);
         m_city.Type("click uiRoot/UI_Bag/m_TopTitle/m_Close_Bag\nwait 5\n");
+    }
+
+    [Fact]
+    public void EachRankTabRanksThePlayersByItsValueInTheirRecords()
+    {
+        const string Tabs = "uiRoot/UI_RankList/m_uipos/RankType/TypePanel/";
+        const string Row = "uiRoot/UI_RankList/m_uipos/m_RankView/m_Panel/m_RankPos/m_UI_PvPRankInfo(Clone)";
+        using (Peer bob = Peer.Login(m_city.Server, "Robin"))
+        {
+            // Robin has won two stars and holds lord rank 3; Annie has neither. Their heroes' power is the same (Aric's,
+            // Lyra's): the earlier player first, Annie.
+            lock (m_city.Server.Lock) { bob.Account.StageStars[101] = 2; bob.Account.CommandLevel = 3; }
+            m_city.Type("click uiRoot/UI_CityMain/uipos_CityMain/m_Button_Rank\nwait 10\n");
+            string stars = m_city.Screen("Label_PlayerStarNum \"2\"", "click " + Tabs + "m_Button_Star\nwait 5\n");
+            Assert.Contains(Row + "/m_Label_PlayerName \"Robin\"", stars);
+            Assert.Contains(Row + "#2/m_Label_PlayerName \"Annie\"", stars);
+            Assert.Contains(Row + "#2/GameObject_PlayerStar/Label_PlayerStarNum \"0\"", stars);
+            Assert.Contains("m_RankView/MyRank/m_Label_TodayRank \"2\"", stars);
+            string lords = m_city.Type("click " + Tabs + "m_Button_Lord\nwait 10\nscreen\n");
+            Assert.Contains(Row + "/GameObject_PlayerLord/Label_PlayerLordNum \"+3\"", lords);
+            Assert.Contains(Row + "#2/GameObject_PlayerLord/Label_PlayerLordName \"Squire\"", lords);
+            string power = m_city.Type("click " + Tabs + "m_Button_TotalPower\nwait 10\nscreen\n");
+            Assert.Contains(Row + "/m_Label_PlayerName \"Annie\"", power);
+            Assert.Contains(Row + "/GameObject_PlayerTotalPower/Label_PlayerTotalPowerBg \"" + Pvp.PowerOf(m_city.Annie, m_city.Annie.Heroes.Keys) + "\"", power);
+            Assert.Contains(", Robin " + Pvp.PowerOf(bob.Account, bob.Account.Heroes.Keys), Assert.Single(m_city.Logged("rank list 5 for Annie")));
+            m_city.Type("click " + Tabs + "m_Button_BossTower\nwait 10\nclick " + Tabs + "m_Button_PVPRank3\nwait 10\n");
+            foreach (int type in new[] { 2, 3, 5, 4, 6 })
+            {
+                Assert.Single(m_city.Logged("rank list " + type + " for Annie"));
+            }
+            Assert.Empty(m_city.Logged("(not answered)"));
+            m_city.Type("click uiRoot/UI_RankList/m_uipos/m_TopTitle/m_Button_close\nwait 10\n");
+        }
     }
 
     [Fact]
