@@ -34,7 +34,7 @@ public static class Login
     /// <summary>5070 results (Enum_Register_Name) for the create-player's 5004 ones.</summary>
     static readonly Dictionary<ushort, ushort> RenameResults = new Dictionary<ushort, ushort>
     {
-        { RegisterOk, 0 }, { RegisterNameLength, 1 }, { RegisterNameTaken, 3 }, { RegisterNameInvalid, 4 }, { RegisterNameShort, 5 }, { RegisterSystemError, 7 },
+        { RegisterOk, 0 }, { RegisterNameLength, 1 }, { RegisterNameTaken, 3 }, { RegisterNameInvalid, 4 }, { RegisterNameShort, 5 },
     };
     /// <summary>The name block of 1004 (ClientComm.m_MAXNAMELENGTH).</summary>
     public const int NameBytes = 22;
