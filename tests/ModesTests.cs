@@ -189,12 +189,13 @@ public class ModesRuleTests : IDisposable
         Assert.Equal(2, info.GetByte());
     }
 
-    /// <summary>1116 for a stage with the main hero (i16 n, n heroes, u8 type, i32 pass, u8 chosen hero, u8 achieve).</summary>
-    void Begin(int pass)
+    /// <summary>1116 for a stage with the main hero and these (i16 n, n heroes, u8 type, i32 pass, u8 chosen hero, u8 achieve).</summary>
+    void Begin(int pass, params byte[] heroes)
     {
         Packet p = new Packet();
-        p.PutShort(1);
+        p.PutShort((short)(1 + heroes.Length));
         p.PutByte(1);
+        foreach (byte hero in heroes) { p.PutByte(hero); }
         p.PutByte(0);
         p.PutInt(pass);
         p.PutByte(1);
@@ -202,12 +203,12 @@ public class ModesRuleTests : IDisposable
         m_wire.Send(MessageKind.ID_C2S_BEGIN_BATTLE, p);
     }
 
-    /// <summary>1117 won with three stars (i32 pass, u8 end 0, u8 4 - stars, u8 enemy hp%).</summary>
-    void Win(int pass)
+    /// <summary>1117 won with three stars, or lost (i32 pass, u8 end 0 or 1, u8 4 - stars, u8 enemy hp%).</summary>
+    void Win(int pass, bool lost = false)
     {
         Packet p = new Packet();
         p.PutInt(pass);
-        p.PutByte(0);
+        p.PutByte((byte)(lost ? 1 : 0));
         p.PutByte(1);
         p.PutByte(0);
         m_wire.Send(MessageKind.ID_C2S_BATTLE_OVER, p);
@@ -255,6 +256,101 @@ public class ModesRuleTests : IDisposable
         m_wire.Expect(MessageKind.ID_S2C_SHOWMSG);
         Assert.True(Logged("sweep 501 refused for Rules: vortex fights today " + Modes.Param("VortexNum") + " + 1 over"));
     }
+
+    /// <summary>1128 as a spring hunting battle ends: the monsters' hurt HP, then (hero, hurt HP) of five places besides the main hero.</summary>
+    void Hurt(uint monster, byte hero, uint heroHurt)
+    {
+        Packet p = new Packet();
+        for (int i = 0; i < Modes.CrusadeMonsters; i++) { p.PutUInt(i == 0 ? monster : 0u); }
+        for (int i = 0; i < 5; i++)
+        {
+            p.PutByte(i == 0 ? hero : (byte)0);
+            p.PutUInt(i == 0 ? heroHurt : 0u);
+        }
+        m_wire.Send(MessageKind.ID_C2S_BOSS_TOWER_REDUCE_HP, p);
+    }
+
+    [Fact]
+    public void ASpringHuntsHurtHpIsKeptForItsNextFightAndTheDayTurnsItsProgressIntoYesterdaysAward()
+    {
+        m_account.Heroes[7] = Heroes.NewHero(7, 0);
+        m_wire.Send(MessageKind.ID_C2S_GETACTIVITYDATA_REQ);
+        m_wire.Expect(MessageKind.ID_S2C_GETACTIVITYDATA_RET);
+
+        // A lost fight of the first stage: its monsters' and heroes' hurt HP stay for the next fight (5039, 5014).
+        Begin(541, 7);
+        m_wire.Expect(MessageKind.ID_S2C_BEGIN_BATTLE);
+        Hurt(400, 7, 250);
+        Win(541, true);
+        Assert.Equal(400u, m_account.Daily.HurtBlood[0]);
+        Assert.Equal(250, m_account.Heroes[7].BossTowerHp);
+        Begin(541, 7);
+        m_wire.Expect(MessageKind.ID_S2C_BEGIN_BATTLE);
+        Hurt(0, 7, 500);
+        Win(541);
+        Assert.Equal(1, m_account.Daily.NowProgress);
+        Assert.Equal(500, m_account.Heroes[7].BossTowerHp);
+
+        // The next day: the day's progress is yesterday's, the hunt starts again whole.
+        GameServer.Now = () => TestPlayer.Clock() + 86400;
+        m_wire.Send(MessageKind.ID_C2S_GETACTIVITYDATA_REQ);
+        m_wire.Expect(MessageKind.ID_S2C_GETACTIVITYDATA_RET);
+        Assert.Equal(1, m_account.Daily.YesterdayProgress);
+        Assert.Equal(0, m_account.Daily.NowProgress);
+        Assert.Equal(0, m_account.Heroes[7].BossTowerHp);
+
+        // Yesterday's award (EctypeCrusadeReward 1) is bought once for its diamonds; a second claim is refused.
+        CData_EctypeCrusadeReward_Element award = ServerTables.Get<CData_EctypeCrusadeReward>().GetValue_ByIndexID(1);
+        m_wire.Send(MessageKind.ID_C2S_RECEIVE_CRUSADE_PROGRESS_AWARD_REQ, Bytes(1, 2));
+        Assert.Equal(Modes.AwardTaken, m_wire.Expect(MessageKind.ID_S2C_RECEIVE_CRUSADE_PROGRESS_AWARD_RET).GetByte());
+        Assert.Equal(100 - award.m_NeedDiamond, m_account.Diamond);
+        Assert.Equal(award.m_RewardItemNum, m_account.ItemCount(award.m_RewardItem));
+        m_wire.Send(MessageKind.ID_C2S_RECEIVE_CRUSADE_PROGRESS_AWARD_REQ, Bytes(1, 2));
+        Assert.Equal(Modes.TipAwardTaken, m_wire.Expect(MessageKind.ID_S2C_SHOWMSG).GetByte());
+        Assert.Equal(Modes.AwardRefused, m_wire.Expect(MessageKind.ID_S2C_RECEIVE_CRUSADE_PROGRESS_AWARD_RET).GetByte());
+        Assert.Equal(award.m_RewardItemNum, m_account.ItemCount(award.m_RewardItem));
+    }
+
+    [Fact]
+    public void TheSpringHuntingRestartsFromVip8OnceADay()
+    {
+        m_account.Daily.NowProgress = 2;
+        m_account.Daily.HurtBlood[0] = 400;
+        m_wire.Send(MessageKind.ID_C2S_REQ_CRUSADE_RESTART);
+        Assert.Equal(Modes.TipRestartVip, m_wire.Expect(MessageKind.ID_S2C_SHOWMSG).GetByte());
+        Assert.Equal(2, m_account.Daily.NowProgress);
+
+        m_account.VipLevel = Modes.CrusadeRestartVip;
+        m_wire.Send(MessageKind.ID_C2S_REQ_CRUSADE_RESTART);
+        m_wire.Expect(MessageKind.ID_S2C_RES_CRUSADE_RESTART);
+        Assert.Equal(0, m_account.Daily.NowProgress);
+        Assert.Equal(0u, m_account.Daily.HurtBlood[0]);
+        m_account.Daily.NowProgress = 1;
+        m_wire.Send(MessageKind.ID_C2S_REQ_CRUSADE_RESTART);
+        Assert.Equal(Session.TipRestartOnce, m_wire.Expect(MessageKind.ID_S2C_SHOWMSG).GetByte());
+        Assert.Equal(1, m_account.Daily.NowProgress);
+    }
+
+    [Fact]
+    public void ASpringHuntingSweepHasAnEntryAStageAndOneAChestWhichTheClientAddsItself()
+    {
+        // A best day of 5: the sweep runs to 5 - FreeProgress (2), the third stage's chest with it.
+        m_account.Daily.HistoryMaxProgress = 5;
+        int gold = m_account.Gold;
+        m_wire.Send(MessageKind.ID_C2S_REQ_CRUSADE_SWEEP);
+        CCSMsgResponseCrusadeSweep sweep = new CCSMsgResponseCrusadeSweep();
+        sweep.UnSerialize(m_wire.Read(MessageKind.ID_S2C_RES_CRUSADE_SWEEP));
+        Assert.Equal(new[] { false, false, false, true }, sweep.m_vecSweepInfo.Select(e => e.m_bIsBox));
+        Assert.Equal(3, m_account.Daily.NowProgress);
+        Assert.Equal(1, m_account.Daily.CrusadeEctypeAwardFlag);
+        int coins = 0;
+        foreach (int stage in new[] { 541, 542, 543 }) { coins += ServerTables.Get<CData_EctypeCfg>().GetValue_ByEctypeID(stage).m_CoinReward; }
+        Assert.Equal(gold + coins, m_account.Gold);
+        Assert.False(m_wire.Has(MessageKind.ID_S2C_CHANGE_MONEY));
+
+        m_wire.Send(MessageKind.ID_C2S_REQ_CRUSADE_SWEEP);
+        Assert.Equal(Session.TipNothingToSweep, m_wire.Expect(MessageKind.ID_S2C_SHOWMSG).GetByte());
+    }
 }
 
 // The other modes from the start: one start for the class (the shipped data, the stand-in server, a new player
@@ -273,6 +369,8 @@ public sealed class ModesFixture : IDisposable
         + "click uiRoot/UI_WarActDarkHunting/m_uipos/m_TopBG/m_Button_close\nclick uiRoot/UI_ActSpringHunting/m_uipos/m_GameObject_Top/m_Button_close\n"
         + "click uiRoot/UI_HardChallengeMain/m_uipos/m_TopTitle/m_Close_HardChallengeMain\nclick uiRoot/UI_WarEnter/m_uipos/m_TopTitle/m_Button_close\n"
         + "click uiRoot/MapFrame/m_BackHome\nwait 300\n";
+    /// <summary>Heroes whose Hero rows are whole, besides the main hero: the vortex's team of five.</summary>
+    public static readonly byte[] Companions = { 7, 16, 21, 31 };
     public readonly List<string> Log = new List<string>();
     public readonly GameServer Server;
     public readonly Account Account;
@@ -352,6 +450,7 @@ public sealed class ModesFixture : IDisposable
 
     public void Dispose()
     {
+        GameServer.Now = TestPlayer.Clock;
         Server.Dispose();
         ResMgr.Resource.UFResource.DeInit();
     }
@@ -369,6 +468,22 @@ public class ModesTests : IClassFixture<ModesFixture>
 
     Account Record { get { return m_game.Account; } }
 
+    /// <summary>
+    /// The test's own call, for heroes that play brings (the draws, the calls): the companions join the record, or leave
+    /// it, and the player logs in again (the other modes' hero screens enter with the main hero alone).
+    /// </summary>
+    void Companions(bool join)
+    {
+        lock (m_game.Server.Lock)
+        {
+            foreach (byte hero in ModesFixture.Companions)
+            {
+                if (join) { Record.Heroes[hero] = Heroes.NewHero(hero, 0); } else { Record.Heroes.Remove(hero); }
+            }
+        }
+        m_game.Type(TestPlayer.LogOutAndInCommands + TestPlayer.ClosePopOutsCommands);
+    }
+
     /// <summary>The win screen's line of a money or item id and its count.</summary>
     static string Won(int id, int count)
     {
@@ -384,12 +499,13 @@ public class ModesTests : IClassFixture<ModesFixture>
     }
 
     [Fact]
-    public void ASweepTheServerRefusesShowsWhy()
+    public void ASweepOfAStageNotWonWithThreeStarsIsRefusedByItsButton()
     {
-        // The pass frame's stage, not won: the client sends the sweep, the stand-in refuses it with tip 25 (ShowMessage).
+        // The pass frame's stage, not won: the game turns both sweep buttons off (EctypePassFrame: three stars), so no sweep is asked.
         string refused = m_game.Type("click " + ModesFixture.City + "m_Buttonallpos/m_MissionEnter\nwait 300\nclick uiRoot/MapFrame/m_Three_Root/Flag/MapPoint_normal/1\nwait 100\n"
             + "click " + CampaignStart.Pass + "m_GameObject_Sweep/m_Onesweep\nwait 30\nscreen\nclick uiRoot/UI_EctypePass/m_uipos/m_TopTitle/m_Close\nwait 5\n" + ModesFixture.BackToCity);
-        Assert.Contains("uiRoot/UI_MessageTip/GameObject_pos/m_Label_MessageTip \"Only a stage won with three stars can be swept.\"", refused);
+        Assert.Contains("! the object at " + CampaignStart.Pass + "m_GameObject_Sweep/m_Onesweep takes no click", refused);
+        Assert.DoesNotContain("m_GameObject_Sweep/m_sweepTimes [click]", refused);
     }
 
     [Fact]
@@ -494,6 +610,9 @@ public class ModesTests : IClassFixture<ModesFixture>
         string won = m_game.Fight("click " + slot + "1/m_GameObject_EctypeEnter(Clone)/m_Button_EctypeEnter\nclick " + slot + "2/m_GameObject_EctypeEnter(Clone)/m_Button_EctypeEnter\nwait 30\n"
             + "click uiRoot/UI_EctypeNoManLandInfo/GameObject_pos/m_Enter\nwait 30\n" + ModesFixture.Enter);
         string back = m_game.WinNext(land + "m_GameObject_Time/m_Label_TodayLeftOverTime \"Fights left today: 2\"");
+        // The ranking screen asks for the full list (5199), in which the player finds its rank; its second tab lists the rank rewards.
+        string rank = m_game.Type("click " + land + "m_GameObject_ScoreRank/m_Button_UnionPvPAllRank\nwait 30\nscreen\n"
+            + "click uiRoot/UI_EctypeNoManLandRankReward/m_Button_RewardList\nwait 10\nscreen\nclick uiRoot/UI_EctypeNoManLandRankReward/m_uipos/m_Button_Close\nwait 5\n");
         m_game.Type(ModesFixture.BackToCity);
 
         Assert.Contains("uiRoot/UI_EctypeResultWin/m_ButtoneNext [click]", won);
@@ -502,11 +621,17 @@ public class ModesTests : IClassFixture<ModesFixture>
         Assert.Equal(score, Record.NoManLandScore);
         Assert.Contains(land + "m_GameObject_Score/m_Label_TotalScore \"" + score + "\"", back);
         Assert.Contains(land + "m_GameObject_Time/m_Label_TodayLeftOverTime \"Fights left today: 2\"", back);
+        string rankRoot = "uiRoot/UI_EctypeNoManLandRankReward/m_uipos/";
+        Assert.Contains(rankRoot + "m_GameObject_RankMain/m_GameObject_Rank/m_RankSigle(Clone)/m_Label_PersonName \"Ranger\"", rank);
+        Assert.Contains(rankRoot + "m_GameObject_Myself/m_Label_MyRank \"1\"", rank);
+        // EctypeNoManLandReward 1/1: the first place's 100 diamonds.
+        Assert.Contains("m_GameObject_RankMainRewardView(Clone)/m_Label_RankMainRewardNum \"100\"", rank);
     }
 
     [Fact]
     public void AVortexStageIsWonAndItsWorldsFirstBoxTaken()
     {
+        Companions(true);
         string vortex = "uiRoot/UI_Vortex/uipos/";
         string open = m_game.Type(ModesFixture.Activity(5)
             + "click " + vortex + "m_Anchor_Middle/m_GameObject_Group1/m_GameObject_Group1Pos_0/UI_VortexPoint/m_Sprite_PointBg\nwait 30\nscreen\n");
@@ -514,8 +639,15 @@ public class ModesTests : IClassFixture<ModesFixture>
         Assert.Contains(vortex + "m_Anchor_BottomLeft/m_GameObject_VortexTime/m_Label_VortexTimeNum \"" + Modes.Param("VortexNum") + "\"", open);
         Assert.Contains("m_Label_LevelTitle2 \"Vortex 1-1\"", open);
 
-        m_game.Fight("click uiRoot/UI_VortexBattleInfo/m_uipos/Anchor_Bottom/GameObject_LeveInt/m_Button_Enter\nwait 30\n"
-            + "click uiRoot/UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter\n");
+        // The vortex's team is five heroes: the main hero and four chosen by click (its Enter opens at five).
+        string team = "uiRoot/UI_SelHeroMorePvP/m_uipos/";
+        string choose = m_game.Type("click uiRoot/UI_VortexBattleInfo/m_uipos/Anchor_Bottom/GameObject_LeveInt/m_Button_Enter\nwait 30\n"
+            + "click " + team + "m_AllHero/m_HeroGroup/UI_SelHeroHead#2\nclick " + team + "m_AllHero/m_HeroGroup/UI_SelHeroHead#3\n"
+            + "click " + team + "m_AllHero/m_HeroGroup/UI_SelHeroHead#4\nscreen\nclick " + team + "m_AllHero/m_HeroGroup/UI_SelHeroHead#5\nwait 5\nscreen\n");
+        Assert.Contains(team + "m_Anchor_BottomCenter/m_Enter [click]", choose.Substring(choose.LastIndexOf("== screen")));
+        Assert.DoesNotContain(team + "m_Anchor_BottomCenter/m_Enter [click]", choose.Substring(0, choose.LastIndexOf("== screen")));
+        m_game.Fight("click " + team + "m_Anchor_BottomCenter/m_Enter\n");
+        Assert.True(m_game.Logged("battle 501 (Vortex 1-1) begins for Ranger with heroes 1," + string.Join(",", ModesFixture.Companions)));
         string back = m_game.WinNext(vortex + "m_Anchor_BottomLeft/m_GameObject_VortexTime/m_Label_VortexTimeNum \"" + (Modes.Param("VortexNum") - 1) + "\"");
         Assert.True(m_game.Logged("vortex 1-1 won with 3 stars"));
         Assert.Equal(1, Record.Vortex[0].Passed);
@@ -525,7 +657,14 @@ public class ModesTests : IClassFixture<ModesFixture>
         int diamonds = Record.Diamond;
 
         string box = m_game.Type("click " + vortex + "m_Anchor_BottomLeft/GameObject_StarWar/m_Button_Box1\nwait 30\nscreen\n"
-            + "click uiRoot/UI_Vortex_GetReward/m_GameObject_GetReward/m_Button_Confirm\nwait 60\n" + ModesFixture.BackToCity);
+            + "click uiRoot/UI_Vortex_GetReward/m_GameObject_GetReward/m_Button_Confirm\nwait 60\n");
+
+        // A sweep of the won stage: the stand-in's 5182 after it (as after a fight) leaves one fight of the day.
+        string swept = m_game.Type("click " + vortex + "m_Anchor_Middle/m_GameObject_Group1/m_GameObject_Group1Pos_0/UI_VortexPoint/m_Sprite_PointBgWin\nwait 30\n"
+            + "click uiRoot/UI_VortexBattleInfo/m_uipos/Anchor_Bottom/m_GameObject_Sweep/m_Button_sweep1time\nwait 30\nscreen\n"
+            + "click uiRoot/UI_EctypeSweepInfo/m_uipos/m_Button_Close\nwait 30\nclick uiRoot/UI_VortexBattleInfo/m_uipos/m_TopTitle/m_Button_Close\nwait 5\n" + ModesFixture.BackToCity);
+        Companions(false);
+        Assert.Contains(vortex + "m_Anchor_BottomLeft/m_GameObject_VortexTime/m_Label_VortexTimeNum \"" + (Modes.Param("VortexNum") - 2) + "\"", swept);
 
         // EctypeStarReward 501: three stars give 100 gold, 10 diamonds and a vortex crystal (8002).
         Assert.Contains("m_Label_WinNumTitle \"Vortex I: the box of 3 stars\"", box);
@@ -555,7 +694,7 @@ public class ModesTests : IClassFixture<ModesFixture>
     }
 
     [Fact]
-    public void TheSpringHuntingsFirstStageIsWonAndItsStepMovesOn()
+    public void TheSpringHuntingsFirstStageIsWonAndTheNextDayItsAwardIsBought()
     {
         string spring = "uiRoot/UI_ActSpringHunting/m_uipos/";
         string open = m_game.Type(ModesFixture.Activity(2) + "screen\n");
@@ -569,6 +708,21 @@ public class ModesTests : IClassFixture<ModesFixture>
         Assert.True(m_game.Logged("spring hunting at 1 (best 1)"));
         Assert.Equal(1, Record.Daily.NowProgress);
         Assert.Contains(spring + "CurStep/m_Label_CurStepNum \"2\"", back);
+
+        // The day turns (the test's own clock): the player logs in again; yesterday's progress 1 has its award
+        // (EctypeCrusadeReward 1), bought once from the screen for its diamonds, and the hunt starts again.
+        CData_EctypeCrusadeReward_Element award = ServerTables.Get<CData_EctypeCrusadeReward>().GetValue_ByIndexID(1);
+        GameServer.Now = () => TestPlayer.Clock() + 86400;
+        int diamonds = Record.Diamond;
+        string next = m_game.Type(TestPlayer.LogOutAndInCommands + TestPlayer.ClosePopOutsCommands + ModesFixture.Activity(2) + "screen\n");
+        string bought = m_game.Type("click " + spring + "m_Button_Reward\nwait 10\nclick uiRoot/UI_DiscountBuyConfirm/m_uipos/m_Button_DiscountBuy\nwait 20\nscreen\n");
+        m_game.Type(ModesFixture.BackToCity);
+
+        Assert.Contains(spring + "m_Button_Reward/m_Label_Reward \"1\"", next);
+        Assert.Contains(spring + "CurStep/m_Label_CurStepNum \"1\"", next);
+        Assert.True(m_game.Logged("spring hunting award of yesterday's progress 1: " + award.m_RewardItem + " x" + award.m_RewardItemNum));
+        Assert.Equal(diamonds - award.m_NeedDiamond, Record.Diamond);
+        Assert.DoesNotContain(spring + "m_Button_Reward [click]", bought);
     }
 
     [Fact]

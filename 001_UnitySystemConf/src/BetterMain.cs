@@ -2738,7 +2738,8 @@ public class BetterMain : BetterMainBase
             {
                 case EctypeType.Boss:
                 case EctypeType.Flag: percent = GetAllEnemyHpHurtPercent(); break;
-                case EctypeType.BossTower: sendBossTowerHP2Server(type); break;
+                case EctypeType.BossTower:
+                case EctypeType.Activity18: sendBossTowerHP2Server(type); break;
                 case EctypeType.Vortex: startCount = GetVortexStarNumByPassId(Mgr.Prop.WorldMap.PassID); break;          
                 default:break;
             }

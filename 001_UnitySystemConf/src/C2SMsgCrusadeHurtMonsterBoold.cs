@@ -4,7 +4,7 @@
 /// </summary>
 public class C2SMsgCrusadeHurtMonsterBoold : Wrapper
 {
-    public const int MAX_MONSTER_NUM = 5;
+    public const int MAX_MONSTER_NUM = 6;
     public const int MAX_HERO_NUM = 5;
 
     /// <summary>

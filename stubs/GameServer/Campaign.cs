@@ -318,6 +318,7 @@ public static class Campaign
             }
         }
         session.Send(MessageKind.ID_S2C_SWEEP_RET, p);
+        if (Modes.IsMode(cfg)) { Modes.Swept(session, cfg); }
         session.Server.Log("sweep " + passId + " x" + count + " for " + a.Name + ": gold +" + cfg.m_CoinReward * count + ", exp +" + cfg.m_ExpAward * count +
             ", stamina -" + cfg.m_NeedPower * count + " (now " + a.Stamina + "), drops " + DropText(all));
     }

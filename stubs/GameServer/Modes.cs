@@ -1,7 +1,8 @@
 // Stand-in for the game's server: the other modes: treasure, vortex, territory, hunting, no-man's-land, hard challenge, gun skill, hunter home.
 //
 // Each rule comes from the tables the client ships (Gunskill, GunSkillLevel, Treasure, EctypeHunterExp,
-// EctypeHunterReward, EctypeCfg, EctypeStarReward, TerritoryReward, BuyPrice, Vip, ParameterConfig ...).
+// EctypeHunterReward, EctypeCfg, EctypeStarReward, EctypeCrusade, EctypeCrusadeReward, TerritoryReward, BuyPrice, Vip,
+// ParameterConfig ...).
 // The modes' fights go through the campaign's battle messages (1116, 1117): BattleBegin and BattleWon below
 // are the modes' part of them, called for a stage of a mode's difficulty.
 using System;
@@ -25,6 +26,16 @@ public static class Modes
     public const int HunterQuests = 3;
     /// <summary>The hard challenge's fights a day (UIHardChallengeMain.m_AllChallengeNum).</summary>
     public const int HardChallengeFights = 5;
+    /// <summary>The spring hunting stage's monsters whose hurt HP the record keeps (1128's, 5039's list: EctypeMonster's six).</summary>
+    public const int CrusadeMonsters = C2SMsgCrusadeHurtMonsterBoold.MAX_MONSTER_NUM;
+    /// <summary>Hurt HP in thousandths (ClientComm.m_PercentBase): a unit at this is dead.</summary>
+    public const uint FullHurt = 1000;
+    /// <summary>The VIP level the spring hunting's restart needs (SpringHunting.VIP8), once a day.</summary>
+    public const int CrusadeRestartVip = 8;
+    /// <summary>5085's result: yesterday's progress award bought (the client reads 0 as taken).</summary>
+    public const byte AwardTaken = 0, AwardRefused = 1;
+    /// <summary>ShowMessage rows of the modes' refusals: a restart below VIP 8, yesterday's award bought already or not to be had.</summary>
+    public const byte TipRestartVip = 61, TipAwardTaken = 62;
 
     /// <summary>Draws of the server (quests, no-man's-land stages, sweep counts); a test may seed it.</summary>
     public static Random Dice = new Random();
@@ -47,6 +58,8 @@ public static class Modes
         server.On(MessageKind.ID_C2S_REQ_CRUSADE_RESTART, CrusadeRestart);
         server.On(MessageKind.ID_C2S_REQ_CRUSADE_SWEEP, CrusadeSweep);
         server.On(MessageKind.ID_C2S_RECEIVE_CRUSADE_AWARD_REQ, CrusadeChest);
+        server.On(MessageKind.ID_C2S_RECEIVE_CRUSADE_PROGRESS_AWARD_REQ, CrusadeProgressAward);
+        server.On(MessageKind.ID_C2S_BOSS_TOWER_REDUCE_HP, CrusadeHurt);
     }
 
     #region The record of a new player
@@ -71,6 +84,37 @@ public static class Modes
         RollDarkHunts(a);
         List<int> feasts = StagesOf((int)EctypeType.Castle);
         a.WorldBloodParty = feasts.Count == 0 ? 0u : (uint)feasts[Dice.Next(feasts.Count)];
+        HealCrusade(a);
+    }
+
+    /// <summary>
+    /// The day's turn (Tasks.Refresh, by GameServer.Now): the spring hunting's progress of the day that ends is yesterday's
+    /// when that day was yesterday (its award is bought once, 1171), and the hunt starts again from its first stage, with
+    /// its restart, its chests and its hurt HP; the vortex's, the no-man's-land's and the hunter's fights of the day start again.
+    /// </summary>
+    public static void NewDay(Account a, bool yesterday)
+    {
+        DailyRecord d = a.Daily;
+        d.YesterdayProgress = yesterday ? d.NowProgress : (byte)0;
+        d.IsBuyYesterdayCrusadeReward = 0;
+        d.NowProgress = 0;
+        d.CrusadeEctypeAwardFlag = 0;
+        d.CrusadeRestartNum = 0;
+        HealCrusade(a);
+        a.VortexDayFights = 0;
+        a.VortexDayBuys = 0;
+        a.NoManLandFights = 0;
+        a.NoManLandRefreshes = 0;
+        a.NoManLandBuys = 0;
+        a.HunterHunts = 0;
+    }
+
+    /// <summary>The spring hunting's monsters and the heroes whole again (5039's list of CrusadeMonsters, 5014's hurt HP).</summary>
+    static void HealCrusade(Account a)
+    {
+        a.Daily.HurtBlood.Clear();
+        for (int i = 0; i < CrusadeMonsters; i++) { a.Daily.HurtBlood.Add(0); }
+        foreach (HeroRecord hero in a.Heroes.Values) { hero.BossTowerHp = 0; }
     }
 
     /// <summary>The day's dark hunts (5039's list, Account.Daily): a stage of each dark-hunting difficulty (14 to 17) of EctypeCfg.</summary>
@@ -411,6 +455,15 @@ public static class Modes
         s.Send(MessageKind.ID_S2C_RES_BUY_MAELSTROM_CNT, p);
     }
 
+    /// <summary>
+    /// After 5056, a mode's sweep taken: for a vortex stage the vortex's state (5182), whose fights of the day the
+    /// client counts from it, as it asks for it after a fight (CVortex.BattleOver).
+    /// </summary>
+    public static void Swept(Session s, CData_EctypeCfg_Element stage)
+    {
+        if (stage.m_EctypeDifficulty == Vortex) { s.Send(MessageKind.ID_S2C_RES_MAELSTROM_INFO, VortexData(s.Account)); }
+    }
+
     /// <summary>The vortex stages of a world (EctypeCfg m_EctypeWorldCfgID, 1-based) by their m_index.</summary>
     public static SortedDictionary<int, CData_EctypeCfg_Element> VortexStages(int world)
     {
@@ -460,7 +513,7 @@ public static class Modes
     }
     #endregion
 
-    #region No-man's-land (CNomanland.cs): 1276 -> 5195, 1277 -> 5196, 1278 -> 5197, 1279 -> 5198
+    #region No-man's-land (CNomanland.cs): 1276 -> 5195, 1277 -> 5196, 1278 -> 5197, 1279 -> 5198 or 5199
     // 5195: u8 fights today, u32 refreshes today, u8 fights bought today, u32 score, 3 x {u32 stage, u8 bonus
     // (EctypeNoManLandAddValueCfg id), u32 score}.
     static void NoManLandInfo(Session s, Packet body)
@@ -520,21 +573,24 @@ public static class Modes
         s.Send(MessageKind.ID_S2C_RES_NOMANLAND_BUY_TIMES, p);
     }
 
-    // 1279: bool base only. 5198: u8 index, u8 n x {u32 account, str name, u32 score}, the zone's players by
-    // score; 5199 (all): u8 n x {the same, then the top entry's detail}, sent only as the base list here.
+    // 1279: bool base. The zone's players with a score, by score: base (the no-man's-land screen's list), 5198: u8 index,
+    // u8 n x {u32 account, str name, u32 score}, the first ten; else (the ranking screen, CNoManLandRankReward, which
+    // finds the player's own rank in it), 5199: u8 n x {the same; PoolNomanlandScoreTop reads nothing more}, all of them.
     static void NoManLandRank(Session s, Packet body)
     {
         Account a = s.Account;
         if (a == null) { return; }
+        bool top = body.GetBool();
         List<Account> ranked = new List<Account>();
         foreach (Account other in s.Server.Accounts.Values)
         {
             if (other.Zone == a.Zone && other.Name.Length > 0 && other.NoManLandScore > 0) { ranked.Add(other); }
         }
         ranked.Sort((x, y) => y.NoManLandScore.CompareTo(x.NoManLandScore));
-        if (ranked.Count > 10) { ranked.RemoveRange(10, ranked.Count - 10); }
+        int max = top ? 10 : byte.MaxValue;
+        if (ranked.Count > max) { ranked.RemoveRange(max, ranked.Count - max); }
         Packet p = new Packet();
-        p.PutByte(0);
+        if (top) { p.PutByte(0); }
         p.PutByte((byte)ranked.Count);
         foreach (Account r in ranked)
         {
@@ -542,7 +598,8 @@ public static class Modes
             p.PutStringNoZeroEnd(r.Name);
             p.PutUInt(r.NoManLandScore);
         }
-        s.Send(MessageKind.ID_S2C_RES_NOMANLAND_RANK_BASE, p);
+        s.Send(top ? MessageKind.ID_S2C_RES_NOMANLAND_RANK_BASE : MessageKind.ID_S2C_RES_NOMANLAND_RANK_DETAIL, p);
+        if (!top) { s.Server.Log("no-man's-land ranking: " + ranked.Count + " players, " + a.Name + " at " + (ranked.IndexOf(a) + 1)); }
     }
 
     static void PutNoManLand(Packet p, Account a)
@@ -725,66 +782,145 @@ public static class Modes
 
     #endregion
 
-    #region Spring hunting (SpringHunting.2.cs): 1189 -> 5104, 1191 -> 5106, 1169 -> 5021
-    // 1189: starts the hunt again from the first stage, once a day (the reply is not read).
+    #region Spring hunting (SpringHunting.2.cs): 1189 -> 5104, 1191 -> 5106, 1169 -> 5021, 1171 -> 5085, 1128
+    // 1189: starts the hunt again from the first stage, from VIP 8 and once a day (SpringHunting.CanReset), its chests
+    // and its hurt HP with it. The reply's body is not read: any 5104 is a restart to the client, so a refusal is only the tip.
     static void CrusadeRestart(Session s, Packet body)
     {
         Account a = s.Account;
         if (a == null) { return; }
-        if (a.Daily.CrusadeRestartNum > 0 || a.Daily.NowProgress == 0)
+        string why = a.VipLevel < CrusadeRestartVip ? "spring hunting restarts from VIP " + CrusadeRestartVip + ", not " + a.VipLevel
+            : a.Daily.CrusadeRestartNum > 0 ? "spring hunting restarted today already"
+            : a.Daily.NowProgress == 0 ? "spring hunting not begun today" : null;
+        if (why != null)
         {
-            Refuse(s, "spring hunting restarted today already, or not begun", Session.TipRestartOnce);
+            Refuse(s, why, a.VipLevel < CrusadeRestartVip ? TipRestartVip : Session.TipRestartOnce);
             return;
         }
         a.Daily.CrusadeRestartNum++;
         a.Daily.NowProgress = 0;
         a.Daily.CrusadeEctypeAwardFlag = 0;
-        a.Daily.HurtBlood.Clear();
-        s.Server.Log("spring hunting restarted");
+        HealCrusade(a);
+        s.Server.Log("spring hunting restarted (" + a.Daily.CrusadeRestartNum + " today)");
         Packet p = new Packet();
         p.PutByte(0);
         s.Send(MessageKind.ID_S2C_RES_CRUSADE_RESTART, p);
     }
 
     // 1191: from the start, sweeps the stages already beaten on a best day (up to the best progress less
-    // ParameterConfig FreeProgress, or NoFreeProgress from VIP 8: SpringHunting.Show); each stage gives its
-    // EctypeCfg m_CoinReward, each third one its chest (EctypeCrusade m_PackageID). 5106: u8 n x {bool chest, u8 n x {u32 item, u32 count}}.
+    // ParameterConfig FreeProgress, or NoFreeProgress from VIP 8: SpringHunting.Show). 5106: u8 n x {bool chest, u8 n x
+    // {u32 item, u32 count}}: an entry a stage (its EctypeCfg m_CoinReward), after each third one its chest (EctypeCrusade
+    // m_PackageID); the client moves its progress a stage and its chests a chest (GameAllEx.ReceiveSpringHuntingSweep)
+    // and adds the items itself as the sweep's screen shows them (SpringHuntingSweep), so the record takes them silently.
     static void CrusadeSweep(Session s, Packet body)
     {
         Account a = s.Account;
         if (a == null) { return; }
-        int minus = Param(a.VipLevel >= 8 ? "NoFreeProgress" : "FreeProgress");
+        int minus = Param(a.VipLevel >= CrusadeRestartVip ? "NoFreeProgress" : "FreeProgress");
         int to = a.Daily.HistoryMaxProgress - minus;
         if (a.Daily.NowProgress != 0 || to <= 0)
         {
             Refuse(s, "spring hunting sweep needs a new day and a best progress above " + minus, Session.TipNothingToSweep);
             return;
         }
-        Packet p = new Packet();
-        p.PutByte((byte)to);
+        List<List<KeyValuePair<int, int>>> entries = new List<List<KeyValuePair<int, int>>>();
+        List<bool> chests = new List<bool>();
         List<string> given = new List<string>();
         for (int progress = 1; progress <= to; progress++)
         {
             CData_EctypeCrusade_Element step = ServerTables.Get<CData_EctypeCrusade>().GetValue_ByID(progress);
             CData_EctypeCfg_Element stage = ServerTables.Get<CData_EctypeCfg>().GetValue_ByEctypeID(step.m_EctypeID);
             List<KeyValuePair<int, int>> items = new List<KeyValuePair<int, int>>();
-            bool chest = step.m_PackageID != 0 && progress % 3 == 0;
             if (!stage.GetError() && stage.m_CoinReward > 0) { items.Add(new KeyValuePair<int, int>((int)MoneyID.Money_ID_Gold, stage.m_CoinReward)); }
-            if (chest) { items.AddRange(CrusadeChestItems(step.m_PackageID)); }
-            p.PutBool(chest);
-            p.PutByte((byte)items.Count);
-            foreach (KeyValuePair<int, int> item in items)
+            entries.Add(items);
+            chests.Add(false);
+            if (progress % 3 == 0)
+            {
+                entries.Add(CrusadeChestItems(step.m_PackageID));
+                chests.Add(true);
+            }
+        }
+        Packet p = new Packet();
+        p.PutByte((byte)entries.Count);
+        for (int i = 0; i < entries.Count; i++)
+        {
+            p.PutBool(chests[i]);
+            p.PutByte((byte)entries[i].Count);
+            foreach (KeyValuePair<int, int> item in entries[i])
             {
                 p.PutUInt((uint)item.Key);
                 p.PutUInt((uint)item.Value);
-                Give(s, item.Key, item.Value, (byte)ChangeBagWrap.eItemAddReason.eIAR_Crusade);
+                int money = Items.MoneyOf(a, item.Key);
+                if (money >= 0) { Items.SetMoney(a, item.Key, money + item.Value); } else { a.AddItem(item.Key, item.Value); }
                 given.Add(item.Key + " x" + item.Value);
             }
         }
         a.Daily.NowProgress = (byte)to;
         a.Daily.CrusadeEctypeAwardFlag = (byte)(to / 3);
-        s.Server.Log("spring hunting swept to " + to + ": " + string.Join(", ", given));
+        s.Server.Log("spring hunting swept to " + to + " (" + to / 3 + " chests): " + string.Join(", ", given));
         s.Send(MessageKind.ID_S2C_RES_CRUSADE_SWEEP, p);
+    }
+
+    // 1171: u8 progress, u8 type (2: yesterday's progress award, bought at its discount: DisCountBuyConfirmUI). The
+    // EctypeCrusadeReward row of yesterday's progress (m_IndexID) sells m_RewardItem x m_RewardItemNum, once, for its price:
+    // m_NeedDiamond diamonds, else m_NeedCoin1 x m_NeedCoinNum1, else m_NeedCoin2 x m_NeedCoinNum2 (the client's order).
+    // 5085: u8 result (0 taken); a refusal also has the tip that says why.
+    static void CrusadeProgressAward(Session s, Packet body)
+    {
+        Account a = s.Account;
+        if (a == null) { return; }
+        byte progress = body.GetByte();
+        byte type = body.GetByte();
+        CData_EctypeCrusadeReward_Element row = ServerTables.Get<CData_EctypeCrusadeReward>().GetValue_ByIndexID(a.Daily.YesterdayProgress);
+        int price = row.m_NeedDiamond != 0 ? (int)MoneyID.Money_ID_Diamond : row.m_NeedCoin1 != 0 ? row.m_NeedCoin1 : row.m_NeedCoin2;
+        int cost = row.m_NeedDiamond != 0 ? row.m_NeedDiamond : row.m_NeedCoin1 != 0 ? row.m_NeedCoinNum1 : row.m_NeedCoinNum2;
+        string why = null;
+        byte tip = TipAwardTaken;
+        if (type != 2 || progress == 0 || progress != a.Daily.YesterdayProgress || row.GetError()) { why = "no spring hunting award of progress " + progress + " yesterday (" + a.Daily.YesterdayProgress + ")"; }
+        else if (a.Daily.IsBuyYesterdayCrusadeReward != 0) { why = "yesterday's spring hunting award taken already"; }
+        else if (!Heroes.Has(a, price, cost)) { why = "yesterday's spring hunting award costs " + price + " x" + cost; tip = price == (int)MoneyID.Money_ID_Diamond ? Session.TipNoDiamond : Heroes.TipNoItem; }
+        Packet p = new Packet();
+        if (why != null)
+        {
+            Refuse(s, why, tip);
+            p.PutByte(AwardRefused);
+            s.Send(MessageKind.ID_S2C_RECEIVE_CRUSADE_PROGRESS_AWARD_RET, p);
+            return;
+        }
+        a.Daily.IsBuyYesterdayCrusadeReward = 1;
+        Give(s, price, -cost, Reason(MoneyFromType.eGCR_CrusadeBuy));
+        Give(s, row.m_RewardItem, row.m_RewardItemNum, (byte)ChangeBagWrap.eItemAddReason.eIAR_Crusade);
+        s.Server.Log("spring hunting award of yesterday's progress " + progress + ": " + row.m_RewardItem + " x" + row.m_RewardItemNum + " for " + price + " x" + cost);
+        p.PutByte(AwardTaken);
+        s.Send(MessageKind.ID_S2C_RECEIVE_CRUSADE_PROGRESS_AWARD_RET, p);
+    }
+
+    // 1128 (no reply): a spring hunting battle's end, before its 1117 (BetterMain.sendBossTowerHP2Server): u32 x
+    // CrusadeMonsters the hurt HP (thousandths) of the stage's monsters, then 5 x {u8 hero (0 none), u32 hurt HP} of the
+    // heroes besides the main hero. The record keeps them for the next fights (BetterCreater starts them so): the monsters'
+    // in 5039's list (all 0 after a win), the heroes' (5014) until the day turns or the hunt restarts.
+    static void CrusadeHurt(Session s, Packet body)
+    {
+        Account a = s.Account;
+        if (a == null) { return; }
+        CData_EctypeCfg_Element stage = ServerTables.Get<CData_EctypeCfg>().GetValue_ByEctypeID(a.BattlePass);
+        if (stage.GetError() || stage.m_EctypeDifficulty != SpringHunt)
+        {
+            s.Server.Log("refused: hurt HP of battle " + a.BattlePass + ", which is no spring hunting fight");
+            return;
+        }
+        List<string> text = new List<string>();
+        for (int i = 0; i < CrusadeMonsters; i++) { a.Daily.HurtBlood[i] = Math.Min(FullHurt, body.GetUInt()); }
+        for (int i = 0; i < C2SMsgCrusadeHurtMonsterBoold.MAX_HERO_NUM; i++)
+        {
+            byte id = body.GetByte();
+            uint hurt = Math.Min(FullHurt, body.GetUInt());
+            HeroRecord hero;
+            if (id == 0 || !a.BattleHeroes.Contains(id) || !a.Heroes.TryGetValue(id, out hero)) { continue; }
+            hero.BossTowerHp = (int)hurt;
+            text.Add(id + ":" + hurt);
+        }
+        s.Server.Log("spring hunting " + stage.m_EctypeID + " hurt HP kept: monsters " + string.Join(",", a.Daily.HurtBlood) + ", heroes " + (text.Count == 0 ? "none" : string.Join(",", text)));
     }
 
     /// <summary>The items of a chest of the hunt (EctypeCrusade m_PackageID: a Present row, its diamonds and items).</summary>
@@ -803,7 +939,8 @@ public static class Modes
         return items;
     }
 
-    // 1169: u8 progress: the chest after each third stage, once. Answered with its items (5021/5022).
+    // 1169: u8 progress: the chest after each third stage, once. Answered with its items (5021/5022) and the day's
+    // counters (5039) with the chest taken, from which the screen, opened again, goes on to the next road.
     static void CrusadeChest(Session s, Packet body)
     {
         Account a = s.Account;
@@ -823,6 +960,7 @@ public static class Modes
             given.Add(item.Key + " x" + item.Value);
         }
         s.Server.Log("spring hunting chest " + progress + ": " + string.Join(", ", given));
+        Tasks.SendActivity(s);
     }
     #endregion
 

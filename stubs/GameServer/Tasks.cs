@@ -165,6 +165,7 @@ public static class Tasks
                 act.ReceiveSignDouble = 0;
                 act.EveryMonth = 0;
             }
+            Modes.NewDay(a, a.DailyDay == today.AddDays(-1));
             a.DailyDay = today;
             act.IsSign = 0;
             act.HandGoldCount = 0;
