@@ -320,7 +320,7 @@ public class ModesRuleTests : IDisposable
         Assert.Equal(Modes.TipRestartVip, m_wire.Expect(MessageKind.ID_S2C_SHOWMSG).GetByte());
         Assert.Equal(2, m_account.Daily.NowProgress);
 
-        m_account.VipLevel = Modes.CrusadeRestartVip;
+        m_account.VipLevel = Modes.SpringVip;
         m_wire.Send(MessageKind.ID_C2S_REQ_CRUSADE_RESTART);
         m_wire.Expect(MessageKind.ID_S2C_RES_CRUSADE_RESTART);
         Assert.Equal(0, m_account.Daily.NowProgress);

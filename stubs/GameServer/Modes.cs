@@ -30,8 +30,8 @@ public static class Modes
     public const int CrusadeMonsters = C2SMsgCrusadeHurtMonsterBoold.MAX_MONSTER_NUM;
     /// <summary>Hurt HP in thousandths (ClientComm.m_PercentBase): a unit at this is dead.</summary>
     public const uint FullHurt = 1000;
-    /// <summary>The VIP level the spring hunting's restart needs (SpringHunting.VIP8), once a day.</summary>
-    public const int CrusadeRestartVip = 8;
+    /// <summary>The VIP level from which the spring hunting restarts, once a day, and sweeps nearer its best day (SpringHunting.VIP8).</summary>
+    public const int SpringVip = 8;
     /// <summary>5085's result: yesterday's progress award bought (the client reads 0 as taken).</summary>
     public const byte AwardTaken = 0, AwardRefused = 1;
     /// <summary>ShowMessage rows of the modes' refusals: a restart below VIP 8, yesterday's award bought already or not to be had.</summary>
@@ -789,12 +789,12 @@ public static class Modes
     {
         Account a = s.Account;
         if (a == null) { return; }
-        string why = a.VipLevel < CrusadeRestartVip ? "spring hunting restarts from VIP " + CrusadeRestartVip + ", not " + a.VipLevel
+        string why = a.VipLevel < SpringVip ? "spring hunting restarts from VIP " + SpringVip + ", not " + a.VipLevel
             : a.Daily.CrusadeRestartNum > 0 ? "spring hunting restarted today already"
             : a.Daily.NowProgress == 0 ? "spring hunting not begun today" : null;
         if (why != null)
         {
-            Refuse(s, why, a.VipLevel < CrusadeRestartVip ? TipRestartVip : Session.TipRestartOnce);
+            Refuse(s, why, a.VipLevel < SpringVip ? TipRestartVip : Session.TipRestartOnce);
             return;
         }
         a.Daily.CrusadeRestartNum++;
@@ -816,7 +816,7 @@ public static class Modes
     {
         Account a = s.Account;
         if (a == null) { return; }
-        int minus = Param(a.VipLevel >= CrusadeRestartVip ? "NoFreeProgress" : "FreeProgress");
+        int minus = Param(a.VipLevel >= SpringVip ? "NoFreeProgress" : "FreeProgress");
         int to = a.Daily.HistoryMaxProgress - minus;
         if (a.Daily.NowProgress != 0 || to <= 0)
         {
