@@ -1,5 +1,5 @@
 // Stand-in for the game's server: mail, friends, chat and the rank lists. Mail comes from the server itself
-// (the welcome mail of a new account); taking a mail's attachment (1153) puts its money and items on the
+// (the welcome mail of a new account, the union finals' rewards); taking a mail's attachment (1153) puts its money and items on the
 // record. Friends are the other accounts it holds: requests, accepts, stamina gifts and friend messages reach
 // the other account's connection at once when it is connected. Chat lines go to every connected account
 // (world) or to one (private); the black list is the client's own. The rank lists (1188) rank every player
@@ -46,31 +46,43 @@ public static class Social
     /// <summary>
     /// The system's welcome mail to a new account: Present row WelcomeMailPresent (a number in ParameterConfig)
     /// gives its diamonds, items and text, AttributeName WelcomeMailTitle its title. The login calls this once
-    /// when it makes the account's player. The mail lives ParameterConfig MailLiveDays days; a connected client
-    /// hears of it at once (9009).
+    /// when it makes the account's player.
     /// </summary>
     public static MailRecord Welcome(GameServer server, Account account)
     {
         CData_Present_Element present = ServerTables.Get<CData_Present>().GetValue_ByItemId(Parameter("WelcomeMailPresent"));
+        SortedDictionary<int, int> rewards = new SortedDictionary<int, int>();
+        if (present.m_DiamodNum != 0) { rewards[Diamond] = present.m_DiamodNum; }
+        int[,] items = { { present.m_ItemID1, present.m_ItemNums1 }, { present.m_ItemID2, present.m_ItemNums2 }, { present.m_ItemID3, present.m_ItemNums3 } };
+        for (int i = 0; i < items.GetLength(0); i++)
+        {
+            if (items[i, 0] != 0) { rewards[items[i, 0]] = items[i, 1]; }
+        }
+        return SendMail(server, account, Text("WelcomeMailTitle"), present.m_Description, rewards);
+    }
+
+    /// <summary>
+    /// A system mail to account (the welcome mail, the union finals' place rewards), with rewards by item id: 50
+    /// diamonds, 51 gold, 55 medals and 53 arena money go in the mail's money fields, every other id in one of its
+    /// three item slots. It lives ParameterConfig MailLiveDays days; a connected client hears of it at once (9009).
+    /// </summary>
+    public static MailRecord SendMail(GameServer server, Account account, string title, string content, IDictionary<int, int> rewards)
+    {
         MailRecord mail = new MailRecord();
         mail.Id = ++account.LastMailId;
         mail.CreateTime = GameServer.Now();
         mail.ExpireTime = mail.CreateTime + (uint)Parameter("MailLiveDays") * 86400u;
-        mail.Title = Text("WelcomeMailTitle");
-        mail.Content = present.m_Description ?? string.Empty;
-        // Diamonds, gold, medals and arena money go in the mail's money fields, other items in its three item slots.
-        mail.Diamond = present.m_DiamodNum;
-        int[,] items = { { present.m_ItemID1, present.m_ItemNums1 }, { present.m_ItemID2, present.m_ItemNums2 }, { present.m_ItemID3, present.m_ItemNums3 } };
-        for (int i = 0; i < items.GetLength(0); i++)
+        mail.Title = title ?? string.Empty;
+        mail.Content = content ?? string.Empty;
+        foreach (KeyValuePair<int, int> reward in rewards)
         {
-            switch (items[i, 0])
+            switch (reward.Key)
             {
-                case 0: break;
-                case Diamond: mail.Diamond += items[i, 1]; break;
-                case Gold: mail.Gold += items[i, 1]; break;
-                case Medal: mail.Medal += items[i, 1]; break;
-                case Arena: mail.Arena += items[i, 1]; break;
-                default: mail.Items.Add(new KeyValuePair<int, int>(items[i, 0], items[i, 1])); break;
+                case Diamond: mail.Diamond += reward.Value; break;
+                case Gold: mail.Gold += reward.Value; break;
+                case Medal: mail.Medal += reward.Value; break;
+                case Arena: mail.Arena += reward.Value; break;
+                default: mail.Items.Add(new KeyValuePair<int, int>(reward.Key, reward.Value)); break;
             }
         }
         account.Mails.Add(mail);
