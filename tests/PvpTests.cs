@@ -86,7 +86,7 @@ public class PvpTests : IClassFixture<TwoPlayers>
         m_game.Start(annAttacks ? "A" : "B", "wait 600\n" + OpenArena + "click " + row + "m_Button_Challenge1\nwait 30\n" +
             "click uiRoot/UI_SelHero/m_Anchor_BottomCenter/m_Enter\n");
         // The fight's card flip (DrawTheFlop at the player's level): the free card, then the second for its gold; each
-        // card shows the item it gave (a companion's hero card).
+        // card shows the item it gave (a hero card).
         int gold = attacker.Gold;
         CData_DrawTheFlop_Element flop = Pvp.FlopRow(attacker.Level);
         string card = Flip + "GameObject_Reward/GameObject_LuckReward1/m_GameObject_RewardIcon1/UI_ItemIcon/m_name \"" +
@@ -117,13 +117,13 @@ public class PvpTests : IClassFixture<TwoPlayers>
         Assert.Matches("UI_PvPRankWarDateInfo/m_uipos/m_Label_WarTime1 \"2 h \\d+ min \\d+ s ago\"", reports);
     }
 
-    /// <summary>The companions the card flip's hero cards give (DrawTheFlop), added to the record as a used card adds them (Items.AddHero).</summary>
-    internal static readonly byte[] Companions = { 7, 16, 21, 31 };
+    /// <summary>The heroes the card flip's hero cards give (DrawTheFlop), added to the record as a used card adds them (Items.AddHero).</summary>
+    internal static readonly byte[] CardHeroes = { 3, 4, 5, 6 };
 
-    /// <summary>A team screen's main team takes exactly five heroes (CSelHeroMorePvP): the account has the four companions besides its main hero.</summary>
+    /// <summary>A team screen's main team takes exactly five heroes (CSelHeroMorePvP): the account has the flip's four heroes besides its main hero.</summary>
     internal static void FiveHeroes(Account a)
     {
-        foreach (byte hero in Companions)
+        foreach (byte hero in CardHeroes)
         {
             if (!a.Heroes.ContainsKey(hero))
             {
@@ -132,7 +132,7 @@ public class PvpTests : IClassFixture<TwoPlayers>
         }
     }
 
-    /// <summary>The clicks that add the four companions to the main team the team screen opens with (the main hero is always in it).</summary>
+    /// <summary>The clicks that add the four other heroes to the main team the team screen opens with (the main hero is always in it).</summary>
     internal const string PickFour = "click uiRoot/UI_SelHeroMorePvP/m_uipos/m_AllHero/m_HeroGroup/UI_SelHeroHead#2\n" +
         "click uiRoot/UI_SelHeroMorePvP/m_uipos/m_AllHero/m_HeroGroup/UI_SelHeroHead#3\n" +
         "click uiRoot/UI_SelHeroMorePvP/m_uipos/m_AllHero/m_HeroGroup/UI_SelHeroHead#4\n" +
