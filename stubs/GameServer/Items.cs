@@ -1,7 +1,9 @@
 // Stand-in for the game's server: the bag and items, the shops, summon and the luck draw. Every rule comes
 // from the shipped tables: sell prices and chest contents from Item and Present, recipes from Compose, the
 // shops' goods from ShopGoods (one row drawn per grid, m_BelongTo) and their refresh prices from ShopBrush,
-// the draws' costs, free draws and pools from Luckdraw, a hero drawn twice from HeroAdd.
+// the draws' costs, free draws and pools from Luckdraw (the hot draw: rows 21 and 22, ParameterConfig
+// HotHeroVIPLimit), a hero drawn twice from HeroAdd, the pets' calls from Pet and their levels from PetExp
+// (ParameterConfig PetLevelUpItem1-3 and PetLevelUpItemValue1-3).
 using System;
 using System.Collections.Generic;
 
@@ -20,7 +22,7 @@ public sealed partial class Account
 public sealed class ShopRecord
 {
     public readonly List<ShopGoodsLine> Goods = new List<ShopGoodsLine>();
-    /// <summary>Bit i set: grid i is sold (5029's m_uiTime).</summary>
+    /// <summary>Bit i set: grid i is sold (5029's m_uiTime); the mysterious shop's: the count of its buys.</summary>
     public uint Sold;
     public byte RefreshCount;
 }
@@ -78,7 +80,9 @@ public static class Items
     const byte BagSell = 3;
     const byte BagCompose = 4;
     const byte BagLuckDraw = 5;
+    const byte BagLuckDrawHot = 7;
     const byte BagBuy = 16;
+    const byte BagOpenPet = 17;
     const byte MoneyShopBuy = 3;
     const byte MoneyShopRefresh = 4;
     const byte MoneyPlayerShopBuy = 5;
@@ -98,6 +102,10 @@ public static class Items
         server.On(MessageKind.ID_C2S_REQ_BUY_MALL_ITEM, BuyMallItem);
         server.On(MessageKind.ID_C2S_REQ_DRAWINFO, DrawInfo);
         server.On(MessageKind.ID_C2S_REQ_LUCKDRAW, LuckDraw);
+        server.On(MessageKind.ID_C2S_REQ_LUCK_DRAW_HOT_INFO, HotDrawInfo);
+        server.On(MessageKind.ID_C2S_REQ_LUCK_DRAW_HOT, HotDraw);
+        server.On(MessageKind.ID_C2S_REQ_OPEN_PET, CallPet);
+        server.On(MessageKind.ID_C2S_REQ_SET_PET, LeadPet);
     }
 
     // ---- money and bag ----
@@ -272,7 +280,21 @@ public static class Items
         ItemChanges c = new ItemChanges();
         byte newHero;
         string refused = Use(a, itemId, count, c, out newHero);
-        if (refused != null && Heroes.UseExpItem(session, heroId, itemId, count))
+        PetRecord pet = a.Pets.Find(x => x.Id == heroId);
+        if (refused != null && pet != null)
+        {
+            // UISummonLvUp sends the pet's id in the hero's place.
+            uint before = pet.Exp;
+            refused = FeedPet(a, pet, itemId, count, c);
+            if (refused == null)
+            {
+                session.ChangeData(ChangeType.ChangeType_PetExp, pet.Id, (int)before, (int)(pet.Exp - before));
+                c.Commit(a, session, BagNone, MoneyGift);
+                session.Server.Log("pet " + pet.Id + " fed " + Describe(c) + ": exp " + before + " -> " + pet.Exp + ", level " + pet.Level);
+                return;
+            }
+        }
+        else if (refused != null && Heroes.UseExpItem(session, heroId, itemId, count))
         {
             return;
         }
@@ -309,7 +331,11 @@ public static class Items
         {
             return "item " + itemId + " does not sell";
         }
-        if (count <= 0 || a.ItemCount(itemId) < count)
+        if (count <= 0)
+        {
+            return "a count of " + count + " of " + itemId;
+        }
+        if (a.ItemCount(itemId) < count)
         {
             return "has " + a.ItemCount(itemId) + " of " + itemId;
         }
@@ -318,17 +344,19 @@ public static class Items
         return null;
     }
 
-    /// <summary>1138 in two forms: one item (u32 id, u16 count: 6 bytes) or several (10 × u32 id, each sold whole).</summary>
+    /// <summary>1138 in two forms: one item (u32 id, u16 count: 6 bytes) or several (10 × u32 id, each sold whole).
+    /// Nothing sold (a count of 0, an item that does not sell) is answered as a refused use: a 5021 of 0.</summary>
     static void SellItem(Session session, Packet body)
     {
         Account a = session.Account;
         ItemChanges c = new ItemChanges();
         List<string> refused = new List<string>();
+        int first = 0;
         if (body.Size == 6)
         {
-            int itemId = (int)body.GetUInt();
+            first = (int)body.GetUInt();
             int count = body.GetUShort();
-            string why = Sell(a, itemId, count, c);
+            string why = Sell(a, first, count, c);
             if (why != null) { refused.Add(why); }
         }
         else
@@ -337,12 +365,18 @@ public static class Items
             {
                 int itemId = (int)body.GetUInt();
                 if (itemId == 0) { continue; }
+                if (first == 0) { first = itemId; }
                 string why = Sell(a, itemId, a.ItemCount(itemId), c);
                 if (why != null) { refused.Add(why); }
             }
         }
-        c.Commit(a, session, BagSell, MoneyShopBuy);
         session.Server.Log("sold: " + Describe(c) + (refused.Count > 0 ? "; refused: " + string.Join(", ", refused) : string.Empty));
+        if (c.Bag.Count == 0)
+        {
+            SendBag(session, BagNone, first, 0);
+            return;
+        }
+        c.Commit(a, session, BagSell, MoneyShopBuy);
     }
 
     // ---- compose (1109) ----
@@ -484,28 +518,47 @@ public static class Items
         ShopRecord shop;
         string refused = OpenShop(session.Account, shopId, refresh, c, out shop);
         c.Commit(session.Account, session, BagNone, MoneyShopRefresh);
+        SendShop(session, shopId, shop);
+        List<string> goods = shop.Goods.ConvertAll(g => g.ItemId + " x" + g.Count + " for " + g.Price + " of " + g.MoneyId);
+        session.Server.Log("shop " + shopId + (refresh ? " refresh" + (refused != null ? " refused: " + refused : " #" + shop.RefreshCount + " " + Describe(c)) : " open") + ": " + string.Join(", ", goods));
+    }
+
+    /// <summary>
+    /// 5029: u32 the sold grids' bits (the mysterious shop: its buys), u8 shop, u8 refresh count, u16 n × {u32 item,
+    /// u16 count, u8 money, u32 price}; a sold grid's count is 0, which the client reads as sold (UIShop: no count,
+    /// no click, all sold shows the sold-out effect).
+    /// </summary>
+    static void SendShop(Session session, int shopId, ShopRecord shop)
+    {
         Packet p = new Packet();
         p.PutUInt(shop.Sold);
         p.PutByte((byte)shopId);
         p.PutByte(shop.RefreshCount);
         p.PutUShort((ushort)shop.Goods.Count);
-        foreach (ShopGoodsLine line in shop.Goods)
+        for (int grid = 0; grid < shop.Goods.Count; grid++)
         {
+            ShopGoodsLine line = shop.Goods[grid];
             p.PutUInt((uint)line.ItemId);
-            p.PutUShort((ushort)line.Count);
+            p.PutUShort((ushort)(IsSold(shopId, shop, grid) ? 0 : line.Count));
             p.PutByte((byte)line.MoneyId);
             p.PutUInt((uint)line.Price);
         }
         session.Send(MessageKind.ID_S2C_PLAYERSHOPITEM, p);
-        List<string> goods = shop.Goods.ConvertAll(g => g.ItemId + " x" + g.Count + " for " + g.Price + " of " + g.MoneyId);
-        session.Server.Log("shop " + shopId + (refresh ? " refresh" + (refused != null ? " refused: " + refused : " #" + shop.RefreshCount + " " + Describe(c)) : " open") + ": " + string.Join(", ", goods));
+    }
+
+    /// <summary>The mysterious shop (1) sells each grid again and again: UIShop and UIItemInfo count its buys in 5029's m_uiTime.</summary>
+    const int MysteryShop = 1;
+
+    static bool IsSold(int shopId, ShopRecord shop, int grid)
+    {
+        return shopId != MysteryShop && (shop.Sold & (1u << grid)) != 0;
     }
 
     /// <summary>Buys a shop grid: S2CMsgBuyPlayerShopItemRet's codes (0 done, 2 not enough money, 3 sold or no such grid).</summary>
     public static byte BuyGrid(Account a, int shopId, int grid, ItemChanges c)
     {
         ShopRecord shop;
-        if (!a.Shops.TryGetValue(shopId, out shop) || grid < 0 || grid >= shop.Goods.Count || (shop.Sold & (1u << grid)) != 0)
+        if (!a.Shops.TryGetValue(shopId, out shop) || grid < 0 || grid >= shop.Goods.Count || IsSold(shopId, shop, grid))
         {
             return 3;
         }
@@ -516,11 +569,11 @@ public static class Items
         }
         Pay(c, a, line.MoneyId, line.Price);
         c.AddItem(line.ItemId, line.Count);
-        shop.Sold |= 1u << grid;
+        if (shopId == MysteryShop) { shop.Sold++; } else { shop.Sold |= 1u << grid; }
         return 0;
     }
 
-    /// <summary>1113 u8 shop, u8 grid → the changes, then 5038 u32 result, u8 shop, u8 grid.</summary>
+    /// <summary>1113 u8 shop, u8 grid → the changes, then 5038 u32 result, u8 shop, u8 grid, and after a buy the shop's 5029.</summary>
     static void BuyShopItem(Session session, Packet body)
     {
         int shopId = body.GetByte();
@@ -534,6 +587,11 @@ public static class Items
         p.PutByte((byte)grid);
         session.Send(MessageKind.ID_S2C_BUYPLAYERSHOPITEMRET, p);
         session.Server.Log("shop " + shopId + " grid " + grid + (ret == 0 ? " bought: " + Describe(c) : " refused (" + (ret == 2 ? "not enough money" : "sold or no such grid") + ")"));
+        if (ret == 0)
+        {
+            // The shop as it is now: the grid just bought shows sold.
+            SendShop(session, shopId, session.Account.Shops[shopId]);
+        }
     }
 
     /// <summary>Buys num of a ShopGoods row (the equipment and PvP shops): 0 done, 1 not enough to pay, 2 no such goods.</summary>
@@ -586,6 +644,7 @@ public static class Items
     /// <summary>Free gold draws start at Luckdraw 1's m_Freetime.</summary>
     static void InitDraws(Account a)
     {
+        OpenHotDraw(a);
         if (a.FreeGoldDraws < 0)
         {
             CData_Luckdraw_Element gold = DrawRow(1);
@@ -636,6 +695,13 @@ public static class Items
             }
             Pay(c, a, row.m_MoneyType, row.m_NeedMoney);
         }
+        Pick(row, c);
+        return null;
+    }
+
+    /// <summary>A draw's picks: m_TimeType times one of the row's hero cards (1000 + m_HeroID) or soul stones (m_HeroSoulID), at random.</summary>
+    static void Pick(CData_Luckdraw_Element row, ItemChanges c)
+    {
         List<int> pool = new List<int>();
         foreach (int hero in row.m_HeroID) { pool.Add(1000 + hero); }
         pool.AddRange(row.m_HeroSoulID);
@@ -643,7 +709,6 @@ public static class Items
         {
             c.AddItem(pool[Random.Next(pool.Count)], 1);
         }
-        return null;
     }
 
     /// <summary>5090: u8 free gold draws left, u32 seconds to the next free gold draw, u32 seconds to the free diamond draw, u8 lucky count.</summary>
@@ -679,6 +744,210 @@ public static class Items
         Packet p = new Packet();
         p.PutByte((byte)(refused == null ? 0 : 1));
         session.Send(MessageKind.ID_S2C_RES_LUCKDRAW, p);
+    }
+
+    // ---- the hot draw (1271, 1272) ----
+
+    /// <summary>The hot draw is the client's function 4 (5188's list: the city's hot-hero dot, the tavern's VIP chest and
+    /// its 1271): open while Luckdraw holds its row 21. The draw info (1176) comes before the function list (1270) at login.</summary>
+    const ushort HotDrawFunction = 4;
+    const int HotDrawOne = 21, HotDrawTen = 22;
+
+    static void OpenHotDraw(Account a)
+    {
+        if (!DrawRow(HotDrawOne).GetError() && !a.OpenFunctions.Contains(HotDrawFunction))
+        {
+            a.OpenFunctions.Add(HotDrawFunction);
+        }
+    }
+
+    /// <summary>
+    /// 1271 → 5189: u16 n × u32 the hot heroes' cards (1000 + Luckdraw 21's m_HeroID), u16 n × u32 its soul stones
+    /// (m_HeroSoulID), u16 the stones a pick gives (one, as every draw's pick), then the one and the ten draws' money
+    /// and price (rows 21 and 22).
+    /// </summary>
+    static void HotDrawInfo(Session session, Packet body)
+    {
+        CData_Luckdraw_Element one = DrawRow(HotDrawOne);
+        CData_Luckdraw_Element ten = DrawRow(HotDrawTen);
+        Packet p = new Packet();
+        p.PutUShort((ushort)one.m_HeroID.Length);
+        foreach (int hero in one.m_HeroID) { p.PutUInt((uint)(1000 + hero)); }
+        p.PutUShort((ushort)one.m_HeroSoulID.Length);
+        foreach (int soul in one.m_HeroSoulID) { p.PutUInt((uint)soul); }
+        p.PutUShort(1);
+        p.PutUInt((uint)one.m_MoneyType);
+        p.PutUInt((uint)one.m_NeedMoney);
+        p.PutUInt((uint)ten.m_MoneyType);
+        p.PutUInt((uint)ten.m_NeedMoney);
+        session.Send(MessageKind.ID_S2C_RES_LUCK_DRAW_HOT_INFO, p);
+    }
+
+    /// <summary>
+    /// A hot draw (21 once, 22 ten times): refused below ParameterConfig HotHeroVIPLimit's VIP level (ShowMessage 64) or
+    /// without its price (the tip of that money); else paid and picked as a draw of its row. Returns 0 or the refusal's tip.
+    /// </summary>
+    public static byte HotDraw(Account a, int drawType, ItemChanges c)
+    {
+        CData_Luckdraw_Element row = DrawRow(drawType);
+        if ((drawType != HotDrawOne && drawType != HotDrawTen) || row.GetError())
+        {
+            return Heroes.TipNoItem;
+        }
+        if (a.VipLevel < Heroes.Parameter("HotHeroVIPLimit"))
+        {
+            return TipVip;
+        }
+        if (Holds(a, row.m_MoneyType) < row.m_NeedMoney)
+        {
+            return row.m_MoneyType == 50 ? Session.TipNoDiamond : row.m_MoneyType == 51 ? Heroes.TipNoMoney : Heroes.TipNoItem;
+        }
+        Pay(c, a, row.m_MoneyType, row.m_NeedMoney);
+        Pick(row, c);
+        return 0;
+    }
+
+    /// <summary>ShowMessage 64: the VIP level is too low.</summary>
+    const byte TipVip = 64;
+
+    /// <summary>1272 u8 draw type → 5022 the price, 5021 (reason 7, the hot draw's) what was drawn, then 5190 u8 result (0 done, 1 refused, with its tip).</summary>
+    static void HotDraw(Session session, Packet body)
+    {
+        int drawType = body.GetByte();
+        ItemChanges c = new ItemChanges();
+        byte tip = HotDraw(session.Account, drawType, c);
+        if (tip == 0)
+        {
+            c.Commit(session.Account, session, BagLuckDrawHot, MoneyLuckDraw);
+            session.Server.Log("hot draw " + drawType + ": " + Describe(c));
+        }
+        else
+        {
+            session.Server.Log("hot draw " + drawType + " refused (tip " + tip + ")");
+        }
+        Packet p = new Packet();
+        p.PutByte((byte)(tip == 0 ? 0 : 1));
+        session.Send(MessageKind.ID_S2C_RES_LUCK_DRAW_HOT, p);
+        if (tip != 0)
+        {
+            session.Tip(tip);
+        }
+    }
+
+    // ---- pets (1182, 1183, and 1115 on a pet) ----
+
+    /// <summary>
+    /// Calls a pet: its Pet row of halo level 1, not yet owned, at the player's level (m_Lvlimite), with the heroes it
+    /// needs (m_NeedHero) and its price paid (m_Material: item, count pairs). Returns 0 or the refusal's tip.
+    /// </summary>
+    public static byte CallPet(Account a, int petId, ItemChanges c)
+    {
+        CData_Pet_Element row = ServerTables.Get<CData_Pet>().GetValue_ByPetIDAndAttLv(petId, 1);
+        if (row.GetError() || a.Pets.Exists(x => x.Id == petId))
+        {
+            return Heroes.TipNoItem;
+        }
+        if (a.Level < row.m_Lvlimite)
+        {
+            return Session.TipLevel;
+        }
+        foreach (int hero in row.m_NeedHero)
+        {
+            if (!a.Heroes.ContainsKey((byte)hero)) { return Session.TipHeroes; }
+        }
+        for (int i = 0; i + 1 < row.m_Material.Length; i += 2)
+        {
+            if (Holds(a, row.m_Material[i]) < row.m_Material[i + 1]) { return Heroes.TipNoItem; }
+        }
+        for (int i = 0; i + 1 < row.m_Material.Length; i += 2)
+        {
+            Pay(c, a, row.m_Material[i], row.m_Material[i + 1]);
+        }
+        PetRecord pet = new PetRecord();
+        pet.Id = (byte)petId;
+        pet.Level = 1;
+        a.Pets.Add(pet);
+        return 0;
+    }
+
+    /// <summary>1182 u8 pet → its price (5021, reason 17: eIRR_OpenPet), then 5099 (one byte: the client takes the pet it shows); a refusal is its tip.</summary>
+    static void CallPet(Session session, Packet body)
+    {
+        int petId = body.GetByte();
+        ItemChanges c = new ItemChanges();
+        byte tip = CallPet(session.Account, petId, c);
+        if (tip != 0)
+        {
+            session.Server.Log("pet " + petId + " call refused (tip " + tip + ")");
+            session.Tip(tip);
+            return;
+        }
+        c.Commit(session.Account, session, BagOpenPet, MoneyGift);
+        Packet p = new Packet();
+        p.PutByte((byte)petId);
+        session.Send(MessageKind.ID_S2C_RES_OPEN_PET, p);
+        session.Server.Log("pet " + petId + " called: " + Describe(c));
+    }
+
+    /// <summary>1183 u8 pet → 9011 u8 pet, u8 its level: the pet owned goes with the main hero (5108's pet in use).</summary>
+    static void LeadPet(Session session, Packet body)
+    {
+        int petId = body.GetByte();
+        Account a = session.Account;
+        PetRecord pet = a.Pets.Find(x => x.Id == petId);
+        if (pet == null)
+        {
+            session.Server.Log("pet " + petId + " not owned: not led");
+            return;
+        }
+        a.PetInUse = pet.Id;
+        Packet p = new Packet();
+        p.PutByte(pet.Id);
+        p.PutByte(pet.Level);
+        session.Send(MessageKind.ID_S2C_NOTIFY_PET_INFO, p);
+        session.Server.Log("pet " + petId + " leads");
+    }
+
+    /// <summary>
+    /// Feeds count of a pet food (ParameterConfig PetLevelUpItemN, worth PetLevelUpItemValueN experience each) to a pet.
+    /// Its experience stops at the first PetExp level whose m_AccountLvLimit is above the player's level, or at the last
+    /// level; only the food that level takes is used. Its level is the last whose m_PetExp it reached. Returns null or
+    /// why it is refused.
+    /// </summary>
+    public static string FeedPet(Account a, PetRecord pet, int itemId, int count, ItemChanges c)
+    {
+        int value = 0;
+        for (int i = 1; i <= 3; i++)
+        {
+            if (Heroes.Parameter("PetLevelUpItem" + i) == itemId) { value = Heroes.Parameter("PetLevelUpItemValue" + i); }
+        }
+        if (value <= 0)
+        {
+            return "item " + itemId + " is no pet food";
+        }
+        if (count <= 0 || a.ItemCount(itemId) < count)
+        {
+            return "has " + a.ItemCount(itemId) + " of " + itemId;
+        }
+        CData_PetExp table = ServerTables.Get<CData_PetExp>();
+        int top = pet.Level;
+        while (table.GetValue_ByPetLv(top).m_AccountLvLimit <= a.Level && !table.GetValue_ByPetLv(top + 1).GetError())
+        {
+            top++;
+        }
+        long cap = table.GetValue_ByPetLv(top).m_PetExp;
+        if (pet.Exp >= cap)
+        {
+            return "pet " + pet.Id + " is at the top level it may reach now (" + pet.Level + ")";
+        }
+        int used = (int)Math.Min(count, (cap - pet.Exp + value - 1) / value);
+        pet.Exp = (uint)Math.Min(cap, pet.Exp + (long)value * used);
+        while (!table.GetValue_ByPetLv(pet.Level + 1).GetError() && pet.Exp >= table.GetValue_ByPetLv(pet.Level + 1).m_PetExp)
+        {
+            pet.Level++;
+        }
+        c.AddItem(itemId, -used);
+        return null;
     }
 
     /// <summary>"item x+n, money -m" for the log.</summary>

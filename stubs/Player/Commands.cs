@@ -1,5 +1,5 @@
 // Stand-in for Unity's player: the device and the screen, as typed commands read between frames
-// (wait N, click PATH, type PATH TEXT, screen), and frames paced in real time.
+// (wait N, click PATH, press PATH, release PATH, type PATH TEXT, screen), and frames paced in real time.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -61,6 +61,10 @@ public static partial class Player
             {
                 Click(path, output);
             }
+            else if ((parts[0] == "press" || parts[0] == "release") && path.Length > 0 && text.Trim().Length == 0)
+            {
+                Press(path, parts[0] == "press", output);
+            }
             else if (parts[0] == "type" && path.Length > 0)
             {
                 TypeInto(path, text, output);
@@ -71,7 +75,7 @@ public static partial class Player
             }
             else
             {
-                output.WriteLine("! unknown command (wait N, click PATH, type PATH TEXT, screen): " + line);
+                output.WriteLine("! unknown command (wait N, click PATH, press PATH, release PATH, type PATH TEXT, screen): " + line);
             }
         }
         output.Flush();
@@ -146,6 +150,22 @@ public static partial class Player
         go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
         go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
         go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+    }
+
+    /// <summary>A finger held down on the object (press: OnPress(true)) and lifted again later (release: OnPress(false)), as NGUI tells a hold.</summary>
+    static void Press(string path, bool down, TextWriter output)
+    {
+        GameObject go = At(path, output);
+        if (go == null)
+        {
+            return;
+        }
+        if (down && ColliderOff(go))
+        {
+            output.WriteLine("! the object at " + path + " takes no press (its collider is off: the game disabled it)");
+            return;
+        }
+        go.SendMessage("OnPress", down, SendMessageOptions.DontRequireReceiver);
     }
 
     /// <summary>Sets the field's value as typing it would (a placeholder's field gets the UIInput its prefab would hold).</summary>

@@ -16,6 +16,8 @@
 //   tagged monsterbornCamera, the child 3dcamera_BossBorn, along with it.
 // - UI_Tutorial, the tutorial's overlay: its m_TalkPosGroup holds the places of the guide's talk, one child each
 //   (CTutorialFocus.GetTalkPos: a Tutorial step's m_Showgirl 1 or 2 picks the first or the second).
+// - pet_emberfox, the pet's model (MonsterModle 1601): UISummon keeps the material of its ObjectOption's first
+//   render object (CreateListSummonModel, CreateSummonModel) and runs the called pet's coroutine on that ObjectOption.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -36,6 +38,7 @@ public static class MissingArt
             case "UI_EctypeResultWin": return ResultWin(name);
             case "BossBornCamera": return BossBornCamera(name);
             case "UI_Tutorial": return Tutorial(name);
+            case "pet_emberfox": return PetModel(name);
             default: return null;
         }
     }
@@ -71,6 +74,16 @@ public static class MissingArt
         Transform places = prefab.transform.FindChild("m_uipos/m_TalkPosGroup");
         places.FindChild("TalkPos1");
         places.FindChild("TalkPos2");
+        return prefab;
+    }
+
+    static GameObject PetModel(string name)
+    {
+        GameObject prefab = PlayerLoop.PrefabObject(name);
+        ObjectOption option = prefab.AddComponent<ObjectOption>();
+        GameObject body = prefab.transform.FindChild("body").gameObject;
+        body.AddComponent<SkinnedMeshRenderer>();
+        option.renderObject.Add(body);
         return prefab;
     }
 
