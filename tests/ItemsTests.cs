@@ -1,9 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Xunit;
 
-// The stand-in's bag, shop and draw rules on an account record, read from the shipped tables
-// (Item, Present, Compose, HeroAdd, ShopGoods, ShopBrush, Luckdraw).
+// The stand-in's bag, shop, draw and pet rules on an account record, read from the shipped tables
+// (Item, Present, Compose, HeroAdd, ShopGoods, ShopBrush, Luckdraw, Pet, PetExp).
 [Collection("Player")]
 public class ItemsRuleTests
 {
@@ -44,8 +45,9 @@ public class ItemsRuleTests
         Assert.Equal(1000 + 2 * 25, a.Gold);
         Assert.Equal(1, a.ItemCount(4001));
         Assert.NotNull(Apply(a, c => Items.Sell(a, 4001, 2, c)));
-        // The chest has no sell price.
+        // The chest has no sell price; a count of 0 sells nothing.
         Assert.NotNull(Apply(a, c => Items.Sell(a, 4003, 1, c)));
+        Assert.NotNull(Apply(a, c => Items.Sell(a, 4001, 0, c)));
         Assert.Equal(1050, a.Gold);
     }
 
@@ -124,6 +126,15 @@ public class ItemsRuleTests
         Assert.Equal(1000 - first.Price - 120, a.Gold);
         Assert.Equal(2, Apply(a, c => Items.BuyMall(a, 201, 1, 3001, 1, c)));
         Assert.Equal(1, Apply(a, c => Items.BuyMall(a, 202, 1, 4002, 1, c)));
+
+        // The mysterious shop (1, the arena's exchange) sells a grid again and counts its buys.
+        a.ArenaGold = 25;
+        Assert.Null(Apply(a, c => Items.OpenShop(a, 1, false, c, out shop)));
+        Assert.Equal(0, Apply(a, c => Items.BuyGrid(a, 1, 0, c)));
+        Assert.Equal(0, Apply(a, c => Items.BuyGrid(a, 1, 0, c)));
+        Assert.Equal(2u, shop.Sold);
+        Assert.Equal(2, Apply(a, c => Items.BuyGrid(a, 1, 0, c)));
+        Assert.Equal(5, a.ArenaGold);
     }
 
     [Fact]
@@ -155,11 +166,44 @@ public class ItemsRuleTests
             Assert.Null(Apply(a, c => Items.Draw(a, 11, false, c)));
             Assert.Equal(50, a.Diamond);
             Assert.NotNull(Apply(a, c => Items.Draw(a, 21, false, c)));
+
+            // The hot draw: Luckdraw 21 once for 100 diamonds, 22 ten times for 900; without them the diamonds' tip.
+            a.Diamond = 150;
+            Assert.Equal(0, Apply(a, c => Items.HotDraw(a, 21, c)));
+            Assert.Contains(Last.Bag[0].Key, new[] { 1005, 1006, 105, 106 });
+            Assert.Equal(50, a.Diamond);
+            Assert.Equal(Session.TipNoDiamond, Apply(a, c => Items.HotDraw(a, 22, c)));
+            Assert.Equal(50, a.Diamond);
         }
         finally
         {
             GameServer.Now = TestPlayer.Clock;
         }
+    }
+
+    [Fact]
+    public void APetIsCalledForItsMaterialsAndFedToTheLevelThePlayersLevelAllows()
+    {
+        Account a = NewAccount();
+        a.Heroes[1] = Heroes.NewHero(1, 0);
+        a.AddItem(4002, 4);
+        // The Ember Fox (8) costs five Iron Shards and needs Aric.
+        Assert.Equal(Heroes.TipNoItem, Apply(a, c => Items.CallPet(a, 8, c)));
+        a.AddItem(4002, 1);
+        Assert.Equal(0, Apply(a, c => Items.CallPet(a, 8, c)));
+        Assert.Equal(0, a.ItemCount(4002));
+        PetRecord pet = Assert.Single(a.Pets);
+        Assert.Equal(1, pet.Level);
+
+        // Small potions (100 each): PetExp level 3 (300) needs account level 10 to go on, so a level-1 player's pet
+        // takes three of five and stops there.
+        a.AddItem(1, 5);
+        Assert.Null(Apply(a, c => Items.FeedPet(a, pet, 1, 5, c)));
+        Assert.Equal(300u, pet.Exp);
+        Assert.Equal(3, pet.Level);
+        Assert.Equal(2, a.ItemCount(1));
+        Assert.NotNull(Apply(a, c => Items.FeedPet(a, pet, 1, 1, c)));
+        Assert.NotNull(Apply(a, c => Items.FeedPet(a, pet, 40, 1, c)));
     }
 }
 
@@ -191,7 +235,7 @@ public sealed class ItemsCity : IDisposable
         // The General Store's first grid is then Iron Shard x3 for 90 gold.
         Items.Random = new Random(1);
         Server = TestPlayer.StartServer(Log);
-        Start = TestPlayer.ToCity(Server, "Trader") + TestPlayer.Continue(OpenStore + Buy(1) + Buy(2) + Buy(3) + CloseStore + "screen\n");
+        Start = TestPlayer.ToCity(Server, "Trader") + TestPlayer.Continue(OpenStore + Buy(1) + Buy(2) + Buy(3) + "screen\n" + CloseStore + "screen\n");
     }
 
     public Account Account
@@ -341,6 +385,145 @@ public class ItemsJobTests : IClassFixture<ItemsCity>
         Assert.Equal(gold - 50, city.Account.Gold);
         Assert.Equal(shards - 3, city.Account.ItemCount(4002));
         Assert.Equal(1, city.Account.ItemCount(3002));
+    }
+
+    [Fact]
+    public void TheGridsBoughtInTheStoreShowSoldAndASaleOfNoneIsRefusedWithAReply()
+    {
+        // The start bought grids 1-3: the server's 5029 after each buy gives them a count of 0, which the store
+        // shows without the count (and takes no click on); grid 0 is still for sale.
+        Assert.Contains(ItemsCity.Store + "/m_uipos/m_Label_ItemName \"Iron Shard×3\"", city.Start);
+        Assert.Contains(ItemsCity.Store + "#2/m_uipos/m_Label_ItemName \"Old Coin\"", city.Start);
+        Assert.Contains(ItemsCity.Store + "#4/m_uipos/m_Label_ItemName \"Iron Shard\"", city.Start);
+        Assert.DoesNotContain(ItemsCity.Store + "#2/m_uipos/m_ItemIconPos/UI_ItemIcon/m_num", city.Start);
+
+        int gold = city.Account.Gold;
+        int before;
+        lock (city.Log) { before = city.Log.Count; }
+        string shown = city.Type(Bag + "click uiRoot/UI_Bag/m_Panel_Bag/m_buttons_Bag/Button_Bag2\nwait 10\n" +
+            "click uiRoot/UI_ItemInfo/m_BagGroup/m_ButtonDecompose\nwait 20\nclick uiRoot/UI_ItemSellInfo/m_uipos/GameObject_changenum/m_Button_reduce\n" +
+            "click uiRoot/UI_ItemSellInfo/m_uipos/m_Button_confirm\nwait 30\nscreen\nclick uiRoot/UI_ItemSellInfo/m_uipos/m_Button_close\nwait 10\n" + CloseBag);
+        Assert.Contains("UI_ItemSellInfo/m_uipos/GameObject_changenum/m_Label_sellnum \"0\"", shown);
+        List<string> log;
+        lock (city.Log) { log = city.Log.GetRange(before, city.Log.Count - before); }
+        int refused = log.FindIndex(l => l.StartsWith("sold: nothing; refused: a count of 0 of "));
+        Assert.True(refused >= 0);
+        Assert.StartsWith("-> 5021 ", log[refused + 1]);
+        Assert.Equal(gold, city.Account.Gold);
+    }
+
+    [Fact]
+    public void APetIsCalledAfterARefusalLedFedAndItsHaloRisesWithAricsQuality()
+    {
+        // Aric one step short of quality 10, with that step's cost; no Iron Shards: the call's price.
+        CData_HeroQuality_Element step = ServerTables.Get<CData_HeroQuality>().GetValue_ByIDAndQualityLv(1, 9);
+        int shards = city.Account.ItemCount(4002);
+        lock (city.Server.Lock)
+        {
+            Account a = city.Account;
+            a.Heroes[1].Quality = 9;
+            a.Bag.Remove(4002);
+            a.Bag.Remove(step.m_CostItemID);
+            a.AddItem(step.m_CostItemID, step.m_CostItemNum);
+            a.Gold = 1000 + step.m_Money;
+        }
+        const string Summon = "uiRoot/UI_Summon/m_uipos/";
+        const string Call = "click " + Summon + "m_Anchor_Right/m_GameObject_SummonLock/m_Button_Summon\nwait 60\n";
+        const string Feed = "uiRoot/UI_SummonLevelup/m_uipos/GameObject_Levelup/m_Button_LevelItem0";
+        string shown = city.Type(TestPlayer.LogOutAndInCommands + "click uiRoot/UI_CityMain/uipos_CityMain/m_ConsumePos/m_Button_Summon\nwait 60\n" +
+            "click " + Summon + "m_Anchor_Center/GameObject_SummonList/m_SummonListPanel/m_Summon1/m_Button_Summon1\nwait 60\n" + Call + "screen\n" +
+            "click " + Summon + "m_Anchor_Right/m_GameObject_SummonLock/m_GameObject_SummonNeedItem/m_SummonNeedItem/m_Sprite_ItemIconPos/UI_ItemIcon\nwait 30\n" +
+            "click uiRoot/UI_ItemFromInfo/m_uipos/ui_ItemFromPanel/GameObject_ItemFromPanel/m_panel_ItemFrom/UI_ItemFromList/m_uipos/m_Button_GoingBT\nwait 30\n" +
+            "click uiRoot/UI_ShopNew/m_uipos/m_GameObject_ItemList/m_ItemList/UI_ShopItemCommonNew/m_uipos/m_Button_choose\nwait 20\n" +
+            string.Concat(Enumerable.Repeat("click uiRoot/UI_ItemBuyInfo/m_uipos/m_GameObject_ChangeNum/m_Button_add\n", 4)) +
+            "click uiRoot/UI_ItemBuyInfo/m_uipos/m_Button_confirm\nwait 30\nclick uiRoot/UI_ShopNew/m_uipos/m_TopTitle/m_CloseButton\nwait 30\n" + Call +
+            "wait 40\nscreen\nclick " + Summon + "m_Anchor_BottomLeft/m_Button_SummonLevelup\nwait 30\n" +
+            "press " + Feed + "\nwait 8\nrelease " + Feed + "\nwait 40\nscreen\n" +
+            "click uiRoot/UI_SummonLevelup/m_uipos/m_Button_Close\nwait 20\nclick " + Summon + "m_TopTitle/m_GameObject_TopTitle2/m_Button_Close2\nwait 20\n" +
+            "click " + Summon + "m_TopTitle/m_GameObject_TopTitle1/m_Button_Close\nwait 60\n");
+        string[] screens = shown.Split(new[] { "== screen" }, StringSplitOptions.None);
+        Assert.Contains("uiRoot/UI_MessageTip/GameObject_pos/m_Label_MessageTip \"Not enough items.\"", screens[3]);
+        Assert.True(city.Logged("pet 8 call refused (tip 19)"));
+        Assert.True(city.Logged("pet 8 called: item 4002 -5"));
+        Assert.True(city.Logged("pet 8 leads"));
+        Assert.Contains(Summon + "m_Anchor_Left/m_Label_SummonLevel/m_Label_SummonLevelNum \"1\"", screens[4]);
+        Assert.Contains(Summon + "m_Anchor_Right/m_GameObject_SummonDec/m_GameObject_SummonBuff/m_BuffAtt/GameObject_UpBuffLevelNumNow/m_Label_UpBuffLevelNumNow \"(1/10)\"", screens[4]);
+        Assert.Contains("uiRoot/UI_SummonLevelup/m_uipos/m_GameObject_SummonExp/m_Label_SummonLevelNum \"2\"", screens[5]);
+        PetRecord pet = city.Account.Pets.Find(p => p.Id == 8);
+        Assert.Equal(8, city.Account.PetInUse);
+        Assert.True(pet.Level >= 2);
+
+        // The halo: Aric's step to quality 10 makes the needed heroes' quality / 10 reach Pet 8/2's m_HeroQualityValue.
+        string halo = city.Type("click " + HeroesTests.HeroList + "\nwait 50\nclick " + HeroesTests.Card(0) + "\nwait 60\n" +
+            "click uiRoot/UI_HeroDetailInfo/m_Anchor_RightCenter/ButtonPos/m_EvolutionButton\nwait 50\n" +
+            "click uiRoot/UI_HeroDetailInfo/UI_HeroEvolutionNew/m_UI_Pos/m_ShowBigCurInfo/m_Anchor_LeftCenter_ShowBigCurInfo/m_Button_Bigup\n") +
+            TestPlayer.WaitFor("Halo up to level", 600);
+        Assert.Contains("uiRoot/UI_SummonHaloLvUp/m_uipos/m_Label_SummonInfo \"Halo up to level 2\"", halo);
+        Assert.Equal(10, city.Account.Heroes[1].Quality);
+        string summon = city.Type("wait 300\nclick uiRoot/UI_HeroDetailInfo/UI_HeroEvolutionNew/UI_EvolutionSucceed/m_UI_pos/m_Button_closed\nwait 30\n" +
+            "click uiRoot/UI_HeroDetailInfo/m_TopTitle/m_CloseButton\nwait 50\nclick uiRoot/UI_herolist/View/m_TopTitle/m_CloseButton\nwait 50\n" +
+            "click uiRoot/UI_CityMain/uipos_CityMain/m_ConsumePos/m_Button_Summon\nwait 60\n" +
+            "click " + Summon + "m_Anchor_Center/GameObject_SummonList/m_SummonListPanel/m_Summon1/m_Button_Summon1\nwait 60\nscreen\n" +
+            "click " + Summon + "m_TopTitle/m_GameObject_TopTitle2/m_Button_Close2\nwait 20\nclick " + Summon + "m_TopTitle/m_GameObject_TopTitle1/m_Button_Close\nwait 60\n");
+        Assert.Contains(Summon + "m_Anchor_Right/m_GameObject_SummonDec/m_GameObject_SummonBuff/m_BuffAtt/GameObject_UpBuffLevelNumNow/m_Label_UpBuffLevelNumNow \"(2/10)\"", summon);
+        Assert.Contains(Summon + "m_Anchor_Right/m_GameObject_SummonDec/GameObject_SummonBuffTitle/Label_SummonBuffLevel/m_Label_SummonBuffLevelNum \"1\"", summon);
+
+        // The other jobs' Iron Shards back.
+        lock (city.Server.Lock) { city.Account.AddItem(4002, shards); }
+        city.Type(TestPlayer.LogOutAndInCommands);
+    }
+
+    [Fact]
+    public void TheArenaShopListsItsGoodsAndSellsOneForArenaCoins()
+    {
+        // The arena opens at level 10; the coins a won fight pays (PvpTests) are put in the record.
+        lock (city.Server.Lock)
+        {
+            city.Account.Level = 10;
+            city.Account.ArenaGold = 30;
+        }
+        int shards = city.Account.ItemCount(4002);
+        const string Arena = "uiRoot/UI_PVPRank/m_uipos/";
+        const string Shop = "uiRoot/UI_PVPShopNew/m_uipos/";
+        const string Goods = Shop + "m_GameObject_ItemList/m_ItemListPos/UI_ShopItemCommonNew/m_uipos/";
+        string shown = city.Type(TestPlayer.LogOutAndInCommands + "click uiRoot/UI_CityMain/uipos_CityMain/m_Buttonallpos/m_Pvp\nwait 60\n" +
+            "click uiRoot/UI_PVPEnter/m_uipos/m_Anchor_BottomCenter/m_ChoiceBox/m_sPanel/UI_PVPChoice/m_uipos/m_Button_PVP\nwait 100\n" +
+            "click " + Arena + "m_LeftCenter/m_Button_GetReward\nwait 20\nscreen\nclick " + Arena + "m_RightCenter/m_GameObject_ChoseShop/m_Button_PvpShop2\nwait 60\nscreen\n" +
+            "click " + Goods + "m_Button_choose\nwait 20\nclick uiRoot/UI_ItemBuyInfo/m_uipos/m_Button_confirm\nwait 30\nscreen\n" +
+            "click " + Shop + "m_TopTitle/m_CloseButton\nwait 60\nclick " + Arena + "m_TopTitle/m_Button_Close\nwait 60\n" +
+            "click uiRoot/UI_PVPEnter/m_uipos/m_TopTitle/m_Button_close\nwait 60\n");
+        string[] screens = shown.Split(new[] { "== screen" }, StringSplitOptions.None);
+        // The arena's shop choice: ShopBrush 1's and 5's titles.
+        Assert.Contains(Arena + "m_RightCenter/m_GameObject_ChoseShop/m_Button_PvpShop1/m_Label_PvpPvpShop1Name \"Arena Exchange\"", screens[3]);
+        Assert.Contains(Arena + "m_RightCenter/m_GameObject_ChoseShop/m_Button_PvpShop2/m_Label_PvpPvpShop2Name \"Arena Shop\"", screens[3]);
+        // ShopGoods 202/1 on the page CPVPShopNew lists: two Iron Shards for 20 arena coins.
+        Assert.Contains(Goods + "m_Label_ItemName \"Iron Shard\"", screens[4]);
+        Assert.Contains(Goods + "m_Price1/m_Label_Buy1 \"20\"", screens[4]);
+        Assert.Contains(Shop + "m_GameObject_IconPos/m_Item(Clone)/m_Label_Gold \"30\"", screens[4]);
+        Assert.True(city.Logged("shop 202 goods 1 x1 bought: money 53 -20, item 4002 +2"));
+        Assert.Contains(Shop + "m_GameObject_IconPos/m_Item(Clone)/m_Label_Gold \"10\"", screens[5]);
+        Assert.Equal(10, city.Account.ArenaGold);
+        Assert.Equal(shards + 2, city.Account.ItemCount(4002));
+    }
+
+    [Fact]
+    public void TheHotDrawShowsItsHeroesAndPricesAndItsTenDrawWantsTheDiamonds()
+    {
+        const string Bar = "uiRoot/UI_BarPrefab/m_uipos/";
+        int diamonds = city.Account.Diamond;
+        string shown = city.Type("click uiRoot/UI_CityMain/uipos_CityMain/m_ConsumePos/m_Button_Bar\nwait 100\n" +
+            "click " + Bar + "m_Button_vipBox\nwait 60\nscreen\nclick " + Bar + "m_UltimateBuy/m_Button_UltimateBuy10Time\nwait 30\nscreen\n" +
+            "click uiRoot/UI_RechargeVip/m_TopTitle/m_Close_Recharge\nwait 30\nclick " + Bar + "m_TopBG/m_Close\nwait 150\n");
+        string[] screens = shown.Split(new[] { "== screen" }, StringSplitOptions.None);
+        // 1271's answer from Luckdraw 21 and 22: the prices and the soul stones, one a pick.
+        Assert.Contains(Bar + "m_UltimateBuy/m_Button_UltimateBuy1Time/m_UltimateBuy1TimeCost/m_Label_UltimateBuy1TimeCost \"", screens[1]);
+        Assert.Contains(Bar + "m_UltimateBuy/m_Button_UltimateBuy10Time/UltimateBuy10TimeCost/m_Label_UltimateBuy10TimeCost \"900\"", screens[1]);
+        Assert.Contains(Bar + "m_HotSoulpos/UI_ItemIcon [click] sprite=icon_soul105", screens[1]);
+        Assert.Contains(Bar + "m_HotSoulpos_2/UI_ItemIcon [click] sprite=icon_soul106", screens[1]);
+        // Fewer diamonds than the ten draw's 900: the client sends nothing and opens the recharge screen.
+        Assert.True(diamonds < 900);
+        Assert.Contains("uiRoot/UI_RechargeVip/m_TopTitle/m_Close_Recharge [click]", screens[2]);
+        lock (city.Log) { Assert.DoesNotContain(city.Log, l => l.StartsWith("<- 1272 ")); }
     }
 
     [Fact]

@@ -280,10 +280,14 @@ public static class Items
         ItemChanges c = new ItemChanges();
         byte newHero;
         string refused = Use(a, itemId, count, c, out newHero);
+        if (refused != null && Heroes.UseExpItem(session, heroId, itemId, count))
+        {
+            return;
+        }
+        // UISummonLvUp sends a pet's id in the hero's place (the pets' ids are no heroes').
         PetRecord pet = a.Pets.Find(x => x.Id == heroId);
         if (refused != null && pet != null)
         {
-            // UISummonLvUp sends the pet's id in the hero's place.
             uint before = pet.Exp;
             refused = FeedPet(a, pet, itemId, count, c);
             if (refused == null)
@@ -293,10 +297,6 @@ public static class Items
                 session.Server.Log("pet " + pet.Id + " fed " + Describe(c) + ": exp " + before + " -> " + pet.Exp + ", level " + pet.Level);
                 return;
             }
-        }
-        else if (refused != null && Heroes.UseExpItem(session, heroId, itemId, count))
-        {
-            return;
         }
         if (refused != null)
         {
