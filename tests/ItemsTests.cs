@@ -185,9 +185,11 @@ public class ItemsRuleTests
     public void APetIsCalledForItsMaterialsAndFedToTheLevelThePlayersLevelAllows()
     {
         Account a = NewAccount();
-        a.Heroes[1] = Heroes.NewHero(1, 0);
-        a.AddItem(4002, 4);
-        // The Ember Fox (8) costs five Iron Shards and needs Aric.
+        a.AddItem(4002, 5);
+        // The Ember Fox (8) costs five Iron Shards and needs the Lancer.
+        Assert.Equal(Session.TipHeroes, Apply(a, c => Items.CallPet(a, 8, c)));
+        a.Heroes[3] = Heroes.NewHero(3, 0);
+        a.AddItem(4002, -1);
         Assert.Equal(Heroes.TipNoItem, Apply(a, c => Items.CallPet(a, 8, c)));
         a.AddItem(4002, 1);
         Assert.Equal(0, Apply(a, c => Items.CallPet(a, 8, c)));
@@ -413,15 +415,15 @@ public class ItemsJobTests : IClassFixture<ItemsCity>
     }
 
     [Fact]
-    public void APetIsCalledAfterARefusalLedFedAndItsHaloRisesWithAricsQuality()
+    public void APetIsCalledAfterARefusalLedFedAndItsHaloRisesWithTheLancersQuality()
     {
-        // Aric one step short of quality 10, with that step's cost; no Iron Shards: the call's price.
-        CData_HeroQuality_Element step = ServerTables.Get<CData_HeroQuality>().GetValue_ByIDAndQualityLv(1, 9);
+        // The Lancer (free to call) one step short of quality 10, with that step's cost; no Iron Shards: the call's price.
+        CData_HeroQuality_Element step = ServerTables.Get<CData_HeroQuality>().GetValue_ByIDAndQualityLv(3, 9);
         int shards = city.Account.ItemCount(4002);
         lock (city.Server.Lock)
         {
             Account a = city.Account;
-            a.Heroes[1].Quality = 9;
+            a.Heroes[3] = Heroes.NewHero(3, 9);
             a.Bag.Remove(4002);
             a.Bag.Remove(step.m_CostItemID);
             a.AddItem(step.m_CostItemID, step.m_CostItemNum);
@@ -453,13 +455,16 @@ public class ItemsJobTests : IClassFixture<ItemsCity>
         Assert.Equal(8, city.Account.PetInUse);
         Assert.True(pet.Level >= 2);
 
-        // The halo: Aric's step to quality 10 makes the needed heroes' quality / 10 reach Pet 8/2's m_HeroQualityValue.
-        string halo = city.Type("click " + HeroesTests.HeroList + "\nwait 50\nclick " + HeroesTests.Card(0) + "\nwait 60\n" +
+        // The halo: the Lancer's step to quality 10 makes the needed heroes' quality / 10 reach Pet 8/2's m_HeroQualityValue.
+        string list = city.Type("click " + HeroesTests.HeroList + "\nwait 50\nscreen\n");
+        string card = list.Split('\n').First(l => l.Contains("/m_Pos/UI_HeroHead/m_Label_HeroName \"[feffd2]Lancer[-]\""));
+        card = card.Substring(2, card.IndexOf("/m_Pos/") - 2);
+        string halo = city.Type("click " + card + "\nwait 60\n" +
             "click uiRoot/UI_HeroDetailInfo/m_Anchor_RightCenter/ButtonPos/m_EvolutionButton\nwait 50\n" +
             "click uiRoot/UI_HeroDetailInfo/UI_HeroEvolutionNew/m_UI_Pos/m_ShowBigCurInfo/m_Anchor_LeftCenter_ShowBigCurInfo/m_Button_Bigup\n") +
             TestPlayer.WaitFor("Halo up to level", 600);
         Assert.Contains("uiRoot/UI_SummonHaloLvUp/m_uipos/m_Label_SummonInfo \"Halo up to level 2\"", halo);
-        Assert.Equal(10, city.Account.Heroes[1].Quality);
+        Assert.Equal(10, city.Account.Heroes[3].Quality);
         string summon = city.Type("wait 300\nclick uiRoot/UI_HeroDetailInfo/UI_HeroEvolutionNew/UI_EvolutionSucceed/m_UI_pos/m_Button_closed\nwait 30\n" +
             "click uiRoot/UI_HeroDetailInfo/m_TopTitle/m_CloseButton\nwait 50\nclick uiRoot/UI_herolist/View/m_TopTitle/m_CloseButton\nwait 50\n" +
             "click uiRoot/UI_CityMain/uipos_CityMain/m_ConsumePos/m_Button_Summon\nwait 60\n" +
