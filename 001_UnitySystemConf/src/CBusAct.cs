@@ -408,6 +408,8 @@ class CBusAct : UIBasePanel
                 AddBtnUI(pair.Key);
             }
         }
+        AddLimitChargeBtnUI();
+        AddExchangeShop();
     }
 
     private void AddExchangeShop()

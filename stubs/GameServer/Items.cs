@@ -173,6 +173,7 @@ public static class Items
         p.PutInt(change);
         p.PutByte(reason);
         session.Send(MessageKind.ID_S2C_CHANGE_MONEY, p);
+        Tasks.Spent(session.Account, moneyId, change);
     }
 
     /// <summary>5021 of one item.</summary>
@@ -232,7 +233,6 @@ public static class Items
         {
             return "item " + itemId + " has no use";
         }
-        c.AddItem(itemId, -count);
         if (chest.m_DiamodNum > 0)
         {
             c.AddMoney(50, chest.m_DiamodNum * count);
@@ -249,6 +249,8 @@ public static class Items
                 c.AddItem(content[i, 0], content[i, 1] * count);
             }
         }
+        // The chest leaves the bag after its contents: the client uses a 5021's first item again when it is the share's pack (ParameterConfig ShareReward).
+        c.AddItem(itemId, -count);
         return null;
     }
 

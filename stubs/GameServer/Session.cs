@@ -97,6 +97,7 @@ public sealed class Session
         p.PutUInt((uint)old);
         p.PutInt(change);
         Send(MessageKind.ID_S2C_CHANGE_DATA, p);
+        if (type == ChangeType.ChangeType_Fatigue) { Tasks.Spent(Account, 52, change); }
     }
 
     /// <summary>

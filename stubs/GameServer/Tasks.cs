@@ -30,6 +30,10 @@ public sealed partial class Account
     public uint HolidayFlag3;
     public uint HolidayCash;
     public ushort HolidayCashFlag;
+    /// <summary>The activity shops' bought counts by shop, one a goods position (5112).</summary>
+    public readonly SortedDictionary<int, ushort[]> ActShopBought = new SortedDictionary<int, ushort[]>();
+    /// <summary>The turntable's diamonds won less those paid, over its shots (5113).</summary>
+    public uint ShootTotal;
 }
 
 /// <summary>The day's counters of 5039 (ActivityWrap), in its order.</summary>
@@ -99,6 +103,7 @@ public static class Tasks
 
     // 5021's add reasons and 5022's money ids.
     const byte BagReasonNone = 0;
+    const byte BagReasonShare = 8;
     const int Diamond = 50;
     const int GoldId = 51;
     const int Stamina = 52;
@@ -131,6 +136,14 @@ public static class Tasks
         server.On(MessageKind.ID_C2S_REQ_GET_HOLIDAY, Holiday);
         server.On(MessageKind.ID_C2S_REQ_ACT_SHOP_INFO, ActShopInfo);
         server.On(MessageKind.ID_C2S_REQ_SHARE, Share);
+        server.On(MessageKind.ID_C2S_REQ_BUS_ACT_REWARD, BusActReward);
+        server.On(MessageKind.ID_C2S_REQ_BUY_ACT_SHOP, BuyActShop);
+        server.On(MessageKind.ID_C2S_REQ_GET_HOLIDAY_REWARD, HolidayReward);
+        server.On(MessageKind.ID_C2S_REQ_ACT_SHOOT_INFO, (s, p) => SendShootInfo(s));
+        server.On(MessageKind.ID_C2S_REQ_ACT_SHOOT, Shoot);
+        server.On(MessageKind.ID_C2S_REQ_BUY_ACHIEVE_SHOP_ITEM, BuyAchieveShopItem);
+        server.On(MessageKind.ID_C2S_REQ_ACTIVITY_REWARD, MonthCardReward);
+        server.On(MessageKind.ID_C2S_RECEIVE_FATIGUE_REQ, ReceiveFatigue);
     }
 
     // ---------------------------------------------------------------- the day and the record
@@ -158,6 +171,13 @@ public static class Tasks
         DailyRecord act = a.Daily;
         if (a.DailyDay != today)
         {
+            // The VIP weekly gifts (BusActWell type 4) are the week's; the other activity tiers the day's.
+            if (today.AddDays(-(((int)today.DayOfWeek + 6) % 7)) != a.DailyDay.AddDays(-(((int)a.DailyDay.DayOfWeek + 6) % 7)))
+            {
+                act.BusActFlags[3] = 0;
+            }
+            Array.Clear(act.BusActFlags, 0, 3);
+            a.ShareFlag = 0;
             if (a.DailyDay.Year != today.Year || a.DailyDay.Month != today.Month)
             {
                 act.SignCount = 0;
@@ -284,6 +304,18 @@ public static class Tasks
         }
     }
 
+    /// <summary>
+    /// A 5022 or 5023 the client is told of: diamonds (50) and stamina (52) spent count for the day, as the client
+    /// counts them from those messages (ActivityWrap m_iMinusGold, m_iMinusFatigue: the activity tiers' goals).
+    /// </summary>
+    public static void Spent(Account a, int moneyId, int change)
+    {
+        if (a == null || change >= 0 || (moneyId != Diamond && moneyId != Stamina)) { return; }
+        Refresh(a);
+        if (moneyId == Diamond) { a.Daily.MinusGold -= change; }
+        else { a.Daily.MinusFatigue -= change; }
+    }
+
     /// <summary>Only a test's own call: billing marks the order paid (the receipt's next check credits it).</summary>
     public static bool SetPaid(Account a, ulong orderId)
     {
@@ -295,12 +327,18 @@ public static class Tasks
 
     // ---------------------------------------------------------------- rewards
 
-    /// <summary>Gives items (a money id goes to Items.ChangeMoney) and tells the client (5021).</summary>
+    /// <summary>Gives items (stamina as 5023, a money id goes to Items.ChangeMoney) and tells the client (5021).</summary>
     public static void AddItems(Session s, Dictionary<int, int> items, byte reason = BagReasonNone)
     {
         List<KeyValuePair<int, int>> bag = new List<KeyValuePair<int, int>>();
         foreach (KeyValuePair<int, int> item in items)
         {
+            if (item.Key == Stamina && item.Value > 0)
+            {
+                s.ChangeData(ChangeType.ChangeType_Fatigue, 0, s.Account.Stamina, item.Value);
+                s.Account.Stamina += item.Value;
+                continue;
+            }
             if (item.Key == 0 || item.Value == 0 || Items.ChangeMoney(s, item.Key, item.Value, 0)) { continue; }
             s.Account.AddItem(item.Key, item.Value);
             bag.Add(item);
@@ -371,6 +409,10 @@ public static class Tasks
         Account a = s.Account;
         if (a == null) { return; }
         Refresh(a);
+        // The server's open time first (9017: the activities count the server's days from it).
+        Packet open = new Packet();
+        open.PutUInt(OpenTime(s.Server));
+        s.Send(MessageKind.ID_S2C_NOTIFY_SERVER_OPEN_TIME, open);
         DailyRecord d = a.Daily;
         Packet p = new Packet();
         p.PutByte(d.HandGoldCount);
@@ -714,6 +756,28 @@ public static class Tasks
         return items;
     }
 
+    /// <summary>
+    /// What a seven-day step counts (CSevenDayAct.GetAchievementActValue, its m_Type): 1 the stage reached as
+    /// map * 100 + stage, 2 the player's level, 3 arena points, 4 the main hero's lowest equipment level; the others
+    /// are counted by no job of the record (0).
+    /// </summary>
+    static int SevenDayValue(Account a, int type)
+    {
+        HeroRecord main;
+        switch (type)
+        {
+            case 1: return a.CurrentMap * 100 + a.CurrentStage;
+            case 2: return a.Level;
+            case 3: return (int)a.PvpPoint;
+            case 4:
+                if (!a.Heroes.TryGetValue(a.MainHeroId, out main)) { return 0; }
+                int low = int.MaxValue;
+                foreach (byte level in main.EquipLevels) { low = Math.Min(low, level); }
+                return low;
+            default: return 0;
+        }
+    }
+
     /// <summary>1181: a day's free gift (0), recharge reward (1), half-price buy (2) or achievement step (3) -> 5097.</summary>
     static void SevenDay(Session s, Packet body)
     {
@@ -749,6 +813,7 @@ public static class Tasks
             byte[] track = achieveType % 2 != 0 ? act.AchievementIndex1 : act.AchievementIndex2;
             CData_SevenDayAchievement_Element step = ServerTables.Get<CData_SevenDayAchievement>().GetValue_ByTypeAndIndex(achieveType, track[day] + 1);
             if (step.GetError() || achieveType < day * 2 + 1 || achieveType > day * 2 + 2) { ret = 1; }
+            else if (SevenDayValue(a, achieveType) < step.m_Value) { ret = 1; }
             else
             {
                 track[day]++;
@@ -776,6 +841,20 @@ public static class Tasks
 
     /// <summary>The first recharge's gift: the game's fixed Present row (CRechargeFirst.InitItemInfos).</summary>
     public const int FirstChargePresent = 2001;
+    /// <summary>1161's growth fund types (S2CMsgActivity AT_foundation, AT_cashcount) and the fund's Forever bit.</summary>
+    const ushort GrowFund = 6, GrowFundBuyers = 7;
+    const int GrowFundBought = 16;
+
+    /// <summary>The players who bought the growth fund (its buyers rows' count, 5096).</summary>
+    static int GrowFundBuyerCount(GameServer server)
+    {
+        int n = 0;
+        foreach (Account other in server.Accounts.Values)
+        {
+            if (Flag(other.Daily.Forever, GrowFundBought)) { n++; }
+        }
+        return n;
+    }
 
     static bool Flag(byte[] bytes, int bit)
     {
@@ -790,7 +869,9 @@ public static class Tasks
     /// <summary>
     /// 1161 (u16 type, u16 pos) -> 5075 (u16 result, type, pos): 0 the first recharge's gift once VIP exp
     /// reaches ParameterConfig FirstCharge (Forever bit 0); 4 the VIP pack of level pos for its Vip row's
-    /// price (Forever bit 1 + pos). Others are not on offer (result 1). A refused result n is the client's tip 10059 + n:
+    /// price (Forever bit 1 + pos); 6 with pos 0 the growth fund bought (ParameterConfig GrowthfundPrice and
+    /// GrowthfundViplimit; Forever bit 16), 6 with pos n its level row n taken at its level (bit 16 + n), 7 with
+    /// pos n its buyers row 9 + n taken at its count of buyers (bit 25 + n). Others are not on offer (result 1). A refused result n is the client's tip 10059 + n:
     /// 2 taken, 3 no recharge yet, 4 VIP level too low, 6 not enough diamonds (10064 is the territory's).
     /// </summary>
     static void ActivityEvent(Session s, Packet body)
@@ -830,12 +911,39 @@ public static class Tasks
                 items = PresentContents(vip.m_ItemId);
             }
         }
+        else if (type == GrowFund && pos == 0)
+        {
+            if (Flag(forever, GrowFundBought)) { ret = 2; }
+            else if (a.VipLevel < Login.Parameter("GrowthfundViplimit")) { ret = 4; }
+            else if (a.Diamond < Login.Parameter("GrowthfundPrice")) { ret = 6; }
+            else
+            {
+                SetFlag(forever, GrowFundBought);
+                cost = Login.Parameter("GrowthfundPrice");
+            }
+        }
+        else if (type == GrowFund || type == GrowFundBuyers)
+        {
+            // A level row's id is pos (its bit 16 + id), a buyers row's 9 + pos (its bit 25 + pos).
+            int id = type == GrowFund ? pos : 9 + pos;
+            int bit = type == GrowFund ? GrowFundBought + pos : 25 + pos;
+            CData_Growfund_Element row = ServerTables.Get<CData_Growfund>().GetValue_ByID(id);
+            if (row.GetError() || row.m_Type != (type == GrowFund ? 1 : 2) || bit >= forever.Length * 8) { ret = 1; }
+            else if (!Flag(forever, GrowFundBought)) { ret = 1; }
+            else if (Flag(forever, bit)) { ret = 2; }
+            else if (type == GrowFund ? a.Level < row.m_Level : GrowFundBuyerCount(s.Server) < row.m_People) { ret = 1; }
+            else
+            {
+                SetFlag(forever, bit);
+                Add(items, row.m_ItemID == 0 ? Diamond : row.m_ItemID, row.m_ItemID == 0 ? row.m_Diamond : row.m_ItemNums);
+            }
+        }
         else { ret = 1; }
         if (ret == 0)
         {
             if (cost > 0) { Items.ChangeMoney(s, Diamond, -cost, 0); }
             AddItems(s, items);
-            s.Server.Log("activity " + type + "/" + pos + " taken" + (cost > 0 ? " for " + cost + " diamonds" : string.Empty) + ": " + Describe(items));
+            s.Server.Log(type == GrowFund && pos == 0 ? "growth fund bought for " + cost + " diamonds" : "activity " + type + "/" + pos + " taken" + (cost > 0 ? " for " + cost + " diamonds" : string.Empty) + ": " + Describe(items));
         }
         else
         {
@@ -900,7 +1008,22 @@ public static class Tasks
         public int Extra;
         public byte DoubleFlag;
         public uint VipExp;
+        /// <summary>When it is on sale (unix seconds; 0 always).</summary>
+        public uint Start;
+        public uint End;
+        public byte Recommend;
+        public byte NeedLevel;
+        public uint Points;
+        public uint FirstItem;
+        public uint FirstCount;
+        /// <summary>Its items: a month card's of each day.</summary>
+        public readonly Dictionary<int, int> Items = new Dictionary<int, int>();
+        /// <summary>A month card's days.</summary>
+        public int Days;
     }
+
+    /// <summary>The charge type of a month card (UI_MonthCard_Dlg); its index 1 runs on ShopTimeA, 2 on ShopTimeB.</summary>
+    const byte MonthCardType = 2;
 
     /// <summary>Billing's catalogue, offers that have a RechargeText row (their name and icon) only.</summary>
     public static List<Offer> Offers()
@@ -910,7 +1033,7 @@ public static class Tasks
         foreach (string line in File.ReadAllLines(BillingFile))
         {
             string[] c = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-            if (c.Length < 8 || c[0].StartsWith("#")) { continue; }
+            if (c.Length < 16 || c[0].StartsWith("#")) { continue; }
             Offer o = new Offer();
             o.ChargeId = byte.Parse(c[0]);
             o.Type = byte.Parse(c[1]);
@@ -920,6 +1043,20 @@ public static class Tasks
             o.Extra = int.Parse(c[5]);
             o.DoubleFlag = byte.Parse(c[6]);
             o.VipExp = uint.Parse(c[7]);
+            o.Start = uint.Parse(c[8]);
+            o.End = uint.Parse(c[9]);
+            o.Recommend = byte.Parse(c[10]);
+            o.NeedLevel = byte.Parse(c[11]);
+            o.Points = uint.Parse(c[12]);
+            string[] first = c[13].Split(':');
+            o.FirstItem = first.Length == 2 ? uint.Parse(first[0]) : 0;
+            o.FirstCount = first.Length == 2 ? uint.Parse(first[1]) : 0;
+            foreach (string item in c[14].Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] pair = item.Split(':');
+                if (pair.Length == 2) { Add(o.Items, int.Parse(pair[0]), int.Parse(pair[1])); }
+            }
+            o.Days = int.Parse(c[15]);
             if (!ServerTables.Get<CData_RechargeText>().GetValue_ByTypeAndChargeID(o.Type, o.ChargeId).GetError()) { offers.Add(o); }
         }
         return offers;
@@ -957,20 +1094,25 @@ public static class Tasks
             p.PutByte(o.ChargeId);
             p.PutByte(o.Type);
             p.PutByte(o.Index);
-            p.PutUInt(0);           // start and end dates: always on
-            p.PutUInt(0);
+            p.PutUInt(o.Start);
+            p.PutUInt(o.End);
             p.PutInt(o.Cents);
             p.PutInt(o.Diamonds);
             p.PutInt(o.Extra);
             p.PutByte(o.DoubleFlag);
-            p.PutByte(0);           // recommended
-            p.PutByte(0);           // level needed
+            p.PutByte(o.Recommend);
+            p.PutByte(o.NeedLevel);
             p.PutByte((byte)CountCredited(a, o.ChargeId));
             p.PutUInt(o.VipExp);
-            p.PutUInt(0);           // points
-            p.PutUInt(0);           // first-charge item and count
-            p.PutUInt(0);
-            p.PutByte(0);           // items
+            p.PutUInt(o.Points);
+            p.PutUInt(o.FirstItem);
+            p.PutUInt(o.FirstCount);
+            p.PutByte((byte)o.Items.Count);
+            foreach (KeyValuePair<int, int> item in o.Items)
+            {
+                p.PutUInt((uint)item.Key);
+                p.PutUInt((uint)item.Value);
+            }
         }
         s.Send(MessageKind.ID_S2C_RES_GET_CHARGELIST, p);
     }
@@ -992,9 +1134,10 @@ public static class Tasks
         byte chargeId = body.GetByte();
         Offer offer = FindOffer(chargeId);
         Packet p = new Packet();
-        if (offer == null)
+        uint now = GameServer.Now();
+        if (offer == null || (offer.Start != 0 && now < offer.Start) || (offer.End != 0 && now > offer.End))
         {
-            s.Server.Log("order refused: no charge " + chargeId);
+            s.Server.Log("order refused: no charge " + chargeId + " on sale");
             p.PutByte(1);
             p.PutByte(chargeId);
             p.PutULong(0);
@@ -1057,6 +1200,18 @@ public static class Tasks
             total.PutUInt(a.TotalCash);
             total.PutUInt((uint)a.Daily.AddGold);
             s.Send(MessageKind.ID_S2C_NOTIFY_TOTALADD_CHANGE, total);
+            HolidayRecharge(s, diamonds);
+            if (offer.Type == MonthCardType)
+            {
+                // A month card runs its days from now, or on from the day its last one ends (9010 tells the client).
+                uint from = Math.Max(GameServer.Now(), offer.Index == 1 ? a.ShopTimeA : a.ShopTimeB);
+                if (offer.Index == 1) { a.ShopTimeA = from + (uint)offer.Days * 86400; } else { a.ShopTimeB = from + (uint)offer.Days * 86400; }
+                Packet card = new Packet();
+                card.PutUInt(a.GoldFlag);
+                card.PutUInt(a.ShopTimeA);
+                card.PutUInt(a.ShopTimeB);
+                s.Send(MessageKind.ID_S2C_NOTIFYGOLDFLAG, card);
+            }
             s.Server.Log("receipt " + receipt + " paid: " + diamonds + " diamonds credited");
         }
         Packet p = new Packet();
@@ -1064,14 +1219,169 @@ public static class Tasks
         s.Send(MessageKind.ID_S2C_RES_VERIFY_RECEIPT, p);
     }
 
+    /// <summary>1180 -> 5096: the players who bought the growth fund (GrowFund's buyers count).</summary>
     static void AllChargeNum(Session s, Packet body)
     {
         Packet p = new Packet();
-        p.PutUInt(s.Account.TotalCash);
+        p.PutUInt((uint)GrowFundBuyerCount(s.Server));
         s.Send(MessageKind.ID_S2C_RES_ALLCHARGENUM, p);
     }
 
-    // ---------------------------------------------------------------- holidays, activity shops, share
+    // ---------------------------------------------------------------- the server's days
+
+    /// <summary>The server opened with its first player: the earliest creation time of the accounts (9017).</summary>
+    public static uint OpenTime(GameServer server)
+    {
+        uint open = 0;
+        foreach (Account other in server.Accounts.Values)
+        {
+            if (other.CreateTime != 0 && (open == 0 || other.CreateTime < open)) { open = other.CreateTime; }
+        }
+        return open == 0 ? GameServer.Now() : open;
+    }
+
+    /// <summary>The server's day, 1 on the day it opened (CTools.GetOpenServerDayNums).</summary>
+    public static int OpenDay(GameServer server)
+    {
+        DateTime open = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(OpenTime(server));
+        return (int)(GameDay(GameServer.Time) - GameDay(open)).TotalDays + 1;
+    }
+
+    /// <summary>A ParameterConfig value that is a list of numbers (a;b;c); empty when it is missing.</summary>
+    static List<int> ParameterList(string key)
+    {
+        List<int> list = new List<int>();
+        CData_ParameterConfig_Element row = ServerTables.Get<CData_ParameterConfig>().GetValue_ByIndex(key);
+        if (row.GetError()) { return list; }
+        foreach (string cell in row.m_Value.Split(';'))
+        {
+            int n;
+            if (int.TryParse(cell, out n)) { list.Add(n); }
+        }
+        return list;
+    }
+
+    /// <summary>Which of four tiers of rewards or prices the server's day picks (ParameterConfig PayRewardDay, CBusAct.GetItemInfosByDay): 0 the base.</summary>
+    static int DayTier(GameServer server)
+    {
+        List<int> days = ParameterList("PayRewardDay");
+        int day = OpenDay(server);
+        if (days.Count < 4) { return 0; }
+        return day > days[3] ? 3 : day > days[2] ? 2 : day > days[1] ? 1 : 0;
+    }
+
+    // ---------------------------------------------------------------- the activity pages' tiers (1185)
+
+    /// <summary>A BusActWell row's rewards of the server's day's tier: its three items and its diamonds.</summary>
+    static Dictionary<int, int> WellRewards(CData_BusActWell_Element w, int tier)
+    {
+        int[][] tiers =
+        {
+            new[] { w.m_ItemID1, w.m_ItemNum1, w.m_ItemID2, w.m_ItemNum2, w.m_ItemID3, w.m_ItemNum3, w.m_WellDiamond },
+            new[] { w.m_W2ItemID1, w.m_W2ItemNum1, w.m_W2ItemID2, w.m_W2ItemNum2, w.m_W2ItemID3, w.m_W2ItemNum3, w.m_W2WellDiamond },
+            new[] { w.m_W3ItemID1, w.m_W3ItemNum1, w.m_W3ItemID2, w.m_W3ItemNum2, w.m_W3ItemID3, w.m_W3ItemNum3, w.m_W3WellDiamond },
+            new[] { w.m_W4ItemID1, w.m_W4ItemNum1, w.m_W4ItemID2, w.m_W4ItemNum2, w.m_W4ItemID3, w.m_W4ItemNum3, w.m_W4WellDiamond },
+        };
+        int[] t = tiers[tier];
+        Dictionary<int, int> items = new Dictionary<int, int>();
+        // As the client lists them: an item id met again keeps its first count, the diamonds unless an item is 50.
+        for (int i = 0; i < 6; i += 2)
+        {
+            if (t[i] != 0 && !items.ContainsKey(t[i])) { items[t[i]] = t[i + 1]; }
+        }
+        if (t[6] != 0 && !items.ContainsKey(Diamond)) { items[Diamond] = t[6]; }
+        return items;
+    }
+
+    /// <summary>
+    /// 1185 (u8 type, u8 well) -> 5101 (type, well): a BusActWell tier taken once (BusActFlags[type - 1], bit well - 1):
+    /// type 1 when the day's diamonds spent, 2 the day's diamonds recharged, 3 the day's stamina spent reach its m_ConNum
+    /// (1 and 3 also at its m_BuyVipLimit); type 4 the VIP weekly gift of VIP level well - 1, bought at that level for
+    /// its Vip m_WeeklySpePrice. A refusal is a 5028 tip (the reply marks the tier taken).
+    /// </summary>
+    static void BusActReward(Session s, Packet body)
+    {
+        Account a = s.Account;
+        byte type = body.GetByte();
+        byte well = body.GetByte();
+        Refresh(a);
+        DailyRecord act = a.Daily;
+        CData_BusActWell_Element row = ServerTables.Get<CData_BusActWell>().GetValue_ByWellTypeAndWellID(type, well);
+        int tier = DayTier(s.Server);
+        int cost = 0;
+        byte tip = 0;
+        string why = null;
+        if (row.GetError() || type < 1 || type > 4 || well < 1 || well > 16) { tip = TipNotOpen; why = "no such tier"; }
+        else if ((act.BusActFlags[type - 1] & (1 << (well - 1))) != 0) { tip = TipTaken; why = "taken already"; }
+        else if (type == 4)
+        {
+            CData_Vip_Element vip = ServerTables.Get<CData_Vip>().GetValue_ByVipLv(well - 1);
+            cost = vip.GetError() || vip.m_WeeklySpePrice.Length == 0 ? 0 : vip.m_WeeklySpePrice[vip.m_WeeklySpePrice.Length >= 4 ? tier : 0];
+            if (vip.GetError()) { tip = TipNotOpen; why = "no such VIP level"; }
+            else if (a.VipLevel < well - 1) { tip = TipVip; why = "needs VIP " + (well - 1); }
+            else if (a.Diamond < cost) { tip = Session.TipNoDiamond; why = "needs " + cost + " diamonds"; }
+        }
+        else
+        {
+            int count = type == 1 ? act.MinusGold : type == 2 ? act.AddGold : act.MinusFatigue;
+            if (count < row.m_ConNum) { tip = TipGoal; why = count + " of " + row.m_ConNum; }
+            else if (type != 2 && a.VipLevel < row.m_BuyVipLimit) { tip = TipVip; why = "needs VIP " + row.m_BuyVipLimit; }
+        }
+        if (tip != 0)
+        {
+            s.Server.Log("activity tier " + type + "/" + well + " refused: " + why);
+            s.Tip(tip);
+            return;
+        }
+        act.BusActFlags[type - 1] |= (ushort)(1 << (well - 1));
+        if (cost > 0) { Items.ChangeMoney(s, Diamond, -cost, 0); }
+        Dictionary<int, int> items = WellRewards(row, tier);
+        AddItems(s, items);
+        s.Server.Log("activity tier " + type + "/" + well + " taken" + (cost > 0 ? " for " + cost + " diamonds" : string.Empty) + ": " + Describe(items));
+        Packet p = new Packet();
+        p.PutByte(type);
+        p.PutByte(well);
+        s.Send(MessageKind.ID_S2C_RES_BUS_ACT_REWARD, p);
+    }
+
+    /// <summary>The stand-in's refusal tips (ShowMessage 121-126) and the client's own VIP one (64).</summary>
+    const byte TipTaken = 121, TipGoal = 122, TipNoCard = 123, TipNotOpen = 124, TipNoShots = 125, TipNoneLeft = 126, TipVip = 64;
+    const byte TipNoGold = 20, TipNoItems = 19;
+
+    /// <summary>The tip of a price not met: diamonds, gold, else items.</summary>
+    static byte TipCost(int moneyId)
+    {
+        return moneyId == Diamond ? Session.TipNoDiamond : moneyId == GoldId ? TipNoGold : TipNoItems;
+    }
+
+    // ---------------------------------------------------------------- holidays
+
+    /// <summary>A HolidayDate date (YYYYMMDDHH) as a time of the server's zone.</summary>
+    static DateTime HolidayTime(int date, bool withHour)
+    {
+        return new DateTime(date / 1000000, date % 1000000 / 10000, date % 10000 / 100, withHour ? date % 100 : 5, 0, 0);
+    }
+
+    /// <summary>The holiday of that type is on now (CTools.IsSpecialAct: from its start day to its end day, at 05:00).</summary>
+    public static bool HolidayOpen(int type)
+    {
+        CData_HolidayDate_Element row = ServerTables.Get<CData_HolidayDate>().GetValue_ByType(type);
+        if (row.GetError()) { return false; }
+        DateTime now = GameServer.Time;
+        return HolidayTime(row.m_StartDate, false) <= now && now <= HolidayTime(row.m_EndDate, false);
+    }
+
+    /// <summary>A holiday reward's diamonds and its two id;count pairs.</summary>
+    static Dictionary<int, int> HolidayItems(CData_HolidayReward_Element row)
+    {
+        return Pairs(new[] { Diamond, row.m_FreeRewardDiamond }, row.m_FreeReward1, row.m_FreeReward2);
+    }
+
+    /// <summary>The 4-bit count of a festival recharge row (HolidayFlag2 taken, HolidayFlag3 earned).</summary>
+    static int Nibble(uint flags, int slot)
+    {
+        return (int)(flags >> (slot * 4)) & 0xf;
+    }
 
     /// <summary>1231: the holiday info (5151) and, as its lock waits for, the reward flags (5150), from the record.</summary>
     static void Holiday(Session s, Packet body)
@@ -1086,6 +1396,12 @@ public static class Tasks
         info.PutUInt(a.HolidayCash);
         info.PutUShort(a.HolidayCashFlag);
         s.Send(MessageKind.ID_S2C_RES_GET_HOLIDAY, info);
+        SendHolidayFlags(s);
+    }
+
+    static void SendHolidayFlags(Session s)
+    {
+        Account a = s.Account;
         Packet flags = new Packet();
         flags.PutByte(a.HolidayFlag1);
         flags.PutUInt(a.HolidayFlag2);
@@ -1093,7 +1409,110 @@ public static class Tasks
         s.Send(MessageKind.ID_S2C_RES_GET_HOLIDAY_REWARD, flags);
     }
 
-    /// <summary>1197: the activity shops open now (ShopActiveOpenTime rows), with nothing bought in them.</summary>
+    /// <summary>
+    /// 1230 (u8 holiday type, u8 index) -> 5150 (the flags): a HolidayReward row of an open holiday, by its m_Index:
+    /// type 1 the festival's day m_Value once that many days ran (HolidayFlag1 bit index - 1), type 2 a festival
+    /// recharge's gift while fewer are taken than earned (HolidayFlag2's count against HolidayFlag3's), type 3 a goal of
+    /// the diamonds recharged in the holiday (HolidayCashFlag bit: its row's place). A refusal is a 5028 tip.
+    /// </summary>
+    static void HolidayReward(Session s, Packet body)
+    {
+        Account a = s.Account;
+        byte type = body.GetByte();
+        byte index = body.GetByte();
+        CData_HolidayReward_Element row = null;
+        int place = 0;
+        foreach (CData_HolidayReward_Element r in ServerTables.Get<CData_HolidayReward>().GetValue_ByType(type).Values)
+        {
+            if (r.m_Index == index) { row = r; break; }
+            place++;
+        }
+        byte tip = 0;
+        string why = null;
+        if (row == null || !HolidayOpen(type) || index < 1 || index > 8) { tip = TipNotOpen; why = "not open"; }
+        else if (type == 1)
+        {
+            int days = (int)(GameServer.Time - HolidayTime(ServerTables.Get<CData_HolidayDate>().GetValue_ByType(1).m_StartDate, true)).TotalDays;
+            if ((a.HolidayFlag1 & (1 << (index - 1))) != 0) { tip = TipTaken; why = "taken already"; }
+            else if (days < row.m_Value - 1) { tip = TipGoal; why = "day " + row.m_Value + " not come"; }
+            else { a.HolidayFlag1 |= (byte)(1 << (index - 1)); }
+        }
+        else if (type == 2)
+        {
+            int taken = Nibble(a.HolidayFlag2, index - 1);
+            if (taken >= Nibble(a.HolidayFlag3, index - 1)) { tip = TipGoal; why = taken + " taken of " + Nibble(a.HolidayFlag3, index - 1) + " recharges"; }
+            else { a.HolidayFlag2 += 1u << ((index - 1) * 4); }
+        }
+        else if (type == 3)
+        {
+            if ((a.HolidayCashFlag & (1 << place)) != 0) { tip = TipTaken; why = "taken already"; }
+            else if (a.HolidayCash < row.m_Value) { tip = TipGoal; why = a.HolidayCash + " of " + row.m_Value + " diamonds recharged"; }
+            else { a.HolidayCashFlag |= (ushort)(1 << place); }
+        }
+        else { tip = TipNotOpen; why = "no such holiday"; }
+        if (tip != 0)
+        {
+            s.Server.Log("holiday " + type + " reward " + index + " refused: " + why);
+            s.Tip(tip);
+            return;
+        }
+        Dictionary<int, int> items = HolidayItems(row);
+        AddItems(s, items);
+        s.Server.Log("holiday " + type + " reward " + index + " taken: " + Describe(items));
+        SendHolidayFlags(s);
+    }
+
+    /// <summary>A recharge credited during the holidays: type 3 counts its diamonds, type 2 a recharge of each row's size (9020).</summary>
+    static void HolidayRecharge(Session s, int diamonds)
+    {
+        Account a = s.Account;
+        if (HolidayOpen(3)) { a.HolidayCash += (uint)diamonds; }
+        if (HolidayOpen(2))
+        {
+            foreach (CData_HolidayReward_Element row in ServerTables.Get<CData_HolidayReward>().GetValue_ByType(2).Values)
+            {
+                if (row.m_Index >= 1 && row.m_Index <= 8 && diamonds >= row.m_Value && Nibble(a.HolidayFlag3, row.m_Index - 1) < Math.Min(15, row.m_MaxNum))
+                {
+                    a.HolidayFlag3 += 1u << ((row.m_Index - 1) * 4);
+                }
+            }
+        }
+        Packet p = new Packet();
+        p.PutUInt(a.HolidayFlag3);
+        p.PutUInt(a.HolidayCash);
+        p.PutUShort(a.HolidayCashFlag);
+        s.Send(MessageKind.ID_S2C_NOTIFY_HOLIDAY_FLAG3, p);
+    }
+
+    // ---------------------------------------------------------------- activity shops
+
+    /// <summary>The shop's bought counts, one a goods position of its ShopActiveItem rows.</summary>
+    static ushort[] Bought(Account a, int shop)
+    {
+        ushort[] counts;
+        int goods = ServerTables.Get<CData_ShopActiveItem>().GetValue_ByShopType(shop).Count;
+        if (!a.ActShopBought.TryGetValue(shop, out counts) || counts.Length < goods)
+        {
+            ushort[] more = new ushort[goods];
+            if (counts != null) { Array.Copy(counts, more, counts.Length); }
+            counts = more;
+            a.ActShopBought[shop] = counts;
+        }
+        return counts;
+    }
+
+    /// <summary>An activity shop is open now: a fixed-dates one (m_OpenType 2) between its m_OpenDay and m_LastTime; a weekly one always runs.</summary>
+    static bool ActShopOpen(CData_ShopActiveOpenTime_Element shop)
+    {
+        if (shop.m_OpenType != 2) { return true; }
+        if (shop.m_OpenDay.Length < 4 || shop.m_LastTime.Length < 4) { return false; }
+        DateTime now = GameServer.Time;
+        DateTime from = new DateTime(shop.m_OpenDay[0], shop.m_OpenDay[1], shop.m_OpenDay[2], shop.m_OpenDay[3], 0, 0);
+        DateTime to = new DateTime(shop.m_LastTime[0], shop.m_LastTime[1], shop.m_LastTime[2], shop.m_LastTime[3], 0, 0);
+        return from <= now && now <= to;
+    }
+
+    /// <summary>1197 (u8 shop, 0 all) -> 5112: the activity shops (ShopActiveOpenTime rows) with the record's bought counts.</summary>
     static void ActShopInfo(Session s, Packet body)
     {
         byte shopId = body.GetByte();
@@ -1106,20 +1525,275 @@ public static class Tasks
         p.PutByte((byte)shops.Count);
         foreach (CData_ShopActiveOpenTime_Element shop in shops)
         {
+            ushort[] counts = Bought(s.Account, shop.m_ShopType);
             p.PutByte((byte)shop.m_ShopType);
-            int goods = ServerTables.Get<CData_ShopActiveItem>().GetValue_ByShopType(shop.m_ShopType).Count;
-            p.PutByte((byte)goods);
-            for (int i = 0; i < goods; i++) { p.PutUShort(0); }
+            p.PutByte((byte)counts.Length);
+            foreach (ushort n in counts) { p.PutUShort(n); }
         }
         s.Send(MessageKind.ID_S2C_RES_ACT_SHOP_INFO, p);
     }
 
-    /// <summary>1298: type 3 asks the share flags; 1 and 2 are shares made (their bit set).</summary>
+    /// <summary>
+    /// 1196 (u8 shop, u8 position) -> 5111 (u8 result, 0 bought): a goods of an open activity shop, up to its m_BuyLimite,
+    /// paid its m_MoneyNum of m_MoneyID. A refusal is a 5028 tip (the screen counts only a bought one).
+    /// </summary>
+    static void BuyActShop(Session s, Packet body)
+    {
+        Account a = s.Account;
+        byte shopId = body.GetByte();
+        byte position = body.GetByte();
+        CData_ShopActiveOpenTime_Element shop = ServerTables.Get<CData_ShopActiveOpenTime>().GetValue_ByShopType(shopId);
+        CData_ShopActiveItem_Element goods = ServerTables.Get<CData_ShopActiveItem>().GetValue_ByShopTypeAndPosition(shopId, position);
+        byte tip = 0;
+        string why = null;
+        ushort[] counts = null;
+        if (shop.GetError() || goods.GetError() || !ActShopOpen(shop)) { tip = TipNotOpen; why = "not open"; }
+        else if ((counts = Bought(a, shopId))[position] >= goods.m_BuyLimite) { tip = TipNoneLeft; why = "bought " + counts[position] + " of " + goods.m_BuyLimite; }
+        else if (!Heroes.Has(a, goods.m_MoneyID, goods.m_MoneyNum)) { tip = TipCost(goods.m_MoneyID); why = "needs " + goods.m_MoneyNum + " of " + goods.m_MoneyID; }
+        Packet p = new Packet();
+        if (tip != 0)
+        {
+            s.Server.Log("activity shop " + shopId + " goods " + position + " refused: " + why);
+            s.Tip(tip);
+            p.PutByte(1);
+            s.Send(MessageKind.ID_S2C_RES_BUY_ACT_SHOP, p);
+            return;
+        }
+        counts[position]++;
+        Heroes.Take(s, goods.m_MoneyID, goods.m_MoneyNum, 0);
+        Dictionary<int, int> items = new Dictionary<int, int>();
+        Add(items, goods.m_ItemID, goods.m_ItemNum);
+        AddItems(s, items);
+        s.Server.Log("activity shop " + shopId + " goods " + position + " bought for " + goods.m_MoneyNum + " of " + goods.m_MoneyID + ": " + Describe(items) + " (" + counts[position] + " of " + goods.m_BuyLimite + ")");
+        p.PutByte(0);
+        s.Send(MessageKind.ID_S2C_RES_BUY_ACT_SHOP, p);
+    }
+
+    // ---------------------------------------------------------------- the achievement shops (1187)
+
+    /// <summary>
+    /// 1187 (u8 goods) -> 5102 (u8 the goods, marked bought): a ShopAchevement row bought once (the login's shop flags,
+    /// bit goods) when its shop is open to the record (ShopBrush m_ShopAchievementType; 101 the arena's best rank at
+    /// m_Value or better, 102 the best spring hunt, 103 the hunter level, at least m_Value) and its price is paid.
+    /// </summary>
+    static void BuyAchieveShopItem(Session s, Packet body)
+    {
+        Account a = s.Account;
+        byte goodsId = body.GetByte();
+        CData_ShopAchevement_Element goods = null;
+        foreach (Dictionary<int, CData_ShopAchevement_Element> type in ServerTables.Get<CData_ShopAchevement>().GetAll().Values)
+        {
+            if (type.TryGetValue(goodsId, out goods)) { break; }
+        }
+        int shop = 0;
+        if (goods != null)
+        {
+            foreach (CData_ShopBrush_Element brush in ServerTables.Get<CData_ShopBrush>().GetAll().Values)
+            {
+                if (brush.m_ShopAchievementType == goods.m_Type && brush.m_ShopType > 100) { shop = brush.m_ShopType; }
+            }
+        }
+        int record = shop == 101 ? a.PvpBestRank : shop == 102 ? Math.Max(a.Daily.HistoryMaxProgress, a.Daily.NowProgress) : shop == 103 ? a.HunterLevel : 0;
+        byte tip = 0;
+        string why = null;
+        if (goods == null || shop == 0) { tip = TipNotOpen; why = "no such goods"; }
+        else if (Flag(a.ShopFlags, goodsId)) { tip = TipNoneLeft; why = "bought already"; }
+        else if (shop == 101 ? record == 0 || record > goods.m_Value : record < goods.m_Value) { tip = TipGoal; why = "shop " + shop + " needs " + goods.m_Value + ", has " + record; }
+        else if (!Heroes.Has(a, Diamond, goods.m_NeedDiamond)) { tip = Session.TipNoDiamond; why = "needs " + goods.m_NeedDiamond + " diamonds"; }
+        else if (!Heroes.Has(a, goods.m_NeedCoin1, goods.m_NeedCoinNum1)) { tip = TipCost(goods.m_NeedCoin1); why = "needs " + goods.m_NeedCoinNum1 + " of " + goods.m_NeedCoin1; }
+        else if (!Heroes.Has(a, goods.m_NeedCoin2, goods.m_NeedCoinNum2)) { tip = TipCost(goods.m_NeedCoin2); why = "needs " + goods.m_NeedCoinNum2 + " of " + goods.m_NeedCoin2; }
+        if (tip != 0)
+        {
+            s.Server.Log("achievement shop goods " + goodsId + " refused: " + why);
+            s.Tip(tip);
+            return;
+        }
+        SetFlag(a.ShopFlags, goodsId);
+        Heroes.Take(s, Diamond, goods.m_NeedDiamond, 0);
+        Heroes.Take(s, goods.m_NeedCoin1, goods.m_NeedCoinNum1, 0);
+        Heroes.Take(s, goods.m_NeedCoin2, goods.m_NeedCoinNum2, 0);
+        Dictionary<int, int> items = new Dictionary<int, int>();
+        Add(items, Diamond, goods.m_RewardDiamond);
+        Add(items, goods.m_RewardItem, goods.m_RewardItemNum);
+        AddItems(s, items);
+        s.Server.Log("achievement shop goods " + goodsId + " bought: " + Describe(items));
+        Packet p = new Packet();
+        p.PutByte(goodsId);
+        s.Send(MessageKind.ID_S2C_RES_BUY_ACHIEVE_SHOP_ITEM, p);
+    }
+
+    // ---------------------------------------------------------------- the turntable (1198, 1199)
+
+    /// <summary>The turntable's shots: six, on the account's first two days (CBusShotTurntable, CBusAct.ShowBtnUI).</summary>
+    const int ShootShots = 6, ShootDays = 2;
+
+    /// <summary>The diamonds the next shot costs (ParameterConfig ShootCost, one a shot); 0 when none is left.</summary>
+    static int ShootCost(Account a)
+    {
+        List<int> costs = ParameterList("ShootCost");
+        return a.Daily.ActShootTimes < costs.Count ? costs[a.Daily.ActShootTimes] : 0;
+    }
+
+    static void PutPrizes(Packet p)
+    {
+        List<int> prizes = ParameterList("ShootReward");
+        p.PutByte((byte)prizes.Count);
+        foreach (int prize in prizes) { p.PutUShort((ushort)prize); }
+    }
+
+    /// <summary>1198 -> 5113: the shots made, the next one's cost, the diamonds won less paid and the wheel's six prizes (ParameterConfig ShootReward).</summary>
+    static void SendShootInfo(Session s)
+    {
+        Account a = s.Account;
+        Packet p = new Packet();
+        p.PutByte(a.Daily.ActShootTimes);
+        p.PutUInt((uint)ShootCost(a));
+        p.PutUInt(a.ShootTotal);
+        PutPrizes(p);
+        s.Send(MessageKind.ID_S2C_RES_ACT_SHOOT_INFO, p);
+    }
+
+    /// <summary>
+    /// 1199 -> 5114 (u32 won, u32 the next shot's cost, the prizes), then the cost and the prize as 5022: a shot on the
+    /// account's first two days, up to six, at the VIP level ParameterConfig SHootVipLimite asks of it, paid its ShootCost;
+    /// the wheel stops at one of its prizes by chance. A refusal is a 5028 tip.
+    /// </summary>
+    static void Shoot(Session s, Packet body)
+    {
+        Account a = s.Account;
+        List<int> vip = ParameterList("SHootVipLimite");
+        List<int> prizes = ParameterList("ShootReward");
+        int shot = a.Daily.ActShootTimes;
+        int cost = ShootCost(a);
+        byte tip = 0;
+        string why = null;
+        if (CreateDay(a) > ShootDays || prizes.Count == 0) { tip = TipNotOpen; why = "the turntable ran on the account's first " + ShootDays + " days"; }
+        else if (shot >= ShootShots) { tip = TipNoShots; why = "all " + ShootShots + " shots made"; }
+        else if (shot < vip.Count && a.VipLevel < vip[shot]) { tip = TipVip; why = "shot " + (shot + 1) + " needs VIP " + vip[shot]; }
+        else if (a.Diamond < cost) { tip = Session.TipNoDiamond; why = "needs " + cost + " diamonds"; }
+        if (tip != 0)
+        {
+            s.Server.Log("turntable shot refused: " + why);
+            s.Tip(tip);
+            return;
+        }
+        int prize = prizes[Dice.Next(prizes.Count)];
+        a.Daily.ActShootTimes++;
+        a.ShootTotal += (uint)(prize - cost);
+        Packet p = new Packet();
+        p.PutUInt((uint)prize);
+        p.PutUInt((uint)ShootCost(a));
+        PutPrizes(p);
+        s.Send(MessageKind.ID_S2C_RES_ACT_SHOOT, p);
+        // After 5114: the screen holds the diamonds shown until its wheel stops (CBusShotTurntable.bIsInShoot).
+        Items.ChangeMoney(s, Diamond, -cost, 0);
+        Items.ChangeMoney(s, Diamond, prize, 0);
+        s.Server.Log("turntable shot " + a.Daily.ActShootTimes + " for " + cost + " diamonds wins " + prize);
+    }
+
+    /// <summary>The turntable's dice (a test may seed it).</summary>
+    public static Random Dice = new Random();
+
+    // ---------------------------------------------------------------- the month cards (1012) and the timed stamina (1168)
+
+    /// <summary>
+    /// 1012 (u8 type 0, u8 charge) -> 5221 (u8 result, type, charge): a month card's reward of the day (billing's offer of
+    /// type 2: its items), once a day (Everyday bit 0 for card index 1, bit 1 for index 2) while the card bought runs
+    /// (ShopTimeA, ShopTimeB). A new player has bought none (billing answers unpaid): refused with a 5028 tip.
+    /// </summary>
+    static void MonthCardReward(Session s, Packet body)
+    {
+        Account a = s.Account;
+        byte type = body.GetByte();
+        byte charge = body.GetByte();
+        Refresh(a);
+        Offer card = FindOffer(charge);
+        byte tip = 0;
+        string why = null;
+        if (type != 0 || card == null || card.Type != MonthCardType || card.Index < 1 || card.Index > 2) { tip = TipNotOpen; why = "no such card"; }
+        else if ((card.Index == 1 ? a.ShopTimeA : a.ShopTimeB) <= GameServer.Now()) { tip = TipNoCard; why = "no card bought"; }
+        else if (Flag(a.Daily.Everyday, card.Index - 1)) { tip = TipTaken; why = "taken today"; }
+        if (tip != 0)
+        {
+            s.Server.Log("month card " + charge + " reward refused: " + why);
+            s.Tip(tip);
+            return;
+        }
+        SetFlag(a.Daily.Everyday, card.Index - 1);
+        AddItems(s, card.Items);
+        s.Server.Log("month card " + charge + " reward: " + Describe(card.Items));
+        Packet p = new Packet();
+        p.PutByte(0);
+        p.PutByte(type);
+        p.PutByte(charge);
+        s.Send(MessageKind.ID_S2C_RES_ACTIVITY_REWARD, p);
+    }
+
+    /// <summary>
+    /// 1168 (u8 kind) -> 5083 (u8 result, kind): the day's timed stamina (TaskFrame, GameAllEx.IsCanAddPower, server hours):
+    /// kind 1 at 11-14 and 2 at 18-21 give 100, kind 4 at 21-24 gives 60; kind 3, at 14-21 while kinds 1 and 3 are not
+    /// taken, is 100 bought for ParameterConfig TaskAddPowerNeed diamonds. Each once a day (ReceiveFatigueFlag bit kind).
+    /// </summary>
+    static void ReceiveFatigue(Session s, Packet body)
+    {
+        Account a = s.Account;
+        byte kind = body.GetByte();
+        Refresh(a);
+        int hour = GameServer.Time.Hour;
+        int[][] windows = { null, new[] { 11, 14 }, new[] { 18, 21 }, new[] { 14, 21 }, new[] { 21, 24 } };
+        int amount = kind == 4 ? 60 : 100;
+        int cost = kind == 3 ? Login.Parameter("TaskAddPowerNeed") : 0;
+        byte flags = a.Daily.ReceiveFatigueFlag;
+        byte tip = 0;
+        string why = null;
+        if (kind < 1 || kind > 4) { tip = TipNotOpen; why = "no such stamina"; }
+        else if (hour < windows[kind][0] || hour >= windows[kind][1]) { tip = TipNotOpen; why = "not its hours (" + windows[kind][0] + "-" + windows[kind][1] + ")"; }
+        else if ((flags & (1 << kind)) != 0 || (kind == 3 && (flags & (1 << 1)) != 0)) { tip = TipTaken; why = "taken today"; }
+        else if (a.Diamond < cost) { tip = Session.TipNoDiamond; why = "needs " + cost + " diamonds"; }
+        Packet p = new Packet();
+        if (tip != 0)
+        {
+            s.Server.Log("stamina " + kind + " refused: " + why);
+            s.Tip(tip);
+            p.PutByte(1);
+            p.PutByte(kind);
+            s.Send(MessageKind.ID_S2C_RECEIVE_FATIGUE_RET, p);
+            return;
+        }
+        a.Daily.ReceiveFatigueFlag |= (byte)(1 << kind);
+        if (cost > 0) { Items.ChangeMoney(s, Diamond, -cost, 0); }
+        AddItems(s, new Dictionary<int, int> { { Stamina, amount } });
+        s.Server.Log("stamina " + kind + ": +" + amount + (cost > 0 ? " for " + cost + " diamonds" : string.Empty) + " -> " + a.Stamina);
+        p.PutByte(0);
+        p.PutByte(kind);
+        s.Send(MessageKind.ID_S2C_RECEIVE_FATIGUE_RET, p);
+    }
+
+    // ---------------------------------------------------------------- share (1298)
+
+    /// <summary>
+    /// 1298: type 3 asks the share flags; 1 and 2 are shares made (their bit set), the day's first paying the
+    /// ParameterConfig ShareReward item (a gift pack the client opens, 5021 reason 8).
+    /// </summary>
     static void Share(Session s, Packet body)
     {
         Account a = s.Account;
         byte type = body.GetByte();
-        if (type == 1 || type == 2) { a.ShareFlag |= (byte)(1 << (type - 1)); }
+        Refresh(a);
+        if (type == 1 || type == 2)
+        {
+            if (a.ShareFlag == 0 && Login.Parameter("ShareReward") != 0)
+            {
+                Dictionary<int, int> items = new Dictionary<int, int> { { Login.Parameter("ShareReward"), 1 } };
+                AddItems(s, items, BagReasonShare);
+                s.Server.Log("share " + type + ": " + Describe(items));
+            }
+            else
+            {
+                s.Server.Log("share " + type + ": shared today already, no reward");
+            }
+            a.ShareFlag |= (byte)(1 << (type - 1));
+        }
         Packet p = new Packet();
         p.PutByte(0);
         p.PutByte(type);

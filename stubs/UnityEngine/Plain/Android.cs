@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): the Android Java bridge; there is no Java here, so a call does
 // nothing and answers the type's default, except the activity's runOnUiThread, which runs what it is given,
-// and its "payment", which stands in for the store (below).
+// its "payment", which stands in for the store, and its "FacebookShare", which stands in for the network shared to (below).
 namespace UnityEngine
 {
     public delegate void AndroidJavaRunnable();
@@ -19,6 +19,10 @@ namespace UnityEngine
             else if (methodName == "payment" && args.Length == 1 && args[0] is string)
             {
                 Payment((string)args[0]);
+            }
+            else if (methodName == "FacebookShare" && args.Length == 1 && args[0] is string)
+            {
+                Share();
             }
         }
 
@@ -42,6 +46,16 @@ namespace UnityEngine
                 return;
             }
             receiver.SendMessage("PaySuccess", "store:" + order[0] + ":1:" + order[1] + ":" + order[4], SendMessageOptions.DontRequireReceiver);
+        }
+
+        /// <summary>The network takes the post and the SDK tells the game it was shared (SdkConector's ShareToSNS message).</summary>
+        static void Share()
+        {
+            GameObject receiver = GameObject.Find(UnityReceiver);
+            if (receiver != null)
+            {
+                receiver.SendMessage("ShareToSNS", null, SendMessageOptions.DontRequireReceiver);
+            }
         }
     }
 
