@@ -290,8 +290,155 @@ public class TasksTests : IClassFixture<TasksFixture>
         }
     }
 
-    static object[] Receipt(string receipt)
+    static object[] Receipt(string receipt, string product = "diamond60")
     {
-        return new object[] { "store", "diamond60", (byte)1, receipt, string.Empty };
+        return new object[] { "store", product, (byte)1, receipt, string.Empty };
+    }
+
+    /// <summary>The activity screen opened on its tab n (BusAct rows by m_WellIndex: 3 daily bonus, 5 VIP weekly gifts, 8 turntable, 10 share, 12 exchange shop).</summary>
+    static string Tab(int n)
+    {
+        return "click " + BusAct + "m_uipos/m_Anchor_Left/GameObject_list/m_Panel_list/UI_BusActInfo#" + n + "/m_uipos/m_Button_BusActInfo\nwait 30\n";
+    }
+
+    const string OpenBusAct = "click " + TasksFixture.City + "m_Activitypos/OpenStatus/m_Button_MainCityAcitivity\nwait 30\n";
+    const string CloseBusAct = "click " + BusAct + "m_uipos/m_TopTitle/m_Button_close\nwait 5\n";
+
+    [Fact]
+    public void TheActivityPagesTurntableVipWeeklyGiftDailyBonusAndShareArePaidAsTheirTablesSay()
+    {
+        const string Wheel = "uiRoot/UI_BusShotTurntable/m_uipos/";
+        m_game.Type(OpenBusAct);
+        int diamonds = Record.Diamond;
+
+        // A shot (ParameterConfig ShootCost 10) wins one of the wheel's ShootReward prizes; five shots are left.
+        string shot = m_game.Type(Tab(8) + "click " + Wheel + "GameObject_Shot/m_Button_Shot\nwait 200\nclick " + Wheel + "m_GameObject_BDbg/m_Button_Confirm\nwait 5\nscreen\n");
+        Assert.Equal(1, Record.Daily.ActShootTimes);
+        int prize = (int)Record.ShootTotal + 10;
+        Assert.Contains(new[] { 5, 10, 15, 20, 30, 50 }, n => n == prize);
+        Assert.True(m_game.Logged("turntable shot 1 for 10 diamonds wins " + prize));
+        Assert.Contains(Wheel + "m_GameObject_LastTime/m_Label_BulltNum \"5\"", shot);
+
+        // VIP 0's weekly gift (BusActWell 4/1) for Vip m_WeeklySpePrice 20: the day's diamonds spent reach the daily bonus's first tier (20).
+        m_game.Type(Tab(5) + "click uiRoot/UI_BusActVIPGift/m_uipos/GameObject_GiftInfoSelect/m_Button_GiftBuy\nwait 30\n");
+        Assert.True(m_game.Logged("activity tier 4/1 taken for 20 diamonds: 5010 x5"));
+        string bonus = m_game.Type(Tab(3) + "click uiRoot/UI_BusActDayWell/m_uipos/m_RewardBox/m_Panel/UI_BusActRewardInfo/m_uipos/m_Button_get\nwait 30\nscreen\n");
+        Assert.True(m_game.Logged("activity tier 1/1 taken: 5010 x2"));
+        Assert.NotEqual(0, Record.Daily.BusActFlags[0] & 1);
+        Assert.DoesNotContain("UI_BusActRewardInfo/m_uipos/m_Button_get [click]", bonus);
+        Assert.Equal(diamonds - 10 + prize - 20, Record.Diamond);
+
+        // The share (the SDK's answer) pays ParameterConfig ShareReward, the gift pack 5001, which the client opens.
+        string shared = m_game.Type(Tab(10) + "click uiRoot/UI_BusActShare/m_uipos/m_Button_Share\nwait 60\nscreen\n" + CloseBusAct);
+        Assert.True(m_game.Logged("share 1: 5001 x1"));
+        Assert.True(m_game.Logged("used 5001 x1: money 50 +50, item 5010 +3, item 5001 -1"));
+        Assert.DoesNotContain("uiRoot/UI_BusActShare/m_uipos/m_Button_Share [click]", shared);
+    }
+
+    [Fact]
+    public void TheExchangeShopSellsUpToItsLimitAndAPriceNotMetIsRefused()
+    {
+        const string Shop = "uiRoot/UI_BusExchangeShop/m_uipos/m_RewardBox/m_Panel/";
+        int gold = Record.Gold;
+        string bought = m_game.Type(OpenBusAct + Tab(12) + "click " + Shop + "UI_BusExchangeShopInfo/m_uipos/m_Button_exchange\nwait 30\n" +
+            "click " + Shop + "UI_BusExchangeShopInfo/m_uipos/m_Button_exchange\nwait 30\nclick " + Shop + "UI_BusExchangeShopInfo#2/m_uipos/m_Button_exchange\nwait 5\nscreen\n");
+
+        // ShopActiveItem 1/0: two tokens for 100 gold, twice at most; 1/1 the sword for 5000 gold, more than the player has.
+        Assert.True(m_game.Logged("activity shop 1 goods 0 bought for 100 of 51: 5010 x2 (2 of 2)"));
+        Assert.True(m_game.Logged("activity shop 1 goods 1 refused: needs 5000 of 51"));
+        Assert.Equal(gold - 200, Record.Gold);
+        Assert.Equal(new ushort[] { 2, 0 }, Record.ActShopBought[1]);
+        Assert.Contains(Shop + "UI_BusExchangeShopInfo/m_uipos/m_Label_lackNum \"2/2\"", bought);
+        Assert.DoesNotContain(Shop + "UI_BusExchangeShopInfo/m_uipos/m_Button_exchange [click]", bought);
+        Assert.Contains("m_Label_MessageTip \"Not enough gold.\"", bought);
+        m_game.Type("wait 100\nclick uiRoot/UI_BusExchangeShop/m_uipos/m_TopTitle/m_Button_Closeshop\nwait 5\n" + CloseBusAct);
+    }
+
+    [Fact]
+    public void TheGrowthFundIsBoughtThenItsLevelRowIsTaken()
+    {
+        const string Fund = "uiRoot/UI_GrowFund/";
+        int diamonds = Record.Diamond;
+        string fund = m_game.Type("click " + TasksFixture.City + "m_Activitypos/m_Panel/Buttonpos/m_GrowFounds\nwait 40\nclick " + Fund + "m_uipos_pagelevel/m_Button_buy\nwait 30\n" +
+            "click " + Fund + "m_uipos/DragBox/m_Panel/UI_GrowFundInfo/m_uipos/m_Button_choose\nwait 30\nscreen\nclick " + Fund + "m_uipos/m_TopTitle/m_Close_GrowFund\nwait 5\n");
+
+        // ParameterConfig GrowthfundPrice 50; Growfund 1: 60 diamonds at level 1 (Forever bits 16, the fund, and 17, its row).
+        Assert.True(m_game.Logged("growth fund bought for 50 diamonds"));
+        Assert.True(m_game.Logged("activity 6/1 taken: 50 x60"));
+        Assert.Equal(diamonds + 10, Record.Diamond);
+        Assert.Equal(3, Record.Daily.Forever[2] & 3);
+        Assert.Contains(Fund + "m_uipos_pagelevel/m_Label_havednums \"Claimed: 60 diamonds\"", fund);
+    }
+
+    [Fact]
+    public void TheFestivalsFirstDayGiftAndAShopGoodsAreTakenOnce()
+    {
+        const string Festival = "uiRoot/UI_FestivalActivity/m_uipos/";
+        const string Row = Festival + "m_RewardBox/m_Panel/UI_FestivalActivityInfo/m_uipos/";
+        string gift = m_game.Type("click " + TasksFixture.City + "m_Activitypos/m_Panel/Buttonpos/m_Button_FestivalActivity\nwait 40\nclick " + Row + "m_GameObject_FestivalA1/m_GetItemGroup/m_ButtonGet\nwait 30\nscreen\n");
+        // HolidayReward 1/1: 10 diamonds and a token on the festival's first day (HolidayFlag1 bit 0).
+        Assert.True(m_game.Logged("holiday 1 reward 1 taken: 50 x10, 5010 x1"));
+        Assert.Equal(1, Record.HolidayFlag1 & 1);
+        Assert.DoesNotContain(Row + "m_GameObject_FestivalA1/m_GetItemGroup/m_ButtonGet [click]", gift);
+
+        // The festival shop (ShopActiveItem 101/0): three tokens for 200 gold, once.
+        string shop = m_game.Type("click " + Festival + "m_GameObject_ButtonPos/m_Button_ActInfo(Clone)#4\nwait 20\nclick " + Row + "m_GameObject_FestivalA2/m_Button_exchange\nwait 30\nscreen\nclick " + Festival + "m_TopTitle/m_Button_close\nwait 5\n");
+        Assert.True(m_game.Logged("activity shop 101 goods 0 bought for 200 of 51: 5010 x3 (1 of 1)"));
+        Assert.Contains(Row + "m_GameObject_FestivalA2/m_Label_lackNum \"1/1\"", shop);
+        Assert.DoesNotContain(Row + "m_GameObject_FestivalA2/m_Button_exchange [click]", shop);
+    }
+
+    [Fact]
+    public void TheSevenDayActsPlayStepIsTakenAtTheStageReached()
+    {
+        const string Row = "uiRoot/UI_7day/m_uipos/m_Sprite_bg1/m_Panel/UI_7dayInfo/m_uipos/";
+        string play = m_game.Type("click " + TasksFixture.City + "m_Activitypos/m_Panel/Buttonpos/m_Button_NewSever\nwait 30\nclick uiRoot/UI_7day/m_uipos/TypeButtons/m_Button_game\nwait 10\nscreen\n");
+        Assert.Contains(Row + "7dayAchievementName/m_Label_name \"Reach the Border Road\"", play);
+        int diamonds = Record.Diamond;
+
+        m_game.Type("click " + Row + "m_GetItemGroup/m_ButtonGet\nwait 30\nclick uiRoot/UI_7day/m_uipos/TypeButtons/m_Button_everyday\nwait 5\nclick uiRoot/UI_7day/m_uipos/m_TopTitle/m_Close_7day\nwait 5\n");
+        // SevenDayAchievement 1/1: the stage reached (map 1, stage 10 in the fixture's record: 110) is past 101; 10 diamonds.
+        Assert.True(m_game.Logged("seven-day act day 1 reward 3: 50 x10"));
+        Assert.Equal(diamonds + 10, Record.Diamond);
+        Assert.Equal(1, Record.Daily.AchievementIndex1[0]);
+    }
+
+    [Fact]
+    public void ActivityClaimsTheRecordDoesNotAllowAreRefused()
+    {
+        using (Peer client = Peer.Login(m_game.Server, "Acts" + Guid.NewGuid().ToString("N").Substring(0, 6)))
+        {
+            Account a = client.Account;
+            // The daily bonus's first tier before any diamond is spent; the growth fund's row before the fund is bought.
+            client.Ask(MessageKind.ID_C2S_REQ_BUS_ACT_REWARD, MessageKind.ID_S2C_SHOWMSG, (byte)1, (byte)1);
+            Assert.Equal(new byte[] { 1, 0, 6, 0, 1, 0 }, client.Ask(MessageKind.ID_C2S_ACTIVITYEVENT, MessageKind.ID_S2C_ACTIVITYEVENT, (ushort)6, (ushort)1).GetData());
+            // The festival's day 1 gift twice: the second is refused, the flags unchanged (5150 after the first).
+            Assert.Equal(1, client.Ask(MessageKind.ID_C2S_REQ_GET_HOLIDAY_REWARD, MessageKind.ID_S2C_RES_GET_HOLIDAY_REWARD, (byte)1, (byte)1).GetByte());
+            client.Ask(MessageKind.ID_C2S_REQ_GET_HOLIDAY_REWARD, MessageKind.ID_S2C_SHOWMSG, (byte)1, (byte)1);
+            // The limited recharge's first goal with nothing recharged.
+            client.Ask(MessageKind.ID_C2S_REQ_GET_HOLIDAY_REWARD, MessageKind.ID_S2C_SHOWMSG, (byte)3, (byte)1);
+            // The spring hunt shop's goods 3 needs a best hunt of 10.
+            client.Ask(MessageKind.ID_C2S_REQ_BUY_ACHIEVE_SHOP_ITEM, MessageKind.ID_S2C_SHOWMSG, (byte)3);
+            // The noon's stamina (the tests' clock is at noon) once: 5083 u8 result, u8 kind.
+            Assert.Equal(new byte[] { 0, 1 }, client.Ask(MessageKind.ID_C2S_RECEIVE_FATIGUE_REQ, MessageKind.ID_S2C_RECEIVE_FATIGUE_RET, (byte)1).GetData());
+            Assert.Equal(new byte[] { 1, 1 }, client.Ask(MessageKind.ID_C2S_RECEIVE_FATIGUE_REQ, MessageKind.ID_S2C_RECEIVE_FATIGUE_RET, (byte)1).GetData());
+            // The month card's reward without a card: refused; billing answers unpaid, so only a paid order (the test's own call) buys one.
+            client.Ask(MessageKind.ID_C2S_REQ_ACTIVITY_REWARD, MessageKind.ID_S2C_SHOWMSG, (byte)0, (byte)7);
+            byte[] order = client.Ask(MessageKind.ID_C2S_REQ_GET_ORDER, MessageKind.ID_S2C_RES_GET_ORDER, (byte)7).GetData();
+            lock (m_game.Server.Lock) { Assert.True(Tasks.SetPaid(a, BitConverter.ToUInt64(order, 2))); }
+            Assert.Equal(new byte[] { 0 }, client.Ask(MessageKind.ID_C2S_REQ_VERIFY_RECEIPT, MessageKind.ID_S2C_RES_VERIFY_RECEIPT, Receipt(BitConverter.ToUInt64(order, 2).ToString(), "monthcard")).GetData());
+            Assert.InRange(a.ShopTimeA, GameServer.Now() + 30 * 86400 - 5, GameServer.Now() + 30 * 86400);
+            int diamonds = a.Diamond;
+            Assert.Equal(new byte[] { 0, 0, 7 }, client.Ask(MessageKind.ID_C2S_REQ_ACTIVITY_REWARD, MessageKind.ID_S2C_RES_ACTIVITY_REWARD, (byte)0, (byte)7).GetData());
+            client.Ask(MessageKind.ID_C2S_REQ_ACTIVITY_REWARD, MessageKind.ID_S2C_SHOWMSG, (byte)0, (byte)7);
+
+            // Only the stamina (100), the festival's gift (10 diamonds) and the card's day (100 diamonds) paid out.
+            Assert.Equal(diamonds + 100, a.Diamond);
+            Assert.Equal(120 + 100, a.Stamina);
+            Assert.Equal(1, a.HolidayFlag1);
+            Assert.Equal(0, a.HolidayCashFlag);
+            Assert.Equal(0, a.Daily.BusActFlags[0]);
+            Assert.Equal(0, a.ShopFlags[0]);
+        }
     }
 }
