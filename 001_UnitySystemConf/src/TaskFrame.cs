@@ -1148,6 +1148,7 @@ class TaskFrame : UIBasePanel
 		int num3 = 0;
 		int num4 = 0;
 		AddPower();
+		AddMonthCardList();
 		// Rows stack downward from origin, one lineWidth (120) apart. With 2 finished tasks they
 		// sit at y 0 and -120, and num4 becomes 2.
 		for (int i = 0; i < finishList.Count; i++)
