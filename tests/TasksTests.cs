@@ -331,7 +331,7 @@ public class TasksTests : IClassFixture<TasksFixture>
         // The share (the SDK's answer) pays ParameterConfig ShareReward, the gift pack 5001, which the client opens.
         string shared = m_game.Type(Tab(10) + "click uiRoot/UI_BusActShare/m_uipos/m_Button_Share\nwait 60\nscreen\n" + CloseBusAct);
         Assert.True(m_game.Logged("share 1: 5001 x1"));
-        Assert.True(m_game.Logged("used 5001 x1: money 50 +50, item 5010 +3, item 5001 -1"));
+        Assert.True(m_game.Logged("used 5001 x1: money 50 +50, item 5001 -1, item 5010 +3"));
         Assert.DoesNotContain("uiRoot/UI_BusActShare/m_uipos/m_Button_Share [click]", shared);
     }
 

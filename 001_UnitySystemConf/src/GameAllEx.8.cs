@@ -266,10 +266,10 @@ public partial class GameAllEx : GameBaseAll
         }
 
         CData_ParameterConfig_Element share_element = CData_ParameterConfig.GetInstance().GetValue_ByIndex("ShareReward");
-        // When the configured ShareReward value matches the first item's ID, a use request for one
-        // of that item is sent on behalf of the main hero. int.Parse throws if the configured
-        // value is not a number.
-        if (!share_element.GetError() && int.Parse(share_element.m_Value) == msgData.m_bagMsgs[0].usItemID)
+        // When the configured ShareReward value matches the first item's ID and it arrives, a use
+        // request for one of that item is sent on behalf of the main hero (its use takes it away,
+        // which must not ask again). int.Parse throws if the configured value is not a number.
+        if (!share_element.GetError() && int.Parse(share_element.m_Value) == msgData.m_bagMsgs[0].usItemID && msgData.m_bagMsgs[0].iItemNum > 0)
         {
             C2SMsgUseItem msgUseItem = new C2SMsgUseItem();
             msgUseItem.m_ucHeroID = (byte)Data_HeroProperty.MainHeroID;

@@ -233,6 +233,7 @@ public static class Items
         {
             return "item " + itemId + " has no use";
         }
+        c.AddItem(itemId, -count);
         if (chest.m_DiamodNum > 0)
         {
             c.AddMoney(50, chest.m_DiamodNum * count);
@@ -249,8 +250,6 @@ public static class Items
                 c.AddItem(content[i, 0], content[i, 1] * count);
             }
         }
-        // The chest leaves the bag after its contents: the client uses a 5021's first item again when it is the share's pack (ParameterConfig ShareReward).
-        c.AddItem(itemId, -count);
         return null;
     }
 
