@@ -181,6 +181,7 @@ public static class Items
         p.PutInt(change);
         p.PutByte(reason);
         session.Send(MessageKind.ID_S2C_CHANGE_MONEY, p);
+        Tasks.Spent(session.Account, moneyId, change);
     }
 
     /// <summary>5021 of one item.</summary>
