@@ -1641,7 +1641,7 @@ public static class Union
         return f;
     }
 
-    /// <summary>1243 u32 member, u8 team, u8 area, u8 point: a leader places a member's signed team (stage 1); 5161 echoes it.</summary>
+    /// <summary>1243 u32 member, u8 team, u8 area, u8 point: a leader places a member's signed team (FinalStagePlace); 5161 echoes it.</summary>
     static void FinalPlace(Session session, Packet body)
     {
         Account me = session.Account;
@@ -1672,7 +1672,7 @@ public static class Union
         session.Send(MessageKind.ID_S2C_RES_FINAL_DISPTEAM, p);
     }
 
-    /// <summary>1250 u32 member, u8 team, u8 area, u8 point: a leader takes a placed team off its point (stage 1); 5168 echoes it.</summary>
+    /// <summary>1250 u32 member, u8 team, u8 area, u8 point: a leader takes a placed team off its point (FinalStagePlace); 5168 echoes it.</summary>
     static void FinalWithdraw(Session session, Packet body)
     {
         Account me = session.Account;
@@ -1707,7 +1707,7 @@ public static class Union
         session.Send(MessageKind.ID_S2C_RES_FINAL_CANCELTEAM, p);
     }
 
-    /// <summary>1252: a leader places every signed team not placed yet on the free points, area by area (stage 1); 5170 u8 0, then the client asks for the points.</summary>
+    /// <summary>1252: a leader places every signed team not placed yet on the free points, area by area (FinalStagePlace); 5170 u8 0, then the client asks for the points.</summary>
     static void FinalPlaceAll(Session session)
     {
         Account me = session.Account;
@@ -1748,7 +1748,7 @@ public static class Union
         session.Send(MessageKind.ID_S2C_RES_FINAL_KEYDISPTEAM, p);
     }
 
-    /// <summary>1244 u32 member, u8 area, u8 point: a leader calls a member (0: anyone) to attack a point of the other union (stage 2); 5162 echoes it.</summary>
+    /// <summary>1244 u32 member, u8 area, u8 point: a leader calls a member (0: anyone) to attack a point of the other union (FinalStageCall); 5162 echoes it.</summary>
     static void FinalCallAttacker(Session session, Packet body)
     {
         Account me = session.Account;
@@ -1782,7 +1782,7 @@ public static class Union
         session.Send(MessageKind.ID_S2C_RES_FINAL_DISPROLE, p);
     }
 
-    /// <summary>1245 u32 power, u8 area: a leader sets an area's power floor (stages 2 and 3, as the map offers it); 5163 echoes it.</summary>
+    /// <summary>1245 u32 power, u8 area: a leader sets an area's power floor (FinalStageCall and FinalStageBattle, as the map offers it); 5163 echoes it.</summary>
     static void FinalPower(Session session, Packet body)
     {
         Account me = session.Account;
@@ -1839,7 +1839,7 @@ public static class Union
 
     /// <summary>
     /// 1246 u8 area, u8 point, u8 count, i16 count and the heroes: a member attacks a point of the other union in the battle
-    /// (stage 3), with heroes it owns and has not attacked with in these finals, unless the leader called another member
+    /// (FinalStageBattle), with heroes it owns and has not attacked with in these finals, unless the leader called another member
     /// there; 5164 the point, its union and the defender's team, fought in the client's battle code like a union fight.
     /// </summary>
     static void FinalStart(Session session, Packet body)
