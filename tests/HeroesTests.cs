@@ -609,7 +609,8 @@ public sealed class HeroesSuitStart : IDisposable
         Heroes = TestPlayer.Continue("click " + HeroesTests.HeroList + "\nwait 100\nclick " + HeroesTests.Card(1) + "\nwait 100\nclick uiRoot/UI_HeroGet/m_uipos/m_Button_Close\nwait 50\n" +
             "screen\nclick " + HeroesTests.Card(2) + "\nwait 100\nscreen\nclick uiRoot/UI_HeroGet/m_uipos/m_Button_Close\nwait 50\n" +
             "click " + HeroesTests.Card(1) + "\nwait 100\nclick uiRoot/UI_HeroDetailInfo/m_Anchor_RightCenter/ButtonPos/m_EvolutionButton\nwait 50\n" +
-            string.Concat(Enumerable.Repeat(up, 9)) + "screen\nclick " + Evolution + "m_ShowBigCurInfo/m_Anchor_LeftCenter_ShowBigCurInfo/m_Button_Bigup\nwait 60\nscreen\n");
+            string.Concat(Enumerable.Repeat(up, 9)) + "screen\nclick " + Evolution + "m_ShowBigCurInfo/m_Anchor_LeftCenter_ShowBigCurInfo/m_Button_Bigup\nwait 60\nscreen\nwait 150\n" +
+            "click uiRoot/UI_HeroDetailInfo/UI_HeroEvolutionNew/UI_EvolutionSucceed/m_UI_pos/m_Button_closed\nwait 30\nscreen\n");
     }
 
     public Account Account
@@ -679,7 +680,7 @@ public class HeroSuitTests : IClassFixture<HeroesSuitStart>
     }
 
     [Fact]
-    public void AHeroIsCalledFromTheGatheredStonesAndTheFirstBandsLastStepShowsTheEvolutionsSuccess()
+    public void AHeroIsCalledFromTheGatheredStonesAndTheFirstBandsLastStepShowsTheEvolutionsSuccessThenTheTopBand()
     {
         Assert.Contains(HeroesTests.Card(2) + "/m_Pos/m_SoulStone/m_Label_SoulStoneNum \"20/10\"", Screen(m_start.Heroes, 1));
         Assert.True(m_start.Logged("called hero 4 for 10 of item 104"));
@@ -688,6 +689,8 @@ public class HeroSuitTests : IClassFixture<HeroesSuitStart>
         Assert.Contains("m_ShowBigCurInfo/m_Anchor_LeftCenter_ShowBigCurInfo/m_Button_Bigup [click]", Screen(m_start.Heroes, 3));
         Assert.Contains("/UI_EvolutionSucceed/m_UI_pos/m_Title/m_Label_Evolution1 \"Veteran\"", Screen(m_start.Heroes, 4));
         Assert.True(m_start.Logged("hero 3 evolved to quality 10 for 100 gold"));
+        // Closed, the page shows the top band reached (ParameterConfig MaxQualityLevel, the last HeroQuality step).
+        Assert.Contains("m_Button10/m_Background_icon10/m_Label_QualityLVTextIcon10 \"Veteran\"", Screen(m_start.Heroes, 5));
         lock (m_start.Server.Lock)
         {
             Assert.Equal(10, m_start.Account.Heroes[3].Quality);
