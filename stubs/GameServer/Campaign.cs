@@ -19,10 +19,9 @@ public sealed partial class Account
     public int BattlePass;
     public readonly List<byte> BattleHeroes = new List<byte>();
     public readonly List<KeyValuePair<int, int>> BattleDrops = new List<KeyValuePair<int, int>>();
-    /// <summary>The elite stages' tries used and tries bought on EliteDay, by ectype id.</summary>
+    /// <summary>The elite stages' tries used and tries bought today (Tasks.Refresh clears them), by ectype id.</summary>
     public readonly SortedDictionary<int, byte> EliteTries = new SortedDictionary<int, byte>();
     public readonly SortedDictionary<int, byte> EliteBuys = new SortedDictionary<int, byte>();
-    public DateTime EliteDay = DateTime.MinValue;
     /// <summary>The world map's two chests (5100: EctypeCfg ids, 0 for none) and the refresh they were laid out in.</summary>
     public uint[] WorldBoxIds = new uint[2];
     public DateTime WorldBoxRefresh = DateTime.MinValue;
@@ -85,16 +84,6 @@ public static class Campaign
         return story.m_EctypeAbility == (int)PassTypeEnmu.Elite;
     }
 
-    /// <summary>The elite tries and buys of the record brought to today (a new game day clears them).</summary>
-    static void EliteToday(Account a)
-    {
-        DateTime today = Tasks.GameDay(GameServer.Time);
-        if (a.EliteDay == today) { return; }
-        a.EliteDay = today;
-        a.EliteTries.Clear();
-        a.EliteBuys.Clear();
-    }
-
     static int CountOf(SortedDictionary<int, byte> counts, int passId)
     {
         byte n;
@@ -104,7 +93,7 @@ public static class Campaign
     /// <summary>An elite stage's tries left today: EctypeCfg m_EnterNum less those used since the last buy.</summary>
     static int TriesLeft(Account a, CData_EctypeCfg_Element cfg)
     {
-        EliteToday(a);
+        Tasks.Refresh(a);
         return cfg.m_EnterNum - CountOf(a.EliteTries, cfg.m_EctypeID);
     }
 
@@ -124,7 +113,7 @@ public static class Campaign
     {
         Account a = session.Account;
         byte map = body.GetByte();
-        EliteToday(a);
+        Tasks.Refresh(a);
         byte[] normal = new byte[StarBytes];
         byte[] elite = new byte[StarBytes];
         byte[] tries = new byte[StarBytes];
@@ -473,14 +462,14 @@ public static class Campaign
         }
         if (!Pvp.Pay(session, a, (int)Enum_Buy.Buy_Fatigue, bought, "stamina"))
         {
-            MoneyID money;
-            Refuse(session, "stamina buy", "the price not paid", Pvp.Price((int)Enum_Buy.Buy_Fatigue, bought, out money) < 0 ? Session.TipSoldOut : Session.TipNoDiamond);
+            Refuse(session, "stamina buy", "the price not paid", Pvp.PayTip((int)Enum_Buy.Buy_Fatigue, bought));
             return;
         }
         a.Daily.BuyFatigueCount++;
-        Fatigue(session, Modes.Param("BuyFatigue"));
+        int stamina = Modes.Param("BuyFatigue");
+        Fatigue(session, stamina);
         session.Send(MessageKind.ID_S2C_BUY_FATIGUE_RET, new Packet());
-        session.Server.Log("stamina bought by " + a.Name + ": +" + Modes.Param("BuyFatigue") + " (now " + a.Stamina + "), " + a.Daily.BuyFatigueCount + " of " + most + " today");
+        session.Server.Log("stamina bought by " + a.Name + ": +" + stamina + " (now " + a.Stamina + "), " + a.Daily.BuyFatigueCount + " of " + most + " today");
     }
 
     /// <summary>
@@ -494,7 +483,7 @@ public static class Campaign
         int passId = body.GetInt();
         CData_EctypeCfg_Element cfg;
         CData_EctypeStoryCfg_Element story;
-        EliteToday(a);
+        Tasks.Refresh(a);
         int bought = CountOf(a.EliteBuys, passId);
         int most = ServerTables.Get<CData_Vip>().GetValue_ByVipLv(a.VipLevel).m_BuyEctype;
         if (!Stage(passId, out cfg, out story) || !IsElite(story))
@@ -509,8 +498,7 @@ public static class Campaign
         }
         if (!Pvp.Pay(session, a, (int)Enum_Buy.Buy_EliteCount, bought, "the tries of " + passId))
         {
-            MoneyID money;
-            Refuse(session, "tries of " + passId, "the price not paid", Pvp.Price((int)Enum_Buy.Buy_EliteCount, bought, out money) < 0 ? Session.TipSoldOut : Session.TipNoDiamond);
+            Refuse(session, "tries of " + passId, "the price not paid", Pvp.PayTip((int)Enum_Buy.Buy_EliteCount, bought));
             return;
         }
         a.EliteBuys[passId] = (byte)(bought + 1);

@@ -19,7 +19,13 @@ public static class Heroes
     const byte RemoveUse = 0, RemoveEquip = 2, RemoveCompose = 4, RemoveQuality = 0, RemoveGrid = 0, RemoveSkill = 9, RemoveCallHero = 10,
         RemoveGun = 18, RemoveRandAttr = 19, RemoveCheat = 23, RemoveFashion = 0;
     // Tip ids of the ShowMessage table (5028), as the client's own checks show them.
-    public const byte TipHeroLevel = 15, TipStage = 18, TipNoItem = 19, TipNoMoney = 20;
+    public const byte TipHeroLevel = 15, TipStage = 18, TipNoItem = 19, TipNoMoney = 20, TipVip = 64;
+
+    /// <summary>The tip of a price not met: diamonds, gold, else items.</summary>
+    public static byte TipCost(int moneyId)
+    {
+        return moneyId == Diamond ? Session.TipNoDiamond : moneyId == Gold ? TipNoMoney : TipNoItem;
+    }
 
     public const int Gold = 51;
     public const int Diamond = 50;

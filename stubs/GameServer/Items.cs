@@ -797,19 +797,16 @@ public static class Items
         }
         if (a.VipLevel < Heroes.Parameter("HotHeroVIPLimit"))
         {
-            return TipVip;
+            return Heroes.TipVip;
         }
         if (Holds(a, row.m_MoneyType) < row.m_NeedMoney)
         {
-            return row.m_MoneyType == 50 ? Session.TipNoDiamond : row.m_MoneyType == 51 ? Heroes.TipNoMoney : Heroes.TipNoItem;
+            return Heroes.TipCost(row.m_MoneyType);
         }
         Pay(c, a, row.m_MoneyType, row.m_NeedMoney);
         Pick(row, c);
         return 0;
     }
-
-    /// <summary>ShowMessage 64: the VIP level is too low.</summary>
-    const byte TipVip = 64;
 
     /// <summary>1272 u8 draw type → 5022 the price, 5021 (reason 7, the hot draw's) what was drawn, then 5190 u8 result (0 done, 1 refused, with its tip).</summary>
     static void HotDraw(Session session, Packet body)

@@ -313,11 +313,7 @@ public static class Login
         }
         Heroes.Take(session, LordItem, next.m_OneTimeUseItemNum, 0);
         int[] weights = { next.m_1rate, next.m_2rate, next.m_3rate, next.m_10rate };
-        int total = 0;
-        foreach (int w in weights) { total += Math.Max(0, w); }
-        int roll = total > 0 ? Items.Random.Next(total) : 0;
-        int crit = 0;
-        while (crit < weights.Length - 1 && (roll -= Math.Max(0, weights[crit])) >= 0) { crit++; }
+        int crit = Modes.Draw(weights, Items.Random);
         int exp = next.m_OneTimeUseItemNum * LordCrits[crit];
         byte level = a.CommandLevel;
         a.CommandExp += exp;

@@ -366,7 +366,7 @@ public static class Modes
         {
             int stage = left[Dice.Next(left.Count)];
             left.Remove(stage);
-            int star = Draw(weights) + 1;
+            int star = Draw(weights, Dice) + 1;
             List<int> ofStar = new List<int>();
             foreach (KeyValuePair<int, CData_EctypeHunterReward_Element> r in rewards)
             {
@@ -378,13 +378,13 @@ public static class Modes
         }
     }
 
-    /// <summary>An index drawn with these weights (the first when all are 0).</summary>
-    static int Draw(int[] weights)
+    /// <summary>An index drawn with these weights by dice (the first when all are 0).</summary>
+    public static int Draw(int[] weights, Random dice)
     {
         int total = 0;
         foreach (int w in weights) { total += Math.Max(0, w); }
         if (total == 0) { return 0; }
-        int roll = Dice.Next(total);
+        int roll = dice.Next(total);
         for (int i = 0; i < weights.Length; i++)
         {
             roll -= Math.Max(0, weights[i]);
@@ -777,7 +777,7 @@ public static class Modes
         if (row.m_DropItem.Length == 0) { return 0; }
         int[] weights = new int[row.m_DropItem.Length];
         for (int i = 0; i < weights.Length; i++) { weights[i] = row.m_Percent.Length == weights.Length ? row.m_Percent[i] : 1; }
-        return row.m_DropItem[Draw(weights)];
+        return row.m_DropItem[Draw(weights, Dice)];
     }
 
     #endregion

@@ -479,8 +479,7 @@ public static class Pvp
         }
         if (!Pay(session, me, BuyPriceFights, me.Daily.BuyPvpCount, "arena fights"))
         {
-            MoneyID money;
-            session.Tip(Price(BuyPriceFights, me.Daily.BuyPvpCount, out money) < 0 ? Session.TipSoldOut : Session.TipNoDiamond);
+            session.Tip(PayTip(BuyPriceFights, me.Daily.BuyPvpCount));
             return;
         }
         me.Daily.BuyPvpCount++;
@@ -524,6 +523,13 @@ public static class Pvp
             }
         }
         return -1;
+    }
+
+    /// <summary>The tip of a purchase not paid: sold out when BuyPrice sells none at that count, else too few diamonds.</summary>
+    public static byte PayTip(int type, int count)
+    {
+        MoneyID money;
+        return Price(type, count, out money) < 0 ? Session.TipSoldOut : Session.TipNoDiamond;
     }
 
     /// <summary>Takes the price of a purchase (BuyPrice type) if the account holds it; false (and a log line) if not.</summary>
@@ -711,21 +717,8 @@ public static class Pvp
         int[][] chances = { row.m_DropChance1, row.m_DropChance2, row.m_DropChance3, row.m_DropChance4 };
         int[] items = packages[num - 1];
         int[] weights = chances[num - 1];
-        int total = 0;
-        for (int i = 0; i < items.Length && i < weights.Length; i++)
-        {
-            total += Math.Max(0, weights[i]);
-        }
-        int roll = total > 0 ? Items.Random.Next(total) : 0;
-        for (int i = 0; i < items.Length && i < weights.Length; i++)
-        {
-            roll -= Math.Max(0, weights[i]);
-            if (roll < 0)
-            {
-                return items[i];
-            }
-        }
-        return items.Length > 0 ? items[0] : 0;
+        Array.Resize(ref weights, Math.Min(items.Length, weights.Length));
+        return items.Length > 0 ? items[Modes.Draw(weights, Items.Random)] : 0;
     }
 
     /// <summary>1178 u8 num: the next card (num = the cards turned + 1) or all four (0, before any), paid as DrawTheFlop says; 5094.</summary>
@@ -757,7 +750,7 @@ public static class Pvp
         else if (Items.Holds(me, (int)money) < price)
         {
             refused = "not enough of money " + (int)money + " (" + price + ")";
-            tip = money == MoneyID.Money_ID_Gold ? Heroes.TipNoMoney : Session.TipNoDiamond;
+            tip = Heroes.TipCost((int)money);
         }
         Packet p = new Packet();
         if (refused != null)

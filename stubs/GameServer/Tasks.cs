@@ -192,6 +192,8 @@ public static class Tasks
             act.DragonLairCount = 0;
             act.BuyFatigueCount = 0;
             act.BuyResEctypeCount = 0;
+            a.EliteTries.Clear();
+            a.EliteBuys.Clear();
             act.BuyPvpCount = 0;
             act.BuyPvpCdCount = 0;
             Array.Clear(act.Everyday, 0, act.Everyday.Length);
@@ -1319,14 +1321,14 @@ public static class Tasks
             CData_Vip_Element vip = ServerTables.Get<CData_Vip>().GetValue_ByVipLv(well - 1);
             cost = vip.GetError() || vip.m_WeeklySpePrice.Length == 0 ? 0 : vip.m_WeeklySpePrice[vip.m_WeeklySpePrice.Length >= 4 ? tier : 0];
             if (vip.GetError()) { tip = TipNotOpen; why = "no such VIP level"; }
-            else if (a.VipLevel < well - 1) { tip = TipVip; why = "needs VIP " + (well - 1); }
+            else if (a.VipLevel < well - 1) { tip = Heroes.TipVip; why = "needs VIP " + (well - 1); }
             else if (a.Diamond < cost) { tip = Session.TipNoDiamond; why = "needs " + cost + " diamonds"; }
         }
         else
         {
             int count = type == 1 ? act.MinusGold : type == 2 ? act.AddGold : act.MinusFatigue;
             if (count < row.m_ConNum) { tip = TipGoal; why = count + " of " + row.m_ConNum; }
-            else if (type != 2 && a.VipLevel < row.m_BuyVipLimit) { tip = TipVip; why = "needs VIP " + row.m_BuyVipLimit; }
+            else if (type != 2 && a.VipLevel < row.m_BuyVipLimit) { tip = Heroes.TipVip; why = "needs VIP " + row.m_BuyVipLimit; }
         }
         if (tip != 0)
         {
@@ -1345,15 +1347,8 @@ public static class Tasks
         s.Send(MessageKind.ID_S2C_RES_BUS_ACT_REWARD, p);
     }
 
-    /// <summary>The stand-in's refusal tips (ShowMessage 121-126) and the client's own VIP one (64).</summary>
-    const byte TipTaken = 121, TipGoal = 122, TipNoCard = 123, TipNotOpen = 124, TipNoShots = 125, TipNoneLeft = 126, TipVip = 64;
-    const byte TipNoGold = 20, TipNoItems = 19;
-
-    /// <summary>The tip of a price not met: diamonds, gold, else items.</summary>
-    static byte TipCost(int moneyId)
-    {
-        return moneyId == Diamond ? Session.TipNoDiamond : moneyId == GoldId ? TipNoGold : TipNoItems;
-    }
+    /// <summary>The stand-in's refusal tips (ShowMessage 121-126).</summary>
+    const byte TipTaken = 121, TipGoal = 122, TipNoCard = 123, TipNotOpen = 124, TipNoShots = 125, TipNoneLeft = 126;
 
     // ---------------------------------------------------------------- holidays
 
@@ -1550,7 +1545,7 @@ public static class Tasks
         ushort[] counts = null;
         if (shop.GetError() || goods.GetError() || !ActShopOpen(shop)) { tip = TipNotOpen; why = "not open"; }
         else if ((counts = Bought(a, shopId))[position] >= goods.m_BuyLimite) { tip = TipNoneLeft; why = "bought " + counts[position] + " of " + goods.m_BuyLimite; }
-        else if (!Heroes.Has(a, goods.m_MoneyID, goods.m_MoneyNum)) { tip = TipCost(goods.m_MoneyID); why = "needs " + goods.m_MoneyNum + " of " + goods.m_MoneyID; }
+        else if (!Heroes.Has(a, goods.m_MoneyID, goods.m_MoneyNum)) { tip = Heroes.TipCost(goods.m_MoneyID); why = "needs " + goods.m_MoneyNum + " of " + goods.m_MoneyID; }
         Packet p = new Packet();
         if (tip != 0)
         {
@@ -1601,8 +1596,8 @@ public static class Tasks
         else if (Flag(a.ShopFlags, goodsId)) { tip = TipNoneLeft; why = "bought already"; }
         else if (shop == 101 ? record == 0 || record > goods.m_Value : record < goods.m_Value) { tip = TipGoal; why = "shop " + shop + " needs " + goods.m_Value + ", has " + record; }
         else if (!Heroes.Has(a, Diamond, goods.m_NeedDiamond)) { tip = Session.TipNoDiamond; why = "needs " + goods.m_NeedDiamond + " diamonds"; }
-        else if (!Heroes.Has(a, goods.m_NeedCoin1, goods.m_NeedCoinNum1)) { tip = TipCost(goods.m_NeedCoin1); why = "needs " + goods.m_NeedCoinNum1 + " of " + goods.m_NeedCoin1; }
-        else if (!Heroes.Has(a, goods.m_NeedCoin2, goods.m_NeedCoinNum2)) { tip = TipCost(goods.m_NeedCoin2); why = "needs " + goods.m_NeedCoinNum2 + " of " + goods.m_NeedCoin2; }
+        else if (!Heroes.Has(a, goods.m_NeedCoin1, goods.m_NeedCoinNum1)) { tip = Heroes.TipCost(goods.m_NeedCoin1); why = "needs " + goods.m_NeedCoinNum1 + " of " + goods.m_NeedCoin1; }
+        else if (!Heroes.Has(a, goods.m_NeedCoin2, goods.m_NeedCoinNum2)) { tip = Heroes.TipCost(goods.m_NeedCoin2); why = "needs " + goods.m_NeedCoinNum2 + " of " + goods.m_NeedCoin2; }
         if (tip != 0)
         {
             s.Server.Log("achievement shop goods " + goodsId + " refused: " + why);
@@ -1670,7 +1665,7 @@ public static class Tasks
         string why = null;
         if (CreateDay(a) > ShootDays || prizes.Count == 0) { tip = TipNotOpen; why = "the turntable ran on the account's first " + ShootDays + " days"; }
         else if (shot >= ShootShots) { tip = TipNoShots; why = "all " + ShootShots + " shots made"; }
-        else if (shot < vip.Count && a.VipLevel < vip[shot]) { tip = TipVip; why = "shot " + (shot + 1) + " needs VIP " + vip[shot]; }
+        else if (shot < vip.Count && a.VipLevel < vip[shot]) { tip = Heroes.TipVip; why = "shot " + (shot + 1) + " needs VIP " + vip[shot]; }
         else if (a.Diamond < cost) { tip = Session.TipNoDiamond; why = "needs " + cost + " diamonds"; }
         if (tip != 0)
         {

@@ -864,7 +864,7 @@ public static class Union
         int[] rates = { row.m_1rate, row.m_2rate, row.m_3rate, row.m_10rate };
         int[] gifts = { row.m_1gift, row.m_2gift, row.m_3gift, row.m_10gift };
         int[] contributions = { row.m_1contribute, row.m_2contribute, row.m_3contribute, row.m_10contribute };
-        byte crit = (byte)Draw(rates);
+        byte crit = (byte)Modes.Draw(rates, Random.Shared);
         BossFeed feed = new BossFeed();
         feed.No = (uint)(u.BossNews.Count == 0 ? 1 : u.BossNews[u.BossNews.Count - 1].No + 1);
         feed.Name = me.Name;
@@ -929,30 +929,6 @@ public static class Union
         p.PutUShort(type);
         p.PutUShort(may ? (ushort)(level + 1) : level);
         session.Send(MessageKind.ID_S2C_RES_UP_GROUP_BOSS_SKILL, p);
-    }
-
-    /// <summary>An index drawn with the weights given (the first with weight left when all are 0).</summary>
-    static int Draw(int[] weights)
-    {
-        int total = 0;
-        foreach (int w in weights)
-        {
-            total += Math.Max(0, w);
-        }
-        if (total <= 0)
-        {
-            return 0;
-        }
-        int roll = Random.Shared.Next(total);
-        for (int i = 0; i < weights.Length; i++)
-        {
-            roll -= Math.Max(0, weights[i]);
-            if (roll < 0)
-            {
-                return i;
-            }
-        }
-        return 0;
     }
 
     static void WriteFeeds(Packet p, List<BossFeed> feeds, uint after)
