@@ -1541,11 +1541,12 @@ public static class Union
         UnionRecord opponent = FinalOpponent(server, me.Union);
         SettleFinals(server);
         List<UnionRecord> order = Ranked(server);
+        byte stage = FinalStage(GameServer.Now());
         // CSMsgResFinalOppoGroup: u8 final type, u8 stage, u32 our finals points, u8 our place, u32 the other union's id
         // and finals points, u8 its place, its name in a fixed block.
         Packet p = new Packet();
         p.PutByte(0);
-        p.PutByte(FinalStage(GameServer.Now()));
+        p.PutByte(stage);
         p.PutUInt(opponent == null ? 0 : me.Union.FinalPoints);
         p.PutByte((byte)Math.Max(0, order.IndexOf(me.Union)));
         p.PutUInt(opponent == null ? 0 : opponent.Id);
@@ -1553,7 +1554,7 @@ public static class Union
         p.PutByte((byte)(opponent == null ? 0 : order.IndexOf(opponent)));
         PutFixed(p, opponent == null ? string.Empty : opponent.Name, ClientComm.m_MAXNAMELENGTH);
         session.Send(MessageKind.ID_S2C_RES_FINAL_OPPOGROUP, p);
-        server.Log("union final: stage " + FinalStage(GameServer.Now()) + ", " + NameOf(me) + (opponent == null ? " meets nobody" : " (" + me.Union.FinalPoints + ") meets " + opponent.Name + " (" + opponent.FinalPoints + ")"));
+        server.Log("union final: stage " + stage + ", " + NameOf(me) + (opponent == null ? " meets nobody" : " (" + me.Union.FinalPoints + ") meets " + opponent.Name + " (" + opponent.FinalPoints + ")"));
     }
 
     /// <summary>1242 u8 type: 5160 u8 type, then our side's and the other side's points as CGroupFinalPos reads them.</summary>
@@ -1607,9 +1608,10 @@ public static class Union
         {
             return "its union is not in the finals";
         }
-        if (FinalStage(GameServer.Now()) != stage)
+        byte now = FinalStage(GameServer.Now());
+        if (now != stage)
         {
-            return "the finals are at stage " + FinalStage(GameServer.Now());
+            return "the finals are at stage " + now;
         }
         return me.Union.Jobs[me] == Member ? "a member may not arrange the teams" : null;
     }
@@ -1664,12 +1666,19 @@ public static class Union
         }
         Place(me.Union, member, teamId, area, pos);
         server.Log("union final: " + me.Name + " places " + member.Name + "'s team " + teamId + " on point " + area + "/" + pos + " of " + me.Union.Name);
+        Echo(session, MessageKind.ID_S2C_RES_FINAL_DISPTEAM, accountId, teamId, area, pos);
+    }
+
+    /// <summary>A leader's change echoed back: u32 first, then a u8 for each of the rest.</summary>
+    static void Echo(Session session, MessageKind kind, uint first, params byte[] rest)
+    {
         Packet p = new Packet();
-        p.PutUInt(accountId);
-        p.PutByte(teamId);
-        p.PutByte(area);
-        p.PutByte(pos);
-        session.Send(MessageKind.ID_S2C_RES_FINAL_DISPTEAM, p);
+        p.PutUInt(first);
+        foreach (byte b in rest)
+        {
+            p.PutByte(b);
+        }
+        session.Send(kind, p);
     }
 
     /// <summary>1250 u32 member, u8 team, u8 area, u8 point: a leader takes a placed team off its point (FinalStagePlace); 5168 echoes it.</summary>
@@ -1687,24 +1696,16 @@ public static class Union
         byte pos = body.GetByte();
         string refused = MayArrange(server, me, FinalStagePlace);
         FinalPosition f = refused == null ? PositionAt(me.Union, area, pos) : null;
-        if (refused == null && (f == null || f.Defender.Id != accountId || f.Defender.FinalTeams.IndexOf(f.Team) != teamId))
+        string missing = refused == null && (f == null || f.Defender.Id != accountId || f.Defender.FinalTeams.IndexOf(f.Team) != teamId)
+            ? "that team is not on point " + area + "/" + pos : null;
+        if (refused != null || missing != null)
         {
-            FinalRefused(session, "take the team off " + area + "/" + pos, "that team is not on point " + area + "/" + pos, TipFinalPoint);
-            return;
-        }
-        if (refused != null)
-        {
-            FinalRefused(session, "take the team off " + area + "/" + pos, refused);
+            FinalRefused(session, "take the team off " + area + "/" + pos, refused ?? missing, refused == null ? TipFinalPoint : TipFinalArrange);
             return;
         }
         me.Union.FinalPositions.Remove(f);
         server.Log("union final: " + me.Name + " takes " + f.Defender.Name + "'s team " + teamId + " off point " + area + "/" + pos);
-        Packet p = new Packet();
-        p.PutUInt(accountId);
-        p.PutByte(teamId);
-        p.PutByte(area);
-        p.PutByte(pos);
-        session.Send(MessageKind.ID_S2C_RES_FINAL_CANCELTEAM, p);
+        Echo(session, MessageKind.ID_S2C_RES_FINAL_CANCELTEAM, accountId, teamId, area, pos);
     }
 
     /// <summary>1252: a leader places every signed team not placed yet on the free points, area by area (FinalStagePlace); 5170 u8 0, then the client asks for the points.</summary>
@@ -1763,23 +1764,17 @@ public static class Union
         string refused = MayArrange(server, me, FinalStageCall);
         Account member = server.AccountById(accountId);
         FinalPosition f = refused == null ? PositionAt(FinalOpponent(server, me.Union), area, pos) : null;
-        if (refused == null && (f == null || (accountId != 0 && (member == null || member.Union != me.Union))))
+        string wrong = refused != null ? null
+            : f == null ? "the other union holds no point " + area + "/" + pos
+            : accountId != 0 && (member == null || member.Union != me.Union) ? "not a member" : null;
+        if (refused != null || wrong != null)
         {
-            FinalRefused(session, "call an attacker to " + area + "/" + pos, f == null ? "the other union holds no point " + area + "/" + pos : "not a member", TipFinalPoint);
-            return;
-        }
-        if (refused != null)
-        {
-            FinalRefused(session, "call an attacker to " + area + "/" + pos, refused);
+            FinalRefused(session, "call an attacker to " + area + "/" + pos, refused ?? wrong, refused == null ? TipFinalPoint : TipFinalArrange);
             return;
         }
         f.AttackLimit = accountId;
         server.Log("union final: " + me.Name + " calls " + (member == null ? "anyone" : member.Name) + " to attack point " + area + "/" + pos + " of " + f.Defender.Union.Name);
-        Packet p = new Packet();
-        p.PutUInt(accountId);
-        p.PutByte(area);
-        p.PutByte(pos);
-        session.Send(MessageKind.ID_S2C_RES_FINAL_DISPROLE, p);
+        Echo(session, MessageKind.ID_S2C_RES_FINAL_DISPROLE, accountId, area, pos);
     }
 
     /// <summary>1245 u32 power, u8 area: a leader sets an area's power floor (FinalStageCall and FinalStageBattle, as the map offers it); 5163 echoes it.</summary>
@@ -1793,7 +1788,8 @@ public static class Union
         GameServer server = session.Server;
         uint power = body.GetUInt();
         byte area = body.GetByte();
-        string refused = MayArrange(server, me, FinalStage(GameServer.Now()) == FinalStageBattle ? FinalStageBattle : FinalStageCall);
+        byte stage = FinalStage(GameServer.Now());
+        string refused = MayArrange(server, me, stage == FinalStageBattle ? FinalStageBattle : FinalStageCall);
         if (refused == null && area >= FinalAreas)
         {
             refused = "no area " + area;
@@ -1805,18 +1801,16 @@ public static class Union
         }
         me.Union.FinalPowerLimit[area] = power;
         server.Log("union final: " + me.Name + " sets the power of area " + area + " of " + me.Union.Name + " to " + power);
-        Packet p = new Packet();
-        p.PutUInt(power);
-        p.PutByte(area);
-        session.Send(MessageKind.ID_S2C_RES_FINAL_DISPPOWER, p);
+        Echo(session, MessageKind.ID_S2C_RES_FINAL_DISPPOWER, power, area);
     }
 
     /// <summary>The heroes the account attacked with in this week's finals.</summary>
     static List<byte> UsedHeroes(Account me)
     {
-        if (me.FinalUsedWeek != WeekOf(GameServer.Now()))
+        uint week = WeekOf(GameServer.Now());
+        if (me.FinalUsedWeek != week)
         {
-            me.FinalUsedWeek = WeekOf(GameServer.Now());
+            me.FinalUsedWeek = week;
             me.FinalUsedHeroes.Clear();
         }
         return me.FinalUsedHeroes;
@@ -1861,15 +1855,17 @@ public static class Union
         }
         UnionRecord opponent = FinalOpponent(server, me.Union);
         FinalPosition f = PositionAt(opponent, area, pos);
+        byte stage = FinalStage(GameServer.Now());
+        List<byte> used = UsedHeroes(me);
         string refused = null;
         byte tip = TipFinalPoint;
         if (opponent == null)
         {
             refused = "its union is not in the finals";
         }
-        else if (FinalStage(GameServer.Now()) != FinalStageBattle)
+        else if (stage != FinalStageBattle)
         {
-            refused = "the finals are at stage " + FinalStage(GameServer.Now());
+            refused = "the finals are at stage " + stage;
             tip = Session.TipNotOpen;
         }
         else if (f == null || f.Status != FinalInit)
@@ -1880,7 +1876,7 @@ public static class Union
         {
             refused = "another member is called to attack it";
         }
-        else if (heroes.Count == 0 || !heroes.TrueForAll(h => me.Heroes.ContainsKey(h) && !UsedHeroes(me).Contains(h)))
+        else if (heroes.Count == 0 || !heroes.TrueForAll(h => me.Heroes.ContainsKey(h) && !used.Contains(h)))
         {
             refused = "heroes " + string.Join(",", heroes) + " are not its own or attacked already";
             tip = Session.TipHeroes;
@@ -1890,7 +1886,7 @@ public static class Union
             FinalRefused(session, "attack point " + area + "/" + pos, refused, tip);
             return;
         }
-        UsedHeroes(me).AddRange(heroes);
+        used.AddRange(heroes);
         f.Status = FinalFighting;
         f.Attacker = me;
         f.AttackHeroes.Clear();
@@ -1902,21 +1898,7 @@ public static class Union
         p.PutByte(pos);
         p.PutUInt(opponent.Id);
         Account d = f.Defender;
-        p.PutUInt(d.Id);
-        p.PutStringNoZeroEnd(d.Name);
-        p.PutByte(d.HeadId);
-        p.PutByte(d.FrameId);
-        p.PutByte(d.Level);
-        p.PutByte(d.CommandLevel);
-        p.PutByte(0);
-        p.PutByte(0);
-        PutTreasures(p, d);
-        p.PutByte(d.FashionId);
-        p.PutUInt(d.OwnedFashionMask);
-        for (int i = 0; i < 4; i++)
-        {
-            p.PutUShort(0);
-        }
+        WriteTeamBase(p, d, false);
         p.PutByte(f.Team.PetId);
         p.PutByte(0);
         p.PutByte(f.Team.GunId);
@@ -1993,7 +1975,6 @@ public static class Union
     {
         byte type = body.GetByte();
         GameServer server = session.Server;
-        FinalPair(server);
         SettleFinals(server);
         // CSMsgResFinalRank: u8 type, the four places before the last finals and the four after (u32 id, fixed name).
         Packet p = new Packet();
@@ -2093,8 +2074,8 @@ public static class Union
         }
     }
 
-    /// <summary>CTeamBase: u32 id, name, head, frame, level, command level, VIP, gun master level, 16 treasure bytes, the fashion (none: zeros).</summary>
-    static void WriteTeamBase(Packet p, Account a)
+    /// <summary>CTeamBase: u32 id, name, head, frame, level, command level, VIP (0 unless vip), gun master level, 16 treasure bytes, the fashion (none: zeros).</summary>
+    static void WriteTeamBase(Packet p, Account a, bool vip = true)
     {
         p.PutUInt(a == null ? 0 : a.Id);
         p.PutStringNoZeroEnd(a == null ? string.Empty : a.Name);
@@ -2102,7 +2083,7 @@ public static class Union
         p.PutByte(a == null ? (byte)0 : a.FrameId);
         p.PutByte(a == null ? (byte)0 : a.Level);
         p.PutByte(a == null ? (byte)0 : a.CommandLevel);
-        p.PutByte(a == null ? (byte)0 : a.VipLevel);
+        p.PutByte(a == null || !vip ? (byte)0 : a.VipLevel);
         p.PutByte(0);
         PutTreasures(p, a);
         p.PutByte(a == null ? (byte)0 : a.FashionId);
