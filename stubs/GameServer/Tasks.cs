@@ -743,8 +743,14 @@ public static class Tasks
     /// <summary>The account's day, 1 on the day it was made (the client's m_iCreateDayNum).</summary>
     public static int CreateDay(Account a)
     {
-        DateTime created = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(a.CreateTime);
-        return (int)(GameDay(GameServer.Time) - GameDay(created)).TotalDays + 1;
+        return DayNumber(a.CreateTime);
+    }
+
+    /// <summary>The game day of now counted from the one of since (a Unix time), 1 on that day.</summary>
+    static int DayNumber(uint since)
+    {
+        DateTime from = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(since);
+        return (int)(GameDay(GameServer.Time) - GameDay(from)).TotalDays + 1;
     }
 
     static Dictionary<int, int> Pairs(params int[][] pairs)
@@ -914,13 +920,14 @@ public static class Tasks
         }
         else if (type == GrowFund && pos == 0)
         {
+            int price = Login.Parameter("GrowthfundPrice");
             if (Flag(forever, GrowFundBought)) { ret = 2; }
             else if (a.VipLevel < Login.Parameter("GrowthfundViplimit")) { ret = 4; }
-            else if (a.Diamond < Login.Parameter("GrowthfundPrice")) { ret = 6; }
+            else if (a.Diamond < price) { ret = 6; }
             else
             {
                 SetFlag(forever, GrowFundBought);
-                cost = Login.Parameter("GrowthfundPrice");
+                cost = price;
             }
         }
         else if (type == GrowFund || type == GrowFundBuyers)
@@ -1244,8 +1251,7 @@ public static class Tasks
     /// <summary>The server's day, 1 on the day it opened (CTools.GetOpenServerDayNums).</summary>
     public static int OpenDay(GameServer server)
     {
-        DateTime open = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(OpenTime(server));
-        return (int)(GameDay(GameServer.Time) - GameDay(open)).TotalDays + 1;
+        return DayNumber(OpenTime(server));
     }
 
     /// <summary>A ParameterConfig value that is a list of numbers (a;b;c); empty when it is missing.</summary>
@@ -1294,6 +1300,15 @@ public static class Tasks
         return items;
     }
 
+    /// <summary>A refusal when tip is not 0: logged (what refused: why) and the tip sent; false, and nothing done, for tip 0.</summary>
+    static bool Refused(Session s, string what, byte tip, string why)
+    {
+        if (tip == 0) { return false; }
+        s.Server.Log(what + " refused: " + why);
+        s.Tip(tip);
+        return true;
+    }
+
     /// <summary>
     /// 1185 (u8 type, u8 well) -> 5101 (type, well): a BusActWell tier taken once (BusActFlags[type - 1], bit well - 1):
     /// type 1 when the day's diamonds spent, 2 the day's diamonds recharged, 3 the day's stamina spent reach its m_ConNum
@@ -1328,14 +1343,9 @@ public static class Tasks
             if (count < row.m_ConNum) { tip = TipGoal; why = count + " of " + row.m_ConNum; }
             else if (type != 2 && a.VipLevel < row.m_BuyVipLimit) { tip = TipVip; why = "needs VIP " + row.m_BuyVipLimit; }
         }
-        if (tip != 0)
-        {
-            s.Server.Log("activity tier " + type + "/" + well + " refused: " + why);
-            s.Tip(tip);
-            return;
-        }
+        if (Refused(s, "activity tier " + type + "/" + well, tip, why)) { return; }
         act.BusActFlags[type - 1] |= (ushort)(1 << (well - 1));
-        if (cost > 0) { Items.ChangeMoney(s, Diamond, -cost, 0); }
+        Heroes.Take(s, Diamond, cost, 0);
         Dictionary<int, int> items = WellRewards(row, tier);
         AddItems(s, items);
         s.Server.Log("activity tier " + type + "/" + well + " taken" + (cost > 0 ? " for " + cost + " diamonds" : string.Empty) + ": " + Describe(items));
@@ -1451,12 +1461,7 @@ public static class Tasks
             else { a.HolidayCashFlag |= (ushort)(1 << place); }
         }
         else { tip = TipNotOpen; why = "no such holiday"; }
-        if (tip != 0)
-        {
-            s.Server.Log("holiday " + type + " reward " + index + " refused: " + why);
-            s.Tip(tip);
-            return;
-        }
+        if (Refused(s, "holiday " + type + " reward " + index, tip, why)) { return; }
         Dictionary<int, int> items = HolidayItems(row);
         AddItems(s, items);
         s.Server.Log("holiday " + type + " reward " + index + " taken: " + Describe(items));
@@ -1552,10 +1557,8 @@ public static class Tasks
         else if ((counts = Bought(a, shopId))[position] >= goods.m_BuyLimite) { tip = TipNoneLeft; why = "bought " + counts[position] + " of " + goods.m_BuyLimite; }
         else if (!Heroes.Has(a, goods.m_MoneyID, goods.m_MoneyNum)) { tip = TipCost(goods.m_MoneyID); why = "needs " + goods.m_MoneyNum + " of " + goods.m_MoneyID; }
         Packet p = new Packet();
-        if (tip != 0)
+        if (Refused(s, "activity shop " + shopId + " goods " + position, tip, why))
         {
-            s.Server.Log("activity shop " + shopId + " goods " + position + " refused: " + why);
-            s.Tip(tip);
             p.PutByte(1);
             s.Send(MessageKind.ID_S2C_RES_BUY_ACT_SHOP, p);
             return;
@@ -1603,12 +1606,7 @@ public static class Tasks
         else if (!Heroes.Has(a, Diamond, goods.m_NeedDiamond)) { tip = Session.TipNoDiamond; why = "needs " + goods.m_NeedDiamond + " diamonds"; }
         else if (!Heroes.Has(a, goods.m_NeedCoin1, goods.m_NeedCoinNum1)) { tip = TipCost(goods.m_NeedCoin1); why = "needs " + goods.m_NeedCoinNum1 + " of " + goods.m_NeedCoin1; }
         else if (!Heroes.Has(a, goods.m_NeedCoin2, goods.m_NeedCoinNum2)) { tip = TipCost(goods.m_NeedCoin2); why = "needs " + goods.m_NeedCoinNum2 + " of " + goods.m_NeedCoin2; }
-        if (tip != 0)
-        {
-            s.Server.Log("achievement shop goods " + goodsId + " refused: " + why);
-            s.Tip(tip);
-            return;
-        }
+        if (Refused(s, "achievement shop goods " + goodsId, tip, why)) { return; }
         SetFlag(a.ShopFlags, goodsId);
         Heroes.Take(s, Diamond, goods.m_NeedDiamond, 0);
         Heroes.Take(s, goods.m_NeedCoin1, goods.m_NeedCoinNum1, 0);
@@ -1629,15 +1627,14 @@ public static class Tasks
     const int ShootShots = 6, ShootDays = 2;
 
     /// <summary>The diamonds the next shot costs (ParameterConfig ShootCost, one a shot); 0 when none is left.</summary>
-    static int ShootCost(Account a)
+    static int ShootCost(Account a, List<int> costs)
     {
-        List<int> costs = ParameterList("ShootCost");
         return a.Daily.ActShootTimes < costs.Count ? costs[a.Daily.ActShootTimes] : 0;
     }
 
-    static void PutPrizes(Packet p)
+    /// <summary>The wheel's prizes (ParameterConfig ShootReward) as the replies put them: u8 count, count × u16.</summary>
+    static void PutPrizes(Packet p, List<int> prizes)
     {
-        List<int> prizes = ParameterList("ShootReward");
         p.PutByte((byte)prizes.Count);
         foreach (int prize in prizes) { p.PutUShort((ushort)prize); }
     }
@@ -1648,9 +1645,9 @@ public static class Tasks
         Account a = s.Account;
         Packet p = new Packet();
         p.PutByte(a.Daily.ActShootTimes);
-        p.PutUInt((uint)ShootCost(a));
+        p.PutUInt((uint)ShootCost(a, ParameterList("ShootCost")));
         p.PutUInt(a.ShootTotal);
-        PutPrizes(p);
+        PutPrizes(p, ParameterList("ShootReward"));
         s.Send(MessageKind.ID_S2C_RES_ACT_SHOOT_INFO, p);
     }
 
@@ -1664,27 +1661,23 @@ public static class Tasks
         Account a = s.Account;
         List<int> vip = ParameterList("SHootVipLimite");
         List<int> prizes = ParameterList("ShootReward");
+        List<int> costs = ParameterList("ShootCost");
         int shot = a.Daily.ActShootTimes;
-        int cost = ShootCost(a);
+        int cost = ShootCost(a, costs);
         byte tip = 0;
         string why = null;
         if (CreateDay(a) > ShootDays || prizes.Count == 0) { tip = TipNotOpen; why = "the turntable ran on the account's first " + ShootDays + " days"; }
         else if (shot >= ShootShots) { tip = TipNoShots; why = "all " + ShootShots + " shots made"; }
         else if (shot < vip.Count && a.VipLevel < vip[shot]) { tip = TipVip; why = "shot " + (shot + 1) + " needs VIP " + vip[shot]; }
         else if (a.Diamond < cost) { tip = Session.TipNoDiamond; why = "needs " + cost + " diamonds"; }
-        if (tip != 0)
-        {
-            s.Server.Log("turntable shot refused: " + why);
-            s.Tip(tip);
-            return;
-        }
+        if (Refused(s, "turntable shot", tip, why)) { return; }
         int prize = prizes[Dice.Next(prizes.Count)];
         a.Daily.ActShootTimes++;
         a.ShootTotal += (uint)(prize - cost);
         Packet p = new Packet();
         p.PutUInt((uint)prize);
-        p.PutUInt((uint)ShootCost(a));
-        PutPrizes(p);
+        p.PutUInt((uint)ShootCost(a, costs));
+        PutPrizes(p, prizes);
         s.Send(MessageKind.ID_S2C_RES_ACT_SHOOT, p);
         // After 5114: the screen holds the diamonds shown until its wheel stops (CBusShotTurntable.bIsInShoot).
         Items.ChangeMoney(s, Diamond, -cost, 0);
@@ -1714,12 +1707,7 @@ public static class Tasks
         if (type != 0 || card == null || card.Type != MonthCardType || card.Index < 1 || card.Index > 2) { tip = TipNotOpen; why = "no such card"; }
         else if ((card.Index == 1 ? a.ShopTimeA : a.ShopTimeB) <= GameServer.Now()) { tip = TipNoCard; why = "no card bought"; }
         else if (Flag(a.Daily.Everyday, card.Index - 1)) { tip = TipTaken; why = "taken today"; }
-        if (tip != 0)
-        {
-            s.Server.Log("month card " + charge + " reward refused: " + why);
-            s.Tip(tip);
-            return;
-        }
+        if (Refused(s, "month card " + charge + " reward", tip, why)) { return; }
         SetFlag(a.Daily.Everyday, card.Index - 1);
         AddItems(s, card.Items);
         s.Server.Log("month card " + charge + " reward: " + Describe(card.Items));
@@ -1752,17 +1740,15 @@ public static class Tasks
         else if ((flags & (1 << kind)) != 0 || (kind == 3 && (flags & (1 << 1)) != 0)) { tip = TipTaken; why = "taken today"; }
         else if (a.Diamond < cost) { tip = Session.TipNoDiamond; why = "needs " + cost + " diamonds"; }
         Packet p = new Packet();
-        if (tip != 0)
+        if (Refused(s, "stamina " + kind, tip, why))
         {
-            s.Server.Log("stamina " + kind + " refused: " + why);
-            s.Tip(tip);
             p.PutByte(1);
             p.PutByte(kind);
             s.Send(MessageKind.ID_S2C_RECEIVE_FATIGUE_RET, p);
             return;
         }
         a.Daily.ReceiveFatigueFlag |= (byte)(1 << kind);
-        if (cost > 0) { Items.ChangeMoney(s, Diamond, -cost, 0); }
+        Heroes.Take(s, Diamond, cost, 0);
         AddItems(s, new Dictionary<int, int> { { Stamina, amount } });
         s.Server.Log("stamina " + kind + ": +" + amount + (cost > 0 ? " for " + cost + " diamonds" : string.Empty) + " -> " + a.Stamina);
         p.PutByte(0);
