@@ -6,6 +6,7 @@
 // of the server by the tab's value in its record.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 
 public static class Social
@@ -639,7 +640,7 @@ public static class Social
             return;
         }
         List<Account> ranked = Players(session.Server, a => true);
-        ranked.Sort((a, b) => value(a) != value(b) ? value(b).CompareTo(value(a)) : a.Id.CompareTo(b.Id));
+        ranked = ranked.OrderByDescending(value).ThenBy(a => a.Id).ToList();
         if (ranked.Count > RankListLength) { ranked.RemoveRange(RankListLength, ranked.Count - RankListLength); }
         reply.PutByte(0);
         reply.PutByte(type);
@@ -656,9 +657,10 @@ public static class Social
             reply.PutByte(a.Level);
             reply.PutByte(a.VipLevel);
             reply.PutUInt(a.Union == null ? 0u : a.Union.Id);
-            reply.PutUInt(value(a));
+            uint v = value(a);
+            reply.PutUInt(v);
             reply.PutStringNoZeroEnd(global::Union.NameOf(a));
-            text.Append(", " + a.Name + " " + value(a));
+            text.Append(", " + a.Name + " " + v);
         }
         session.Server.Log("rank list " + type + " for " + me.Name + " (" + value(me) + ")" + text);
         session.Send(MessageKind.ID_S2C_RES_RANK_INFO, reply);
