@@ -446,6 +446,8 @@ public class PlayerScreenRuleTests : IDisposable
             string token = (string)LitJson.JsonMapper.ToObject(json)["msg"];
             Assert.Equal(0, Bind(ann, "fb-1", token));
             Assert.Equal(1006, Bind(bob, "fb-1", token));
+            // Bound, the identity is a second way in, not a second account: the lists of players hold Annabel once.
+            lock (m_server.Lock) { Assert.Single(m_server.Accounts.Values, x => x.Name == "Annabel"); }
 
             // The platform account's login (GameBaseAll.SDKLogin) reaches Annabel's player.
             using (Peer again = new Peer(m_server))

@@ -40,6 +40,8 @@ public sealed partial class GameServer : IDisposable
 
     /// <summary>Every account's record, by Account.Key; guarded by Lock.</summary>
     public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>();
+    /// <summary>The identities bound to an account (1299), by the same "zone:name" key: a second way in, not a second account.</summary>
+    public readonly Dictionary<string, Account> Bindings = new Dictionary<string, Account>();
 
     public GameServer(string dataFolder)
     {

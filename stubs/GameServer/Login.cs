@@ -87,7 +87,7 @@ public static class Login
         }
         string key = zone + ":" + platformName;
         Account account;
-        if (!server.Accounts.TryGetValue(key, out account))
+        if (!server.Accounts.TryGetValue(key, out account) && !server.Bindings.TryGetValue(key, out account))
         {
             account = new Account();
             account.Key = key;
@@ -276,12 +276,12 @@ public static class Login
         GameServer server = session.Server;
         string key = a.Zone + ":" + identity;
         Account other;
-        ushort result = server.Accounts.TryGetValue(key, out other) && other != a ? BindTaken
+        ushort result = (server.Accounts.TryGetValue(key, out other) || server.Bindings.TryGetValue(key, out other)) && other != a ? BindTaken
             : identity.Length == 0 || !server.Bind(identity, token) ? BindBadToken
             : (ushort)0;
         if (result == 0)
         {
-            server.Accounts[key] = a;
+            server.Bindings[key] = a;
         }
         server.Log("bind " + a.Key + " to " + identity + ": result " + result);
         session.Send(MessageKind.ID_S2C_RES_BIND_ACCOUNT, UShort(result));
