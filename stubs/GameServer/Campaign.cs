@@ -118,11 +118,13 @@ public static class Campaign
         byte[] elite = new byte[StarBytes];
         byte[] tries = new byte[StarBytes];
         byte[] buys = new byte[StageSlots];
-        foreach (CData_EctypeCfg_Element cfg in ChapterStages(map, 1))
+        List<CData_EctypeCfg_Element> normalStages = ChapterStages(map, 1);
+        List<CData_EctypeCfg_Element> eliteStages = ChapterStages(map, (int)PassTypeEnmu.Elite);
+        foreach (CData_EctypeCfg_Element cfg in normalStages)
         {
             PutTwoBits(normal, cfg.m_index, CountOf(a.StageStars, cfg.m_EctypeID));
         }
-        foreach (CData_EctypeCfg_Element cfg in ChapterStages(map, (int)PassTypeEnmu.Elite))
+        foreach (CData_EctypeCfg_Element cfg in eliteStages)
         {
             PutTwoBits(elite, cfg.m_index, CountOf(a.StageStars, cfg.m_EctypeID));
             PutTwoBits(tries, cfg.m_index, CountOf(a.EliteTries, cfg.m_EctypeID));
@@ -137,24 +139,24 @@ public static class Campaign
         p.PutUInt(Awards(a, map, 1));
         p.PutUInt(Awards(a, map, 2));
         session.Send(MessageKind.ID_S2C_RES_WORLD, p);
-        session.Server.Log("world: map " + map + " for " + a.Name + ", progress " + a.CurrentMap + "-" + a.CurrentStage + ", stars " + Stars(a, map, 1) +
-            "; elite progress " + a.CurrentEliteMap + "-" + a.CurrentEliteStage + ", stars " + Stars(a, map, (int)PassTypeEnmu.Elite) + ", tries used " + Tries(a, map));
+        session.Server.Log("world: map " + map + " for " + a.Name + ", progress " + a.CurrentMap + "-" + a.CurrentStage + ", stars " + Stars(a, normalStages) +
+            "; elite progress " + a.CurrentEliteMap + "-" + a.CurrentEliteStage + ", stars " + Stars(a, eliteStages) + ", tries used " + Tries(a, eliteStages));
     }
 
-    static string Stars(Account a, int map, int ability)
+    static string Stars(Account a, List<CData_EctypeCfg_Element> stages)
     {
         List<string> list = new List<string>();
-        foreach (CData_EctypeCfg_Element cfg in ChapterStages(map, ability))
+        foreach (CData_EctypeCfg_Element cfg in stages)
         {
             list.Add(cfg.m_EctypeID + ":" + CountOf(a.StageStars, cfg.m_EctypeID));
         }
         return string.Join(" ", list);
     }
 
-    static string Tries(Account a, int map)
+    static string Tries(Account a, List<CData_EctypeCfg_Element> stages)
     {
         List<string> list = new List<string>();
-        foreach (CData_EctypeCfg_Element cfg in ChapterStages(map, (int)PassTypeEnmu.Elite))
+        foreach (CData_EctypeCfg_Element cfg in stages)
         {
             list.Add(cfg.m_EctypeID + ":" + CountOf(a.EliteTries, cfg.m_EctypeID) + "/" + cfg.m_EnterNum);
         }

@@ -645,7 +645,6 @@ public static class Items
     /// <summary>Free gold draws start at Luckdraw 1's m_Freetime.</summary>
     static void InitDraws(Account a)
     {
-        OpenHotDraw(a);
         if (a.FreeGoldDraws < 0)
         {
             CData_Luckdraw_Element gold = DrawRow(1);
@@ -750,11 +749,11 @@ public static class Items
     // ---- the hot draw (1271, 1272) ----
 
     /// <summary>The hot draw is the client's function 4 (5188's list: the city's hot-hero dot, the tavern's VIP chest and
-    /// its 1271): open while Luckdraw holds its row 21. The draw info (1176) comes before the function list (1270) at login.</summary>
+    /// its 1271): open while Luckdraw holds its row 21, put on the list as 1270 asks for it (Login.OpenFunctionInfo).</summary>
     const ushort HotDrawFunction = 4;
     const int HotDrawOne = 21, HotDrawTen = 22;
 
-    static void OpenHotDraw(Account a)
+    public static void OpenHotDraw(Account a)
     {
         if (!DrawRow(HotDrawOne).GetError() && !a.OpenFunctions.Contains(HotDrawFunction))
         {

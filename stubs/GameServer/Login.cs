@@ -602,6 +602,7 @@ public static class Login
     {
         Account a = session.Account;
         if (a == null) { return; }
+        Items.OpenHotDraw(a);
         Packet p = new Packet();
         p.PutByte(0);
         p.PutUShort((ushort)a.OpenFunctions.Count);

@@ -42,9 +42,8 @@ public sealed partial class Account
     public string FameSign = string.Empty;
     public uint Kudos;
     public byte[] FameVoice;
-    /// <summary>The arena season (5200): its number, and the account's place in the points' top group.</summary>
+    /// <summary>The arena season (5200): its number.</summary>
     public uint RankMatchNum;
-    public byte RankMatchRank;
     /// <summary>The card flip after a fight (5093): when it was offered (0 while none is open) and the cards turned so far.</summary>
     public uint TurnCardTime;
     public byte TurnCardsTaken;
@@ -440,14 +439,14 @@ public static class Pvp
         }
         uint now = GameServer.Now();
         bool over = (now / 86400u + 3u) % 7u == 6u && now % 86400u >= SeasonEndHour * 3600u;
-        me.RankMatchRank = TopPlace(session.Server, me);
+        byte place = TopPlace(session.Server, me);
         Packet p = new Packet();
         p.PutByte(0);
         p.PutUInt(me.RankMatchNum);
         p.PutByte((byte)(over ? 1 : 0));
-        p.PutByte(me.RankMatchRank);
+        p.PutByte(place);
         session.Send(MessageKind.ID_S2C_RES_GET_RANK_MATCH_NUM, p);
-        session.Server.Log("pvp: season " + me.RankMatchNum + (over ? " is over" : " runs") + ", " + me.Name + " " + me.PvpPoint + " points" + (me.RankMatchRank == 0 ? string.Empty : ", place " + me.RankMatchRank + " of the top group"));
+        session.Server.Log("pvp: season " + me.RankMatchNum + (over ? " is over" : " runs") + ", " + me.Name + " " + me.PvpPoint + " points" + (place == 0 ? string.Empty : ", place " + place + " of the top group"));
     }
 
     /// <summary>The account's place by points among the accounts with more than ParameterConfig PvpPoints points, 0 if it is not one of them.</summary>

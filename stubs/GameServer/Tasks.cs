@@ -1329,13 +1329,13 @@ public static class Tasks
         int cost = 0;
         byte tip = 0;
         string why = null;
-        if (row.GetError() || type < 1 || type > 4 || well < 1 || well > 16) { tip = TipNotOpen; why = "no such tier"; }
+        if (row.GetError() || type < 1 || type > 4 || well < 1 || well > 16) { tip = TipActNotOpen; why = "no such tier"; }
         else if ((act.BusActFlags[type - 1] & (1 << (well - 1))) != 0) { tip = TipTaken; why = "taken already"; }
         else if (type == 4)
         {
             CData_Vip_Element vip = ServerTables.Get<CData_Vip>().GetValue_ByVipLv(well - 1);
             cost = vip.GetError() || vip.m_WeeklySpePrice.Length == 0 ? 0 : vip.m_WeeklySpePrice[vip.m_WeeklySpePrice.Length >= 4 ? tier : 0];
-            if (vip.GetError()) { tip = TipNotOpen; why = "no such VIP level"; }
+            if (vip.GetError()) { tip = TipActNotOpen; why = "no such VIP level"; }
             else if (a.VipLevel < well - 1) { tip = Heroes.TipVip; why = "needs VIP " + (well - 1); }
             else if (a.Diamond < cost) { tip = Session.TipNoDiamond; why = "needs " + cost + " diamonds"; }
         }
@@ -1358,7 +1358,7 @@ public static class Tasks
     }
 
     /// <summary>The stand-in's refusal tips (ShowMessage 121-126).</summary>
-    const byte TipTaken = 121, TipGoal = 122, TipNoCard = 123, TipNotOpen = 124, TipNoShots = 125, TipNoneLeft = 126;
+    const byte TipTaken = 121, TipGoal = 122, TipNoCard = 123, TipActNotOpen = 124, TipNoShots = 125, TipActNoneLeft = 126;
 
     // ---------------------------------------------------------------- holidays
 
@@ -1435,7 +1435,7 @@ public static class Tasks
         }
         byte tip = 0;
         string why = null;
-        if (row == null || !HolidayOpen(type) || index < 1 || index > 8) { tip = TipNotOpen; why = "not open"; }
+        if (row == null || !HolidayOpen(type) || index < 1 || index > 8) { tip = TipActNotOpen; why = "not open"; }
         else if (type == 1)
         {
             int days = (int)(GameServer.Time - HolidayTime(ServerTables.Get<CData_HolidayDate>().GetValue_ByType(1).m_StartDate, true)).TotalDays;
@@ -1455,7 +1455,7 @@ public static class Tasks
             else if (a.HolidayCash < row.m_Value) { tip = TipGoal; why = a.HolidayCash + " of " + row.m_Value + " diamonds recharged"; }
             else { a.HolidayCashFlag |= (ushort)(1 << place); }
         }
-        else { tip = TipNotOpen; why = "no such holiday"; }
+        else { tip = TipActNotOpen; why = "no such holiday"; }
         if (Refused(s, "holiday " + type + " reward " + index, tip, why)) { return; }
         Dictionary<int, int> items = HolidayItems(row);
         AddItems(s, items);
@@ -1548,8 +1548,8 @@ public static class Tasks
         byte tip = 0;
         string why = null;
         ushort[] counts = null;
-        if (shop.GetError() || goods.GetError() || !ActShopOpen(shop)) { tip = TipNotOpen; why = "not open"; }
-        else if ((counts = Bought(a, shopId))[position] >= goods.m_BuyLimite) { tip = TipNoneLeft; why = "bought " + counts[position] + " of " + goods.m_BuyLimite; }
+        if (shop.GetError() || goods.GetError() || !ActShopOpen(shop)) { tip = TipActNotOpen; why = "not open"; }
+        else if ((counts = Bought(a, shopId))[position] >= goods.m_BuyLimite) { tip = TipActNoneLeft; why = "bought " + counts[position] + " of " + goods.m_BuyLimite; }
         else if (!Heroes.Has(a, goods.m_MoneyID, goods.m_MoneyNum)) { tip = Heroes.TipCost(goods.m_MoneyID); why = "needs " + goods.m_MoneyNum + " of " + goods.m_MoneyID; }
         Packet p = new Packet();
         if (Refused(s, "activity shop " + shopId + " goods " + position, tip, why))
@@ -1595,8 +1595,8 @@ public static class Tasks
         int record = shop == 101 ? a.PvpBestRank : shop == 102 ? Math.Max(a.Daily.HistoryMaxProgress, a.Daily.NowProgress) : shop == 103 ? a.HunterLevel : 0;
         byte tip = 0;
         string why = null;
-        if (goods == null || shop == 0) { tip = TipNotOpen; why = "no such goods"; }
-        else if (Flag(a.ShopFlags, goodsId)) { tip = TipNoneLeft; why = "bought already"; }
+        if (goods == null || shop == 0) { tip = TipActNotOpen; why = "no such goods"; }
+        else if (Flag(a.ShopFlags, goodsId)) { tip = TipActNoneLeft; why = "bought already"; }
         else if (shop == 101 ? record == 0 || record > goods.m_Value : record < goods.m_Value) { tip = TipGoal; why = "shop " + shop + " needs " + goods.m_Value + ", has " + record; }
         else if (!Heroes.Has(a, Diamond, goods.m_NeedDiamond)) { tip = Session.TipNoDiamond; why = "needs " + goods.m_NeedDiamond + " diamonds"; }
         else if (!Heroes.Has(a, goods.m_NeedCoin1, goods.m_NeedCoinNum1)) { tip = Heroes.TipCost(goods.m_NeedCoin1); why = "needs " + goods.m_NeedCoinNum1 + " of " + goods.m_NeedCoin1; }
@@ -1661,7 +1661,7 @@ public static class Tasks
         int cost = ShootCost(a, costs);
         byte tip = 0;
         string why = null;
-        if (CreateDay(a) > ShootDays || prizes.Count == 0) { tip = TipNotOpen; why = "the turntable ran on the account's first " + ShootDays + " days"; }
+        if (CreateDay(a) > ShootDays || prizes.Count == 0) { tip = TipActNotOpen; why = "the turntable ran on the account's first " + ShootDays + " days"; }
         else if (shot >= ShootShots) { tip = TipNoShots; why = "all " + ShootShots + " shots made"; }
         else if (shot < vip.Count && a.VipLevel < vip[shot]) { tip = Heroes.TipVip; why = "shot " + (shot + 1) + " needs VIP " + vip[shot]; }
         else if (a.Diamond < cost) { tip = Session.TipNoDiamond; why = "needs " + cost + " diamonds"; }
@@ -1699,7 +1699,7 @@ public static class Tasks
         Offer card = FindOffer(charge);
         byte tip = 0;
         string why = null;
-        if (type != 0 || card == null || card.Type != MonthCardType || card.Index < 1 || card.Index > 2) { tip = TipNotOpen; why = "no such card"; }
+        if (type != 0 || card == null || card.Type != MonthCardType || card.Index < 1 || card.Index > 2) { tip = TipActNotOpen; why = "no such card"; }
         else if ((card.Index == 1 ? a.ShopTimeA : a.ShopTimeB) <= GameServer.Now()) { tip = TipNoCard; why = "no card bought"; }
         else if (Flag(a.Daily.Everyday, card.Index - 1)) { tip = TipTaken; why = "taken today"; }
         if (Refused(s, "month card " + charge + " reward", tip, why)) { return; }
@@ -1730,8 +1730,8 @@ public static class Tasks
         byte flags = a.Daily.ReceiveFatigueFlag;
         byte tip = 0;
         string why = null;
-        if (kind < 1 || kind > 4) { tip = TipNotOpen; why = "no such stamina"; }
-        else if (hour < windows[kind][0] || hour >= windows[kind][1]) { tip = TipNotOpen; why = "not its hours (" + windows[kind][0] + "-" + windows[kind][1] + ")"; }
+        if (kind < 1 || kind > 4) { tip = TipActNotOpen; why = "no such stamina"; }
+        else if (hour < windows[kind][0] || hour >= windows[kind][1]) { tip = TipActNotOpen; why = "not its hours (" + windows[kind][0] + "-" + windows[kind][1] + ")"; }
         else if ((flags & (1 << kind)) != 0 || (kind == 3 && (flags & (1 << 1)) != 0)) { tip = TipTaken; why = "taken today"; }
         else if (a.Diamond < cost) { tip = Session.TipNoDiamond; why = "needs " + cost + " diamonds"; }
         Packet p = new Packet();
