@@ -85,6 +85,21 @@ public class LoginTests : IClassFixture<LoginFixture>
     }
 
     [Fact]
+    public void TheGuestBindsItsAccountOnThePlayerScreenAndTheFacebookButtonThenSignsInAsTheSamePlayer()
+    {
+        int from = m_start.LogCount;
+        string screen = TestPlayer.Continue("click uiRoot/UI_CityMain/uipos_CityMain/m_Avatar/m_Button_AvatarMain\nwait 10\n"
+            + "click uiRoot/UI_PlayerHeadMail/m_uipos/UI_PlayerLeft/m_Button_BindingFB\nwait 60\nscreen\n");
+        Assert.Contains("m_Label_MessageTip \"Your account is bound.\"", screen);
+        TestPlayer.Continue(TestPlayer.LogOutAndInCommands.Replace(TestPlayer.GuestButton, "uiRoot/UI_LoginServer/m_uipos/m_Button_FaceBook"));
+        Assert.Contains(City, TestPlayer.WaitFor(City));
+        string log = m_start.LogSince(from);
+        Assert.Matches(@"bind 1:\w+ to fb\w+: result 0", log);
+        Assert.Contains("enters as Tester", log.Substring(log.IndexOf("<- 1003", StringComparison.Ordinal)));
+        Assert.DoesNotContain("new account", log);
+    }
+
+    [Fact]
     public void TheOtherZoneIsAnotherAccountWhoseEmptyNameTheClientRefuses()
     {
         string screen = TestPlayer.Continue(TestPlayer.LogOutAndInCommands.Substring(0, TestPlayer.LogOutAndInCommands.IndexOf("click " + TestPlayer.GuestButton, StringComparison.Ordinal))
@@ -441,7 +456,7 @@ public class PlayerScreenRuleTests : IDisposable
             string json;
             using (System.Net.Http.HttpClient http = new System.Net.Http.HttpClient())
             {
-                json = http.GetStringAsync("http://127.0.0.1:" + m_server.HttpPort + "/login?token=platform-token&channel=1").Result;
+                json = http.GetStringAsync("http://127.0.0.1:" + m_server.HttpPort + "/login?token=fb-1.platform-nonce&channel=1").Result;
             }
             string token = (string)LitJson.JsonMapper.ToObject(json)["msg"];
             Assert.Equal(0, Bind(ann, "fb-1", token));

@@ -266,7 +266,8 @@ public static class Login
 
     // 1299: str new identity (the platform account), str token (the sign-in's, from FBLoginServerAdd) -> 5218 u16:
     // 0 bound, else the ShowMessage id the client shows (11002 a token the sign-in did not give, 1006 an identity
-    // that is another account of the zone). The sign-in keeps the binding: the identity then signs in as this account.
+    // that is another account of the zone). The token is the one the sign-in gave the identity; once bound, the
+    // identity signs in as this account.
     static void BindAccount(Session session, Packet body)
     {
         Account a = session.Account;
@@ -277,7 +278,7 @@ public static class Login
         string key = a.Zone + ":" + identity;
         Account other;
         ushort result = (server.Accounts.TryGetValue(key, out other) || server.Bindings.TryGetValue(key, out other)) && other != a ? BindTaken
-            : identity.Length == 0 || !server.Bind(identity, token) ? BindBadToken
+            : identity.Length == 0 || !server.CheckToken(identity, token) ? BindBadToken
             : (ushort)0;
         if (result == 0)
         {

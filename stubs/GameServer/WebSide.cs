@@ -1,7 +1,7 @@
 // Stand-in for the game's server: its HTTP side on 127.0.0.1, one GET per connection. It serves
 // updateinfo.zip, made from its own updateinfo/ folder with its TCP port in each Loginserver, and stands in
 // for the sign-in service: GET /login?uid=...&channel=... (or token=... for a platform account) answers
-// {"code":0,"msg":"<token>"} and keeps the token for the account's 1008; a binding (1299) keeps it for the identity bound.
+// {"code":0,"msg":"<token>"} and keeps the token for the account's 1008 (or a binding's 1299) of that identity.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -26,19 +26,8 @@ public sealed partial class GameServer
         }
     }
 
-    /// <summary>
-    /// The binding of a platform identity (1299): token must be one the sign-in gave; the identity then signs in with
-    /// it (its 1008 is checked against it). False for a token the sign-in did not give.
-    /// </summary>
-    public bool Bind(string identity, string token)
-    {
-        lock (m_tokens)
-        {
-            if (string.IsNullOrEmpty(token) || !m_tokens.ContainsValue(token)) { return false; }
-            m_tokens[identity] = token;
-            return true;
-        }
-    }
+    /// <summary>Every token the sign-in gave, with the identity it was given to.</summary>
+    readonly Dictionary<string, string> m_identities = new Dictionary<string, string>();
 
     void ServeHttp(TcpClient client)
     {
@@ -62,10 +51,11 @@ public sealed partial class GameServer
                 }
                 else if (uri.AbsolutePath == "/login" && ((query.ContainsKey("uid") && query["uid"].Length > 0) || (query.ContainsKey("token") && query["token"].Length > 0)))
                 {
-                    // A guest by its uid, a platform account (FBLoginServerAdd) by the platform's token.
+                    // A guest by its uid, a platform account (FBLoginServerAdd) by a token: the platform's or one the sign-in gave.
+                    string identity = query.ContainsKey("uid") ? query["uid"] : IdentityOf(query["token"]);
                     status = 200;
                     type = "application/json";
-                    body = Encoding.UTF8.GetBytes("{\"code\":0,\"msg\":\"" + SignIn(query.ContainsKey("uid") ? query["uid"] : query["token"]) + "\"}");
+                    body = Encoding.UTF8.GetBytes(identity == null ? "{\"code\":1,\"msg\":\"\"}" : "{\"code\":0,\"msg\":\"" + SignIn(identity) + "\"}");
                 }
             }
             Log("http " + (line.Length >= 2 ? line[0] + " " + line[1] : "?") + " -> " + status);
@@ -81,9 +71,29 @@ public sealed partial class GameServer
     string SignIn(string account)
     {
         string token = Guid.NewGuid().ToString("N");
-        lock (m_tokens) { m_tokens[account] = token; }
+        lock (m_tokens)
+        {
+            m_tokens[account] = token;
+            m_identities[token] = account;
+        }
         Log("sign-in: " + account + " gets a token");
         return token;
+    }
+
+    /// <summary>
+    /// The identity a token was given to: one the sign-in gave (the game keeps it on the device), else the platform's,
+    /// which names its identity before its last '.' (the platform's stand-in, stubs/UnityEngine/Plain/Android.cs); null
+    /// for neither.
+    /// </summary>
+    string IdentityOf(string token)
+    {
+        string identity;
+        lock (m_tokens)
+        {
+            if (m_identities.TryGetValue(token, out identity)) { return identity; }
+        }
+        int dot = token.LastIndexOf('.');
+        return dot > 0 ? token.Substring(0, dot) : null;
     }
 
     static string ReadRequestHead(NetworkStream stream)

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): the Android Java bridge; there is no Java here, so a call does
 // nothing and answers the type's default, except the activity's runOnUiThread, which runs what it is given,
-// its "payment", which stands in for the store, and its "FacebookShare", which stands in for the network shared to (below).
+// its "payment", which stands in for the store, its "FacebookShare", which stands in for the network shared to, and its
+// "FacebookLogin" and "BindFacebookLogin", which stand in for the platform's sign-in (below).
 namespace UnityEngine
 {
     public delegate void AndroidJavaRunnable();
@@ -24,6 +25,10 @@ namespace UnityEngine
             {
                 Share();
             }
+            else if ((methodName == "FacebookLogin" || methodName == "BindFacebookLogin") && args.Length == 0)
+            {
+                PlatformSignIn();
+            }
         }
 
         public T Call<T>(string methodName, params object[] args)
@@ -46,6 +51,29 @@ namespace UnityEngine
                 return;
             }
             receiver.SendMessage("PaySuccess", "store:" + order[0] + ":1:" + order[1] + ":" + order[4], SendMessageOptions.DontRequireReceiver);
+        }
+
+        /// <summary>
+        /// The platform signs the device's own identity in (made once and kept in the device's persistent folder, so that
+        /// each device has its own) and hands the game its SDK message LoginResultSuccess ("account:token:x:sdkType"); the
+        /// game tells a login from a binding itself. The platform's token names its identity before its last '.', as the
+        /// game server's sign-in stand-in reads it (stubs/GameServer/WebSide.cs), with a new nonce after it.
+        /// </summary>
+        static void PlatformSignIn()
+        {
+            GameObject receiver = GameObject.Find(UnityReceiver);
+            if (receiver == null)
+            {
+                return;
+            }
+            string file = System.IO.Path.Combine(Application.persistentDataPath, "platform-identity.txt");
+            if (!System.IO.File.Exists(file))
+            {
+                System.IO.File.WriteAllText(file, "fb" + System.Guid.NewGuid().ToString("N").Substring(0, 16));
+            }
+            string identity = System.IO.File.ReadAllText(file).Trim();
+            string token = identity + "." + System.Guid.NewGuid().ToString("N");
+            receiver.SendMessage("LoginResultSuccess", identity + ":" + token + ":0:1", SendMessageOptions.DontRequireReceiver);
         }
 
         /// <summary>The network takes the post and the SDK tells the game it was shared (SdkConector's ShareToSNS message).</summary>
