@@ -93,9 +93,11 @@ public class TasksTests : IClassFixture<TasksFixture>
     }
 
     [Fact]
-    public void TheMonthSignInGivesTheDaysRewardOnceADay()
+    public void TheCitysSignInButtonOpensTheMonthSignInWhichGivesTheDaysRewardOnceADay()
     {
-        string page = m_game.Type("click " + TasksFixture.City + "m_Activitypos/OpenStatus/m_Button_MainCityAcitivity\nwait 30\nscreen\n");
+        // The sign-in is the activity screen's page, on its sign-in tab (the second, BusAct m_WellIndex 2).
+        string page = m_game.Type("click " + TasksFixture.City + "m_Activitypos/m_Panel/Buttonpos/m_Signin\nwait 30\nscreen\n");
+        Assert.Contains(BusAct + "m_uipos/m_Anchor_Left/GameObject_list/m_Panel_list/UI_BusActInfo#2/m_uipos/Sprite_SelFrame sprite=everydaymark_10017a", page);
         Assert.Contains(BusAct + "UI_MonthReward/m_Label_SignTime \"Signed in 0 days this month\"", page);
         int diamonds = Record.Diamond;
 

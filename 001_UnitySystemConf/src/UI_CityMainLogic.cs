@@ -529,9 +529,12 @@ class UI_CityMainLogic : UIBasePanel
         Mgr.RPC.Remote.worldMap(Mgr.Prop.WorldMap.MapID);
     }
 
+    /// <summary>
+    /// The month's sign-in is a page of the activity screen, which opens on it (CBusAct.Creat).
+    /// </summary>
     public void OpenMonthSignin(GameObject go)
     {
-        Mgr.UI.Active(FrameID.FRFRAME_MONTHREWARD);
+        Mgr.UI.Active(FrameID.FRAME_BUSINESSACT);
     }
 
     public void LinkHeroList(GameObject go)
