@@ -112,6 +112,15 @@ public class TasksTests : IClassFixture<TasksFixture>
     }
 
     [Fact]
+    public void TheRechargeGiftButtonIsHiddenWhileItsPageHasNoLevelGift()
+    {
+        // CRechargeGiftNew.IsShowLvGift answers 0: its page lists no gift, and the city hides its button.
+        string city = m_game.Type("screen\n");
+        Assert.Contains(TasksFixture.City + "m_Activitypos/m_Panel/Buttonpos/m_Button_MonthCard [click]", city);
+        Assert.DoesNotContain("m_Button_RechargeGift", city);
+    }
+
+    [Fact]
     public void AGiftCodeFromTheStandInsListGivesItsGiftOnceAndAnotherIsRefused()
     {
         m_game.Type("click " + TasksFixture.City + "m_Activitypos/OpenStatus/m_Button_MainCityAcitivity\nwait 30\nclick " + FirstTab + "\nwait 20\n");

@@ -281,7 +281,8 @@ class UI_CityMainLogic : UIBasePanel
     }
 
     /// <summary>
-    /// The first recharge button until its reward is taken, the recharge button after.
+    /// The first recharge button until its reward is taken, the recharge button after; the recharge
+    /// gift button while its page has a level gift to show (CRechargeGiftNew.IsShowLvGift).
     /// </summary>
     public void ShowRecharpeBtn()
     {
@@ -290,6 +291,7 @@ class UI_CityMainLogic : UIBasePanel
         bool bFirstTaken = CTools.Instance().GetFlagStateForByteArray(SystemGlobal.m_activity.m_ucForever, (ulong)ACTIVITY_FOREVER.ACTIVITY_FOREVER_FIRST_CHARGE);
         m_UIinfo.m_FirstRecharge.SetActive(!bFirstTaken);
         m_UIinfo.m_Recharge.SetActive(bFirstTaken);
+        m_UIinfo.m_Button_RechargeGift.SetActive(Mgr.UI.GetPanel<CRechargeGiftNew>(FrameID.UI_RechargeGiftNew).IsShowLvGift() > 0);
     }
 
     /// <summary>
