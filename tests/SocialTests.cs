@@ -247,10 +247,15 @@ public sealed class SocialCity : IDisposable
         return screen;
     }
 
-    /// <summary>The log lines that hold the text.</summary>
-    public List<string> Logged(string text)
+    /// <summary>The log lines that hold the text, from line from on.</summary>
+    public List<string> Logged(string text, int from = 0)
     {
-        lock (Log) { return Log.FindAll(line => line.Contains(text)); }
+        lock (Log) { return Log.GetRange(from, Log.Count - from).FindAll(line => line.Contains(text)); }
+    }
+
+    public int LogCount
+    {
+        get { lock (Log) { return Log.Count; } }
     }
 
     public void Dispose()
@@ -316,7 +321,16 @@ public class SocialTests : IClassFixture<SocialCity>
             // Robin has won two stars and holds lord rank 3; Annie has neither. Their heroes' power is the same (Aric's,
             // Lyra's): the earlier player first, Annie.
             lock (m_city.Server.Lock) { bob.Account.StageStars[101] = 2; bob.Account.CommandLevel = 3; }
+            int from = m_city.LogCount;
+            // The city's button asks for the list's first tab, the power, whose reply opens the list there.
             m_city.Type("click uiRoot/UI_CityMain/uipos_CityMain/m_Button_Rank\nwait 10\n");
+            string power = m_city.Screen("GameObject_PlayerTotalPower");
+            Assert.Contains(Row + "/m_Label_PlayerName \"Annie\"", power);
+            Assert.Contains(Row + "/GameObject_PlayerTotalPower/Label_PlayerTotalPowerBg \"" + Pvp.PowerOf(m_city.Annie, m_city.Annie.Heroes.Keys) + "\"", power);
+            Assert.Contains("m_RankView/MyRank/m_GameObject_MyTotalPower/m_Label_MyTotalPowerBg \"" + Pvp.PowerOf(m_city.Annie, m_city.Annie.Heroes.Keys) + "\"", power);
+            Assert.DoesNotContain(Tabs + "m_Button_TotalPower [click]", power);
+            Assert.Contains(Tabs + "m_Button_PVPRank1 [click]", power);
+            Assert.Contains(", Robin " + Pvp.PowerOf(bob.Account, bob.Account.Heroes.Keys), Assert.Single(m_city.Logged("rank list 5 for Annie", from)));
             string stars = m_city.Screen("Label_PlayerStarNum \"2\"", "click " + Tabs + "m_Button_Star\nwait 5\n");
             Assert.Contains(Row + "/m_Label_PlayerName \"Robin\"", stars);
             Assert.Contains(Row + "#2/m_Label_PlayerName \"Annie\"", stars);
@@ -325,14 +339,10 @@ public class SocialTests : IClassFixture<SocialCity>
             string lords = m_city.Type("click " + Tabs + "m_Button_Lord\nwait 10\nscreen\n");
             Assert.Contains(Row + "/GameObject_PlayerLord/Label_PlayerLordNum \"+3\"", lords);
             Assert.Contains(Row + "#2/GameObject_PlayerLord/Label_PlayerLordName \"Squire\"", lords);
-            string power = m_city.Type("click " + Tabs + "m_Button_TotalPower\nwait 10\nscreen\n");
-            Assert.Contains(Row + "/m_Label_PlayerName \"Annie\"", power);
-            Assert.Contains(Row + "/GameObject_PlayerTotalPower/Label_PlayerTotalPowerBg \"" + Pvp.PowerOf(m_city.Annie, m_city.Annie.Heroes.Keys) + "\"", power);
-            Assert.Contains(", Robin " + Pvp.PowerOf(bob.Account, bob.Account.Heroes.Keys), Assert.Single(m_city.Logged("rank list 5 for Annie")));
             m_city.Type("click " + Tabs + "m_Button_BossTower\nwait 10\nclick " + Tabs + "m_Button_PVPRank3\nwait 10\n");
             foreach (int type in new[] { 2, 3, 5, 4, 6 })
             {
-                Assert.Single(m_city.Logged("rank list " + type + " for Annie"));
+                Assert.Single(m_city.Logged("rank list " + type + " for Annie", from));
             }
             Assert.Empty(m_city.Logged("(not answered)"));
             m_city.Type("click uiRoot/UI_RankList/m_uipos/m_TopTitle/m_Button_close\nwait 10\n");

@@ -618,9 +618,12 @@ class UI_CityMainLogic : UIBasePanel
         Mgr.UI.Active(FrameID.FRAME_SYSMAIL);
     }
 
+    /// <summary>
+    /// Asks for the rank list's own first tab (power) as its tabs do; the reply opens the list (GameAllEx.GetRankRet).
+    /// </summary>
     void OpenRank(GameObject go)
     {
-        Mgr.UI.Active(FrameID.FRAME_COMMONRANKLIST, CCommonRankList.RankType.RT_PVP);
+        Mgr.UI.GetPanel<CCommonRankList>(FrameID.FRAME_COMMONRANKLIST).SendGetRankInfoMsg((byte)(CCommonRankList.RankType.RT_AllPower - 2));
     }
 
     void OpenRecharge(GameObject go)
