@@ -350,6 +350,27 @@ public class SocialTests : IClassFixture<SocialCity>
     }
 
     [Fact]
+    public void TheArenaPointsTabsOwnPanelShowsTheRankAndPointsOfThePlayersRow()
+    {
+        const string List = "uiRoot/UI_RankList/m_uipos/";
+        const string Row = List + "m_RankView/m_Panel/m_RankPos/m_UI_PvPRankInfo(Clone)";
+        // Annie (on the arena's ladder since her login's 1179) has the most points, above ParameterConfig PvpPoints (1000),
+        // under which a row shows 1000. The points tab's five pages (1140 types 9-13) come one by one; the list opens after the last.
+        lock (m_city.Server.Lock) { m_city.Annie.PvpPoint = 1030; }
+        m_city.Type("click uiRoot/UI_CityMain/uipos_CityMain/m_Button_Rank\nwait 10\n");
+        m_city.Screen("GameObject_PlayerTotalPower");
+        m_city.Type("click " + List + "RankType/TypePanel/m_Button_PVPRank2\nwait 10\n");
+        string points = m_city.Screen("GameObject_PlayerPoint");
+        Assert.Contains(Row + "/m_Label_PlayerName \"Annie\"", points);
+        Assert.Contains(Row + "/m_Label_RankNum \"1\"", points);
+        Assert.Contains(Row + "/GameObject_PlayerPoint/Label_PointNum \"1030\"", points);
+        Assert.Contains(List + "m_RankView/MyRank/m_Label_TodayRank \"1\"", points);
+        Assert.Contains(List + "m_RankView/MyRank/m_GameObject_MyPlayerPoint/m_Label_MyPointNum \"1030\"", points);
+        m_city.Type("click " + List + "m_TopTitle/m_Button_close\nwait 10\n");
+        lock (m_city.Server.Lock) { m_city.Annie.PvpPoint = 0; }
+    }
+
+    [Fact]
     public void AFriendIsFoundByNameAskedAcceptedGivenStaminaAndDeletedWhileTheOtherAccountHearsOfEachStep()
     {
         using (Peer bob = Peer.Login(m_city.Server, "Bobby"))

@@ -353,10 +353,13 @@ class SCMsgGetPVP : Wrapper
     override public void Serialize(Packet pack) { }
     override public void UnSerialize(Packet pack)
     {
-        // The temporary rank is reset before every list reply. It keeps a nonzero value only if
-        // the local account shows up in a points top-ten page.
-        UnitySystemConf.SystemData.m_iRankTempNO = 0;
         m_ucType = pack.GetByte();
+        // The temporary rank is reset by the first points page, so that it keeps the rank of the
+        // local account's row in whichever points page holds it until the list opens after the last.
+        if (m_ucType == (int)PVPType.eGPT_PointTopTen0)
+        {
+            UnitySystemConf.SystemData.m_iRankTempNO = 0;
+        }
 
         bool bUseSimple = true;
         int nCount = 1;
@@ -404,13 +407,6 @@ class SCMsgGetPVP : Wrapper
                 }
                 PoolHeroDataDB_Simple tempPoolHeroDataDB = new PoolHeroDataDB_Simple();
                 tempPoolHeroDataDB.m_uiAccountID = pack.GetUInt();
-                // The local player's rank is only recorded from points top-ten pages (types 9 to
-                // 13). Ordinary top-ten pages do not update it.
-                if (   UnitySystemConf.SystemData.uID == tempPoolHeroDataDB.m_uiAccountID
-                    && m_ucType >= (int)PVPType.eGPT_PointTopTen0 && m_ucType <= (int)PVPType.eGPT_PointTopTen4)
-                {
-                    UnitySystemConf.SystemData.m_iRankTempNO = temp_Rank0;
-                }
                 tempPoolHeroDataDB.m_szSrcName = pack.GetString();		//m_szName
                 tempPoolHeroDataDB.m_ucHeadID = pack.GetByte();		    //m_ucHead
                 tempPoolHeroDataDB.m_ucFrameID = pack.GetByte();		//m_ucFrameID
@@ -419,6 +415,15 @@ class SCMsgGetPVP : Wrapper
 
                 tempPoolHeroDataDB.m_ucCommandLv = pack.GetByte();	    //m_ucCommandLv
                 tempPoolHeroDataDB.m_uiPower = pack.GetUInt();	        //m_uiPower
+                // The local player's rank and points (a points page's power field) are only
+                // recorded from points top-ten pages (types 9 to 13), for the list's own panel
+                // (CCommonRankList.ShowMyInfo). Ordinary top-ten pages do not update them.
+                if (   UnitySystemConf.SystemData.uID == tempPoolHeroDataDB.m_uiAccountID
+                    && m_ucType >= (int)PVPType.eGPT_PointTopTen0 && m_ucType <= (int)PVPType.eGPT_PointTopTen4)
+                {
+                    UnitySystemConf.SystemData.m_iRankTempNO = temp_Rank0;
+                    UnitySystemConf.SystemData.m_uiRankTempValue = tempPoolHeroDataDB.m_uiPower;
+                }
 
                 tempPoolHeroDataDB.m_ucPetID = pack.GetByte();	        //m_ucPetID
                 tempPoolHeroDataDB.m_ucPetLv = pack.GetByte();
