@@ -331,8 +331,15 @@ public class TasksTests : IClassFixture<TasksFixture>
         Assert.Contains(Wheel + "m_GameObject_LastTime/m_Label_BulltNum \"5\"", shot);
 
         // VIP 0's weekly gift (BusActWell 4/1) for Vip m_WeeklySpePrice 20: the day's diamonds spent reach the daily bonus's first tier (20).
-        m_game.Type(Tab(5) + "click uiRoot/UI_BusActVIPGift/m_uipos/GameObject_GiftInfoSelect/m_Button_GiftBuy\nwait 30\n");
+        const string Gift = "uiRoot/UI_BusActVIPGift/m_uipos/";
+        string gift = m_game.Type(Tab(5) + "click " + Gift + "GameObject_GiftInfoSelect/m_Button_GiftBuy\nwait 30\nscreen\n");
         Assert.True(m_game.Logged("activity tier 4/1 taken for 20 diamonds: 5010 x5"));
+        // The page still shows VIP 0's gift, now bought: its prices, no buy or recharge button, its bag marked.
+        Assert.Contains(Gift + "GameObject_GiftInfoSelect/GameObject_GiftInfoTitle/m_Label_GiftInfoTitle1 \"VIP 0\"", gift);
+        Assert.Contains(Gift + "GameObject_GiftInfoSelect/GameObject_GiftPrice/m_Label_GiftVIPPriceNum \"20\"", gift);
+        Assert.DoesNotContain("| " + Gift + "GameObject_GiftInfoSelect/m_Button_GiftBuy", gift);
+        Assert.DoesNotContain(Gift + "GameObject_GiftInfoSelect/m_Button_GiftRecharge", gift);
+        Assert.Contains(Gift + "GameObject_BagSelect/m_Panel_Bag/UI_BusActVIPGiftBagInfo/m_uipos/m_Button_BagIcon/m_yigouuipos/m_Label_BagIconyigou \"Lv0\"", gift);
         string bonus = m_game.Type(Tab(3) + "click uiRoot/UI_BusActDayWell/m_uipos/m_RewardBox/m_Panel/UI_BusActRewardInfo/m_uipos/m_Button_get\nwait 30\nscreen\n");
         Assert.True(m_game.Logged("activity tier 1/1 taken: 5010 x2"));
         Assert.NotEqual(0, Record.Daily.BusActFlags[0] & 1);
@@ -430,6 +437,14 @@ public class TasksTests : IClassFixture<TasksFixture>
             client.Ask(MessageKind.ID_C2S_REQ_GET_HOLIDAY_REWARD, MessageKind.ID_S2C_SHOWMSG, (byte)3, (byte)1);
             // The spring hunt shop's goods 3 needs a best hunt of 10.
             client.Ask(MessageKind.ID_C2S_REQ_BUY_ACHIEVE_SHOP_ITEM, MessageKind.ID_S2C_SHOWMSG, (byte)3);
+            // The VIP weekly gifts (type 4, the well the VIP level + 1): VIP 1's at VIP 0 refused; VIP 0's once, for its Vip
+            // m_WeeklySpePrice (20).
+            int before = a.Diamond;
+            client.Ask(MessageKind.ID_C2S_REQ_BUS_ACT_REWARD, MessageKind.ID_S2C_SHOWMSG, (byte)4, (byte)2);
+            Assert.Equal(new byte[] { 4, 1 }, client.Ask(MessageKind.ID_C2S_REQ_BUS_ACT_REWARD, MessageKind.ID_S2C_RES_BUS_ACT_REWARD, (byte)4, (byte)1).GetData());
+            client.Ask(MessageKind.ID_C2S_REQ_BUS_ACT_REWARD, MessageKind.ID_S2C_SHOWMSG, (byte)4, (byte)1);
+            Assert.Equal(before - 20, a.Diamond);
+            Assert.Equal(1, a.Daily.BusActFlags[3]);
             // The noon's stamina (the tests' clock is at noon) once: 5083 u8 result, u8 kind.
             Assert.Equal(new byte[] { 0, 1 }, client.Ask(MessageKind.ID_C2S_RECEIVE_FATIGUE_REQ, MessageKind.ID_S2C_RECEIVE_FATIGUE_RET, (byte)1).GetData());
             Assert.Equal(new byte[] { 1, 1 }, client.Ask(MessageKind.ID_C2S_RECEIVE_FATIGUE_REQ, MessageKind.ID_S2C_RECEIVE_FATIGUE_RET, (byte)1).GetData());

@@ -314,7 +314,7 @@ public partial class GameAllEx : GameBaseAll
 		}
 		if (Mgr.UI.GetPanel<CBusActVIP>(FrameID.FRAME_BUSINESSACTVIP).actived )
 		{
-			CBusActVIP.Instance().ShowVIPValue(pack.m_ucWellID);
+			CBusActVIP.Instance().ShowVIPValue(pack.m_ucWellID - 1);
 			Mgr.UI.GetPanel<CBusActVIP>(FrameID.FRAME_BUSINESSACTVIP).RefHasBuyInfos(pack.m_ucWellID);
 		}
 
