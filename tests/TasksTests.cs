@@ -206,6 +206,8 @@ public class TasksTests : IClassFixture<TasksFixture>
         int price = level == 0 ? 10 : 50;
         Assert.Contains(Vip + "m_Label_VipLevel \"VIP " + level + " pack\"", page);
         Assert.Contains(Vip + "m_Label_rebateold \"Now " + price + "\"", page);
+        // Its privileges, from its Vip row (m_GetGoldTime, m_Fatigue, m_BuyEctype, m_Retroactive, m_Vortex, m_TerritorySpace).
+        Assert.Contains(Vip + "DragBox_VipText/Panel_VipText/m_Label_VipText \"Gold Hand: " + (level == 0 ? "5 turns a day\\nStamina: 2 buys" : "10 turns a day\\nStamina: 4 buys"), page);
         int diamonds = Record.Diamond;
 
         string bought = m_game.Type("click " + Vip + "m_Button_sellvip\nwait 30\nscreen\nclick uiRoot/UI_RechargeVip/m_TopTitle/m_Close_Recharge\nwait 5\n");
