@@ -247,10 +247,15 @@ public sealed class SocialCity : IDisposable
         return screen;
     }
 
-    /// <summary>The log lines that hold the text.</summary>
-    public List<string> Logged(string text)
+    /// <summary>The log lines that hold the text, from line from on.</summary>
+    public List<string> Logged(string text, int from = 0)
     {
-        lock (Log) { return Log.FindAll(line => line.Contains(text)); }
+        lock (Log) { return Log.GetRange(from, Log.Count - from).FindAll(line => line.Contains(text)); }
+    }
+
+    public int LogCount
+    {
+        get { lock (Log) { return Log.Count; } }
     }
 
     public void Dispose()
@@ -316,7 +321,16 @@ public class SocialTests : IClassFixture<SocialCity>
             // Robin has won two stars and holds lord rank 3; Annie has neither. Their heroes' power is the same (Aric's,
             // Lyra's): the earlier player first, Annie.
             lock (m_city.Server.Lock) { bob.Account.StageStars[101] = 2; bob.Account.CommandLevel = 3; }
+            int from = m_city.LogCount;
+            // The city's button asks for the list's first tab, the power, whose reply opens the list there.
             m_city.Type("click uiRoot/UI_CityMain/uipos_CityMain/m_Button_Rank\nwait 10\n");
+            string power = m_city.Screen("GameObject_PlayerTotalPower");
+            Assert.Contains(Row + "/m_Label_PlayerName \"Annie\"", power);
+            Assert.Contains(Row + "/GameObject_PlayerTotalPower/Label_PlayerTotalPowerBg \"" + Pvp.PowerOf(m_city.Annie, m_city.Annie.Heroes.Keys) + "\"", power);
+            Assert.Contains("m_RankView/MyRank/m_GameObject_MyTotalPower/m_Label_MyTotalPowerBg \"" + Pvp.PowerOf(m_city.Annie, m_city.Annie.Heroes.Keys) + "\"", power);
+            Assert.DoesNotContain(Tabs + "m_Button_TotalPower [click]", power);
+            Assert.Contains(Tabs + "m_Button_PVPRank1 [click]", power);
+            Assert.Contains(", Robin " + Pvp.PowerOf(bob.Account, bob.Account.Heroes.Keys), Assert.Single(m_city.Logged("rank list 5 for Annie", from)));
             string stars = m_city.Screen("Label_PlayerStarNum \"2\"", "click " + Tabs + "m_Button_Star\nwait 5\n");
             Assert.Contains(Row + "/m_Label_PlayerName \"Robin\"", stars);
             Assert.Contains(Row + "#2/m_Label_PlayerName \"Annie\"", stars);
@@ -325,18 +339,35 @@ public class SocialTests : IClassFixture<SocialCity>
             string lords = m_city.Type("click " + Tabs + "m_Button_Lord\nwait 10\nscreen\n");
             Assert.Contains(Row + "/GameObject_PlayerLord/Label_PlayerLordNum \"+3\"", lords);
             Assert.Contains(Row + "#2/GameObject_PlayerLord/Label_PlayerLordName \"Squire\"", lords);
-            string power = m_city.Type("click " + Tabs + "m_Button_TotalPower\nwait 10\nscreen\n");
-            Assert.Contains(Row + "/m_Label_PlayerName \"Annie\"", power);
-            Assert.Contains(Row + "/GameObject_PlayerTotalPower/Label_PlayerTotalPowerBg \"" + Pvp.PowerOf(m_city.Annie, m_city.Annie.Heroes.Keys) + "\"", power);
-            Assert.Contains(", Robin " + Pvp.PowerOf(bob.Account, bob.Account.Heroes.Keys), Assert.Single(m_city.Logged("rank list 5 for Annie")));
             m_city.Type("click " + Tabs + "m_Button_BossTower\nwait 10\nclick " + Tabs + "m_Button_PVPRank3\nwait 10\n");
             foreach (int type in new[] { 2, 3, 5, 4, 6 })
             {
-                Assert.Single(m_city.Logged("rank list " + type + " for Annie"));
+                Assert.Single(m_city.Logged("rank list " + type + " for Annie", from));
             }
             Assert.Empty(m_city.Logged("(not answered)"));
             m_city.Type("click uiRoot/UI_RankList/m_uipos/m_TopTitle/m_Button_close\nwait 10\n");
         }
+    }
+
+    [Fact]
+    public void TheArenaPointsTabsOwnPanelShowsTheRankAndPointsOfThePlayersRow()
+    {
+        const string List = "uiRoot/UI_RankList/m_uipos/";
+        const string Row = List + "m_RankView/m_Panel/m_RankPos/m_UI_PvPRankInfo(Clone)";
+        // Annie (on the arena's ladder since her login's 1179) has the most points, above ParameterConfig PvpPoints (1000),
+        // under which a row shows 1000. The points tab's five pages (1140 types 9-13) come one by one; the list opens after the last.
+        lock (m_city.Server.Lock) { m_city.Annie.PvpPoint = 1030; }
+        m_city.Type("click uiRoot/UI_CityMain/uipos_CityMain/m_Button_Rank\nwait 10\n");
+        m_city.Screen("GameObject_PlayerTotalPower");
+        m_city.Type("click " + List + "RankType/TypePanel/m_Button_PVPRank2\nwait 10\n");
+        string points = m_city.Screen("GameObject_PlayerPoint");
+        Assert.Contains(Row + "/m_Label_PlayerName \"Annie\"", points);
+        Assert.Contains(Row + "/m_Label_RankNum \"1\"", points);
+        Assert.Contains(Row + "/GameObject_PlayerPoint/Label_PointNum \"1030\"", points);
+        Assert.Contains(List + "m_RankView/MyRank/m_Label_TodayRank \"1\"", points);
+        Assert.Contains(List + "m_RankView/MyRank/m_GameObject_MyPlayerPoint/m_Label_MyPointNum \"1030\"", points);
+        m_city.Type("click " + List + "m_TopTitle/m_Button_close\nwait 10\n");
+        lock (m_city.Server.Lock) { m_city.Annie.PvpPoint = 0; }
     }
 
     [Fact]

@@ -281,7 +281,8 @@ class UI_CityMainLogic : UIBasePanel
     }
 
     /// <summary>
-    /// The first recharge button until its reward is taken, the recharge button after.
+    /// The first recharge button until its reward is taken, the recharge button after; the recharge
+    /// gift button while its page has a level gift to show (CRechargeGiftNew.IsShowLvGift).
     /// </summary>
     public void ShowRecharpeBtn()
     {
@@ -290,6 +291,7 @@ class UI_CityMainLogic : UIBasePanel
         bool bFirstTaken = CTools.Instance().GetFlagStateForByteArray(SystemGlobal.m_activity.m_ucForever, (ulong)ACTIVITY_FOREVER.ACTIVITY_FOREVER_FIRST_CHARGE);
         m_UIinfo.m_FirstRecharge.SetActive(!bFirstTaken);
         m_UIinfo.m_Recharge.SetActive(bFirstTaken);
+        m_UIinfo.m_Button_RechargeGift.SetActive(Mgr.UI.GetPanel<CRechargeGiftNew>(FrameID.UI_RechargeGiftNew).IsShowLvGift() > 0);
     }
 
     /// <summary>
@@ -529,9 +531,12 @@ class UI_CityMainLogic : UIBasePanel
         Mgr.RPC.Remote.worldMap(Mgr.Prop.WorldMap.MapID);
     }
 
+    /// <summary>
+    /// The month's sign-in is a page of the activity screen, which opens on it (CBusAct.Creat).
+    /// </summary>
     public void OpenMonthSignin(GameObject go)
     {
-        Mgr.UI.Active(FrameID.FRFRAME_MONTHREWARD);
+        Mgr.UI.Active(FrameID.FRAME_BUSINESSACT);
     }
 
     public void LinkHeroList(GameObject go)
@@ -613,9 +618,12 @@ class UI_CityMainLogic : UIBasePanel
         Mgr.UI.Active(FrameID.FRAME_SYSMAIL);
     }
 
+    /// <summary>
+    /// Asks for the rank list's own first tab (power) as its tabs do; the reply opens the list (GameAllEx.GetRankRet).
+    /// </summary>
     void OpenRank(GameObject go)
     {
-        Mgr.UI.Active(FrameID.FRAME_COMMONRANKLIST, CCommonRankList.RankType.RT_PVP);
+        Mgr.UI.GetPanel<CCommonRankList>(FrameID.FRAME_COMMONRANKLIST).SendGetRankInfoMsg((byte)(CCommonRankList.RankType.RT_AllPower - 2));
     }
 
     void OpenRecharge(GameObject go)
