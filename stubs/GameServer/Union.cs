@@ -890,7 +890,8 @@ public static class Union
     }
 
     // 1268 -> 5186: any member raises a beast skill with the level's item (UnionSkill); the client offers the button to
-    // every member and checks only the item count (CunionSacred.CheckLvlUp); the beast's level unlocks the next level.
+    // every member and checks only the item count (CunionSacred.CheckLvlUp); a raise from a level needs the beast at that
+    // level's m_sacred_lv, the lock the client shows (CunionSacred.UpdateBossSkill).
     static void BossSkillUp(Session session, Packet body)
     {
         Account me = session.Account;
@@ -910,7 +911,7 @@ public static class Union
         CData_UnionSkill_Element next = table.GetValue_BytypeAndlv(type, level + 1);
         int itemId = now.GetError() ? 0 : (now.m_item1_id != 0 ? now.m_item1_id : now.m_item2_id);
         int itemNum = now.GetError() ? 0 : (now.m_item1_id != 0 ? now.m_item1_count : now.m_item2_count);
-        bool may = u != null && !now.GetError() && !next.GetError() && u.BossLevel >= next.m_sacred_lv && me.ItemCount(itemId) >= itemNum;
+        bool may = u != null && !now.GetError() && !next.GetError() && u.BossLevel >= now.m_sacred_lv && me.ItemCount(itemId) >= itemNum;
         if (may)
         {
             if (itemNum > 0)
