@@ -627,15 +627,15 @@ public static class Pvp
         }
         GameServer server = session.Server;
         me.MultiPvpOpponents.Clear();
+        CData_PVPMoreHeroMain_Element row = ServerTables.Get<CData_PVPMoreHeroMain>().GetValue_ByMainLv(me.Level);
         foreach (Account other in server.Accounts.Values)
         {
-            if (other != me && other.Name.Length > 0 && other.Heroes.Count > 0)
+            if (other != me && other.Name.Length > 0 && other.Heroes.Count > 0 && other.Heroes.Count >= row.m_BattleHeroNum)
             {
                 me.MultiPvpOpponents.Add(other);
             }
         }
         me.MultiPvpOpponents.Sort((x, y) => x.Id.CompareTo(y.Id));
-        CData_PVPMoreHeroMain_Element row = ServerTables.Get<CData_PVPMoreHeroMain>().GetValue_ByMainLv(me.Level);
         Packet p = new Packet();
         p.PutUShort((ushort)me.MultiPvpOpponents.Count);
         foreach (Account other in me.MultiPvpOpponents)
