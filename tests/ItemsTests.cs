@@ -182,6 +182,31 @@ public class ItemsRuleTests
     }
 
     [Fact]
+    public void TheDiamondChestsRewardListHoldsWhatItsDrawsGive()
+    {
+        // Box 11 (the list the diamond chest's button opens): (item, count) pairs, each an item the diamond draws give.
+        Items.Random = new Random(5);
+        Account a = NewAccount();
+        a.Diamond = 100000;
+        HashSet<KeyValuePair<int, int>> drawn = new HashSet<KeyValuePair<int, int>>();
+        for (int i = 0; i < 10; i++)
+        {
+            foreach (int draw in new[] { 11, 12 })
+            {
+                Assert.Null(Apply(a, c => Items.Draw(a, draw, false, c)));
+                drawn.UnionWith(Last.Bag);
+            }
+        }
+        int[] shown = ServerTables.Get<CData_Box>().GetValue_ByID(11).m_ShowItem;
+        HashSet<KeyValuePair<int, int>> listed = new HashSet<KeyValuePair<int, int>>();
+        for (int i = 0; i + 1 < shown.Length; i += 2)
+        {
+            listed.Add(new KeyValuePair<int, int>(shown[i], shown[i + 1]));
+        }
+        Assert.True(listed.SetEquals(drawn));
+    }
+
+    [Fact]
     public void APetIsCalledForItsMaterialsAndFedToTheLevelThePlayersLevelAllows()
     {
         Account a = NewAccount();
@@ -529,6 +554,24 @@ public class ItemsJobTests : IClassFixture<ItemsCity>
         Assert.True(diamonds < 900);
         Assert.Contains("uiRoot/UI_RechargeVip/m_TopTitle/m_Close_Recharge [click]", screens[2]);
         lock (city.Log) { Assert.DoesNotContain(city.Log, l => l.StartsWith("<- 1272 ")); }
+    }
+
+    [Fact]
+    public void TheDiamondChestsRewardListShowsItsHeroCards()
+    {
+        const string Bar = "uiRoot/UI_BarPrefab/m_uipos/";
+        const string Grid = "uiRoot/CLuckyDrawIns/Pos/m_Panel/m_UIGrid/";
+        string shown = city.Type("click uiRoot/UI_CityMain/uipos_CityMain/m_ConsumePos/m_Button_Bar\nwait 100\n" +
+            "click " + Bar + "m_Button_diamandBox\nwait 60\nclick " + Bar + "m_Button_RewardShow\nwait 30\nscreen\n" +
+            "press " + Grid + "UI_ItemIcon#2\nwait 10\nscreen\nrelease " + Grid + "UI_ItemIcon#2\n" +
+            "click uiRoot/CLuckyDrawIns/Pos/m_Button_Close\nwait 10\nclick " + Bar + "m_TopBG/m_Close\nwait 150\n");
+        string[] screens = shown.Split(new[] { "== screen" }, StringSplitOptions.None);
+        // Box 11: Brann's and Sela's cards, one each; pressed, an icon shows its item.
+        Assert.Contains(Grid + "UI_ItemIcon [click] sprite=icon_hero5", screens[1]);
+        Assert.Contains(Grid + "UI_ItemIcon/m_num \"1\"", screens[1]);
+        Assert.Contains(Grid + "UI_ItemIcon#2 [click] sprite=icon_hero6", screens[1]);
+        Assert.DoesNotContain(Grid + "UI_ItemIcon#3", screens[1]);
+        Assert.Contains("uiRoot/UI_ItemMonSampleTip/Lab_ItemName \"Sela\"", screens[2]);
     }
 
     [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -156,14 +157,18 @@ public class PvpTests : IClassFixture<TwoPlayers>
     public void ATeamArenaFightAgainstTheOtherAccountIsWonAndCounted()
     {
         Account ann = m_game.Player("A");
-        Stronger(ann, m_game.Player("B"));
+        Account bob = m_game.Player("B");
+        Stronger(ann, bob);
         FiveHeroes(ann);
+        FiveHeroes(bob);
         int wins = ann.MultiPvpWins;
         string team = "uiRoot/UI_PvPMoreHero/m_uipos/";
         string listed = m_game.Start("A", "wait 600\nclick " + TwoPlayers.City + "m_Buttonallpos/m_Pvp\nwait 60\n" +
             "click uiRoot/UI_PVPEnter/m_uipos/m_Anchor_BottomCenter/m_ChoiceBox/m_sPanel/UI_PVPChoice#2/m_uipos/m_Button_PVP\nwait 60\nscreen\n");
         string row = team + "GameObject_RightCenter/m_GameObject_PlayerPos/m_GameObject_Player0(Clone)/";
         Assert.Contains(row + "Label_Player0 \"Bertram\"", listed);
+        // The row's reserve: the heroes beyond the main team's five.
+        Assert.Contains(row + "Label_PlayerSTeam0/Label_PlayerSTeamNum0 \"0\"", listed);
 
         // The win's card flip: its free card, then back to the team arena.
         m_game.Type("click " + row + "m_Button_Challenge1\nwait 30\n" + PickFour + "click uiRoot/UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter\n");
@@ -173,6 +178,50 @@ public class PvpTests : IClassFixture<TwoPlayers>
         Assert.True(m_game.Logged("multi-pvp: Annabel beat Bertram"));
         Assert.Equal(wins + 1, ann.MultiPvpWins);
         Assert.Contains(team + "GameObject_LeftCenter/m_Label_WinRecordNum \"" + ann.MultiPvpWins + "\"", back);
+    }
+
+    [Fact]
+    public void TheTeamArenaDoesNotOfferAnAccountWithoutItsBattlesFiveHeroes()
+    {
+        Account bob = m_game.Player("B");
+        lock (m_game.Server.Lock)
+        {
+            foreach (byte hero in CardHeroes)
+            {
+                bob.Heroes.Remove(hero);
+            }
+        }
+        string listed = m_game.Start("A", "wait 600\nclick " + TwoPlayers.City + "m_Buttonallpos/m_Pvp\nwait 60\n" +
+            "click uiRoot/UI_PVPEnter/m_uipos/m_Anchor_BottomCenter/m_ChoiceBox/m_sPanel/UI_PVPChoice#2/m_uipos/m_Button_PVP\nwait 60\nscreen\n");
+        // Bertram has only his main hero; PVPMoreHeroMain's row of level 18 takes five a side.
+        Assert.Contains("uiRoot/UI_PvPMoreHero/m_uipos/GameObject_LeftCenter/m_Label_WinRecordNum", listed);
+        Assert.DoesNotContain("m_GameObject_Player0(Clone)", listed);
+        Assert.True(m_game.Logged("multi-pvp: Annabel offered nobody, 5 heroes a side"));
+    }
+
+    [Fact]
+    public void TheTeamArenaOffersTheAccountsWithTheHeroesOfThePlayersLevelsBattle()
+    {
+        using (GameServer server = TestPlayer.StartServer())
+        using (Peer wire = new Peer(server))
+        {
+            Account ann = Player(server, 1, "Ann", 1);
+            Player(server, 2, "Bob", 1, 3, 4, 5, 6);
+            Player(server, 3, "Cid", 2, 3, 4, 5);
+            Player(server, 4, "Dan", 2);
+            wire.Attach(ann);
+            Func<string[]> offered = () =>
+            {
+                CSMsgResponseMultiPvpOpponent list = new CSMsgResponseMultiPvpOpponent();
+                list.UnSerialize(wire.Ask(MessageKind.ID_C2S_REQ_MULTIPVP_OPPONENT, MessageKind.ID_S2C_RES_MULTIPVP_OPPONENT));
+                return list.m_PlayerInfosB_Simple.Values.Select(o => o.m_szSrcName).ToArray();
+            };
+            // PVPMoreHeroMain: five heroes a side at level 18, three at level 1.
+            ann.Level = 18;
+            Assert.Equal(new[] { "Bob" }, offered());
+            ann.Level = 1;
+            Assert.Equal(new[] { "Bob", "Cid" }, offered());
+        }
     }
 
     [Fact]

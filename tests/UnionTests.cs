@@ -170,11 +170,42 @@ public class UnionTests : IClassFixture<TwoPlayers>
         Assert.Contains("Annabel fed the sacred beast: +20 exp, +5 contribution\"", beast);
         Assert.Equal(1, ann.ItemCount(6001));
 
-        // Level 2 opens the skill's next level, for the one food left.
+        // The skill's first raise (UnionSkill 1/0, from beast level 1) takes the one food left.
         string skill = Beast + "m_Anchor_SacredRight/m_GameObject_skillscrollpanel/UI_UnionSacredSkill/m_uipos_SacredSkill/";
         m_game.Type("click " + skill + "m_Button_SacredSkillUp\n");
         string raised = TestPlayer.WaitFor(skill + "m_Label_SacredSkillLevelNum \"1\"");
         Assert.Contains(skill + "m_Label_SacredSkillLevelNum \"1\"", raised);
+        Assert.Equal(1, wolves.BossSkills[1]);
+        Assert.Equal(0, ann.ItemCount(6001));
+    }
+
+    [Fact]
+    public void TheBeastsFirstSkillIsRaisedAtBeastLevelOneForItsFood()
+    {
+        Account ann = m_game.Player("A");
+        UnionRecord wolves = Made("Wolves", ann);
+        lock (m_game.Server.Lock) { ann.Bag.Remove(6001); }
+        string skill = Beast + "m_Anchor_SacredRight/m_GameObject_skillscrollpanel/UI_UnionSacredSkill/m_uipos_SacredSkill/";
+        string beast = Open + "click " + Hall + "GameObject_UnionMainButton/m_Button_UnionSacred\n";
+
+        // Without the food the client sends nothing and shows where the food comes from.
+        m_game.Start("A", "wait 600\n" + beast);
+        TestPlayer.WaitFor(skill + "m_Button_SacredSkillUp [click]");
+        int before;
+        lock (m_game.Log) { before = m_game.Log.Count; }
+        string refused = m_game.Type("click " + skill + "m_Button_SacredSkillUp\nwait 30\nscreen\n");
+        Assert.Contains("uiRoot/UI_ItemFromInfo/m_uipos/m_Label_ItemName \"Beast Food\"", refused);
+        lock (m_game.Log) { Assert.DoesNotContain(m_game.Log.GetRange(before, m_game.Log.Count - before), l => l.StartsWith("<- 1268 ")); }
+
+        // With the food that UnionSkill 1/0 takes, at beast level 1 (its m_sacred_lv), the skill is raised.
+        lock (m_game.Server.Lock) { ann.AddItem(6001, 1); }
+        m_game.Start("A", "wait 600\n" + beast);
+        TestPlayer.WaitFor(skill + "m_Button_SacredSkillUp [click]");
+        m_game.Type("click " + skill + "m_Button_SacredSkillUp\n");
+        string raised = TestPlayer.WaitFor(skill + "m_Label_SacredSkillLevelNum \"1\"");
+        Assert.Contains(skill + "m_Label_SacredSkillLevelNum \"1\"", raised);
+        Assert.True(m_game.Logged("union: Annabel raises beast skill 1 of Wolves to 1"));
+        Assert.Equal(1, wolves.BossLevel);
         Assert.Equal(1, wolves.BossSkills[1]);
         Assert.Equal(0, ann.ItemCount(6001));
     }
@@ -575,6 +606,43 @@ public class UnionTests : IClassFixture<TwoPlayers>
                 Assert.Equal(1, got.m_ucResult);
             }
             Assert.Equal(1u << 16, ann.UnionPvpRewardBits);
+        }
+    }
+
+    [Fact]
+    public void ABeastSkillIsRaisedFromALevelOnceTheBeastHasThatLevelsSacredLevelAndForItsFood()
+    {
+        using (GameServer server = TestPlayer.StartServer())
+        using (Peer wire = new Peer(server))
+        {
+            Account ann = PvpTests.Player(server, 1, "Ann", 1);
+            UnionRecord u = NewUnion(server, ann, "Wolves");
+            wire.Attach(ann);
+            CSMsgResUpGroupBossSkill up = new CSMsgResUpGroupBossSkill();
+            Func<CSMsgResUpGroupBossSkill> raise = () =>
+            {
+                up.UnSerialize(wire.Ask(MessageKind.ID_C2S_REQ_UP_GROUP_BOSS_SKILL, MessageKind.ID_S2C_RES_UP_GROUP_BOSS_SKILL, (ushort)1));
+                return up;
+            };
+            // A new union's beast is at level 1, UnionSkill 1/0's m_sacred_lv; without the row's food: refused.
+            Assert.Equal(1, raise().m_ucRes);
+            Assert.Equal(0, up.m_usLevel);
+            ann.AddItem(6001, 3);
+            Assert.Equal(0, raise().m_ucRes);
+            Assert.Equal(1, up.m_usLevel);
+            Assert.Equal(2, ann.ItemCount(6001));
+            // From level 1 the beast must be at level 2 (1/1's m_sacred_lv), food or not.
+            Assert.Equal(1, raise().m_ucRes);
+            Assert.Equal(1, up.m_usLevel);
+            u.BossLevel = 2;
+            Assert.Equal(0, raise().m_ucRes);
+            Assert.Equal(2, up.m_usLevel);
+            Assert.Equal(0, ann.ItemCount(6001));
+            // Level 2 is the skill's last row: no raise beyond it.
+            u.BossLevel = 3;
+            ann.AddItem(6001, 5);
+            Assert.Equal(1, raise().m_ucRes);
+            Assert.Equal(2, u.BossSkills[1]);
         }
     }
 
