@@ -246,4 +246,41 @@ public class ScreenTests
         Assert.Equal("first", table.GetValue_ByFramName("UI_Bag").m_CloseName);
         Assert.Equal("task", table.GetValue_ByFramName("UI_Task").m_CloseName);
     }
+
+    [Fact]
+    public void EachRowOfTheShippedCloseListNamesAScreenItsViewBindingAndAControlOfIt()
+    {
+        // The shipped rows, read by the table's own parser, as CTools.Back reads them: the screen by its object's name,
+        // its view binding (the name plus UI) and the row's field of it, the control whose click closes the screen (a
+        // name that misses any of them stops the back key with an exception).
+        CData_UIButtonCloseList table = new CData_UIButtonCloseList();
+        table.LoadData(File.ReadAllText(Path.Combine(TestPlayer.Repo, "001_UnitySystemConf/Tables/UIButtonCloseList.txt")));
+        Assert.Contains("UI_herolist", table.GetAll().Keys);
+        Assert.Contains("UI_Bag", table.GetAll().Keys);
+        foreach (CData_UIButtonCloseList_Element row in table.GetAll().Values)
+        {
+            BaseFrame frame = Mgr.UI.GetOpenFrame(row.m_FramName) as BaseFrame;
+            Assert.True(frame != null, row.m_FramName + ": no screen of that name");
+            Type view = Type.GetType(row.m_FramName + "UI, " + typeof(CTools).Assembly.FullName);
+            Assert.True(view != null && view.IsSubclassOf(typeof(UIScriptInfo)), row.m_FramName + ": no view binding");
+            FieldInfo field = view.GetField(row.m_CloseName);
+            Assert.True(field != null && field.FieldType == typeof(GameObject), row.m_FramName + ": no control " + row.m_CloseName);
+        }
+    }
+
+    [Fact]
+    public void AListedScreenThatClosesItselfLeavesTheBackKeysList()
+    {
+        WriteConf("UIButtonCloseList.unity3d", Strings("UI_BusPresentCode", "m_Button_Close"));
+        CData_UIButtonCloseList table = CData_UIButtonCloseList.GetInstance();
+        table.Init();
+        TestPlayer.RunUntil(() => table.GetAll().Count > 0);
+
+        BaseFrame frame = Open(FrameID.FRAME_BUSPRESENTCODE);
+        Assert.Equal(FrameID.FRAME_BUSPRESENTCODE, Mgr.UI.GetCurOpenFrame());
+        // As the hero list's and the bag's close controls do: the screen's own DeActive, not Mgr.UI.DeActive.
+        frame.DeActive();
+        Assert.False(Mgr.UI.IsHasFrameBack());
+        Assert.Equal(FrameID.UNKNOWN, Mgr.UI.GetCurOpenFrame());
+    }
 }

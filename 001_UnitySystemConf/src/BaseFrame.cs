@@ -197,6 +197,7 @@ public class BaseFrame : IFrame
         actived = false;
         if (frameObj != null)
             frameObj.SetActive(false);
+        Mgr.UI.MoveFrameList(frameID);
     }
 
     /// <summary>
