@@ -103,3 +103,51 @@ public class PlayerTests
         Assert.Equal(2, clicks);
     }
 }
+
+/// <summary>A new player in the city (TestPlayer.NewPlayerCommands), on a stand-in server of its own.</summary>
+public sealed class BackKeyFixture : ServerFixture
+{
+    public readonly string City;
+
+    public BackKeyFixture()
+    {
+        City = TestPlayer.Play(TestPlayer.NewPlayerCommands("Backer"));
+    }
+}
+
+// The device's back key, typed "key Escape": in the city GameAllEx.Update hands it to CTools.Back, which clicks the top
+// screen's close control (Tables UIButtonCloseList) and, with no screen left, asks to quit (AttributeName SystemMessage2).
+[Collection("Player")]
+public class BackKeyTests : IClassFixture<BackKeyFixture>
+{
+    const string Tip = "uiRoot/UI_SystemTip/m_uipos/";
+
+    public BackKeyTests(BackKeyFixture start)
+    {
+        Assert.Contains("m_Label_AvatarName \"Backer\"", start.City);
+    }
+
+    [Fact]
+    public void TheBackKeyClosesTheHeroListThenAsksToQuitWhereCancelKeepsTheGameAndConfirmEndsIt()
+    {
+        string open = TestPlayer.Continue("click " + HeroesTests.HeroList + "\nwait 30\nscreen\n");
+        Assert.Contains("| uiRoot/UI_herolist/View/m_TopTitle/m_CloseButton [click]", open);
+
+        string back = TestPlayer.Continue("key Escape\nwait 10\nscreen\n");
+        Assert.DoesNotContain("uiRoot/UI_herolist", back);
+        Assert.Contains("| uiRoot/UI_CityMain/uipos_CityMain/m_ConsumePos/m_HeroList [click]", back);
+        // Down for one frame: the frames after it don't press it again.
+        Assert.DoesNotContain("| uiRoot/UI_SystemTip", back);
+
+        string ask = TestPlayer.Continue("key Escape\nwait 10\nscreen\n");
+        Assert.Contains("| " + Tip + "GameObject_Tip/m_Label_Tip \"Quit the game?\"", ask);
+        string cancelled = TestPlayer.Continue("click " + Tip + "m_Button_cancel\nwait 10\nscreen\n");
+        Assert.DoesNotContain("| uiRoot/UI_SystemTip", cancelled);
+        Assert.Contains("| uiRoot/UI_CityMain/uipos_CityMain/m_ConsumePos/m_HeroList [click]", cancelled);
+        Assert.False(PlayerLoop.QuitRequested);
+
+        string end = TestPlayer.Continue("key Escape\nwait 10\nclick " + Tip + "m_Button_confirm\nwait 10\nscreen\n");
+        Assert.True(PlayerLoop.QuitRequested);
+        Assert.DoesNotContain("== screen", end);
+    }
+}

@@ -1,5 +1,5 @@
 // Stand-in for Unity's player: the device and the screen, as typed commands read between frames
-// (wait N, click PATH, press PATH, release PATH, type PATH TEXT, screen), and frames paced in real time.
+// (wait N, click PATH, press PATH, release PATH, type PATH TEXT, key NAME, screen), and frames paced in real time.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -69,13 +69,17 @@ public static partial class Player
             {
                 TypeInto(path, text, output);
             }
+            else if (parts[0] == "key" && path.Length > 0 && text.Trim().Length == 0)
+            {
+                Key(path, output);
+            }
             else if (parts[0] == "screen" && rest.Trim().Length == 0)
             {
                 PrintScreen(output);
             }
             else
             {
-                output.WriteLine("! unknown command (wait N, click PATH, press PATH, release PATH, type PATH TEXT, screen): " + line);
+                output.WriteLine("! unknown command (wait N, click PATH, press PATH, release PATH, type PATH TEXT, key NAME, screen): " + line);
             }
         }
         output.Flush();
@@ -183,6 +187,19 @@ public static partial class Player
             return;
         }
         input.value = text;
+    }
+
+    /// <summary>The device's key (a KeyCode name; Escape is the back key) pressed for one frame, which runs.</summary>
+    static void Key(string name, TextWriter output)
+    {
+        KeyCode key;
+        if (!Enum.TryParse(name, true, out key) || !Enum.IsDefined(typeof(KeyCode), key))
+        {
+            output.WriteLine("! no key " + name + " (Escape is the back key)");
+            return;
+        }
+        Input.PressKey(key);
+        RunFrames(1);
     }
 
     /// <summary>

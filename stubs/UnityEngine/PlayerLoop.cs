@@ -9,7 +9,7 @@ namespace UnityEngine
     /// <summary>
     /// The frame loop. Init sets the data folders; each RunFrame steps Time one frame and calls, in order:
     /// Start of new behaviours, FixedUpdate, Update, the coroutines, due Invokes, LateUpdate, a pending level
-    /// load, the coroutines waiting for the end of the frame, then the due destroys.
+    /// load, the coroutines waiting for the end of the frame, then the due destroys; then the keys pressed for it are released.
     /// </summary>
     public static class PlayerLoop
     {
@@ -101,6 +101,7 @@ namespace UnityEngine
             if (s_pendingLevel != null) { LoadPendingLevel(); }
             RunCoroutines(true);
             RunDestroys();
+            Input.ReleaseKeys();
         }
 
         /// <summary>Empties the scene and every queue, and sets Time back to zero (for tests).</summary>
@@ -118,6 +119,7 @@ namespace UnityEngine
             Time.ResetAll();
             Application.ResetState();
             Screen.ResetSize();
+            Input.ReleaseKeys();
             PlayerPrefs.Load();
         }
 

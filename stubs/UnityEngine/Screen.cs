@@ -1,4 +1,6 @@
-// Stand-in for the Unity engine (UnityEngine): Screen (a fixed 1280x720), SystemInfo, and Input with nothing pressed.
+// Stand-in for the Unity engine (UnityEngine): Screen (a fixed 1280x720), SystemInfo, and Input with no touch or mouse, and the keys the device presses.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
     public static class Screen
@@ -23,15 +25,19 @@ namespace UnityEngine
         public static int systemMemorySize { get { return 4096; } }
     }
 
-    /// <summary>No input device: no touches, no buttons or keys down, the mouse at the origin.</summary>
+    /// <summary>No touches or mouse buttons, the mouse at the origin; a key is down for the one frame after the device presses it (PressKey).</summary>
     public static class Input
     {
+        static readonly HashSet<KeyCode> s_keysDown = new HashSet<KeyCode>();
         public static Vector3 mousePosition { get { return Vector3.zero; } }
         public static int touchCount { get { return 0; } }
         public static bool GetMouseButton(int button) { return false; }
         public static bool GetMouseButtonDown(int button) { return false; }
         public static bool GetMouseButtonUp(int button) { return false; }
-        public static bool GetKeyDown(KeyCode key) { return false; }
+        public static bool GetKeyDown(KeyCode key) { return s_keysDown.Contains(key); }
+        /// <summary>The device presses the key: GetKeyDown answers true for it during the next frame, which releases it.</summary>
+        public static void PressKey(KeyCode key) { s_keysDown.Add(key); }
+        internal static void ReleaseKeys() { s_keysDown.Clear(); }
         public static Touch GetTouch(int index) { throw new System.ArgumentException("Index out of bounds."); }
     }
 
