@@ -309,6 +309,9 @@ public static class Pvp
                     List<Account> order = new List<Account>(server.PvpLadder);
                     if (byPoints)
                     {
+                        // The points pages rank the top group, those above ParameterConfig PvpPoints points (TopPlace).
+                        int cap = Union.Parameter("PvpPoints", 0);
+                        order.RemoveAll(a => a.PvpPoint <= cap);
                         order.Sort((x, y) => x.PvpPoint != y.PvpPoint ? y.PvpPoint.CompareTo(x.PvpPoint) : x.PvpRank.CompareTo(y.PvpRank));
                     }
                     int first = page * PageSize;
