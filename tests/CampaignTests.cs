@@ -243,14 +243,15 @@ public class CampaignJobTests : IClassFixture<CampaignStart>
 /// <summary>
 /// A level-10 player (the stand-in's --level: the map's chests and its elite mode open at 10) from the start: hero 3
 /// called from the hero list and the tavern's free diamond draw (hero 5 or 6); on the map a chest opened, the Wolf
-/// Den fought with the main hero and the two others chosen by click; then the elite mode's flag, its stage 1013 won,
-/// swept until its three tries of the day are used, and the tries bought again after the map is asked for anew.
+/// Den entered with the main hero alone (the team not full: a talk), then fought with the two others chosen by click;
+/// then the elite mode's flag, its stage 1013 won, swept until its three tries of the day are used, and the tries
+/// bought again after the map is asked for anew.
 /// </summary>
 public sealed class CampaignEliteStart : IDisposable
 {
     public readonly List<string> Log = new List<string>();
     public readonly GameServer Server;
-    public readonly string Chest, Chosen, WonDen, EliteMap, WonElite, NoTries, BuyAsked, Bought;
+    public readonly string Chest, TeamNotFull, Chosen, WonDen, EliteMap, WonElite, NoTries, BuyAsked, Bought;
 
     const string Hard = "click uiRoot/MapFrame/m_Three_Root/Flag/MapPoint_hard/4\nwait 100\n";
     const string Select = "uiRoot/UI_SelHero/m_AllHero/m_HeroGroup/UI_SelHeroHead";
@@ -269,9 +270,10 @@ public sealed class CampaignEliteStart : IDisposable
             "click uiRoot/UI_HeroGet/m_uipos/m_Button_Close\nwait 30\nclick uiRoot/UI_BarPrefab/m_uipos/m_TopBG/m_Close\nwait 150\n");
         Chest = TestPlayer.Continue("click uiRoot/UI_CityMain/uipos_CityMain/m_Buttonallpos/m_MissionEnter\nwait 300\n" +
             "click uiRoot/MapFrame/m_Three_Root/Flag/map_baoxiang_02_keep/Collider\nwait 100\nscreen\n");
-        Chosen = TestPlayer.Continue("click uiRoot/UI_BaoXiangGetInfo/m_Button_Close\nwait 30\n" +
+        TeamNotFull = TestPlayer.Continue("click uiRoot/UI_BaoXiangGetInfo/m_Button_Close\nwait 30\n" +
             "click uiRoot/MapFrame/m_Three_Root/Flag/MapPoint_normal/1\nwait 100\nclick " + CampaignStart.Pass + "m_Enter\nwait 100\n" +
-            "click " + Select + "#2\nwait 10\nclick " + Select + "#3\nwait 10\nscreen\n");
+            "click uiRoot/UI_SelHero/m_Anchor_BottomCenter/m_Enter\nwait 10\nscreen\nclick uiRoot/UI_Talk/m_Sprite_bg\nwait 10\nscreen\n");
+        Chosen = TestPlayer.Continue("click " + Select + "#2\nwait 10\nclick " + Select + "#3\nwait 10\nscreen\n");
         WonDen = TestPlayer.Continue("click uiRoot/UI_SelHero/m_Anchor_BottomCenter/m_Enter\nwait 600\nscreen\n");
         EliteMap = TestPlayer.Continue(CampaignStart.WinNext.Replace("screen\n", string.Empty) +
             "click uiRoot/UI_EctypePass/m_uipos/m_TopTitle/m_Close\nwait 60\nclick uiRoot/MapFrame/m_DifficulteSel/m_Button_HardType\nwait 100\nscreen\n");
@@ -326,6 +328,18 @@ public class CampaignEliteTests : IClassFixture<CampaignEliteStart>
         Assert.Contains("| uiRoot/UI_BaoXiangGetInfo/m_ItemGroup/UI_ItemIcon/m_name \"Wolf Pelt\"", start.Chest);
         Assert.Contains("| uiRoot/UI_BaoXiangGetInfo/m_ItemGroup/UI_ItemIcon" + (opened.EndsWith("2003 x1") ? "#3" : "#2") + "/m_num \"200\"", start.Chest);
         lock (start.Server.Lock) { Assert.Equal(new uint[] { 0, 601 }, start.Account.WorldBoxIds); }
+    }
+
+    [Fact]
+    public void TheFirstEnterWithATeamNotFullShowsTheTalkAndTheNextEnterGoesOn()
+    {
+        string[] screens = start.TeamNotFull.Split(new[] { "== screen" }, StringSplitOptions.None);
+        // The main hero alone of the three owned, below the stage's five (EctypeCfg m_NumCondition): talk 1000008, no battle.
+        Assert.Contains("| uiRoot/UI_Talk/m_TalkGroup1/m_Label_text \"Your team is not full. Press Enter again to fight with these heroes.\"", screens[1]);
+        Assert.DoesNotContain("| uiRoot/UI_Talk", screens[2]);
+        Assert.Contains("| uiRoot/UI_SelHero/m_Anchor_BottomCenter/m_Enter [click]", screens[2]);
+        // The next Enter begins the one battle.
+        lock (start.Log) { Assert.Single(start.Log, line => line.StartsWith("battle 101 (Wolf Den) begins for Keeper")); }
     }
 
     [Fact]
