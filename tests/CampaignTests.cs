@@ -251,7 +251,7 @@ public sealed class CampaignEliteStart : IDisposable
 {
     public readonly List<string> Log = new List<string>();
     public readonly GameServer Server;
-    public readonly string Chest, TeamNotFull, Chosen, WonDen, EliteMap, WonElite, NoTries, BuyAsked, Bought;
+    public readonly string Chest, TeamNotFull, Chosen, WonDen, EliteMap, WonElite, Swept, NoTries, BuyAsked, Bought;
 
     const string Hard = "click uiRoot/MapFrame/m_Three_Root/Flag/MapPoint_hard/4\nwait 100\n";
     const string Select = "uiRoot/UI_SelHero/m_AllHero/m_HeroGroup/UI_SelHeroHead";
@@ -278,9 +278,11 @@ public sealed class CampaignEliteStart : IDisposable
         EliteMap = TestPlayer.Continue(CampaignStart.WinNext.Replace("screen\n", string.Empty) +
             "click uiRoot/UI_EctypePass/m_uipos/m_TopTitle/m_Close\nwait 60\nclick uiRoot/MapFrame/m_DifficulteSel/m_Button_HardType\nwait 100\nscreen\n");
         WonElite = TestPlayer.Continue(Hard + CampaignStart.Fight(1000) + CampaignStart.WinNext);
-        // The win used one try; two sweeps the rest. Back in the city and on the map again, the map's 5098 holds them.
-        const string OneSweep = "click " + CampaignStart.Pass + "m_GameObject_Sweep/m_Onesweep\nwait 200\nclick uiRoot/UI_EctypeSweepInfo/m_uipos/m_Button_Close\nwait 30\n";
-        NoTries = TestPlayer.Continue(Hard + OneSweep + OneSweep + "click uiRoot/UI_EctypePass/m_uipos/m_TopTitle/m_Close\nwait 60\nclick uiRoot/MapFrame/m_BackHome\nwait 300\n" +
+        // The win used one try; two sweeps the rest, each shown on the stage's window. Back in the city and on the map
+        // again, the map's 5098 holds them.
+        const string OneSweep = "click " + CampaignStart.Pass + "m_GameObject_Sweep/m_Onesweep\nwait 200\nclick uiRoot/UI_EctypeSweepInfo/m_uipos/m_Button_Close\nwait 30\nscreen\n";
+        Swept = TestPlayer.Continue(Hard + OneSweep + OneSweep);
+        NoTries = TestPlayer.Continue("click uiRoot/UI_EctypePass/m_uipos/m_TopTitle/m_Close\nwait 60\nclick uiRoot/MapFrame/m_BackHome\nwait 300\n" +
             "click uiRoot/UI_CityMain/uipos_CityMain/m_Buttonallpos/m_MissionEnter\nwait 300\n" + Hard + "screen\n");
         BuyAsked = TestPlayer.Continue("click " + CampaignStart.Pass + "m_GameObject_TodayLeft/m_Button_TodayLeftBuy\nwait 10\nscreen\n");
         Bought = TestPlayer.Continue("click uiRoot/UI_MessageConfirm/m_uipos/m_Button_BuyDiamond\nwait 30\nscreen\n");
@@ -373,6 +375,19 @@ public class CampaignEliteTests : IClassFixture<CampaignEliteStart>
             Assert.Equal(2, start.Account.CurrentEliteMap);
             Assert.Equal(2, start.Account.CurrentStage);
         }
+    }
+
+    [Fact]
+    public void EachSweepOfTheEliteStageUsesATryOnItsWindowAtOnce()
+    {
+        const string Frame = "| " + CampaignStart.Pass;
+        string[] screens = start.Swept.Split(new[] { "== screen" }, StringSplitOptions.None);
+        Assert.Contains(Frame + "m_GameObject_LeftTime/m_Label_TodayLeft \"Left today: 1\"", screens[1]);
+        Assert.Contains(Frame + "m_GameObject_Sweep/m_sweepTimes/m_Label_sweepTimes \"Sweep 1\"", screens[1]);
+        // The third try used: no sweep offered, the tries' buy instead.
+        Assert.Contains(Frame + "m_GameObject_LeftTime/m_Label_TodayLeft \"Left today: 0\"", screens[2]);
+        Assert.DoesNotContain("m_GameObject_Sweep/", screens[2]);
+        Assert.Contains(Frame + "m_GameObject_TodayLeft/m_Button_TodayLeftBuy [click]", screens[2]);
     }
 
     [Fact]

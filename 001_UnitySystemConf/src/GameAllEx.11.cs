@@ -614,6 +614,12 @@ public partial class GameAllEx : GameBaseAll
     private void RetSweep(Packet stPacket)
     {
         SweepWrap retWrap = (SweepWrap)PackUtil.Unpack(typeof(SweepWrap), stPacket);
+        // An elite stage's runs use its tries of the day, as a won fight does (BetterMain.BattleWinChangeData).
+        int passID = retWrap.m_uiPassID;
+        Mgr.Prop.WorldMap.SetEctypeEnterCount(passID, Mgr.Prop.WorldMap.GetEctypeEnterCount(passID) + Mgr.Prop.WorldMap.SweepCount);
+        EctypePassFrame ectypePassFrame = Mgr.UI.GetPanel<EctypePassFrame>(FrameID.ECTYPEPASS_FRAME);
+        if (ectypePassFrame.Actived)
+            ectypePassFrame.AddOrUpdateInfo(passID);
         Mgr.RPC.Client.RetSweep(retWrap);
     }
 
