@@ -699,3 +699,71 @@ public class HeroSuitTests : IClassFixture<HeroesSuitStart>
         }
     }
 }
+
+/// <summary>
+/// Two players at level 18 (PvpTests' TwoPlayers): Annabel calls hero 3 (Lancer) from the hero list, beats Bertram in the
+/// arena with it and turns the card flip's free card, whose Lancer card (DrawTheFlop's first package) is then a second
+/// one; on the main hero's evolution screen the hero is raised a step (gold only) and the soul panel opened, where the
+/// stones are composed into the main hero's stone twice. What each step printed is kept for the tests.
+/// </summary>
+public sealed class HeroCardStart : IDisposable
+{
+    public readonly TwoPlayers Game = new TwoPlayers();
+    public readonly string Flipped, Composed;
+    const string Evolution = "uiRoot/UI_HeroDetailInfo/UI_HeroEvolutionNew/m_UI_Pos/";
+
+    public HeroCardStart()
+    {
+        PvpTests.Stronger(Game.Player("A"), Game.Player("B"));
+        Game.Start("A", "wait 600\nclick " + HeroesTests.HeroList + "\nwait 100\nclick " + HeroesTests.Card(1) + "\nwait 100\n" +
+            "click uiRoot/UI_HeroGet/m_uipos/m_Button_Close\nwait 50\nclick uiRoot/UI_herolist/View/m_TopTitle/m_CloseButton\nwait 50\n" +
+            "click " + TwoPlayers.City + "m_Buttonallpos/m_Pvp\nwait 60\n" +
+            "click uiRoot/UI_PVPEnter/m_uipos/m_Anchor_BottomCenter/m_ChoiceBox/m_sPanel/UI_PVPChoice/m_uipos/m_Button_PVP\nwait 100\n" +
+            "click uiRoot/UI_PVPRank/m_uipos/m_RightCenter/m_GameObject_Player/m_GameObject_Player1(Clone)/m_Button_Challenge1\nwait 30\n" +
+            "click uiRoot/UI_SelHero/m_AllHero/m_HeroGroup/UI_SelHeroHead#2\nwait 10\nclick uiRoot/UI_SelHero/m_Anchor_BottomCenter/m_Enter\n");
+        PvpTests.TurnFreeCard(Game);
+        Flipped = Game.Type("screen\nclick " + PvpTests.Flip + "m_Button_Close\nwait 300\n");
+        string compose = "click " + Evolution + "m_GameObject_Hcom/m_Button_HconBtn1\nwait 30\nscreen\n";
+        Composed = Game.Type("click uiRoot/UI_PVPRank/m_uipos/m_TopTitle/m_Button_Close\nwait 30\nclick " + HeroesTests.HeroList + "\nwait 100\n" +
+            "click " + HeroesTests.Card(0) + "\nwait 100\nclick uiRoot/UI_HeroDetailInfo/m_Anchor_RightCenter/ButtonPos/m_EvolutionButton\nwait 50\n" +
+            "click " + Evolution + "m_ShowCurInfo/m_Anchor_LeftCenter_ShowCurInfo/m_Button_up\nwait 60\n" +
+            "click " + Evolution + "m_Sprite_ItemIcon/Anchor_LeftTop_ItemIcon/m_Button_HCom\nwait 30\nscreen\n" + compose + compose);
+    }
+
+    public int Logged(string text)
+    {
+        lock (Game.Log) { return Game.Log.Count(line => line.Contains(text)); }
+    }
+
+    public void Dispose()
+    {
+        Game.Dispose();
+    }
+}
+
+[Collection("Player")]
+public class HeroCardTests : IClassFixture<HeroCardStart>
+{
+    const string Panel = "| uiRoot/UI_HeroDetailInfo/UI_HeroEvolutionNew/m_UI_Pos/";
+    readonly HeroCardStart m_start;
+
+    public HeroCardTests(HeroCardStart start)
+    {
+        m_start = start;
+    }
+
+    static string Screen(string shown, int k)
+    {
+        return shown.Split(new[] { "== screen" }, StringSplitOptions.None)[k];
+    }
+
+    [Fact]
+    public void ASecondLancerCardFromTheCardFlipGivesItsSoulStones()
+    {
+        Assert.Contains(PvpTests.Flip + "GameObject_Reward/GameObject_LuckReward0/m_GameObject_RewardIcon0/UI_ItemIcon/m_name \"Lancer\"", m_start.Flipped);
+        // Lancer owned: the card is used for HeroAdd's m_Remedy of its stones (103), which the soul panel lists.
+        Assert.Equal(1, m_start.Logged("used 1003 x1: item 1003 -1, item 103 +5"));
+        Assert.Contains(Panel + "m_GameObject_Hcom/m_GameObject_Box/m_GameObject_BagPos/UI_ItemIcon [click] sprite=head_3", Screen(m_start.Composed, 1));
+        Assert.Contains(Panel + "m_GameObject_Hcom/m_GameObject_Box/m_GameObject_BagPos/UI_ItemIcon/m_num \"5\"", Screen(m_start.Composed, 1));
+    }
+}
