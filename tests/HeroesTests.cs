@@ -343,6 +343,21 @@ public class HeroRulesTests : IDisposable
     }
 
     [Fact]
+    public void ASoulComposesStepStoneComesFirstAndTheStonesUsedLastAsAUseOnWhichTheClientRefreshesThePanel()
+    {
+        Record.AddItem(104, 2);
+        List<ChangeBagWrap> bags = m_peer.Ask(MessageKind.ID_C2S_USE_ITEM, p => { p.PutByte(3); p.PutUInt(104); p.PutUInt(2); })
+            .Where(r => r.Key == MessageKind.ID_S2C_CHANGE_BAG).Select(r => (ChangeBagWrap)PackUtil.Unpack(typeof(ChangeBagWrap), r.Value)).ToList();
+        Assert.Equal(2, bags.Count);
+        Assert.Equal(0, bags[0].ucReason);
+        Assert.Equal(103, bags[0].m_bagMsgs.Single().usItemID);
+        Assert.Equal(1, bags[0].m_bagMsgs.Single().iItemNum);
+        Assert.Equal((byte)ChangeBagWrap.eItemOrMoneyRemoveReason.eIRR_Use, bags[1].ucReason);
+        Assert.Equal(104, bags[1].m_bagMsgs.Single().usItemID);
+        Assert.Equal(-2, bags[1].m_bagMsgs.Single().iItemNum);
+    }
+
+    [Fact]
     public void EachHeroOfTheListHasItsStepsFromZeroAndEveryMaterialTheHeroJobsAskForHasASourceInPlay()
     {
         // Sources: a stage's drops, a recipe, a shop's goods, a chest, the tavern, a new player's bag.
@@ -765,5 +780,26 @@ public class HeroCardTests : IClassFixture<HeroCardStart>
         Assert.Equal(1, m_start.Logged("used 1003 x1: item 1003 -1, item 103 +5"));
         Assert.Contains(Panel + "m_GameObject_Hcom/m_GameObject_Box/m_GameObject_BagPos/UI_ItemIcon [click] sprite=head_3", Screen(m_start.Composed, 1));
         Assert.Contains(Panel + "m_GameObject_Hcom/m_GameObject_Box/m_GameObject_BagPos/UI_ItemIcon/m_num \"5\"", Screen(m_start.Composed, 1));
+    }
+
+    [Fact]
+    public void EachSoulComposeUpdatesThePanelAndTheNextFollowsWithoutReopeningIt()
+    {
+        // Two of 103 (ComposeSoul: 20 of value, 10 a stone) and 50 gold make one of the main hero's 101, each time.
+        Assert.Equal(2, m_start.Logged("composed 2 of soul stone 103 into 1 of 101 for hero 1 and 50 gold"));
+        string[] counts = { "0", "1", "2" };
+        string[] left = { "5", "3", "1" };
+        for (int k = 1; k <= 3; k++)
+        {
+            string shown = Screen(m_start.Composed, k);
+            Assert.Contains(Panel + "m_Sprite_ItemIcon/Anchor_LeftTop_ItemIcon/m_Label_num \"" + counts[k - 1] + "\"", shown);
+            Assert.Contains(Panel + "m_GameObject_Hcom/m_GameObject_Box/m_GameObject_BagPos/UI_ItemIcon/m_num \"" + left[k - 1] + "\"", shown);
+            Assert.Contains(Panel + "m_GameObject_Hcom/m_Button_HconBtn1 [click]", shown);
+        }
+        lock (m_start.Game.Server.Lock)
+        {
+            Assert.Equal(2, m_start.Game.Player("A").ItemCount(101));
+            Assert.Equal(1, m_start.Game.Player("A").ItemCount(103));
+        }
     }
 }

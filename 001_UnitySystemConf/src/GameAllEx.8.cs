@@ -123,6 +123,9 @@ public partial class GameAllEx : GameBaseAll
         switch ((ChangeBagWrap.eItemAddReason)(msgData.ucReason))
         {
             case ChangeBagWrap.eItemAddReason.eIAR_TurnCard:
+                // A loss of this reason is an item used (eIRR_Use, below), not a card turned.
+                if (msgData.m_bagMsgs[0].iItemNum < 0)
+                    break;
                 // 这里不能合在一起的原因是改变货币的时候，可能会改变很多的掉落物品，需要多次显示的情况发生
                 if (msgData.m_bagMsgs.Length == 1)
                 {

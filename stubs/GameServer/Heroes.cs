@@ -14,9 +14,9 @@ public static class Heroes
     const byte SkillOk = 0, SkillHeroLevel = 1, SkillNoMoney = 2, SkillNoItem = 3, SkillStage = 4, SkillNoId = 5, SkillError = 7;
     const byte CheatOk = 0, CheatRefused = 1;
     // Why the bag or a money changed (ChangeBagWrap.eItemOrMoneyRemoveReason). The client reads 5021's reason as a gain's
-    // (eItemAddReason) whatever the sign, and 1, 5, 6 and 7 open a reward panel there, so a loss for use (1), quality (6)
-    // and intensify (7) goes as 0, unknown.
-    const byte RemoveUse = 0, RemoveEquip = 2, RemoveCompose = 4, RemoveQuality = 0, RemoveGrid = 0, RemoveSkill = 9, RemoveCallHero = 10,
+    // (eItemAddReason) as well, and 1 (for a gain), 5, 6 and 7 open a reward panel there, so a loss for quality (6) and
+    // intensify (7) goes as 0, unknown; on a use (1) the client refreshes the evolution screen's soul panel.
+    const byte RemoveUse = 1, RemoveEquip = 2, RemoveCompose = 4, RemoveQuality = 0, RemoveGrid = 0, RemoveSkill = 9, RemoveCallHero = 10,
         RemoveGun = 18, RemoveRandAttr = 19, RemoveCheat = 23, RemoveFashion = 0;
     // Tip ids of the ShowMessage table (5028), as the client's own checks show them.
     public const byte TipHeroLevel = 15, TipStage = 18, TipNoItem = 19, TipNoMoney = 20, TipVip = 64;
@@ -490,8 +490,8 @@ public static class Heroes
         int gold = stones * made.m_CompNeedMoney;
         if (stones < 1 || stones * need != count || !Has(a, itemId, count) || !Has(a, Gold, gold)) { return false; }
         Take(s, Gold, gold, RemoveUse);
+        Give(s, target, stones, 0);
         Take(s, itemId, count, RemoveUse);
-        Give(s, target, stones, RemoveUse);
         Log(s, "composed " + count + " of soul stone " + itemId + " into " + stones + " of " + target + " for hero " + hero.Id + " and " + gold + " gold");
         return true;
     }
