@@ -343,6 +343,21 @@ public class HeroRulesTests : IDisposable
     }
 
     [Fact]
+    public void ASoulComposesStepStoneComesFirstAndTheStonesUsedLastAsAUseOnWhichTheClientRefreshesThePanel()
+    {
+        Record.AddItem(104, 2);
+        List<ChangeBagWrap> bags = m_peer.Ask(MessageKind.ID_C2S_USE_ITEM, p => { p.PutByte(3); p.PutUInt(104); p.PutUInt(2); })
+            .Where(r => r.Key == MessageKind.ID_S2C_CHANGE_BAG).Select(r => (ChangeBagWrap)PackUtil.Unpack(typeof(ChangeBagWrap), r.Value)).ToList();
+        Assert.Equal(2, bags.Count);
+        Assert.Equal(0, bags[0].ucReason);
+        Assert.Equal(103, bags[0].m_bagMsgs.Single().usItemID);
+        Assert.Equal(1, bags[0].m_bagMsgs.Single().iItemNum);
+        Assert.Equal((byte)ChangeBagWrap.eItemOrMoneyRemoveReason.eIRR_Use, bags[1].ucReason);
+        Assert.Equal(104, bags[1].m_bagMsgs.Single().usItemID);
+        Assert.Equal(-2, bags[1].m_bagMsgs.Single().iItemNum);
+    }
+
+    [Fact]
     public void EachHeroOfTheListHasItsStepsFromZeroAndEveryMaterialTheHeroJobsAskForHasASourceInPlay()
     {
         // Sources: a stage's drops, a recipe, a shop's goods, a chest, the tavern, a new player's bag.
@@ -696,6 +711,95 @@ public class HeroSuitTests : IClassFixture<HeroesSuitStart>
             Assert.Equal(10, m_start.Account.Heroes[3].Quality);
             Assert.Equal(20 - 18, m_start.Account.ItemCount(103));
             Assert.Equal(10, m_start.Account.ItemCount(104));
+        }
+    }
+}
+
+/// <summary>
+/// Two players at level 18 (PvpTests' TwoPlayers): Annabel calls hero 3 (Lancer) from the hero list, beats Bertram in the
+/// arena with it and turns the card flip's free card, whose Lancer card (DrawTheFlop's first package) is then a second
+/// one; on the main hero's evolution screen the hero is raised a step (gold only) and the soul panel opened, where the
+/// stones are composed into the main hero's stone twice. What each step printed is kept for the tests.
+/// </summary>
+public sealed class HeroCardStart : IDisposable
+{
+    public readonly TwoPlayers Game = new TwoPlayers();
+    public readonly string Flipped, Composed;
+    const string Evolution = "uiRoot/UI_HeroDetailInfo/UI_HeroEvolutionNew/m_UI_Pos/";
+
+    public HeroCardStart()
+    {
+        PvpTests.Stronger(Game.Player("A"), Game.Player("B"));
+        Game.Start("A", "wait 600\nclick " + HeroesTests.HeroList + "\nwait 100\nclick " + HeroesTests.Card(1) + "\nwait 100\n" +
+            "click uiRoot/UI_HeroGet/m_uipos/m_Button_Close\nwait 50\nclick uiRoot/UI_herolist/View/m_TopTitle/m_CloseButton\nwait 50\n" +
+            "click " + TwoPlayers.City + "m_Buttonallpos/m_Pvp\nwait 60\n" +
+            "click uiRoot/UI_PVPEnter/m_uipos/m_Anchor_BottomCenter/m_ChoiceBox/m_sPanel/UI_PVPChoice/m_uipos/m_Button_PVP\nwait 100\n" +
+            "click uiRoot/UI_PVPRank/m_uipos/m_RightCenter/m_GameObject_Player/m_GameObject_Player1(Clone)/m_Button_Challenge1\nwait 30\n" +
+            "click uiRoot/UI_SelHero/m_AllHero/m_HeroGroup/UI_SelHeroHead#2\nwait 10\nclick uiRoot/UI_SelHero/m_Anchor_BottomCenter/m_Enter\n");
+        PvpTests.TurnFreeCard(Game);
+        Flipped = Game.Type("screen\nclick " + PvpTests.Flip + "m_Button_Close\nwait 300\n");
+        string compose = "click " + Evolution + "m_GameObject_Hcom/m_Button_HconBtn1\nwait 30\nscreen\n";
+        Composed = Game.Type("click uiRoot/UI_PVPRank/m_uipos/m_TopTitle/m_Button_Close\nwait 30\nclick " + HeroesTests.HeroList + "\nwait 100\n" +
+            "click " + HeroesTests.Card(0) + "\nwait 100\nclick uiRoot/UI_HeroDetailInfo/m_Anchor_RightCenter/ButtonPos/m_EvolutionButton\nwait 50\n" +
+            "click " + Evolution + "m_ShowCurInfo/m_Anchor_LeftCenter_ShowCurInfo/m_Button_up\nwait 60\n" +
+            "click " + Evolution + "m_Sprite_ItemIcon/Anchor_LeftTop_ItemIcon/m_Button_HCom\nwait 30\nscreen\n" + compose + compose);
+    }
+
+    public int Logged(string text)
+    {
+        lock (Game.Log) { return Game.Log.Count(line => line.Contains(text)); }
+    }
+
+    public void Dispose()
+    {
+        Game.Dispose();
+    }
+}
+
+[Collection("Player")]
+public class HeroCardTests : IClassFixture<HeroCardStart>
+{
+    const string Panel = "| uiRoot/UI_HeroDetailInfo/UI_HeroEvolutionNew/m_UI_Pos/";
+    readonly HeroCardStart m_start;
+
+    public HeroCardTests(HeroCardStart start)
+    {
+        m_start = start;
+    }
+
+    static string Screen(string shown, int k)
+    {
+        return shown.Split(new[] { "== screen" }, StringSplitOptions.None)[k];
+    }
+
+    [Fact]
+    public void ASecondLancerCardFromTheCardFlipGivesItsSoulStones()
+    {
+        Assert.Contains(PvpTests.Flip + "GameObject_Reward/GameObject_LuckReward0/m_GameObject_RewardIcon0/UI_ItemIcon/m_name \"Lancer\"", m_start.Flipped);
+        // Lancer owned: the card is used for HeroAdd's m_Remedy of its stones (103), which the soul panel lists.
+        Assert.Equal(1, m_start.Logged("used 1003 x1: item 1003 -1, item 103 +5"));
+        Assert.Contains(Panel + "m_GameObject_Hcom/m_GameObject_Box/m_GameObject_BagPos/UI_ItemIcon [click] sprite=head_3", Screen(m_start.Composed, 1));
+        Assert.Contains(Panel + "m_GameObject_Hcom/m_GameObject_Box/m_GameObject_BagPos/UI_ItemIcon/m_num \"5\"", Screen(m_start.Composed, 1));
+    }
+
+    [Fact]
+    public void EachSoulComposeUpdatesThePanelAndTheNextFollowsWithoutReopeningIt()
+    {
+        // Two of 103 (ComposeSoul: 20 of value, 10 a stone) and 50 gold make one of the main hero's 101, each time.
+        Assert.Equal(2, m_start.Logged("composed 2 of soul stone 103 into 1 of 101 for hero 1 and 50 gold"));
+        string[] counts = { "0", "1", "2" };
+        string[] left = { "5", "3", "1" };
+        for (int k = 1; k <= 3; k++)
+        {
+            string shown = Screen(m_start.Composed, k);
+            Assert.Contains(Panel + "m_Sprite_ItemIcon/Anchor_LeftTop_ItemIcon/m_Label_num \"" + counts[k - 1] + "\"", shown);
+            Assert.Contains(Panel + "m_GameObject_Hcom/m_GameObject_Box/m_GameObject_BagPos/UI_ItemIcon/m_num \"" + left[k - 1] + "\"", shown);
+            Assert.Contains(Panel + "m_GameObject_Hcom/m_Button_HconBtn1 [click]", shown);
+        }
+        lock (m_start.Game.Server.Lock)
+        {
+            Assert.Equal(2, m_start.Game.Player("A").ItemCount(101));
+            Assert.Equal(1, m_start.Game.Player("A").ItemCount(103));
         }
     }
 }
