@@ -354,10 +354,17 @@ public class SocialTests : IClassFixture<SocialCity>
     {
         const string List = "uiRoot/UI_RankList/m_uipos/";
         const string Row = List + "m_RankView/m_Panel/m_RankPos/m_UI_PvPRankInfo(Clone)";
-        // Annie (on the arena's ladder since her login's 1179) has the most points, above ParameterConfig PvpPoints (1000),
-        // under which a row shows 1000. The points tab's five pages (1140 types 9-13) come one by one; the list opens after the last.
-        lock (m_city.Server.Lock) { m_city.Annie.PvpPoint = 1030; }
+        // The points pages rank the top group, above ParameterConfig PvpPoints (1000) points (under which a row would show
+        // 1000): Annie (on the arena's ladder since her login's 1179) at 0 has no row, and her panel no rank.
+        // The points tab's five pages (1140 types 9-13) come one by one; the list opens after the last.
         m_city.Type("click uiRoot/UI_CityMain/uipos_CityMain/m_Button_Rank\nwait 10\n");
+        m_city.Screen("GameObject_PlayerTotalPower");
+        string none = m_city.Screen("m_GameObject_MyPlayerPoint", "click " + List + "RankType/TypePanel/m_Button_PVPRank2\nwait 10\n");
+        Assert.DoesNotContain(Row, none);
+        Assert.Contains(List + "m_RankView/MyRank/m_GameObject_MyPlayerPoint/m_Label_MyPointNum \"0\"", none);
+        Assert.Contains(List + "m_RankView/MyRank/m_Label_TodayRank \"No rank\"", none);
+        lock (m_city.Server.Lock) { m_city.Annie.PvpPoint = 1030; }
+        m_city.Type("click " + List + "m_TopTitle/m_Button_close\nwait 10\nclick uiRoot/UI_CityMain/uipos_CityMain/m_Button_Rank\nwait 10\n");
         m_city.Screen("GameObject_PlayerTotalPower");
         m_city.Type("click " + List + "RankType/TypePanel/m_Button_PVPRank2\nwait 10\n");
         string points = m_city.Screen("GameObject_PlayerPoint");
