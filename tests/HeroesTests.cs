@@ -654,7 +654,8 @@ public class HeroSuitTests : IClassFixture<HeroesSuitStart>
         m_start = start;
     }
 
-    static string Screen(string shown, int k)
+    /// <summary>The k-th screen a run of commands printed.</summary>
+    internal static string Screen(string shown, int k)
     {
         return shown.Split(new[] { "== screen" }, StringSplitOptions.None)[k];
     }
@@ -767,19 +768,14 @@ public class HeroCardTests : IClassFixture<HeroCardStart>
         m_start = start;
     }
 
-    static string Screen(string shown, int k)
-    {
-        return shown.Split(new[] { "== screen" }, StringSplitOptions.None)[k];
-    }
-
     [Fact]
     public void ASecondLancerCardFromTheCardFlipGivesItsSoulStones()
     {
         Assert.Contains(PvpTests.Flip + "GameObject_Reward/GameObject_LuckReward0/m_GameObject_RewardIcon0/UI_ItemIcon/m_name \"Lancer\"", m_start.Flipped);
         // Lancer owned: the card is used for HeroAdd's m_Remedy of its stones (103), which the soul panel lists.
         Assert.Equal(1, m_start.Logged("used 1003 x1: item 1003 -1, item 103 +5"));
-        Assert.Contains(Panel + "m_GameObject_Hcom/m_GameObject_Box/m_GameObject_BagPos/UI_ItemIcon [click] sprite=head_3", Screen(m_start.Composed, 1));
-        Assert.Contains(Panel + "m_GameObject_Hcom/m_GameObject_Box/m_GameObject_BagPos/UI_ItemIcon/m_num \"5\"", Screen(m_start.Composed, 1));
+        Assert.Contains(Panel + "m_GameObject_Hcom/m_GameObject_Box/m_GameObject_BagPos/UI_ItemIcon [click] sprite=head_3", HeroSuitTests.Screen(m_start.Composed, 1));
+        Assert.Contains(Panel + "m_GameObject_Hcom/m_GameObject_Box/m_GameObject_BagPos/UI_ItemIcon/m_num \"5\"", HeroSuitTests.Screen(m_start.Composed, 1));
     }
 
     [Fact]
@@ -791,7 +787,7 @@ public class HeroCardTests : IClassFixture<HeroCardStart>
         string[] left = { "5", "3", "1" };
         for (int k = 1; k <= 3; k++)
         {
-            string shown = Screen(m_start.Composed, k);
+            string shown = HeroSuitTests.Screen(m_start.Composed, k);
             Assert.Contains(Panel + "m_Sprite_ItemIcon/Anchor_LeftTop_ItemIcon/m_Label_num \"" + counts[k - 1] + "\"", shown);
             Assert.Contains(Panel + "m_GameObject_Hcom/m_GameObject_Box/m_GameObject_BagPos/UI_ItemIcon/m_num \"" + left[k - 1] + "\"", shown);
             Assert.Contains(Panel + "m_GameObject_Hcom/m_Button_HconBtn1 [click]", shown);
