@@ -198,7 +198,7 @@ public class UnionTests : IClassFixture<TwoPlayers>
         lock (m_game.Log) { Assert.DoesNotContain(m_game.Log.GetRange(before, m_game.Log.Count - before), l => l.StartsWith("<- 1268 ")); }
 
         // With the food that UnionSkill 1/0 takes, at beast level 1 (its m_sacred_lv), the skill is raised.
-        lock (m_game.Server.Lock) { ann.AddItem(6001, 1); }
+        lock (m_game.Server.Lock) { ann.AddItem(6001, 3); }
         m_game.Start("A", "wait 600\n" + beast);
         TestPlayer.WaitFor(skill + "m_Button_SacredSkillUp [click]");
         m_game.Type("click " + skill + "m_Button_SacredSkillUp\n");
@@ -207,7 +207,15 @@ public class UnionTests : IClassFixture<TwoPlayers>
         Assert.True(m_game.Logged("union: Annabel raises beast skill 1 of Wolves to 1"));
         Assert.Equal(1, wolves.BossLevel);
         Assert.Equal(1, wolves.BossSkills[1]);
-        Assert.Equal(0, ann.ItemCount(6001));
+        Assert.Equal(2, ann.ItemCount(6001));
+
+        // The next raise, with its food (1/1's two) but the beast below 1/1's m_sacred_lv 2, is refused with a tip.
+        m_game.Type("click " + skill + "m_Button_SacredSkillUp\n");
+        string tip = "uiRoot/UI_MessageTip/GameObject_pos/m_Label_MessageTip \"The sacred beast's level is too low for this skill's next level.\"";
+        Assert.Contains(tip, TestPlayer.WaitFor(tip));
+        Assert.True(m_game.Logged("union: Annabel may not raise beast skill 1 (level 1)"));
+        Assert.Equal(1, wolves.BossSkills[1]);
+        Assert.Equal(2, ann.ItemCount(6001));
     }
 
     [Fact]

@@ -165,6 +165,8 @@ public static class Union
     /// <summary>The finals' refusals beside the stand-in's (ShowMessage): only a leader or deputy arranges; that point or team is not free.</summary>
     public const byte TipFinalArrange = 201;
     public const byte TipFinalPoint = 202;
+    /// <summary>A beast skill's refused raise (ShowMessage): the beast is below the level's m_sacred_lv.</summary>
+    public const byte TipBeastLevel = 203;
     /// <summary>The first claimed bit of the points rewards in 5132's flag word; players the rank lists; the reasons of the gifts' 5021 and the place rewards' UnionMatchReward types.</summary>
     const int RewardBit = 16;
     const int RankListed = 50;
@@ -924,6 +926,10 @@ public static class Union
         else
         {
             session.Server.Log("union: " + me.Name + " may not raise beast skill " + type + " (level " + level + ")");
+            if (u != null && !now.GetError() && u.BossLevel < now.m_sacred_lv)
+            {
+                session.Tip(TipBeastLevel);
+            }
         }
         Packet p = new Packet();
         p.PutByte((byte)(may ? (int)LevelupSkillResult.SUCC : 1));
