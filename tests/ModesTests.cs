@@ -535,6 +535,20 @@ public class ModesTests : IClassFixture<ModesFixture>
         Assert.Equal(1, Record.Treasures[0]);
         Assert.Equal(shards - 1, Record.ItemCount(8001));
         Assert.Contains("m_GameObject_ChipInfo/NextChip/m_Label_NextChipIndex \"2\"", up);
+
+        // The chips the shards still make, then one without its shards: its sources, the dark hunt (Item 8001 m_From2, ActiveID 1).
+        string chips = "click " + ModesFixture.City + "m_ConsumePos/m_Lead\nwait 30\nclick uiRoot/UI_RoleFrame/m_uipos/m_Anchor_Left/ButtonPos/m_TresureButton\nwait 30\n";
+        for (int chip = 2; Record.ItemCount(8001) >= ServerTables.Get<CData_Treasure>().GetValue_ByTreasureIDAndTreasureChipID(1, chip).m_NeedItemNum; chip++)
+        {
+            chips += "click " + treasure + "m_Anchor_Right/CurTreasureInfo/m_GameObject_ChipInfo/m_Button_GetChip\nwait 30\n";
+            m_game.Type(chips);
+            chips = string.Empty;
+        }
+        string from = m_game.Type(chips + "click " + treasure + "m_Anchor_Right/CurTreasureInfo/m_GameObject_ChipInfo/m_Button_GetChip\nwait 30\nscreen\n"
+            + "click uiRoot/UI_ItemFromInfo/m_uipos/ui_ItemFromPanel/m_Button_FromBack\nclick uiRoot/UI_RoleFrame/m_uipos/m_TopBG/m_CloseButton\nwait 5\n");
+        Assert.Contains("uiRoot/UI_ItemFromInfo/m_uipos/m_Label_ItemName \"Relic Shard\"", from);
+        Assert.Contains("m_panel_ItemFrom/UI_ItemFromList/m_uipos/m_Label_FubenTitle \"Dark Hunt\"", from);
+        Assert.Contains("m_panel_ItemFrom/UI_ItemFromList/m_uipos/m_Button_GoingBT [click]", from);
     }
 
     [Fact]
@@ -743,6 +757,23 @@ public class ModesTests : IClassFixture<ModesFixture>
         Assert.Equal(1, Record.Daily.BuyResEctypeCount);
         Assert.Contains(main + "TimeLeft/m_Label_TimeLeftNum \"4\"", back);
         Assert.Contains(main + "m_GameObject_BadgeCoin/m_Label_BadgeCoinNum \"10\"", back);
+
+        // The badge shop (ShopBrush 9): the Small Chest for 30 badges is refused, two Iron Shards for 10 are bought.
+        int shards = Record.ItemCount(4002);
+        const string Goods = "uiRoot/UI_Shop/m_UI_pos/GoodsBox/m_GoodsPanel/";
+        string shop = m_game.Type(ModesFixture.Activity(0) + "click " + main + "m_Button_Shop\nwait 60\nscreen\n"
+            + "click " + Goods + "UI_ShopItemCommon#2/m_uipos/m_Button_choose\nwait 30\nclick uiRoot/UI_ItemInfo/m_ShopGroup/m_Buttonbuy\nwait 30\nscreen\n"
+            + "click uiRoot/UI_MessageConfirm/m_uipos/m_Button_BuyCancel\nclick uiRoot/UI_ItemInfo/m_Button_close\nwait 10\n"
+            + "click " + Goods + "UI_ShopItemCommon/m_uipos/m_Button_choose\nwait 30\nclick uiRoot/UI_ItemInfo/m_ShopGroup/m_Buttonbuy\nwait 30\n"
+            + "click uiRoot/UI_Shop/m_TopTitle/m_Button_Closeshop\nwait 30\nscreen\n" + ModesFixture.BackToCity);
+        Assert.Contains("uiRoot/UI_Shop/m_TopTitle/m_Label_ShopName \"Badge Shop\"", shop);
+        Assert.Contains(Goods + "UI_ShopItemCommon/m_uipos/m_Price/m_Sprite_Buy sprite=icon_badge", shop);
+        Assert.Contains("m_Label_MessageConfirmText \"Not enough money for this. Top up?\"", shop);
+        Assert.True(m_game.Logged("shop 9 grid 1 refused (not enough money)"));
+        Assert.True(m_game.Logged("shop 9 grid 0 bought: money 55 -10, item 4002 +2"));
+        Assert.Equal(0, Record.MedalGold);
+        Assert.Equal(shards + 2, Record.ItemCount(4002));
+        Assert.Contains(main + "m_GameObject_BadgeCoin/m_Label_BadgeCoinNum \"0\"", shop.Substring(shop.LastIndexOf("== screen")));
     }
 
     [Fact]
