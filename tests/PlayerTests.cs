@@ -113,6 +113,13 @@ public sealed class BackKeyFixture : ServerFixture
     {
         City = TestPlayer.Play(TestPlayer.NewPlayerCommands("Backer"));
     }
+
+    /// <summary>The game started again on the device (a test may have quit it): its guest back in the city; returns the city.</summary>
+    public string Restart()
+    {
+        TestPlayer.Reset();
+        return TestPlayer.Play("wait 400\nclick " + TestPlayer.GuestButton + "\nwait 400\n" + TestPlayer.ClosePopOutsCommands + "screen\n");
+    }
 }
 
 // The device's back key, typed "key Escape": in the city GameAllEx.Update hands it to CTools.Back, which clicks the top
@@ -122,8 +129,11 @@ public class BackKeyTests : IClassFixture<BackKeyFixture>
 {
     const string Tip = "uiRoot/UI_SystemTip/m_uipos/";
 
+    readonly BackKeyFixture m_start;
+
     public BackKeyTests(BackKeyFixture start)
     {
+        m_start = start;
         Assert.Contains("m_Label_AvatarName \"Backer\"", start.City);
     }
 
@@ -149,5 +159,29 @@ public class BackKeyTests : IClassFixture<BackKeyFixture>
         string end = TestPlayer.Continue("key Escape\nwait 10\nclick " + Tip + "m_Button_confirm\nwait 10\nscreen\n");
         Assert.True(PlayerLoop.QuitRequested);
         Assert.DoesNotContain("== screen", end);
+    }
+
+    [Fact]
+    public void TheBackKeyClosesTheMailScreenAndTheEquipmentShopBackToWhatTheyWereOpenedOver()
+    {
+        Assert.Contains("m_Label_AvatarName \"Backer\"", m_start.Restart());
+        string mail = TestPlayer.Continue("click uiRoot/UI_CityMain/uipos_CityMain/m_Button_Mail\nwait 30\nscreen\n");
+        Assert.Contains("| uiRoot/UI_SystemEMail/m_uipos/m_Back_SystemEmail [click]", mail);
+        string city = TestPlayer.Continue("key Escape\nwait 10\nscreen\n");
+        Assert.DoesNotContain("uiRoot/UI_SystemEMail", city);
+        Assert.Contains("| uiRoot/UI_CityMain/uipos_CityMain/m_Button_Mail [click]", city);
+
+        // The store's first grid is then Iron Shard x3 (ItemsCity), which the Equipment Shop sells: the shard's sources lead there.
+        Items.Random = new System.Random(1);
+        string shop = TestPlayer.Continue(ItemsCity.OpenStore + ItemsCity.Buy(0) + ItemsCity.CloseStore + TestPlayer.ClosePopOutsCommands
+            + "click uiRoot/UI_CityMain/uipos_CityMain/m_ConsumePos/m_bag\nwait 30\nclick uiRoot/UI_Bag/m_Panel_Bag/m_buttons_Bag/Button_Bag2\nwait 10\n"
+            + "click uiRoot/UI_ItemInfo/m_BagGroup/m_ButtonQuarry\nwait 30\n"
+            + "click uiRoot/UI_ItemFromInfo/m_uipos/ui_ItemFromPanel/GameObject_ItemFromPanel/m_panel_ItemFrom/UI_ItemFromList/m_uipos/m_Button_GoingBT\nwait 30\nscreen\n");
+        Assert.Contains("| uiRoot/UI_ShopNew/m_uipos/m_TopTitle/m_Label_TopTitle \"Equipment Shop\"", shop);
+        string bag = TestPlayer.Continue("key Escape\nwait 30\nscreen\n");
+        Assert.DoesNotContain("uiRoot/UI_ShopNew", bag);
+        Assert.Contains("| uiRoot/UI_Bag/m_TopTitle/m_Close_Bag [click]", bag);
+        // The bag, and the seven-day act that comes back after it (the city popped it out again on its return from the store).
+        TestPlayer.Continue("key Escape\nwait 30\n" + TestPlayer.ClosePopOutsCommands);
     }
 }

@@ -1225,7 +1225,8 @@ public class CTools
                 // missing, it is added by reflection, and the configured field is then read from
                 // it by name.
                 string strClassName = closeObject.FrameObj.name + "UI";
-                Component component = closeObject.FrameObj.GetComponent(strClassName);
+                // In any case: the mail screen UI_SystemEMail's is UI_SystemEmailUI.
+                Component component = closeObject.FrameObj.GetComponent(Type.GetType(strClassName, false, true));
                 UIScriptInfo script = null;
                 if (component != null)
                 {
