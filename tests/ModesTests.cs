@@ -563,6 +563,60 @@ public class ModesTests : IClassFixture<ModesFixture>
     }
 
     [Fact]
+    public void AHunterQuestPaysHunterCoinsThatTheHunterShopTakes()
+    {
+        string home = "uiRoot/UI_HunterHome/m_uipos/";
+        string coins = home + "Sprite_HunterTitle/m_Label_HunterExpNum \"";
+        string buy = "click " + home + "m_Button_HunterShop\nwait 60\nclick uiRoot/UI_Shop/m_UI_pos/GoodsBox/m_GoodsPanel/UI_ShopItemCommon#2/m_uipos/m_Button_choose\n"
+            + "wait 20\nclick uiRoot/UI_ItemInfo/m_ShopGroup/m_Buttonbuy\nwait 30\nscreen\n";
+        string close = "click uiRoot/UI_MessageConfirm/m_uipos/m_Button_BuyCancel\nclick uiRoot/UI_ItemInfo/m_Button_close\nclick uiRoot/UI_Shop/m_TopTitle/m_Button_Closeshop\nwait 30\n";
+        byte level, hunts;
+        uint exp;
+        lock (m_game.Server.Lock)
+        {
+            // The test's own call: a hunter without coins (the other hunter fact's win pays some), whose level, exp and
+            // hunts of the day that fact finds again as they were.
+            Record.HunterMoney = 0;
+            level = Record.HunterLevel;
+            exp = Record.HunterExp;
+            hunts = Record.HunterHunts;
+        }
+        m_game.Type(ModesFixture.Activity(3));
+        HunterQuest quest = Record.HunterQuests[0];
+        int[] shown = ServerTables.Get<CData_EctypeHunterReward>().GetValue_ByID((int)quest.Reward).m_ShowReward;
+        int at = Enumerable.Range(0, shown.Length / 3).First(i => shown[i * 3] == (int)MoneyID.Money_ID_HunterMoney) * 3;
+
+        // The hunter shop (ShopBrush 6) from the hunter home's button: its second good, priced in hunter coins, refused without them.
+        string refused = m_game.Type(buy + close);
+        m_game.Fight("click " + home + "m_GameObject_HunterTask/GameObject_HunterTask0/" + quest.Stage + "\nwait 30\n" + ModesFixture.Enter);
+        int won = Record.HunterMoney;
+        string back = m_game.WinNext(coins + won + "\"");
+        ShopGoodsLine good = Record.Shops[6].Goods[1];
+        int old = Record.ItemCount(good.ItemId);
+        string bought = m_game.Type(buy + close);
+        lock (m_game.Server.Lock)
+        {
+            Record.HunterLevel = level;
+            Record.HunterExp = exp;
+            Record.HunterHunts = hunts;
+        }
+        m_game.Type(ModesFixture.BackToCity);
+
+        Assert.Contains("m_Label_MessageConfirmText \"Not enough money for this. Top up?\"", refused);
+        Assert.True(m_game.Logged("shop 6 grid 1 refused (not enough money)"));
+        // The quest's hunter coins (its m_ShowReward triple of money 56, which the hunter home showed) on the hunter home.
+        Assert.InRange(won, shown[at + 1], shown[at + 2]);
+        Assert.True(m_game.Logged("hunter quest " + quest.Stage + " won (reward " + quest.Reward + ": "));
+        Assert.Contains(coins + won + "\"", back);
+        // Bought for its price in hunter coins: the shop's coin count and the bag follow.
+        Assert.Equal((int)MoneyID.Money_ID_HunterMoney, good.MoneyId);
+        Assert.True(m_game.Logged("shop 6 grid 1 bought: money 56 -" + good.Price + ", item " + good.ItemId + " +" + good.Count));
+        Assert.Equal(won - good.Price, Record.HunterMoney);
+        Assert.Equal(old + good.Count, Record.ItemCount(good.ItemId));
+        Assert.Contains("uiRoot/UI_Shop/UI_ResourceBar/m_uipos/m_Moneynumpos/m_GameObject_HunterHome/m_Label_HhNum \"" + (won - good.Price) + "\"", bought);
+    }
+
+    [Fact]
     public void ATerritoryPatrolIsSentAndBringsItsFinds()
     {
         string territory = "uiRoot/UI_Territory/";

@@ -190,11 +190,14 @@ class UI_CityMainLogic : UIBasePanel
     }
 
     /// <summary>
-    /// Shows the money bar inside another screen's view, under parent.
+    /// Shows the money bar inside another screen's view, under parent. A bar already shown is only moved: showing it
+    /// again would put back its stamina in place of the special coin that a shop's opener set (CShopMgr, UI_HunterHome).
     /// </summary>
     public void MoveMoneyInfo(Transform parent)
     {
-        BaseFrame bar = Mgr.UI.Active(FrameID.FRAME_RESOURCEBAR);
+        IFrame bar = Mgr.UI.GetFrame(FrameID.FRAME_RESOURCEBAR);
+        if (bar != null && !bar.Actived)
+            bar = Mgr.UI.Active(FrameID.FRAME_RESOURCEBAR);
         if (bar == null || bar.FrameObj == null || parent == null)
             return;
         if (m_MoneyParent == null)
