@@ -991,6 +991,7 @@ internal class UIShop : UIBasePanel
 
     void Close(GameObject go)
     {
+        UI_CityMainLogic.Instance().ResetMoneyInfo();
         Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR).ShowSpecialCoin(CResourceBar.CoinType.CT_NULL);
         Mgr.UI.ShowLastLinkAndClosePanel(frameID, UISceneLoading.Instance.MainCitySceneName);
     }
