@@ -181,6 +181,48 @@ public class PvpTests : IClassFixture<TwoPlayers>
     }
 
     [Fact]
+    public void TheTeamArenasFirstWinPaysItsBoxsKingMedalsWhichItsShopTakes()
+    {
+        Account ann = m_game.Player("A");
+        Account bob = m_game.Player("B");
+        Stronger(bob, ann);
+        FiveHeroes(ann);
+        FiveHeroes(bob);
+        lock (m_game.Server.Lock)
+        {
+            // The day's first win, the first box's count (ParameterConfig PvpMoreHeroTotalWinReward1); Bertram attacks, as
+            // Annabel does in the other team arena test.
+            bob.MultiPvpWins = 0;
+            bob.MultiPvpBeaten.Clear();
+        }
+        int medals = bob.KingMedal;
+        int box = ServerTables.Get<CData_PVPMoreHeroMain>().GetValue_ByMainLv(bob.Level).m_TotalWinReward1;
+        CData_ShopGoods_Element goods = ServerTables.Get<CData_ShopGoods>().GetValue_ByShopTypeAndGoodsID(7, 1);
+        string team = "uiRoot/UI_PvPMoreHero/";
+        string coin = "uiRoot/UI_ResourceBar/m_uipos/m_Moneynumpos/m_GameObject_KingCoin/m_Label_KingCoin \"";
+        m_game.Start("B", "wait 600\nclick " + TwoPlayers.City + "m_Buttonallpos/m_Pvp\nwait 60\n" +
+            "click uiRoot/UI_PVPEnter/m_uipos/m_Anchor_BottomCenter/m_ChoiceBox/m_sPanel/UI_PVPChoice#2/m_uipos/m_Button_PVP\nwait 60\n" +
+            "click " + team + "m_uipos/GameObject_RightCenter/m_GameObject_PlayerPos/m_GameObject_Player0(Clone)/m_Button_Challenge1\nwait 30\n" +
+            PickFour + "click uiRoot/UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter\n");
+        TurnFreeCard(m_game);
+        m_game.Type("click " + Flip + "m_Button_Close\n");
+        // Back on the team arena the first box opens on the row's reward, paid in king medals.
+        string won = TestPlayer.WaitFor(team + "m_GameObject_GetReward/GameObject_titletext/m_Label_WinNumTitle \"Reward for win 1\"");
+        Assert.Contains(team + "m_GameObject_GetReward/m_RewardPos/UI_ItemIcon [click] sprite=icon_king_medal", won);
+        Assert.Contains(team + "m_GameObject_GetReward/m_RewardPos/UI_ItemIcon/m_num \"" + box + "\"", won);
+        Assert.Contains(coin + (medals + box) + "\"", won);
+        Assert.Equal(medals + box, bob.KingMedal);
+
+        // The team arena's shop button opens the King Medal Shop; a good bought there, the shop closed, the bar shows what is left.
+        string shop = m_game.Type("click " + team + "m_GameObject_GetReward/m_Button_Confirm\nclick " + team + "m_uipos/GameObject_LeftCenter/m_Button_Shop\nwait 60\nscreen\n" +
+            "click uiRoot/UI_Shop/m_UI_pos/GoodsBox/m_GoodsPanel/UI_ShopItemCommon/m_uipos/m_Button_choose\nwait 30\nclick uiRoot/UI_ItemInfo/m_ShopGroup/m_Buttonbuy\nwait 30\n" +
+            "click uiRoot/UI_Shop/m_TopTitle/m_Button_Closeshop\nwait 30\nscreen\n");
+        Assert.Contains("uiRoot/UI_Shop/m_TopTitle/m_Label_ShopName \"King Medal Shop\"", shop);
+        Assert.True(m_game.Logged("shop 7 grid 0 bought: money 58 -" + goods.m_NeedNum1 + ", item " + goods.m_ItemID + " +" + goods.m_ItemNum));
+        Assert.Contains(coin + (medals + box - goods.m_NeedNum1) + "\"", shop.Substring(shop.LastIndexOf("== screen")));
+    }
+
+    [Fact]
     public void TheTeamArenaDoesNotOfferAnAccountWithoutItsBattlesFiveHeroes()
     {
         Account bob = m_game.Player("B");

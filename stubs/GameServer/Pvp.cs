@@ -1,7 +1,8 @@
 // Stand-in for the game's server: PvP: the rank ladder of the accounts it holds, the defending team, a
 // challenge fought in the client's battle code against the other account's heroes, the new ranks on both
-// sides, the arena currency; more-hero PvP the same way. The battle ends with 1117 (every battle does):
-// the start message leaves the account's PendingBattle, which picks the end message (5055 or 5123).
+// sides, the arena currency; more-hero PvP the same way, its wins paying PVPMoreHeroMain's boxes in king medals and
+// diamonds. The battle ends with 1117 (every battle does): the start message leaves the account's PendingBattle,
+// which picks the end message (5055 or 5123).
 using System;
 using System.Collections.Generic;
 
@@ -152,6 +153,10 @@ public static class Pvp
     const byte BagTurnCard = 1;
     const byte TurnCardDone = 0;
     const byte TurnCardFailed = 1;
+    /// <summary>The team arena's total-win boxes: their ParameterConfig keys (+ 1-4) and the reasons of their 5021 and 5022s.</summary>
+    const string TotalWinKey = "PvpMoreHeroTotalWinReward";
+    const byte BagMultiPvpTotalWin = (byte)ChangeBagWrap.eItemAddReason.eIAR_MultiPvpTotalWin;
+    const byte MoneyMultiPvp = (byte)MoneyFromType.eGCR_MultiPvp;
 
     public static void Register(GameServer server)
     {
@@ -815,6 +820,7 @@ public static class Pvp
                 me.Achievements.TryGetValue(AchievementMultiPvp, out record);
                 record.Value++;
                 me.Achievements[AchievementMultiPvp] = record;
+                TotalWinReward(session, me);
             }
             if (won)
             {
@@ -870,6 +876,35 @@ public static class Pvp
             other.Send(MessageKind.ID_S2C_NOTIFY_BATTLE_REPORT, note);
         }
         return true;
+    }
+
+    /// <summary>
+    /// A team arena win that brings the account's wins (MultiPvpWins, 5121's count) to a box's count (ParameterConfig
+    /// PvpMoreHeroTotalWinReward1-4, CPvPMoreHero's four boxes) pays that box of the player's PVPMoreHeroMain row:
+    /// m_TotalWinRewardN king medals and m_TotalWinDimonRewardN diamonds (5022, reason eGCR_MultiPvp). A 5021 of reason eIAR_MultiPvpTotalWin opens the box on the team arena's screen
+    /// (it shows m_TotalWinShowRewardN); its changes are 0, the moneys being in the 5022s (a money in 5021 would go in the bag).
+    /// It comes before 5123, as the client counts the win after it (ShowAllReward reads m_ucGetRewardRecord + 1).
+    /// </summary>
+    static void TotalWinReward(Session session, Account me)
+    {
+        CData_PVPMoreHeroMain_Element row = ServerTables.Get<CData_PVPMoreHeroMain>().GetValue_ByMainLv(me.Level);
+        int[] medals = { row.m_TotalWinReward1, row.m_TotalWinReward2, row.m_TotalWinReward3, row.m_TotalWinReward4 };
+        int[] diamonds = { row.m_TotalWinDimonReward1, row.m_TotalWinDimonReward2, row.m_TotalWinDimonReward3, row.m_TotalWinDimonReward4 };
+        for (int i = 0; !row.GetError() && i < medals.Length; i++)
+        {
+            if (Login.Parameter(TotalWinKey + (i + 1)) != me.MultiPvpWins || medals[i] + diamonds[i] <= 0)
+            {
+                continue;
+            }
+            Items.ChangeMoney(session, (int)MoneyID.Money_ID_KingMedal, medals[i], MoneyMultiPvp);
+            Items.ChangeMoney(session, (int)MoneyID.Money_ID_Diamond, diamonds[i], MoneyMultiPvp);
+            Items.SendBag(session, BagMultiPvpTotalWin, new List<KeyValuePair<int, int>>
+            {
+                new KeyValuePair<int, int>((int)MoneyID.Money_ID_KingMedal, 0),
+                new KeyValuePair<int, int>((int)MoneyID.Money_ID_Diamond, 0),
+            });
+            session.Server.Log("multi-pvp: " + me.Name + "'s " + me.MultiPvpWins + " wins pay " + medals[i] + " king medals (now " + me.KingMedal + ") and " + diamonds[i] + " diamonds");
+        }
     }
 
     /// <summary>
