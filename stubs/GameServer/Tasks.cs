@@ -196,6 +196,8 @@ public static class Tasks
             a.EliteBuys.Clear();
             act.BuyPvpCount = 0;
             act.BuyPvpCdCount = 0;
+            a.MultiPvpWins = 0;
+            a.MultiPvpBeaten.Clear();
             Array.Clear(act.Everyday, 0, act.Everyday.Length);
             act.MinusGold = 0;
             act.MinusFatigue = 0;
