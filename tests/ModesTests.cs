@@ -536,14 +536,14 @@ public class ModesTests : IClassFixture<ModesFixture>
         Assert.Equal(shards - 1, Record.ItemCount(8001));
         Assert.Contains("m_GameObject_ChipInfo/NextChip/m_Label_NextChipIndex \"2\"", up);
 
-        // The chips the shards still make, then one without its shards: its sources, the dark hunt (Item 8001 m_From2, ActiveID 1).
-        string chips = "click " + ModesFixture.City + "m_ConsumePos/m_Lead\nwait 30\nclick uiRoot/UI_RoleFrame/m_uipos/m_Anchor_Left/ButtonPos/m_TresureButton\nwait 30\n";
-        for (int chip = 2; Record.ItemCount(8001) >= ServerTables.Get<CData_Treasure>().GetValue_ByTreasureIDAndTreasureChipID(1, chip).m_NeedItemNum; chip++)
+        // A chip without its shards (the test's own call takes them; the client has none as the player logs in again):
+        // its sources, the dark hunt (Item 8001 m_From2, ActiveID 1).
+        lock (m_game.Server.Lock)
         {
-            chips += "click " + treasure + "m_Anchor_Right/CurTreasureInfo/m_GameObject_ChipInfo/m_Button_GetChip\nwait 30\n";
-            m_game.Type(chips);
-            chips = string.Empty;
+            Record.AddItem(8001, -Record.ItemCount(8001));
         }
+        string chips = TestPlayer.LogOutAndInCommands + TestPlayer.ClosePopOutsCommands
+            + "click " + ModesFixture.City + "m_ConsumePos/m_Lead\nwait 30\nclick uiRoot/UI_RoleFrame/m_uipos/m_Anchor_Left/ButtonPos/m_TresureButton\nwait 30\n";
         string from = m_game.Type(chips + "click " + treasure + "m_Anchor_Right/CurTreasureInfo/m_GameObject_ChipInfo/m_Button_GetChip\nwait 30\nscreen\n"
             + "click uiRoot/UI_ItemFromInfo/m_uipos/ui_ItemFromPanel/m_Button_FromBack\nclick uiRoot/UI_RoleFrame/m_uipos/m_TopBG/m_CloseButton\nwait 5\n");
         Assert.Contains("uiRoot/UI_ItemFromInfo/m_uipos/m_Label_ItemName \"Relic Shard\"", from);
