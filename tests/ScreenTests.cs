@@ -251,7 +251,7 @@ public class ScreenTests
     public void EachRowOfTheShippedCloseListNamesAScreenItsViewBindingAndAControlOfIt()
     {
         // The shipped rows, read by the table's own parser, as CTools.Back reads them: the screen by its object's name,
-        // its view binding (the name plus UI) and the row's field of it, the control whose click closes the screen (a
+        // its view binding (the name plus UI, in any case) and the row's field of it, the control whose click closes the screen (a
         // name that misses any of them stops the back key with an exception).
         CData_UIButtonCloseList table = new CData_UIButtonCloseList();
         table.LoadData(File.ReadAllText(Path.Combine(TestPlayer.Repo, "001_UnitySystemConf/Tables/UIButtonCloseList.txt")));
@@ -261,7 +261,7 @@ public class ScreenTests
         {
             BaseFrame frame = Mgr.UI.GetOpenFrame(row.m_FramName) as BaseFrame;
             Assert.True(frame != null, row.m_FramName + ": no screen of that name");
-            Type view = Type.GetType(row.m_FramName + "UI, " + typeof(CTools).Assembly.FullName);
+            Type view = Type.GetType(row.m_FramName + "UI, " + typeof(CTools).Assembly.FullName, false, true);
             Assert.True(view != null && view.IsSubclassOf(typeof(UIScriptInfo)), row.m_FramName + ": no view binding");
             FieldInfo field = view.GetField(row.m_CloseName);
             Assert.True(field != null && field.FieldType == typeof(GameObject), row.m_FramName + ": no control " + row.m_CloseName);
