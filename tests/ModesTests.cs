@@ -542,9 +542,9 @@ public class ModesTests : IClassFixture<ModesFixture>
         {
             Record.AddItem(8001, -Record.ItemCount(8001));
         }
-        string chips = TestPlayer.LogOutAndInCommands + TestPlayer.ClosePopOutsCommands
-            + "click " + ModesFixture.City + "m_ConsumePos/m_Lead\nwait 30\nclick uiRoot/UI_RoleFrame/m_uipos/m_Anchor_Left/ButtonPos/m_TresureButton\nwait 30\n";
-        string from = m_game.Type(chips + "click " + treasure + "m_Anchor_Right/CurTreasureInfo/m_GameObject_ChipInfo/m_Button_GetChip\nwait 30\nscreen\n"
+        string from = m_game.Type(TestPlayer.LogOutAndInCommands + TestPlayer.ClosePopOutsCommands
+            + "click " + ModesFixture.City + "m_ConsumePos/m_Lead\nwait 30\nclick uiRoot/UI_RoleFrame/m_uipos/m_Anchor_Left/ButtonPos/m_TresureButton\nwait 30\n"
+            + "click " + treasure + "m_Anchor_Right/CurTreasureInfo/m_GameObject_ChipInfo/m_Button_GetChip\nwait 30\nscreen\n"
             + "click uiRoot/UI_ItemFromInfo/m_uipos/ui_ItemFromPanel/m_Button_FromBack\nclick uiRoot/UI_RoleFrame/m_uipos/m_TopBG/m_CloseButton\nwait 5\n");
         Assert.Contains("uiRoot/UI_ItemFromInfo/m_uipos/m_Label_ItemName \"Relic Shard\"", from);
         Assert.Contains("m_panel_ItemFrom/UI_ItemFromList/m_uipos/m_Label_FubenTitle \"Dark Hunt\"", from);
