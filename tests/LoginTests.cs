@@ -181,8 +181,21 @@ public class LoginTests : IClassFixture<LoginFixture>
         {
             session.Close();
         }
-        // The reconnect screen retries at once; then the keep-alive, each minute of the game's real time.
-        string screen = TestPlayer.Continue("wait 30\nscreen\nwait 1800\n");
+        // The reconnect screen retries at once, and again after ten seconds of the game's clock: frames of their real
+        // length (33 ms) give the reply those seconds, as on a device, however busy the machine.
+        int pace = Player.FrameMilliseconds;
+        Player.FrameMilliseconds = 33;
+        string screen = TestPlayer.Continue("wait 30\nscreen\n");
+        for (int n = 0; n < 300 && !m_start.LogSince(from).Contains("-> 5092"); n += 10)
+        {
+            TestPlayer.Continue("wait 10\n");
+        }
+        Player.FrameMilliseconds = pace;
+        // Then the keep-alive, each minute of the game's clock (one sent while the link was down is lost: two minutes).
+        for (int n = 0; n < 3600 && !m_start.LogSince(from).Contains("-> 5005"); n += 100)
+        {
+            TestPlayer.Continue("wait 100\n");
+        }
         string log = m_start.LogSince(from);
         Assert.Contains("<- 1009 ID_C2S_REQUESTVERIFYSIGN", log);
         Assert.Contains("reconnect: ", log);
