@@ -587,7 +587,7 @@ public class AccountBase
 		// GetSaveTarget returns null when no target is saved, and HaveTargetStateByType then needs
 		// a non-null target.
 		HeroProperty property = GetSaveTarget(arg.m_enemy);
-		int attc_nBuffNum = HaveTargetStateByType(property, 5);
+		int attc_nBuffNum = (property != null) ? HaveTargetStateByType(property, 5) : 0;
 		if (attc_nBuffNum == 1)
 		{
 			return Mathf.RoundToInt(result);
