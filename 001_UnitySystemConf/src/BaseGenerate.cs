@@ -19,9 +19,9 @@ public class BaseGenerate
         {
             if (m_NguiFont == null)
             {
-                // Both branches read the same font, so this throws when no GameAllEx exists in the
+                // Falls back to the built-in font when no GameAllEx exists in the
                 // scene.
-                m_NguiFont = UnityEngine.Object.FindObjectOfType<GameAllEx>() != null ? UnityEngine.Object.FindObjectOfType<GameAllEx>().font : UnityEngine.Object.FindObjectOfType<GameAllEx>().font;
+                m_NguiFont = UnityEngine.Object.FindObjectOfType<GameAllEx>() != null ? UnityEngine.Object.FindObjectOfType<GameAllEx>().font : Resources.GetBuiltinResource<Font>("Arial.ttf");
             }
             return m_NguiFont;
         }

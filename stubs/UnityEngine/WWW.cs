@@ -229,6 +229,19 @@ namespace UnityEngine
             return o;
         }
 
+        /// <summary>A built-in asset (a font) loads as a blank one of its type, the same one on each call.</summary>
+        public static T GetBuiltinResource<T>(string path) where T : Object
+        {
+            Object o;
+            if (!s_loaded.TryGetValue("builtin:" + path, out o) || o == null)
+            {
+                o = (Object)Activator.CreateInstance(typeof(T), true);
+                o.name = path;
+                s_loaded["builtin:" + path] = o;
+            }
+            return (T)o;
+        }
+
         public static AsyncOperation UnloadUnusedAssets() { AsyncOperation op = new AsyncOperation(); op.Finish(); return op; }
     }
 
