@@ -41,9 +41,9 @@ public class MathFComp
     {
         if (MoreThan(a, b))
             return true;
-        // Falls back to exact equality, so values within the tolerance but not identical give
-        // false here although Equal would return true.
-        return a.Equals(b);
+        // Falls back to equality within the tolerance, so values that MoreThan rejects as too
+        // close still count as equal here.
+        return a.Equals(b) || Mathf.Abs(a - b) <= 0.0001f;
     }
 
     public static bool LessThan(float a, float b) 
@@ -57,7 +57,7 @@ public class MathFComp
     {
         if (LessThan(a, b))
             return true;
-        return a.Equals(b);
+        return a.Equals(b) || Mathf.Abs(a - b) <= 0.0001f;
     }
 
     public static bool Equal(float a, float b) 
