@@ -95,7 +95,7 @@ public class BetterCreater : BetterCreaterBase
 		if (SystemGlobal.s_BattleType == BattleType.BaType_PVP)
 		{
 			// A PVP opponent counts as having a gun only when its gun id is nonzero.
-			stateCon.beHaveGunEnemy = (getPvpHeroDataDB().m_ucGunID != 0 );
+			stateCon.beHaveGunEnemy = (getPvpHeroDataDB() != null && getPvpHeroDataDB().m_ucGunID != 0 );
 		}
 		this.LoadInIt();
 		Mgr.UI.Active(FrameID.FRAME_BATTELMAIN);
@@ -2148,7 +2148,7 @@ public class BetterCreater : BetterCreaterBase
 				pAttObj.m_ActionsList.Add(new UnitSkill());//主动怒气技
 				int idxthis = pAttObj.m_ActionsList.Count - 1;
 				pAttObj.m_ActionsList[idxthis].grouptime = xElement.m_SkillCD;
-				SetMonsterSkill(player, loop, montcfg.m_Skill[loop], (int)hero.heroLevel);//怒气技
+				SetMonsterSkill(player, idxthis, montcfg.m_Skill[loop], (int)hero.heroLevel);//怒气技
 				pAttObj.m_ActionsList[idxthis].allSk++;
 				while (true)
 				{
@@ -2161,7 +2161,7 @@ public class BetterCreater : BetterCreaterBase
 					{
 						break;
 					}
-					SetMonsterSkill(player, loop, acitveSkills[0], (int)hero.heroLevel);//怒气技
+					SetMonsterSkill(player, idxthis, acitveSkills[0], (int)hero.heroLevel);//怒气技
 					pAttObj.m_ActionsList[idxthis].allSk++;
 					xElement = CData_Skill.GetInstance().GetValue_BySkillID(acitveSkills[0]);
 					if (xElement.GetError())
@@ -2480,6 +2480,10 @@ public class BetterCreater : BetterCreaterBase
 	{
 		BaseAttack pAttObj = player.GetComponent<BaseAttack>();
 		RoleAttack baSk = this.initRoleAtt(nSkillId, skllv);
+		if (null == baSk)
+		{
+			return;
+		}
 		// Gun skills go into the gun group at index; everything else goes into the kill action.
 		if (gunskl && index >= 0)
 		{
