@@ -1573,9 +1573,8 @@ public class BetterMain : BetterMainBase
     {
         bodyscale = 1f;
         unitname = string.Empty;
-        // This check compares against Count rather than Count + 1, so the last wave never reports
-        // a born effect.
-        if (wave >= emenyAllList.Count)
+        // Waves are numbered from 1, so any wave up to Count, the last one included, is checked.
+        if (wave > emenyAllList.Count)
             return 0;
         foreach (BaseUnitAI emeny in emenyAllList[wave - 1].emenyList)
         {
@@ -2663,7 +2662,7 @@ public class BetterMain : BetterMainBase
                 }
                 else if (playerPoss.posNum == 3)
                 {
-                    playerPoss.setMoveDst(gro.pos2.transform.position);
+                    playerPoss.setMoveDst(gro.pos3.transform.position);
                     playerPos.GetComponent<BaseRole>().speedcan = Vector3.Distance(playerPos.transform.position, gro.pos3.transform.position) / pos_speed_scale * 0.04f;
                 }
                 else if (playerPoss.posNum == 4)
@@ -3161,6 +3160,8 @@ public class BetterMain : BetterMainBase
                     int num = (int)fnum;
                     if (fnum - num > 0.5f)
                         num++;
+                    if (num > lastIdx + 1)
+                        num = lastIdx + 1;
                     if (num > 0)
                     {
                         bu.setDropitemIdx((byte)(lastIdx - num + 1), (byte)lastIdx);
@@ -3197,6 +3198,8 @@ public class BetterMain : BetterMainBase
                 // single-dropper case.
                 float rate = UnityEngine.Random.Range(0f, 0.2f);
                 int num = (int)(rate * m_usDropPackCount);
+                if (num > lastIdx + 1)
+                    num = lastIdx + 1;
                 if (num > 0)
                 {
                     bu.setDropitemIdx((byte)(lastIdx - num + 1), (byte)lastIdx);
@@ -3904,13 +3907,13 @@ public class BetterMain : BetterMainBase
         m_lstPvpPlayerQueue = new List<BaseUnitAI>();
         bool ispl = true;
         // Players go first in the queue with a random 6-in-10 chance. The two sides then alternate
-        // until one runs out.
+        // until both run out.
         ispl = GameRandom.Random(1, 11) <= 6;
 
         int maxpl = playerList.Count;
         int maxemy = emenyAllList[0].emenyList.Count;
         int i = 0, j = 0;
-        while (i < maxpl && j < maxemy)
+        while (i < maxpl || j < maxemy)
         {
             if (ispl)
             {
