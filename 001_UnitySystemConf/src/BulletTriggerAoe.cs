@@ -341,10 +341,10 @@ public class BulletTriggerAoe : BulletHurt
         if (govAI == null) return;
         
         // A summoning attack does no damage to the hit unit; it only summons, and only when
-        // SummonBornType is non-zero or for skill types 1 to 3.
+        // SummonBornType is non-zero.
         if (ratt.SummonID > 0)
         {
-            if (0 != ratt.SummonBornType || (skill_type >= 1 && skill_type <= 3))
+            if (0 != ratt.SummonBornType)
             {
                 createSummon(ratt, hitobj.transform.position);
             }
@@ -596,11 +596,11 @@ public class BulletTriggerAoe : BulletHurt
 			times = ratt.pramcan2;
 			if ((int)selfBu.myTeam == 0)
 			{
-                vec3 = new Vector3(selfPos.x + times * 0.3f - poss, selfPos.y, baseBt.BattleMidZ);
+                vec3 = new Vector3(selfPos.x + times * 0.3f - poss + (baseBt.curreWave - 1) * 10, selfPos.y, baseBt.BattleMidZ);
 			}
 			else
 			{
-                vec3 = new Vector3(selfPos.x - times * 0.3f - poss, selfPos.y, baseBt.BattleMidZ);
+                vec3 = new Vector3(selfPos.x - times * 0.3f - poss + (baseBt.curreWave - 1) * 10, selfPos.y, baseBt.BattleMidZ);
 			}
 		}
 		else
@@ -660,8 +660,8 @@ public class BulletTriggerAoe : BulletHurt
             {
                 for (int i = 0; i < demList.Count; i++)
                 {
-					// One hit effect plays per listed unit, each placed at the main target.
-					OnHitEffect(GetComponent<Bullet_tg>());
+					// One hit effect plays per listed unit, each placed at that unit.
+					OnHitEffect(GetComponent<Bullet_tg>(), demList[i]);
 
                     onBulletHited(demList[i], ratt);
                 }
@@ -876,7 +876,7 @@ public class BulletTriggerAoe : BulletHurt
             float points = float.Parse(eff.bot_eff[i][1]);
 
             UnitySystemConf.PosEff EffPosSet = temp.EffPosSet;
-            Vector3 vec = BaseUnitAI.PosDef2Pos(EffPosSet, target.GetComponent<BaseUnitAI>(), Vector3.zero);
+            Vector3 vec = BaseUnitAI.PosDef2Pos(EffPosSet, tg.GetComponent<BaseUnitAI>(), Vector3.zero);
 
             UnityEngine.GameObject fireeff = EffectsPool.newEffect(dise.name, points, vec);
             if (null != fireeff)
