@@ -531,16 +531,15 @@ class CAnduyaBox : UIBasePanel
         {
             SetBtnState(true);
         }
-        // The history is trimmed once it holds more than nMaxSaveNum rows. The first nMaxSaveNum
-        // keys in dictionary enumeration order are removed, which leaves only the rows beyond the
-        // cap. For example, 51 rows leaves 1 row.
+        // The history is trimmed once it holds more than nMaxSaveNum rows. The older row that
+        // shares the new row's wrapped number is removed, which leaves nMaxSaveNum rows.
         if (m_GetItemCommonInfos.Count > nMaxSaveNum)
         {
             List<GameObject> keyInfos = new List<GameObject>();
             int ntemp = 0;
             foreach (var temp in m_GetItemCommonInfos.Keys)
             {
-                if (ntemp < nMaxSaveNum)
+                if (temp != m_GetItemCommon && m_GetItemCommonInfos[temp] == m_nUIListInfoNum)
                 {
                     keyInfos.Add(temp);
                 }
