@@ -134,6 +134,7 @@ internal class CBattlePause : UIBasePanel
         // restores the real speed and not zero.
         if (Time.timeScale <= float.Epsilon)
         {
+            m_bm = BetterMain.s_BattleInst;
             return;
         }
         m_fOldTimeScale = Time.timeScale;
