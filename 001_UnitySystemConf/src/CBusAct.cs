@@ -58,11 +58,12 @@ class CBusAct : UIBasePanel
     {
         base.Update();
         // ActiveComplete is deferred to the frame after Creat, so the base completion runs from
-        // Update once the tabs exist. The flag is never cleared, so it then runs every frame.
+        // Update once the tabs exist. The flag is cleared so it runs only once per activation.
         if (bNextFrame == false)
         {
             return;
         }
+        bNextFrame = false;
         base.ActiveComplete();
     }
 
@@ -386,8 +387,8 @@ class CBusAct : UIBasePanel
                 // The VIP sign-in tab is hidden while the iOS review flag is set.
                 if (InitServerConfig.bIosReview && pair.Key == (uint)CBusAct.ActType.AT_VIP)
                     continue;
-                // The comparison uses BusActWellType.BAW_YongYe (3), but the key is an ActType.
-                // Here 3 is AT_recharge, so this week check gates the recharge tab.
+                // Key 3 (the number of BusActWellType.BAW_YongYe) is AT_recharge: the recharge gifts
+                // tab shows only in a week of NewServerDate, as the time-left mark in AddBtnUI.
                 if (pair.Key == (uint)BusActWellType.BAW_YongYe)
                 {
                     if (Mgr.UI.GetPanel<CNewServerActivity>(FrameID.FRAME_NEWSERVERACTIVITY).IsInWeek() == false)
