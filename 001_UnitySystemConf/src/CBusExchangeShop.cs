@@ -133,8 +133,8 @@ class CBusExchangeShop : UIBasePanel
     {
         dt_End = CTools.Instance().GetTimeForActShop_End(m_CurShopID); //////转为系统时间
         CalTime1s();
-        // If no server entry matches this shop, CurActShopInfo keeps its previous value. At first
-        // that is an empty instance, so all buy counts read as 0.
+        // If no server entry matches this shop, all buy counts read as 0.
+        CurActShopInfo = new UnitySystemConf.SystemData.ActShopInfo();
         for (int i = 0; i < UnitySystemConf.SystemData.m_ActShopListInfo.Count; ++i)
         {
             if (m_CurShopID == UnitySystemConf.SystemData.m_ActShopListInfo[i].m_ucShopID)
@@ -350,12 +350,12 @@ class CBusExchangeShop : UIBasePanel
     }
 
     /// <summary>
-    /// Increments the local count for the item chosen in the last OnBtnGet. That call must have
-    /// happened first, so the index is valid.
+    /// Increments the local count for the item chosen in the last OnBtnGet. A slot beyond the
+    /// server count list is skipped.
     /// </summary>
     public void RefItemNum()
     {
-        if (CurActShopInfo.m_BuyCnt != null)
+        if (CurActShopInfo.m_BuyCnt != null && m_CurShopItemIndex >= 0 && m_CurShopItemIndex < CurActShopInfo.m_BuyCnt.Count)
         {
             CurActShopInfo.m_BuyCnt[m_CurShopItemIndex]++;
         }
