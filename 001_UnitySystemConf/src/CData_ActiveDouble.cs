@@ -118,7 +118,7 @@ using System.Collections.Generic;
 				tempValue = pArray[i][j];
 				// Parsed as a float, so a fractional value such as 1.5 is accepted here, while the
 				// other numeric columns must be whole numbers.
-				element.m_Multiple = float.Parse(tempValue);
+				element.m_Multiple = float.Parse(tempValue, System.Globalization.CultureInfo.InvariantCulture);
 				j++;
 				if(pArray[1][j]==string.Empty&&pArray[2][j]==string.Empty)
 					{
