@@ -658,13 +658,16 @@ public class CData_BuyPrice : CData_VirBase
 	            // Price is a list of integers separated by ';' in one cell.
 	            cData_BuyPrice.m_Price = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray( szData, ';' ));
 	            index++;
-                // This header check after the last field reads one column past Price. Lookup then
-                // goes ahead unless the row is shorter.
-                table = data[1][index];
-                name = data[2][index];
+                // This header check after the last field runs only when the header rows have a
+                // column past Price.
+                if (index < data[1].Length && index < data[2].Length)
+                {
+                    table = data[1][index];
+                    name = data[2][index];
 
-                if (table == string.Empty && name == string.Empty)
-                    index++;
+                    if (table == string.Empty && name == string.Empty)
+                        index++;
+                }
                 if (index > data[1].Length)
                     continue;
                 // A duplicate Type stops the text load, and rows read so far stay.
