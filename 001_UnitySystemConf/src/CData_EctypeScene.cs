@@ -174,11 +174,14 @@ public class CData_EctypeScene : CData_VirBase
                tmp = grid[i][j];
                element.m_HelperPos= SystemOperation.StringToVector3(SystemTextManager.OnGetStringArray(tmp, ';'));
                j++;
+                if (j < grid[1].Length)
+                {
 	             dataType = grid[1][j];
                 note = grid[2][j];
                 if (dataType == string.Empty && note == string.Empty)
                 {
                     j++;
+                }
                 }
              
                 if (j > grid[1].Length)
