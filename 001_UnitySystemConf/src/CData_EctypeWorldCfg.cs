@@ -304,9 +304,9 @@ public class CData_EctypeWorldCfg : CData_VirBase
 
                 // read m_MonsterFace
                 strData = strTableArray[i][j];
-                // float.Parse uses the current culture, so the decimal separator in the table has
-                // to match it.
-                element.m_MonsterFace = float.Parse(strData);
+                // float.Parse uses the invariant culture, so the table always uses '.' as the
+                // decimal separator.
+                element.m_MonsterFace = float.Parse(strData, System.Globalization.CultureInfo.InvariantCulture);
                 ++j;
 
                 strRow = strTableArray[1][j];
