@@ -83,10 +83,10 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                // This only catches j strictly past the end, so j == Ary[1].Length still reaches
-                // the indexer below. A row that ends here is dropped via continue without being
+                // This catches j at or past the end of the header row or of this data row, so the
+                // indexer below stays in range. A row that ends here is dropped via continue without being
                 // added, and later rows still parse.
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
                 }
@@ -108,7 +108,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -124,7 +124,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -140,7 +140,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -156,7 +156,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -175,7 +175,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -191,7 +191,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -207,7 +207,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -225,7 +225,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -241,7 +241,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -259,7 +259,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -275,7 +275,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -296,7 +296,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -313,7 +313,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -330,7 +330,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -347,7 +347,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -367,7 +367,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -384,7 +384,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -401,7 +401,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -418,7 +418,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -435,7 +435,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -452,7 +452,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -469,7 +469,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -486,7 +486,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -503,7 +503,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -520,7 +520,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -537,7 +537,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -554,7 +554,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -571,7 +571,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -588,7 +588,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -605,7 +605,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -622,7 +622,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -639,7 +639,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -656,7 +656,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -673,7 +673,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -690,7 +690,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -707,7 +707,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -724,7 +724,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -741,7 +741,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -758,7 +758,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -775,7 +775,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -792,7 +792,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -809,7 +809,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -826,7 +826,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -843,7 +843,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -860,7 +860,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -877,7 +877,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -894,7 +894,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -911,7 +911,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -928,7 +928,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
@@ -945,7 +945,7 @@ public class CData_EquipIntensify : CData_VirBase
                 {
                     j++;
                 }
-                if (j > Ary[1].Length)
+                if (j >= Ary[1].Length || j >= Ary[i].Length)
                 {
                     continue;
 
