@@ -53,7 +53,7 @@ public class CData_GunSkillLevel : CData_VirBase
 				{
 					line++;
 				}
-				if(line > tableArray[1].Length)
+				if(line >= tableArray[1].Length || line >= tableArray[i].Length)
 				{
 					continue;
 				}
@@ -70,7 +70,7 @@ public class CData_GunSkillLevel : CData_VirBase
 				{
 					line++;
 				}
-				if(line > tableArray[1].Length)
+				if(line >= tableArray[1].Length || line >= tableArray[i].Length)
 				{
 					continue;
 				}
@@ -84,7 +84,7 @@ public class CData_GunSkillLevel : CData_VirBase
 				{
 					line++;
 				}
-				if(line > tableArray[1].Length)
+				if(line >= tableArray[1].Length || line >= tableArray[i].Length)
 				{
 					continue;
 				}
@@ -98,7 +98,7 @@ public class CData_GunSkillLevel : CData_VirBase
 				{
 					line++;
 				}
-				if(line > tableArray[1].Length)
+				if(line >= tableArray[1].Length || line >= tableArray[i].Length)
 				{
 					continue;
 				}
@@ -112,7 +112,7 @@ public class CData_GunSkillLevel : CData_VirBase
 				{
 					line++;
 				}
-				if(line > tableArray[1].Length)
+				if(line >= tableArray[1].Length || line >= tableArray[i].Length)
 				{
 					continue;
 				}
@@ -128,7 +128,7 @@ public class CData_GunSkillLevel : CData_VirBase
 				{
 					line++;
 				}
-				if(line > tableArray[1].Length)
+				if(line >= tableArray[1].Length || line >= tableArray[i].Length)
 				{
 					continue;
 				}
@@ -142,7 +142,7 @@ public class CData_GunSkillLevel : CData_VirBase
 				{
 					line++;
 				}
-				if(line > tableArray[1].Length)
+				if(line >= tableArray[1].Length || line >= tableArray[i].Length)
 				{
 					continue;
 				}
