@@ -252,9 +252,9 @@ public class CData_Gunskill : CData_VirBase
                     continue;
                 }
                 strTemp = szRet[i][nPosIndex];
-                   // float.Parse follows the current culture, so a cell like 1.5 throws
-                   // FormatException under a comma-decimal culture and aborts the load.
-                   element.m_GunModleScale = float.Parse(strTemp);
+                   // The scale cell is parsed with the invariant culture, so a cell like 1.5
+                   // reads the same under every device culture.
+                   element.m_GunModleScale = float.Parse(strTemp, System.Globalization.CultureInfo.InvariantCulture);
                 ++nPosIndex;
 
                 // A repeated GunID ends the load at this row.
