@@ -146,9 +146,9 @@ public class CData_HardChallengeCfg : CData_VirBase
 			
                 //==m_Size==//
 				sColumn = sStrList[iIndex][iValueColumn];
-				// float.Parse uses the current culture, so the decimal separator in the table must
-				// match it. A bad value throws FormatException and ends the load.
-				element.m_Size = float.Parse(sColumn);
+				// float.Parse uses the invariant culture, so the table must use '.' as the decimal
+				// separator. A bad value throws FormatException and ends the load.
+				element.m_Size = float.Parse(sColumn, System.Globalization.CultureInfo.InvariantCulture);
 				iValueColumn++;
 				//字段var和desc对比
 				sVar = sStrList[CConstanctValue.OneValue][iValueColumn];
