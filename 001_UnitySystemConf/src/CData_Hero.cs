@@ -418,9 +418,9 @@ public class CData_Hero : CData_VirBase {
                     continue;
                 }
                 temp = arrText[row][col];
-                // float.Parse uses the current culture, so a table written with '.' decimals can
-                // fail on a machine whose culture uses ',' and stop the load here.
-                element.m_HeroScale = float.Parse(temp); ++col;//绘制角色模型缩放
+                // float.Parse uses the invariant culture here, so a table written with '.' decimals
+                // reads the same on any machine.
+                element.m_HeroScale = float.Parse(temp, System.Globalization.CultureInfo.InvariantCulture); ++col;//绘制角色模型缩放
 
                 readType = arrText[rowType][col];
                 readKey = arrText[rowKey][col];
@@ -442,7 +442,7 @@ public class CData_Hero : CData_VirBase {
                     continue;
                 }
                 temp = arrText[row][col];
-                element.m_CraneScale = float.Parse(temp); ++col;//绘制立绘模型缩放
+                element.m_CraneScale = float.Parse(temp, System.Globalization.CultureInfo.InvariantCulture); ++col;//绘制立绘模型缩放
 
                 readType = arrText[rowType][col];
                 readKey = arrText[rowKey][col];
@@ -453,7 +453,7 @@ public class CData_Hero : CData_VirBase {
                     continue;
                 }
                 temp = arrText[row][col];
-                element.m_Modelcicun = float.Parse(temp); ++col;//武将模型选择（尺寸）
+                element.m_Modelcicun = float.Parse(temp, System.Globalization.CultureInfo.InvariantCulture); ++col;//武将模型选择（尺寸）
 
                 readType = arrText[rowType][col];
                 readKey = arrText[rowKey][col];
@@ -464,7 +464,7 @@ public class CData_Hero : CData_VirBase {
                     continue;
                 }
                 temp = arrText[row][col];
-                element.m_Model360 = float.Parse(temp); ++col;//武将模型转头
+                element.m_Model360 = float.Parse(temp, System.Globalization.CultureInfo.InvariantCulture); ++col;//武将模型转头
 
                 readType = arrText[rowType][col];
                 readKey = arrText[rowKey][col];
@@ -475,7 +475,7 @@ public class CData_Hero : CData_VirBase {
                     continue;
                 }
                 temp = arrText[row][col];
-                element.m_GetHeroModelcicun = float.Parse(temp); ++col;//获得武将模型选择（尺寸）
+                element.m_GetHeroModelcicun = float.Parse(temp, System.Globalization.CultureInfo.InvariantCulture); ++col;//获得武将模型选择（尺寸）
 
                 readType = arrText[rowType][col];
                 readKey = arrText[rowKey][col];
@@ -486,7 +486,7 @@ public class CData_Hero : CData_VirBase {
                     continue;
                 }
                 temp = arrText[row][col];
-                element.m_GetHeroModel360 = float.Parse(temp); ++col;//获得武将模型转头
+                element.m_GetHeroModel360 = float.Parse(temp, System.Globalization.CultureInfo.InvariantCulture); ++col;//获得武将模型转头
 
                 readType = arrText[rowType][col];
                 readKey = arrText[rowKey][col];
@@ -497,7 +497,7 @@ public class CData_Hero : CData_VirBase {
                     continue;
                 }
                 temp = arrText[row][col];
-                element.m_CloseCameraPX = float.Parse(temp); ++col;//局内摄像机X轴位置
+                element.m_CloseCameraPX = float.Parse(temp, System.Globalization.CultureInfo.InvariantCulture); ++col;//局内摄像机X轴位置
 
                 readType = arrText[rowType][col];
                 readKey = arrText[rowKey][col];
@@ -508,7 +508,7 @@ public class CData_Hero : CData_VirBase {
                     continue;
                 }
                 temp = arrText[row][col];
-                element.m_CloseCameraPY = float.Parse(temp); ++col;//局内摄像机Y轴位置
+                element.m_CloseCameraPY = float.Parse(temp, System.Globalization.CultureInfo.InvariantCulture); ++col;//局内摄像机Y轴位置
 
                 readType = arrText[rowType][col];
                 readKey = arrText[rowKey][col];
@@ -519,7 +519,7 @@ public class CData_Hero : CData_VirBase {
                     continue;
                 }
                 temp = arrText[row][col];
-                element.m_CloseCameraPZ = float.Parse(temp); ++col;//局内摄像机Z轴位置
+                element.m_CloseCameraPZ = float.Parse(temp, System.Globalization.CultureInfo.InvariantCulture); ++col;//局内摄像机Z轴位置
 
                 readType = arrText[rowType][col];
                 readKey = arrText[rowKey][col];
@@ -530,7 +530,7 @@ public class CData_Hero : CData_VirBase {
                     continue;
                 }
                 temp = arrText[row][col];
-                element.m_CloseCameraRX = float.Parse(temp); ++col;//局内摄像机X轴角度
+                element.m_CloseCameraRX = float.Parse(temp, System.Globalization.CultureInfo.InvariantCulture); ++col;//局内摄像机X轴角度
 
                 readType = arrText[rowType][col];
                 readKey = arrText[rowKey][col];
@@ -541,7 +541,7 @@ public class CData_Hero : CData_VirBase {
                     continue;
                 }
                 temp = arrText[row][col];
-                element.m_CloseCameraRY = float.Parse(temp); ++col;//局内摄像机Y轴角度
+                element.m_CloseCameraRY = float.Parse(temp, System.Globalization.CultureInfo.InvariantCulture); ++col;//局内摄像机Y轴角度
 
                 readType = arrText[rowType][col];
                 readKey = arrText[rowKey][col];
@@ -552,7 +552,7 @@ public class CData_Hero : CData_VirBase {
                     continue;
                 }
                 temp = arrText[row][col];
-                element.m_CloseCameraRZ = float.Parse(temp); ++col;//局内摄像机Z轴角度
+                element.m_CloseCameraRZ = float.Parse(temp, System.Globalization.CultureInfo.InvariantCulture); ++col;//局内摄像机Z轴角度
 
                 readType = arrText[rowType][col];
                 readKey = arrText[rowKey][col];
