@@ -67,10 +67,9 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				// This compares with Length using ">", so an index equal to Length passes this
-				// check and the read below throws IndexOutOfRangeException, which the
-				// FormatException handler does not catch.
-				if (selectIndex > szList[1].Length){
+				// The index is checked against both the header row and the data row, so a column
+				// past either end skips the row instead of being read.
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -91,7 +90,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -106,7 +105,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -121,7 +120,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -137,7 +136,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -152,7 +151,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -166,7 +165,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -181,7 +180,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -196,7 +195,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -211,7 +210,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -226,7 +225,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -241,7 +240,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -256,7 +255,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -271,7 +270,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -286,7 +285,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -301,7 +300,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -316,7 +315,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -331,7 +330,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -346,7 +345,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -368,7 +367,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -383,7 +382,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -398,7 +397,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -413,7 +412,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -428,7 +427,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -443,7 +442,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -458,7 +457,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -473,7 +472,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -488,7 +487,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -503,7 +502,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -518,7 +517,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -533,7 +532,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -548,7 +547,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -563,7 +562,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -578,7 +577,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -593,7 +592,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -608,7 +607,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -623,7 +622,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -638,7 +637,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -653,7 +652,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -668,7 +667,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -683,7 +682,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -698,7 +697,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -713,7 +712,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -728,7 +727,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -743,7 +742,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -758,7 +757,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -773,7 +772,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -788,7 +787,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -803,7 +802,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -818,7 +817,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -833,7 +832,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -848,7 +847,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -863,7 +862,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -878,7 +877,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -893,7 +892,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -908,7 +907,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -923,7 +922,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
@@ -938,7 +937,7 @@ public class CData_HeroCheats : CData_VirBase
 					++selectIndex;//这一列为占位符 跳过
 				}
 				
-				if (selectIndex > szList[1].Length){
+				if (selectIndex >= szList[1].Length || selectIndex >= szList[i].Length){
 					continue;
 				}
 				
