@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// CData_MonsterModle类   
@@ -271,8 +272,8 @@ public class CData_MonsterModle : CData_VirBase
 				continue;
 									
 			strValue = szTextData[ line ][ row ];
-			// float.Parse follows the current culture's decimal separator.
-			element.m_Scale = float.Parse( strValue );
+			// Parsed with the invariant culture, so the decimal separator is always a dot.
+			element.m_Scale = float.Parse( strValue, CultureInfo.InvariantCulture );
 			row++;
 			
 
@@ -300,14 +301,14 @@ public class CData_MonsterModle : CData_VirBase
 				continue;
 									
 			strValue = szTextData[ line ][ row ];
-			element.m_CraneScale = float.Parse( strValue );
+			element.m_CraneScale = float.Parse( strValue, CultureInfo.InvariantCulture );
 			row++;
 			
 
 	    	// The last field is already read. These two checks only step past trailing spacer
 	    	// columns before the row is stored.
-	    	title_str = szTextData[1][row];
-			 type_str = szTextData[ 2 ][ row ];
+	    	title_str = row < szTextData[1].Length ? szTextData[1][row] : null;
+			 type_str = row < szTextData[ 2 ].Length ? szTextData[ 2 ][ row ] : null;
 			if ( title_str == string.Empty && type_str == string.Empty )
 			{
 				row++;
@@ -316,8 +317,8 @@ public class CData_MonsterModle : CData_VirBase
 				continue;
 			
 
-	    	title_str = szTextData[1][row];
-			 type_str = szTextData[ 2 ][ row ];
+	    	title_str = row < szTextData[1].Length ? szTextData[1][row] : null;
+			 type_str = row < szTextData[ 2 ].Length ? szTextData[ 2 ][ row ] : null;
 			if ( title_str == string.Empty && type_str == string.Empty )
 			{
 				row++;
