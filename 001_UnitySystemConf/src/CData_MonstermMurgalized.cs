@@ -181,11 +181,14 @@ public class CData_MonstermMurgalized : CData_VirBase
 		        col++;
 
 		        // This final check reads no cell. It only decides whether the row is stored.
-		        colName = tableArray[1][col];
-		        colType = tableArray[2][col];
-		        if (colName == string.Empty && colType == string.Empty)
+		        if (col < tableArray[1].Length)
 		        {
-		            col++;
+		            colName = tableArray[1][col];
+		            colType = tableArray[2][col];
+		            if (colName == string.Empty && colType == string.Empty)
+		            {
+		                col++;
+		            }
 		        }
 		        if (col > tableArray[1].Length)
 		        {
