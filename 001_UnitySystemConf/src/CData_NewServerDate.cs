@@ -105,7 +105,7 @@ public class CData_NewServerDate : CData_VirBase
 			{
 				row++;
 			}
-			if ( row > szTextData[ 1 ].Length )
+			if ( row >= szTextData[ 1 ].Length )
 				continue;
 									
 			string strValue = szTextData[ line ][ row ];
@@ -120,7 +120,7 @@ public class CData_NewServerDate : CData_VirBase
 			{
 				row++;
 			}
-			if ( row > szTextData[ 1 ].Length )
+			if ( row >= szTextData[ 1 ].Length )
 				continue;
 									
 			strValue = szTextData[ line ][ row ];
@@ -134,7 +134,7 @@ public class CData_NewServerDate : CData_VirBase
 			{
 				row++;
 			}
-			if ( row > szTextData[ 1 ].Length )
+			if ( row >= szTextData[ 1 ].Length )
 				continue;
 									
 			strValue = szTextData[ line ][ row ];
@@ -148,7 +148,7 @@ public class CData_NewServerDate : CData_VirBase
 			{
 				row++;
 			}
-			if ( row > szTextData[ 1 ].Length )
+			if ( row >= szTextData[ 1 ].Length )
 				continue;
 									
 			strValue = szTextData[ line ][ row ];
@@ -162,7 +162,7 @@ public class CData_NewServerDate : CData_VirBase
 			{
 				row++;
 			}
-			if ( row > szTextData[ 1 ].Length )
+			if ( row >= szTextData[ 1 ].Length )
 				continue;
 									
 			strValue = szTextData[ line ][ row ];
@@ -179,7 +179,7 @@ public class CData_NewServerDate : CData_VirBase
 			{
 				row++;
 			}
-			if ( row > szTextData[ 1 ].Length )
+			if ( row >= szTextData[ 1 ].Length )
 				continue;
 									
 			strValue = szTextData[ line ][ row ];
@@ -194,7 +194,7 @@ public class CData_NewServerDate : CData_VirBase
 			{
 				row++;
 			}
-			if ( row > szTextData[ 1 ].Length )
+			if ( row >= szTextData[ 1 ].Length )
 				continue;
 									
 			strValue = szTextData[ line ][ row ];
@@ -209,7 +209,7 @@ public class CData_NewServerDate : CData_VirBase
 			{
 				row++;
 			}
-			if ( row > szTextData[ 1 ].Length )
+			if ( row >= szTextData[ 1 ].Length )
 				continue;
 									
 			strValue = szTextData[ line ][ row ];
@@ -224,7 +224,7 @@ public class CData_NewServerDate : CData_VirBase
 			{
 				row++;
 			}
-			if ( row > szTextData[ 1 ].Length )
+			if ( row >= szTextData[ 1 ].Length )
 				continue;
 									
 			strValue = szTextData[ line ][ row ];
