@@ -130,9 +130,9 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 // The 14 columns are read in field order: ten ints, then four raw strings. Moving
                 // a column in the table shifts every later field.
                 index = _skipEmptyColumn(str, index);
-                // index == str[1].Length is not caught and throws IndexOutOfRangeException outside
-                // the FormatException handler.
-                if (index > str[1].Length)
+                // index at or past the end of the header row or of this row means no column is left,
+                // so the row is skipped.
+                if (index >= str[1].Length || index >= str[i].Length)
                 {
                     continue;
                 }
@@ -144,7 +144,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 index++;
 
                 index = _skipEmptyColumn(str, index);
-                if (index > str[1].Length)
+                if (index >= str[1].Length || index >= str[i].Length)
                 {
                     continue;
                 }
@@ -153,7 +153,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 index++;
 
                 index = _skipEmptyColumn(str, index);
-                if (index > str[1].Length)
+                if (index >= str[1].Length || index >= str[i].Length)
                 {
                     continue;
                 }
@@ -162,7 +162,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 index++;
 
                 index = _skipEmptyColumn(str, index);
-                if (index > str[1].Length)
+                if (index >= str[1].Length || index >= str[i].Length)
                 {
                     continue;
                 }
@@ -171,7 +171,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 index++;
 
                 index = _skipEmptyColumn(str, index);
-                if (index > str[1].Length)
+                if (index >= str[1].Length || index >= str[i].Length)
                 {
                     continue;
                 }
@@ -180,7 +180,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 index++;
 
                 index = _skipEmptyColumn(str, index);
-                if (index > str[1].Length)
+                if (index >= str[1].Length || index >= str[i].Length)
                 {
                     continue;
                 }
@@ -189,7 +189,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 index++;
 
                 index = _skipEmptyColumn(str, index);
-                if (index > str[1].Length)
+                if (index >= str[1].Length || index >= str[i].Length)
                 {
                     continue;
                 }
@@ -198,7 +198,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 index++;
 
                 index = _skipEmptyColumn(str, index);
-                if (index > str[1].Length)
+                if (index >= str[1].Length || index >= str[i].Length)
                 {
                     continue;
                 }
@@ -207,7 +207,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 index++;
 
                 index = _skipEmptyColumn(str, index);
-                if (index > str[1].Length)
+                if (index >= str[1].Length || index >= str[i].Length)
                 {
                     continue;
                 }
@@ -216,7 +216,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 index++;
 
                 index = _skipEmptyColumn(str, index);
-                if (index > str[1].Length)
+                if (index >= str[1].Length || index >= str[i].Length)
                 {
                     continue;
                 }
@@ -225,7 +225,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 index++;
 
                 index = _skipEmptyColumn(str, index);
-                if (index > str[1].Length)
+                if (index >= str[1].Length || index >= str[i].Length)
                 {
                     continue;
                 }
@@ -235,7 +235,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 index++;
 
                 index = _skipEmptyColumn(str, index);
-                if (index > str[1].Length)
+                if (index >= str[1].Length || index >= str[i].Length)
                 {
                     continue;
                 }
@@ -244,7 +244,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 index++;
 
                 index = _skipEmptyColumn(str, index);
-                if (index > str[1].Length)
+                if (index >= str[1].Length || index >= str[i].Length)
                 {
                     continue;
                 }
@@ -253,7 +253,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 index++;
 
                 index = _skipEmptyColumn(str, index);
-                if (index > str[1].Length)
+                if (index >= str[1].Length || index >= str[i].Length)
                 {
                     continue;
                 }
