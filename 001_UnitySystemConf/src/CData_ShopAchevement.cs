@@ -74,7 +74,7 @@ public class CData_ShopAchevement : CData_VirBase
                 if (name == string.Empty && server == string.Empty) { iIndex++; }
 
 
-                if (iIndex > tables[1].Length)
+                if (iIndex >= tables[1].Length || iIndex >= tables[i].Length)
                 {
                     // Because this is inside the row loop, continue drops the whole row, not just
                     // this field.
@@ -95,7 +95,7 @@ public class CData_ShopAchevement : CData_VirBase
                 if (name == string.Empty && server == string.Empty) { iIndex++; }
 
 
-                if (iIndex > tables[1].Length)
+                if (iIndex >= tables[1].Length || iIndex >= tables[i].Length)
                 {
                     continue;
                 }
@@ -110,7 +110,7 @@ public class CData_ShopAchevement : CData_VirBase
                 if (name == string.Empty && server == string.Empty) { iIndex++; }
 
 
-                if (iIndex > tables[1].Length)
+                if (iIndex >= tables[1].Length || iIndex >= tables[i].Length)
                 {
                     continue;
                 }
@@ -125,7 +125,7 @@ public class CData_ShopAchevement : CData_VirBase
                 if (name == string.Empty && server == string.Empty) { iIndex++; }
 
 
-                if (iIndex > tables[1].Length)
+                if (iIndex >= tables[1].Length || iIndex >= tables[i].Length)
                 {
                     continue;
                 }
@@ -142,7 +142,7 @@ public class CData_ShopAchevement : CData_VirBase
                 if (name == string.Empty && server == string.Empty) { iIndex++; }
 
 
-                if (iIndex > tables[1].Length)
+                if (iIndex >= tables[1].Length || iIndex >= tables[i].Length)
                 {
                     continue;
                 }
@@ -157,7 +157,7 @@ public class CData_ShopAchevement : CData_VirBase
                 if (name == string.Empty && server == string.Empty) { iIndex++; }
 
 
-                if (iIndex > tables[1].Length)
+                if (iIndex >= tables[1].Length || iIndex >= tables[i].Length)
                 {
                     continue;
                 }
@@ -172,7 +172,7 @@ public class CData_ShopAchevement : CData_VirBase
                 if (name == string.Empty && server == string.Empty) { iIndex++; }
 
 
-                if (iIndex > tables[1].Length)
+                if (iIndex >= tables[1].Length || iIndex >= tables[i].Length)
                 {
                     continue;
                 }
@@ -187,7 +187,7 @@ public class CData_ShopAchevement : CData_VirBase
                 if (name == string.Empty && server == string.Empty) { iIndex++; }
 
 
-                if (iIndex > tables[1].Length)
+                if (iIndex >= tables[1].Length || iIndex >= tables[i].Length)
                 {
                     continue;
                 }
@@ -202,7 +202,7 @@ public class CData_ShopAchevement : CData_VirBase
                 if (name == string.Empty && server == string.Empty) { iIndex++; }
 
 
-                if (iIndex > tables[1].Length)
+                if (iIndex >= tables[1].Length || iIndex >= tables[i].Length)
                 {
                     continue;
                 }
@@ -217,7 +217,7 @@ public class CData_ShopAchevement : CData_VirBase
                 if (name == string.Empty && server == string.Empty) { iIndex++; }
 
 
-                if (iIndex > tables[1].Length)
+                if (iIndex >= tables[1].Length || iIndex >= tables[i].Length)
                 {
                     continue;
                 }
@@ -232,7 +232,7 @@ public class CData_ShopAchevement : CData_VirBase
                 if (name == string.Empty && server == string.Empty) { iIndex++; }
 
 
-                if (iIndex > tables[1].Length)
+                if (iIndex >= tables[1].Length || iIndex >= tables[i].Length)
                 {
                     continue;
                 }
@@ -247,7 +247,7 @@ public class CData_ShopAchevement : CData_VirBase
                 if (name == string.Empty && server == string.Empty) { iIndex++; }
 
 
-                if (iIndex > tables[1].Length)
+                if (iIndex >= tables[1].Length || iIndex >= tables[i].Length)
                 {
                     continue;
                 }
@@ -262,7 +262,7 @@ public class CData_ShopAchevement : CData_VirBase
                 if (name == string.Empty && server == string.Empty) { iIndex++; }
 
 
-                if (iIndex > tables[1].Length)
+                if (iIndex >= tables[1].Length || iIndex >= tables[i].Length)
                 {
                     continue;
                 }
@@ -277,7 +277,7 @@ public class CData_ShopAchevement : CData_VirBase
                 if (name == string.Empty && server == string.Empty) { iIndex++; }
 
 
-                if (iIndex > tables[1].Length)
+                if (iIndex >= tables[1].Length || iIndex >= tables[i].Length)
                 {
                     continue;
                 }
