@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using ResMgr;
 
 /// <summary>
@@ -289,9 +290,9 @@ public class CData_Skill : CData_VirBase
                 if (fieldName == string.Empty && fieldExtra == string.Empty) i++;
                 if (i > tables[1].Length) continue;
                 data = tables[j][i];
-                // float.Parse uses the current culture, so a table written with '.' decimals
-                // depends on the decimal separator of the running culture.
-                element.m_SkillStartSpeed = float.Parse(data);
+                // float.Parse uses the invariant culture, so a table written with '.' decimals
+                // parses the same under any running culture.
+                element.m_SkillStartSpeed = float.Parse(data, CultureInfo.InvariantCulture);
                 i++;
 
                 fieldName = tables[1][i];
@@ -307,7 +308,7 @@ public class CData_Skill : CData_VirBase
                 if (fieldName == string.Empty && fieldExtra == string.Empty) i++;
                 if (i > tables[1].Length) continue;
                 data = tables[j][i];
-                element.m_SkillLoopSpeed = float.Parse(data);
+                element.m_SkillLoopSpeed = float.Parse(data, CultureInfo.InvariantCulture);
                 i++;
 
                 fieldName = tables[1][i];
@@ -323,7 +324,7 @@ public class CData_Skill : CData_VirBase
                 if (fieldName == string.Empty && fieldExtra == string.Empty) i++;
                 if (i > tables[1].Length) continue;
                 data = tables[j][i];
-                element.m_SkillAttackSpeed = float.Parse(data);
+                element.m_SkillAttackSpeed = float.Parse(data, CultureInfo.InvariantCulture);
                 i++;
 
                 fieldName = tables[1][i];
@@ -339,7 +340,7 @@ public class CData_Skill : CData_VirBase
                 if (fieldName == string.Empty && fieldExtra == string.Empty) i++;
                 if (i > tables[1].Length) continue;
                 data = tables[j][i];
-                element.m_SkillLoopAttackSpeed = float.Parse(data);
+                element.m_SkillLoopAttackSpeed = float.Parse(data, CultureInfo.InvariantCulture);
                 i++;
 
                 fieldName = tables[1][i];
@@ -476,7 +477,7 @@ public class CData_Skill : CData_VirBase
                 if (fieldName == string.Empty && fieldExtra == string.Empty) i++;
                 if (i > tables[1].Length) continue;
                 data = tables[j][i];
-                element.m_FlySpeed = float.Parse(data);
+                element.m_FlySpeed = float.Parse(data, CultureInfo.InvariantCulture);
                 i++;
 
                 fieldName = tables[1][i];
@@ -492,7 +493,7 @@ public class CData_Skill : CData_VirBase
                 if (fieldName == string.Empty && fieldExtra == string.Empty) i++;
                 if (i > tables[1].Length) continue;
                 data = tables[j][i];
-                element.m_BulletType = float.Parse(data);
+                element.m_BulletType = float.Parse(data, CultureInfo.InvariantCulture);
                 i++;
 
                 fieldName = tables[1][i];
