@@ -128,7 +128,7 @@ public class CData_SkillCameraEffect : CData_VirBase
 
                         // @desc: read the data begin
                         string strData = szLineArray[i][index];
-						pTableNode.m_SkillCameraAngle = float.Parse(strData);
+						pTableNode.m_SkillCameraAngle = float.Parse(strData, System.Globalization.CultureInfo.InvariantCulture);
 
                         index++;
 					}
@@ -150,7 +150,7 @@ public class CData_SkillCameraEffect : CData_VirBase
 
                         // @desc: read the data begin
                         string strData = szLineArray[i][index];
-						pTableNode.m_SkillCameraDistance = float.Parse(strData);
+						pTableNode.m_SkillCameraDistance = float.Parse(strData, System.Globalization.CultureInfo.InvariantCulture);
 
                         index++;
 					}
@@ -172,7 +172,7 @@ public class CData_SkillCameraEffect : CData_VirBase
 
                         // @desc: read the data begin
                         string strData = szLineArray[i][index];
-						pTableNode.m_SkillCameraHight = float.Parse(strData);
+						pTableNode.m_SkillCameraHight = float.Parse(strData, System.Globalization.CultureInfo.InvariantCulture);
 
                         index++;
 					}
@@ -262,7 +262,7 @@ public class CData_SkillCameraEffect : CData_VirBase
 
                         // @desc: read the data begin
                         string strData = szLineArray[i][index];
-						pTableNode.m_RotCameraSpeed = float.Parse(strData);
+						pTableNode.m_RotCameraSpeed = float.Parse(strData, System.Globalization.CultureInfo.InvariantCulture);
 
                         index++;
 					}
@@ -284,7 +284,7 @@ public class CData_SkillCameraEffect : CData_VirBase
 
                         // @desc: read the data begin
                         string strData = szLineArray[i][index];
-						pTableNode.m_RotCameraAngle = float.Parse(strData);
+						pTableNode.m_RotCameraAngle = float.Parse(strData, System.Globalization.CultureInfo.InvariantCulture);
 
                         index++;
 					}
