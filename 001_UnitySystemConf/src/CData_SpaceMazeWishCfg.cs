@@ -67,10 +67,9 @@ public class CData_SpaceMazeWishCfg : CData_VirBase
                 {
                     ++nRow;
                 }
-                // Because this uses ">" rather than ">=", nRow equal to the header length still
-                // reaches the indexers, which throw IndexOutOfRangeException, and the catch below
-                // does not handle that.
-                if (nRow>table[1].Length)
+                // A line is skipped when nRow is at or past the end of the header row or of the
+                // data line, so the indexers below stay in range.
+                if (nRow>=table[1].Length || nRow>=table[nLine].Length)
                 {
                     continue;
                 }
@@ -87,7 +86,7 @@ public class CData_SpaceMazeWishCfg : CData_VirBase
                 {
                     ++nRow;
                 }    
-                if (nRow>table[1].Length)
+                if (nRow>=table[1].Length || nRow>=table[nLine].Length)
                 {
                     continue;
                 }
@@ -101,7 +100,7 @@ public class CData_SpaceMazeWishCfg : CData_VirBase
                 {
                     ++nRow;
                 }    
-                if (nRow>table[1].Length)
+                if (nRow>=table[1].Length || nRow>=table[nLine].Length)
                 {
                     continue;
                 }
@@ -117,7 +116,7 @@ public class CData_SpaceMazeWishCfg : CData_VirBase
                 {
                     ++nRow;
                 }    
-                if (nRow>table[1].Length)
+                if (nRow>=table[1].Length || nRow>=table[nLine].Length)
                 {
                     continue;
                 }
