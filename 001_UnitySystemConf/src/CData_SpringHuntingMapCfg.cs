@@ -303,7 +303,7 @@ public class CData_SpringHuntingMapCfg : CData_VirBase
 
                         // @desc: read the data begin
                         string strData = szLineArray[i][index];
-						pTableNode.m_PlayerScale = float.Parse(strData);
+						pTableNode.m_PlayerScale = float.Parse(strData, System.Globalization.CultureInfo.InvariantCulture);
 
                         index++;
 					}
@@ -371,7 +371,7 @@ public class CData_SpringHuntingMapCfg : CData_VirBase
 
                         // @desc: read the data begin
                         string strData = szLineArray[i][index];
-						pTableNode.m_MonScale1 = float.Parse(strData);
+						pTableNode.m_MonScale1 = float.Parse(strData, System.Globalization.CultureInfo.InvariantCulture);
 
                         index++;
 					}
@@ -415,7 +415,7 @@ public class CData_SpringHuntingMapCfg : CData_VirBase
 
                         // @desc: read the data begin
                         string strData = szLineArray[i][index];
-						pTableNode.m_MonBaseScale1 = float.Parse(strData);
+						pTableNode.m_MonBaseScale1 = float.Parse(strData, System.Globalization.CultureInfo.InvariantCulture);
 
                         index++;
 					}
@@ -459,7 +459,7 @@ public class CData_SpringHuntingMapCfg : CData_VirBase
 
                         // @desc: read the data begin
                         string strData = szLineArray[i][index];
-						pTableNode.m_MonScale2 = float.Parse(strData);
+						pTableNode.m_MonScale2 = float.Parse(strData, System.Globalization.CultureInfo.InvariantCulture);
 
                         index++;
 					}
@@ -503,7 +503,7 @@ public class CData_SpringHuntingMapCfg : CData_VirBase
 
                         // @desc: read the data begin
                         string strData = szLineArray[i][index];
-						pTableNode.m_MonBaseScale2 = float.Parse(strData);
+						pTableNode.m_MonBaseScale2 = float.Parse(strData, System.Globalization.CultureInfo.InvariantCulture);
 
                         index++;
 					}
@@ -547,7 +547,7 @@ public class CData_SpringHuntingMapCfg : CData_VirBase
 
                         // @desc: read the data begin
                         string strData = szLineArray[i][index];
-						pTableNode.m_MonScale3 = float.Parse(strData);
+						pTableNode.m_MonScale3 = float.Parse(strData, System.Globalization.CultureInfo.InvariantCulture);
 
                         index++;
 					}
@@ -591,7 +591,7 @@ public class CData_SpringHuntingMapCfg : CData_VirBase
 
                         // @desc: read the data begin
                         string strData = szLineArray[i][index];
-						pTableNode.m_MonBaseScale3 = float.Parse(strData);
+						pTableNode.m_MonBaseScale3 = float.Parse(strData, System.Globalization.CultureInfo.InvariantCulture);
 
                         index++;
 					}
@@ -635,7 +635,7 @@ public class CData_SpringHuntingMapCfg : CData_VirBase
 
                         // @desc: read the data begin
                         string strData = szLineArray[i][index];
-						pTableNode.m_ChestScale = float.Parse(strData);
+						pTableNode.m_ChestScale = float.Parse(strData, System.Globalization.CultureInfo.InvariantCulture);
 
                         index++;
 					}
