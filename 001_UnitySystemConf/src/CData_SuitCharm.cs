@@ -141,9 +141,9 @@ public class CData_SuitCharm : CData_VirBase
 				{
 					j++;
 				}
-				// j equal to the row length passes this check, so reading past the end throws
-				// rather than skipping.
-				if (j > arr[1].Length)continue;
+				// j at or past the end of either the header row or this row skips the row
+				// rather than reading past the end.
+				if (j >= arr[1].Length || j >= arr[i].Length)continue;
 				string data = arr[i][j];
 				// Newline is stripped from the first cell only.
 				data = data.Replace("\n", string.Empty);
@@ -157,7 +157,7 @@ public class CData_SuitCharm : CData_VirBase
 				{
 					j++;
 				}
-				if (j > arr[1].Length)continue;
+				if (j >= arr[1].Length || j >= arr[i].Length)continue;
 				data = arr[i][j];
 				element.m_Hp = Convert.ToInt32(data);
 				j++;
@@ -169,7 +169,7 @@ public class CData_SuitCharm : CData_VirBase
 				{
 					j++;
 				}
-				if (j > arr[1].Length)continue;
+				if (j >= arr[1].Length || j >= arr[i].Length)continue;
 				data = arr[i][j];
 				element.m_Att = Convert.ToInt32(data);
 				j++;
@@ -181,7 +181,7 @@ public class CData_SuitCharm : CData_VirBase
 				{
 					j++;
 				}
-				if (j > arr[1].Length)continue;
+				if (j >= arr[1].Length || j >= arr[i].Length)continue;
 				data = arr[i][j];
 				element.m_LightDef = Convert.ToInt32(data);
 				j++;
@@ -193,7 +193,7 @@ public class CData_SuitCharm : CData_VirBase
 				{
 					j++;
 				}
-				if (j > arr[1].Length)continue;
+				if (j >= arr[1].Length || j >= arr[i].Length)continue;
 				data = arr[i][j];
 				element.m_DarkDef = Convert.ToInt32(data);
 				j++;
@@ -205,7 +205,7 @@ public class CData_SuitCharm : CData_VirBase
 				{
 					j++;
 				}
-				if (j > arr[1].Length)continue;
+				if (j >= arr[1].Length || j >= arr[i].Length)continue;
 				data = arr[i][j];
 				// Semicolon-separated list, e.g. "1001;5" becomes {1001, 5}.
 				element.m_Item1 = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(data, ';'));
@@ -218,7 +218,7 @@ public class CData_SuitCharm : CData_VirBase
 				{
 					j++;
 				}
-				if (j > arr[1].Length)continue;
+				if (j >= arr[1].Length || j >= arr[i].Length)continue;
 				data = arr[i][j];
 				element.m_Item2 = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(data, ';'));
 				j++;
@@ -230,7 +230,7 @@ public class CData_SuitCharm : CData_VirBase
 				{
 					j++;
 				}
-				if (j > arr[1].Length)continue;
+				if (j >= arr[1].Length || j >= arr[i].Length)continue;
 				data = arr[i][j];
 				// Money pairs with the second item list, and diamonds with the third, by column
 				// order.
@@ -244,7 +244,7 @@ public class CData_SuitCharm : CData_VirBase
 				{
 					j++;
 				}
-				if (j > arr[1].Length)continue;
+				if (j >= arr[1].Length || j >= arr[i].Length)continue;
 				data = arr[i][j];
 				element.m_Item3 = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(data, ';'));
 				j++;
@@ -256,7 +256,7 @@ public class CData_SuitCharm : CData_VirBase
 				{
 					j++;
 				}
-				if (j > arr[1].Length)continue;
+				if (j >= arr[1].Length || j >= arr[i].Length)continue;
 				data = arr[i][j];
 				element.m_diamond3 = Convert.ToInt32(data);
 				j++;
@@ -268,7 +268,7 @@ public class CData_SuitCharm : CData_VirBase
 				{
 					j++;
 				}
-				if (j > arr[1].Length)continue;
+				if (j >= arr[1].Length || j >= arr[i].Length)continue;
 				data = arr[i][j];
 				element.m_AddMaxHp = Convert.ToInt32(data);
 				j++;
@@ -280,7 +280,7 @@ public class CData_SuitCharm : CData_VirBase
 				{
 					j++;
 				}
-				if (j > arr[1].Length)continue;
+				if (j >= arr[1].Length || j >= arr[i].Length)continue;
 				data = arr[i][j];
 				element.m_AddMinHp = Convert.ToInt32(data);
 				j++;
@@ -292,7 +292,7 @@ public class CData_SuitCharm : CData_VirBase
 				{
 					j++;
 				}
-				if (j > arr[1].Length)continue;
+				if (j >= arr[1].Length || j >= arr[i].Length)continue;
 				data = arr[i][j];
 				element.m_AddMaxAtt = Convert.ToInt32(data);
 				j++;
@@ -304,7 +304,7 @@ public class CData_SuitCharm : CData_VirBase
 				{
 					j++;
 				}
-				if (j > arr[1].Length)continue;
+				if (j >= arr[1].Length || j >= arr[i].Length)continue;
 				data = arr[i][j];
 				element.m_AddMinAtt = Convert.ToInt32(data);
 				j++;
@@ -316,7 +316,7 @@ public class CData_SuitCharm : CData_VirBase
 				{
 					j++;
 				}
-				if (j > arr[1].Length)continue;
+				if (j >= arr[1].Length || j >= arr[i].Length)continue;
 				data = arr[i][j];
 				element.m_AddMaxLightDef = Convert.ToInt32(data);
 				j++;
@@ -328,7 +328,7 @@ public class CData_SuitCharm : CData_VirBase
 				{
 					j++;
 				}
-				if (j > arr[1].Length)continue;
+				if (j >= arr[1].Length || j >= arr[i].Length)continue;
 				data = arr[i][j];
 				element.m_AddMinLightDef = Convert.ToInt32(data);
 				j++;
@@ -340,7 +340,7 @@ public class CData_SuitCharm : CData_VirBase
 				{
 					j++;
 				}
-				if (j > arr[1].Length)continue;
+				if (j >= arr[1].Length || j >= arr[i].Length)continue;
 				data = arr[i][j];
 				element.m_AddMaxDarkDef = Convert.ToInt32(data);
 				j++;
@@ -352,7 +352,7 @@ public class CData_SuitCharm : CData_VirBase
 				{
 					j++;
 				}
-				if (j > arr[1].Length)continue;
+				if (j >= arr[1].Length || j >= arr[i].Length)continue;
 				data = arr[i][j];
 				element.m_AddMinDarkDef = Convert.ToInt32(data);
 				j++;
