@@ -52,9 +52,8 @@ public class CData_SystemCall : CData_VirBase
 				{
 					j++;
 				}
-				// j equal to the row length passes, so an over-long index throws instead of
-				// skipping.
-				if (j > arr[1].Length)continue;
+				// An index at or past the header or row length skips the row.
+				if (j >= arr[1].Length || j >= arr[i].Length)continue;
 				string data = arr[i][j];
 				data = data.Replace("\n", string.Empty);
 				element.m_ID = Convert.ToInt32(data);
@@ -67,7 +66,7 @@ public class CData_SystemCall : CData_VirBase
 				{
 					j++;
 				}
-				if (j > arr[1].Length)continue;
+				if (j >= arr[1].Length || j >= arr[i].Length)continue;
 				data = arr[i][j];
 				element.m_on_off = Convert.ToInt32(data);
 				j++;
@@ -79,7 +78,7 @@ public class CData_SystemCall : CData_VirBase
 				{
 					j++;
 				}
-				if (j > arr[1].Length)continue;
+				if (j >= arr[1].Length || j >= arr[i].Length)continue;
 				data = arr[i][j];
 				// Days as a semicolon list, e.g. "1;3;5" gives {1, 3, 5}.
 				element.m_Day = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(data, ';'));
@@ -92,7 +91,7 @@ public class CData_SystemCall : CData_VirBase
 				{
 					j++;
 				}
-				if (j > arr[1].Length)continue;
+				if (j >= arr[1].Length || j >= arr[i].Length)continue;
 				data = arr[i][j];
 				element.m_Time = Convert.ToInt32(data);
 				j++;
@@ -104,7 +103,7 @@ public class CData_SystemCall : CData_VirBase
 				{
 					j++;
 				}
-				if (j > arr[1].Length)continue;
+				if (j >= arr[1].Length || j >= arr[i].Length)continue;
 				data = arr[i][j];
 				element.m_Title = CLanguage.getLanStr(data);
 				j++;
@@ -116,7 +115,7 @@ public class CData_SystemCall : CData_VirBase
 				{
 					j++;
 				}
-				if (j > arr[1].Length)continue;
+				if (j >= arr[1].Length || j >= arr[i].Length)continue;
 				data = arr[i][j];
 				element.m_Message = CLanguage.getLanStr(data);
 				j++;
