@@ -298,6 +298,10 @@ public class CData_Talk : CData_VirBase
 				szError = ex.Message;
 				break;
 			}
+			catch(IndexOutOfRangeException)
+			{
+				continue;
+			}
 			// This runs after every row. If nothing has been stored yet, it logs and returns, so a
 			// first row that is skipped or fails ends the load.
 			if( m_Data.Count == 0 )
