@@ -163,9 +163,9 @@ public class CData_TriggerSkill : CData_VirBase
                 if (col > lines[1].Length)
                     continue;
                 sData = lines[row][col];
-                // float.Parse uses the current culture, so the decimal separator in the table must
-                // match it.
-                sTriggerSkill.m_Percent = float.Parse(sData);
+                // float.Parse uses the invariant culture, so the table must use a dot as the decimal
+                // separator.
+                sTriggerSkill.m_Percent = float.Parse(sData, System.Globalization.CultureInfo.InvariantCulture);
                 ++col;
                 // (lab) Name :    [Type] Equals Type
                 szRow = lines[1][col];
