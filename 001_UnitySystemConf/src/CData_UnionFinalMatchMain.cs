@@ -330,9 +330,9 @@ public class CData_UnionFinalMatchMain : CData_VirBase//数据类名
 				if(i > strArray[1].Length)
 					continue;
 				sData = strArray[row][i];
-		        // float.Parse follows the current culture, so a sheet value like "1.5" depends on
+		        // Parsed with the invariant culture, so a sheet value like "1.5" does not depend on
 		        // the decimal separator in use.
-		        element.m_DiamondReward = float.Parse(sData);
+		        element.m_DiamondReward = float.Parse(sData, System.Globalization.CultureInfo.InvariantCulture);
 				i++;
 				sFColumn = strArray[1][i];
 				sSColumn = strArray[2][i];
