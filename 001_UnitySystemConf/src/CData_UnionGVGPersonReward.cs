@@ -102,9 +102,8 @@ public class CData_UnionGVGPersonReward : CData_VirBase
                 {
                     ++nRow;
                 }
-                // nRow equal to Length is not caught here, so an out-of-range index can throw
-                // outside the FormatException handler.
-                if (nRow>table[1].Length)
+                // A column past the end of the header row or of this data line skips the line.
+                if (nRow >= table[1].Length || nRow >= table[nLine].Length)
                 {
                     continue;
                 }
@@ -120,7 +119,7 @@ public class CData_UnionGVGPersonReward : CData_VirBase
                 {
                     ++nRow;
                 }    
-                if (nRow>table[1].Length)
+                if (nRow >= table[1].Length || nRow >= table[nLine].Length)
                 {
                     continue;
                 }
@@ -136,7 +135,7 @@ public class CData_UnionGVGPersonReward : CData_VirBase
                 {
                     ++nRow;
                 }    
-                if (nRow>table[1].Length)
+                if (nRow >= table[1].Length || nRow >= table[nLine].Length)
                 {
                     continue;
                 }
@@ -150,7 +149,7 @@ public class CData_UnionGVGPersonReward : CData_VirBase
                 {
                     ++nRow;
                 }    
-                if (nRow>table[1].Length)
+                if (nRow >= table[1].Length || nRow >= table[nLine].Length)
                 {
                     continue;
                 }
