@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 
 /// <summary>
@@ -133,9 +134,9 @@ public class CData_WorldCamera : CData_VirBase
                 }
 
                 temp = Table[iRow][iWhich];
-                // float.Parse uses the current culture, so the decimal separator in the table must
-                // match the device locale.
-                element.m_MLeft = float.Parse(temp);
+                // float.Parse uses the invariant culture, so the table's decimal separator is a dot
+                // whatever the device locale.
+                element.m_MLeft = float.Parse(temp, CultureInfo.InvariantCulture);
                 ++iWhich;
 
                 val1 = Table[1][iWhich];
@@ -152,7 +153,7 @@ public class CData_WorldCamera : CData_VirBase
                 }
 
                 temp = Table[iRow][iWhich];
-                element.m_MRight = float.Parse(temp);
+                element.m_MRight = float.Parse(temp, CultureInfo.InvariantCulture);
                 ++iWhich;
 
                 val1 = Table[1][iWhich];
@@ -169,7 +170,7 @@ public class CData_WorldCamera : CData_VirBase
                 }
 
                 temp = Table[iRow][iWhich];
-                element.m_MTop = float.Parse(temp);
+                element.m_MTop = float.Parse(temp, CultureInfo.InvariantCulture);
                 ++iWhich;
 
                 val1 = Table[1][iWhich];
@@ -186,7 +187,7 @@ public class CData_WorldCamera : CData_VirBase
                 }
 
                 temp = Table[iRow][iWhich];
-                element.m_Mbottom = float.Parse(temp);
+                element.m_Mbottom = float.Parse(temp, CultureInfo.InvariantCulture);
                 ++iWhich;
 
                 val1 = Table[1][iWhich];
@@ -203,7 +204,7 @@ public class CData_WorldCamera : CData_VirBase
                 }
 
                 temp = Table[iRow][iWhich];
-                element.m_PY = float.Parse(temp);
+                element.m_PY = float.Parse(temp, CultureInfo.InvariantCulture);
                 ++iWhich;
 
                 val1 = Table[1][iWhich];
@@ -220,7 +221,7 @@ public class CData_WorldCamera : CData_VirBase
                 }
 
                 temp = Table[iRow][iWhich];
-                element.m_RX = float.Parse(temp);
+                element.m_RX = float.Parse(temp, CultureInfo.InvariantCulture);
                 ++iWhich;
 
                 val1 = Table[1][iWhich];
@@ -254,7 +255,7 @@ public class CData_WorldCamera : CData_VirBase
                 }
 
                 temp = Table[iRow][iWhich];
-                element.m_HeroScale = float.Parse(temp);
+                element.m_HeroScale = float.Parse(temp, CultureInfo.InvariantCulture);
                 ++iWhich;
 
                 // A repeated ID stops the whole load. Rows added before it stay.
