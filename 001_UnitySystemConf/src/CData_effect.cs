@@ -185,9 +185,9 @@ public class CData_effect: CData_VirBase
 				}
 				
 				data = table[i][j];		
-				// float.Parse uses the current culture. A table written with '.' as the decimal
-				// mark can fail on a machine whose culture uses ','.
-				element.m_Value0 = float .Parse(data);
+				// Parsed with the invariant culture, so a '.' decimal mark reads the same on every
+				// machine.
+				element.m_Value0 = float .Parse(data, System.Globalization.CultureInfo.InvariantCulture);
 				j++;
 				strRow = table[1][j];
 				strCol= table[2][j];
@@ -202,7 +202,7 @@ public class CData_effect: CData_VirBase
 				}
 				
 				data = table[i][j];		
-				element.m_Value1 = float .Parse (data);
+				element.m_Value1 = float .Parse(data, System.Globalization.CultureInfo.InvariantCulture);
 				j++;
 				strRow = table[1][j];
 				strCol= table[2][j];
@@ -217,7 +217,7 @@ public class CData_effect: CData_VirBase
 				}
 				
 				data = table[i][j];		
-				element.m_Value2 = float .Parse (data);
+				element.m_Value2 = float .Parse(data, System.Globalization.CultureInfo.InvariantCulture);
 				j++;
 				strRow = table[1][j];
 				strCol= table[2][j];
@@ -232,7 +232,7 @@ public class CData_effect: CData_VirBase
 				}
 				
 				data = table[i][j];		
-				element.m_Value3 = float .Parse (data );
+				element.m_Value3 = float .Parse(data, System.Globalization.CultureInfo.InvariantCulture);
 				j++;
 				strRow = table[1][j];
 				strCol= table[2][j];
@@ -837,7 +837,7 @@ public class CData_effect: CData_VirBase
 				}
 				
 				data = table[i][j];		
-				element.m_LvupNum = float .Parse(data);
+				element.m_LvupNum = float .Parse(data, System.Globalization.CultureInfo.InvariantCulture);
 				j++;
 				strRow = table[1][j];
 				strCol= table[2][j];
@@ -852,7 +852,7 @@ public class CData_effect: CData_VirBase
 				}
 				
 				data = table[i][j];		
-				element.m_Layer1Para1 = float .Parse (data);
+				element.m_Layer1Para1 = float .Parse(data, System.Globalization.CultureInfo.InvariantCulture);
 				j++;
 				strRow = table[1][j];
 				strCol= table[2][j];
@@ -867,7 +867,7 @@ public class CData_effect: CData_VirBase
 				}
 				
 				data = table[i][j];		
-				element.m_Layer1Para2 = float .Parse(data);
+				element.m_Layer1Para2 = float .Parse(data, System.Globalization.CultureInfo.InvariantCulture);
 				j++;
 				strRow = table[1][j];
 				strCol= table[2][j];
@@ -882,7 +882,7 @@ public class CData_effect: CData_VirBase
 				}
 				
 				data = table[i][j];		
-				element.m_Layer1Para3 = float .Parse(data);
+				element.m_Layer1Para3 = float .Parse(data, System.Globalization.CultureInfo.InvariantCulture);
 				j++;
 				strRow = table[1][j];
 				strCol= table[2][j];
@@ -897,7 +897,7 @@ public class CData_effect: CData_VirBase
 				}
 				
 				data = table[i][j];		
-				element.m_Layer2Para1 = float .Parse(data);
+				element.m_Layer2Para1 = float .Parse(data, System.Globalization.CultureInfo.InvariantCulture);
 				j++;
 				strRow = table[1][j];
 				strCol= table[2][j];
@@ -912,7 +912,7 @@ public class CData_effect: CData_VirBase
 				}
 				
 				data = table[i][j];		
-				element.m_Layer2Para2 = float .Parse(data);
+				element.m_Layer2Para2 = float .Parse(data, System.Globalization.CultureInfo.InvariantCulture);
 				j++;
 				strRow = table[1][j];
 				strCol= table[2][j];
@@ -927,7 +927,7 @@ public class CData_effect: CData_VirBase
 				}
 				
 				data = table[i][j];		
-				element.m_Layer2Para3 = float .Parse(data);
+				element.m_Layer2Para3 = float .Parse(data, System.Globalization.CultureInfo.InvariantCulture);
 				j++;
 				strRow = table[1][j];
 				strCol= table[2][j];
@@ -942,7 +942,7 @@ public class CData_effect: CData_VirBase
 				}
 				
 				data = table[i][j];		
-				element.m_Layer3Para1 = float .Parse(data);
+				element.m_Layer3Para1 = float .Parse(data, System.Globalization.CultureInfo.InvariantCulture);
 				j++;
 				strRow = table[1][j];
 				strCol= table[2][j];
@@ -957,7 +957,7 @@ public class CData_effect: CData_VirBase
 				}
 				
 				data = table[i][j];		
-				element.m_Layer3Para2 = float .Parse(data);
+				element.m_Layer3Para2 = float .Parse(data, System.Globalization.CultureInfo.InvariantCulture);
 				j++;
 				strRow = table[1][j];
 				strCol= table[2][j];
@@ -972,7 +972,7 @@ public class CData_effect: CData_VirBase
 				}
 				
 				data = table[i][j];		
-				element.m_Layer3Para3  = float .Parse(data);
+				element.m_Layer3Para3  = float .Parse(data, System.Globalization.CultureInfo.InvariantCulture);
 				j++;
 				strRow = table[1][j];
 				strCol= table[2][j];
@@ -1047,7 +1047,7 @@ public class CData_effect: CData_VirBase
 				}
 				
 				data = table[i][j];		
-				element.m_AfterimageInfo = float .Parse(data);
+				element.m_AfterimageInfo = float .Parse(data, System.Globalization.CultureInfo.InvariantCulture);
 				j++;
 				strRow = table[1][j];
 				strCol= table[2][j];
