@@ -361,10 +361,10 @@ internal class CEquipShop : UIBasePanel
 		ShowItemUI.transform.localScale = new Vector3(fScale,fScale,fScale);
 		ShowItemUI.transform.localPosition = Vector3.one;
 		ShowItemUI.SetActive(true);
-		// AddComponent runs twice, so the icon ends up with two UIEquipPro components. The count
-		// is set on the second one, while IconPress reads the first through GetComponent.
+		// The item and the count are set on the same UIEquipPro that IconPress reads through
+		// GetComponent.
 		ShowItemUI.AddComponent<UIEquipPro>().SetItemPro(ShopGoods.m_ItemID);
-		ShowItemUI.AddComponent<UIEquipPro>().ShowNum(ShopGoods.m_ItemNum,ShopGoods.m_ItemNum != 1);
+		ShowItemUI.GetComponent<UIEquipPro>().ShowNum(ShopGoods.m_ItemNum,ShopGoods.m_ItemNum != 1);
 		UIEventListener.Get(ShowItemUI).onPress = IconPress;
 		
 		// Incremented only after the row is fully built. A goods entry missing from the table
