@@ -610,8 +610,8 @@ internal class CFestivalActivity : UIBasePanel
         Dictionary<int, CData_ShopActiveItem_Element> pData = CData_ShopActiveItem.GetInstance().GetValue_ByShopType(nShopID);
         foreach (CData_ShopActiveItem_Element val in pData.Values)
         {
-            // Finds this shop's purchase record. If none matches, CurActShopInfo keeps whatever a
-            // previous lookup left in it.
+            // Finds this shop's purchase record. If none matches, all buy counts read as 0.
+            CurActShopInfo = new SystemData.ActShopInfo();
             for (int i = 0; i < SystemData.m_ActShopListInfo.Count; i++)
             {
                 if (val.m_ShopType == SystemData.m_ActShopListInfo[i].m_ucShopID)
@@ -682,6 +682,7 @@ internal class CFestivalActivity : UIBasePanel
         mActInfo.m_Label_RewardPrice.gameObject.SetActive(false);
         if (isShopInfo)
         {
+            CurActShopInfo = new SystemData.ActShopInfo();
             for (int i = 0; i < SystemData.m_ActShopListInfo.Count; i++)
             {
                 if (enShopActive.m_ShopType == SystemData.m_ActShopListInfo[i].m_ucShopID)
@@ -973,7 +974,7 @@ internal class CFestivalActivity : UIBasePanel
 
     public void RefItemNum()
     {
-        if (CurActShopInfo.m_BuyCnt != null)
+        if (CurActShopInfo.m_BuyCnt != null && m_CurShopItemIndex >= 0 && m_CurShopItemIndex < CurActShopInfo.m_BuyCnt.Count)
         {
             // Counts the purchase locally so the row can update before new shop data arrives.
             CurActShopInfo.m_BuyCnt[m_CurShopItemIndex]++;
