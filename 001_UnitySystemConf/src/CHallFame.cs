@@ -776,6 +776,17 @@ internal class CHallFame : UIBasePanel
     private void OpenInput(GameObject go)
     {
         selectRoleRank = int.Parse(go.name);
+        foreach (var item in mHallWorld)
+        {
+            if (item.Value == selectRoleRank - 1)
+            {
+                UILabel[] wordLabels = item.Key.GetComponentsInChildren<UILabel>(true);
+                if (wordLabels.Length > 0)
+                {
+                    MyTalkText = wordLabels[0].gameObject;
+                }
+            }
+        }
         string input = m_PlayerInfos[selectRoleRank].m_strFameSign;
         if (!string.IsNullOrEmpty(input))
         {
@@ -800,15 +811,20 @@ internal class CHallFame : UIBasePanel
     private void OnBtnInput(GameObject go)
     {
         string talkText = m_UIinfo.m_Label_InputWord.text;
-        // The motto goes into a fixed 50-byte buffer. CopyTo throws ArgumentException if the UTF-8
-        // bytes are longer than 50, so about 16 CJK characters at 3 bytes each is the upper limit.
+        // The motto goes into a fixed 50-byte buffer. UTF-8 bytes beyond 50 are cut at a character
+        // boundary, so about 16 CJK characters at 3 bytes each is the upper limit.
         byte[] data = System.Text.Encoding.UTF8.GetBytes(talkText.Trim());      
 
         CSMsgRequestEditFameSign msg = new CSMsgRequestEditFameSign();
         msg.m_ucType = (byte)RankType.eRankType_AllPower;
         msg.m_szFameSign = new byte[50];
 
-        data.CopyTo(msg.m_szFameSign, 0);
+        int copyLen = Math.Min(data.Length, msg.m_szFameSign.Length);
+        while (copyLen > 0 && copyLen < data.Length && (data[copyLen] & 0xC0) == 0x80)
+        {
+            copyLen--;
+        }
+        Array.Copy(data, msg.m_szFameSign, copyLen);
         ////发送战宣请求
         object[] parameter = { msg };
         AppInvoker.CallServer(1204, parameter);
