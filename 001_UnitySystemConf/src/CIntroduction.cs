@@ -255,13 +255,15 @@ class CIntroduction : UIBasePanel
             Dictionary<int, CData_PvpRankReward_Element> dic = CData_PvpRankReward.GetInstance().GetValue_ByPackType(nClassType);
             // After this loop, nRankFirst is the last PackId below nRank and nRankSecond is the
             // first PackId at or above it. For example, with PackIds 1, 3 and 10 and a rank of 5,
-            // nRankFirst is 3 and nRankSecond is 10. If nRank is larger than every PackId,
-            // nRankSecond stays 1.
+            // nRankFirst is 3 and nRankSecond is 10. If nRank is larger than every PackId, no
+            // band holds it (bInBand stays false) and only the rank is shown.
+            bool bInBand = false;
             foreach (CData_PvpRankReward_Element value4 in dic.Values)
             {
                 if (value4.m_PackId >= nRank)
                 {
                     nRankSecond = value4.m_PackId;
+                    bInBand = true;
                     break;
                 }
                 nRankFirst = value4.m_PackId;
@@ -273,7 +275,12 @@ class CIntroduction : UIBasePanel
                 // When the rank sits on a band edge or between adjacent PackIds, a single-bound
                 // text is shown. Otherwise the text names the full range from nRankFirst to
                 // nRankSecond.
-                if (nRankFirst == nRankSecond || nRankSecond - nRankFirst == 1)
+                if (!bInBand)
+                {
+                    CData_AttributeName_Element value6 = DataHelper.GetValue_ByIndex_AttributeName("PVPRankIntroduction5");
+                    m_IntroductionInfo.m_Label_PvP1.text = SystemTextManager.ModifyString(value6.m_Name, "%d", nRank);
+                }
+                else if (nRankFirst == nRankSecond || nRankSecond - nRankFirst == 1)
                 {
                     CData_AttributeName_Element value4 = DataHelper.GetValue_ByIndex_AttributeName("PVPRankIntroduction1");
                     m_IntroductionInfo.m_Label_PvP1.text = SystemTextManager.ModifyString(value4.m_Name, "%d", nRank, nRankSecond);
