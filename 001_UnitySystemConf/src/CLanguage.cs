@@ -44,6 +44,7 @@ public class CLanguage
             {
                 m_CurLanguageID = itor.Value.m_LanguageID;
                 strLanResXmlFile = itor.Value.m_LanguageXml;
+                m_curFontIndex = (byte)itor.Value.m_FontIndex;
                 break;
             }            
         }
@@ -73,7 +74,7 @@ public class CLanguage
 			xmlDoc.LoadXml(strXml);
 			
 			XmlNode rootNode = xmlDoc.SelectSingleNode("root");
-			if (null == rootNode) return;
+			if (null == rootNode) { s_isInitOk = true; return; }
 			
 			XmlNodeList rootChildNodeLists = rootNode.ChildNodes;
 			uint count = 0;
@@ -91,6 +92,10 @@ public class CLanguage
 			}
 		}
 		catch (System.IO.IOException e)
+		{
+			Debug.LogError(e.Message);
+		}
+		catch (XmlException e)
 		{
 			Debug.LogError(e.Message);
 		}
