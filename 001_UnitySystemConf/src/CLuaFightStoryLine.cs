@@ -435,6 +435,7 @@ public class CLuaFightStoryLine {
 		}
 
 		GameObject.Destroy(talkGB);
+		talkGB = null;
 
 		m_MonsterList.Clear();
 		
