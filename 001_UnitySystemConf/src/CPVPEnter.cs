@@ -577,14 +577,15 @@ internal class CPVPEnter : UIBasePanel
         // Sunday (0) gives 7-0=7, which is not below 7, so mDay becomes 0; Monday gives 6.
         int mDay = 7 - day < 7 ? 7 - day : 0;
         int mHour = 0;
-        if (20 >= pTime.Hour)
+        if (20 > pTime.Hour)
         {
-            mHour = 20 - pTime.Hour;
+            mHour = 19 - pTime.Hour;
         }
         else
         {
-            // 44 is 24 + 20, so at 22:xx this gives 22 hours until 20:00 the next day.
-            mHour = 44 - pTime.Hour;
+            // 43 is 24 + 20 less the hour counted by minutes and seconds, so at 22:xx this gives
+            // 21 full hours until 20:00 the next day.
+            mHour = 43 - pTime.Hour;
             if (mDay == 0)
             {
                 mDay = 6;
@@ -595,9 +596,8 @@ internal class CPVPEnter : UIBasePanel
             }
         }
         int mMinute = 59 - pTime.Minute;
-        // Seconds count from 60, so an exact-minute time shows ":60" instead of borrowing from the
-        // minute.
-        int mSecond = 60 - pTime.Second;
+        // Seconds count down from 59, so the display reaches 00:00:00 at the target time.
+        int mSecond = 59 - pTime.Second;
         string timeLeft = string.Empty;
 
         if (mDay >= 0)
