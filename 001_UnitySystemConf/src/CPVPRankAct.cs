@@ -690,14 +690,14 @@ class CPVPRankAct : UIBasePanel
     /// <returns></returns>
     public bool IsCanCalCDTime()
     {
-        bool bIsOpenTime = false;
-        // The challenge countdown is only computed from 20:30 to 20:59 server-zone time. Outside
+        bool bIsOpenTime = true;
+        // The challenge countdown is not computed from 20:30 to 20:59 server-zone time. Inside
         // that window CalCDTime hides the countdown and freshClearTimeUI leaves the buttons as
         // they are.
         System.DateTime pvpLocalDate = CTools.Instance().TransTimeToServerZone((int)CTools.Instance().GetSeverTime());
         if(pvpLocalDate.Hour == 20  && pvpLocalDate.Minute >= 30)
         {
-            bIsOpenTime = true;
+            bIsOpenTime = false;
         }
         return bIsOpenTime;
     }
@@ -1264,10 +1264,10 @@ class CPVPRankAct : UIBasePanel
         // Saturday (6) gives 1.
         int nDayMargin = 7 - nDayOfWeek < 7 ? 7 - nDayOfWeek : 0;
 		int nHourMagin = 0;
-		// Up to and including hour 20 the countdown aims at 20:00 today. After that it aims at
+		// Before hour 20 the countdown aims at 20:00 today. From then on it aims at
 		// 20:00 on the following day, so 44 - hour (24 + 20) gives the hours, and the day margin
 		// drops by one. A zero day margin wraps to 6.
-		if(20 >= DateTime.Now.Hour)
+		if(20 > DateTime.Now.Hour)
 		{
             nHourMagin = 20 - DateTime.Now.Hour;
 		}
