@@ -330,11 +330,12 @@ class CPVPShopNew : UIBasePanel
         icon.transform.localScale = new Vector3(num, num, num);
         icon.transform.localPosition = Vector3.one;
         icon.SetActive(true);
-        // The second AddComponent puts a separate UIEquipPro on the same object. IconPress's
-        // GetComponent returns the first one, which carries the item set by SetItemPro.
-        icon.AddComponent<UIEquipPro>().SetItemPro(tableinfo.m_ItemID);
+        // A single UIEquipPro is added to the object. IconPress's GetComponent returns it, and it
+        // carries the item set by SetItemPro.
+        UIEquipPro equippro = icon.AddComponent<UIEquipPro>();
+        equippro.SetItemPro(tableinfo.m_ItemID);
         // The count is drawn only when the goods give more than one item.
-        icon.AddComponent<UIEquipPro>().ShowNum(tableinfo.m_ItemNum, tableinfo.m_ItemNum != 1);
+        equippro.ShowNum(tableinfo.m_ItemNum, tableinfo.m_ItemNum != 1);
         UIEventListener.Get(icon).onPress = IconPress;
 
         m_nUIListInfoNum++;
