@@ -152,9 +152,9 @@ class CPlayerInfo : UIBasePanel
               if (!_Tabledata.GetError())
               {
                   m_GetPVPPlayerInfo.m_Label_Union.text = SystemTextManager.ModifyString(_Tabledata.m_Name, "%d", CTools.Instance().GetStrTextTrim(strLegionName));
-                  // The union label is shown only when the group name has at least 4 characters; a
-                  // shorter name sets the text but leaves the label hidden.
-                  m_GetPVPPlayerInfo.m_Label_Union.gameObject.SetActive(strLegionName.Length >= 4);
+                  // The union label is shown whenever the trimmed group name is not empty; an empty
+                  // name (or a lone terminator) sets the text but leaves the label hidden.
+                  m_GetPVPPlayerInfo.m_Label_Union.gameObject.SetActive(CTools.Instance().GetStrTextTrim(strLegionName).Length > 0);
               }
           }
 
