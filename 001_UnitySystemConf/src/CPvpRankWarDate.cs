@@ -227,12 +227,11 @@ class CPvpRankWarDate : UIBasePanel
     private void SetTimeData(CBattleReport reportData, UILabel timeLab)
     {
         timeLab.text = string.Empty;
-        // Report time is seconds since 1970 UTC, converted to device local time and compared
-        // against the server-zone clock; the span only comes out right when the device zone
-        // matches the server zone.
+        // Report time is seconds since 1970 UTC, converted to the server zone and compared
+        // against the server-zone clock.
         System.DateTime dt = dt_smc;
         System.DateTime resultDt = dt.AddSeconds(reportData.m_uiCreateTime);
-        DateTime outTime = resultDt.ToLocalTime();
+        DateTime outTime = CTools.Instance().TransTimeToServerZone((int)reportData.m_uiCreateTime);
         DateTime currentTime = CTools.Instance().TransTimeToServerZone((int)CTools.Instance().GetSeverTime());
         TimeSpan span = currentTime.Subtract(outTime);
         // Hours uses TotalHours, so it stays under 24 in this branch because whole days are
