@@ -109,13 +109,16 @@ internal class CRechargeGift : UIBasePanel
             if (!cCDaeraemt_Present.GetError())
             {
                 m_RechargeFirstItemInfos.Clear();
-                // A nonzero base amount is listed first as item id 50; when it is present, Add on
-                // a present item with id 50 throws a duplicate-key exception.
+                // A nonzero base amount is listed first as item id 50; when it is present, a
+                // present item with id 50 is skipped.
                 if (cChargeInfo.m_iBase != 0)
                 {
                     m_RechargeFirstItemInfos.Add(50, cChargeInfo.m_iBase);
                 }
-                m_RechargeFirstItemInfos.Add(cCDaeraemt_Present.m_ItemID1, cCDaeraemt_Present.m_ItemNums1);
+                if (!m_RechargeFirstItemInfos.ContainsKey(cCDaeraemt_Present.m_ItemID1))
+                {
+                    m_RechargeFirstItemInfos.Add(cCDaeraemt_Present.m_ItemID1, cCDaeraemt_Present.m_ItemNums1);
+                }
                 if (!m_RechargeFirstItemInfos.ContainsKey(cCDaeraemt_Present.m_ItemID2))
                 {
                     m_RechargeFirstItemInfos.Add(cCDaeraemt_Present.m_ItemID2, cCDaeraemt_Present.m_ItemNums2);
