@@ -121,9 +121,10 @@ internal class CReconnection : UIBasePanel
             musicobj = MusicPlayer.StartPlayMusic(musicname, false, 1);
         }
 
-        // Resetting to zero after the manual send means Update sends once more and restarts the
-        // timer, so a retry begins a fresh cycle of three attempts.
-        nReconnectionNum = 0;
+        // Counting the manual send as the first attempt and restarting the timer means a retry
+        // begins a fresh cycle of three attempts.
+        nReconnectionNum = 1;
+        fTimeTemp = Time.realtimeSinceStartup;
     }
 
     /// <summary>
