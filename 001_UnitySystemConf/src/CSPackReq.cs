@@ -265,8 +265,7 @@ public class CSMsgResponseCrusadeRestart : Wrapper
     }
 
     /// <summary>
-    /// This response writes its result byte instead of reading it, so UnSerialize consumes nothing
-    /// from the packet.
+    /// This response carries a single result byte, which UnSerialize reads from the packet.
     /// </summary>
     public override void Serialize(Packet pack)
     {
@@ -275,6 +274,7 @@ public class CSMsgResponseCrusadeRestart : Wrapper
 
     public override void UnSerialize(Packet pack)
     {
+        m_ucResult = pack.GetByte();
     }
 }
 
