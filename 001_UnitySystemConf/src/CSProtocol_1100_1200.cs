@@ -657,10 +657,10 @@ class CC2SMsgResMomanlandRankBase : Wrapper
 
     public override void UnSerialize(Packet pack)
     {
-        byte index = pack.GetByte();
+        m_usRank = pack.GetByte();
         byte count = pack.GetByte();
-        // Entries are keyed from 1, so the key equals the rank position. The index byte is read
-        // only to move past it and is not stored, and m_usRank is never set here.
+        // Entries are keyed from 1, so the key equals the rank position. The first byte is the
+        // player's own rank and is stored in m_usRank.
         for (int i = 1; i <= count; i++)
         {
             NomanlandScoreBaseInfo s = new NomanlandScoreBaseInfo();
