@@ -66,7 +66,8 @@ internal class CSelHeroMorePvP : UIBasePanel {
     {
         bool bPvPActType = (CPVPEnter.Instance().m_nPVPActTyp == (int)PVPActType.PVPMoreHero)
             || CPVPEnter.Instance().m_nPVPActTyp == (int)PVPActType.UnionPVPDef
-            || CPVPEnter.Instance().m_nPVPActTyp == (int)PVPActType.UnionPVPAtt;
+            || CPVPEnter.Instance().m_nPVPActTyp == (int)PVPActType.UnionPVPAtt
+            || CPVPEnter.Instance().m_nPVPActTyp == (int)PVPActType.UnionPvpFinalAtt;
 
         if (bPvPActType)
         {
