@@ -824,7 +824,7 @@ public class CTools
             return TimeS;
         }
 
-        TimeS = TimeS.AddSeconds(GetSeverTime()).ToLocalTime();
+        TimeS = GetServerTm();
 
         if (element.m_OpenType == 1)
         {
@@ -864,13 +864,13 @@ public class CTools
             {
                 int nTimeHour = (nResetHour - 1 - TimeS.Hour) * 3600 + (59 - TimeS.Minute) * 60 + 60 - TimeS.Second;
                 TimeE = TimeE.AddSeconds((long)GetSeverTime() +
-                (nDay2 * 24 * 3600) + nTimeHour).ToLocalTime();
+                (nDay2 * 24 * 3600) + nTimeHour).AddSeconds(UnitySystemConf.SystemData.m_iTimeZone * 3600);
             }
             else
             {
                 int nTimeHour = (23 + nResetHour - TimeS.Hour) * 3600 + (59 - TimeS.Minute) * 60 + 60 - TimeS.Second;
                 TimeE = TimeE.AddSeconds((long)GetSeverTime() +
-                ((nDay2 - 1) * 24 * 3600) + nTimeHour).ToLocalTime();
+                ((nDay2 - 1) * 24 * 3600) + nTimeHour).AddSeconds(UnitySystemConf.SystemData.m_iTimeZone * 3600);
             }
         }
         else
