@@ -15,10 +15,10 @@ class CUnionCreate : UIBasePanel
     public int iconIndex = 1;
     private Dictionary<int, GameObject> m_iconDic = new Dictionary<int, GameObject>();
     /// <summary>
-    /// The number of emblems for stepping is taken from the CData_UnionExp table, while the grid is
-    /// built from CData_UnionLogoCfg.
+    /// The number of emblems for stepping is taken from CData_UnionLogoCfg, the same table the grid
+    /// is built from.
     /// </summary>
-    private int maxValue = CData_UnionExp.GetInstance().GetAll().Count;
+    private int maxValue = CData_UnionLogoCfg.GetInstance().GetAll().Count;
 
     public static int MAX_GROUP_DECLARE_LENGTH = 30 * 2 + 1;   //创建帮派、修改常量一致, 含结束符
     public static int MAX_GROUP_NOTICE_LENGTH = 60 * 2 + 1;    //帮派通告长度，根据ui定的120个字节, 含结束符
