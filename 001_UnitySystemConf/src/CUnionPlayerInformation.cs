@@ -59,9 +59,14 @@ class CUnionPlayerInformation: UIBasePanel
             ,UnionPlayerInfo.m_Button_Leader
         };
 
-        // GetPlayerData returns null when the id is no longer in the member list, and every field
-        // read below would then throw.
+        // GetPlayerData returns null when the id is no longer in the member list; the panel then
+        // closes instead of showing the profile.
         var Detail = GetPlayerData();
+        if (Detail == null)
+        {
+            DeActive();
+            return;
+        }
         UnionPlayerInfo.m_Label_lv.text = Detail.m_ucLvl.ToString();
 
         string sprite = string.Empty;
@@ -132,7 +137,11 @@ class CUnionPlayerInformation: UIBasePanel
         Mgr.UI.Active(FrameID.FRAME_CREATEPLAERCHAT, CreatePlayerChat.ChatType.Armychat, true, eUIPrioType.Prio_Default);
         CreatePlayerChat UI_CreatePlayerChat = Mgr.UI.GetPanel<CreatePlayerChat>(FrameID.FRAME_CREATEPLAERCHAT);
         // Capture the name before DeActive, which resets accountid to 0.
-        UI_CreatePlayerChat.WisperToArmyMember(GetPlayerData().m_szName, accountid);
+        var detail = GetPlayerData();
+        if (detail != null)
+        {
+            UI_CreatePlayerChat.WisperToArmyMember(detail.m_szName, accountid);
+        }
         DeActive();
     }
 
@@ -179,7 +188,8 @@ class CUnionPlayerInformation: UIBasePanel
 
     /// <summary>
     /// Re-enables every option and clears the description, so no role is preselected when the
-    /// sub-panel reopens.
+    /// sub-panel reopens; the pending role is reset to the member's current job, so confirming
+    /// without a pick sends nothing.
     /// </summary>
     private void OnAppoint(GameObject go)
     {
@@ -189,6 +199,11 @@ class CUnionPlayerInformation: UIBasePanel
             m_AppontList[i].GetComponent<UIButton>().isEnabled = true;
         }
         UnionPlayerInfo.m_Label_AppointDec.text = string.Empty;
+        var current = GetPlayerData();
+        if (current != null)
+        {
+            unionPosition = (CUnion.UNION_POSITION)current.m_ucJob;
+        }
         UIEventListener.Get(UnionPlayerInfo.m_Button_CloseAppoint).onClick = OnCloseAppointPnl;
         UIEventListener.Get(UnionPlayerInfo.m_Button_ConfirmAppoint).onClick = OnConfirmAppoint;
         for (int i = 0; i < m_AppontList.Count; i++)
@@ -258,7 +273,7 @@ class CUnionPlayerInformation: UIBasePanel
     {
         var detail = GetPlayerData();
         // Appointing to the job the member already holds sends nothing and just closes.
-        if (detail.m_ucJob == (byte)unionPosition)
+        if (detail == null || detail.m_ucJob == (byte)unionPosition)
         {
             OnCloseAppointPnl(null);
             CloseInformationPanel(null);
