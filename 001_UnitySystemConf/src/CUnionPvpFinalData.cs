@@ -143,15 +143,15 @@ public class CUnionPvpFinalData
         }
 
         /// <summary>
-        /// Counts teams already placed, taking position index 0 to mean not placed; every slot in
-        /// m_astTeamHero must be non-null.
+        /// Counts teams already placed, taking position index 0 to mean not placed; empty slots in
+        /// m_astTeamHero are skipped.
         /// </summary>
         public int GetDesignatedTeamNum()
         {
             int teamCount = 0;
             foreach (CTeamHero hero in m_astTeamHero)
             {
-                if (hero.m_ucPosIndex != 0)
+                if (hero != null && hero.m_ucPosIndex != 0)
                 {
                     teamCount++;
                 }
@@ -535,13 +535,16 @@ public class CUnionPvpFinalData
             return;
         }
 
-        // If neither group ID matches, this new object is kept and stored in the enemy table by
-        // the else branch below.
+        // If neither group ID matches, or the area table is not filled yet, the update is ignored.
         CFinalPosData data = new CFinalPosData();
 
         //Pos，指Pos表中的数据
         if (m_myUnionPvpFinalPos.m_uiGroupID == notifyFinalPosStatus.m_uiGroupID)
         {
+            if (null == m_myUnionPvpFinalPos.m_astPosInfo[notifyFinalPosStatus.m_ucAreaIndex])
+            {
+                return;
+            }
             data = m_myUnionPvpFinalPos.m_astPosInfo[notifyFinalPosStatus.m_ucAreaIndex].m_astPosData[notifyFinalPosStatus.m_ucPosIndex];
             // Our own group's update writes the opponent's points and the enemy's writes ours,
             // which is the opposite of the branch names.
@@ -549,8 +552,16 @@ public class CUnionPvpFinalData
         }
         else if (m_enemyUnionPvpFinalPos.m_uiGroupID == notifyFinalPosStatus.m_uiGroupID)
         {
+            if (null == m_enemyUnionPvpFinalPos.m_astPosInfo[notifyFinalPosStatus.m_ucAreaIndex])
+            {
+                return;
+            }
             data = m_enemyUnionPvpFinalPos.m_astPosInfo[notifyFinalPosStatus.m_ucAreaIndex].m_astPosData[notifyFinalPosStatus.m_ucPosIndex];
             m_FinalOppoGroup.m_uiPoint = notifyFinalPosStatus.m_uiPoint;
+        }
+        else
+        {
+            return;
         }
 
         if (null != data && null == data.m_stDefTeamBase)   //在pos表中却没有数据，有问题，不刷新
