@@ -1015,12 +1015,7 @@ class CUnionPvpFinalEditTeam : UIBasePanel
                     count++;
                 }
                 //计算插入位置
-                if (data.m_Sort > checkData.m_Sort)
-                {
-                    insertPoint = i;
-                    break;
-                }
-                else
+                if (insertPoint == i && data.m_Sort <= checkData.m_Sort)
                 {
                     insertPoint++;
                 }
