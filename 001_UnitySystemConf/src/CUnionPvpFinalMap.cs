@@ -1093,7 +1093,10 @@ class CUnionPvpFinalMap : UIBasePanel {
         data.m_uiAttAccountIDLimit = resFinalDisRole.m_uiDispAccountID;
         data.m_uiAttGroupID = pvpTeamList.m_uiGroupID;
         
-        RefreshUnionTeam();
+        if (Mgr.UI.Actived(FrameID.FRAME_UNIONPVPFINALMAP))
+        {
+            RefreshUnionTeam();
+        }
     }
 
     public int GetSpecPosNum(CUnionPvpFinalData.enumFinalPosStatus posStatus,bool bEnemy)
