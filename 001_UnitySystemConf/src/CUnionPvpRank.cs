@@ -642,7 +642,8 @@ class CUnionPvpRank : UIBasePanel
             // The player's own value from the reply is written to the cached guild info before the
             // rows are built, so ShowMyInfo shows the fresh score.
             UnitySystemConf.SystemData.m_UnionInfo.m_uiBattlePoint = csMsgResponseGetGroupRank.m_uiSelfVal;
-            CreateUninInfo();
+            if (CurRankType == (int)enRankType.RT_Union)
+                CreateUninInfo();
         }
     }
 
