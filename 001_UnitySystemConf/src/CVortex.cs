@@ -609,7 +609,7 @@ internal class CVortex : UIBasePanel
 
     private void OnBtnDrag(GameObject go, Vector2 delta)
     {
-        if (_beDraging)
+        if (_beDraging && m_UIInfo.m_Button_Right.GetComponent<UIButton>().isEnabled)
         {
             // The drag threshold is in pixels per drag event, not total distance. Dragging right
             // pages left, toward lower chapters. _beDraging is cleared so one gesture pages at
@@ -729,6 +729,7 @@ internal class CVortex : UIBasePanel
         if (null == _vortexData)
         {
             SendMsgGetPassData();
+            return;
         }
         else
         {
@@ -1233,6 +1234,12 @@ internal class CVortex : UIBasePanel
         if (!conditionLabel.gameObject.activeSelf)
         {
             conditionLabel.gameObject.SetActive(true);
+        }
+
+        Transform headParent = m_uiPoint[curIndex].m_BossHerdPos.transform;
+        for (int k = headParent.childCount - 1; k >= 0; --k)
+        {
+            UnityEngine.Object.Destroy(headParent.GetChild(k).gameObject);
         }
 
         bool isBoss = false;
@@ -1874,11 +1881,12 @@ internal class CVortex : UIBasePanel
 		_boxState.Clear();
 		for (int i = 0; i < m_uiStarBox.Length; ++i)
 		{
-			// _rewardCfg must hold at least three rows for this chapter, one per box.
-			int temNum = _rewardCfg[i].m_StarNum;
-			_uiStarNum[i].text = temNum.ToString();
+			// Boxes without a reward row for this chapter stay closed with no star count.
+			bool beHave = i < _rewardCfg.Count;
+			int temNum = beHave ? _rewardCfg[i].m_StarNum : 0;
+			_uiStarNum[i].text = beHave ? temNum.ToString() : string.Empty;
 
-			bool beEnough = haveStarNum >= temNum;
+			bool beEnough = beHave && haveStarNum >= temNum;
 			// The bit for each box is read by its 0-based position in the reward flags for this
 			// chapter.
 			bool beGot = CTools.Instance().GetFlagStateForByte(_vortexData.m_astBitInfo[_curFlagId - 1].m_btMaelstromReward, (ulong)i);
