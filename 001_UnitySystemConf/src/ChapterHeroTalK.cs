@@ -138,9 +138,9 @@ public class ChapterHeroTalK
     {
         if (m_fFinalTriggDelayTm > 0f)
         {
-            // Dividing by timeScale counts real seconds; e.g. at timeScale 0.5, deltaTime 0.01
+            // Unscaled delta time counts real seconds; e.g. at timeScale 0.5, deltaTime 0.01
             // takes 0.02 off the timer.
-            m_fFinalTriggDelayTm -= Time.deltaTime / Time.timeScale;
+            m_fFinalTriggDelayTm -= Time.unscaledDeltaTime;
             if (m_fFinalTriggDelayTm <= 0f)
             {
                 ShowTalk.Instance.Start(mTalkID, OnTalkFinish);

@@ -363,6 +363,7 @@ namespace UnityEngine
     {
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
+        public static float unscaledDeltaTime { get; private set; }
         public static float timeScale { get; set; } = 1f;
         public static float fixedDeltaTime { get; set; } = 0.02f;
         /// <summary>Unscaled seconds stepped by the loop (not the wall clock), so runs repeat exactly.</summary>
@@ -373,13 +374,14 @@ namespace UnityEngine
         {
             frameCount++;
             deltaTime = frame * timeScale;
+            unscaledDeltaTime = frame;
             time += deltaTime;
             realtimeSinceStartup += frame;
         }
 
         internal static void ResetAll()
         {
-            time = 0f; deltaTime = 0f; timeScale = 1f; fixedDeltaTime = 0.02f; realtimeSinceStartup = 0f; frameCount = 0;
+            time = 0f; deltaTime = 0f; unscaledDeltaTime = 0f; timeScale = 1f; fixedDeltaTime = 0.02f; realtimeSinceStartup = 0f; frameCount = 0;
         }
     }
 }
