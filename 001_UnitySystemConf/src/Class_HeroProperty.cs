@@ -364,6 +364,7 @@ public class Class_HeroProperty
             return;
         }
 
+        ClearData(m_nPropertyPart);
         m_Ability[m_nPropertyPart] = temp.m_Ability;
 
         for (int i = 0; i < temp.m_EnumAttr.Length; i++)
@@ -373,8 +374,8 @@ public class Class_HeroProperty
                 continue;
             }
 
-            // Zero attributes are skipped, so columns that are zero for the new item keep whatever
-            // the row held before.
+            // Zero attributes are skipped, so columns that are zero for the new item stay at the
+            // zero the row was cleared to above.
             if (temp.m_EnumAttr[i] != 0)
             {
                 int m_heroAllPro = (int)(CData_Hero_Element.emAttr)System.Enum.Parse(typeof(CData_Hero_Element.emAttr), ((CData_Equip_Element.emAttr)i).ToString());
@@ -570,14 +571,14 @@ public class Class_HeroProperty
         }
         //枪神战力
         int m_nGunMaster = 0;
-        // For an opponent, the gun-master level is taken from the snapshot's m_ucCommandLv.
+        // For an opponent, the gun-master level is taken from the snapshot's m_ucGunMasterLv.
         if(pvpInfo == null)
         {
             m_nGunMaster = GunSkillData.GetInstance().GetCurMasterLv();
         }
         else
         {
-            m_nGunMaster = pvpInfo.m_ucCommandLv;
+            m_nGunMaster = pvpInfo.m_ucGunMasterLv;
         }
         CData_GunsMaster_Element GunMasterData = CData_GunsMaster.GetInstance().GetValue_ByMasterLv(m_nGunMaster);
         int GunMasterAbility = GunMasterData.m_Ability;
