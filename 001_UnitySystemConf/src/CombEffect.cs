@@ -9,7 +9,7 @@ public class CombEffect : MonoBehaviour {
 	enum CombType
 	{
 		/// <summary>
-		/// P2P never changes after creation, so FixedUpdate leaves it alone.
+		/// P2P never changes after creation, so FixedUpdate only lays it once when a delay ends.
 		/// </summary>
 		P2P = 0,	//position 2 position
 		O2P		,	//object 2 position
@@ -42,13 +42,14 @@ public class CombEffect : MonoBehaviour {
 
 		Quaternion cp = Quaternion.identity;
 
-		// When the direction is almost vertical or purely along Z, the rotation stays identity and
+		// When the direction is almost vertical, the rotation stays identity and
 		// the beam keeps its prefab orientation.
-		if(Mathf.Abs(vdir.x) > 0.005f)
+		float hlen = Mathf.Sqrt(vdir.x*vdir.x + vdir.z*vdir.z);
+		if(hlen > 0.005f)
 		{
-			// Yaw comes from the x/z ratio and roll from the x/y ratio. Sign fixes put the beam on
-			// the correct side for negative x or z.
-			float yangle = Mathf.Atan(Mathf.Abs(vdir.y)/(Mathf.Abs(vdir.x)));
+			// Yaw comes from the x/z ratio and roll from the y to horizontal length ratio. Sign fixes
+			// put the beam on the correct side for negative x or z.
+			float yangle = Mathf.Atan(Mathf.Abs(vdir.y)/hlen);
 			yangle *= Mathf.Rad2Deg;
 			if(vdir.y < 0)
 				yangle = -yangle;
@@ -256,6 +257,8 @@ public class CombEffect : MonoBehaviour {
 			if(m_fDelayTm <= 0)
 			{
 				setVisible(true);
+				if(m_comType == CombType.P2P)
+					checkLine(m_v0, m_v1);
 			}
 			return;
 		}
