@@ -127,9 +127,8 @@ class CreatePlayer : UIBasePanel
         m_goFemale = UnityEngine.Object.Instantiate(obj, Vector3.zero, Quaternion.identity)as GameObject;
         m_goFemale.transform.parent = m_goCam3d.transform;
         m_goFemale.transform.localScale = Vector3.one;
-        // The female effect starts hidden; the male one does not, matching male as the first
-        // choice.
-        m_goFemale.SetActive(false);
+        // The female effect shows only when female is the current choice; male is the default.
+        m_goFemale.SetActive(m_HeroSexID == 2);
     }
 
     void PlayMaleEff(UnityEngine.Object obj)
@@ -142,6 +141,7 @@ class CreatePlayer : UIBasePanel
         m_goMale = UnityEngine.Object.Instantiate(obj, Vector3.zero, Quaternion.identity) as GameObject;
         m_goMale.transform.parent = m_goCam3d.transform;
         m_goMale.transform.localScale = Vector3.one;
+        m_goMale.SetActive(m_HeroSexID != 2);
     }
 
 	public override void SetScreenAdapt()
