@@ -417,6 +417,7 @@ class CreatePlayerChat : UIBasePanel
     public void WisperToArmyMember(string dstName, uint dstAccountID)
     {
         m_uicurChatID = dstAccountID;
+        m_uiDestServerID = 0;
         m_sCurChatName = dstName;
         OnSiLiaoClicked(null);  //为悄悄话对象赋值
     }
@@ -1129,6 +1130,7 @@ class CreatePlayerChat : UIBasePanel
                 StaticMethod.SetPlayHeadPic(m_uiPlayerChat.m_ChatInfo_HeadIcon, UnitySystemConf.SystemData.m_lArmyChatInfo.m_ChatMsg[curSelHeroHead].m_ucFlag1);
                 m_uiPlayerChat.m_ChatInfo_HeadWide.spriteName = CData_PlayerHead.GetInstance().GetValue_ByHeadTypeAndHeadID(2, UnitySystemConf.SystemData.m_lArmyChatInfo.m_ChatMsg[curSelHeroHead].m_ucFlag2).m_HeadIcon;
 				m_uicurChatID = UnitySystemConf.SystemData.m_lArmyChatInfo.m_ChatMsg[curSelHeroHead].m_uiSrcAccountID;
+                m_uiDestServerID = UnitySystemConf.SystemData.m_lArmyChatInfo.m_ChatMsg[curSelHeroHead].m_iSrcServerID;
 				m_sCurChatName = UnitySystemConf.SystemData.m_lArmyChatInfo.m_ChatMsg[curSelHeroHead].m_szSrcName;
                 playerInfo info;
                 info.m_accId = UnitySystemConf.SystemData.m_lArmyChatInfo.m_ChatMsg[curSelHeroHead].m_uiSrcAccountID;
