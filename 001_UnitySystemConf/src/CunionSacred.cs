@@ -434,7 +434,10 @@ class CunionSacred : UIBasePanel
 
     public void UpdateExp2(uint exp, byte lvl,byte critLevel)
     {
-        bossAnim.PlayNormalAnimation(feedAnim, idle);
+        if (bossAnim != null)
+        {
+            bossAnim.PlayNormalAnimation(feedAnim, idle);
+        }
         bool update = false;
         // Skill rows are rebuilt only when the level actually rises, so newly reached unlock
         // levels take effect.
