@@ -246,6 +246,7 @@ public class StoryLineCamera
     /// <param name="t">time轴的时间点</param>
     public void SetScriptsState(float t)
     {
+        bool fogOn = false;
         foreach (KeyValuePair<float, CScriptControll> s in mdicGlobalFog)
         {
             if (mscpGlbFog)
@@ -266,10 +267,12 @@ public class StoryLineCamera
                         mscpGlbFog.enabled = true;
                         s.Value.FirstCall = false;
                     }
+                    fogOn = true;
                 }
-                else mscpGlbFog.enabled = false;
             }
         }
+        if (mscpGlbFog && mdicGlobalFog.Count != 0)
+            mscpGlbFog.enabled = fogOn;
 
        
         // 更新无参数脚本
@@ -294,7 +297,6 @@ public class StoryLineCamera
 
         // 更新灰度效果Rampoffset的偏移
         if(mGrayscaleEff.grayscaleEff
-            && mGrayscaleEff.np.FirstCall
             && t > mGrayscaleEff.np.showTm)
         {
             mGrayscaleEff.np.FirstCall = false;
@@ -1121,15 +1123,15 @@ public class StoryLineShake
                     mcurDelay = 0;
                     mCurShakeTm = 0;
                 }
-                shakeObj.transform.position = Vector3.zero;                
+                shakeObj.transform.position = oriPos;
             }
         }
 
-        // Runs every call, including after expiry, so the shaken object is placed at the origin
-        // once the shake's window has passed.
+        // Runs every call, including after expiry, so the shaken object is restored to its
+        // original position once the shake's window has passed.
         if (IsNeedToRemove(STtm))
         {
-            shakeObj.transform.position = Vector3.zero;
+            shakeObj.transform.position = oriPos;
         }
     }
 }
