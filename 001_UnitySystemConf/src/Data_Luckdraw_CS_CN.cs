@@ -135,7 +135,7 @@ public class CData_Luckdraw : CData_VirBase
                 // Only one empty column is skipped per field. Two empty columns in a row would
                 // make the second one be read as data.
                 if (sType == string.Empty && sLocalType == string.Empty) index++;
-                if (index > array[1].Length) 
+                if (index >= array[1].Length) 
 				{
 					continue;
 				}  
@@ -148,7 +148,7 @@ public class CData_Luckdraw : CData_VirBase
 				sType = array[1][index];
                 sLocalType = array[2][index];
                 if (sType == string.Empty && sLocalType == string.Empty) index++;
-                if (index > array[1].Length)
+                if (index >= array[1].Length)
 				{
 					continue;
 				}
@@ -160,7 +160,7 @@ public class CData_Luckdraw : CData_VirBase
 				sType = array[1][index];
                 sLocalType = array[2][index];
                 if (sType == string.Empty && sLocalType == string.Empty) index++;
-                if (index > array[1].Length)
+                if (index >= array[1].Length)
 				{
 					continue;
 				}
@@ -172,7 +172,7 @@ public class CData_Luckdraw : CData_VirBase
 				sType = array[1][index];
                 sLocalType = array[2][index];
                 if (sType == string.Empty && sLocalType == string.Empty) index++;
-                if (index > array[1].Length)
+                if (index >= array[1].Length)
 				{
 					continue;
 				}
@@ -184,7 +184,7 @@ public class CData_Luckdraw : CData_VirBase
 				sType = array[1][index];
                 sLocalType = array[2][index];
                 if (sType == string.Empty && sLocalType == string.Empty) index++;
-                if (index > array[1].Length)
+                if (index >= array[1].Length)
 				{
 					continue;
 				}
@@ -196,7 +196,7 @@ public class CData_Luckdraw : CData_VirBase
 				sType = array[1][index];
                 sLocalType = array[2][index];
                 if (sType == string.Empty && sLocalType == string.Empty) index++;
-                if (index > array[1].Length)
+                if (index >= array[1].Length)
 				{
 					continue;
 				}
@@ -208,7 +208,7 @@ public class CData_Luckdraw : CData_VirBase
 				sType = array[1][index];
                 sLocalType = array[2][index];
                 if (sType == string.Empty && sLocalType == string.Empty) index++;
-                if (index > array[1].Length)
+                if (index >= array[1].Length)
 				{
 					continue;
 				}   
@@ -220,7 +220,7 @@ public class CData_Luckdraw : CData_VirBase
 				sType = array[1][index];
                 sLocalType = array[2][index];
                 if (sType == string.Empty && sLocalType == string.Empty) index++;
-                if (index > array[1].Length)
+                if (index >= array[1].Length)
 				{
 					continue;
 				}
@@ -232,7 +232,7 @@ public class CData_Luckdraw : CData_VirBase
 				sType = array[1][index];
                 sLocalType = array[2][index];
                 if (sType == string.Empty && sLocalType == string.Empty) index++;    
-                if (index > array[1].Length)
+                if (index >= array[1].Length)
 				{
 					continue;
 				}
@@ -244,7 +244,7 @@ public class CData_Luckdraw : CData_VirBase
 				sType = array[1][index];
                 sLocalType = array[2][index];
                 if (sType == string.Empty && sLocalType == string.Empty) index++;
-                if (index > array[1].Length)
+                if (index >= array[1].Length)
 				{
 					continue;
 				}
@@ -256,7 +256,7 @@ public class CData_Luckdraw : CData_VirBase
 				sType = array[1][index];
                 sLocalType = array[2][index];
                 if (sType == string.Empty && sLocalType == string.Empty) index++;
-                if (index > array[1].Length)
+                if (index >= array[1].Length)
 				{
 					continue;
 				}
@@ -268,7 +268,7 @@ public class CData_Luckdraw : CData_VirBase
 				sType = array[1][index];
                 sLocalType = array[2][index];
                 if (sType == string.Empty && sLocalType == string.Empty) index++;
-                if (index > array[1].Length)
+                if (index >= array[1].Length)
 				{
 					continue;
 				}
@@ -280,7 +280,7 @@ public class CData_Luckdraw : CData_VirBase
 				sType = array[1][index];
                 sLocalType = array[2][index];
                 if (sType == string.Empty && sLocalType == string.Empty) index++;
-                if (index > array[1].Length)
+                if (index >= array[1].Length)
 				{
 					continue;
 				}
