@@ -210,7 +210,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string string_data = links[i][CfgIndex];
                 // Only the id cell has line breaks stripped before conversion.
@@ -226,7 +226,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_EctypeStoryCfgID = System.Convert.ToInt32(string_data);
@@ -240,7 +240,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_EctypeWorldCfgID = System.Convert.ToInt32(string_data);
@@ -254,7 +254,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 // This region is labelled difficulty, but it fills m_index. Difficulty itself is
@@ -270,7 +270,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_ComHeroID = System.Convert.ToInt32(string_data);
@@ -284,7 +284,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 // The cell is passed to CLanguage before it is stored, so m_EctypName holds the
@@ -300,7 +300,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_Music = string_data;
@@ -314,7 +314,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_EctypeDifficulty = System.Convert.ToInt32(string_data);
@@ -330,14 +330,14 @@ public class CData_EctypeCfg : CData_VirBase
                     CfgIndex++;
                 // Double skip check: up to two header-empty columns in a row can sit before the
                 // level-limit cell.
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 serverRow = links[1][CfgIndex];
                 subRow = links[2][CfgIndex];
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_EctypeLvLimit = System.Convert.ToInt32(string_data);
@@ -351,7 +351,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_EctypeCapLimit = System.Convert.ToInt32(string_data);
@@ -365,7 +365,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_NeedPower = System.Convert.ToInt32(string_data);
@@ -379,7 +379,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_NumCondition = System.Convert.ToInt32(string_data);
@@ -393,7 +393,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_MonsterCfg = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(string_data, ';'));
@@ -407,7 +407,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_TimeLimit = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(string_data, ';'));
@@ -421,7 +421,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_Condition = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(string_data, ';'));
@@ -435,7 +435,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_IsTimeLimitWin = System.Convert.ToInt32(string_data);
@@ -449,7 +449,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_EctypeGroupDescript = CLanguage.getLanStr(string_data);
@@ -463,7 +463,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_TimerType = System.Convert.ToInt32(string_data);
@@ -477,7 +477,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_EnterNum = System.Convert.ToInt32(string_data);
@@ -491,7 +491,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_SceneID = System.Convert.ToInt32(string_data);
@@ -506,14 +506,14 @@ public class CData_EctypeCfg : CData_VirBase
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
                 // Double skip check again, before the normal award column.
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 serverRow = links[1][CfgIndex];
                 subRow = links[2][CfgIndex];
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_EctypeAward = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(string_data, ';'));
@@ -527,7 +527,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_EctypeHolidayAward = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(string_data, ';'));
@@ -541,7 +541,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_SpecShowReward = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(string_data, ';'));
@@ -555,7 +555,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_ExpAward = System.Convert.ToInt32(string_data);
@@ -569,7 +569,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_HeroExpAward = System.Convert.ToInt32(string_data);
@@ -583,7 +583,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_ItemAward = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(string_data, ';'));
@@ -597,7 +597,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_RandomAward = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(string_data, ';'));
@@ -611,7 +611,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_HolidayAward = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(string_data, ';'));
@@ -625,7 +625,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_FirstReward = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(string_data, ';'));
@@ -639,7 +639,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_SweepReward = System.Convert.ToInt32(string_data);
@@ -653,7 +653,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_CoinReward = System.Convert.ToInt32(string_data);
@@ -667,7 +667,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_DiamondReward = System.Convert.ToInt32(string_data);
@@ -681,7 +681,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_MedalReward = System.Convert.ToInt32(string_data);
@@ -695,7 +695,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_BrandReward = System.Convert.ToInt32(string_data);
@@ -709,7 +709,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_MinAbility = System.Convert.ToInt32(string_data);
@@ -722,7 +722,7 @@ public class CData_EctypeCfg : CData_VirBase
                 // 如果是服务器数据，则略过客户端数据
                 if (serverRow == string.Empty && subRow == string.Empty)
                     CfgIndex++;
-                if (CfgIndex > links[1].Length)
+                if (CfgIndex >= links[1].Length)
                     continue;
                 string_data = links[i][CfgIndex];
                 element.m_MaxAbility = System.Convert.ToInt32(string_data);
