@@ -531,9 +531,9 @@ public class EctypeCondition
         }
 
         byte etype= (byte)econd;
-        // Types from JustATip upward and below MustSelHeroID are rejected; the index that follows
+        // Types from JustATip upward and below GoalCondBegin are rejected; the index that follows
         // assumes etype is at least GoalCondBegin.
-        if (etype < (byte)EctypeConditionType.MustSelHeroID || etype >= (byte)EctypeConditionType.JustATip)
+        if (etype < (byte)EctypeConditionType.GoalCondBegin || etype >= (byte)EctypeConditionType.JustATip)
         {
             return false;
         }
