@@ -271,11 +271,10 @@ internal class EctypeEliteAchieve : UIBasePanel
             }
             conditionIndex = (byte) (conditionIndex + 1);
         }
-        // shownCount is capped at 2 before hiding, so the third slot is never hidden here even
-        // when fewer goals exist.
-        if (shownCount >= 2)
+        // shownCount is capped at 3 before hiding, so only slots past the shown goals are hidden.
+        if (shownCount >= 3)
         {
-            shownCount = 2;
+            shownCount = 3;
         }
         for (conditionIndex = shownCount; conditionIndex < 3; conditionIndex = (byte) (conditionIndex + 1))
         {
