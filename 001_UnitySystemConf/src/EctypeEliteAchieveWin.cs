@@ -381,8 +381,12 @@ internal class EctypeEliteAchieveWin : UIBasePanel
                     }
                 }
             }
-            // All timers advance every frame, including ones for conditions not yet reached.
-            this.m_curTime[k] += Time.deltaTime;
+            // A condition's timer starts only when its turn comes (k <= m_curCondition), so each
+            // one is still 0 when shown and then waits its own delay.
+            if (k <= this.m_curCondition)
+            {
+                this.m_curTime[k] += Time.deltaTime;
+            }
         }
     }
 
