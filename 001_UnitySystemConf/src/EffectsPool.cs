@@ -115,6 +115,7 @@ public class EffectsPool
             // sc 1.0 passes 0.5.
             float esc = sc / (emptyObj.nScale * 0.01f);
             EffectScaler.Instance.UpdateScaler(emptyObj.objEffInst, esc);
+            emptyObj.objEffInst.transform.localScale = Vector3.one * sc;
             // Preference order is an exact scale match (or an unscaled instance), then the first
             // free instance rescaled, and only then a new load.
             emptyObj.nScale = (int)(sc * 100);
