@@ -224,7 +224,7 @@ public class EmenyTeamAI : BaseUnitAI
                 gas.addDeadBeChecked(this.GetComponent<BaseUnitAI>());
                 Hitme(null);
             }
-            else if (killer == null)
+            else
             {
                 real2Die();
                 return true;
