@@ -139,9 +139,12 @@ public class FightCamera : MonoBehaviour
                 // Rotation per frame is camAngle scaled by deltaTime / cameraSpeed, so a camAngle
                 // of 90 with cameraSpeed 2 turns 45 degrees per second; cameraSpeed must not be
                 // zero.
-                transform.RotateAround(targetObj.transform.localPosition, Vector3.up, camAngle * (Time.deltaTime / cameraSpeed));
-                BaseUnitAI tmpUnit = targetObj.GetComponent<BaseUnitAI>();
-                ObjectOption targetOption = tmpUnit.getOOption();
+                if (targetObj != null)
+                {
+                    transform.RotateAround(targetObj.transform.localPosition, Vector3.up, camAngle * (Time.deltaTime / cameraSpeed));
+                }
+                BaseUnitAI tmpUnit = targetObj != null ? targetObj.GetComponent<BaseUnitAI>() : null;
+                ObjectOption targetOption = tmpUnit != null ? tmpUnit.getOOption() : null;
 
                 // 摄像机跟随施法者添加视角跟随
                 if (targetObj != null && targetOption != null)
