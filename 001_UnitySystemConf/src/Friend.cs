@@ -660,15 +660,14 @@ public class ParsedString
     }
 
     /// <summary>
-    /// Alternates template pieces with every other entry of _values. Indexes 0, 2, 4 are used; odd
-    /// indexes are skipped. With 4 values the result is s0+v0+s1+v2+s3... wait, _s[i+1] gives
-    /// s0+v0+s1+v2+s3, so the template needs Length+1 pieces when Length is odd.
+    /// Alternates template pieces with every entry of _values, giving s0+v0+s1+v1+s2..., so the
+    /// template needs Length+1 pieces.
     /// </summary>
     public static string Values2(int _relationID, int _relationLv, string[] _split, string[] _values)
     {
         string[] _s = Split2(_split, _relationID, _relationLv);
         string _str = _s[0];
-        for (int i = 0; i < _values.Length; i += 2)
+        for (int i = 0; i < _values.Length; i++)
         {
             _str += _values[i] + _s[i + 1];
         }
