@@ -86,9 +86,9 @@ public partial class GameAllEx : GameBaseAll
 		{
 			case (ushort)Enum_Register_Name.Success:
 				{
-					// Exactly m_MAXNAMELENGTH bytes are decoded, so any padding bytes after the
-					// name become part of the string.
-					SystemData.m_strName = Encoding.UTF8.GetString(pack.m_Username, 0, ClientComm.m_MAXNAMELENGTH);
+					// Exactly m_MAXNAMELENGTH bytes are decoded, and any padding after the name
+					// is trimmed from the string.
+					SystemData.m_strName = CTools.Instance().GetStrTextTrim(Encoding.UTF8.GetString(pack.m_Username, 0, ClientComm.m_MAXNAMELENGTH));
 					Mgr.UI.GetPanel<UI_CityMainLogic>(FrameID.FRAME_CITYMAIN).RefreshAvatName();
 					Mgr.UI.GetPanel<PlayerHead>(FrameID.FRFRAME_PlAYERHEAD).RefreshPlayerName();
 				} break;
@@ -527,7 +527,7 @@ public partial class GameAllEx : GameBaseAll
 						case S2CMsgActivity.ActType.AT_cash:
 							{
 								TaskFrame frame = Mgr.UI.GetFrame(FrameID.TASK_FRAME) as TaskFrame;
-								if (frame.Actived)
+								if (frame != null && frame.Actived)
 								{
 									// The task list is re-sorted only when the claimed position is
 									// 25 or 50, and only while the task frame is open.
