@@ -567,16 +567,16 @@ class CBusActVIP : UIBasePanel
         // Wednesday (3) gives 4.
         int Day = 7 - day < 7 ? 7 - day : 0;
         int Hour = 0;
-        // Up to hour 20 the remaining hours are counted within today. After it, the hours run
+        // Before hour 20 the remaining hours are counted within today. From it, the hours run
         // through midnight to 20 tomorrow, so one day less remains, and on Sunday the count wraps
-        // to 6 days. For example, Wednesday 22:10 gives 3 days and 22 hours.
-        if (dateTime.Hour <= 20)
+        // to 6 days. For example, Wednesday 22:10 gives 3 days and 21 hours.
+        if (dateTime.Hour < 20)
         {
-            Hour = 20 - dateTime.Hour;
+            Hour = 19 - dateTime.Hour;
         }
         else
         {
-            Hour = (24 - dateTime.Hour) + 20;
+            Hour = (23 - dateTime.Hour) + 20;
             if (Day == 0)
             {
                 Day = 6;
@@ -587,10 +587,10 @@ class CBusActVIP : UIBasePanel
             }
         }
 
-        // The hour already counts the current hour as started, so the minutes count down from 59.
-        // For example, Wednesday 14:30:15 shows "4 <day> 06:29:45".
+        // Whole hours, minutes and seconds left, so minutes and seconds count down from 59.
+        // For example, Wednesday 14:30:15 shows "4 <day> 05:29:44".
         int Minute = 59 - dateTime.Minute;
-        int Second = 60 - dateTime.Second;
+        int Second = 59 - dateTime.Second;
         string strDayTime = string.Empty;
         // 剩余时间
         if (Day >= 0)
