@@ -819,7 +819,7 @@ class CCommonRankList : UIBasePanel
                 if (!cAtt.GetError())
                 {
                     lab_PlayerUnionName.text = SystemTextManager.ModifyString(cAtt.m_Name, "%d", CTools.Instance().GetStrTextTrim(szName));
-                    lab_PlayerUnionName.gameObject.SetActive(szName.Length >= 4);
+                    lab_PlayerUnionName.gameObject.SetActive(CTools.Instance().GetStrTextTrim(szName).Length > 0);
                 }
             }
         }
