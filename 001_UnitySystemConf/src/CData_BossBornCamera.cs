@@ -165,28 +165,28 @@ public class CData_BossBornCamera : CData_VirBase
 				
 				sTxt = szTableArray[i][j];
 				
-				element.m_BornCameraPosX = float.Parse(sTxt);				
+				element.m_BornCameraPosX = float.Parse(sTxt, System.Globalization.CultureInfo.InvariantCulture);				
 				j++;
 				if ((szTableArray[1][j] == string.Empty) && (szTableArray[2][j] == string.Empty)) j++;
 				if (j > szTableArray[1].Length) continue;
 				
 				sTxt = szTableArray[i][j];
 				
-				element.m_BossBornPosX = float.Parse(sTxt);				
+				element.m_BossBornPosX = float.Parse(sTxt, System.Globalization.CultureInfo.InvariantCulture);				
 				j++;
 				if ((szTableArray[1][j] == string.Empty) && (szTableArray[2][j] == string.Empty)) j++;
 				if (j > szTableArray[1].Length) continue;
 				
 				sTxt = szTableArray[i][j];
 				
-				element.m_BossBornPosZ = float.Parse(sTxt);				
+				element.m_BossBornPosZ = float.Parse(sTxt, System.Globalization.CultureInfo.InvariantCulture);				
 				j++;
 				if ((szTableArray[1][j] == string.Empty) && (szTableArray[2][j] == string.Empty)) j++;
 				if (j > szTableArray[1].Length) continue;
 				
 				sTxt = szTableArray[i][j];
 				
-				element.m_BosssFacing = float.Parse(sTxt);				
+				element.m_BosssFacing = float.Parse(sTxt, System.Globalization.CultureInfo.InvariantCulture);				
 				j++;
 				if ((szTableArray[1][j] == string.Empty) && (szTableArray[2][j] == string.Empty)) j++;
 				if (j > szTableArray[1].Length) continue;

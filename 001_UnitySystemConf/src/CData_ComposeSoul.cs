@@ -976,9 +976,8 @@ public class CData_CityLine : CData_VirBase
                 if (index > data[1].Length)
                     continue;
                 szData = data[row][index];
-	            // float.Parse uses the current culture, so the decimal separator in the table must
-	            // match it.
-	            cData_CityLine.m_Facing = float.Parse( szData );
+	            // float.Parse uses the invariant culture, so the table's decimal separator is a dot.
+	            cData_CityLine.m_Facing = float.Parse( szData, System.Globalization.CultureInfo.InvariantCulture );
 	            index++;
                 table = data[1][index];
                 name = data[2][index];

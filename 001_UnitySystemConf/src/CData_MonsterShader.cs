@@ -124,7 +124,7 @@ public class CData_MonsterShader : CData_VirBase
 				continue;
 									
 			strValue = szTextData[ line ][ row ];
-			element.m_RimWidth = float.Parse( strValue );
+			element.m_RimWidth = float.Parse( strValue, System.Globalization.CultureInfo.InvariantCulture );
 			row++;
 			
 

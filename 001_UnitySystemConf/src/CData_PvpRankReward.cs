@@ -178,9 +178,9 @@ public class CData_PvpRankReward : CData_VirBase
         
                 //ItemNums1   
                 string _szItemNums1 = _mTable[_iIndex][_iCol];
-                // Counts are parsed with float.Parse using the current culture, so a comma decimal
-                // separator in the locale changes how "1.5" is read.
-                _mElementInstance.m_ItemNums1 =  float.Parse(_szItemNums1);
+                // Counts are parsed with float.Parse using the invariant culture, so "1.5" reads the
+                // same in any locale.
+                _mElementInstance.m_ItemNums1 =  float.Parse(_szItemNums1, System.Globalization.CultureInfo.InvariantCulture);
                 _iCol++;
 
                 //跳过第一列
@@ -214,7 +214,7 @@ public class CData_PvpRankReward : CData_VirBase
         
                 //ItemNums2   
                 string _szItemNums2 = _mTable[_iIndex][_iCol];
-                _mElementInstance.m_ItemNums2 =  float.Parse(_szItemNums2);
+                _mElementInstance.m_ItemNums2 =  float.Parse(_szItemNums2, System.Globalization.CultureInfo.InvariantCulture);
                 _iCol++;
 
                 //跳过第一列
@@ -248,7 +248,7 @@ public class CData_PvpRankReward : CData_VirBase
         
                 //ItemNums3   
                 string _szItemNums3 = _mTable[_iIndex][_iCol];
-                _mElementInstance.m_ItemNums3 =  float.Parse(_szItemNums3);
+                _mElementInstance.m_ItemNums3 =  float.Parse(_szItemNums3, System.Globalization.CultureInfo.InvariantCulture);
                 _iCol++;
 
                 //跳过第一列
@@ -265,7 +265,7 @@ public class CData_PvpRankReward : CData_VirBase
         
                 //DiamondReward   
                 string _szDiamondReward = _mTable[_iIndex][_iCol];
-                _mElementInstance.m_DiamondReward =  float.Parse(_szDiamondReward);
+                _mElementInstance.m_DiamondReward =  float.Parse(_szDiamondReward, System.Globalization.CultureInfo.InvariantCulture);
                 _iCol++;
 
                 //跳过第一列
@@ -282,7 +282,7 @@ public class CData_PvpRankReward : CData_VirBase
         
                 //CoinReward   
                 string _szCoinReward = _mTable[_iIndex][_iCol];
-                _mElementInstance.m_CoinReward =  float.Parse(_szCoinReward);
+                _mElementInstance.m_CoinReward =  float.Parse(_szCoinReward, System.Globalization.CultureInfo.InvariantCulture);
                 _iCol++;
 
                 //跳过第一列
@@ -299,7 +299,7 @@ public class CData_PvpRankReward : CData_VirBase
         
                 //BattleReward   
                 string _szBattleReward = _mTable[_iIndex][_iCol];
-                _mElementInstance.m_BattleReward =  float.Parse(_szBattleReward);
+                _mElementInstance.m_BattleReward =  float.Parse(_szBattleReward, System.Globalization.CultureInfo.InvariantCulture);
                 _iCol++;
 
                 //跳过第一列

@@ -98,9 +98,9 @@ public class CData_ShopBrush : CData_VirBase
                 if (x > dataArray[1].Length) continue;
 
                 data = dataArray[y][x];
-                // float.Parse uses the current culture. A FormatException here stops the whole
+                // float.Parse uses the invariant culture. A FormatException here stops the whole
                 // load, not just this row.
-                element.m_Modelcicun = float.Parse(data);
+                element.m_Modelcicun = float.Parse(data, System.Globalization.CultureInfo.InvariantCulture);
                 x++;
 
                 table = dataArray[1][x];
@@ -110,7 +110,7 @@ public class CData_ShopBrush : CData_VirBase
                 if (x > dataArray[1].Length) continue;
 
                 data = dataArray[y][x];
-                element.m_Model360 = float.Parse(data);
+                element.m_Model360 = float.Parse(data, System.Globalization.CultureInfo.InvariantCulture);
                 x++;
 
                 table = dataArray[1][x];

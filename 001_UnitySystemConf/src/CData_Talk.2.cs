@@ -121,7 +121,7 @@ public class CData_Talk : CData_VirBase
 				} 
 				
 				szValue = table[i][n];
-				conf_element.m_ModelZoom = float.Parse(szValue);
+				conf_element.m_ModelZoom = float.Parse(szValue, System.Globalization.CultureInfo.InvariantCulture);
 				n++;
 				szflag  =  table[1][n]; 
 				szLanflag  =  table[2][n];
@@ -135,7 +135,7 @@ public class CData_Talk : CData_VirBase
 				} 
 				
 				szValue = table[i][n];
-				conf_element.m_RotateValue = float.Parse(szValue);
+				conf_element.m_RotateValue = float.Parse(szValue, System.Globalization.CultureInfo.InvariantCulture);
 				n++;
 				szflag  =  table[1][n]; 
 				szLanflag  =  table[2][n];

@@ -389,9 +389,8 @@ public class CData_Item : CData_VirBase
 						continue;
 					}
 					 strValue = Table[i][ID];
-					// float.Parse uses the current culture, so the decimal separator in the table
-					// must match it.
-					element.m_BuyMoney50 = float.Parse(strValue);
+					// float.Parse uses the invariant culture, so the table's decimal separator is a dot.
+					element.m_BuyMoney50 = float.Parse(strValue, System.Globalization.CultureInfo.InvariantCulture);
 					ID = ID+1;
 				
 				
@@ -407,7 +406,7 @@ public class CData_Item : CData_VirBase
 						continue;
 					}
 					 strValue = Table[i][ID];
-					element.m_BuyMoney51 = float.Parse(strValue);
+					element.m_BuyMoney51 = float.Parse(strValue, System.Globalization.CultureInfo.InvariantCulture);
 					ID = ID+1;
 				
 				
@@ -423,7 +422,7 @@ public class CData_Item : CData_VirBase
 						continue;
 					}
 					 strValue = Table[i][ID];
-					element.m_BuyMoney53 = float.Parse(strValue);
+					element.m_BuyMoney53 = float.Parse(strValue, System.Globalization.CultureInfo.InvariantCulture);
 					ID = ID+1;
 				
 				
@@ -439,7 +438,7 @@ public class CData_Item : CData_VirBase
 						continue;
 					}
 					 strValue = Table[i][ID];
-					element.m_BuyMoney54 = float.Parse(strValue);
+					element.m_BuyMoney54 = float.Parse(strValue, System.Globalization.CultureInfo.InvariantCulture);
 					ID = ID+1;
 				
 				
@@ -455,7 +454,7 @@ public class CData_Item : CData_VirBase
 						continue;
 					}
 					 strValue = Table[i][ID];
-					element.m_BuyMoney55 = float.Parse(strValue);
+					element.m_BuyMoney55 = float.Parse(strValue, System.Globalization.CultureInfo.InvariantCulture);
 					ID = ID+1;
 				
 				
@@ -471,7 +470,7 @@ public class CData_Item : CData_VirBase
 						continue;
 					}
 					 strValue = Table[i][ID];
-					element.m_BuyMoney56 = float.Parse(strValue);
+					element.m_BuyMoney56 = float.Parse(strValue, System.Globalization.CultureInfo.InvariantCulture);
 					ID = ID+1;
 				
 				
@@ -487,7 +486,7 @@ public class CData_Item : CData_VirBase
 						continue;
 					}
 					 strValue = Table[i][ID];
-					element.m_BuyMoney58 = float.Parse(strValue);
+					element.m_BuyMoney58 = float.Parse(strValue, System.Globalization.CultureInfo.InvariantCulture);
 					ID = ID+1;
 				
 				
@@ -503,7 +502,7 @@ public class CData_Item : CData_VirBase
 						continue;
 					}
 					 strValue = Table[i][ID];
-					element.m_BuyMoney62 = float.Parse(strValue);
+					element.m_BuyMoney62 = float.Parse(strValue, System.Globalization.CultureInfo.InvariantCulture);
 					ID = ID+1;
 				
 				

@@ -166,7 +166,7 @@ public class CData_HeroShowPos:CData_VirBase
 					continue;
 				
 				szData = szTable[i][j];
-				element.m_HeroScale	 =	float.Parse(szData);
+				element.m_HeroScale	 =	float.Parse(szData, System.Globalization.CultureInfo.InvariantCulture);
 				++j;
 				szFormat = szTable[1][j];
 				szAnnotation = szTable[2][j];
@@ -207,7 +207,7 @@ public class CData_HeroShowPos:CData_VirBase
 					continue;
 				
 				szData = szTable[i][j];
-				element.m_RotationFix	 =	float.Parse(szData);
+				element.m_RotationFix	 =	float.Parse(szData, System.Globalization.CultureInfo.InvariantCulture);
 				++j;
 				szFormat = szTable[1][j];
 				szAnnotation = szTable[2][j];

@@ -276,8 +276,8 @@ public class CData_Pet : CData_VirBase
                     continue;
                 }
                 strCommon = strResult[i][col];
-                // float.Parse uses the current culture's number format.
-                tData.m_ModelScale = float.Parse(strCommon);
+                // float.Parse uses the invariant culture's number format.
+                tData.m_ModelScale = float.Parse(strCommon, System.Globalization.CultureInfo.InvariantCulture);
                 col++;
                 szValue1 = strResult[1][col];
                 szValue2 = strResult[2][col];
@@ -290,7 +290,7 @@ public class CData_Pet : CData_VirBase
                     continue;
                 }
                 strCommon = strResult[i][col];
-                tData.m_ModelAngle = float.Parse(strCommon);
+                tData.m_ModelAngle = float.Parse(strCommon, System.Globalization.CultureInfo.InvariantCulture);
                 col++;
                 szValue1 = strResult[1][col];
                 szValue2 = strResult[2][col];

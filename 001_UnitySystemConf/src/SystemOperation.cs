@@ -5,23 +5,23 @@ using UnityEngine;
 public class SystemOperation
 {
     /// <summary>
-    /// Missing components stay 0, so ["1","2"] gives (1,2,0). float.Parse uses the current culture
-    /// and throws on bad text.
+    /// Missing components stay 0, so ["1","2"] gives (1,2,0). float.Parse uses the invariant
+    /// culture and throws on bad text.
     /// </summary>
     public static  Vector3 StringToVector3(string[] str)
     {
         Vector3 ret = Vector3.zero;
         if (str.Length > 0)
         {
-            ret.x = float.Parse(str[0]);
+            ret.x = float.Parse(str[0], System.Globalization.CultureInfo.InvariantCulture);
         }
         if (str.Length > 1)
         {
-            ret.y = float.Parse(str[1]);
+            ret.y = float.Parse(str[1], System.Globalization.CultureInfo.InvariantCulture);
         }
         if (str.Length > 2)
         {
-            ret.z = float.Parse(str[2]);
+            ret.z = float.Parse(str[2], System.Globalization.CultureInfo.InvariantCulture);
         }
         return ret;
     }
@@ -55,7 +55,7 @@ public class SystemOperation
         float[] ret = new float[str.Length];
         for (int i = 0; i < str.Length; i++)
         {
-            ret[i] = float.Parse(str[i]);
+            ret[i] = float.Parse(str[i], System.Globalization.CultureInfo.InvariantCulture);
         }
         return ret;
     }
