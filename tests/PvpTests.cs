@@ -107,6 +107,10 @@ public class PvpTests : IClassFixture<TwoPlayers>
         Assert.Contains(Arena + "m_LeftCenter/MyRank/m_Label_MyRankNum \"" + high + "\"", fought);
         Assert.Equal(coins + (int)Pvp.RankReward(high).m_BattleReward, attacker.ArenaGold);
         Assert.Contains(Arena + "m_LeftCenter/m_GameObject_WarCoin/m_Label_pvpcurrencyNum \"" + attacker.ArenaGold + "\"", fought);
+        // At the test clock's noon the challenge's cooldown (ParameterConfig PVPCD, ten minutes) counts down, and clearing it
+        // is offered; it is hidden only shortly before the match ends.
+        Assert.Matches(Arena + "m_RightCenter/GameObject_BuyCHange/m_Label_Countdown \"9:\\d\\d\"", fought);
+        Assert.Contains(Arena + "m_RightCenter/GameObject_BuyCHange/m_GameObject_ClearTime/m_Button_ClearTime [click]", fought);
 
         // The other side sees its new rank and the fight in its reports, with how long ago it was (AttributeName
         // TimeShow's unit words): the report is put two hours back in the record.

@@ -23,4 +23,20 @@ public class StartTests
             Assert.Contains("http GET /updateinfo.zip -> 200", log);
         }
     }
+
+    [Fact]
+    public void TheStartReachesTheLoginScreenWhenTheDownloadedLanguageFileIsCutShort()
+    {
+        using (GameServer server = TestPlayer.StartServer())
+        {
+            TestPlayer.Ship(server.HttpPort);
+            // A download of the English texts that broke off halfway: the start reads the downloaded copy before the shipped one.
+            string texts = File.ReadAllText(Path.Combine(TestPlayer.Repo, "001_UnitySystemConf/StreamingAssets/version/android/transedchstr-en.xml"));
+            TestPlayer.Write(ResPathMgr.GetLocalPersistentAssetPath(ResPathMgr.VersionPath, "transedchstr-en.xml"), texts.Substring(0, texts.Length / 2));
+            string screen = TestPlayer.Play("wait 600\nscreen\n");
+
+            // The broken file is skipped and FRAME_LOGINSERVER opens as on the shipped data.
+            Assert.Contains("uiRoot/UI_LoginServer/m_uipos/m_Button_Guest [click]", screen);
+        }
+    }
 }

@@ -61,7 +61,9 @@ public class UnionTests : IClassFixture<TwoPlayers>
         // Three letters are too short for the create screen: nothing is sent.
         m_game.Type("type " + Maker + "m_Label_InputUnionName Wol\nclick " + Maker + "m_GameObject_CreateUnion/m_Button_CreateUnion\nwait 20\n");
         Assert.Empty(m_game.Server.Unions);
+        // Two steps on from emblem 1 wrap round the two emblems of UnionLogoCfg back to 1.
         string hall = m_game.Type("type " + Maker + "m_Label_InputUnionName Wolves\ntype " + Maker + "m_Label_InputUnionIntDec We hunt together\n" +
+            "click " + Maker + "m_Button_ChangeNext\nclick " + Maker + "m_Button_ChangeNext\n" +
             "click " + Maker + "m_GameObject_CreateUnion/m_Button_CreateUnion\nwait 60\nscreen\n");
 
         int price = Union.Parameter("GroupCreatePrice", 0);
@@ -69,6 +71,7 @@ public class UnionTests : IClassFixture<TwoPlayers>
         Assert.Contains(Hall + "GameObject_UnionMainInfo/m_Label_UnionLeaderName \"Annabel", hall);
         Assert.True(m_game.Logged("union: Annabel created \"Wolves\" (id " + ann.Union.Id + ") for " + price + " diamonds"));
         Assert.Equal(diamonds - price, ann.Diamond);
+        Assert.Equal(1, ann.Union.Icon);
 
         // The other account may not take the name again, whatever its letters' case.
         m_game.Start("B", "wait 600\n" + Open + "click " + List + "ButtonList/m_Button_CreateUnion\nwait 20\n" +
@@ -112,6 +115,14 @@ public class UnionTests : IClassFixture<TwoPlayers>
         Assert.Contains(Hall + "GameObject_UnionMainInfo/m_Label_UnionPlayerNum \"2\"", hall);
         Assert.Contains("uiRoot/UI_UnionPlayerList/m_uipos/m_PlayerListPos/UI_UnionPlayerInfo#2/m_uipos/m_Label_PlayerName \"Bertram\"", hall);
         Assert.Contains("uiRoot/UI_UnionPlayerList/m_uipos/GameObject_OnlineNum/m_Label_PlayrerNum1 \"2\"", hall);
+
+        // Deputy picked, the choice closed, then confirmed when reopened with nothing picked: no one is appointed.
+        string info = "uiRoot/UI_UnionPlayerInformation/m_uipos/";
+        m_game.Type("click uiRoot/UI_UnionPlayerList/m_uipos/m_PlayerListPos/UI_UnionPlayerInfo#2/m_uipos/m_Button_PlayerInfo\nwait 20\n" +
+            "click " + info + "m_Button_Appoint\nclick " + info + "m_GameObject_Appoint/m_Button_Deputy\nclick " + info + "m_GameObject_Appoint/m_Button_CloseAppoint\n" +
+            "click " + info + "m_Button_Appoint\nclick " + info + "m_GameObject_Appoint/m_Button_ConfirmAppoint\nwait 30\n");
+        Assert.False(m_game.Logged("union: Annabel appoints Bertram to job " + Union.Deputy));
+        Assert.Equal(Union.Member, wolves.Jobs[bob]);
     }
 
     [Fact]
