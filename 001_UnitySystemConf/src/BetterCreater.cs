@@ -95,7 +95,8 @@ public class BetterCreater : BetterCreaterBase
 		if (SystemGlobal.s_BattleType == BattleType.BaType_PVP)
 		{
 			// A PVP opponent counts as having a gun only when its gun id is nonzero.
-			stateCon.beHaveGunEnemy = (getPvpHeroDataDB() != null && getPvpHeroDataDB().m_ucGunID != 0 );
+			PoolHeroDataDB enemy = getPvpHeroDataDB();
+			stateCon.beHaveGunEnemy = (enemy != null && enemy.m_ucGunID != 0 );
 		}
 		this.LoadInIt();
 		Mgr.UI.Active(FrameID.FRAME_BATTELMAIN);

@@ -536,14 +536,12 @@ class CAnduyaBox : UIBasePanel
         if (m_GetItemCommonInfos.Count > nMaxSaveNum)
         {
             List<GameObject> keyInfos = new List<GameObject>();
-            int ntemp = 0;
             foreach (var temp in m_GetItemCommonInfos.Keys)
             {
                 if (temp != m_GetItemCommon && m_GetItemCommonInfos[temp] == m_nUIListInfoNum)
                 {
                     keyInfos.Add(temp);
                 }
-                ntemp++;
             }
 
             foreach (var keytemp in keyInfos)

@@ -28,8 +28,6 @@ class CPvpRankWarDate : UIBasePanel
         }
     }
 
-    DateTime dt_smc = new DateTime(1970, 1, 1);
-
     public override void Active(object arg)
     {
         // The open argument must be a boxed int with the list type, 0 solo or 1 guild; any other
@@ -229,8 +227,6 @@ class CPvpRankWarDate : UIBasePanel
         timeLab.text = string.Empty;
         // Report time is seconds since 1970 UTC, converted to the server zone and compared
         // against the server-zone clock.
-        System.DateTime dt = dt_smc;
-        System.DateTime resultDt = dt.AddSeconds(reportData.m_uiCreateTime);
         DateTime outTime = CTools.Instance().TransTimeToServerZone((int)reportData.m_uiCreateTime);
         DateTime currentTime = CTools.Instance().TransTimeToServerZone((int)CTools.Instance().GetSeverTime());
         TimeSpan span = currentTime.Subtract(outTime);

@@ -863,14 +863,12 @@ public class CTools
             if (TimeS.Hour < nResetHour)
             {
                 int nTimeHour = (nResetHour - 1 - TimeS.Hour) * 3600 + (59 - TimeS.Minute) * 60 + 60 - TimeS.Second;
-                TimeE = TimeE.AddSeconds((long)GetSeverTime() +
-                (nDay2 * 24 * 3600) + nTimeHour).AddSeconds(UnitySystemConf.SystemData.m_iTimeZone * 3600);
+                TimeE = TransTimeToServerZone((int)GetSeverTime() + (nDay2 * 24 * 3600) + nTimeHour);
             }
             else
             {
                 int nTimeHour = (23 + nResetHour - TimeS.Hour) * 3600 + (59 - TimeS.Minute) * 60 + 60 - TimeS.Second;
-                TimeE = TimeE.AddSeconds((long)GetSeverTime() +
-                ((nDay2 - 1) * 24 * 3600) + nTimeHour).AddSeconds(UnitySystemConf.SystemData.m_iTimeZone * 3600);
+                TimeE = TransTimeToServerZone((int)GetSeverTime() + ((nDay2 - 1) * 24 * 3600) + nTimeHour);
             }
         }
         else

@@ -299,7 +299,6 @@ public class StoryLineCamera
         if(mGrayscaleEff.grayscaleEff
             && t > mGrayscaleEff.np.showTm)
         {
-            mGrayscaleEff.np.FirstCall = false;
             bool isShow = t  > mGrayscaleEff.np.showTm && t  < mGrayscaleEff.np.showTm + mGrayscaleEff.np.durTm;
             mGrayscaleEff.grayscaleEff.enabled = isShow;
         }

@@ -271,11 +271,7 @@ internal class EctypeEliteAchieve : UIBasePanel
             }
             conditionIndex = (byte) (conditionIndex + 1);
         }
-        // shownCount is capped at 3 before hiding, so only slots past the shown goals are hidden.
-        if (shownCount >= 3)
-        {
-            shownCount = 3;
-        }
+        // Only the slots past the shown goals are hidden.
         for (conditionIndex = shownCount; conditionIndex < 3; conditionIndex = (byte) (conditionIndex + 1))
         {
             if (challengeObjects[conditionIndex] != null)
