@@ -739,11 +739,17 @@ public sealed class HeroCardStart : IDisposable
             "click uiRoot/UI_SelHero/m_AllHero/m_HeroGroup/UI_SelHeroHead#2\nwait 10\nclick uiRoot/UI_SelHero/m_Anchor_BottomCenter/m_Enter\n");
         PvpTests.TurnFreeCard(Game);
         Flipped = Game.Type("screen\nclick " + PvpTests.Flip + "m_Button_Close\nwait 300\n");
-        string compose = "click " + Evolution + "m_GameObject_Hcom/m_Button_HconBtn1\nwait 30\nscreen\n";
         Composed = Game.Type("click uiRoot/UI_PVPRank/m_uipos/m_TopTitle/m_Button_Close\nwait 30\nclick " + HeroesTests.HeroList + "\nwait 100\n" +
             "click " + HeroesTests.Card(0) + "\nwait 100\nclick uiRoot/UI_HeroDetailInfo/m_Anchor_RightCenter/ButtonPos/m_EvolutionButton\nwait 50\n" +
             "click " + Evolution + "m_ShowCurInfo/m_Anchor_LeftCenter_ShowCurInfo/m_Button_up\nwait 60\n" +
-            "click " + Evolution + "m_Sprite_ItemIcon/Anchor_LeftTop_ItemIcon/m_Button_HCom\nwait 30\nscreen\n" + compose + compose);
+            "click " + Evolution + "m_Sprite_ItemIcon/Anchor_LeftTop_ItemIcon/m_Button_HCom\nwait 30\nscreen\n");
+        // Each compose's screen once its reply has taken the stones (the last change it sends), which on a busy machine
+        // comes later than a fixed number of frames.
+        foreach (string left in new[] { "3", "1" })
+        {
+            Game.Type("click " + Evolution + "m_GameObject_Hcom/m_Button_HconBtn1\n");
+            Composed += TestPlayer.WaitFor(Evolution + "m_GameObject_Hcom/m_GameObject_Box/m_GameObject_BagPos/UI_ItemIcon/m_num \"" + left + "\"");
+        }
     }
 
     public int Logged(string text)
