@@ -281,9 +281,9 @@ public partial class GameAllEx:UnitySystemConf.GameBaseAll
         //节日信息系统
         DisPatch.AddEvent(MessageKind.ID_S2C_RES_GET_HOLIDAY, new OnMsgRetCallback(ReceiveGetHolidayInfo));
         DisPatch.AddEvent(MessageKind.ID_S2C_RES_GET_HOLIDAY_REWARD, new OnMsgRetCallback(ReceiveGetHolidayReward));
-        // The holiday request is paired with the holiday reward reply. Its lock waits for
-        // ID_S2C_RES_GET_HOLIDAY_REWARD rather than for the info reply registered just above.
-        SetMsgIDLockMap(MessageKind.ID_C2S_REQ_GET_HOLIDAY, MessageKind.ID_S2C_RES_GET_HOLIDAY_REWARD);
+        // The holiday request is paired with the holiday info reply. Its lock waits for
+        // ID_S2C_RES_GET_HOLIDAY, the info reply registered just above.
+        SetMsgIDLockMap(MessageKind.ID_C2S_REQ_GET_HOLIDAY, MessageKind.ID_S2C_RES_GET_HOLIDAY);
         DisPatch.AddEvent(MessageKind.ID_S2C_NOTIFY_HOLIDAY_FLAG3, new OnMsgRetCallback(ReceiveNotifyHolidayFlag3));
 
         //商店特惠相关
