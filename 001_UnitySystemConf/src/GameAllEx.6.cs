@@ -773,12 +773,11 @@ public partial class GameAllEx : UnitySystemConf.GameBaseAll {
         }
 
         CUnionBuild _Build = Mgr.UI.GetPanel<CUnionBuild>(FrameID.FRAME_UNIONBUILD);
-        // The check is only for non-null, not for active, so when the build panel exists the PVP
-        // score refresh below is skipped.
-        if (_Build != null)
+        // When the build panel is open it is updated; the union PVP panel, which opens on top of
+        // it, still gets its score refreshed below.
+        if (_Build != null && _Build.actived)
         {
             _Build.UpdateBuildInfo();
-            return;
         }
         CUnionPVP _unionPVP = Mgr.UI.GetPanel<CUnionPVP>(FrameID.FRAME_UNITIONPVP);
         if (_unionPVP != null && _unionPVP.actived)
