@@ -307,9 +307,9 @@ public partial class GameAllEx:GameBaseAll
             }
             else
             {
-                // Every other bit writes to the same lobby flag, so only the highest other bit
-                // decides it. For bits 2 and 3 with values 1 and 0, showOnLobby ends up false.
-                showOnLobby = flag;
+                // Every other bit feeds the same lobby flag, so any set other bit turns it on.
+                // For bits 2 and 3 with values 1 and 0, showOnLobby ends up true.
+                showOnLobby = showOnLobby || flag;
             }
 
         }
@@ -389,19 +389,17 @@ public partial class GameAllEx:GameBaseAll
                     {
                         SystemData.m_UnionSacredInfo.m_FeedNews.Add(msg.m_vecFeedNews[i]);
                     }
-                    // This trims the list back toward 20 entries. Removing an item shifts the
-                    // items after it, so the loop skips every other entry. Once the count reaches
-                    // 20, the loop keeps going with continue and removes nothing more.
+                    // This trims the list back to 20 entries. The list is kept newest first
+                    // (UpdateFeedNews) with the new batch appended, so it is put in news-number
+                    // order first and the oldest entries are removed from the front.
                     if (SystemData.m_UnionSacredInfo.m_FeedNews.Count > 20)
                     {
-                        for (int i = 0; i < SystemData.m_UnionSacredInfo.m_FeedNews.Count; ++i)
+                        List<GroupBossNews> feedNews = SystemData.m_UnionSacredInfo.m_FeedNews;
+                        feedNews.Sort(delegate(GroupBossNews rt1, GroupBossNews rt2)
                         {
-                            if (SystemData.m_UnionSacredInfo.m_FeedNews.Count == 20)
-                            {
-                                continue;
-                            }
-                            SystemData.m_UnionSacredInfo.m_FeedNews.Remove(SystemData.m_UnionSacredInfo.m_FeedNews[i]);
-                        }
+                            return rt1.m_uiNo.CompareTo(rt2.m_uiNo);
+                        });
+                        feedNews.RemoveRange(0, feedNews.Count - 20);
                     }
                 }
                 for (int i = 0; i < msg.m_vecFeedNews.Count; ++i)
