@@ -633,12 +633,11 @@ public partial class GameAllEx : GameBaseAll
                 CData_AttributeName_Element cae = DataHelper.GetValue_ByIndex_AttributeName("chatWhisperTo");
                 if (!cae.GetError())
                 {
-                    string strTemp = cae.m_Name + cm.m_szContent;
                     string strName = CTools.Instance().GetStrTextTrim(strTargetName);
                     // The whisper template takes the trimmed target name as its argument. The
-                    // message content is joined into the format string, so braces in the content
-                    // go into string.Format.
-                    strContent = string.Format(strTemp, strName);
+                    // message content is appended after formatting, so it never goes into
+                    // string.Format.
+                    strContent = string.Format(cae.m_Name, strName) + cm.m_szContent;
                 }
                 SystemData.m_lPrivateChatInfo.m_ChatMsg.Add(cm);
                 if (PlayerChat != null && !PlayerChat.IsChatOpen(CreatePlayerChat.ChatType.PrivateChat))
