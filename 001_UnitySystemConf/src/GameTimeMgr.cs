@@ -69,8 +69,8 @@ public class GameTimeMgr : MonoBehaviour {
                 // countdown started at 0 or less is treated as a deadline timer.
                 if (pair.needTime < 0)
                 {
-                    pair.timeOverCallBack(pair.arg);
                     m_needRemoveTimers.Add(pair);
+                    pair.timeOverCallBack(pair.arg);
                 }
             }
             else
@@ -85,8 +85,8 @@ public class GameTimeMgr : MonoBehaviour {
                 // Fires on or after the finish second, then removes the timer.
                 if (day <= 0 && hour <= 0 && minutes <= 0 && second <= 0)
                 {
-                    pair.timeOverCallBack(pair.arg);
                     m_needRemoveTimers.Add(pair);
+                    pair.timeOverCallBack(pair.arg);
                 }
                 else
                 {
@@ -122,11 +122,13 @@ public class GameTimeMgr : MonoBehaviour {
             return;
         foreach (var pair in m_AllTimeList)
         {
-            // A matching timer gets its countdown reset, but a new timer is still added, so both
-            // will run.
+            // A matching timer gets its countdown reset; no new countdown timer is added.
             if (pair.observer == obj && pair.arg == arg)
             {
                 pair.needTime = time;
+                m_needRemoveTimers.Remove(pair);
+                if (tc != TimeCircle.TC_Repeat)
+                    return;
             }
         }
         TimeBase tb = new TimeBase();
@@ -140,10 +142,9 @@ public class GameTimeMgr : MonoBehaviour {
         // ClearRepeatTime stops them.
         if (tc == TimeCircle.TC_Repeat)
         {
-            // Every repeat registration starts another InvokeRepeating, so RepeatTime runs once
-            // per registration at each interval.
-            InvokeRepeating("RepeatTime", 0, time);
+            // Every repeat registration runs its own routine at its own interval.
             m_RepeatTimers.Add(tb);
+            StartCoroutine(RepeatRoutine(tb));
         }
         else
             m_AllTimeList.Add(tb);
@@ -172,6 +173,7 @@ public class GameTimeMgr : MonoBehaviour {
             if (pair.observer == obj && pair.arg == arg)
             {
                 pair.finishtime = time;
+                m_needRemoveTimers.Remove(pair);
                 return;
             }
         }
@@ -236,6 +238,16 @@ public class GameTimeMgr : MonoBehaviour {
         {
             if(pair.timecircle == TimeCircle.TC_Repeat)
                 pair.timeOverCallBack(pair.arg);
+        }
+    }
+
+    private System.Collections.IEnumerator RepeatRoutine(TimeBase tb)
+    {
+        yield return null;
+        while (m_RepeatTimers.Contains(tb))
+        {
+            tb.timeOverCallBack(tb.arg);
+            yield return new WaitForSeconds(tb.needTime);
         }
     }
 
