@@ -1242,8 +1242,8 @@ public class CData_LeadHero : CData_VirBase
 				// m_MpTimeGrowth.
 				element.AddEnumAttr(0,	element.m_MpTimeGrowth);
 
-				 strDataValue   = Table[1][ID];
-				 strDataType   = Table[2][ID];
+				 strDataValue   = ID < Table[1].Length ? Table[1][ID] : null;
+				 strDataType   = ID < Table[2].Length ? Table[2][ID] : null;
 				 if(strDataValue == string.Empty && strDataType == string.Empty)
 				{
 					ID = ID+1;
