@@ -97,8 +97,12 @@ class GunMasterUp : UIBasePanel
     public override void Update()
     {
         base.Update();
-        // Counts time since Active. Only OnConfirmClicked reads it.
+        // Counts time since Active and shows the confirm label once m_gapTm has passed.
         this.m_gapStartTm += UnityEngine.Time.deltaTime;
+        if(m_uiGunMasterUp && this.m_gapStartTm >= m_gapTm && !m_uiGunMasterUp.m_Label_Confirm.gameObject.activeSelf)
+        {
+            m_uiGunMasterUp.m_Label_Confirm.gameObject.SetActive(true);
+        }
     }
 
     private UI_GunMasterUpUI m_uiGunMasterUp;
