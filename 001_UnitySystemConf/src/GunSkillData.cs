@@ -540,6 +540,8 @@ public class GunSkillData
 public class GunSkillModel
 {
     public GameObject gunModel;
+    // 每个渲染器的原始材质
+    private Dictionary<Renderer, Material> originalMats = new Dictionary<Renderer, Material>();
     // 枪械的模型名称
     public string modelName;
     // 模型需要放置的固定UIWidget底板
@@ -606,7 +608,12 @@ public class GunSkillModel
             tmpRender[j].gameObject.layer = 11; //UI切换层
             // Reading .material gives each renderer its own instance, so changing it does not
             // affect other users of the shared material.
-            Material tmpMat = tmpRender[j].material;
+            Material tmpMat;
+            if (!originalMats.TryGetValue(tmpRender[j], out tmpMat))
+            {
+                tmpMat = tmpRender[j].material;
+                originalMats[tmpRender[j]] = tmpMat;
+            }
             tmpRender[j].material = GunSkillData.GetInstance().GetMaterialByActive(bgunHave, tmpMat);
         }
 
