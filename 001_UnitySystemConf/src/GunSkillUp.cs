@@ -190,10 +190,10 @@ class GunSkillUp:UIBasePanel
             renders[i].material = GunSkillData.GetInstance().GetMaterialByActive(bgunHave, originalMat);
         }
 
-        // FindChild returns null when "GunEffect" is absent, and reading .gameObject then throws
-        // before the check below runs.
-        GameObject gunEff = gunModel.transform.FindChild("GunEffect").gameObject;
-        if (gunEff) gunEff.SetActive(bgunHave);
+        // FindChild returns null when "GunEffect" is absent, so the transform is checked before
+        // its gameObject is read.
+        Transform gunEff = gunModel.transform.FindChild("GunEffect");
+        if (gunEff) gunEff.gameObject.SetActive(bgunHave);
     }
 
     /// <summary>
