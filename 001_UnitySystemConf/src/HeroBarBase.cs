@@ -127,8 +127,9 @@ class HeroBarBase
         }
         if (bar2)
         {
-            // bar2 is read from bar, so it needs bar to be set whenever bar2 is given.
-            bar2.value = bar.value;
+            // After a level-up bar2 starts from 0; otherwise it is read from bar, so it needs bar
+            // to be set whenever bar2 is given.
+            bar2.value = m_lv > 0 ? val : bar.value;
         }
     }
 
@@ -189,7 +190,7 @@ class HeroBarBase
             {
                 if (m_bar2)
                 {
-                    if (m_bar2.value <= m_val)
+                    if (m_bar2.value <= m_val && Dval > 0.0f)
                     {
                         // Runs twice as fast as m_bar; uses <= so the bar overshoots m_val
                         // slightly before stopping.
