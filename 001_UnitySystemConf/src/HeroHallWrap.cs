@@ -43,9 +43,9 @@ class HeroHallWrap : Wrapper
             pack.PutShort((short)m_vecGridLv.Length);
             for (int i = 0; i < m_vecGridLv.Length; i++)
             {
-                // Writes each byte value as a ushort, 2 bytes each, while UnSerialize reads 1 byte
-                // per entry, so the two directions do not round-trip.
-                pack.PutUShort(m_vecGridLv[i]);
+                // Writes each byte value as 1 byte, matching UnSerialize, so the two directions
+                // round-trip.
+                pack.PutByte(m_vecGridLv[i]);
             }
         }
 
@@ -58,7 +58,7 @@ class HeroHallWrap : Wrapper
             pack.PutShort((short)m_vecSkillLv.Length);
             for (int i = 0; i < m_vecSkillLv.Length; i++)
             {
-                pack.PutUShort(m_vecSkillLv[i]);
+                pack.PutByte(m_vecSkillLv[i]);
             }
         }
     }
