@@ -123,7 +123,10 @@ class HeroRelShip : UIBasePanel
             UIHeroDetailInfo herodetailUI = Mgr.UI.GetPanel<UIHeroDetailInfo>(FrameID.FRAME_HERODETAILINFO);
             herodetailUI.m_infoPage[herodetailUI.m_curShowIndex] = mHeroRelShipUI;
             m_HeroRelShipUIInfo = mHeroRelShipUI.GetComponent<UI_HeroRelShipUI>();
-            herodetailUI.m_curModel.SetActive(true);
+            if (herodetailUI.m_curModel)
+            {
+                herodetailUI.m_curModel.SetActive(true);
+            }
             Mgr.UI.AddFrameChild(FrameID.FRAME_HERODETAILINFO, frameObj);
             SetScreenAdapt();
         }
