@@ -85,10 +85,13 @@ public class HeroSkillButton : MonoBehaviour
     {
         if (m_fFinalTriggDelayTm > 0f)
         {
-            // Dividing by timeScale counts the end-of-battle delay in unscaled seconds, so slowed
-            // or sped-up play does not stretch it. A timeScale of zero would make this division
-            // meaningless.
-            m_fFinalTriggDelayTm -= Time.deltaTime / Time.timeScale;
+            // Using the unscaled delta counts the end-of-battle delay in unscaled seconds, so slowed
+            // or sped-up play does not stretch it. At zero time scale (a pause) it waits, as
+            // BetterMain's slow-motion timers do.
+            if (Time.timeScale > float.Epsilon)
+            {
+                m_fFinalTriggDelayTm -= Time.unscaledDeltaTime;
+            }
             if (m_fFinalTriggDelayTm <= 0f)
             {
                 if (!checkBattleOverTalk())
@@ -264,10 +267,11 @@ public class HeroSkillButton : MonoBehaviour
             return true;
 		}
         // When a final talk is configured but fails to start, the battle-over handling still runs
-        // here. The caller then runs it again when this returns false.
+        // here, and true is returned so the caller does not run it again.
         if (final_talk >0)
         {
             OnBattleOverTalkFnsh(0);
+            return true;
         }
 		return false;
 	}
