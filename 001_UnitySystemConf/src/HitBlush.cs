@@ -40,6 +40,7 @@ public class HitBlush : MonoBehaviour {
         if (null != rander && rander.GetComponent<Renderer>().material.HasProperty("_Color"))
 		{
 			orgColor = rander.GetComponent<Renderer>().material.color;		
+			curColor = orgColor;
 		}
 		else
 		{
