@@ -150,11 +150,11 @@ using Game;
                     // the delay.
                     delay = (long)((dtServerNotifyTime - dtUtc8ServerTime).TotalSeconds);
 
-                    // After the first firing the notification repeats every 86400 s, one day.
+                    // After the first firing the notification repeats every 604800 s, one week.
                     LocalNotificationAndroid.SendRepeatingNotification(
                     (iNoti.Value.m_ID + i * 10),
                     delay,
-                    86400L,
+                    7L * 86400L,
                     iNoti.Value.m_Title,
                     iNoti.Value.m_Message,
                     new Color32(0xff, 0x44, 0x44, 0xff), true, true, true, string.Empty);
