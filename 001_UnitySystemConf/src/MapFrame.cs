@@ -38,6 +38,7 @@ class MapFrame : UIBasePanel
 
 	public bool m_bUnlockFlag;
 	private float m_runTimer;
+	private double m_lastCountDown;
 	private bool m_BeSeneRefreshMsg;
 	private GameObject m_bloodEff;
 	private GameObject m_bloodEff2;
@@ -283,9 +284,9 @@ class MapFrame : UIBasePanel
 		ResetView();
 		ChangePassDifficulty(targetType);
 		// Only the path line of the new difficulty stays visible.
-		if (m_Leader.m_MapNomalLine != null && (bool)m_Leader.m_MapNomalLine == bElite)
+		if (m_Leader != null && m_Leader.m_MapNomalLine != null && (bool)m_Leader.m_MapNomalLine == bElite)
 			m_Leader.m_MapNomalLine.SetActive(!bElite);
-		if (m_Leader.m_MapHardLine != null && (bool)m_Leader.m_MapHardLine != bElite)
+		if (m_Leader != null && m_Leader.m_MapHardLine != null && (bool)m_Leader.m_MapHardLine != bElite)
 			m_Leader.m_MapHardLine.SetActive(bElite);
 	}
 
@@ -689,8 +690,12 @@ class MapFrame : UIBasePanel
 		// Labels are refreshed once a second rather than every frame.
 		if (m_runTimer >= span)
 		{
-			// At zero the server is asked once for new random points and the labels show 00:00:00.
-			if (time.TotalSeconds <= 0)
+			// The countdown never reaches zero: at a slot it jumps to the next slot. A countdown
+			// longer than the last one means the slot has been reached, so the server is asked once
+			// for new random points and the labels show 00:00:00.
+			bool bSlotReached = m_lastCountDown > 0 && time.TotalSeconds > m_lastCountDown;
+			m_lastCountDown = time.TotalSeconds;
+			if (bSlotReached)
 			{
 				RefreshWorldRandPoint();
 				time = new TimeSpan();
@@ -1740,6 +1745,7 @@ class MapFrame : UIBasePanel
 						bFindBox = false;
 					}
 				}
+				break;
 			}
 		}
 	}
