@@ -204,6 +204,9 @@ class OpenHeroSuit : UIBasePanel
         if (obj.name != mData.m_UnitName)
             return;
 
+        if (m_HeroModel)
+            Destroy(m_HeroModel);
+
 
 
 
