@@ -795,6 +795,7 @@ internal class PlayerHead : UIBasePanel
 		UnitySystemConf.SystemData.m_SystemSetting.m_bPlaySound = m_bPlaySound;
 		UnitySystemConf.SystemData.m_SystemSetting.m_bPushMsg = m_bPushMsg;
 		PreformanceStrategy.Instance.m_bEnergyConserving = m_bEnergyConserving;
+		PreformanceStrategy.Instance.m_bRealTimeShadowON = m_bRealTimeShadowON;
 		
 		UnitySystemConf.SystemData.m_SystemSetting.m_nRunEffect = m_nRunEffect;
 		
