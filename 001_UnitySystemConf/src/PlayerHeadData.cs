@@ -15,6 +15,7 @@ public class CData_PlayerHead_Element
     public int m_ConditionValue1;//条件1
     public int m_ConditionValue2;//条件2
     public string m_Doc;
+    internal string m_DocKey;
     public bool m_bError = true;
 
     public bool GetError()
@@ -40,8 +41,9 @@ public class CData_PlayerHead_Element
         m_ConditionValue1 = sPack.GetInt();
         m_ConditionValue2 = sPack.GetInt();
         m_Doc = sPack.GetString();
-        // m_Doc is localized on read, so serializing an element loaded from binary writes the
-        // localized text, not the key.
+        // m_Doc is localized on read; the key is kept so serializing writes the key, not the
+        // localized text.
+        this.m_DocKey = this.m_Doc;
         this.m_Doc = CLanguage.getLanStr(this.m_Doc);
     }
 
@@ -53,7 +55,7 @@ public class CData_PlayerHead_Element
         sPack.PutInt(this.m_ConditionType);
         sPack.PutInt(this.m_ConditionValue1);
         sPack.PutInt(this.m_ConditionValue2);
-        sPack.PutStringNoZeroEnd(this.m_Doc);
+        sPack.PutStringNoZeroEnd(this.m_DocKey != null ? this.m_DocKey : this.m_Doc);
     }
 }
 
@@ -197,6 +199,7 @@ public class CData_PlayerHead : CData_VirBase
                 }
                 strCommon = strResult[i][col];
                 // The cell is a language key and is stored localized.
+                tData.m_DocKey = strCommon;
                 tData.m_Doc = CLanguage.getLanStr(strCommon);
                 col++;
                 // A duplicate (HeadType, HeadID) stops the text load.
