@@ -137,7 +137,7 @@ public class RoleActionEvent : UnityEngine.MonoBehaviour {
         {
             if (null != m_RoleArray[j])
             {
-                if (m_AttackObj != null && m_AttackObj == m_RoleArray[j])
+                if (m_AttackObj != null && m_AttackObj == m_RoleArray[j].gameObject)
                 {
                     continue;
                 }
@@ -185,7 +185,7 @@ public class RoleActionEvent : UnityEngine.MonoBehaviour {
             {
                 if (null != m_RoleArray[i])
                 {
-                    if (m_AttackObj != null && m_AttackObj == m_RoleArray[i])
+                    if (m_AttackObj != null && m_AttackObj == m_RoleArray[i].gameObject)
                     {
                         continue;
                     }
