@@ -344,9 +344,9 @@ namespace Same
 			}
 			if (this.curItems.Count > 0)
 			{
-				// Runs before curItemNum is reset to 0 below, so it uses the previous scroll
-				// offset.
-				int num = this.curItemNum % this.iconObjList.Count;
+				// Selects the first item, which the first pooled icon shows after the refill
+				// above.
+				int num = 0;
 				this.iconObjList[num].GetComponent<UIEquipPro>().ClickEvent(this.iconObjList[0]);
 			}
 			this.m_UIScrollView.transform.localPosition = Vector3.zero;
@@ -387,7 +387,7 @@ namespace Same
 			if (this.curItemNum / this.maxColumns + num + this.maxRows > this.curAllLine)
 			{
 				int num2 = this.curAllLine - this.curItemNum / this.maxColumns - num - this.maxRows;
-				num -= num2;
+				num += num2;
 			}
 			// Clamps so the pool's first row does not go above row 0.
 			if (this.curItemNum / this.maxColumns + num < 0)
