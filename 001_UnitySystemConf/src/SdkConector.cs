@@ -109,9 +109,10 @@ public class SdkConector : MonoBehaviour
     {  
         ILog.Warn("LoginResultSuccess");
 
-		// Clears all uid and bind fields first, so a message with fewer than four fields leaves
-		// them empty instead of holding the previous account.
-		g_strGameUid = string.Empty;
+		// Clears the bind fields first, and the uid too outside bind mode, so a message with fewer
+		// than four fields leaves them empty instead of holding the previous account.
+		if (!g_IsBindAccount)
+			g_strGameUid = string.Empty;
         g_strReqBindGameUid = string.Empty;
         g_strReqBindToken = string.Empty;
 
@@ -226,10 +227,11 @@ public class SdkConector : MonoBehaviour
 
     void ForcedLogout()
     {
-        // FindGameObjectWithTag returns null when no object has this tag, and GetComponent on that
-        // null throws. The null check only covers a tagged object that has no UIMainCity
+        // FindGameObjectWithTag returns null when no object has this tag, and then no city data is
+        // cleared. The null check also covers a tagged object that has no UIMainCity
         // component.
-        UIMainCity mainCity = GameObject.FindGameObjectWithTag("MainCityLogic").GetComponent<UIMainCity>();
+        GameObject mainCityObj = GameObject.FindGameObjectWithTag("MainCityLogic");
+        UIMainCity mainCity = mainCityObj != null ? mainCityObj.GetComponent<UIMainCity>() : null;
         if (mainCity != null)
             mainCity.ClearData();
 
@@ -302,9 +304,8 @@ public class SdkConector : MonoBehaviour
     void ChangeSubNOSucceedNotification(string msg)
     {
         LoginServer login = Mgr.UI.GetFrame(FrameID.FRAME_LOGINSERVER) as LoginServer;
-        // Unlike LogoutSuccess, this does not check login for null, so a missing login frame
-        // throws NullReferenceException.
-        if (!login.Actived)
+        // Like LogoutSuccess, a missing login frame is treated as still being in game.
+        if (null == login || !login.Actived)
         {
             C2SMsgReqLogout reqLogout = new C2SMsgReqLogout();
             object[] objs = new object[] { reqLogout };
