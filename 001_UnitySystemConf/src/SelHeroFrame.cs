@@ -284,11 +284,12 @@ class SelHeroFrame : UIBasePanel
                 GuniD = PlayerPrefs.GetInt(szKey);
             }
 
-            // The session gun wins. If it is 0, the owned gun is used, and any nonzero result is
-            // written to PlayerPrefs.
+            // The session gun wins. If it is 0, the saved gun is used, then the owned gun, and any
+            // nonzero result is written to PlayerPrefs.
             if (UnitySystemConf.SystemData.m_GurPVPSelGun == 0)
             {
-                GuniD = curGunid;
+                if (GuniD == 0)
+                    GuniD = curGunid;
             }
             else
             {
@@ -490,18 +491,18 @@ class SelHeroFrame : UIBasePanel
                     posLabel_1.text = prop.Config.m_PowerSkillTypeText;
                     posLabel_1.applyGradient = true;
                     int[] iarr = prop.Config.m_PowerSkillTypeColar;
-                    // Exactly six ints are needed: top RGB, then bottom RGB. Returning here ends
-                    // the whole build, so this hero and every later one are missing from m_Total,
-                    // and the sort below is skipped.
+                    // Exactly six ints are needed: top RGB, then bottom RGB. Otherwise the
+                    // gradient colours are left unset and the build goes on.
                     if (iarr.Length != 6)
                     {
                         ILog.WarnFormat("color error,heroId={0}", temp);
-                        return;
                     }
-
-                    // Config colour values 0 to 255 are scaled to the 0 to 1 range Unity uses.
-                    posLabel_1.gradientTop = new Color(iarr[0] / 255.0f, iarr[1] / 255.0f, iarr[2] / 255.0f);
-                    posLabel_1.gradientBottom = new Color(iarr[3] / 255.0f, iarr[4] / 255.0f, iarr[5] / 255.0f);
+                    else
+                    {
+                        // Config colour values 0 to 255 are scaled to the 0 to 1 range Unity uses.
+                        posLabel_1.gradientTop = new Color(iarr[0] / 255.0f, iarr[1] / 255.0f, iarr[2] / 255.0f);
+                        posLabel_1.gradientBottom = new Color(iarr[3] / 255.0f, iarr[4] / 255.0f, iarr[5] / 255.0f);
+                    }
 
                     prop.HeroIconFrame.m_heroskilltype.enabled = true;
 
@@ -1298,6 +1299,8 @@ class SelHeroFrame : UIBasePanel
         for (int i = 0; i < battlehero.Count; i++)
         {
             int heroid = battlehero[i].nHeroId;
+            if (battlehero[i].listSkil.Count > 0)
+                continue;
 
             CData_Hero_Element heroelement = CData_Hero.GetInstance().GetValue_ByID(heroid);
             UnitySystemConf.SystemData.HeroKeyInfo heroinfo = null;
