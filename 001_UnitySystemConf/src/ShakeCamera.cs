@@ -159,8 +159,9 @@ public class ShakeCamera : MonoBehaviour
     {
         if (isShake)
         {
-            // This does not restore origPosition, so the object can stay at an offset position.
+            // The object is put back at origPosition after the shake is stopped.
             StopCoroutine("Shake");
+            ShakeObj.transform.position = origPosition;
             isShake = false;
         }
     }
