@@ -212,7 +212,7 @@ internal class ShowHeroExpList : UIBasePanel
             index++;
             // dic_HeroID must hold every id in the sort list other than the main hero, or this
             // lookup throws.
-            dic_HeroID[heroid].transform.localPosition = new Vector3(-115 + (index + 2) % 2 * 310, 255 - (index + 2) / 2 * 135, 0);
+            dic_HeroID[heroid].transform.localPosition = new Vector3(-115 + index % 2 * 310, 255 - index / 2 * 135, 0);
         }
     }
     /// <summary>
@@ -647,8 +647,12 @@ internal class ShowHeroExpList : UIBasePanel
             }
         }
         // Sends one use per click immediately, unlike a hold which batches on release.
+        int usedBefore = _itemNum;
         EatExp(curHero);
-        SendEatExpMsg(_heroId, ItemID, 1);
+        if (_itemNum > usedBefore)
+        {
+            SendEatExpMsg(_heroId, ItemID, 1);
+        }
     }
     /// <summary>
     /// Called every frame. The first use fires after _delayTime + _gapTime (0.2 s); resetting
