@@ -257,7 +257,7 @@ internal class MonMgr
             case 1:
                 return (GetDstNode(tmpProgress + 1) < 3 || GetDstNode(tmpProgress + 1) == 5);
             case 2:
-                return (tmpProgress + 1 < 4 || GetDstNode(tmpProgress + 1) == 5);
+                return (GetDstNode(tmpProgress + 1) < 4 || GetDstNode(tmpProgress + 1) == 5);
         }
         return true;
     }
