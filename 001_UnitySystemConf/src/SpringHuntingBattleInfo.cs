@@ -105,9 +105,9 @@ internal class SpringHuntingBattleInfo : UIBasePanel
         // The monster config used for the lineup is its last entry.
         int nIndex = ectypeCfefElement.m_MonsterCfg[ectypeCfefElement.m_MonsterCfg.Length - 1];
         CData_EctypeMonster_Element ectypemonsterElement = CData_EctypeMonster.GetInstance().GetValue_ByIndex(nIndex);
-        // This can return null when a config lookup fails, which leaves the enemy list null until
-        // the next release.
-        this.mgoEnemy = CreateEnemyIcon(ectypemonsterElement);
+        // This can return null when a config lookup fails, in which case an empty enemy list is
+        // kept instead.
+        this.mgoEnemy = CreateEnemyIcon(ectypemonsterElement) ?? new List<GameObject>();
         
         GameObject goIcon = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon);
         goIcon.AddComponent<UIEquipPro>();
