@@ -1631,11 +1631,17 @@ public class StateLogic
 
             if(bDel == true)
             {
-                // StateOut removes from States while the stored indexes are used, so any index
-                // after the first can point to a shifted or missing element.
+                // The matching states are taken from the stored indexes before any StateOut call
+                // changes States.
+                List<StateBase> del_State_List = new List<StateBase>();
                 for (int i = 0; i < del_Num_List.Count; i++)
                 {
-                    StateOut(States[del_Num_List[i]]);
+                    del_State_List.Add(States[del_Num_List[i]]);
+                }
+                for (int i = 0; i < del_State_List.Count; i++)
+                {
+                    if (States.Contains(del_State_List[i]))
+                        StateOut(del_State_List[i]);
                 }
             }            
         }
@@ -1675,7 +1681,7 @@ public class StateLogic
             {
                 if (curStateAcc.m_effectInfo.m_OperAttrID == "curHP")
                 {
-                    if (curStateAcc.enemy.GetComponent<RoleStates>().haveProtect)
+                    if (curStateAcc.enemy.GetComponent<RoleStates>().haveProtect && GetProtect(curStateAcc).Count > 0)
                     {
                         DeductProtect(curStateAcc);
                     }
@@ -1826,12 +1832,15 @@ public class StateLogic
         {
             for (int oType = 0; oType < breakBackType.Length; oType++)
             {
-                for (int rs = 0; rs < beOutStates.Count; rs++)
+                // StateOut removes from beOutStates, so a copy is walked; a state that an earlier
+                // StateOut already removed is skipped.
+                List<StateBase> outStates = new List<StateBase>(beOutStates);
+                for (int rs = 0; rs < outStates.Count; rs++)
                 {
 
-                    if (beOutStates[rs].m_effectInfo.m_EffType == breakBackType[oType])
+                    if (outStates[rs].m_effectInfo.m_EffType == breakBackType[oType] && beOutStates.Contains(outStates[rs]))
                     {
-                        StateOut(beOutStates[rs]);
+                        StateOut(outStates[rs]);
                     }
                 }
             }
@@ -1841,11 +1850,12 @@ public class StateLogic
         {
             for (int bEffectID = 0; bEffectID < breakEffectType.Length; bEffectID++)
             {
-                for (int i = 0; i < beOutStates.Count; i++)
+                List<StateBase> outStates = new List<StateBase>(beOutStates);
+                for (int i = 0; i < outStates.Count; i++)
                 {
-                    if (beOutStates[i].effectID == breakEffectType[bEffectID])
+                    if (outStates[i].effectID == breakEffectType[bEffectID] && beOutStates.Contains(outStates[i]))
                     {
-                        StateOut(beOutStates[i]);
+                        StateOut(outStates[i]);
                     }
                 }
             }
