@@ -245,7 +245,8 @@ public class StaticMethod : MonoBehaviour {
         for (int i = 0; i < arr.Length; i++) {
             str += arr[i] + ";";
         }
-        // Removes the trailing ';'. An empty array makes Substring(0, -1) throw.
+        // Removes the trailing ';'. An empty array gives an empty string.
+        if (str.Length == 0) return str;
         return str.Substring(0, str.Length -1);
   }
 
@@ -255,21 +256,30 @@ public class StaticMethod : MonoBehaviour {
     /// <param name="ani">Animation</param>
     /// <param name="animationName">String[]</param>
   public static  void PlayAnimation(MonoBehaviour tar,Animation ani, params String[] animationName) {
-      // Stopping by name only affects coroutines started by name. The one below is started from an
-      // IEnumerator, so an earlier sequence keeps running.
+      // Stopping by name only affects coroutines started by name. An earlier sequence on the same
+      // Animation ends itself once a newer one has started.
       tar.StopCoroutine("PlayNextAnimation");
       tar.StartCoroutine(PlayNextAnimation(ani,animationName));
 
   }
 
 
+  private static Dictionary<Animation, int> s_AnimSeq = new Dictionary<Animation, int>();
+  private static int s_AnimSeqCounter = 0;
+
   private static IEnumerator PlayNextAnimation(Animation ani, String[] animationName) {
+      int seq = ++s_AnimSeqCounter;
+      s_AnimSeq[ani] = seq;
       foreach (var ac in animationName) {
+          int cur;
+          if (!s_AnimSeq.TryGetValue(ani, out cur) || cur != seq) yield break;
           ani.Play(ac, PlayMode.StopAll);
           // Waits one clip length before starting the next clip. If a name is missing from ani,
           // GetClip returns null and this line throws.
           yield return new WaitForSeconds(ani.GetClip(ac).length); 
       }
+      int last;
+      if (s_AnimSeq.TryGetValue(ani, out last) && last == seq) s_AnimSeq.Remove(ani);
   }
 
   public static bool CanGoToEctype(int ectypeId, MapSource En = MapSource.none) {
