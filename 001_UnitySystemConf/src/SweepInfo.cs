@@ -296,7 +296,7 @@ class SweepInfo : UIBasePanel
                 if(coinItemInfo.m_uiItemNum>0)
                     m_SweepWrap.sweepAward[m_SweepCount].vecAwardItem.Insert(0, coinItemInfo);
                 if(expItemInfo.m_uiItemNum>0)
-                    m_SweepWrap.sweepAward[m_SweepCount].vecAwardItem.Insert(1, expItemInfo);
+                    m_SweepWrap.sweepAward[m_SweepCount].vecAwardItem.Insert(Math.Min(1, m_SweepWrap.sweepAward[m_SweepCount].vecAwardItem.Count), expItemInfo);
             }
             
             // The placeholder label is shown only when the round has no reward items.
