@@ -186,7 +186,10 @@ class SystemGlobal : SystemInterface
                         skillLv = 1;
                     }
 
-                    m_PvpEnemySkillLv.Add(skillID, skillLv);
+                    if (!m_PvpEnemySkillLv.ContainsKey(skillID))
+                    {
+                        m_PvpEnemySkillLv.Add(skillID, skillLv);
+                    }
                 }                
             }
         }
