@@ -523,7 +523,7 @@ class TaskFrame : UIBasePanel
         {
             bAchievment = fra.IsHasAchieveComplete();
         }
-		if ( Script.gameObject.activeSelf && Script)
+		if ( Script && Script.gameObject.activeSelf)
 		{
 			Script.m_Sprite_TaskPoint.gameObject.SetActive(IsHasTaskComplete() || IsHasPowerComplete() || IsHasMonthCardComplete() || GetAddPower2Flag() || IsHasDailyBoxComplete());
 			Script.m_Sprite_AchievementPoint.gameObject.SetActive(bAchievment);
@@ -1121,7 +1121,10 @@ class TaskFrame : UIBasePanel
 			cfg = Mgr.Prop.WorldMap.GetShowFlagPass( passId );
         }
 
-		StaticMethod.OpenEctypeView( cfg.m_EctypeID );
+		if( cfg != null )
+		{
+			StaticMethod.OpenEctypeView( cfg.m_EctypeID );
+		}
 		
     }
 
