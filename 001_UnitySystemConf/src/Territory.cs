@@ -379,6 +379,7 @@ internal class Territory : UIBasePanel
         // Clearing the selection first keeps the next Active from reusing a stale territory id.
         this.m_curSelExplore = 0;
         this.RemoveAllEffects();
+        this.RemoveAllExploreShowHero();
         Mgr.UI.GetPanel<UI_CityMainLogic>(FrameID.FRAME_CITYMAIN).SetWarPointState();
         Mgr.UI.GetPanel<WarEnter>(FrameID.FRAME_WARENTER).RefreshActivity();
     }
