@@ -112,8 +112,8 @@ public class TerritoryData
 
         // Counts whole event intervals elapsed since the exploration began (minus 2 seconds) and
         // compares them with events already known. Example: space 600, 1802 s elapsed gives
-        // 1800/600 = 3. Unsigned subtraction wraps if server time is under beginTime + 2.
-        bool isExsitEvent = (long)(nowTime - beginTime - 2) / space > m_dicReqForEventInfo[territoryID];
+        // 1800/600 = 3. Signed arithmetic keeps a server time under beginTime + 2 from counting.
+        bool isExsitEvent = ((long)nowTime - (long)beginTime - 2) / space > m_dicReqForEventInfo[territoryID];
         if (isExsitEvent)
         {
             // Advancing the counter makes each elapsed interval report an event only once.
