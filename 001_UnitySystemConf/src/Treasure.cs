@@ -308,7 +308,7 @@ internal class Treasure : UIBasePanel
         {
             return false;
         }
-        if (id >= UnitySystemConf.SystemData.m_vecTreasure.Count)
+        if (id > UnitySystemConf.SystemData.m_vecTreasure.Count)
         {
             return false;
         }
@@ -329,13 +329,21 @@ internal class Treasure : UIBasePanel
     }
 
     /// <summary>
-    /// Reuses an existing flash instance by reactivating it. A new one is built only when a
-    /// position widget and a loaded resource are both present.
+    /// Reuses an existing flash instance by moving it under the current placeholder and
+    /// reactivating it. A new one is built only when a position widget and a loaded resource are
+    /// both present.
     /// </summary>
     private void PlayEffStart(UnityEngine.Object obj)
     {
         if (this.effectobj)
         {
+            if (this.effectPosobj)
+            {
+                this.effectobj.transform.parent = this.effectPosobj.transform;
+                this.effectobj.transform.localPosition = Vector3.zero;
+                this.effectobj.transform.localScale = Vector3.one;
+                ChangeRenderQueue.SetGoBeforeTarget(this.effectobj, this.effectPosobj);
+            }
             this.effectobj.SetActive(true);
             return;
         }
@@ -724,12 +732,12 @@ internal class Treasure : UIBasePanel
 
     /// <summary>
     /// Redraws the current treasure, whatever the name suggests: setting the selection to -1 gets
-    /// past the "already selected" check in OnTreasureLogoClicked. Nothing is done when the last
-    /// treasure is selected.
+    /// past the "already selected" check in OnTreasureLogoClicked. Nothing is done when the
+    /// selection is past the end of the list.
     /// </summary>
     public void GoToNextTreasure()
     {
-        if (this.m_curSelTreasure + 1 < this.m_sBnTreasureLogo.Count)
+        if (this.m_curSelTreasure < this.m_sBnTreasureLogo.Count)
         {
             GameObject go = this.m_sBnTreasureLogo[this.m_curSelTreasure];
             this.m_curSelTreasure = -1;
