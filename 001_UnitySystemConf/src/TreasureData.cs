@@ -145,7 +145,7 @@ public  class TreasureData
 
         Dictionary<int, Dictionary<int, CData_Treasure_Element>> treaLat = CData_Treasure.GetInstance().GetAll();
 
-        for (int i = 1; i < treaLat.Count; ++i)
+        for (int i = 1; i <= treaLat.Count; ++i)
         {
             if (treaLat[i].Count > GetCurChip(i))
             {
