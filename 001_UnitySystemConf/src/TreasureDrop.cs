@@ -138,6 +138,7 @@ class TreasureDrop : UIBasePanel
             return;
         }
 
+        ShowStep stepBefore = m_showStep;
         switch (m_showStep)
         {
             case ShowStep.none:
@@ -167,7 +168,10 @@ class TreasureDrop : UIBasePanel
 
         // Advanced after the step runs, so each step sees exactly 0 on its first frame; steps rely
         // on that to fire one-time actions.
-        m_stepTime += Time.deltaTime;
+        if (m_showStep == stepBefore)
+        {
+            m_stepTime += Time.deltaTime;
+        }
     }
 
     private void TitleEffect()
