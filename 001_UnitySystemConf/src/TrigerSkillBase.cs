@@ -135,11 +135,11 @@ public class TrigerSkillBase : MonoBehaviour
                 enabled = false;
             }
 
-            // timeTriger is floored to whole seconds and compared with a float, so only
-            // whole-second intervals can match. For example, m_Value0 = 5000 gives 5s; a value of
-            // 2500 gives 2.5s, which never matches. The check passes on every frame of that
-            // second, but after the first fire IsHaveSaveId stops the others.
-            if (Mathf.FloorToInt(timeTriger) == m_timeTirger)
+            // timeTriger is floored to whole seconds and compared with a float, so an interval
+            // fires at the first whole second that reaches it. For example, m_Value0 = 5000 gives
+            // 5s; a value of 2500 gives 2.5s, which fires at 3s. The check passes on every frame
+            // once reached, but after the first fire IsHaveSaveId stops the others.
+            if (Mathf.FloorToInt(timeTriger) >= m_timeTirger)
             {
                 GetTrigerSkillAttri(TrigerType.TT_5);
             }
@@ -839,8 +839,8 @@ public class TrigerSkillBase : MonoBehaviour
                         if (isTriger)
                         {
                             // m_Percent is compared as a 0-1 fraction. This roll is drawn from
-                            // 0-110 and then divided by 100.
-                            float randomNum = GameRandom.Random(0, 110) / 100.0f;
+                            // 0-100 and then divided by 100.
+                            float randomNum = GameRandom.Random(0, 100) / 100.0f;
 
                             if (randomNum <= m_rangeValue)
                             {
