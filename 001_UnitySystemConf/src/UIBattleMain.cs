@@ -677,8 +677,8 @@ internal class UIBattleMain : UIBasePanel
         StateLogic.Instance().m_Combo = m_UIInfo.m_Combo.GetComponent<Combo>();
         CData_EctypeCfg_Element ecectype = CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(Mgr.Prop.WorldMap.PassID);
         // The first wave's limit is stored in milliseconds. For example, 120000 becomes 120
-        // seconds.
-        WaveTime = ecectype.m_TimeLimit[0] / 1000;
+        // seconds. An empty list falls back to 180, as StartNextPass does.
+        WaveTime = ecectype.m_TimeLimit.Length < 1 ? 180 : ecectype.m_TimeLimit[0] / 1000;
         m_time = WaveTime;
         ShowTime();
         m_passCur = 1;
@@ -1738,7 +1738,7 @@ internal class UIBattleMain : UIBasePanel
         CData_EctypeCfg_Element element = CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(Mgr.Prop.WorldMap.PassID);
         // A missing config row, or a short time limit list, falls back to a wave time of 180
         // seconds. Limits are stored in milliseconds, so 90000 becomes 90.
-        if (element.GetError() || element.m_TimeLimit.Length < (m_BetterMain.curreWave - 1))
+        if (element.GetError() || element.m_TimeLimit.Length < m_BetterMain.curreWave)
         {
             WaveTime = 180;
 
@@ -3565,7 +3565,14 @@ internal class UIBattleMain : UIBasePanel
             UnityEngine.Object.Destroy(this.gameObject);
 
             UIBattleMain BM = Mgr.UI.GetPanel<UIBattleMain>(FrameID.FRAME_BATTELMAIN);
-            BM.m_curMorePvpHeadCount--;
+            if (BM.m_MorePVPHeadEnemy.Contains(this.gameObject))
+            {
+                BM.m_curMorePvpHeadCountEnemy--;
+            }
+            else
+            {
+                BM.m_curMorePvpHeadCount--;
+            }
         }
     }
 
