@@ -209,11 +209,14 @@ class UIDyAtlas {
 		// Ignores late results that arrive after the current load was reset.
 		if(loadAtlasName == Enum_PrefabName.UI_UNKNOW)	return;
 		
-		// A failed load leaves the loading flag set, so the queue stays stalled until it is
-		// cleared.
-		if(obj == null)	return;
-
+		// A failed load clears the loading flag and moves on to the next queued atlas.
 		bLoad = false;
+		if(obj == null)
+		{
+			loadAtlasName = Enum_PrefabName.UI_UNKNOW;
+			LoadAtlas();
+			return;
+		}
 
 	    UIAtlas atlas = obj.GetComponent<UIAtlas>();
 
