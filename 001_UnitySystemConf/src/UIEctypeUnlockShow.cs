@@ -17,6 +17,7 @@ class UIEctypeUnlockShow : UIBasePanel
     private float _keepTime = 5;
     private UITweener[] _tweens;
     private GameObject _tempGo;
+    private bool _beClosing;
     string _effectNameBg = "EctypeActUnlockBG";
     private List<GameObject> _effectPool = new List<GameObject>();
 
@@ -166,6 +167,7 @@ class UIEctypeUnlockShow : UIBasePanel
         if (_curTime > _keepTime)
         {
             _beShow = false;
+            _beClosing = true;
             PlayAnimation((int)Onoff.off);
 
             Mgr.UI.Root.ui_2D_Camera.SetActive(true);
@@ -177,10 +179,14 @@ class UIEctypeUnlockShow : UIBasePanel
 
     private void DestroyTempGo()
     {
-        // Guarding on _tempGo makes repeated finish callbacks do nothing after the first cleanup.
-        if (_tempGo)
+        // Guarding on _beClosing makes repeated finish callbacks do nothing after the first cleanup.
+        if (_beClosing)
         {
-            UnityEngine.Object.Destroy(_tempGo);
+            _beClosing = false;
+            if (_tempGo)
+            {
+                UnityEngine.Object.Destroy(_tempGo);
+            }
             _tempGo = null;
             DeActive();
 
