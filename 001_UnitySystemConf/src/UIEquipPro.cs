@@ -89,8 +89,8 @@ public class UIEquipPro : MonoBehaviour
                 if(!heroProInfo.GetError())
                 {
                     cornerPos.spriteName = "HeroLogoStar" + heroProInfo.m_StarHeroLogo;
-                    // The badge stays hidden for the main hero. Lines 94 and 103 turn it back on
-                    // right after this, though, and they also run when the hero lookup fails.
+                    // The badge stays hidden for the main hero. The branches below apply the same
+                    // rule and keep it hidden when the hero lookup fails.
                     cornerPos.gameObject.SetActive(id != Data_HeroProperty.MainHeroID);
                 }
                 
@@ -101,7 +101,7 @@ public class UIEquipPro : MonoBehaviour
                     // The soul icon takes the quality frame's size, and the quality frame itself
                     // is hidden on the next lines.
                     iconPos.SetDimensions(qualityPos.width, qualityPos.height);
-                    cornerPos.gameObject.SetActive(true);
+                    cornerPos.gameObject.SetActive(!heroProInfo.GetError() && id != Data_HeroProperty.MainHeroID);
                     qualityPos.gameObject.SetActive(false);
                 }
                 else
@@ -110,7 +110,7 @@ public class UIEquipPro : MonoBehaviour
                     {
                         HeroGet.SetActive(true);
                     }
-                    cornerPos.gameObject.SetActive(true);
+                    cornerPos.gameObject.SetActive(!heroProInfo.GetError() && id != Data_HeroProperty.MainHeroID);
                 }
                 
             }
