@@ -329,14 +329,19 @@ class UIHardChallengeMain : UIBasePanel
 			if (item.Value.m_Num == tButton)
 			{
 				// If the remembered chapter is locked, ClickButton shows the lock tip and returns,
-				// so m_curBtn stays null. SetButtonMiddle and ChangeMode then look it up in
-				// m_ButtonDic.
+				// so m_curBtn stays null and SetButtonMiddle and ChangeMode are skipped.
 				ClickButton(item.Key);
-                SetButtonMiddle();
+				if (m_curBtn != null)
+				{
+                    SetButtonMiddle();
+				}
 
 				//十分特殊
 				m_Sprite_MapChangeCurtain.SetActive(false);
-				ChangeMode();
+				if (m_curBtn != null)
+				{
+					ChangeMode();
+				}
 			}
 		}
 
