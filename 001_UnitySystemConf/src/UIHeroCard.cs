@@ -192,11 +192,13 @@ class UIHeroCard : UIBasePanel
     {
         // A null placeholder is added before the async load. It marks the load as in flight, so
         // repeat calls do not start a second model load for the same hero.
-        if (m_model.ContainsKey(this.m_heroId))
+        if (m_model.ContainsKey(this.m_heroId)
+            && (this.m_heroId != Data_HeroProperty.MainHeroID || !m_model[this.m_heroId]))
         {
             return;
         }
-        m_model.Add(this.m_heroId, null);
+        if (!m_model.ContainsKey(this.m_heroId))
+            m_model.Add(this.m_heroId, null);
 
         CData_Hero_Element heroEle = CData_Hero.GetInstance().GetValue_ByID(this.m_heroId);
         string unitName = heroEle.m_UnitName;
@@ -214,11 +216,22 @@ class UIHeroCard : UIBasePanel
             if (m_model[this.m_heroId] && !m_model[this.m_heroId].name.Contains(unitName))
             {
                 GameObject.Destroy(m_model[this.m_heroId]);
-                m_model.Remove(this.m_heroId);
+                m_model[this.m_heroId] = null;
             }
         }
 
-        Game.ResourceManager.Instance.AddTaskLoad(unitName, CreatModel);
+        int loadHeroId = this.m_heroId;
+        Game.ResourceManager.Instance.AddTaskLoad(unitName, delegate(UnityEngine.Object obj)
+        {
+            if (loadHeroId == this.m_heroId)
+            {
+                CreatModel(obj);
+            }
+            else if (m_model.ContainsKey(loadHeroId) && m_model[loadHeroId] == null)
+            {
+                m_model.Remove(loadHeroId);
+            }
+        });
     }
 
     //加载模型
@@ -227,8 +240,8 @@ class UIHeroCard : UIBasePanel
         if (!obj)
             return;
 
-        // The result is dropped if DeleteModel cleared the entry or a model already exists. This
-        // also guards against a late load after the hero has changed.
+        // The result is dropped if DeleteModel cleared the entry or a model already exists. A late
+        // load after the hero has changed is dropped before it reaches here.
         if (!m_model.ContainsKey(this.m_heroId) || m_model[this.m_heroId] != null)
             return;
 
