@@ -637,9 +637,9 @@ class UIHeroDetailInfo : UIBasePanel
         {
             if (this.heroIndex == list[i])
             {
-                // This checks the current hero, not the previous one. If the current hero is not
-                // in m_heroInfos, the move wraps to the last hero.
-                if (i == 0 || !UnitySystemConf.SystemData.m_heroInfos.ContainsKey(list[i]))
+                // This checks the previous hero. If the previous hero is not in m_heroInfos, the
+                // move wraps to the last hero.
+                if (i == 0 || !UnitySystemConf.SystemData.m_heroInfos.ContainsKey(list[i - 1]))
                 {
                     heroId = list[list.Count - 1];
                     break;
