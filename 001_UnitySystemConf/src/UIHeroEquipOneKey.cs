@@ -75,7 +75,7 @@ internal class UIHeroEquipOneKey : UIBasePanel
             {
                 // The pool is expanded as icons are needed, and icons created on earlier refreshes
                 // are reused.
-                if (nIconCount <= m_ItemIcons.Count)
+                if (nIconCount >= m_ItemIcons.Count)
                 {
                     GameObject etemp = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, m_UIInfo.m_ItemIcon_List);
                     etemp.AddComponent<UIEquipPro>();
@@ -230,9 +230,9 @@ internal class UIHeroEquipOneKey : UIBasePanel
             }
             else
             {
-                // A material that is not in the bag is expanded into its own recipe. The result of
-                // that call is not checked here.
-                GetCompoundMaterial(matEquipID);
+                // A material that is not in the bag is expanded into its own recipe. A null result
+                // from that call means the whole plan cannot be covered.
+                if (GetCompoundMaterial(matEquipID) == null) return null;
             }
         }
         return m_MaterialData;
@@ -258,15 +258,16 @@ internal class UIHeroEquipOneKey : UIBasePanel
                     if (!MaterialData.ContainsKey(matEquipID))
                     {
                         // The first occurrence stores the stock that will be left after this use.
-                        // It may be negative, and that case is not rejected here.
+                        // A negative value means the bag cannot cover it.
                         MaterialData.Add(matEquipID, UnitySystemConf.SystemData.m_BagData[matEquipID] - _element.m_MaterialNum[nMatEquipIndex]);
+                        if (MaterialData[matEquipID] < 0)
+                        {
+                            temp = false; break;
+                        }
                     }
                     else//如果存储的键值已经存在，则扣除合成一个武器所需材料
                     {
-                        if (MaterialData[matEquipID] > 0)
-                        {
-                            MaterialData[matEquipID] -= _element.m_MaterialNum[nMatEquipIndex];
-                        }
+                        MaterialData[matEquipID] -= _element.m_MaterialNum[nMatEquipIndex];
                         if (MaterialData[matEquipID] < 0)
                         {
                             temp = false; break;
