@@ -701,6 +701,7 @@ class UIHeroEvolutionNew : UIBasePanel
             int i = 0;
             foreach (KeyValuePair<string, int> kv in addInfos)
             {
+                if (i >= topNum.Length || i >= topName.Length) break;
                 // Values are in tenths of a percent and divided as integers, e.g. 25 gives "+2%".
                 topNum[i].text = "+" + (kv.Value / 10) + "%";
                 topName[i].text = kv.Key;
