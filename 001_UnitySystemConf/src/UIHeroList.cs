@@ -167,8 +167,9 @@ class UIheroList : UIBasePanel
             m_curButton = m_UIInfo.m_AllButton.GetComponent<UIButton>();
         }
 
-        // Copies the cards in dictionary order; the sort below sets the real display order. If
-        // there are more cards than slots, CopyTo throws.
+        // Copies the cards in dictionary order; the sort below sets the real display order. The
+        // array is sized from the cards built, as a table row with the main hero's ID shares its card.
+        m_ArrangeOrder = new UIHeroListInfo[m_heroInfo.Count];
         m_heroInfo.Values.CopyTo(m_ArrangeOrder, 0);
         CreatArrangeOrder();
         // The All filter starts selected, so its button is disabled to show that it is the current
@@ -613,7 +614,10 @@ class UIheroList : UIBasePanel
     public override void DeActive()
     {
         // Resets to the All filter so the next open starts unfiltered.
-        ArrangeAll(null);
+        if (m_curButton != null)
+        {
+            ArrangeAll(null);
+        }
         base.DeActive();
         
         SystemGlobal.m_CollegeTouchMove = true;
