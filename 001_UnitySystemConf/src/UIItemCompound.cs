@@ -184,6 +184,7 @@ internal class UIItemCompound : UIBasePanel
             UIEventListener.Get(m_ItemIcons[0]).onClick = null;
         }
         _beHaveComMoney = false;
+        m_compoundTipShowIndex = -1;
         m_ItemIcons[0].GetComponent<UIEquipPro>().SetItemPro(itemId);
         //显示材料个数
         CData_Compose_Element temp = CData_Compose.GetInstance().GetValue_ByID(itemId);
