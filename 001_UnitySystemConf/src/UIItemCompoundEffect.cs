@@ -134,9 +134,9 @@ public class UIItemCompoundEffect
     {
         if (!obj)
             return;
-        // The effect is placed at m_targetPos, which is a local position of the result icon, but
-        // it is passed here as a world position.
-        GameObject killEffect = Object.Instantiate(obj, m_targetPos, Quaternion.identity) as GameObject;
+        // The effect is placed at m_targetPos, which is a local position of the result icon, so
+        // it is converted to a world position through the frame first.
+        GameObject killEffect = Object.Instantiate(obj, m_UIItemCompound.FrameObj.transform.TransformPoint(m_targetPos), Quaternion.identity) as GameObject;
         // Sets the effect's render queue to 4000.
         ChangeRenderQueue.SetTargetRenderQueue(killEffect, 4000);
         m_effect.Add(killEffect);
