@@ -566,6 +566,8 @@ internal class UIItemFrom : UIBasePanel
 
                 fromListInfoUI.m_Label_FubenLevel.text = constName.m_Name;
 
+                fromListInfoUI.m_Label_FubenLevel.gameObject.SetActive(true);
+
                 CData_EctypeWorldCfg_Element temp_eWorld = CData_EctypeWorldCfg.GetInstance().GetValue_ByID(strySet.m_EctypeGID);                
 
                 fromListInfoUI.m_Label_FubenTitle.text = temp_eWorld.m_EctypeGName + "-" + dunge.m_EctypName;
