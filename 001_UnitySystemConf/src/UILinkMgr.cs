@@ -348,6 +348,11 @@ class UILinkMgr
             panelDicts.TryGetValue(key, out panelDict);
             if (panelDict != null)
             {
+                foreach (UIHistoryData panel in panelDict.Values)
+                {
+                    if (panel != null)
+                        LinkList.Remove(panel);
+                }
                 panelDict.Clear();
                 panelDict = null;
                 panelDicts[key] = null;
