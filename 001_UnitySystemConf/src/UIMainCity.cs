@@ -291,7 +291,7 @@ public class UIMainCity : MonoBehaviour
 		}
 		Ray ray = main3DCamera.ScreenPointToRay(Input.mousePosition);
 		RaycastHit raycastHit;
-		if (Physics.Raycast(ray, out raycastHit, 9f, LayerMask.NameToLayer("Player")) && raycastHit.transform != null)
+		if (Physics.Raycast(ray, out raycastHit, 9f, 1 << LayerMask.NameToLayer("player")) && raycastHit.transform != null)
 		{
 			RoleAnimation component = raycastHit.transform.gameObject.GetComponent<RoleAnimation>();
 			// Only figures with a touchCnt of 0 react, and only when no talk of theirs is running.
