@@ -1424,6 +1424,10 @@ class UISummon : UIBasePanel
         {
             return;
         }
+        if (_canCallObj)
+        {
+            Destroy(_canCallObj);
+        }
         _canCallObj = Instantiate(obj) as GameObject;
         _canCallObj.transform.parent = m_UIInfo.m_Button_Summon.transform;
         _canCallObj.transform.localPosition = Vector3.zero;
