@@ -98,6 +98,7 @@ class UISummonHaloUp : UIBasePanel
             {
                 // A null arg is passed so that reactivating keeps the list and index rather than
                 // restarting from the first creature.
+                m_curShowTime = 0;
                 Mgr.UI.Active(FrameID.FRAME_SUMMONHALOUP, null, true, eUIPrioType.Prio_Default);
             }
         }
