@@ -199,6 +199,19 @@ internal class UISummonLvUp : UIBasePanel
             this._lvUpMusicObj = null;
         }
         this.m_lvUpEffect = null;
+        foreach (GameObject current3 in this.m_FlyObj)
+        {
+            if (current3 != null)
+            {
+                UnityEngine.Object.Destroy(current3);
+            }
+        }
+        this.m_FlyObj.Clear();
+        this.m_FlyEndObj.Clear();
+        this.m_lastFlyObj = null;
+        this.bePress = false;
+        this.m_beCanUse = false;
+        Array.Clear(this._preItemPool, 0, this._preItemPool.Length);
     }
 
     public override void RefreshView()
