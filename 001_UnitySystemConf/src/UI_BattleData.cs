@@ -63,8 +63,8 @@ class UI_BattleData : UIBasePanel
 			return;	
 		}
 		float maxHurt = 0f;	
-		// Computed before the rows are built because GetMaxHpHurt folds summon damage into the
-		// owners' m_AllHurtNum, which the hero rows then read.
+		// Computed before the rows are built; GetMaxHpHurt counts summon damage with the owners'
+		// m_AllHurtNum, as the hero rows do.
 		maxHurt = GetMaxHpHurt ();
 		int id = -1;
 		foreach (UnitySystemConf.EmenyTeams emeties in betMain.emenyAllList) {
@@ -73,7 +73,7 @@ class UI_BattleData : UIBasePanel
 				// Only the first five enemies across all teams get a row; the counter keeps
 				// running across teams, but break leaves only the inner loop, so each later team
 				// still adds one to id before breaking again.
-				if (id == 5) {
+				if (id >= 5) {
 					break;
 				}
 				HeroProperty hp = emeny.GetComponent<HeroProperty> ();
@@ -105,7 +105,7 @@ class UI_BattleData : UIBasePanel
 		id = -1;
 		foreach (BaseUnitAI baseAI in betMain.playerList) {
 			BaseUnitAI tmpAI = baseAI.GetComponent<BaseUnitAI> ();
-			// Summons get no row of their own; their damage is already added to the owner.
+			// Summons get no row of their own; their damage is counted in the owner's row.
 			if (tmpAI.IsSummon) {
 				continue;	
 			}
@@ -121,7 +121,7 @@ class UI_BattleData : UIBasePanel
 
 			UILabel labName = oneData.transform.Find ("m_Label_HeroName").GetComponent<UILabel> ();
 			SetBattleHead (hp.heroID, oneData.transform.Find ("m_HeroHead").gameObject, labName);
-			SetBattleBar (rs.m_AllHurtNum, maxHurt, oneData);
+			SetBattleBar (GetHurtWithSummons (rs), maxHurt, oneData);
 			roleList.Add (oneData);
 		}
 		
@@ -143,7 +143,8 @@ class UI_BattleData : UIBasePanel
 		foreach (UnitySystemConf.EmenyTeams emeties in betMain.emenyAllList) {
 			foreach (BaseUnitAI emeny in emeties.emenyList) {
 				id++;
-				if (id == 5) {
+				// The same first five enemies as the rows in SetData.
+				if (id >= 5) {
 					break;
 				}
 				RoleStates rs = emeny.GetComponent<RoleStates> ();
@@ -160,21 +161,18 @@ class UI_BattleData : UIBasePanel
 		foreach (BaseUnitAI baseAI in betMain.playerList) {
 			RoleStates rs = baseAI.GetComponent<RoleStates> ();
 			BaseUnitAI tmpAI = baseAI.GetComponent<BaseUnitAI> ();
-			// Adds the summon's damage onto its owner's stored total, so this must run once per
-			// panel opening or the owner's total grows on every call.
+			// Counts the summon's damage with its owner's total without changing the stored value.
 			if (tmpAI.IsSummon) {
 				//把召唤兽的伤害值加到主人身上~~~
 				RoleStates mrs = tmpAI.SummonOwner.GetComponent<RoleStates> ();
-				summonhurt = rs.m_AllHurtNum + mrs.m_AllHurtNum;
-				mrs.m_AllHurtNum = summonhurt;
+				summonhurt = GetHurtWithSummons (mrs);
 			} else {
-				arrMyList.Add (rs.m_AllHurtNum);	
+				arrMyList.Add (GetHurtWithSummons (rs));	
 			}
 		
 		}
-		// Only the last summon's combined total is added, and it may already be present from the
-		// owner's own entry; for the maximum this only matters if the owner was listed before its
-		// summon.
+		// The last summon's owner total is added again; while the owner is listed this equals the
+		// owner's own entry, so the maximum does not change.
 		if (summonhurt > 0) {
 			arrMyList.Add (summonhurt);	
 		}
@@ -187,6 +185,18 @@ class UI_BattleData : UIBasePanel
 		} else {
 			return maxEmemyHurt;	
 		}
+	}
+
+	private float GetHurtWithSummons (RoleStates owner)
+	{
+		float hurt = owner.m_AllHurtNum;
+		foreach (BaseUnitAI baseAI in betMain.playerList) {
+			BaseUnitAI tmpAI = baseAI.GetComponent<BaseUnitAI> ();
+			if (tmpAI.IsSummon && tmpAI.SummonOwner.GetComponent<RoleStates> () == owner) {
+				hurt += baseAI.GetComponent<RoleStates> ().m_AllHurtNum;
+			}
+		}
+		return hurt;
 	}
 
 	/// <summary>
