@@ -1007,9 +1007,10 @@ internal class UI_HeroLuckDraw : UIBasePanel
         // dictionaries.
         foreach (CData_Luckdraw_Element c in CData_Luckdraw.GetInstance().GetAll().Values)
         {
-            if (GoldBox == null && c.m_LuckdrawType == (int)BarType.BT_MONEY)
+            if (c.m_LuckdrawType == (int)BarType.BT_MONEY)
             {
-                goldBoxName = c.m_LuckdrawProfeb;
+                if (GoldBox == null)
+                    goldBoxName = c.m_LuckdrawProfeb;
                 if (!m_HeadList.ContainsKey(MnyType.MT_GOLD))
                 {
                     m_HeadList.Add(MnyType.MT_GOLD, c.m_HeroheadBG);
@@ -1019,9 +1020,10 @@ internal class UI_HeroLuckDraw : UIBasePanel
                     m_MatericalColorList.Add(MnyType.MT_GOLD, c.m_MatColor);
                 }
             }
-            if (DiamandBox == null && c.m_LuckdrawType == (int)BarType.BT_DIAMAND)
+            if (c.m_LuckdrawType == (int)BarType.BT_DIAMAND)
             {
-                diamandBoxName = c.m_LuckdrawProfeb;
+                if (DiamandBox == null)
+                    diamandBoxName = c.m_LuckdrawProfeb;
                 if (!m_HeadList.ContainsKey(MnyType.MT_DIAMAND))
                 {
                     m_HeadList.Add(MnyType.MT_DIAMAND, c.m_HeroheadBG);
@@ -1033,9 +1035,10 @@ internal class UI_HeroLuckDraw : UIBasePanel
                 }
             }
 
-            if (VIPBox == null && c.m_LuckdrawType == (int)BarType.BT_VIP)
+            if (c.m_LuckdrawType == (int)BarType.BT_VIP)
             {
-                vipBoxName = c.m_LuckdrawProfeb;
+                if (VIPBox == null)
+                    vipBoxName = c.m_LuckdrawProfeb;
                 if (!m_HeadList.ContainsKey(MnyType.MT_VIP))
                 {
                     m_HeadList.Add(MnyType.MT_VIP, c.m_HeroheadBG);
@@ -2265,8 +2268,6 @@ internal class UI_HeroLuckDraw : UIBasePanel
                 GetInstance().HidePanel(true);
                 bool isNewHero = goodsInfo.isNewHero;
 
-                OnShowOver();
-
                 // A hero already owned, or already handed out earlier in this session, is shown as
                 // its replacement item and count from CData_HeroAdd.
                 if (!goodsInfo.isNewHero || heroList.Contains(goodsInfo.proId))
@@ -2279,6 +2280,8 @@ internal class UI_HeroLuckDraw : UIBasePanel
                     }
                     isNewHero = false;
                 }
+
+                OnShowOver();
 
                 HeroGetInfo tempGetInfo = new HeroGetInfo();
                 tempGetInfo.m_nHeroID = heroId;
@@ -2523,6 +2526,8 @@ internal class UI_HeroLuckDraw : UIBasePanel
 
         foreach (ushort iHeroSoulID in UnitySystemConf.SystemData.m_LuckDrawHotInfo.m_vecSouls)
         {
+            if (iHeroSoulID == 0)
+                continue;
             // Dictionary.Add throws ArgumentException if m_vecSouls repeats an ID. Every soul
             // shows the same count, m_usSoulNum.
             soulaDic.Add(iHeroSoulID, (int)UnitySystemConf.SystemData.m_LuckDrawHotInfo.m_usSoulNum);
