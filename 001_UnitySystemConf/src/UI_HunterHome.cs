@@ -39,6 +39,9 @@ class UI_HunterHome : UIBasePanel
 
     private UILabel taskComplited = null;
 
+    private IEnumerator hunterNewInfoCo = null;
+    private IEnumerator taskCompleteCo = null;
+
     #region ---------------UI_base---------------
     public UI_HunterHome(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
         : base(id, resName, impower)
@@ -216,7 +219,7 @@ class UI_HunterHome : UIBasePanel
                     break;
             }
         }
-        else { ILog.Warn("WarnException SetInfo" + hInfo.uiEctypeId); }
+        else { ILog.Warn("WarnException SetInfo" + hInfo.uiEctypeId); return; }
 
         // Re-centres the star row to x = 0 first, so a task with one star, or a missing reward
         // entry, does not keep the offset from the task that last used this slot.
@@ -295,7 +298,7 @@ class UI_HunterHome : UIBasePanel
         isWin = false;
         completeTaskId = 0;
         backView = UI_HunterHome.BackView.Normal;
-        MonoMethodUtil.Instance.StartCoroutine(HunterNewInfo());
+        MonoMethodUtil.Instance.StartCoroutine(hunterNewInfoCo = HunterNewInfo());
     }
 
     /// <summary>
@@ -459,14 +462,14 @@ class UI_HunterHome : UIBasePanel
                     SetInfo(copyData[j], j);
                 }
 
-                MonoMethodUtil.Instance.StartCoroutine(TaskComplete());
+                MonoMethodUtil.Instance.StartCoroutine(taskCompleteCo = TaskComplete());
             }
         }
         else
         {
             if (isRefresh)
             {
-                MonoMethodUtil.Instance.StartCoroutine(HunterNewInfo());
+                MonoMethodUtil.Instance.StartCoroutine(hunterNewInfoCo = HunterNewInfo());
             }
             else
             {
@@ -779,7 +782,7 @@ class UI_HunterHome : UIBasePanel
         // not replayed, and the panel is going to the shop anyway.
         if (go)
         {
-            MonoMethodUtil.Instance.StartCoroutine(TaskComplete());
+            MonoMethodUtil.Instance.StartCoroutine(taskCompleteCo = TaskComplete());
         }
     }
 
@@ -874,9 +877,17 @@ class UI_HunterHome : UIBasePanel
     /// </summary>
     private void Clear()
     {
-        MonoMethodUtil.Instance.StopCoroutine(HunterNewInfo());
+        if (hunterNewInfoCo != null)
+        {
+            MonoMethodUtil.Instance.StopCoroutine(hunterNewInfoCo);
+            hunterNewInfoCo = null;
+        }
 
-        MonoMethodUtil.Instance.StopCoroutine(TaskComplete());
+        if (taskCompleteCo != null)
+        {
+            MonoMethodUtil.Instance.StopCoroutine(taskCompleteCo);
+            taskCompleteCo = null;
+        }
 
         for (int i = 0; i < itemItemList.Count; i++)
         {
