@@ -331,7 +331,8 @@ class UISceneLoading : UIBasePanel
             effTAList[1].enabled = true;
             effTAList[1].ResetToBeginning();
         }
-        else if (m_PreSceneType == SceneType.ShopScene || m_PreSceneType == SceneType.BarScene)
+        else if ((m_PreSceneType == SceneType.ShopScene || m_PreSceneType == SceneType.BarScene)
+            && m_SceneType != SceneType.battle && m_SceneType != SceneType.initBattle && m_SceneType != SceneType.newbieBattle)
         {
             effTAList[1].enabled = true;
             effTAList[1].ResetToBeginning();
@@ -356,7 +357,8 @@ class UISceneLoading : UIBasePanel
             if (bShowOff && bLoadEnd)
                 DeActive();
         }
-        else if (m_PreSceneType == SceneType.ShopScene || m_PreSceneType == SceneType.BarScene)
+        else if ((m_PreSceneType == SceneType.ShopScene || m_PreSceneType == SceneType.BarScene)
+            && m_SceneType != SceneType.battle && m_SceneType != SceneType.initBattle && m_SceneType != SceneType.newbieBattle)
         {
             if (bShowOff && bLoadEnd)
                 DeActive();
