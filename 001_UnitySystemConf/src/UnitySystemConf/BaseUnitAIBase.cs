@@ -536,8 +536,8 @@ namespace UnitySystemConf {
 
 			GameObject obj = (GameObject)Object.Instantiate(ob, new Vector3(pos.position.x, transform.position.y, pos.position.z-0.4f), ob.transform.rotation);
 
-			gameObject.transform.parent = tagob.transform;
-			return gameObject;
+			obj.transform.parent = tagob.transform;
+			return obj;
 		}
 
 		#endregion
