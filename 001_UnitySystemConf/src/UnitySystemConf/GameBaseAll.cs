@@ -232,8 +232,8 @@ namespace UnitySystemConf
 			g_nPort = ServerObj.ser_port;
 			g_nServerZoneID = ServerObj.ser_id;
 			
-			// The socket must exist before StartLogin or SendReconnection run, since both use it
-			// without a null check.
+			// StartLogin does nothing until this socket exists; SendReconnection uses it without a
+			// null check.
 			GameBaseAll.mjfSorket = UnitySocket.GetSocket(g_strIP, g_nPort);
 			GameBaseAll.mjfSorket.SetCloseCallback(this.OnCloseCallBackRet);
         }
@@ -251,10 +251,10 @@ namespace UnitySystemConf
         public void StartLogin()
         {
         	ILog.Warn ("SDK StartLogin");
-            // Does nothing while logged in with a live connection; otherwise it drops any live
-            // connection and connects again from scratch.
+            // Does nothing without a socket or while logged in with a live connection; otherwise
+            // it drops any live connection and connects again from scratch.
             bool isReally = (mjfSorket != null && mjfSorket.IsConnet());
-            if (!SystemData.isLogin || !isReally)
+            if (mjfSorket != null && (!SystemData.isLogin || !isReally))
             {
                 SystemData.isLogin = true;
                 if (isReally)
