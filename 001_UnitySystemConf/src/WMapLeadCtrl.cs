@@ -74,6 +74,8 @@ public class WMapLeadCtrl : MonoBehaviour
         int ectypeID = Mgr.Prop.WorldMap.MapID;
         int passType = (int)Mgr.Prop.WorldMap.PassType;
         CData_EctypeCfg_Element item = Mgr.Prop.WorldMap.GetShowPass(ectypeID, passType);
+        // HeroTalk looks talks up in EctypeStoryCfg by this stage id (MapID is the chapter).
+        mEctypeID = item.m_EctypeID;
         CData_EctypeStoryCfg_Element element = CData_EctypeStoryCfg.GetInstance().GetValue_ByEctypeID(item.m_EctypeID);
         CData_EctypeWorldCfg_Element cfg = CData_EctypeWorldCfg.GetInstance().GetValue_ByID(element.m_EctypeGID);
         Vector3 pos = new Vector3(cfg.m_EctypePos[0], cfg.m_EctypePos[1], cfg.m_EctypePos[2]);
@@ -427,6 +429,9 @@ public class WMapLeadCtrl : MonoBehaviour
             case animationState.Flag:
                 UnlockFlag();
                 break;
+            case animationState.Cloud:
+                UnlockCloud();
+                break;
             case animationState.Line:
                 ShowLine();
                 break;
@@ -582,6 +587,7 @@ public class WMapLeadCtrl : MonoBehaviour
             case Stating.enter:
 
                 CData_EctypeWorldCfg_Element cfg = CData_EctypeWorldCfg.GetInstance().GetValue_ByID(m_nextGridId);
+                targetAct = null;
                 // "0" means this grid has no route line to animate.
                 if (cfg.m_ActLine != "0")
                 {
@@ -635,10 +641,15 @@ public class WMapLeadCtrl : MonoBehaviour
             case Stating.running:
                 // normalizedTime of 1 or more means the open animation on layer 0 has played
                 // through once.
-                if (targetAct.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).normalizedTime >= 1)
+                // Without a route line (targetAct null) there is nothing to wait for; the new
+                // stage's point is still shown.
+                if (targetAct == null || targetAct.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).normalizedTime >= 1)
                 {
-                    targetKeep.SetActive(true);
-                    targetAct.gameObject.SetActive(false);
+                    if (targetAct != null)
+                    {
+                        targetKeep.SetActive(true);
+                        targetAct.gameObject.SetActive(false);
+                    }
 
                     MapFrame map = Mgr.UI.GetActiveFrame(FrameID.MAP_FRAME) as MapFrame;
                     if (map != null)
