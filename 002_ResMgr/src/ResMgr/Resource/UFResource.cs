@@ -14,8 +14,8 @@ namespace ResMgr.Resource
         private static GameObject m_resRoot = null;
 
         /// <summary>
-        /// Everything not in the three art pools, including audio on lookup, lands in the common
-        /// pool.
+        /// Everything not in the three art pools lands in the common pool; audio goes to the
+        /// general art pool.
         /// </summary>
         private static UFResObjPool m_ufCommonResObjPool = null;
 
@@ -53,6 +53,7 @@ namespace ResMgr.Resource
                     break;
 
                 case UFResUseType.Prefab_GeneralArt:
+                case UFResUseType.Prefab_Audio:
                     objPool = m_ufArtGeneralResObjPool;
                     break;
 
@@ -132,8 +133,8 @@ namespace ResMgr.Resource
                     objPool = m_ufArtPersistantResObjPool;
                     break;
                 case UFResUseType.Prefab_GeneralArt: //一般
-                // Audio requests are stored in the general art pool, but GetResObjByKey,
-                // UnLoadAsset and the release paths look them up in the common pool.
+                // Audio requests are stored in the general art pool, where GetResObjByKey,
+                // UnLoadAsset and the release paths look them up too.
                 case UFResUseType.Prefab_Audio:
                     objPool = m_ufArtGeneralResObjPool;
                     break;
@@ -289,6 +290,7 @@ namespace ResMgr.Resource
                     break;
 
                 case UFResUseType.Prefab_GeneralArt:
+                case UFResUseType.Prefab_Audio:
                     objPool = m_ufArtGeneralResObjPool;
                     break;
 
@@ -454,6 +456,7 @@ namespace ResMgr.Resource
                     objPool = m_ufArtPersistantResObjPool;
                     break;
                 case UFResUseType.Prefab_GeneralArt: //一般
+                case UFResUseType.Prefab_Audio:
                     objPool = m_ufArtGeneralResObjPool;
                     break;
                 case UFResUseType.Prefab_EffDepend:
@@ -488,6 +491,7 @@ namespace ResMgr.Resource
                     objPool = m_ufArtPersistantResObjPool;
                     break;
                 case UFResUseType.Prefab_GeneralArt: //一般
+                case UFResUseType.Prefab_Audio:
                     objPool = m_ufArtGeneralResObjPool;
                     break;
                 case UFResUseType.Prefab_EffDepend:
@@ -523,6 +527,7 @@ namespace ResMgr.Resource
                     objPool = m_ufArtPersistantResObjPool;
                     break;
                 case UFResUseType.Prefab_GeneralArt: //一般
+                case UFResUseType.Prefab_Audio:
                     objPool = m_ufArtGeneralResObjPool;
                     break;
                 case UFResUseType.Prefab_EffDepend:
