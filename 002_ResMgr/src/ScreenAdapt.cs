@@ -155,20 +155,25 @@ public class ScreenAdapt
             {
                 if (camera.name == "UI_BG_Camera") continue;
                 if (camera == GUIRoot.Instance.ui_2D_Camera.camera) continue;
+                float baseFov;
                 if (bInit)
                 {
                     fieldOfViewDict.Add(camera.name, camera.fieldOfView);
                     // Once fieldOfView is set by the first camera, it stays for every later camera
                     // in this loop.
                     fieldOfView = (fieldOfView == -1) ? camera.fieldOfView : fieldOfView;
+                    baseFov = fieldOfView;
                 }
                 else if (fieldOfViewDict.ContainsKey(camera.name))
-                    fieldOfViewDict.TryGetValue(camera.name, out fieldOfView);
+                    fieldOfViewDict.TryGetValue(camera.name, out baseFov);
                 else 
-                    fieldOfView = (fieldOfView == -1) ? camera.fieldOfView : fieldOfView;
+                {
+                    baseFov = (fieldOfView == -1) ? camera.fieldOfView : fieldOfView;
+                    fieldOfViewDict[camera.name] = camera.fieldOfView;
+                }
                 // Scaling by DSRatio widens the view on narrower screens. Example: a base of 30 at
                 // DSRatio 1.331 gives about 39.9.
-                camera.fieldOfView = fieldOfView * m_fDSRatio;
+                camera.fieldOfView = baseFov * m_fDSRatio;
             }
         }
         else//用fov方式适配屏幕
@@ -202,7 +207,9 @@ public class ScreenAdapt
         if (camera.name == "UI_BG_Camera") return;
         if (!m_bUseCameraFov)
         {
-            // Fixed base of 30, scaled the same way as the other cameras.
+            // Fixed base of 30, scaled the same way as the other cameras; kept as the camera's
+            // base so that SetCameraFov does not scale the scaled value again.
+            fieldOfViewDict[camera.name] = 30;
             camera.fieldOfView = 30 * m_fDSRatio;
         }
         else
