@@ -173,7 +173,8 @@ internal class CSelHeroMorePvP : UIBasePanel {
             }
             if (UnitySystemConf.SystemData.m_CurUnionPVPAttGunID == 0)
             {
-                nCurGunID = nBeHaveGunID;
+                if (nCurGunID == 0)
+                    nCurGunID = nBeHaveGunID;
             }
             else
             {
