@@ -527,8 +527,9 @@ internal class EctypeEliteAchieveWin : UIBasePanel
                     this.ShowItem();
                     break;
             }
-            // The delay counts down in unscaled time. A timeScale of 0 divides by zero.
-            this.m_fFinalTriggDelayTm -= Time.deltaTime / Time.timeScale;
+            // The delay counts down in unscaled time; at zero time scale (a pause) it waits.
+            if (Time.timeScale > float.Epsilon)
+                this.m_fFinalTriggDelayTm -= Time.deltaTime / Time.timeScale;
         }
     }
 }
