@@ -617,12 +617,12 @@ public class GunSkillModel
             tmpRender[j].material = GunSkillData.GetInstance().GetMaterialByActive(bgunHave, tmpMat);
         }
 
-        // This assumes the prefab has a child named "GunEffect". The glow is shown only for owned
-        // guns.
-        GameObject effect = gunModel.transform.FindChild("GunEffect").gameObject;
+        // FindChild returns null when "GunEffect" is absent, so the transform is checked before
+        // its gameObject is read. The glow is shown only for owned guns.
+        Transform effect = gunModel.transform.FindChild("GunEffect");
         if (effect)
         {
-            effect.SetActive(bgunHave);
+            effect.gameObject.SetActive(bgunHave);
         }
     }
 
