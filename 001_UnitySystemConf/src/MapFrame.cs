@@ -2262,7 +2262,9 @@ class MapFrame : UIBasePanel
 			else
 				line = m_Leader.m_MapHardLine;
 
-			line.transform.FindChild(cfg_world.m_ActLine).gameObject.SetActive(false);
+			// "0" means this grid has no route line (WMapLeadCtrl.ShowLine skips it too).
+			if (cfg_world.m_ActLine != "0")
+				line.transform.FindChild(cfg_world.m_ActLine).gameObject.SetActive(false);
 
 			//展示解锁掉落
 			Dictionary<int, CData_EctypeCfg_Element> passes = Mgr.Prop.WorldMap.m_MapData[passType][chapterID][needUnlockFlagID];
