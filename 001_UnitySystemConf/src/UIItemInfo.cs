@@ -937,9 +937,8 @@ class UIItemInfo : UIBasePanel
                     m_UIInfo.m_corner.gameObject.SetActive(iHeroId != Data_HeroProperty.MainHeroID);
                 }            
                 m_UIInfo.m_ItemIcon.SetDimensions(m_UIInfo.m_quality.width, m_UIInfo.m_quality.height);
-                // This turns the corner on again even when the line above hid it for the main
-                // hero, and even when no hero entry was found.
-                m_UIInfo.m_corner.gameObject.SetActive(true);
+                // The corner stays hidden for the main hero and when no hero entry was found.
+                m_UIInfo.m_corner.gameObject.SetActive(!t_hero.GetError() && iHeroId != Data_HeroProperty.MainHeroID);
                 m_UIInfo.m_quality.gameObject.SetActive(false);
             }
         }
