@@ -1391,7 +1391,7 @@ public static class Tasks
         return (int)(flags >> (slot * 4)) & 0xf;
     }
 
-    /// <summary>1231: the holiday info (5151) and, as its lock waits for, the reward flags (5150), from the record.</summary>
+    /// <summary>1231: the holiday info (5151), from the record.</summary>
     static void Holiday(Session s, Packet body)
     {
         Account a = s.Account;
@@ -1404,7 +1404,6 @@ public static class Tasks
         info.PutUInt(a.HolidayCash);
         info.PutUShort(a.HolidayCashFlag);
         s.Send(MessageKind.ID_S2C_RES_GET_HOLIDAY, info);
-        SendHolidayFlags(s);
     }
 
     static void SendHolidayFlags(Session s)
