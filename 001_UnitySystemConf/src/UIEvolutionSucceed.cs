@@ -454,8 +454,9 @@ class UIEvolutionSucceed : UIBasePanel
             }
         }
 
-        // A relation is shown when the player owns all its members and each one's colour is at
-        // least this hero's new colour. One row is created per member.
+        // A relation is shown when the player owns its master (the hero whose m_RelationShip
+        // lists it) and all its members, each at least this hero's new colour. One row is created
+        // for the master, then one per member.
         foreach (KeyValuePair<int, int[]> item in m_roleRelIdList)
         {
             int num = 0;
