@@ -961,3 +961,48 @@ public class CampaignBattleTests : BattleFixture
         Assert.False(m_Bm.isStartBetter);
     }
 }
+
+/// <summary>
+/// The map's random chests are laid out again at each refresh hour (MapFrame.GetCountDownTime: 8, 12, 16, 20): a
+/// level-10 player on the map with a chest left, the clock of the stand-in running with the frames from 11:50, waits
+/// past 12:00; the map asks (1184) and the stand-in lays the chests out anew.
+/// </summary>
+[Collection("Player")]
+public class CampaignMapRefreshTests
+{
+    [Fact]
+    public void TheMapAsksForNewChestsOnceTheRefreshHourHasCome()
+    {
+        List<string> log = new List<string>();
+        // 11:57:00 UTC of the tests' day (TestPlayer.Clock starts at 12:00:00), on the frames' clock as the client counts it.
+        const uint Start = 1781524800u - 180;
+        using (GameServer server = TestPlayer.StartServer(log))
+        {
+            GameServer.Now = () => Start + (uint)Time.realtimeSinceStartup;
+            try
+            {
+                server.NewPlayerLevel = 10;
+                TestPlayer.ToCity(server, "Watcher");
+                TestPlayer.Continue("click uiRoot/UI_CityMain/uipos_CityMain/m_Buttonallpos/m_MissionEnter\nwait 300\n" +
+                    "click uiRoot/MapFrame/m_Three_Root/Flag/map_baoxiang_02_keep/Collider\nwait 100\n" +
+                    "click uiRoot/UI_BaoXiangGetInfo/m_Button_Close\nwait 30\n");
+                lock (server.Lock) { Assert.Equal(new uint[] { 0, 601 }, TestPlayer.AccountNamed(server, "Watcher").WorldBoxIds); }
+                float left = 180f + 5f - Time.realtimeSinceStartup;
+                Assert.True(left > 10f, "the hour came before the map was open: " + left);
+                int laidOutBefore;
+                lock (log) { laidOutBefore = log.Count(line => line.StartsWith("world chests for Watcher")); }
+                TestPlayer.Continue("wait " + (int)(left * 30f) + "\n");
+                lock (log)
+                {
+                    Assert.True(laidOutBefore + 1 == log.Count(line => line.StartsWith("world chests for Watcher")), "asked " + log.Count(line => line.StartsWith("<- 1184")) + ": " + string.Join(" / ", log.Where(line => line.StartsWith("<- 1184") || line.StartsWith("world chests"))));
+                }
+                lock (server.Lock) { Assert.Equal(new uint[] { 601, 601 }, TestPlayer.AccountNamed(server, "Watcher").WorldBoxIds); }
+            }
+            finally
+            {
+                GameServer.Now = TestPlayer.Clock;
+                TestPlayer.Reset();
+            }
+        }
+    }
+}

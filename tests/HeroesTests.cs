@@ -804,4 +804,20 @@ public class HeroCardTests : IClassFixture<HeroCardStart>
             Assert.Equal(1, m_start.Game.Player("A").ItemCount(103));
         }
     }
+
+    [Fact]
+    public void TheMainHerosOwnSoulStoneHasNoStarBadgeInTheBagOrItsInfo()
+    {
+        const string Icons = "uiRoot/UI_Bag/m_Panel_Bag/knapView/m_ScrollView/UIWrapContent/iconsPos/m_icons/";
+        string shown = m_start.Game.Type("click uiRoot/UI_HeroDetailInfo/m_TopTitle/m_CloseButton\nwait 50\nclick uiRoot/UI_herolist/View/m_TopTitle/m_CloseButton\nwait 50\n"
+            + "click " + TwoPlayers.City + "m_ConsumePos/m_bag\nwait 30\nscreen\nclick " + Icons + "UI_ItemIcon#4\nwait 10\nscreen\n"
+            + "click uiRoot/UI_ItemInfo/m_Button_close\nwait 10\nclick uiRoot/UI_Bag/m_TopTitle/m_Close_Bag\nwait 60\n");
+        string bag = HeroSuitTests.Screen(shown, 1), info = HeroSuitTests.Screen(shown, 2);
+        // Lancer's stone (103) wears its star badge; the main hero's own stone (101, Aric) none, in the bag and in its info.
+        Assert.Contains(Icons + "UI_ItemIcon#3/m_corner sprite=HeroLogoStar", bag);
+        Assert.Contains(Icons + "UI_ItemIcon#4 [click] sprite=head_hero1", bag);
+        Assert.DoesNotContain(Icons + "UI_ItemIcon#4/m_corner", bag);
+        Assert.Contains("uiRoot/UI_ItemInfo/m_ItemIcon sprite=head_hero1", info);
+        Assert.DoesNotContain("uiRoot/UI_ItemInfo/m_corner", info);
+    }
 }

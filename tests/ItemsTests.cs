@@ -594,3 +594,43 @@ public class ItemsJobTests : IClassFixture<ItemsCity>
         Assert.True(a.FreeDiamondDrawAt > GameServer.Now());
     }
 }
+
+/// <summary>
+/// A tavern draw of a hero the player already owns shows its HeroAdd replacement (5 soul stones), not the hero
+/// card (UI_HeroLuckDraw.PlayItemEffect: the icon is placed after the duplicate's conversion).
+/// </summary>
+[Collection("Player")]
+public class ItemsDrawTests : IClassFixture<ItemsCity>
+{
+    readonly ItemsCity city;
+
+    public ItemsDrawTests(ItemsCity city)
+    {
+        this.city = city;
+    }
+
+    [Fact]
+    public void ADrawnHeroAlreadyOwnedShowsItsSoulStonesAndTheirCount()
+    {
+        const string Bar = "uiRoot/UI_BarPrefab/m_uipos/";
+        const string Icon = Bar + "m_GetItemBG/m_GetItem1/m_ItemPos/UI_ItemIcon";
+        // Box 11 draws only Brann's or Sela's card (Luckdraw 11); both are owned.
+        lock (city.Server.Lock)
+        {
+            Items.AddHero(city.Account, 5);
+            Items.AddHero(city.Account, 6);
+            city.Account.Diamond = 500;
+        }
+        string shown = city.Type(TestPlayer.LogOutAndInCommands +
+            "click uiRoot/UI_CityMain/uipos_CityMain/m_ConsumePos/m_Button_Bar\nwait 100\n" +
+            "click " + Bar + "m_Button_diamandBox\nwait 60\n" +
+            "click " + Bar + "m_DiamondBuy/m_Button_DiamondBuy1Time\nwait 100\nscreen\n" +
+            "click uiRoot/UI_HeroGet/m_uipos/m_Button_Close\nwait 60\nclick " + Bar + "m_Button_Confirm\nwait 60\n" +
+            "click " + Bar + "m_TopBG/m_Close\nwait 150\n");
+        string screen = shown.Substring(shown.LastIndexOf("== screen"));
+        Assert.Contains("uiRoot/UI_HeroGet/m_uipos/m_Label_changesoultip \"Already owned: turned into 5 ", screen);
+        Assert.Contains(Icon + " [click] sprite=icon_soul10", screen);
+        Assert.Contains(Icon + "/m_num \"5\"", screen);
+        Assert.DoesNotContain(Icon + " [click] sprite=icon_hero", screen);
+    }
+}

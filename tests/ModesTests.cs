@@ -848,3 +848,59 @@ public class ModesTests : IClassFixture<ModesFixture>
         Assert.Contains(Won((int)MoneyID.Money_ID_Gold, 200), won);
     }
 }
+
+/// <summary>
+/// The territory screen on a fixture of its own (its patrol stays out, which ModesTests' patrol would meet): a patrol
+/// just begun asks for no event (TerritoryData.IsTerritoryEventOccured), and the panel closed with its map open shows
+/// no patrol's heroes on another territory's map when opened again (Territory.DeActive).
+/// </summary>
+[Collection("Player")]
+public class TerritoryScreenTests : IClassFixture<ModesFixture>
+{
+    readonly ModesFixture m_game;
+
+    public TerritoryScreenTests(ModesFixture game)
+    {
+        m_game = game;
+    }
+
+    [Fact]
+    public void APatrolJustBegunAsksForNoEventAndItsHeroesStayOffAnotherTerritorysMap()
+    {
+        string territory = "uiRoot/UI_Territory/";
+        string map = territory + "m_uipos/m_GameObject_ExploreMap/";
+        string point = territory + "m_uipos/GameObject_ExploreP/m_GameObject_ExplorePoint";
+        string heads = map + "GameObject_ExploreMapShow/GameObject_ShipModPosMain/GameObject_ShipModPos/Sprite_Ship/m_GameObject_heroheadPos/UI_TerritoryHeroHead";
+        m_game.Type(ModesFixture.Activity(4)
+            + "click " + point + "0/UI_TerritoryPoint/m_uipos/m_Button_OpenExplore\nwait 10\n"
+            + "click " + map + "m_GameObject_ExploreDec/m_Button_AddHero\nwait 10\nclick " + territory + "m_GameObject_AddHero/m_HeroList/UI_SelHeroHead\n");
+        // The test's own call: the server's clock 30 s ahead of the client's reckoning of it while the patrol begins,
+        // so that the client's time stays under the begin time (and under it plus 2) for the next seconds.
+        GameServer.Now = () => TestPlayer.Clock() + 30;
+        string shown;
+        try
+        {
+            shown = m_game.Type("click " + territory + "m_GameObject_AddHero/m_Button_Confirm\nwait 30\nscreen\n");
+        }
+        finally
+        {
+            GameServer.Now = TestPlayer.Clock;
+        }
+        Assert.True(m_game.Logged("territory 1 patrol type 1 ("));
+        Assert.Contains(heads, shown);
+        int begun;
+        lock (m_game.Log) { begun = m_game.Log.FindIndex(l => l.StartsWith("territory 1 patrol type 1 (")); }
+        m_game.Type("wait 150\n");
+        // The patrol's reply asks for the territories once; a time under the begin time counts no event, so no more.
+        lock (m_game.Log)
+        {
+            Assert.Equal(1, m_game.Log.Skip(begun).Count(l => l.StartsWith("<- 1210 ID_C2S_REQ_GET_TERRITORY_INFO")));
+        }
+
+        // The panel closed with territory 1's map open, opened again, and territory 2 (no patrol) opened: no heroes.
+        string other = m_game.Type("click " + territory + "m_uipos/m_TopTitle/m_CloseButton\nwait 5\nclick uiRoot/UI_WarEnter/m_uipos/m_TopTitle/m_Button_close\nwait 5\n"
+            + ModesFixture.Activity(4) + "click " + point + "1/UI_TerritoryPoint/m_uipos/m_Button_OpenExplore\nwait 10\nscreen\n");
+        Assert.Contains(map + "m_Label_MapTitle \"Frost Valley\"", other);
+        Assert.DoesNotContain(heads, other);
+    }
+}

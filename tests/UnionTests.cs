@@ -674,4 +674,46 @@ public class UnionTests : IClassFixture<TwoPlayers>
         request.m_ucIcon = 1;
         return request;
     }
+
+    [Fact]
+    public void AFeedOnAFullNewsListDropsTheOldestLine()
+    {
+        Account ann = m_game.Player("A");
+        UnionRecord wolves = Made("Wolves", ann);
+        lock (m_game.Server.Lock)
+        {
+            uint now = GameServer.Now();
+            for (int i = 1; i <= 20; i++)
+            {
+                wolves.BossNews.Add(new BossFeed { No = (uint)i, Name = "Old" + i, Time = now - 100 + (uint)i, Exp = 1, Contribution = 1 });
+            }
+            ann.AddItem(6001, 2);
+        }
+        m_game.Start("A", "wait 600\n" + Open + "click " + Hall + "GameObject_UnionMainButton/m_Button_UnionSacred\n");
+        TestPlayer.WaitFor("Old20 fed");
+        m_game.Type("click " + Beast + "m_Anchor_SacredLeft/m_Anchor_BottomLeft/m_Button_Sacredfeed\n");
+        // The news list keeps 20 lines: the feed's own line comes in and the oldest, Old1, goes.
+        string after = TestPlayer.WaitFor("Annabel fed");
+        Assert.Contains(" Old20 fed", after);
+        Assert.Contains(" Old2 fed", after);
+        Assert.DoesNotContain(" Old1 fed", after);
+    }
+
+    [Fact]
+    public void AWhisperToAUnionMemberWithABraceIsShown()
+    {
+        const string Chat = "uiRoot/UI_PlayerChat/";
+        Account ann = m_game.Player("A");
+        using (Peer cara = Peer.Login(m_game.Server, "Cara"))
+        {
+            Made("Wolves", ann, cara.Account);
+            m_game.Start("A", "wait 600\n" + Open + "click " + Hall + "GameObject_UnionMainButton/m_Button_UnionPlayerList\nwait 30\n");
+            string row = "uiRoot/UI_UnionPlayerList/m_uipos/m_PlayerListPos/UI_UnionPlayerInfo#2/m_uipos/";
+            string info = "uiRoot/UI_UnionPlayerInformation/m_uipos/";
+            string sent = m_game.Type("click " + row + "m_Button_PlayerInfo\nwait 20\nclick " + info + "m_Button_Chat\nwait 5\ntype " + Chat +
+                "m_Input_ChatInputbg Hi {back}\nclick " + Chat + "GameObject_ChatMoney/m_Button_EnterChat\nwait 30\nscreen\n");
+            Assert.True(m_game.Logged("talk 1 from Annabel to " + cara.Account.Id + ": \"Hi {back}\" result 0"));
+            Assert.Contains("m_ChatInfoMini \"To Cara: Hi {back}\"", sent);
+        }
+    }
 }
