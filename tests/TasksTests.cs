@@ -174,7 +174,8 @@ public class TasksTests : IClassFixture<TasksFixture>
         lock (m_game.Server.Lock) { Assert.True(Tasks.SetPaid(Record, order.Id)); }
         string receipt = "store:diamond60:1:" + Record.Id + ":" + order.Id;
         GameObject.Find("GameAll").SendMessage("PaySuccess", receipt);
-        string paid = m_game.Type("wait 30\nscreen\n");
+        // The store's receipt again only once the first is credited: a receipt still in flight is not queued twice.
+        string paid = TestPlayer.WaitFor("uiRoot/UI_RechargeVip/m_uipos/m_vipschedule/m_Label_VipLevel1 \"1\"");
         GameObject.Find("GameAll").SendMessage("PaySuccess", receipt);
         m_game.Type("wait 30\nclick uiRoot/UI_RechargeVip/m_TopTitle/m_Close_Recharge\nwait 5\n");
         Assert.True(m_game.Logged("receipt " + order.Id + " paid: 60 diamonds credited"));
