@@ -232,15 +232,6 @@ public class GameTimeMgr : MonoBehaviour {
     /// <summary>
     /// 持续时间
     /// </summary>
-    void RepeatTime()
-    {
-        foreach (var pair in m_RepeatTimers)
-        {
-            if(pair.timecircle == TimeCircle.TC_Repeat)
-                pair.timeOverCallBack(pair.arg);
-        }
-    }
-
     private System.Collections.IEnumerator RepeatRoutine(TimeBase tb)
     {
         yield return null;
@@ -256,7 +247,6 @@ public class GameTimeMgr : MonoBehaviour {
     /// </summary>
     public void ClearRepeatTime()
     {
-        CancelInvoke("RepeatTime");
         m_RepeatTimers.Clear();
     }
 }
