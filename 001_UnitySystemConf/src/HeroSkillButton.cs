@@ -85,12 +85,12 @@ public class HeroSkillButton : MonoBehaviour
     {
         if (m_fFinalTriggDelayTm > 0f)
         {
-            // Using the unscaled delta counts the end-of-battle delay in unscaled seconds, so slowed
+            // Dividing by timeScale counts the end-of-battle delay in unscaled seconds, so slowed
             // or sped-up play does not stretch it. At zero time scale (a pause) it waits, as
             // BetterMain's slow-motion timers do.
             if (Time.timeScale > float.Epsilon)
             {
-                m_fFinalTriggDelayTm -= Time.unscaledDeltaTime;
+                m_fFinalTriggDelayTm -= Time.deltaTime / Time.timeScale;
             }
             if (m_fFinalTriggDelayTm <= 0f)
             {
