@@ -975,7 +975,7 @@ public class CampaignMapRefreshTests
     {
         List<string> log = new List<string>();
         // 11:57:00 UTC of the tests' day (TestPlayer.Clock starts at 12:00:00), on the frames' clock as the client counts it.
-        const uint Start = 1781524800u - 180;
+        const uint Start = TestPlayer.Noon - 180;
         using (GameServer server = TestPlayer.StartServer(log))
         {
             GameServer.Now = () => Start + (uint)Time.realtimeSinceStartup;

@@ -150,13 +150,16 @@ public static class TestPlayer
 
     static readonly System.Diagnostics.Stopwatch s_clock = System.Diagnostics.Stopwatch.StartNew();
 
+    /// <summary>Noon of the tests' fixed day, 2026-06-15 UTC, in Unix seconds.</summary>
+    public const uint Noon = 1781524800u;
+
     /// <summary>
     /// The stand-in's clock in the tests: noon of a fixed day (2026-06-15, UTC) when the tests began, running on from
     /// there, so that the game's time-of-day rules (the day's reset hour) don't depend on when the tests run.
     /// </summary>
     public static uint Clock()
     {
-        return 1781524800u + (uint)s_clock.Elapsed.TotalSeconds;
+        return Noon + (uint)s_clock.Elapsed.TotalSeconds;
     }
 
     /// <summary>A stand-in server on free ports, on the tests' clock, that logs nothing (its log lines go to log, if given).</summary>
