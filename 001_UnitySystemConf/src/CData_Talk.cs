@@ -1,261 +1,408 @@
+using System;
+using System.Collections.Generic;
 using UnityEngine;
-  
-/// <summary>
-/// Per-talk display settings: speaker monster id, font size, how long the bubble lasts and an
-/// offset from the speaker.
-/// </summary>
-public class CTalk
-{
-    public int FontSz
-    {
-        get { return m_fontSz; }
-        set { m_fontSz = value; }
-    }
+using System.Linq.Expressions;
 
-    public int MonID
-    {
-        get { return m_monID; }
-        set { m_monID = value; }
-    }
 
-    public float DurTm
-    {
-        get { return m_durTm; }
-        set { m_durTm = value; }
-    }
-
-    public Vector3 OffSet
-    {
-        get { return m_Offset; }
-        set { m_Offset = value; }
-    }
-
-    
-
-    public CTalk( int monID, int fontSz, float durTm, Vector3 offset )
-    {
-        FontSz = fontSz;
-        MonID = monID;
-        m_durTm = durTm;
-        m_Offset = offset;
-    }
-
-    /// <summary>
-    /// Overload without an offset; the bubble then sits directly on the speaker position.
-    /// </summary>
-    public CTalk( int monID, int fontSz, float durTm )
-    {
-        FontSz = fontSz;
-        MonID = monID;
-        m_durTm = durTm;
-        m_Offset = Vector3.zero;
-    }
-
-    int m_monID;
-    int m_fontSz;
-    float m_durTm;
-    Vector3 m_Offset;
-}
 
 /// <summary>
-/// One speech bubble for story dialogue, either in a fight or in town; it follows its speaker
-/// through Update and destroys itself after m_DurTm seconds.
+/// Singleton holding the Talk table, keyed first by TalkID and then by TalkStage, so one TalkID can
+/// hold several stages.
 /// </summary>
-public class StoryLineTalk
+public class CData_Talk : CData_VirBase
 {
-    public GameObject m_goStoryLineTalk;
-
-    UI_StoryLineTalkUI m_uiStoryLineTalk;
-    UI_StoryLineTalk_cityUI m_uiStoryLineCityTalk;  //做城镇的任务两个说话框
-
-    float m_fExistTime;
-
-    int m_lineHeight;
-    int m_lineWidth;
-
-    float m_DurTm;
-    Vector3 m_OffSet;
-
-    public enum TalkType
+	private static CData_Talk m_Instance;
+	/// <summary>
+	/// Outer key is TalkID and inner key is TalkStage. A TalkID/TalkStage pair may appear only
+	/// once; _addItem rejects repeats.
+	/// </summary>
+	private Dictionary<int,Dictionary<int, CData_Talk_Element>> m_Data = new Dictionary<int, Dictionary<int, CData_Talk_Element>>();
+    public CData_Talk()
+	{
+	}
+	/// <summary>
+	/// Created lazily on first call. Init and ConfFact both go through this same instance.
+	/// </summary>
+	public static CData_Talk GetInstance()
     {
-        TT_CITY,
-        TT_GAME,
-    }
-    
-    public StoryLineTalk(int talkid, float x, float y, float z, int fontSz, float durTm, Vector3 offset )
-    {
-        m_fExistTime = 0f;
-        m_DurTm = durTm;
-        m_OffSet = offset;
-
-        Create(talkid, x, y, z, fontSz);
-    }
-
-    /// <summary>
-    /// Leaves m_DurTm and m_OffSet at zero, so Update would destroy the bubble on its first frame
-    /// unless the caller sets things up some other way.
-    /// </summary>
-    public StoryLineTalk()
-    {
-        m_fExistTime = 0f;
-    }
-
-    /// <summary>
-    /// Does nothing if a bubble object already exists, so calling it again does not change the
-    /// text.
-    /// </summary>
-    public void Create(int talkid, float x, float y, float z, int fontSz, int stage = 1, TalkType _type = TalkType.TT_GAME)
-    {
-        type = _type;
-        if (null == m_goStoryLineTalk)
+        if (m_Instance == null)
         {
-            //查找场景中的话框父级
-            GameObject StoryLineTalkGB = GameObject.Find("TalkGB");
-
-            //说明是战斗说话框
-            if (type == TalkType.TT_GAME)
-            {
-                // If the pool returns nothing, the method returns early and the UI component
-                // fields stay null.
-                m_goStoryLineTalk = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_StoryLineTalk, StoryLineTalkGB);
-                if (null == m_goStoryLineTalk)
-                {
-                    return;
-                }
-                m_uiStoryLineTalk = m_goStoryLineTalk.GetComponent<UI_StoryLineTalkUI>();
-            }
-
-            //做城镇的任务两个说话框
-            else if (type == TalkType.TT_CITY)
-            {
-                m_goStoryLineTalk = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_StoryLineTalk_city, StoryLineTalkGB);
-                if (null == m_goStoryLineTalk)
-                {
-                    return;
-                }
-                m_uiStoryLineCityTalk = m_goStoryLineTalk.GetComponent<UI_StoryLineTalk_cityUI>();
-            }
-
-
-            m_goStoryLineTalk.SetActive(true);
-            // The bubble is scaled down to 0.004 so it can be placed in world space at the
-            // speaker's position.
-            m_goStoryLineTalk.transform.localScale = new Vector3(0.004f,0.004f,0.004f);
-
-            // Looks up the text by talk id and stage; stage defaults to 1.
-            CData_Talk_Element talk = CData_Talk.GetInstance().GetValue_ByTalkIDAndTalkStage(talkid, stage);
-
-            // On a failed lookup the bubble has already been activated but stays without text,
-            // layer or position.
-            if (talk.GetError())
-                return;
-
-            if (type == TalkType.TT_GAME)
-            {
-                m_uiStoryLineTalk.m_Label_ChatTest.fontSize = fontSz;
-                m_uiStoryLineTalk.m_Label_ChatTest.text = talk.m_TalkString;
-                // Updates the label first so that height reflects the wrapped text before the
-                // background is resized.
-                m_uiStoryLineTalk.m_Label_ChatTest.UpdateNGUIText();
-                m_lineHeight = m_uiStoryLineTalk.m_Label_ChatTest.height;
-                m_lineWidth = m_uiStoryLineTalk.m_Sprite_Storylinetalk.width;
-
-                // The background keeps its own width and becomes the text height plus 50 for
-                // padding; for example, a 60 high label gives a 110 high background.
-                m_uiStoryLineTalk.m_Sprite_Storylinetalk.SetDimensions(m_lineWidth, m_lineHeight + 50);
-            }
-
-            else if (type == TalkType.TT_CITY)
-            {
-                m_uiStoryLineCityTalk.m_Label_ChatTest.fontSize = fontSz;
-                m_uiStoryLineCityTalk.m_Label_ChatTest.text = talk.m_TalkString;
-                m_uiStoryLineCityTalk.m_Label_ChatTest.UpdateNGUIText();
-                m_lineHeight = m_uiStoryLineCityTalk.m_Label_ChatTest.height;
-                m_lineWidth = m_uiStoryLineCityTalk.m_Sprite_Storylinetalk.width;
-
-                m_uiStoryLineCityTalk.m_Sprite_Storylinetalk.SetDimensions(m_lineWidth, m_lineHeight + 50);
-            }
-
-            // Puts the whole bubble hierarchy on layer 23 so the camera that draws that layer
-            // renders it.
-            int UILayer = 23;
-            ComFunc.ChangeLayer(m_goStoryLineTalk, false, UILayer);//把节点设置为指定层 
-
-
-            SetTalkPos(new Vector3(x, y, z));
+            m_Instance = new CData_Talk();
         }
+        return m_Instance;
     }
-
-    /// <summary>
-    /// Resizes the background again on every call, then moves the bubble by the offset.
-    /// </summary>
-    void SetTalkPos(Vector3 pos)
+	/// <summary>
+	/// The table is cleared before the request, so entries from an earlier load never mix with the
+	/// new one. ConfFact picks the text or the binary LoadData overload through the method group.
+	/// </summary>
+	public void Init()
+	{
+        m_Data.Clear();
+		ConfFact.ReqConf("Talk.unity3d",GetInstance().LoadData);
+	}
+	 
+    // 不使用序列化
+	public override void LoadData(string szText)
     {
-       m_goStoryLineTalk.transform.position = new Vector3(pos.x, pos.y, pos.z);
-
-       if (type == TalkType.TT_GAME)
-       {
-           m_uiStoryLineTalk.m_Sprite_Storylinetalk.SetDimensions(m_lineWidth, m_lineHeight + 50);
-       }
-
-       else if (type == TalkType.TT_CITY)
-       {
-           m_uiStoryLineCityTalk.m_Sprite_Storylinetalk.SetDimensions(m_lineWidth, m_lineHeight + 50);
-       }
-       
-       Vector3 v = m_goStoryLineTalk.transform.localPosition;
-       
-       // Only x takes the transformed local position; y and z take the raw target plus offset.
-       Vector3 targetWorldPos = m_goStoryLineTalk.transform.TransformPoint(v.x, v.y, v.z);
-       
-       m_goStoryLineTalk.transform.position = 
-           new Vector3(targetWorldPos.x + m_OffSet.x, pos.y + m_OffSet.y, pos.z + +m_OffSet.z);
-    }
-
-    public void Close()
+		// Rows 0 to 2 are header rows. Row 1 holds the column flag and row 2 the language flag,
+		// and both are read again when a cell fails to parse. Data starts at row 3.
+		string[][] table = SystemTextManager.GetTableArray(szText);
+		for(int i = 3 ;i < table.Length; i++  )
+		{
+			// A row whose first cell is only a newline is treated as blank and skipped.
+			if( table[i][0].Equals("\n") )
+			{
+				continue;
+			}
+			CData_Talk_Element conf_element = new CData_Talk_Element();
+			conf_element.SetError(false);
+			int n=0;
+			try
+			{
+				// A column is skipped only when both of its header cells are empty. This lets
+				// spacer columns sit between fields without shifting the mapping.
+				string szflag  =  table[1][n]; 
+				string szLanflag  =  table[2][n];
+				if( szflag == string.Empty && szLanflag == string.Empty)
+				{
+					n++;
+				}	
+				if( n > table[1].Length )
+				{
+					continue;
+				} 
+				
+				string szValue = table[i][n];
+				
+				// Only the first cell of a row has newline characters stripped. Later cells are
+				// parsed as they are.
+				szValue=szValue.Replace("\n",string.Empty);
+				conf_element.m_TalkID = Convert.ToInt32(szValue);
+				n++;
+				szflag  =  table[1][n]; 
+				szLanflag  =  table[2][n];
+				if( szflag == string.Empty && szLanflag == string.Empty)
+				{
+					n++;
+				}	
+				if( n > table[1].Length )
+				{
+					continue;
+				} 
+				
+				szValue = table[i][n];
+				
+				szValue=szValue.Replace("\n",string.Empty);
+				conf_element.m_TalkStage = Convert.ToInt32(szValue);
+				n++;
+				szflag  =  table[1][n]; 
+				szLanflag  =  table[2][n];
+				if( szflag == string.Empty && szLanflag == string.Empty)
+				{
+					n++;
+				}	
+				if( n > table[1].Length )
+				{
+					continue;
+				} 
+				
+				szValue = table[i][n];
+				conf_element.m_Model = szValue;
+				n++;
+				szflag  =  table[1][n]; 
+				szLanflag  =  table[2][n];
+				if( szflag == string.Empty && szLanflag == string.Empty)
+				{
+					n++;
+				}	
+				if( n > table[1].Length )
+				{
+					continue;
+				} 
+				
+				szValue = table[i][n];
+				conf_element.m_ModelZoom = float.Parse(szValue, System.Globalization.CultureInfo.InvariantCulture);
+				n++;
+				szflag  =  table[1][n]; 
+				szLanflag  =  table[2][n];
+				if( szflag == string.Empty && szLanflag == string.Empty)
+				{
+					n++;
+				}	
+				if( n > table[1].Length )
+				{
+					continue;
+				} 
+				
+				szValue = table[i][n];
+				conf_element.m_RotateValue = float.Parse(szValue, System.Globalization.CultureInfo.InvariantCulture);
+				n++;
+				szflag  =  table[1][n]; 
+				szLanflag  =  table[2][n];
+				if( szflag == string.Empty && szLanflag == string.Empty)
+				{
+					n++;
+				}	
+				if( n > table[1].Length )
+				{
+					continue;
+				} 
+				
+				szValue = table[i][n];
+				conf_element.m_ModelPos = Convert.ToInt32(szValue);
+				n++;
+				szflag  =  table[1][n]; 
+				szLanflag  =  table[2][n];
+				if( szflag == string.Empty && szLanflag == string.Empty)
+				{
+					n++;
+				}	
+				if( n > table[1].Length )
+				{
+					continue;
+				} 
+				
+				szValue = table[i][n];
+				conf_element.m_Action = szValue;
+				n++;
+				szflag  =  table[1][n]; 
+				szLanflag  =  table[2][n];
+				if( szflag == string.Empty && szLanflag == string.Empty)
+				{
+					n++;
+				}	
+				if( n > table[1].Length )
+				{
+					continue;
+				} 
+				
+				szValue = table[i][n];
+				conf_element.m_ActionType = Convert.ToInt32(szValue);
+				n++;
+				szflag  =  table[1][n]; 
+				szLanflag  =  table[2][n];
+				if( szflag == string.Empty && szLanflag == string.Empty)
+				{
+					n++;
+				}	
+				if( n > table[1].Length )
+				{
+					continue;
+				} 
+				
+				szValue = table[i][n];
+				// The cell holds a language key, and the element stores the text CLanguage returns
+				// for it.
+				conf_element.m_Name = CLanguage.getLanStr(szValue);
+				n++;
+				szflag  =  table[1][n]; 
+				szLanflag  =  table[2][n];
+				if( szflag == string.Empty && szLanflag == string.Empty)
+				{
+					n++;
+				}	
+				if( n > table[1].Length )
+				{
+					continue;
+				} 
+				
+				szValue = table[i][n];
+				conf_element.m_TalkString = CLanguage.getLanStr(szValue);
+				n++;
+				szflag  =  table[1][n]; 
+				szLanflag  =  table[2][n];
+				if( szflag == string.Empty && szLanflag == string.Empty)
+				{
+					n++;
+				}	
+				if( n > table[1].Length )
+				{
+					continue;
+				} 
+				szflag  =  table[1][n]; 
+				szLanflag  =  table[2][n];
+				if( szflag == string.Empty && szLanflag == string.Empty)
+				{
+					n++;
+				}	
+				if( n > table[1].Length )
+				{
+					continue;
+				} 
+				szflag  =  table[1][n]; 
+				szLanflag  =  table[2][n];
+				if( szflag == string.Empty && szLanflag == string.Empty)
+				{
+					n++;
+				}	
+				if( n > table[1].Length )
+				{
+					continue;
+				} 
+				szflag  =  table[1][n]; 
+				szLanflag  =  table[2][n];
+				if( szflag == string.Empty && szLanflag == string.Empty)
+				{
+					n++;
+				}	
+				if( n > table[1].Length )
+				{
+					continue;
+				} 
+				szflag  =  table[1][n]; 
+				szLanflag  =  table[2][n];
+				if( szflag == string.Empty && szLanflag == string.Empty)
+				{
+					n++;
+				}	
+				if( n > table[1].Length )
+				{
+					continue;
+				} 
+				szflag  =  table[1][n]; 
+				szLanflag  =  table[2][n];
+				if( szflag == string.Empty && szLanflag == string.Empty)
+				{
+					n++;
+				}	
+				if( n > table[1].Length )
+				{
+					continue;
+				} 
+				szflag  =  table[1][n]; 
+				szLanflag  =  table[2][n];
+				if( szflag == string.Empty && szLanflag == string.Empty)
+				{
+					n++;
+				}	
+				if( n > table[1].Length )
+				{
+					continue;
+				} 
+				// A repeated TalkID/TalkStage stops the whole text load here, so rows after the
+				// duplicate are not loaded. The binary loader instead keeps going.
+				if( !_addItem(conf_element.m_TalkID,conf_element.m_TalkStage,conf_element) )
+				{
+					break;
+				}
+				
+			}
+			catch(FormatException ex)
+			{
+				string szError;
+				string szData = table[i][n];
+				string szflag  =  table[1][n]; 
+				string szLanflag  =  table[2][n];
+				szError = "error:table[Talk]row["+szflag +"] line["+ i +"] data["+szData+"] change["+szLanflag+"]error!";
+				Debug.LogError( szError );
+				szError = ex.Message;
+				break;
+			}
+			catch(IndexOutOfRangeException)
+			{
+				continue;
+			}
+			// This runs after every row. If nothing has been stored yet, it logs and returns, so a
+			// first row that is skipped or fails ends the load.
+			if( m_Data.Count == 0 )
+			{
+				string szError = "error:table[Talk size =0 error!";
+				Debug.LogError( szError );
+				return ;
+			}
+		}
+	}
+	/// <summary>
+	/// Returns false and leaves the existing entry in place when the pair already exists. Otherwise
+	/// it creates the inner dictionary on first use of a TalkID.
+	/// </summary>
+	private bool _addItem(int TalkID,int TalkStage,CData_Talk_Element element )
+	{
+		if( m_Data.ContainsKey(TalkID))
+		{
+			Dictionary<int, CData_Talk_Element> temp = m_Data[TalkID];
+			if( temp.ContainsKey(TalkStage))
+			{
+				string szError="error:table[Talk]TalkID["+TalkID+"]TalkStage["+TalkStage+"] repeat error!" ;
+				Debug.LogError( szError);
+				return false;
+			}
+		}
+		else
+		{
+			m_Data[TalkID] = new Dictionary<int, CData_Talk_Element>();
+		}
+		m_Data[TalkID][TalkStage] = element;
+		return true;
+	}
+	/// <summary>
+	/// Returns the live dictionary, not a copy, so changes made by callers alter the shared table.
+	/// </summary>
+	public Dictionary<int, Dictionary<int, CData_Talk_Element>> GetAll()
     {
-        if (null != m_goStoryLineTalk)
-        {
-            m_goStoryLineTalk.SetActive(false);
-        }
+        return m_Data;
     }
-
-    /// <summary>
-    /// Needs Create to have made the bubble, or the game object is null.
-    /// </summary>
-    public void ChangeTalkPos( Vector3 v )
+   	/// <summary>
+   	/// A missing pair yields a new default element, never null. Callers cannot tell a missing entry
+   	/// from a real one by null checks.
+   	/// </summary>
+   	public CData_Talk_Element GetValue_ByTalkIDAndTalkStage( int TalkID , int TalkStage )
     {
-        m_goStoryLineTalk.transform.localPosition = v;
+		if( m_Data.ContainsKey(TalkID))
+		{
+			Dictionary<int, CData_Talk_Element> temp = m_Data[TalkID];
+			if( temp.ContainsKey(TalkStage))
+			{
+				return temp[TalkStage];
+			}
+		}
+        CData_Talk_Element element = new CData_Talk_Element();
+        return element;
     }
-
-    public void Destroy()
+	/// <summary>
+	/// A missing TalkID yields a new empty dictionary, not null. Adding to it does not change the
+	/// table.
+	/// </summary>
+	public Dictionary<int, CData_Talk_Element> GetValue_ByTalkID( int TalkID )
     {
-        if (m_goStoryLineTalk)
-        {
-            GameObject.Destroy(m_goStoryLineTalk);
-        }
+		if( m_Data.ContainsKey(TalkID))
+		{
+			return m_Data[TalkID];
+		}
+        Dictionary<int, CData_Talk_Element> element = new Dictionary<int, CData_Talk_Element>();
+        return element;
     }
-
-    /// <summary>
-    /// Called every frame with the speaker's position and rotation; once the time reaches m_DurTm
-    /// the object is destroyed.
-    /// </summary>
-    public void Update(Vector3 monPos, Quaternion rot)
-    {
-        SetTalkPos(monPos);
-        
-        // The bubble copies the speaker's rotation.
-        m_goStoryLineTalk.transform.rotation = rot;
-
-        m_fExistTime += Time.deltaTime;
-
-        if (m_fExistTime >= m_DurTm)
-        {
-            Destroy();
-        }
-       
-    }
-
-
-    TalkType type;
+	
+	// 使用序列化
+	public override void LoadData(byte[] bytes)
+	{
+		// Elements are read back to back until the packet position reaches its size. Each
+		// UnSerialize must consume exactly what Serialize wrote, or every later element is
+		// misread.
+		Packet pak = new Packet(bytes);
+	
+		while( (int)(pak.Position) < (int)(pak.Size) )
+		{
+			CData_Talk_Element element = new CData_Talk_Element();
+			element.SetError( false );
+			element.UnSerialize(pak);
+			// The return value is ignored, so duplicates are logged and dropped while loading
+			// continues.
+			this._addItem(element.m_TalkID,element.m_TalkStage,element);
+		}
+	}
+	/// <summary>
+	/// Writes the elements in dictionary enumeration order. The binary loader does not depend on
+	/// that order, because each element carries its own keys.
+	/// </summary>
+	public override void Serialize(ref Packet sPack)
+	{
+		foreach (KeyValuePair<int, Dictionary<int, CData_Talk_Element>> item in m_Data) 
+		{
+			foreach (KeyValuePair<int, CData_Talk_Element> item1 in item.Value) 
+			{
+				item1.Value.Serialize( ref sPack );
+			}
+		}
+	}
 }

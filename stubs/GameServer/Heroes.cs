@@ -50,7 +50,7 @@ public static class Heroes
     // ---- the record ----
 
     /// <summary>
-    /// A hero as the client makes one on 5030 (GameAllEx.9.cs AddHero_ReceiveEvent): level 1, stage 0, its
+    /// A hero as the client makes one on 5030 (GameAllEx.DataAndPvp.cs AddHero_ReceiveEvent): level 1, stage 0, its
     /// first skill at level 1 and the other three locked, five equipment slots at intensify level 0, its
     /// power skill the second born skill, and a cheat level for each of its HeroCheats rows.
     /// </summary>
@@ -395,7 +395,7 @@ public static class Heroes
 
     /// <summary>
     /// The hero's level for its experience: the last level whose Exp (type 2) m_NeedExp it has reached, as the client
-    /// counts it (GameAllEx.9.cs ChangeData_ReceiveEvent).
+    /// counts it (GameAllEx.DataAndPvp.cs ChangeData_ReceiveEvent).
     /// </summary>
     public static byte HeroLevelFor(int exp)
     {

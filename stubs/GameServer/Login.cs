@@ -1,4 +1,4 @@
-// Stand-in for the game's server: the login, the player's creation, the session and the main city's first requests (issue: login and city).
+// Stand-in for the game's server: the login, the player's creation, the session and the main city's first requests.
 //
 // The client's sequence (read from its code):
 // - 1008 (sign-in token): the socket drops everything but 5001/5003/5092/9001 until a 5001 came, so every answer
@@ -22,7 +22,7 @@ public static class Login
     /// <summary>9002 ids: 1 is the client's eShowMsgType.NoPlayer; 2 is this stand-in's refused token (ShowMessage 11002).</summary>
     public const ushort ShowNoPlayer = 1;
     public const ushort ShowBadToken = 2;
-    /// <summary>5004 results the client knows (GameAllEx.11.cs RegistName_ReceiveEvent).</summary>
+    /// <summary>5004 results the client knows (GameAllEx.ScenesAndMap.cs RegistName_ReceiveEvent).</summary>
     public const ushort RegisterOk = 0;
     public const ushort RegisterNameLength = 1;
     public const ushort RegisterNameTaken = 1000;
@@ -533,7 +533,7 @@ public static class Login
         return p;
     }
 
-    #region Main city: the first-login burst (GameAllEx.3.cs StartGame) and the welcome notice; one method per request, each group moves its own
+    #region Main city: the first-login burst (GameAllEx.StartGame.cs StartGame) and the welcome notice; one method per request, each group moves its own
     // Each reply is written in the client's read order from the record's fields below (their values as a new player has
     // them: zero counters, empty lists); the groups that own a job move its method and fields into their file.
     static void RegisterCity(GameServer server)

@@ -782,7 +782,7 @@ public static class Modes
 
     #endregion
 
-    #region Spring hunting (SpringHunting.2.cs): 1189 -> 5104, 1191 -> 5106, 1169 -> 5021, 1171 -> 5085, 1128
+    #region Spring hunting (SpringHunting.cs): 1189 -> 5104, 1191 -> 5106, 1169 -> 5021, 1171 -> 5085, 1128
     // 1189: starts the hunt again from the first stage, from VIP 8 and once a day (SpringHunting.CanReset), its chests
     // and its hurt HP with it. The reply's result byte is 0, a restart to the client; a refusal is only the tip.
     static void CrusadeRestart(Session s, Packet body)
