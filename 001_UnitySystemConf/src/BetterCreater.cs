@@ -112,15 +112,15 @@ public class BetterCreater : BetterCreaterBase
 		//start storyline
 		btmain.checkStoryLine(false);
 		/// calculate center of furthest character
-		float zz = 0f;
+		float sumZ = 0f;
 		GameRunOption option = gameObject.GetComponent<GameRunOption>();
 		// Reads exactly five player positions. plyer_poslist needs at least five entries, e.g. z
 		// of 1,2,3,4,5 gives BattleMidZ 3.
 		for (int ii = 0; ii < 5; ++ii)
 		{
-			zz += option.plyer_poslist[ii].z;
+			sumZ += option.plyer_poslist[ii].z;
 		}
-		btmain.BattleMidZ = zz / 5f;
+		btmain.BattleMidZ = sumZ / 5f;
 		logCharInitInfos();
 
 		// Pools HP bars, text and numbers ahead of the fight. OnDestroy releases the same pools.
@@ -140,8 +140,8 @@ public class BetterCreater : BetterCreaterBase
 	/// table picked by front count and pose. Either lookup may miss and leave that axis at 0.
 	/// </summary>
 	protected Vector3 calBornPos(byte posidx, byte pos1num, byte totidx, byte curposidx, CData_BattlePosCfg_Element xpos, bool isAdjusted = false) {
-		Vector3 vcrt;
-		vcrt = new Vector3();
+		Vector3 bornPos;
+		bornPos = new Vector3();
 
 		// Row key packs front-row count and pose, e.g. 2 front units and pose 3 give 23. Team
 		// layouts are therefore limited to one digit per field.
@@ -149,23 +149,23 @@ public class BetterCreater : BetterCreaterBase
 
 		if (totidx < xpos.m_UnitPos.Length && !xpos.GetError())
 		{
-			vcrt.x = xpos.m_UnitPos[totidx];
+			bornPos.x = xpos.m_UnitPos[totidx];
 		}
 		CData_EctypeScene_Element xmap = CData_EctypeScene.GetInstance().GetValue_ByID(Mgr.Prop.WorldMap.GetSceneID());
 		// Maps that start from position 2 shift unadjusted spawns 10 units along x. Enemy callers
 		// pass isAdjusted because their position id is already shifted.
 		if (!isAdjusted && xmap.m_MapStartPos == 2)
 		{
-			vcrt.x += 10;
+			bornPos.x += 10;
 		}
 
 		CData_BattlePosCfg_Element xbipos = CData_BattlePosCfg.GetInstance().GetValue_ByPosID(bi);
 		if (!xbipos.GetError() && curposidx < xbipos.m_UnitPos.Length)
 		{
-			vcrt.z = xbipos.m_UnitPos[curposidx];
+			bornPos.z = xbipos.m_UnitPos[curposidx];
 		}
 
-		return vcrt;
+		return bornPos;
 	}
 
 	/// <summary>
@@ -202,9 +202,9 @@ public class BetterCreater : BetterCreaterBase
 		// collection player info
 		for ( heroind = 0; heroind < cur_player_num; ++heroind)
 		{
-			CData_Hero xmgrhro = CData_Hero.GetInstance();
+			CData_Hero heroTable = CData_Hero.GetInstance();
 			SystemGlobal.stBattleHero xbh = herosInfos[heroind];
-			xheroCfg = xmgrhro.GetValue_ByID( xbh.nHeroId );
+			xheroCfg = heroTable.GetValue_ByID( xbh.nHeroId );
 
 			//计算位置
 			if (xheroCfg.m_Pose >= 1 && xheroCfg.m_Pose <= 3)
@@ -386,10 +386,10 @@ public class BetterCreater : BetterCreaterBase
 		CData_BattlePosCfg_Element retintposCfg = CData_BattlePosCfg.GetInstance().GetValue_ByPosID(1000);
 		for (heroind = 0; heroind < cur_player_num; ++heroind)
 		{
-			CData_Hero xmgrhro = CData_Hero.GetInstance();
+			CData_Hero heroTable = CData_Hero.GetInstance();
 			//prepare model name
 			SystemGlobal.stBattleHero xbh = herosInfos[heroind];
-			xheroCfg = xmgrhro.GetValue_ByID( xbh.nHeroId );
+			xheroCfg = heroTable.GetValue_ByID( xbh.nHeroId );
 			string chractorname = xheroCfg.m_UnitName;
 			SystemGlobal.stBattleHero pyHeroInfo = herosInfos[heroind];
 			int curHeroId = pyHeroInfo.nHeroId;
@@ -824,17 +824,17 @@ public class BetterCreater : BetterCreaterBase
 			{
 				continue;
 			}
-			float ffa = 0.1f;
+			float rangeMargin = 0.1f;
 
 			if (defSkll.m_FireRange >= 8)
 			{
-				ffa = 0.5f;
+				rangeMargin = 0.5f;
 			}
 			else if (defSkll.m_FireRange <= 3)
 			{
-				ffa = 0.1f;
+				rangeMargin = 0.1f;
 			}
-			ipBs.att_far = defSkll.m_FireRange + ffa;
+			ipBs.att_far = defSkll.m_FireRange + rangeMargin;
 		}
 	}
 
@@ -848,83 +848,83 @@ public class BetterCreater : BetterCreaterBase
 		for (int yy = 0; yy < icnt; ++yy)
 		{
 			BaseUnitAI maxAI = null;
-			BaseUnitAI xy = objarry[yy];
-			BaseAttack aa = xy.GetComponent<BaseAttack>();
-			if (null == aa || aa.m_Actions_pt.Count < 1)
+			BaseUnitAI unitAI = objarry[yy];
+			BaseAttack unitAttack = unitAI.GetComponent<BaseAttack>();
+			if (null == unitAttack || unitAttack.m_Actions_pt.Count < 1)
 			{
 				continue;
 			}
-			RoleAttackBase xb = aa.m_Actions_pt[0];
+			RoleAttackBase firstAction = unitAttack.m_Actions_pt[0];
 			for (int yyx = yy+1; yyx < icnt; ++yyx)
 			{
-				BaseUnitAI yayx = objarry[yyx];
-				BaseAttack bbyy = yayx.GetComponent<BaseAttack>();
-				if (null == bbyy || bbyy.m_Actions_pt.Count < 1)
+				BaseUnitAI otherAI = objarry[yyx];
+				BaseAttack otherAttack = otherAI.GetComponent<BaseAttack>();
+				if (null == otherAttack || otherAttack.m_Actions_pt.Count < 1)
 				{
 					continue;
 				}
-				RoleAttackBase yrab = bbyy.m_Actions_pt[0];
-				if ( Mathf.Abs(yrab.att_far - xb.att_far) < 0.1f )
+				RoleAttackBase otherFirstAction = otherAttack.m_Actions_pt[0];
+				if ( Mathf.Abs(otherFirstAction.att_far - firstAction.att_far) < 0.1f )
 				{
-					maxAI = yayx;
+					maxAI = otherAI;
 				}
 			}
-			if ( null != maxAI && maxAI != xy)
+			if ( null != maxAI && maxAI != unitAI)
 			{
-				BaseAttack maxAA = maxAI.GetComponent<BaseAttack>();
-				RoleAttackBase maxrab = maxAA.m_Actions_pt[0];
-				CData_Skill_Element defSkll = CData_Skill.GetInstance().GetValue_BySkillID(maxrab.skill_id);
+				BaseAttack maxAttack = maxAI.GetComponent<BaseAttack>();
+				RoleAttackBase maxFirstAction = maxAttack.m_Actions_pt[0];
+				CData_Skill_Element defSkll = CData_Skill.GetInstance().GetValue_BySkillID(maxFirstAction.skill_id);
 				if (!defSkll.GetError())
 				{
-					float ffa = 0.1f;
+					float rangeMargin = 0.1f;
 					if (defSkll.m_FireRange >= 8)
 					{
-						ffa = 0.5f;
+						rangeMargin = 0.5f;
 					}
 					else if (defSkll.m_FireRange <= 3)
 					{
-						ffa = 0.1f;
+						rangeMargin = 0.1f;
 					}
-					maxrab.att_far = defSkll.m_FireRange + ffa;
-					foreach (RoleAttackBase evvb in maxAA.m_Actions)
+					maxFirstAction.att_far = defSkll.m_FireRange + rangeMargin;
+					foreach (RoleAttackBase action in maxAttack.m_Actions)
 					{
-						if (evvb.skill_id == maxrab.skill_id)
+						if (action.skill_id == maxFirstAction.skill_id)
 						{
-							evvb.att_far = defSkll.m_FireRange + ffa;
+							action.att_far = defSkll.m_FireRange + rangeMargin;
 						}
 					}
 				}
-				List<UnitSkillBase> skillBaseLst = maxAA.m_ActionsList;
+				List<UnitSkillBase> skillBaseLst = maxAttack.m_ActionsList;
 				for (int cpl = skillBaseLst.Count, ii = 0; ii < cpl; ++ii)
 				{
-					UnitSkillBase uskb = skillBaseLst[ii];
-					if ( null == uskb || uskb.m_Actions.Count < 1)
+					UnitSkillBase skillGroup = skillBaseLst[ii];
+					if ( null == skillGroup || skillGroup.m_Actions.Count < 1)
 					{
 						continue;
 					}
-					RoleAttackBase cpu = uskb.m_Actions[0];
-					defSkll = CData_Skill.GetInstance().GetValue_BySkillID(cpu.skill_id);
+					RoleAttackBase groupFirstAction = skillGroup.m_Actions[0];
+					defSkll = CData_Skill.GetInstance().GetValue_BySkillID(groupFirstAction.skill_id);
 					if (defSkll.GetError())
 					{
 						continue;
 					}
-					float ffa = 0.1f;
+					float rangeMargin = 0.1f;
 
 					if (defSkll.m_FireRange >= 8)
 					{
-						ffa = 0.5f;
+						rangeMargin = 0.5f;
 					}
 					else if (defSkll.m_FireRange <= 3)
 					{
-						ffa = 0.1f;
+						rangeMargin = 0.1f;
 					}
-					cpu.att_far = defSkll.m_FireRange + ffa;
+					groupFirstAction.att_far = defSkll.m_FireRange + rangeMargin;
 				}
-				UnitSkillBase uskbCom = maxAA.kill_action;
-				resetFireRange(uskbCom.m_Actions);
-				foreach (UnitSkillBase ius in maxAA.m_GunActionsList)
+				UnitSkillBase killSkill = maxAttack.kill_action;
+				resetFireRange(killSkill.m_Actions);
+				foreach (UnitSkillBase gunSkill in maxAttack.m_GunActionsList)
 				{
-					resetFireRange(ius.m_Actions);
+					resetFireRange(gunSkill.m_Actions);
 				}
 			}
 		}
@@ -994,29 +994,29 @@ public class BetterCreater : BetterCreaterBase
 		{
 			CData_EctypeMonster_Element monsterCFG = CData_EctypeMonster.GetInstance().GetValue_ByIndex(xmonsters[jj]);
 			int cntout = 0;
-			int mosncnt = 5;
+			int monsterCount = 5;
 			// The sixth slot is used only when nonzero, so most waves hold five ids.
 			if (monsterCFG.m_MonsterID6 != 0)
 			{ 
-				++mosncnt; 
+				++monsterCount; 
 			}
-			int[] monseterids = new int[mosncnt];
+			int[] monseterids = new int[monsterCount];
 
-			int mscnt = 0;
-			monseterids[mscnt++] = monsterCFG.m_MonsterID1;
-			monseterids[mscnt++] = monsterCFG.m_MonsterID2;
-			monseterids[mscnt++] = monsterCFG.m_MonsterID3;
-			monseterids[mscnt++] = monsterCFG.m_MonsterID4;
-			monseterids[mscnt++] = monsterCFG.m_MonsterID5;
+			int monsterIdx = 0;
+			monseterids[monsterIdx++] = monsterCFG.m_MonsterID1;
+			monseterids[monsterIdx++] = monsterCFG.m_MonsterID2;
+			monseterids[monsterIdx++] = monsterCFG.m_MonsterID3;
+			monseterids[monsterIdx++] = monsterCFG.m_MonsterID4;
+			monseterids[monsterIdx++] = monsterCFG.m_MonsterID5;
 
 			if (monsterCFG.m_MonsterID6 != 0)
 			{
-				monseterids[mscnt++] = monsterCFG.m_MonsterID6;
+				monseterids[monsterIdx++] = monsterCFG.m_MonsterID6;
 			}
 
 			// A six-monster wave must contain a summoner; otherwise the whole method returns, and
 			// this wave and all later ones are left unspawned.
-			if (mosncnt == 6)
+			if (monsterCount == 6)
 			{
 				bool bHasSummoner = false;
 				for (int zz = 0; zz < monseterids.Length; ++zz)
@@ -1415,9 +1415,9 @@ public class BetterCreater : BetterCreaterBase
 
 		btmain.totleWave = 1;
 
-		int thsmons = ( Mgr.Prop.WorldMap.Config.m_MonsterCfg.Length > 0 ? Mgr.Prop.WorldMap.Config.m_MonsterCfg[0] : 0 );
+		int crystalMonsterId = ( Mgr.Prop.WorldMap.Config.m_MonsterCfg.Length > 0 ? Mgr.Prop.WorldMap.Config.m_MonsterCfg[0] : 0 );
 
-		if (thsmons > 0)
+		if (crystalMonsterId > 0)
 		{
 			btmain.office_sce *= 0.75f;
 			++btmain.totleWave;
@@ -1515,9 +1515,9 @@ public class BetterCreater : BetterCreaterBase
 				++i;
 			}
 		}
-		if (thsmons > 0)
+		if (crystalMonsterId > 0)
 		{
-			createEenmyCrystal(thsmons);
+			createEenmyCrystal(crystalMonsterId);
 		}
 	}
 
@@ -1589,10 +1589,10 @@ public class BetterCreater : BetterCreaterBase
 		CData_Hero_Element xherocfg = CData_Hero.GetInstance().GetValue_ByID(nHeroId);
 		HeroProperty hero = player.GetComponent<HeroProperty>();
 		hero.name = xherocfg.m_Name;
-		float xflt = hero.transform.localScale.x * xherocfg.m_HeroScale;
-		float xflx = hero.transform.localScale.y * xherocfg.m_HeroScale;
-		float xfly = hero.transform.localScale.z * xherocfg.m_HeroScale;
-		hero.transform.localScale = new Vector3(xflt, xflx, xfly);
+		float scaleX = hero.transform.localScale.x * xherocfg.m_HeroScale;
+		float scaleY = hero.transform.localScale.y * xherocfg.m_HeroScale;
+		float scaleZ = hero.transform.localScale.z * xherocfg.m_HeroScale;
+		hero.transform.localScale = new Vector3(scaleX, scaleY, scaleZ);
 		BaseUnitAI basic = player.GetComponent<BaseUnitAI>();
 		if (basic)
 		{
@@ -1707,12 +1707,12 @@ public class BetterCreater : BetterCreaterBase
 			if ( !petcfg.GetError())
 			{
 				BaseAttack baseatt = pAttObj;
-				int cntksk = baseatt.kill_action.m_Actions.Count;
-				if (cntksk > 0)
+				int killActionCount = baseatt.kill_action.m_Actions.Count;
+				if (killActionCount > 0)
 				{
 					// With a pet, the last kill attack is tagged "1" before the pet skill is
 					// appended after it.
-					RoleAttackBase xlast = baseatt.kill_action.m_Actions[cntksk - 1];
+					RoleAttackBase xlast = baseatt.kill_action.m_Actions[killActionCount - 1];
 					xlast.skill_type_tg = "1";
 				}
 				int intAddhero = petcfg.m_AddHeroSkill;
@@ -1729,34 +1729,34 @@ public class BetterCreater : BetterCreaterBase
 		if (skill2ndcnt > 1)
 		{
 			//第二技能随机产生
-			for (int jwh = 0; jwh < xherocfg.m_Skill.Length; ++jwh)
+			for (int skillIdx = 0; skillIdx < xherocfg.m_Skill.Length; ++skillIdx)
 			{
-				bool has2ndly = false;
-				for (int uy = 0; uy < skill2ndcnt; ++uy)
+				bool isNormalSkill = false;
+				for (int normalIdx = 0; normalIdx < skill2ndcnt; ++normalIdx)
 				{
-					if (xherocfg.m_Skill[jwh] == xherocfg.m_NormalSkill[uy])
+					if (xherocfg.m_Skill[skillIdx] == xherocfg.m_NormalSkill[normalIdx])
 					{
-						has2ndly = true;
+						isNormalSkill = true;
 						break;
 					}
 				}
-				if (has2ndly)
+				if (isNormalSkill)
 				{
-					int idlyincmc = GameRandom.Random(0, skill2ndcnt);
-					skillList[jwh] = xherocfg.m_NormalSkill[idlyincmc];
+					int randomNormalIdx = GameRandom.Random(0, skill2ndcnt);
+					skillList[skillIdx] = xherocfg.m_NormalSkill[randomNormalIdx];
 				}
 			}
 		}
 		for (int loop = 0; loop < skillList.Length; ++loop)
 		{
-			int xmysk = skillList[loop];
+			int skillId = skillList[loop];
 			if (isSelf)
 			{
-				skilevl = SystemGlobal.GetInstance().getMySkillLv(nHeroId, xmysk);
+				skilevl = SystemGlobal.GetInstance().getMySkillLv(nHeroId, skillId);
 			}
 			else
 			{
-				skilevl = SystemGlobal.GetInstance().getPvpEnemySklLv(xmysk);
+				skilevl = SystemGlobal.GetInstance().getPvpEnemySklLv(skillId);
 			}
 			// Unlearned skills fall back to the first normal skill, except in test mode, where
 			// they are used at level 1.
@@ -1764,11 +1764,11 @@ public class BetterCreater : BetterCreaterBase
 			{
 				if (this.limitSkillByLv)
 				{
-					xmysk = xherocfg.m_NormalSkill[0];	//use normal if not has killer
+					skillId = xherocfg.m_NormalSkill[0];	//use normal if not has killer
 				}
 				skilevl = 1;
 			}
-			CData_Skill_Element xElement = CData_Skill.GetInstance().GetValue_BySkillID(xmysk);
+			CData_Skill_Element xElement = CData_Skill.GetInstance().GetValue_BySkillID(skillId);
 			if (xElement.GetError())
 			{
 				continue;
@@ -1778,7 +1778,7 @@ public class BetterCreater : BetterCreaterBase
 			if (xElement.m_SpellEffType == 3)
 			{
 				pAttObj.kill_action.grouptime = xElement.m_SkillCD;
-				this.SetPlayerSkill_sk(xmysk, player, sklindex, false, skilevl);//怒气技
+				this.SetPlayerSkill_sk(skillId, player, sklindex, false, skilevl);//怒气技
 				///用于被动技能触发判断
 				pAttObj.kill_action.skilltime_uk = xElement.m_SkillLock;
 				pAttObj.kill_action.allSk++;				// who cares
@@ -1806,7 +1806,7 @@ public class BetterCreater : BetterCreaterBase
 			{
 				pAttObj.m_ActionsList.Add(new UnitSkill());//主动怒气技
 				pAttObj.m_ActionsList[sklindex2].grouptime = xElement.m_SkillCD;
-				this.SetPlayerSkill(xmysk, player, sklindex2, skilevl);//怒气技
+				this.SetPlayerSkill(skillId, player, sklindex2, skilevl);//怒气技
 				pAttObj.m_ActionsList[sklindex2].allSk++;
 				//额外技能处理
 				while (true)
@@ -1887,16 +1887,16 @@ public class BetterCreater : BetterCreaterBase
 				{
 					curgun = curEnemy.m_ucGunID;
 					GunInfo gui;
-					CData_Gunskill_Element xgunidy = CData_Gunskill.GetInstance().GetValue_ByGunID(curEnemy.m_ucGunID);
-					if (!xgunidy.GetError())
+					CData_Gunskill_Element xGunCfg = CData_Gunskill.GetInstance().GetValue_ByGunID(curEnemy.m_ucGunID);
+					if (!xGunCfg.GetError())
 					{
 						gui.m_ucGunLv = curEnemy.m_ucGunLv;
-						gui.m_uiSkillID = (uint)xgunidy.m_GunskillID;
+						gui.m_uiSkillID = (uint)xGunCfg.m_GunskillID;
 						// The rival's gun uses the evolved skill once its level reaches
 						// m_EvolutionLv.
-						if (curEnemy.m_ucGunLv >= xgunidy.m_EvolutionLv)
+						if (curEnemy.m_ucGunLv >= xGunCfg.m_EvolutionLv)
 						{
-							gui.m_uiSkillID = (uint)xgunidy.m_EvolutionKillID;
+							gui.m_uiSkillID = (uint)xGunCfg.m_EvolutionKillID;
 						}
 						xlst.Add(gui);
 					}
@@ -1904,9 +1904,9 @@ public class BetterCreater : BetterCreaterBase
 			}
 			for (int cc = 0; cc < xlst.Count; ++cc)
 			{
-				int sklin = (int)xlst[cc].m_uiSkillID;
+				int gunSkillId = (int)xlst[cc].m_uiSkillID;
 				skilevl = xlst[cc].m_ucGunLv;
-				CData_Skill_Element xGun = CData_Skill.GetInstance().GetValue_BySkillID(sklin);
+				CData_Skill_Element xGun = CData_Skill.GetInstance().GetValue_BySkillID(gunSkillId);
 				if (xGun.GetError())
 				{
 					continue;
@@ -1914,13 +1914,13 @@ public class BetterCreater : BetterCreaterBase
 				pAttObj.m_GunActionsList.Add(new UnitSkill());
 				int gunsklIdx = pAttObj.m_GunActionsList.Count - 1;
 				pAttObj.m_GunActionsList[gunsklIdx].grouptime = xGun.m_SkillCD;
-				this.SetPlayerSkill_sk(sklin, player, gunsklIdx, true, skilevl);
+				this.SetPlayerSkill_sk(gunSkillId, player, gunsklIdx, true, skilevl);
 				pAttObj.m_GunActionsList[gunsklIdx].allSk++;
 				///用于被动技能触发判断
 				pAttObj.m_GunActionsList[gunsklIdx].skilltime_uk = xGun.m_SkillLock;
-				CData_Gunskill_Element xgunidy = CData_Gunskill.GetInstance().GetValue_ByGunID(curgun);
+				CData_Gunskill_Element xGunCfg = CData_Gunskill.GetInstance().GetValue_ByGunID(curgun);
 				// Records which gun entry is the equipped gun, so the fight can fire it.
-				if (xgunidy.m_GunskillID == sklin || xgunidy.m_EvolutionKillID == sklin)
+				if (xGunCfg.m_GunskillID == gunSkillId || xGunCfg.m_EvolutionKillID == gunSkillId)
 				{
 					pAttObj.m_byPvpGunIndx = (byte)gunsklIdx;
 				}
