@@ -1495,7 +1495,7 @@ public class BetterMain : BetterMainBase
     }
     public GameObject GetFirstPos(BaseUnitAIBase.TeamType team = BaseUnitAIBase.TeamType.PlayerTeam)
     {
-        GameObject temgame = null;
+        GameObject frontObj = null;
         if (team == BaseUnitAIBase.TeamType.PlayerTeam)
         {
             foreach (BaseUnitAI enemyPos in playerList)
@@ -1511,9 +1511,9 @@ public class BetterMain : BetterMainBase
                     continue;
                 // The front player is the live non-summon with the greatest x. For enemies the
                 // front is the smallest x, since the sides face each other along x.
-                if (null == temgame || enemyPos.transform.position.x > temgame.transform.position.x)
+                if (null == frontObj || enemyPos.transform.position.x > frontObj.transform.position.x)
                 {
-                    temgame = enemyPos.gameObject;
+                    frontObj = enemyPos.gameObject;
                 }
             }
         }
@@ -1530,13 +1530,13 @@ public class BetterMain : BetterMainBase
                     continue;
                 if (pb.isDead())
                     continue;
-                if (null == temgame || FFPos.transform.position.x < temgame.transform.position.x)
+                if (null == frontObj || FFPos.transform.position.x < frontObj.transform.position.x)
                 {
-                    temgame = FFPos.gameObject;
+                    frontObj = FFPos.gameObject;
                 }
             }
         }
-        return temgame;
+        return frontObj;
     }
 
     public void ShowDaDuan(GameObject tg)
@@ -2230,7 +2230,7 @@ public class BetterMain : BetterMainBase
 
     bool isAllIdle()
     {
-        bool returnbo = true;
+        bool allIdle = true;
         foreach (BaseUnitAI playerPos in playerList)
         {
             if (playerPos != null)
@@ -2242,14 +2242,14 @@ public class BetterMain : BetterMainBase
                 if (!playerPoss.isAttacking()) continue;
                 if (!playerPoss.isPlayingAnim("fight_idle"))
                 {
-                    returnbo = false;
+                    allIdle = false;
                     break;
                 }
             }
         }
-        if (!returnbo)
+        if (!allIdle)
         {
-            return returnbo;
+            return allIdle;
         }
         foreach (BaseUnitAI emenyPos in emenyAllList[curreWave - 1].emenyList)
         {
@@ -2261,12 +2261,12 @@ public class BetterMain : BetterMainBase
                 if (!emenyPoss.isAttacking()) continue;
                 if (!emenyPoss.isPlayingAnim("fight_idle"))
                 {
-                    returnbo = false;
+                    allIdle = false;
                     break;
                 }
             }
         }
-        return returnbo;
+        return allIdle;
     }
 
     public void ShowNextButton()
@@ -2404,7 +2404,7 @@ public class BetterMain : BetterMainBase
                 GetComponent<BetterCreaterBase>().monsterBorn3d = bobj;
                 GetComponent<BetterCreaterBase>().monsterBorn3d.transform.parent = GetComponent<BetterCreaterBase>().gamerun.transform;
                 
-                GameObject camaera3d = (GameObject)bobj.transform.FindChild("CameraAni").transform.gameObject; //播放摄像机动画
+                GameObject camaera3d = bobj.transform.FindChild("CameraAni").transform.gameObject; //播放摄像机动画
                 MonsterBornCameraAnim monsteranim = camaera3d.GetComponent<MonsterBornCameraAnim>();
                 if (monsteranim != null)
                 {
@@ -3905,17 +3905,17 @@ public class BetterMain : BetterMainBase
         if (m_lstPvpPlayerQueue != null)
             return;
         m_lstPvpPlayerQueue = new List<BaseUnitAI>();
-        bool ispl = true;
+        bool playerFirst = true;
         // Players go first in the queue with a random 6-in-10 chance. The two sides then alternate
         // until both run out.
-        ispl = GameRandom.Random(1, 11) <= 6;
+        playerFirst = GameRandom.Random(1, 11) <= 6;
 
         int maxpl = playerList.Count;
         int maxemy = emenyAllList[0].emenyList.Count;
         int i = 0, j = 0;
         while (i < maxpl || j < maxemy)
         {
-            if (ispl)
+            if (playerFirst)
             {
                 putPlayer2Queue(i, maxpl);
                 ++i;
