@@ -55,8 +55,8 @@ public class BulletTriggerAoe : BulletHurt
                     if (target)
                     {
                         UnitySystemConf.PosEff SelectMat4Pos_FireTarget = (UnitySystemConf.PosEff)ratt.BulHitTargetPos;
-                        Vector3 vetp = BaseUnitAI.PosDef2Pos(SelectMat4Pos_FireTarget, target.GetComponent<BaseUnitAI>(), Vector3.zero);
-                        setTargetPos(vetp, target.transform.position);
+                        Vector3 hitPos = BaseUnitAI.PosDef2Pos(SelectMat4Pos_FireTarget, target.GetComponent<BaseUnitAI>(), Vector3.zero);
+                        setTargetPos(hitPos, target.transform.position);
                     }
                 }
 
@@ -112,12 +112,12 @@ public class BulletTriggerAoe : BulletHurt
 
                 if (m_BulType > 0.05f)
                 {
-                    float jian = Vector3.Distance(m_vLogicPt, m_vLogicDest);
+                    float dist = Vector3.Distance(m_vLogicPt, m_vLogicDest);
                     // Flight time for the parabola: with a distance of 6 and a speed of 3, it
                     // lasts 2 s.
-                    float timse = jian / bullet.bulletAttribute.m_MoveSpeed;
+                    float flyTime = dist / bullet.bulletAttribute.m_MoveSpeed;
 
-                    ParabolaMove(this.gameObject, bullet_tg_type, (float.Parse(ratt.bulletType)), timse, selfObject.GetComponent<BaseUnitAI>().myTeam);
+                    ParabolaMove(this.gameObject, bullet_tg_type, (float.Parse(ratt.bulletType)), flyTime, selfObject.GetComponent<BaseUnitAI>().myTeam);
                     m_comPara = this.GetComponent<CParabolaMove>();
 
                     if (m_comPara != null)
@@ -292,20 +292,20 @@ public class BulletTriggerAoe : BulletHurt
 
         if (summon != null)
         {
-            var sbu = summon.GetComponent<BaseUnitAI>();
+            var summonAI = summon.GetComponent<BaseUnitAI>();
 
-            if (sbu != null)
+            if (summonAI != null)
             {
-                sbu.SummonOwner = selfObject;
-                sbu.calSummonProperty(selfObject, ratt.SummonProType);
+                summonAI.SummonOwner = selfObject;
+                summonAI.calSummonProperty(selfObject, ratt.SummonProType);
                 // SummonLifeTime is in milliseconds; 1500 gives 1.5 s.
-                sbu.AutoDeadTm = ratt.SummonLifeTime * 1.0f / 1000.0f;
+                summonAI.AutoDeadTm = ratt.SummonLifeTime * 1.0f / 1000.0f;
 
                 if (ratt.SummonBornEff != null)
                 {
-                    sbu.SummonBornEff = Game.ResourceManager.Instance.TryGetResObj(ratt.SummonBornEff[0][0], null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_PersistantArt) as UnityEngine.GameObject;
+                    summonAI.SummonBornEff = Game.ResourceManager.Instance.TryGetResObj(ratt.SummonBornEff[0][0], null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_PersistantArt) as UnityEngine.GameObject;
 
-                    if (sbu.SummonBornEff != null)
+                    if (summonAI.SummonBornEff != null)
                     {
                         float points = 1.0f;
 
@@ -315,12 +315,12 @@ public class BulletTriggerAoe : BulletHurt
                             points = float.Parse(ratt.SummonBornEff[0][1]);
                         }
 
-                        sbu.SummonBornEffSc = points;
-                        UnityEngine.GameObject senden = UnityEngine.Object.Instantiate(sbu.SummonBornEff, dst, UnityEngine.Quaternion.identity) as UnityEngine.GameObject;
+                        summonAI.SummonBornEffSc = points;
+                        UnityEngine.GameObject bornEff = UnityEngine.Object.Instantiate(summonAI.SummonBornEff, dst, UnityEngine.Quaternion.identity) as UnityEngine.GameObject;
 
-                        if (null != senden)
+                        if (null != bornEff)
                         {
-                            EffectScaler.Instance.UpdateScaler(senden, points);
+                            EffectScaler.Instance.UpdateScaler(bornEff, points);
                         }
                     }
                 }
@@ -352,19 +352,19 @@ public class BulletTriggerAoe : BulletHurt
             return;
         }
 
-        HeroProperty gcsp = hitobj.GetComponent<HeroProperty>();
-        if (null == gcsp) return;
+        HeroProperty hitPro = hitobj.GetComponent<HeroProperty>();
+        if (null == hitPro) return;
 
         // The HP from before the attack is kept for comparison after BaseAttackUnit.
-        gcsp.curHP0 = gcsp.curHP;
+        hitPro.curHP0 = hitPro.curHP;
 
         int addpow = ratt.addpow;
-        baseBt.BaseAttackUnit(gcsp, selfObject.GetComponent<HeroProperty>(), ratt.eff1, ratt.efflv1, ratt.eff2, ratt.effid3, ratt.skill_id, addpow);
+        baseBt.BaseAttackUnit(hitPro, selfObject.GetComponent<HeroProperty>(), ratt.eff1, ratt.efflv1, ratt.eff2, ratt.effid3, ratt.skill_id, addpow);
 
-        RoleStates gss = hitobj.GetComponent<RoleStates>();
+        RoleStates hitStates = hitobj.GetComponent<RoleStates>();
         TrigerSkillBase stscript = hitobj.GetComponent<TrigerSkillBase>();
 
-        if (gss)
+        if (hitStates)
         {
             stscript.SetBeAttackCnt(ratt.spellEffType);
             stscript.GetTrigerSkillAttri(TrigerSkillBase.TrigerType.TT_1, hitobj);
@@ -382,7 +382,7 @@ public class BulletTriggerAoe : BulletHurt
             friend = selfBu.myTeam == govAI.myTeam;
         }
 
-        if (gcsp.curHP <= 0)
+        if (hitPro.curHP <= 0)
         {
             // For a unit at zero HP, DeadMe runs first. The hit reaction plays only when it
             // reports no real death.
@@ -405,14 +405,14 @@ public class BulletTriggerAoe : BulletHurt
     /// <returns></returns>
     private bool isIngoreHit(int effid, int efflv)
     {
-        StateBase stf = m_StateLogic.GetStateAcc(effid, efflv);
-        if (stf == null)
+        StateBase effState = m_StateLogic.GetStateAcc(effid, efflv);
+        if (effState == null)
         {
             return false;
         }
         
         // A missing state means the hit reaction is not suppressed.
-        return stf.m_effectInfo.m_OperEnum == 7 && stf.m_effectInfo.m_Value0 == 3;
+        return effState.m_effectInfo.m_OperEnum == 7 && effState.m_effectInfo.m_Value0 == 3;
     }
 
     /// <summary>
@@ -739,13 +739,13 @@ public class BulletTriggerAoe : BulletHurt
 				continue;
 			}
 
-            UnityEngine.GameObject dise = Game.ResourceManager.Instance.TryGetResObj(effpath, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_PersistantArt) as UnityEngine.GameObject;
-            if (dise == null)
+            UnityEngine.GameObject effPrefab = Game.ResourceManager.Instance.TryGetResObj(effpath, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_PersistantArt) as UnityEngine.GameObject;
+            if (effPrefab == null)
             {
                 continue;
             }
 
-            PartoceSystemManager temp = dise.GetComponent<PartoceSystemManager>();
+            PartoceSystemManager temp = effPrefab.GetComponent<PartoceSystemManager>();
             if (temp == null)
             {
                 continue;
@@ -767,7 +767,7 @@ public class BulletTriggerAoe : BulletHurt
             // The effect is turned to match the caster's facing, less 90 degrees.
             Quaternion rot = Quaternion.Euler(new Vector3(0, selfBu.RotTform.rotation.eulerAngles.y - 90, 0));
 
-            UnityEngine.GameObject fireeff = EffectsPool.newEffect(dise.name, points, vec);
+            UnityEngine.GameObject fireeff = EffectsPool.newEffect(effPrefab.name, points, vec);
             if (null != fireeff)
             {
                 fireeff.transform.position = vec;
@@ -804,8 +804,8 @@ public class BulletTriggerAoe : BulletHurt
                 continue;
             }
 
-            UnityEngine.GameObject dise = Game.ResourceManager.Instance.TryGetResObj(effpath, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_PersistantArt) as UnityEngine.GameObject;
-            if (dise == null)
+            UnityEngine.GameObject effPrefab = Game.ResourceManager.Instance.TryGetResObj(effpath, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_PersistantArt) as UnityEngine.GameObject;
+            if (effPrefab == null)
             {
                 continue;
             }
@@ -824,7 +824,7 @@ public class BulletTriggerAoe : BulletHurt
                 }
             }
             
-            UnityEngine.GameObject fireeff = EffectsPool.newEffect(dise.name, points, v3pos);
+            UnityEngine.GameObject fireeff = EffectsPool.newEffect(effPrefab.name, points, v3pos);
             if (null != fireeff)
             {
                 fireeff.transform.position = v3pos;
@@ -861,13 +861,13 @@ public class BulletTriggerAoe : BulletHurt
                 continue;
             }
 
-            UnityEngine.GameObject dise = Game.ResourceManager.Instance.TryGetResObj(effpath, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_PersistantArt) as UnityEngine.GameObject;
-            if (dise == null)
+            UnityEngine.GameObject effPrefab = Game.ResourceManager.Instance.TryGetResObj(effpath, null, null, true, true, ResMgr.Resource.UFResUseType.Prefab_PersistantArt) as UnityEngine.GameObject;
+            if (effPrefab == null)
             {
                 continue;
             }
 
-            PartoceSystemManager temp = dise.GetComponent<PartoceSystemManager>();
+            PartoceSystemManager temp = effPrefab.GetComponent<PartoceSystemManager>();
             if (temp == null)
             {
                 continue;
@@ -878,7 +878,7 @@ public class BulletTriggerAoe : BulletHurt
             UnitySystemConf.PosEff EffPosSet = temp.EffPosSet;
             Vector3 vec = BaseUnitAI.PosDef2Pos(EffPosSet, tg.GetComponent<BaseUnitAI>(), Vector3.zero);
 
-            UnityEngine.GameObject fireeff = EffectsPool.newEffect(dise.name, points, vec);
+            UnityEngine.GameObject fireeff = EffectsPool.newEffect(effPrefab.name, points, vec);
             if (null != fireeff)
             {
                 fireeff.transform.position = vec;
@@ -907,10 +907,10 @@ public class BulletTriggerAoe : BulletHurt
 
         if (null != target.gameObject)
 		{
-			Vector3 vet4 = target.GetComponent<BaseUnitAI>().getOrgBonePos((UnitySystemConf.PosEff)FireTargetPos) + target.transform.position;
-			transform.LookAt(vet4);
+			Vector3 aimPos = target.GetComponent<BaseUnitAI>().getOrgBonePos((UnitySystemConf.PosEff)FireTargetPos) + target.transform.position;
+			transform.LookAt(aimPos);
 			transform.rotation = Quaternion.Euler(new Vector3(transform.rotation.eulerAngles.x, (transform.rotation.eulerAngles.y - 90), transform.rotation.eulerAngles.z));
-			transform.position = Vector3.MoveTowards(transform.position, vet4, fViewSpeed * dt);
+			transform.position = Vector3.MoveTowards(transform.position, aimPos, fViewSpeed * dt);
 		}
 	}
 
@@ -930,18 +930,18 @@ public class BulletTriggerAoe : BulletHurt
 
         if (null != target.gameObject)
         {
-            BaseUnitAI uai = target.GetComponent<BaseUnitAI>();
-            Vector3 vet4 = uai.getOrgBonePos((UnitySystemConf.PosEff)FireTargetPos) + target.transform.position;
+            BaseUnitAI targetAI = target.GetComponent<BaseUnitAI>();
+            Vector3 aimPos = targetAI.getOrgBonePos((UnitySystemConf.PosEff)FireTargetPos) + target.transform.position;
             if (3 == caseInt)
             {
                 // Case 3 aims at the fixed destination, not at the target's bone.
-                vet4 = bullet_tg_type;
+                aimPos = bullet_tg_type;
             }
 
 			// rotation the bullet.
-            float offV3 = vet4.y - transform.position.y;
-            float offV1 = vet4.x - transform.position.x;
-            float offV2 = vet4.z - transform.position.z;
+            float offV3 = aimPos.y - transform.position.y;
+            float offV1 = aimPos.x - transform.position.x;
+            float offV2 = aimPos.z - transform.position.z;
 
             // Below 0.05 on x the ratios would blow up, so the last rotation is kept.
             if (Mathf.Abs(offV1) > 0.05f)
@@ -978,23 +978,23 @@ public class BulletTriggerAoe : BulletHurt
             }
 
             // move bullet.
-            Vector3 tDir = vet4 - this.transform.position;
+            Vector3 tDir = aimPos - this.transform.position;
             tDir = Vector3.Normalize(tDir);
             this.transform.position = this.transform.position + tDir * fViewSpeed * dt;
 
             // Snap to the aim point once it is passed on x, so the bullet never flies past.
             if (m_bulDir2Right)
             {
-                if (this.transform.position.x > vet4.x)
+                if (this.transform.position.x > aimPos.x)
                 {
-                    this.transform.position = vet4;
+                    this.transform.position = aimPos;
                 }
             }
             else
             {
-                if (this.transform.position.x < vet4.x)
+                if (this.transform.position.x < aimPos.x)
                 {
-                    this.transform.position = vet4;
+                    this.transform.position = aimPos;
                 }
             }
         }
