@@ -188,11 +188,10 @@ public class AccountBase
 	/// </summary>
 	public float Real(float fA)
 	{
-		float num = fA * 0.01f + 5f;
-		float num2 = 0f - num;
-		float fA2 = UnityEngine.Random.Range(num2, num);
-		float num3 = fA2 + fA;
-		return num3;
+		float spread = fA * 0.01f + 5f;
+		float negSpread = 0f - spread;
+		float offset = UnityEngine.Random.Range(negSpread, spread);
+		return offset + fA;
 	}
 
 	public float Min(float fA, float fB)
@@ -210,9 +209,9 @@ public class AccountBase
 	/// </summary>
 	public float MycritAdd(HeroProperty player, HeroProperty enemy)
 	{
-		float num = player.m_CritMultAdd;
-		float num2 = enemy.m_CritMultSub;
-		float result = 0.5f + (num - num2) / 1000f;
+		float critAdd = player.m_CritMultAdd;
+		float critSub = enemy.m_CritMultSub;
+		float result = 0.5f + (critAdd - critSub) / 1000f;
 		if (result < 0f)
 		{
 			return 0f;
@@ -448,14 +447,14 @@ public class AccountBase
 		// When the enemy's health is below 20% of its maximum, damage equals its current health,
 		// capped at 80000. For example 15000 out of 100000 deals 15000. A max health of zero makes
 		// the ratio infinite or NaN, so the normal formula is used.
-		float num3 = attc_nEnemyHpCur / attc_fEnemyHpMax;
-		float num4 = ((SubAtt(arg.m_player, attc_fAttack, attc_fDefense - attc_fDarkThroughPercent) * arg.m_v1 + arg.m_baseNum + arg.m_lvup * arg.m_level) * Sub(1f + attc_fDarkThroughNum, attc_fDefPercent) * (1f + MycritAdd(arg.m_player, arg.m_enemy) * arg.m_beCrit) + attc_fRealDmg) / arg.m_v2 * (1f - arg.m_enemy.TotalHurtSub);
-		float num5 = Min(attc_nEnemyHpCur, 80000f);
-		if (num3 < 0.200f)
+		float hpRate = attc_nEnemyHpCur / attc_fEnemyHpMax;
+		float damage = ((SubAtt(arg.m_player, attc_fAttack, attc_fDefense - attc_fDarkThroughPercent) * arg.m_v1 + arg.m_baseNum + arg.m_lvup * arg.m_level) * Sub(1f + attc_fDarkThroughNum, attc_fDefPercent) * (1f + MycritAdd(arg.m_player, arg.m_enemy) * arg.m_beCrit) + attc_fRealDmg) / arg.m_v2 * (1f - arg.m_enemy.TotalHurtSub);
+		float hpDamage = Min(attc_nEnemyHpCur, 80000f);
+		if (hpRate < 0.200f)
 		{
-			return Mathf.RoundToInt(num5);
+			return Mathf.RoundToInt(hpDamage);
 		}
-		return Mathf.RoundToInt(num4);
+		return Mathf.RoundToInt(damage);
 	}
 
 	public int PhyMin_28(CAccountArg arg)
@@ -556,13 +555,13 @@ public class AccountBase
 	{
 		float fPlayerMaxHp = arg.m_player.maxHp;
 		float fPlayerHp = arg.m_player.curHP;
-		float fbili = fPlayerHp / fPlayerMaxHp;
+		float fHpRate = fPlayerHp / fPlayerMaxHp;
 		float emptyLight = arg.m_player.m_LightDef;
 		float fPlayerTreatPercent = arg.m_player.m_TreatAdd * 0.001f;
 		float fEnemyBeTreatPercent = arg.m_enemy.m_BeTreatAdd * 0.001f;
 		// Scales with missing health: (1 - current/max) times 2. For example at half health the
 		// factor is 1; at full health it is 0.
-		float emptyHp = (emptyLight * arg.m_v1 + arg.m_baseNum + arg.m_lvup * arg.m_level) * (1f + fPlayerTreatPercent + fEnemyBeTreatPercent) * (1f + 0.5f * arg.m_beCrit) * (1f - fbili) * 2f / arg.m_v2;
+		float emptyHp = (emptyLight * arg.m_v1 + arg.m_baseNum + arg.m_lvup * arg.m_level) * (1f + fPlayerTreatPercent + fEnemyBeTreatPercent) * (1f + 0.5f * arg.m_beCrit) * (1f - fHpRate) * 2f / arg.m_v2;
 		return Mathf.RoundToInt(emptyHp);
 	}
 
