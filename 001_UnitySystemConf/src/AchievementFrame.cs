@@ -460,8 +460,7 @@ internal class AchievementFrame : UIBasePanel
                 value = (int)UnitySystemConf.SystemData.m_uiTotalCashAdd;
                 break;
             case AchType.SuitCharmLv:
-                int num = 0;
-                value = num;
+                value = 0;
                 break;
             case AchType.YuanLiZhiDian:
                 if (UnitySystemConf.SystemData.m_heroInfos.ContainsKey(Data_HeroProperty.m_MainHeroID))
@@ -469,16 +468,16 @@ internal class AchievementFrame : UIBasePanel
                     int[] arrEquipIntensify = UnitySystemConf.SystemData.m_heroInfos[Data_HeroProperty.m_MainHeroID].m_heroEquipIntensify.ToArray();
                     // Minimum over the main hero's equipment enhance levels; with no equipment it
                     // stays int.MaxValue.
-                    int num1 = int.MaxValue;
+                    int minIntensifyLv = int.MaxValue;
 
                     for (int i = 0; i < arrEquipIntensify.Length; i++)
                     {
-                        if (num1 > arrEquipIntensify[i])
+                        if (minIntensifyLv > arrEquipIntensify[i])
                         {
-                            num1 = arrEquipIntensify[i];
+                            minIntensifyLv = arrEquipIntensify[i];
                         }
                     }
-                    value = num1;
+                    value = minIntensifyLv;
                 }
                 break;
             case AchType.WangZheZhiShi:

@@ -417,8 +417,8 @@ public class BaseUnitAI : BaseUnitAIBase
     {
         if (tagob == null)
             return false;
-        BaseUnitAI tu = tagob.GetComponent<BaseUnitAI>();
-        if (tu != null && tu.isDead())
+        BaseUnitAI targetAI = tagob.GetComponent<BaseUnitAI>();
+        if (targetAI != null && targetAI.isDead())
             return false;
         return Mathf.Abs(tagob.transform.position.x - transform.position.x) <= attackRange(getNormalAtt(idx));
     }
@@ -464,8 +464,8 @@ public class BaseUnitAI : BaseUnitAIBase
             return m_savedTarget;
         if (tagob != null)
         {
-            BaseUnitAI tu = tagob.GetComponent<BaseUnitAI>();
-            if (tu == null || tu.canBeTarget())
+            BaseUnitAI targetAI = tagob.GetComponent<BaseUnitAI>();
+            if (targetAI == null || targetAI.canBeTarget())
                 return tagob;
         }
         FindNearestEmy(baseBt != null ? baseBt.curreWave : 0);

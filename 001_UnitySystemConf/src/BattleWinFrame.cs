@@ -611,8 +611,8 @@ internal class BattleWinFrame : UIBasePanel
                     }
                 }
 
-                int manny = bTodayIsActive ? 2 : 1;
-                m_GoldDic.Add((int)(MoneyType.brand), m_cfgElement.m_BrandReward * manny);
+                int rewardMultiple = bTodayIsActive ? 2 : 1;
+                m_GoldDic.Add((int)(MoneyType.brand), m_cfgElement.m_BrandReward * rewardMultiple);
             }
         }
         catch (System.Exception ex)
