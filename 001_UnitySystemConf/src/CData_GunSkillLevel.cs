@@ -44,8 +44,8 @@ public class CData_GunSkillLevel : CData_VirBase
 			int line = 0;
 			try 
 			{
-				string temp = (string)tableArray[1][line];
-				string change = (string)tableArray[2][line];
+				string temp = tableArray[1][line];
+				string change = tableArray[2][line];
 				// A column whose row 1 and row 2 cells are both empty is skipped once, so the
 				// value is read from the next column. Only one empty column in a row is skipped
 				// before each field.
@@ -64,8 +64,8 @@ public class CData_GunSkillLevel : CData_VirBase
 				element.m_GunID = System.Convert.ToInt32(data);
 				line++;
 				
-				temp = (string)tableArray[1][line];
-				change = (string)tableArray[2][line];
+				temp = tableArray[1][line];
+				change = tableArray[2][line];
 				if(temp == string.Empty && change == string.Empty)
 				{
 					line++;
@@ -78,8 +78,8 @@ public class CData_GunSkillLevel : CData_VirBase
 				element.m_GunSillLv = System.Convert.ToInt32(data);
 				line++;
 				
-				temp = (string)tableArray[1][line];
-				change = (string)tableArray[2][line];
+				temp = tableArray[1][line];
+				change = tableArray[2][line];
 				if(temp == string.Empty && change == string.Empty)
 				{
 					line++;
@@ -92,8 +92,8 @@ public class CData_GunSkillLevel : CData_VirBase
 				element.m_NeedLv = System.Convert.ToInt32(data);
 				line++;
 				
-				temp = (string)tableArray[1][line];
-				change = (string)tableArray[2][line];
+				temp = tableArray[1][line];
+				change = tableArray[2][line];
 				if(temp == string.Empty && change == string.Empty)
 				{
 					line++;
@@ -106,8 +106,8 @@ public class CData_GunSkillLevel : CData_VirBase
 				element.m_Ability = System.Convert.ToInt32(data);
 				line++;
 				
-				temp = (string)tableArray[1][line];
-				change = (string)tableArray[2][line];
+				temp = tableArray[1][line];
+				change = tableArray[2][line];
 				if(temp == string.Empty && change == string.Empty)
 				{
 					line++;
@@ -122,8 +122,8 @@ public class CData_GunSkillLevel : CData_VirBase
 				element.m_NeedItem1 = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(data,';'));
 				line++;
 				
-				temp = (string)tableArray[1][line];
-				change = (string)tableArray[2][line];
+				temp = tableArray[1][line];
+				change = tableArray[2][line];
 				if(temp == string.Empty && change == string.Empty)
 				{
 					line++;
@@ -136,8 +136,8 @@ public class CData_GunSkillLevel : CData_VirBase
 				element.m_NeedItem2 = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(data,';'));
 				line++;
 				
-				temp = (string)tableArray[1][line];
-				change = (string)tableArray[2][line];
+				temp = tableArray[1][line];
+				change = tableArray[2][line];
 				if(temp == string.Empty && change == string.Empty)
 				{
 					line++;
@@ -162,8 +162,8 @@ public class CData_GunSkillLevel : CData_VirBase
 				// The index here is the column that failed to parse, so the log names the header
 				// cells and data for that column.
 				string data = tableArray[i][line];
-				string temp = (string)tableArray[1][line];
-				string change = (string)tableArray[2][line];
+				string temp = tableArray[1][line];
+				string change = tableArray[2][line];
 				string szError = "error:table[GunSkillLevel]" +
 				                 "row["+temp+"]"+
 				                 " line["+i+"]"+
