@@ -226,8 +226,7 @@ public class AccountBase
 	{
 		float x  = player.gameObject.transform.position.x;
 		float x2 = enemy.gameObject.transform.position.x;
-		float num = Mathf.Abs(x - x2);
-		return num;
+		return Mathf.Abs(x - x2);
 	}
 
 	public int PhyMin_1(CAccountArg arg)

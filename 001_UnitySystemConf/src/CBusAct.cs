@@ -73,8 +73,7 @@ class CBusAct : UIBasePanel
         // Otherwise it falls back to the base lookup.
         if( CreatMonthReward.m_CreatMonthReward.m_ItemList.Count > 0 && CreatMonthReward.m_CreatMonthReward.m_ItemList[ 0 ] != null )
         {
-            UI_MonthRewardItemUI MonthRewardItemUI = CreatMonthReward.m_CreatMonthReward.m_ItemList[0].GetComponent<UI_MonthRewardItemUI>();
-            return MonthRewardItemUI;
+            return CreatMonthReward.m_CreatMonthReward.m_ItemList[0].GetComponent<UI_MonthRewardItemUI>();
         }
         return base.GetGuideComponent( id , name );
     }
