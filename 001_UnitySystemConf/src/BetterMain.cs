@@ -2511,7 +2511,7 @@ public class BetterMain : BetterMainBase
             {
                 // Every part of the preview goes to layer 23, so only cameras that render that
                 // layer show it.
-                tran.gameObject.layer = 23;
+                tran.gameObject.layer = (int)GameLayer.BossBornCamera;
             }
             if (null != m_HeroModel.animation["born"])
             {
@@ -2539,7 +2539,7 @@ public class BetterMain : BetterMainBase
             ILog.Debug("Load Model " + obj.name + " failed!");
             return;
         }
-        effect.gameObject.layer = 16;
+        effect.gameObject.layer = (int)GameLayer.environment;
     }
     #endregion
     public void SetPlayerListSpecialIdle()
