@@ -204,7 +204,7 @@ class CAnduyaBox : UIBasePanel
         object[] paralist = new object[1];
         paralist[0] = msg;
 
-        AppInvoker.CallServer(1115, paralist);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_USE_ITEM, paralist);
     }
 
     public IEnumerator delaySendMsg()

@@ -58,7 +58,7 @@ internal class CBattlePause : UIBasePanel
             C2SReqSaveRookieStep pak = new C2SReqSaveRookieStep();
             pak.m_ucRookieStep = UnitySystemConf.SystemData.m_ucRookieStep;
             object[] getparam1 = { pak };
-            AppInvoker.CallServer(1186, getparam1);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SAVE_ROOKIE_STEP, getparam1);
         }
         // The saved scale is restored only if it is positive, so a resume never leaves the game at
         // time scale zero.
@@ -102,7 +102,7 @@ internal class CBattlePause : UIBasePanel
                 C2SReqSaveRookieStep pak = new C2SReqSaveRookieStep();
                 pak.m_ucRookieStep = UnitySystemConf.SystemData.m_ucRookieStep;
                 object[] getparam1 = { pak };
-                AppInvoker.CallServer(1186, getparam1);
+                AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SAVE_ROOKIE_STEP, getparam1);
             }
         }
         else

@@ -220,7 +220,7 @@ class CBusActChallenge : UIBasePanel
 		C2SMsgReqBusActReward _ReqBusActReward = new C2SMsgReqBusActReward();
 		_ReqBusActReward.m_ucType = (byte)UnitDefine.BusActWellType.BUSACT_CHALLENGE;
 		_ReqBusActReward.m_ucWellID = (byte)wellID;
-		AppInvoker.CallServer(1185, _ReqBusActReward);
+		AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_BUS_ACT_REWARD, _ReqBusActReward);
 	}
 
 	public void ClearUIListInfos()

@@ -210,7 +210,7 @@ class CBusActFestival : UIBasePanel
 		_ReqBusActReward.m_ucType = (byte)UnitDefine.BusActWellType.BUSACT_FESTIVAL;
 		// The WellID is narrowed to a byte for the request, so only values 0–255 survive.
 		_ReqBusActReward.m_ucWellID = (byte)wellID;
-		AppInvoker.CallServer(1185, _ReqBusActReward);
+		AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_BUS_ACT_REWARD, _ReqBusActReward);
 	}
 
 	public void OnBtnRecharge(GameObject go)

@@ -280,7 +280,7 @@ class CBusActWell : UIBasePanel
         res.m_ucType = 1; ////1为每日福利 2为累计充值
         // The well ID is sent as a byte, so IDs above 255 wrap.
         res.m_ucWellID = (byte)wellID;
-        AppInvoker.CallServer(1185, new object[] { res });
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_BUS_ACT_REWARD, new object[] { res });
     }
 
     /// <summary>

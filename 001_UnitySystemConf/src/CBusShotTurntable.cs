@@ -155,7 +155,7 @@ class CBusShotTurntable : UIBasePanel
         Game.ResourceManager.Instance.AddTaskLoad(EffectName1, PlayEffStart1);
 
         CSMsgRequestActShoot msg = new CSMsgRequestActShoot();
-        AppInvoker.CallServer(1199, msg);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_ACT_SHOOT, msg);
     }
 
     void PlayEffStart1(UnityEngine.Object obj)
@@ -174,7 +174,7 @@ class CBusShotTurntable : UIBasePanel
     void ReqShootInfo()
     {
         CSMsgRequestActShootInfo msg = new CSMsgRequestActShootInfo();
-        AppInvoker.CallServer(1198, msg);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_ACT_SHOOT_INFO, msg);
     }
 
     void OnConfirm(GameObject go)

@@ -89,6 +89,6 @@ class CChatNew
         ushort Lenth = (ushort)System.Text.Encoding.UTF8.GetByteCount(szContent);
         msg.m_usContentLen = Lenth;
         msg.m_szContent = System.Text.Encoding.UTF8.GetString(content);
-        AppInvoker.CallServer(1296, new object[] { msg });
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_KTALK, new object[] { msg });
     }
 }

@@ -252,7 +252,7 @@ class CCommonRankList : UIBasePanel
         sendMsg.m_ucRankType = bType;
         sendMsg.m_ucReqType = 0;
         object[] param = new object[] { sendMsg };
-        AppInvoker.CallServer(1188, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_RANK_INFO, param);
     }
 
     public void OnPVPPoint(GameObject go) 
@@ -298,7 +298,7 @@ class CCommonRankList : UIBasePanel
         cSMsgReqPlayerGPRank.ucType = 2;
 
         object[] param = new object[] { cSMsgReqPlayerGPRank };
-        AppInvoker.CallServer(1275, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_PLAYER_GP_RANK, param);
     }
 
     public void SendGetUnionRankInfoMsg(byte ucType)
@@ -306,7 +306,7 @@ class CCommonRankList : UIBasePanel
         CSMsgReqGetGroupRank cSMsgReqGetGroupRank = new CSMsgReqGetGroupRank();
         cSMsgReqGetGroupRank.m_ucType = ucType;
         object[] param = new object[] { cSMsgReqGetGroupRank};
-        AppInvoker.CallServer(1241, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_GROUP_RANK, param);
     }
 
     public void OnPVPRank(GameObject go)
