@@ -357,18 +357,18 @@ internal class AchievementFrame : UIBasePanel
         }
          
         int itemId = achieve.m_AchievePic;
-        CData_Item_Element iced = CData_Item.GetInstance().GetValue_ByItemID(itemId);
-        if (Mgr.UI.CommAtlas.m_IconAtlas.ContainsKey(iced.m_atlas))
+        CData_Item_Element itemCfg = CData_Item.GetInstance().GetValue_ByItemID(itemId);
+        if (Mgr.UI.CommAtlas.m_IconAtlas.ContainsKey(itemCfg.m_atlas))
         {
-            infoUI.m_RewardItemPos.atlas = Mgr.UI.CommAtlas.m_IconAtlas[iced.m_atlas];
+            infoUI.m_RewardItemPos.atlas = Mgr.UI.CommAtlas.m_IconAtlas[itemCfg.m_atlas];
         }
 
-        infoUI.m_RewardItemPos.spriteName = iced.m_Icon;
+        infoUI.m_RewardItemPos.spriteName = itemCfg.m_Icon;
 
         // Type-5 items override the quality frame set just above, so the order of these two
         // assignments matters.
-        infoUI.m_Sprite_Iconquality.spriteName = "iconquality_" + iced.m_Quality;
-        if (iced.m_Type == 5)
+        infoUI.m_Sprite_Iconquality.spriteName = "iconquality_" + itemCfg.m_Quality;
+        if (itemCfg.m_Type == 5)
         {
             infoUI.m_Sprite_Iconquality.spriteName = "nopicture";
         }

@@ -539,10 +539,10 @@ class CCommonRankList : UIBasePanel
         {
             m_UIInfo.m_Label_MyPointNum.text = UnitySystemConf.SystemData.m_PVPInfo.uiPvpPoint.ToString();
         }
-        CData_AttributeName_Element cDVip = DataHelper.GetValue_ByIndex_AttributeName("PVPRankIntroduction0");
-        if (!cDVip.GetError())
+        CData_AttributeName_Element cDIntro = DataHelper.GetValue_ByIndex_AttributeName("PVPRankIntroduction0");
+        if (!cDIntro.GetError())
         {
-            string strText = cDVip.m_Name;
+            string strText = cDIntro.m_Name;
             // A rank of 0 keeps the configured text from PVPRankIntroduction0 in place of a
             // number.
             if (iMyPvpRank != 0)
