@@ -60,8 +60,8 @@ public class BetterMain : BetterMainBase
     }
     public void TestRemovePlayer()
     {
-        BetterCreater increa = gameObject.GetComponent<BetterCreater>();
-        increa.TestRemovePlayer();
+        BetterCreater creater = gameObject.GetComponent<BetterCreater>();
+        creater.TestRemovePlayer();
     }
 	
     public float SetTimeScale
@@ -1259,10 +1259,10 @@ public class BetterMain : BetterMainBase
                 }
             }
 
-            int scrivePassNum = Mgr.Prop.WorldMap.GetEctypeEnterCount(Mgr.Prop.WorldMap.PassID);
-            scrivePassNum++;
+            int enterCount = Mgr.Prop.WorldMap.GetEctypeEnterCount(Mgr.Prop.WorldMap.PassID);
+            enterCount++;
             Mgr.Prop.WorldMap.SetEctypeEnterCount(
-                Mgr.Prop.WorldMap.PassID, scrivePassNum);
+                Mgr.Prop.WorldMap.PassID, enterCount);
         }
         //成就
         else if (element.m_EctypeAbility == (int)PassTypeEnmu.EliteAchieveEctype)
