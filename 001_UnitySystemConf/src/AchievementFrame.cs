@@ -183,7 +183,7 @@ internal class AchievementFrame : UIBasePanel
 
     public bool IsHasAchieveComplete()
     {
-        bool flag = false;
+        bool hasComplete = false;
         // Types run 1..Length and index achievesInfo at i - 1; the tier key is ucIndex + 1 because
         // tiers in the table start at 1. Tiers missing from the table are skipped instead of
         // counted.
@@ -195,12 +195,12 @@ internal class AchievementFrame : UIBasePanel
             {
                 if (data.uiNowNum >= elem.m_Value && data.ucIsReceive != 1)
                 {
-                    flag = true;
+                    hasComplete = true;
                     break;
                 }
             }
         }
-        return flag;
+        return hasComplete;
     }
 
 	public override void DeActive()

@@ -307,36 +307,36 @@ internal class BattleWinFrame : UIBasePanel
 
      void InitBloodView()
     {
-        bool flag = m_cfgElement.m_EctypeDifficulty == (int)EctypeType.PVP || m_cfgElement.m_EctypeDifficulty == (int)EctypeType.Activity18;
+        bool hideStarAndExp = m_cfgElement.m_EctypeDifficulty == (int)EctypeType.PVP || m_cfgElement.m_EctypeDifficulty == (int)EctypeType.Activity18;
         // Each element is only touched when its state differs. For PVP and Activity18 stages the
         // extra star backgrounds, the offset panel and the exp labels are hidden.
-        if (Script.m_Sprite_starBG3.enabled == flag)
+        if (Script.m_Sprite_starBG3.enabled == hideStarAndExp)
         {
-            Script.m_Sprite_starBG3.enabled = !flag;
+            Script.m_Sprite_starBG3.enabled = !hideStarAndExp;
         }
-        if (Script.m_Sprite_starBG4.enabled == flag)
+        if (Script.m_Sprite_starBG4.enabled == hideStarAndExp)
         {
-            Script.m_Sprite_starBG4.enabled = !flag;
+            Script.m_Sprite_starBG4.enabled = !hideStarAndExp;
         }
-        if (Script.m_Sprite_starBG5.enabled == flag)
+        if (Script.m_Sprite_starBG5.enabled == hideStarAndExp)
         {
-            Script.m_Sprite_starBG5.enabled = !flag;
+            Script.m_Sprite_starBG5.enabled = !hideStarAndExp;
         }
-        if (Script.m_Offset.activeSelf == flag)
+        if (Script.m_Offset.activeSelf == hideStarAndExp)
         {
-            Script.m_Offset.SetActive(!flag);
+            Script.m_Offset.SetActive(!hideStarAndExp);
         }
-        if (Script.m_HeroExp.gameObject.activeSelf == flag)
+        if (Script.m_HeroExp.gameObject.activeSelf == hideStarAndExp)
         {
-            Script.m_HeroExp.gameObject.SetActive(!flag);
+            Script.m_HeroExp.gameObject.SetActive(!hideStarAndExp);
         }
-        if (Script.m_Label_EXP1.enabled == flag)
+        if (Script.m_Label_EXP1.enabled == hideStarAndExp)
         {
-            Script.m_Label_EXP1.enabled = !flag;
+            Script.m_Label_EXP1.enabled = !hideStarAndExp;
         }
-        if (Script.m_Label_HeroExp.enabled == flag)
+        if (Script.m_Label_HeroExp.enabled == hideStarAndExp)
         {
-            Script.m_Label_HeroExp.enabled = !flag;
+            Script.m_Label_HeroExp.enabled = !hideStarAndExp;
         }
     }
      void InitPos()
