@@ -1498,7 +1498,28 @@ public class BetterMain : BetterMainBase
         GameObject frontObj = null;
         if (team == BaseUnitAIBase.TeamType.PlayerTeam)
         {
-            foreach (BaseUnitAI enemyPos in playerList)
+            foreach (BaseUnitAI playerPos in playerList)
+            {
+                if (null == playerPos)
+                    continue;
+                BaseUnitAI pb = playerPos;
+                if (null == pb)
+                    continue;
+                if (pb.IsSummon) // 过滤召唤物
+                    continue;
+                if (pb.isDead())
+                    continue;
+                // The front player is the live non-summon with the greatest x. For enemies the
+                // front is the smallest x, since the sides face each other along x.
+                if (null == frontObj || playerPos.transform.position.x > frontObj.transform.position.x)
+                {
+                    frontObj = playerPos.gameObject;
+                }
+            }
+        }
+        else
+        {
+            foreach (BaseUnitAI enemyPos in emenyAllList[curreWave - 1].emenyList)
             {
                 if (null == enemyPos)
                     continue;
@@ -1509,30 +1530,9 @@ public class BetterMain : BetterMainBase
                     continue;
                 if (pb.isDead())
                     continue;
-                // The front player is the live non-summon with the greatest x. For enemies the
-                // front is the smallest x, since the sides face each other along x.
-                if (null == frontObj || enemyPos.transform.position.x > frontObj.transform.position.x)
+                if (null == frontObj || enemyPos.transform.position.x < frontObj.transform.position.x)
                 {
                     frontObj = enemyPos.gameObject;
-                }
-            }
-        }
-        else
-        {
-            foreach (BaseUnitAI FFPos in emenyAllList[curreWave - 1].emenyList)
-            {
-                if (null == FFPos)
-                    continue;
-                BaseUnitAI pb = FFPos;
-                if (null == pb)
-                    continue;
-                if (pb.IsSummon) // 过滤召唤物
-                    continue;
-                if (pb.isDead())
-                    continue;
-                if (null == frontObj || FFPos.transform.position.x < frontObj.transform.position.x)
-                {
-                    frontObj = FFPos.gameObject;
                 }
             }
         }
