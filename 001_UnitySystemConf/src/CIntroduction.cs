@@ -21,7 +21,7 @@ class CIntroduction : UIBasePanel
 
     private int m_nRewardInfoNum = 0;   //奖励总数
 
-    public CIntroduction(FrameID id, Enum_PrefabName resName, eUIPrioType impower = 0)
+    public CIntroduction(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
         : base(id, resName, impower)
     {
         introduction = this;

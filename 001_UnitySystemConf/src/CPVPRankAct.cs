@@ -58,7 +58,7 @@ class CPVPRankAct : UIBasePanel
     /// <summary>
     /// 构造函数;
     /// </summary>
-    public CPVPRankAct(FrameID id, Enum_PrefabName resName, eUIPrioType impower = 0)
+    public CPVPRankAct(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
         : base(id, resName, impower)
     {
         pvpRankAct = this;

@@ -14,7 +14,7 @@ class CPvpRankWarDate : UIBasePanel
     /// <summary>
     /// 战报UI
     /// </summary>
-    public CPvpRankWarDate(FrameID id, Enum_PrefabName resName, eUIPrioType impower = default(eUIPrioType))
+    public CPvpRankWarDate(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
         : base(id, resName, impower)
     {
         bFullScreenUI = true;

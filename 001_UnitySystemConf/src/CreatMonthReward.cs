@@ -40,7 +40,7 @@ class CreatMonthReward : UIBasePanel
     public UI_MonthRewardVIPGetUI monthRewardVipGet = null;//转运奖励界面脚本
     public bool IsClick = true;//是否允许点击
 
-    public CreatMonthReward(FrameID id, Enum_PrefabName resName, eUIPrioType impower = (eUIPrioType)0) : base(id, resName, impower)
+    public CreatMonthReward(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default) : base(id, resName, impower)
     {
         // Stores this instance in the static field so code that holds no reference to the panel
         // can reach it.
