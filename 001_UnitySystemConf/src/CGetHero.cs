@@ -573,7 +573,7 @@ internal class CGetHero : UIBasePanel
             {
                 // Layer 11 for the whole hierarchy, so the camera that renders that layer draws
                 // the model.
-                t.gameObject.layer = 11;
+                t.gameObject.layer = (int)GameLayer.GameUI;
             }
         }
     }

@@ -708,7 +708,7 @@ internal class CHallFame : UIBasePanel
                 for (i = 0; i < ts.Length; i++)
                 {
                     // Layer 11 is the same layer the foot effects are switched to in ShowEffect.
-                    ts[i].gameObject.layer = 11;
+                    ts[i].gameObject.layer = (int)GameLayer.GameUI;
                 }
 
                 ChangeRenderQueue.SetGoBeforeTarget(m_model[tempindex], m_UIinfo.m_Sprite_Bg);

@@ -477,7 +477,7 @@ class CHerolistInt : UIBasePanel
             {
                 // Every skinned mesh is moved to layer 11. That is presumably the layer the model
                 // camera renders.
-                sd.gameObject.layer = 11;
+                sd.gameObject.layer = (int)GameLayer.GameUI;
             }
         }
     }

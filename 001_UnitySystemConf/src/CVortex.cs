@@ -1400,7 +1400,7 @@ internal class CVortex : UIBasePanel
         {
             // Every child, inactive ones included, is moved to layer 11 so the figure renders with
             // the same camera as this UI.
-            ts[i].gameObject.layer = 11;
+            ts[i].gameObject.layer = (int)GameLayer.GameUI;
         }
 
         InitPlayerPos(_curPassIndex);
@@ -1424,7 +1424,7 @@ internal class CVortex : UIBasePanel
         var ts = _playerEffect.GetComponentsInChildren<Transform>(true);
         for (int i = 0, count = ts.Length; i < count; ++i)
         {
-            ts[i].gameObject.layer = 11;
+            ts[i].gameObject.layer = (int)GameLayer.GameUI;
         }
 
         UISprite tmpTarget = null;

@@ -44,7 +44,7 @@ class CraneStateUI
             }
             // The panel and every part of the head icon are put on layer 12 so they render with
             // the same camera.
-            panelobj.layer= 12;
+            panelobj.layer= (int)GameLayer.hurtEffect;
             uiView = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_Battle_crane_combo, panelobj);
             CraneRefreshBar bar = uiView.AddComponent<CraneRefreshBar>();
             m_AllUI.Add(target, uiView);
@@ -123,7 +123,7 @@ public class CraneRefreshBar : MonoBehaviour
             Transform[] temptrans = m_head.GetComponentsInChildren<Transform>(true);
             foreach (Transform item in temptrans)
             {
-                item.gameObject.layer = 12;
+                item.gameObject.layer = (int)GameLayer.hurtEffect;
             }
             m_head.SetActive(true);
             ObjectOption op = m_targetState.enemy.GetComponentInChildren<ObjectOption>();
