@@ -331,9 +331,9 @@ class CreatMonthReward : UIBasePanel
     private bool IsCanReSign()
     {
         // The number of make-up signs allowed for the player's VIP level, read from the VIP table.
-        int tempsocre = CData_Vip.GetInstance().GetValue_ByVipLv(UnitySystemConf.SystemData.m_ucVipLv).m_Retroactive;
+        int retroactiveLimit = CData_Vip.GetInstance().GetValue_ByVipLv(UnitySystemConf.SystemData.m_ucVipLv).m_Retroactive;
 
-        int retroactive = tempsocre - SystemGlobal.m_activity.m_ucRetroactiveSignCount;
+        int retroactive = retroactiveLimit - SystemGlobal.m_activity.m_ucRetroactiveSignCount;
 
         // A make-up sign needs all three conditions: today is already signed, the signed count is
         // still below today's date, and some allowance is left. For example, with signed 10, today
@@ -436,14 +436,14 @@ class CreatMonthReward : UIBasePanel
 
         //在vip表中根据vip等级信息查补签字段，和系统数据表通过补签字段查询当前已经补签的数值
         CData_Vip_Element vipele = CData_Vip.GetInstance().GetValue_ByVipLv(UnitySystemConf.SystemData.m_ucVipLv);
-        int tempsocre = vipele.m_Retroactive;
+        int retroactiveLimit = vipele.m_Retroactive;
         // The panel is made visible before the labels and cells are updated.
         gocloneUI_MonthReward.SetActive(true);
         
         //已经补签的次数
-        if (tempsocre - SystemGlobal.m_activity.m_ucRetroactiveSignCount != 0)
+        if (retroactiveLimit - SystemGlobal.m_activity.m_ucRetroactiveSignCount != 0)
         {
-            m_monthReward.m_Label_ReplaceSign.text = (tempsocre - SystemGlobal.m_activity.m_ucRetroactiveSignCount).ToString();
+            m_monthReward.m_Label_ReplaceSign.text = (retroactiveLimit - SystemGlobal.m_activity.m_ucRetroactiveSignCount).ToString();
             m_monthReward.m_Label_ReplaceSign.enabled = true;
             m_monthReward.m_Label_ReplaceSign1.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardReplaceSign1").m_Name;
             m_monthReward.m_Label_ReplaceSign2.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardReplaceSign2").m_Name;
@@ -483,7 +483,7 @@ class CreatMonthReward : UIBasePanel
         }
 
 		bool havesign = SystemGlobal.m_activity.m_ucIsSign != 0;
-        bool havecansgin = (tempsocre - SystemGlobal.m_activity.m_ucRetroactiveSignCount != 0);
+        bool havecansgin = (retroactiveLimit - SystemGlobal.m_activity.m_ucRetroactiveSignCount != 0);
         //设置所有物品栏状态
         for (int i = 0; i < m_ItemList.Count; i++)
         {
@@ -526,30 +526,30 @@ class CreatMonthReward : UIBasePanel
             rewarditem.m_Label_day.text = rewarditem.name;
         }
         //在vip表中根据vip等级信息查补签字段，和系统数据表通过补签字段查询当前已经补签的数值
-        int tempscore = vipele.m_Retroactive;
+        int retroactiveLimit = vipele.m_Retroactive;
         // tempscoreext and maxnum are computed but replaced by the value set two lines below. Only
         // retr and ret decide isloss.
-        int tempscoreext = temp_time.Day - SystemGlobal.m_activity.m_ucSignCount - (tempscore - SystemGlobal.m_activity.m_ucRetroactiveSignCount);
+        int tempscoreext = temp_time.Day - SystemGlobal.m_activity.m_ucSignCount - (retroactiveLimit - SystemGlobal.m_activity.m_ucRetroactiveSignCount);
         int maxnum = CTools.Instance().MonthRewardMaxNum() - temp_time.Day;
         bool isloss = tempscoreext > maxnum;
         int daysofmonth = System.DateTime.DaysInMonth(temp_time.Year, temp_time.Month);
-        int ret = tempscore - SystemGlobal.m_activity.m_ucRetroactiveSignCount;//还有
+        int ret = retroactiveLimit - SystemGlobal.m_activity.m_ucRetroactiveSignCount;//还有
         // The days left in the month plus the make-up signs left. isloss is true when both this
         // total and the remaining make-up count are positive.
         int retr = daysofmonth - temp_time.Day + ret;//未补签的日子
         isloss = (retr > 0) && (ret > 0);
-        if ((SystemGlobal.m_activity.m_ucIsSign != 0) && (tempscore - SystemGlobal.m_activity.m_ucRetroactiveSignCount != 0) && isloss && IsCanReSign() && rewarditem != null)
+        if ((SystemGlobal.m_activity.m_ucIsSign != 0) && (retroactiveLimit - SystemGlobal.m_activity.m_ucRetroactiveSignCount != 0) && isloss && IsCanReSign() && rewarditem != null)
         {
             rewarditem.m_Sprite_ReplaceSign.gameObject.SetActive(true);
             rewarditem.m_TodayItem.SetActive(true);
         }
 
         //已经补签的次数
-        if (tempscore - SystemGlobal.m_activity.m_ucRetroactiveSignCount != 0)
+        if (retroactiveLimit - SystemGlobal.m_activity.m_ucRetroactiveSignCount != 0)
         {
             if (m_monthReward != null)
             {
-                m_monthReward.m_Label_ReplaceSign.text = (tempscore - SystemGlobal.m_activity.m_ucRetroactiveSignCount).ToString();
+                m_monthReward.m_Label_ReplaceSign.text = (retroactiveLimit - SystemGlobal.m_activity.m_ucRetroactiveSignCount).ToString();
                 m_monthReward.m_Label_ReplaceSign.enabled = true;
                 m_monthReward.m_Label_ReplaceSign1.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardReplaceSign1").m_Name;
                 m_monthReward.m_Label_ReplaceSign2.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardReplaceSign2").m_Name;
@@ -708,14 +708,14 @@ class CreatMonthReward : UIBasePanel
     {
         // Redraws the claimed marks on every cell from the double-claim bit mask. The VIP mark is
         // lit when the day's bit is set or the day has no VIP limit.
-        uint tempddd = SystemGlobal.m_activity.m_uiIsReceiveSignDouble;
+        uint signDoubleBits = SystemGlobal.m_activity.m_uiIsReceiveSignDouble;
 
         for (int i = 0; i < m_ItemList.Count; i++)
         {
             UI_MonthRewardItemUI monthrewarditem = m_ItemList[i].GetComponent<UI_MonthRewardItemUI>();
             CData_MonthReward_Element cashdata = CTools.Instance().GetValue_ByDays(i + 1);
 
-            if (((i + 1).ToString() == m_ItemList[i].name && tempddd % 2 == 1) || cashdata.m_VipLimit == 0)
+            if (((i + 1).ToString() == m_ItemList[i].name && signDoubleBits % 2 == 1) || cashdata.m_VipLimit == 0)
             {
                 monthrewarditem.m_Sprite_GetComplate.enabled = true;
                 monthrewarditem.m_Sprite_GetComplatevip.enabled = true;
@@ -726,7 +726,7 @@ class CreatMonthReward : UIBasePanel
                 monthrewarditem.m_Sprite_GetComplatevip.enabled = false;
             }
 
-            tempddd /= 2;
+            signDoubleBits /= 2;
 
         }
     }
@@ -755,40 +755,40 @@ class CreatMonthReward : UIBasePanel
 
             // After the state update, m_ucSignCount is the day just signed, so that day's reward
             // is looked up here.
-            CData_MonthReward_Element tempeleee = CTools.Instance().GetValue_ByDays(SystemGlobal.m_activity.m_ucSignCount);
+            CData_MonthReward_Element signedDayEle = CTools.Instance().GetValue_ByDays(SystemGlobal.m_activity.m_ucSignCount);
 
             //显示icon等属性
-            if (tempeleee.m_DiamondReward > 0)
+            if (signedDayEle.m_DiamondReward > 0)
             {
                 CData_Item_Element Item1 = CData_Item.GetInstance().GetValue_ByItemID(50);
                 Lab_ItemShow_ItemName.text = Item1.m_ItemName;
                 Spr_ItemShow_ItemIcon.spriteName = Item1.m_Icon;
                 Lab_ItemShow_NomalGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardNomalGet").m_Name;
                 // The VIP line appears only for a day that has a VIP limit the player meets.
-                if (UnitySystemConf.SystemData.m_ucVipLv >= tempeleee.m_VipLimit && tempeleee.m_VipLimit != 0)
+                if (UnitySystemConf.SystemData.m_ucVipLv >= signedDayEle.m_VipLimit && signedDayEle.m_VipLimit != 0)
                 {
                     Lab_ItemShow_VipGet.enabled = true;
-                    Lab_ItemShow_VipGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardVipGet").m_Name.Replace("%d", tempeleee.m_DiamondReward.ToString());
+                    Lab_ItemShow_VipGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardVipGet").m_Name.Replace("%d", signedDayEle.m_DiamondReward.ToString());
                 }
                 else
                 {
                     Lab_ItemShow_VipGet.enabled = false;
                 }
 
-                if (UnitySystemConf.SystemData.m_ucVipLv >= tempeleee.m_VipLimit && tempeleee.m_VipLimit != 0)
+                if (UnitySystemConf.SystemData.m_ucVipLv >= signedDayEle.m_VipLimit && signedDayEle.m_VipLimit != 0)
                 {
-                    Lab_ItemShow_GetNum.text = "X" + tempeleee.m_DiamondReward.ToString();
+                    Lab_ItemShow_GetNum.text = "X" + signedDayEle.m_DiamondReward.ToString();
                 }
                 else
                 {
-                    Lab_ItemShow_GetNum.text = "X" + tempeleee.m_DiamondReward.ToString();
+                    Lab_ItemShow_GetNum.text = "X" + signedDayEle.m_DiamondReward.ToString();
                 }
 
                 Spr_ItemShow_QualityEff.spriteName = "iconqualitybg_" + Item1.m_Quality.ToString();
             }
             else
             {
-                int tempid = tempeleee.m_ItemID;
+                int tempid = signedDayEle.m_ItemID;
                 CData_Item_Element Item1 = CData_Item.GetInstance().GetValue_ByItemID(tempid);
 
                 //月签当日形象
@@ -796,23 +796,23 @@ class CreatMonthReward : UIBasePanel
                 Spr_ItemShow_Quality.spriteName = "iconquality_" + Item1.m_Quality.ToString();
                 Spr_ItemShow_ItemIcon.spriteName = Item1.m_Icon;
                 Lab_ItemShow_NomalGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardNomalGet").m_Name;
-                if (UnitySystemConf.SystemData.m_ucVipLv >= tempeleee.m_VipLimit && tempeleee.m_VipLimit != 0)
+                if (UnitySystemConf.SystemData.m_ucVipLv >= signedDayEle.m_VipLimit && signedDayEle.m_VipLimit != 0)
                 {
                     Lab_ItemShow_VipGet.enabled = true;
-                    Lab_ItemShow_VipGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardVipGet").m_Name.Replace("%d", tempeleee.m_ItemNum.ToString());
+                    Lab_ItemShow_VipGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardVipGet").m_Name.Replace("%d", signedDayEle.m_ItemNum.ToString());
                 }
                 else
                 {
                     Lab_ItemShow_VipGet.enabled = false;
                 }
 
-                if (UnitySystemConf.SystemData.m_ucVipLv >= tempeleee.m_VipLimit && tempeleee.m_VipLimit != 0)
+                if (UnitySystemConf.SystemData.m_ucVipLv >= signedDayEle.m_VipLimit && signedDayEle.m_VipLimit != 0)
                 {
-                    Lab_ItemShow_GetNum.text = "X" + tempeleee.m_ItemNum.ToString();
+                    Lab_ItemShow_GetNum.text = "X" + signedDayEle.m_ItemNum.ToString();
                 }
                 else
                 {
-                    Lab_ItemShow_GetNum.text = "X" + tempeleee.m_ItemNum.ToString();
+                    Lab_ItemShow_GetNum.text = "X" + signedDayEle.m_ItemNum.ToString();
                 }
 
                 Spr_ItemShow_QualityEff.spriteName = "iconqualitybg_" + Item1.m_Quality.ToString();
@@ -845,39 +845,39 @@ class CreatMonthReward : UIBasePanel
             // day.
             ShowGetReComplate(temp.m_uiIsReceiveSignDouble);
 
-            CData_MonthReward_Element tempeleee = CTools.Instance().GetValue_ByDays(SystemGlobal.m_activity.m_ucSignCount);
+            CData_MonthReward_Element signedDayEle = CTools.Instance().GetValue_ByDays(SystemGlobal.m_activity.m_ucSignCount);
 
             //显示icon等属性
-            if (tempeleee.m_DiamondReward > 0)
+            if (signedDayEle.m_DiamondReward > 0)
             {
                 CData_Item_Element Item1 = CData_Item.GetInstance().GetValue_ByItemID(50);
                 Lab_ItemShow_ItemName.text = Item1.m_ItemName;
                 Spr_ItemShow_ItemIcon.spriteName = Item1.m_Icon;
                 Lab_ItemShow_NomalGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardNomalGet").m_Name;
-                if (UnitySystemConf.SystemData.m_ucVipLv >= tempeleee.m_VipLimit && tempeleee.m_VipLimit != 0)
+                if (UnitySystemConf.SystemData.m_ucVipLv >= signedDayEle.m_VipLimit && signedDayEle.m_VipLimit != 0)
                 {
                     Lab_ItemShow_VipGet.enabled = true;
-                    Lab_ItemShow_VipGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardVipGet").m_Name.Replace("%d", tempeleee.m_DiamondReward.ToString());
+                    Lab_ItemShow_VipGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardVipGet").m_Name.Replace("%d", signedDayEle.m_DiamondReward.ToString());
                 }
                 else
                 {
                     Lab_ItemShow_VipGet.enabled = false;
                 }
 
-                if (UnitySystemConf.SystemData.m_ucVipLv >= tempeleee.m_VipLimit && tempeleee.m_VipLimit != 0)
+                if (UnitySystemConf.SystemData.m_ucVipLv >= signedDayEle.m_VipLimit && signedDayEle.m_VipLimit != 0)
                 {
-                    Lab_ItemShow_GetNum.text = "X" + tempeleee.m_DiamondReward.ToString();
+                    Lab_ItemShow_GetNum.text = "X" + signedDayEle.m_DiamondReward.ToString();
                 }
                 else
                 {
-                    Lab_ItemShow_GetNum.text = "X" + tempeleee.m_DiamondReward.ToString();
+                    Lab_ItemShow_GetNum.text = "X" + signedDayEle.m_DiamondReward.ToString();
                 }
 
                 Spr_ItemShow_QualityEff.spriteName = "iconqualitybg_" + Item1.m_Quality.ToString();
             }
             else
             {
-                int tempid = tempeleee.m_ItemID;
+                int tempid = signedDayEle.m_ItemID;
                 CData_Item_Element Item1 = CData_Item.GetInstance().GetValue_ByItemID(tempid);
 
                 //月签当日形象
@@ -885,23 +885,23 @@ class CreatMonthReward : UIBasePanel
                 Spr_ItemShow_Quality.spriteName = "iconquality_" + Item1.m_Quality.ToString();
                 Spr_ItemShow_ItemIcon.spriteName = Item1.m_Icon;
                 Lab_ItemShow_NomalGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardNomalGet").m_Name;
-                if (UnitySystemConf.SystemData.m_ucVipLv >= tempeleee.m_VipLimit && tempeleee.m_VipLimit != 0)
+                if (UnitySystemConf.SystemData.m_ucVipLv >= signedDayEle.m_VipLimit && signedDayEle.m_VipLimit != 0)
                 {
                     Lab_ItemShow_VipGet.enabled = true;
-                    Lab_ItemShow_VipGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardVipGet").m_Name.Replace("%d", tempeleee.m_ItemNum.ToString());
+                    Lab_ItemShow_VipGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardVipGet").m_Name.Replace("%d", signedDayEle.m_ItemNum.ToString());
                 }
                 else
                 {
                     Lab_ItemShow_VipGet.enabled = false;
                 }
 
-                if (UnitySystemConf.SystemData.m_ucVipLv >= tempeleee.m_VipLimit && tempeleee.m_VipLimit != 0)
+                if (UnitySystemConf.SystemData.m_ucVipLv >= signedDayEle.m_VipLimit && signedDayEle.m_VipLimit != 0)
                 {
-                    Lab_ItemShow_GetNum.text = "X" + tempeleee.m_ItemNum.ToString();
+                    Lab_ItemShow_GetNum.text = "X" + signedDayEle.m_ItemNum.ToString();
                 }
                 else
                 {
-                    Lab_ItemShow_GetNum.text = "X" + tempeleee.m_ItemNum.ToString();
+                    Lab_ItemShow_GetNum.text = "X" + signedDayEle.m_ItemNum.ToString();
                 }
 
                 Spr_ItemShow_QualityEff.spriteName = "iconqualitybg_" + Item1.m_Quality.ToString();
@@ -912,10 +912,10 @@ class CreatMonthReward : UIBasePanel
 
         //在vip表中根据vip等级信息查补签字段，和系统数据表通过补签字段查询当前已经补签的数值
         CData_Vip_Element vipele = CData_Vip.GetInstance().GetValue_ByVipLv(UnitySystemConf.SystemData.m_ucVipLv);
-        int tempsocre = vipele.m_Retroactive;
+        int retroactiveLimit = vipele.m_Retroactive;
         // After any reply, the make-up mark moves to the next cell if make-up signing is still
         // possible.
-        if (temp.m_ucSignFlag > 0 && tempsocre - temp.m_ucRetroactive != 0 && IsCanReSign())
+        if (temp.m_ucSignFlag > 0 && retroactiveLimit - temp.m_ucRetroactive != 0 && IsCanReSign())
         {
             ShowReplace();
         }
@@ -1114,12 +1114,12 @@ class CreatMonthReward : UIBasePanel
     {
         //在vip表中根据vip等级信息查补签字段，和系统数据表通过补签字段查询当前已经补签的数值
         CData_Vip_Element vipele = CData_Vip.GetInstance().GetValue_ByVipLv(UnitySystemConf.SystemData.m_ucVipLv);
-        int tempsocre = vipele.m_Retroactive;
+        int retroactiveLimit = vipele.m_Retroactive;
         // Shows the remaining make-up count, which is the allowance minus the number used, or
         // hides it when none are left.
-        if (tempsocre - SystemGlobal.m_activity.m_ucRetroactiveSignCount != 0)
+        if (retroactiveLimit - SystemGlobal.m_activity.m_ucRetroactiveSignCount != 0)
         {
-            m_monthReward.m_Label_ReplaceSign.text = (tempsocre - SystemGlobal.m_activity.m_ucRetroactiveSignCount).ToString();
+            m_monthReward.m_Label_ReplaceSign.text = (retroactiveLimit - SystemGlobal.m_activity.m_ucRetroactiveSignCount).ToString();
             m_monthReward.m_Label_ReplaceSign.enabled = true;
             m_monthReward.m_Label_ReplaceSign1.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardReplaceSign1").m_Name;
             m_monthReward.m_Label_ReplaceSign2.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardReplaceSign2").m_Name;
