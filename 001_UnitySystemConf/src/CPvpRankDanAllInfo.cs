@@ -498,10 +498,10 @@ class CPvpRankDanAllInfo : UIBasePanel
         // The current tier is looked up from the player's points under pack type 4, the same type
         // used for the tier groups.
         int _Index = Mgr.UI.GetPanel<CIntroduction>(FrameID.FRAME_INTRODUCTION).GetCurRankRewardIndex(0, 4, (int)UnitySystemConf.SystemData.m_PVPInfo.uiPvpPoint);
-        CData_PvpRankReward_Element _kkk = CData_PvpRankReward.GetInstance().GetValue_ByPackTypeAndPackId(4,_Index);
-        if (!_kkk.GetError())
+        CData_PvpRankReward_Element nowDanReward = CData_PvpRankReward.GetInstance().GetValue_ByPackTypeAndPackId(4,_Index);
+        if (!nowDanReward.GetError())
         {
-            m_UIInfo.m_Label_NowDan.text = _kkk.m_ShowName;
+            m_UIInfo.m_Label_NowDan.text = nowDanReward.m_ShowName;
         }
         
     }

@@ -251,15 +251,15 @@ class CTutorialFocus : UIBasePanel
 
     public void ShowGirlTalk2()
     {
-        CData_AttributeName_Element aaa = DataHelper.GetValue_ByIndex_AttributeName("FirstRecruitHero");
-        if (!aaa.GetError())
+        CData_AttributeName_Element talkText = DataHelper.GetValue_ByIndex_AttributeName("FirstRecruitHero");
+        if (!talkText.GetError())
         {
             m_UIinfo.m_NPCTalk.SetActive(true);
 
             m_UIinfo.m_Finger.SetActive(true);
             m_UIinfo.m_Finger.transform.position = m_target.transform.position;
 
-            m_UIinfo.m_Label_TalkInfo.text = aaa.m_Name;
+            m_UIinfo.m_Label_TalkInfo.text = talkText.m_Name;
 
             m_UIinfo.m_NPCTalk.transform.localPosition = new Vector3(m_UIinfo.m_Finger.transform.localPosition.x - 480.0f, m_UIinfo.m_Finger.transform.localPosition.y, m_UIinfo.m_Finger.transform.localPosition.z);
 

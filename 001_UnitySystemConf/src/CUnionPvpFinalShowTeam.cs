@@ -244,9 +244,9 @@ internal class CUnionPvpFinalShowTeam : UIBasePanel
 		}
 		CUnionPvpFinalData.CTeamHero cTeamHero = CUnionPvpFinalData.Instance().m_myTeamData.m_astTeamHero[dataIndex];
 		int num = 0;
-		int num2 = 0;
-		bool flag = false;
-		bool flag2 = false;
+		int heroCount = 0;
+		bool hasGun = false;
+		bool hasPet = false;
 		if (cTeamHero != null)
 		{
 			UnitySystemConf.SystemData.HeroInfo_Simple[] astHero = cTeamHero.m_astHero;
@@ -275,60 +275,60 @@ internal class CUnionPvpFinalShowTeam : UIBasePanel
 			}
 			// Heads from this count on are hidden below, so a smaller team does not leave earlier
 			// heroes on screen.
-			num2 = cTeamHero.m_astHero.Length;
-			flag = (cTeamHero.m_ucGunID != 0);
-			flag2 = (cTeamHero.m_ucPetID != 0);
+			heroCount = cTeamHero.m_astHero.Length;
+			hasGun = (cTeamHero.m_ucGunID != 0);
+			hasPet = (cTeamHero.m_ucPetID != 0);
 		}
-		int num3 = 0;
+		int gunLv = 0;
 		// Empty default rows keep the sprite and label setters below working when the team has no
 		// gun or pet.
 		CData_Gunskill_Element cData_Gunskill_Element = new CData_Gunskill_Element();
-		string empty = string.Empty;
-		if (flag)
+		string gunName = string.Empty;
+		if (hasGun)
 		{
 			cData_Gunskill_Element = CData_Gunskill.GetInstance().GetValue_ByGunID(cTeamHero.m_ucGunID);
-			num3 = (int)cTeamHero.m_ucGunLv;
+			gunLv = (int)cTeamHero.m_ucGunLv;
 			// The gun takes its evolved name once its level reaches the evolution level, e.g.
 			// level 5 with evolution level 5 shows the evolved name.
-			if (num3 < cData_Gunskill_Element.m_EvolutionLv)
+			if (gunLv < cData_Gunskill_Element.m_EvolutionLv)
 			{
-				empty = cData_Gunskill_Element.m_GunName;
+				gunName = cData_Gunskill_Element.m_GunName;
 			}
 			else
 			{
-				empty = cData_Gunskill_Element.m_EvolutionGunName;
+				gunName = cData_Gunskill_Element.m_EvolutionGunName;
 			}
 		}
-		this.m_teamList[teamIndex].m_Label_Gun.text = empty;
+		this.m_teamList[teamIndex].m_Label_Gun.text = gunName;
 		this.m_teamList[teamIndex].m_Sprite_Gun.spriteName = cData_Gunskill_Element.m_GunPic;
-		this.m_teamList[teamIndex].m_Label_GunLevel.text = num3.ToString();
+		this.m_teamList[teamIndex].m_Label_GunLevel.text = gunLv.ToString();
 		// SetActive is called only when the state changes, so the lock shows exactly when no gun
 		// is equipped.
-		if (this.m_teamList[teamIndex].m_Sprite_GunIconLock.activeSelf == flag)
+		if (this.m_teamList[teamIndex].m_Sprite_GunIconLock.activeSelf == hasGun)
 		{
-			this.m_teamList[teamIndex].m_Sprite_GunIconLock.SetActive(!flag);
+			this.m_teamList[teamIndex].m_Sprite_GunIconLock.SetActive(!hasGun);
 		}
-		int num4 = 0;
+		int petLv = 0;
 		CData_Pet_Element cData_Pet_Element = new CData_Pet_Element();
-		if (flag2)
+		if (hasPet)
 		{
 			// The pet row is always looked up at level 1 for its icon and name; the real pet level
 			// is shown apart.
 			cData_Pet_Element = CData_Pet.GetInstance().GetValue_ByPetIDAndAttLv((int)cTeamHero.m_ucPetID, 1);
-			num4 = (int)cTeamHero.m_ucPetLv;
+			petLv = (int)cTeamHero.m_ucPetLv;
 		}
 		this.m_teamList[teamIndex].m_Sprite_SummonIcon.spriteName = cData_Pet_Element.m_PetHeadPic;
 		this.m_teamList[teamIndex].m_Label_SummonName.text = cData_Pet_Element.m_Name;
-		this.m_teamList[teamIndex].m_Label_SummonLevel.text = num4.ToString();
-		if (this.m_teamList[teamIndex].m_Sprite_SummonIcon.gameObject.activeSelf != flag2)
+		this.m_teamList[teamIndex].m_Label_SummonLevel.text = petLv.ToString();
+		if (this.m_teamList[teamIndex].m_Sprite_SummonIcon.gameObject.activeSelf != hasPet)
 		{
-			this.m_teamList[teamIndex].m_Sprite_SummonIcon.gameObject.SetActive(flag2);
+			this.m_teamList[teamIndex].m_Sprite_SummonIcon.gameObject.SetActive(hasPet);
 		}
-		if (this.m_teamList[teamIndex].m_Sprite_SummonIconLock.activeSelf == flag2)
+		if (this.m_teamList[teamIndex].m_Sprite_SummonIconLock.activeSelf == hasPet)
 		{
-			this.m_teamList[teamIndex].m_Sprite_SummonIconLock.SetActive(!flag2);
+			this.m_teamList[teamIndex].m_Sprite_SummonIconLock.SetActive(!hasPet);
 		}
-		for (int j = num2; j < this.m_heroList[teamIndex].Count; j++)
+		for (int j = heroCount; j < this.m_heroList[teamIndex].Count; j++)
 		{
 			if (this.m_heroList[teamIndex][j].gameObject.activeSelf)
 			{
