@@ -748,12 +748,12 @@ class CPVPRankAct : UIBasePanel
     }
     public void CDTime(uint uiTime)
     {
-        string nSep = "0";
+        string strSecPad = "0";
         if (uiTime % 60 >= 10)
-            nSep = string.Empty;
+            strSecPad = string.Empty;
         // Formats as m:ss, padding seconds below 10. For example, 125 gives "2:05" and 600 gives
         // "10:00".
-        m_GetPVPRankActInfo.m_Label_Countdown.text = (uiTime / 60).ToString() + ":" + nSep + (uiTime % 60).ToString();
+        m_GetPVPRankActInfo.m_Label_Countdown.text = (uiTime / 60).ToString() + ":" + strSecPad + (uiTime % 60).ToString();
     }
     /// <summary>
     /// 发送购买挑战次数消息;

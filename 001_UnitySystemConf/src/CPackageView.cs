@@ -106,10 +106,10 @@ class CPackageView : UIBasePanel
         float fscale = 1.0f;
         float fwidth = 100.0f * fscale;
         float fGap = 15.0f;
-        int nToltest = m_ItemIDAndItemNumInfos.Count;
+        int nItemCount = m_ItemIDAndItemNumInfos.Count;
         // Uses integer division before converting to float. For 3 items: -(3/2)*100 - (2/2)*15 =
         // -115, giving x = -115, 0, 115.
-        float fStratX = -nToltest / 2 * fwidth - ((nToltest - 1) / 2) * fGap;
+        float fStratX = -nItemCount / 2 * fwidth - ((nItemCount - 1) / 2) * fGap;
 
         int nIndex = 0;
         foreach (KeyValuePair<int,int> kv in m_ItemIDAndItemNumInfos)

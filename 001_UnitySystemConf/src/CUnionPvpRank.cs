@@ -298,12 +298,12 @@ class CUnionPvpRank : UIBasePanel
     {
         m_UIInfo.m_Label_UnionScoreNum.text = UnitySystemConf.SystemData.m_UnionInfo.m_uiBattlePoint.ToString();
 
-        string Nodestrr = string.Empty;
+        string rankText = string.Empty;
         {
             CData_AttributeName_Element dataTemp = DataHelper.GetValue_ByIndex_AttributeName("UnionPvPUnionScoreRankOut10");
             if (!dataTemp.GetError())
             {
-                Nodestrr = dataTemp.m_Name;
+                rankText = dataTemp.m_Name;
             }
             // Only ranks 1 to 50 use the "in rank" text with the number inserted. A rank of 0 or
             // above 50 keeps the "out of rank" text.
@@ -312,11 +312,11 @@ class CUnionPvpRank : UIBasePanel
                 dataTemp = DataHelper.GetValue_ByIndex_AttributeName("UnionPvPUnionScoreRankIn10");
                 if (!dataTemp.GetError())
                 {
-                    Nodestrr = SystemTextManager.ModifyString(dataTemp.m_Name, "%d", UnitySystemConf.SystemData.m_UnionInfo.m_usRank);
+                    rankText = SystemTextManager.ModifyString(dataTemp.m_Name, "%d", UnitySystemConf.SystemData.m_UnionInfo.m_usRank);
                 }
             }
         }
-        m_UIInfo.m_Label_MuDec3.text = Nodestrr;
+        m_UIInfo.m_Label_MuDec3.text = rankText;
     }
     /// <summary>
     /// Public because it is called from outside once player-rank data is available.
@@ -331,12 +331,12 @@ class CUnionPvpRank : UIBasePanel
         }
         ClearrankListUI();
         m_UIInfo.m_Label_UnionMyselfScoreNum.text = Mgr.UI.GetPanel<CUnionPVP>(FrameID.FRAME_UNITIONPVP).GetMyScore().ToString();
-        string Nodestrr = string.Empty;
+        string rankText = string.Empty;
         {
             CData_AttributeName_Element dataTemp = DataHelper.GetValue_ByIndex_AttributeName("UnionPvPUnionScoreRankOut10");
             if (!dataTemp.GetError())
             {
-                Nodestrr = dataTemp.m_Name;
+                rankText = dataTemp.m_Name;
             }
             // Any positive stored rank is shown here, with no upper limit, unlike the guild
             // footer's 1 to 50 range.
@@ -345,11 +345,11 @@ class CUnionPvpRank : UIBasePanel
                 dataTemp = DataHelper.GetValue_ByIndex_AttributeName("UnionPvPUnionScoreRankIn10");
                 if (!dataTemp.GetError())
                 {
-                    Nodestrr = SystemTextManager.ModifyString(dataTemp.m_Name, "%d", UnitySystemConf.SystemData.m_iRankTempNO);
+                    rankText = SystemTextManager.ModifyString(dataTemp.m_Name, "%d", UnitySystemConf.SystemData.m_iRankTempNO);
                 }
             }
         }
-        m_UIInfo.m_Label_MYMuDec3.text = Nodestrr;
+        m_UIInfo.m_Label_MYMuDec3.text = rankText;
 
 
         int n = 0;

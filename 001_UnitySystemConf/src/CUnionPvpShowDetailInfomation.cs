@@ -108,23 +108,23 @@ internal class CUnionPvpShowDetailInfomation : UIBasePanel
     public void AddHeroDefList_Simple(int nHeroID, bool bIsFristTeam)
     {
         HeroInfo_Simple heroInfo = m_PlayerInfo_Simple.m_heroInfos[nHeroID];
-        float num1 = 0.8f;
+        float headScale = 0.8f;
         // Each cell is 120 * 0.8 = 96 units wide and high, matching the 0.8 head scale.
-        float num2 = 120f * num1;
+        float cellSize = 120f * headScale;
         HeroHead = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2);
         HeroHead.transform.parent = !bIsFristTeam
             ? m_GetPVPPlayerInfo.m_BenchTeamGroupPos.transform
             : m_GetPVPPlayerInfo.m_FristTeamGroupPos.transform;
         // Heads 0-4 take columns 0-4. From head 5 on, the bench holds six per row. For example,
         // head 5 goes to column 0 row 0, head 10 to column 5 row 0, and head 11 to column 0 row 1.
-        int num3 = m_nHeroHeadNum;
+        int column = m_nHeroHeadNum;
         if (m_nHeroHeadNum >= 5)
-            num3 = m_nHeroHeadNum - (m_nHeroHeadNum + 1) / 6 * 5 - (m_nHeroHeadNum + 1) / 6 + 1;
-        int num4 = 0;
+            column = m_nHeroHeadNum - (m_nHeroHeadNum + 1) / 6 * 5 - (m_nHeroHeadNum + 1) / 6 + 1;
+        int row = 0;
         if (m_nHeroHeadNum >= 5)
-            num4 = (m_nHeroHeadNum - 5) / 6;
-        HeroHead.transform.localPosition = new Vector3(num2 * num3, -num2 * num4, 0.0f);
-        HeroHead.transform.localScale = new Vector3(num1, num1, num1);
+            row = (m_nHeroHeadNum - 5) / 6;
+        HeroHead.transform.localPosition = new Vector3(cellSize * column, -cellSize * row, 0.0f);
+        HeroHead.transform.localScale = new Vector3(headScale, headScale, headScale);
         HeroHead.SetActive(true);
         m_HeroHead.Add(HeroHead);
         // This counter must advance before the next head is placed. AddTeam resets it to 0 on each

@@ -179,7 +179,7 @@ class CVortexPass : UIBasePanel
         if (isFullStar)
         {
             int leftBattle = vortex.GetCanBattleCount();
-            string subMit = string.Empty;
+            string sweepText = string.Empty;
             CData_AttributeName_Element txt = CData_AttributeName.GetInstance().GetValue_ByIndex("VortexSweep10time");
             if (!txt.GetError())
             {
@@ -187,16 +187,16 @@ class CVortexPass : UIBasePanel
                 {
                     // The "%d" placeholder in the text is replaced by the remaining battle count,
                     // for example 4 gives "...4...".
-                    subMit = txt.m_Name.Replace("%d", leftBattle.ToString());
+                    sweepText = txt.m_Name.Replace("%d", leftBattle.ToString());
                 }
                 else
                 {
                     CData_AttributeName_Element unable = CData_AttributeName.GetInstance().GetValue_ByIndex("UnionText57");
-                    subMit = unable.m_Name;
+                    sweepText = unable.m_Name;
                 }
             }
             // If the text entry is missing, the label is set to an empty string.
-            m_UIInfo.m_Label_sweep10time.text = subMit;
+            m_UIInfo.m_Label_sweep10time.text = sweepText;
         }
     }
     
