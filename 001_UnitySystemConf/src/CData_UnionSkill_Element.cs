@@ -28,12 +28,12 @@ public class CData_UnionSkill_Element
     public void AddEnumAttr(int nType, int nValue)
     {
         // nType must be in 0..9, otherwise an IndexOutOfRangeException is thrown.
-        m_EnumAttr[(int)nType] = nValue;
+        m_EnumAttr[nType] = nValue;
     }
 
     public int GetEnumAttr(int nType)
     {
-        return m_EnumAttr[(int)nType];
+        return m_EnumAttr[nType];
     }
 
     public int    m_type;	// 种类

@@ -420,7 +420,7 @@ public class CData_task : CData_VirBase
 		// misaligns every element that follows.
 		Packet pak = new Packet(bytes);
 	
-		while( (int)(pak.Position) < (int)(pak.Size) )
+		while( pak.Position < pak.Size )
 		{
 			CData_task_Element element = new CData_task_Element();
 			element.SetError( false );

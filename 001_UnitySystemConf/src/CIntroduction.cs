@@ -438,7 +438,7 @@ class CIntroduction : UIBasePanel
             }
             else
             {
-                szRank = SystemTextManager.ModifyString(value4.m_Name, "%d", (int)value.m_PackId);
+                szRank = SystemTextManager.ModifyString(value4.m_Name, "%d", value.m_PackId);
             }
             
             m_uiIntroductionReward.m_Label_RankNum.text = szRank;
@@ -467,7 +467,7 @@ class CIntroduction : UIBasePanel
             if (value.m_ItemID1 > 0)
             {
                 stReward rewardTemp3 = new stReward();
-                rewardTemp3.nItemID = (int)value.m_ItemID1;
+                rewardTemp3.nItemID = value.m_ItemID1;
                 rewardTemp3.nNum = (int)value.m_ItemNums1;
                 i++;
                 dicRewardInfo.Add(i, rewardTemp3);
@@ -475,7 +475,7 @@ class CIntroduction : UIBasePanel
             if (value.m_ItemID2 > 0)
             {
                 stReward rewardTemp4 = new stReward();
-                rewardTemp4.nItemID = (int)value.m_ItemID2;
+                rewardTemp4.nItemID = value.m_ItemID2;
                 rewardTemp4.nNum = (int)value.m_ItemNums2;
                 i++;
                 dicRewardInfo.Add(i, rewardTemp4);
@@ -483,7 +483,7 @@ class CIntroduction : UIBasePanel
             if (value.m_ItemID3 > 0)
             {
                 stReward rewardTemp5 = new stReward();
-                rewardTemp5.nItemID = (int)value.m_ItemID3;
+                rewardTemp5.nItemID = value.m_ItemID3;
                 rewardTemp5.nNum = (int)value.m_ItemNums3;
                 i++;
                 dicRewardInfo.Add(i, rewardTemp5);

@@ -214,7 +214,7 @@ public class CLuaFightStoryLine {
 		
 		// The player's game speed index is saved here and restored by EndStoryLine(true).
 		// Meanwhile the scene runs at time scale 1.
-		mgameSpeed = (int)UIBattleMain.s_GameSpeedIdx;
+		mgameSpeed = UIBattleMain.s_GameSpeedIdx;
 		UIBattleMain.s_GameSpeedIdx = 0;
 		//要把速度归位
 		mBM.SetTimeScale = 1.0f;

@@ -483,7 +483,7 @@ class CNoManLand : UIBasePanel
     private void OnBtnEnter(GameObject go)
     {
         // Throws if go was never registered by ShowNoManLandInfo.
-        int nEctypeslocalion = (int)m_GetNoManLandBtnInfos[go];
+        int nEctypeslocalion = m_GetNoManLandBtnInfos[go];
         Mgr.UI.Active(FrameID.FRAME_ECTYPENOMANLANDINFO, nEctypeslocalion, true);
     }
 

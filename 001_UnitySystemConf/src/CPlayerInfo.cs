@@ -74,7 +74,7 @@ class CPlayerInfo : UIBasePanel
           if (BeCreate == false)
           {
                //打开 战斗详情
-               mUI_GetPVPPlayer = (UnityEngine.GameObject)FrameObj;
+               mUI_GetPVPPlayer = FrameObj;
                m_GetPVPPlayerInfo = mUI_GetPVPPlayer.GetComponent<UI_PvPPlayerIntUI>();
                UIEventListener.Get(m_GetPVPPlayerInfo.m_Button_Close).onClick = Close;
                UIEventListener.Get(m_GetPVPPlayerInfo.m_Button_Chat).onClick = OnChatButtonClicked;//聊天

@@ -1033,7 +1033,7 @@ class CCSMsgResFinalStart : Wrapper
         {
             Competitor.m_vecTreasure.Add(pack.GetByte());
         }
-        Competitor.m_stFashion.m_ucFashionID = (Byte)pack.GetByte();
+        Competitor.m_stFashion.m_ucFashionID = pack.GetByte();
         Competitor.m_stFashion.m_uiHaveFashion = pack.GetUInt();
         // The fashion random attributes are always four ushorts, 8 bytes in all, with no count
         // prefix. The array is replaced on each call.
@@ -1051,7 +1051,7 @@ class CCSMsgResFinalStart : Wrapper
         // size: 6 single bytes plus a 4-byte exp, MAX_GRID_NUM (5), MAX_SKILL_NUM (4),
         // MAX_RELATION_COUNT (3) and Hero_CHEATSNUM (18) bytes, and one order byte, which is 41
         // bytes per hero.
-        byte heroNum = (Byte)pack.GetByte();
+        byte heroNum = pack.GetByte();
         Debug.Log("herosize=" + heroNum);
         for (int heroIndex = 0; heroIndex < heroNum; ++heroIndex)
         {
@@ -1067,7 +1067,7 @@ class CCSMsgResFinalStart : Wrapper
             heroInfo.m_heroExp = (Int32)pack.GetUInt();
             heroInfo.m_heroQuality = pack.GetByte();
             heroInfo.m_heroStage = pack.GetByte();
-            heroInfo.m_heroEquips = (Byte)pack.GetByte();
+            heroInfo.m_heroEquips = pack.GetByte();
 
             // The equip intensify and skill lists are fixed-length blocks sized by these static
             // fields. Since they are public static and not const, changing them at runtime changes

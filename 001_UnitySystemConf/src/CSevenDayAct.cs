@@ -458,7 +458,7 @@ internal class CSevenDayAct : UIBasePanel
         ShowNoticeTodayBtnState();
         Mgr.UI.Active(FrameID.FRAME_RESOURCEBAR, null, true, eUIPrioType.Prio_Default);
         //获取创建角色的天数
-        UnitySystemConf.SystemData.m_iCreateDayNum = (int)CTools.Instance().GetDayInterval(UnitySystemConf.SystemData.m_uiCreateTime, CTools.Instance().GetSeverTime(), 18000) + 1;
+        UnitySystemConf.SystemData.m_iCreateDayNum = CTools.Instance().GetDayInterval(UnitySystemConf.SystemData.m_uiCreateTime, CTools.Instance().GetSeverTime(), 18000) + 1;
         nCreateDay = UnitySystemConf.SystemData.m_iCreateDayNum;
         // nCreateDay is 1-based, while the notice list takes a 0-based day index.
         if (nCreateDay > 0)
@@ -612,7 +612,7 @@ internal class CSevenDayAct : UIBasePanel
                 {
                     if (UnitySystemConf.SystemData.m_heroInfos.ContainsKey(Data_HeroProperty.m_MainHeroID))
                     {
-                        nValue = (int)UnitySystemConf.SystemData.m_heroInfos[Data_HeroProperty.m_MainHeroID].m_heroQuality;
+                        nValue = UnitySystemConf.SystemData.m_heroInfos[Data_HeroProperty.m_MainHeroID].m_heroQuality;
                     }
                 }
                 break;
@@ -633,7 +633,7 @@ internal class CSevenDayAct : UIBasePanel
                 break;
             case AchType.SuitCharmLv:
                 {
-                    nValue = (int)GunSkillData.GetInstance().GetAllGunLV();
+                    nValue = GunSkillData.GetInstance().GetAllGunLV();
                 }
                 break;
             case AchType.Gun:

@@ -442,7 +442,7 @@ internal class CUnion : UIBasePanel
                 CSMsgRequestGetGroupInfo msg = new CSMsgRequestGetGroupInfo();
                 // Type 1 asks for a following page; SendReqUnionData uses type 0 for page 0.
                 msg.ucType = 1;
-                msg.ucPage = (byte)pageNum;
+                msg.ucPage = pageNum;
 
                 AppInvoker.CallServer(1216, msg);
             }

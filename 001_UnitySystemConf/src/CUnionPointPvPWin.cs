@@ -56,7 +56,7 @@ class CUnionPointPvPWin : UIBasePanel
         {
             // With no row for the player's level, nBasePoint keeps its value from the last time
             // the panel was shown.
-            nBasePoint = (int)nums.m_FixIntegral;
+            nBasePoint = nums.m_FixIntegral;
         }
 
         m_UIInfo.m_Label_UnionPointPvPGetNumRegular.text = "0";

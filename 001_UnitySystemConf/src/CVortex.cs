@@ -131,7 +131,7 @@ internal class CVortex : UIBasePanel
         }
         _playerEffect = null;
 
-        CResourceBar resourceBar = (CResourceBar)Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR);
+        CResourceBar resourceBar = Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR);
         resourceBar.ShowSpecialCoin(CResourceBar.CoinType.CT_NULL);
     }
 
@@ -1673,7 +1673,7 @@ internal class CVortex : UIBasePanel
     protected override void ActiveComplete()
     {
         base.ActiveComplete();
-        CResourceBar resourceBar = (CResourceBar)Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR);
+        CResourceBar resourceBar = Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR);
         resourceBar.ShowSpecialCoin(CResourceBar.CoinType.CT_EquipShop);
     }
 

@@ -288,7 +288,7 @@ class CVortexPass : UIBasePanel
         
         // Slots beyond the configured condition count are hidden, since the earlier loop never
         // touches them.
-        for (int i = (int)passData.m_Condition.Length; i < conObjArr.Length; i++)
+        for (int i = passData.m_Condition.Length; i < conObjArr.Length; i++)
         {
             if (conObjArr[i].activeSelf)
             {
@@ -361,15 +361,15 @@ class CVortexPass : UIBasePanel
         // zero amounts are left out.
         if (passData.m_ExpAward > 0 && !vitemDIc.ContainsKey((int)Enum_ItemType.BroadgeLv))
         {
-            vitemDIc.Add((int)Enum_ItemType.BroadgeLv, (int)passData.m_ExpAward);
+            vitemDIc.Add((int)Enum_ItemType.BroadgeLv, passData.m_ExpAward);
         }
         if (passData.m_CoinReward > 0 && !vitemDIc.ContainsKey((int)Enum_ItemType.Gold))
         {
-            vitemDIc.Add((int)Enum_ItemType.Gold, (int)passData.m_CoinReward);
+            vitemDIc.Add((int)Enum_ItemType.Gold, passData.m_CoinReward);
         }
         if (passData.m_BrandReward > 0 && !vitemDIc.ContainsKey((int)Enum_ItemType.MlitaryRank))
         {
-            vitemDIc.Add((int)Enum_ItemType.MlitaryRank, (int)passData.m_BrandReward);
+            vitemDIc.Add((int)Enum_ItemType.MlitaryRank, passData.m_BrandReward);
         }
         
         

@@ -208,7 +208,7 @@ class CvortexWin : UIBasePanel
             // Icons start at zero scale and grow over 0.2 s, each starting 0.1 s after the
             // previous one.
             go.transform.localScale = Vector3.zero;
-            UIEquipPro itemPro      = go.AddComponent<UIEquipPro>() as UIEquipPro;
+            UIEquipPro itemPro      = go.AddComponent<UIEquipPro>();
             itemPro.SetItemPro(itemId);
             itemPro.ShowNum(num);
             TweenScale tw   = go.AddComponent<TweenScale>();

@@ -412,7 +412,7 @@ public class Class_HeroProperty
     /// </summary>
     private void CloneBasePro(int m_proPart, HeroProperty m_HeroProperty)
     {
-        int m_nPropertyPart = (int)m_proPart;
+        int m_nPropertyPart = m_proPart;
 
         m_HeroProperty.m_Ability = m_Ability[m_proPart];
 
@@ -1096,7 +1096,7 @@ public class Class_HeroProperty
         int m_nPropertyPart = (int)Enum_PropertyPart.Suit;
         for (int i = 0; i < (int)(CData_Hero_Element.emAttr.emAttr_Max); i++)
         {
-            m_heroAllProperty[(int)m_nPropertyPart, i] = tempArr[i];
+            m_heroAllProperty[m_nPropertyPart, i] = tempArr[i];
         }
     }
 

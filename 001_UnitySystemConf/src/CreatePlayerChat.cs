@@ -1375,7 +1375,7 @@ class CreatePlayerChat : UIBasePanel
                 dstServerId = m_uiDestServerID;
                 ciT = ChatInfoType.PrivateChat;
             }
-			CChatNew.Instance().SendMsgWithString((ChatInfoType)ciT, strInput, dstServerId, dstId);
+			CChatNew.Instance().SendMsgWithString(ciT, strInput, dstServerId, dstId);
             if (cs != ChatType.NewGet)
             {
 			    m_uiPlayerChat.m_Label_ChatInputbg.text = string.Empty;     //发送信息后显示框内容清空
