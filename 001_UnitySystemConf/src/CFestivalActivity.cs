@@ -959,8 +959,7 @@ internal class CFestivalActivity : UIBasePanel
     private int GetFlagNum(uint uiFlag, int nIndex)
     {
         uiFlag >>= (nIndex * 4);
-        int nNum = (int)uiFlag & 0x0f;
-        return nNum;
+        return (int)uiFlag & 0x0f;
     }
 
     public void SendGetHolidayInfo()

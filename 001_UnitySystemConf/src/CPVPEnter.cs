@@ -217,8 +217,7 @@ internal class CPVPEnter : UIBasePanel
         // use the mode number as id.
         if (pvpList != null && pvpList.ContainsKey(int.Parse(id)))
         {
-            UI_PVPChoiceUI _component = pvpList[int.Parse(id)];
-            return _component;
+            return pvpList[int.Parse(id)];
         }
         else
         {

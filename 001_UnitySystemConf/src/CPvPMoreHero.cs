@@ -257,8 +257,7 @@ class CPvPMoreHero :UIBasePanel
         {
             if (Kvp.Value == int.Parse(id))
             {
-                UI_PVPRankItem pr = Kvp.Key.GetComponent<UI_PVPRankItem>();
-                return pr;
+                return Kvp.Key.GetComponent<UI_PVPRankItem>();
             }
         }
         return base.GetGuideComponent(id, name);

@@ -718,8 +718,7 @@ internal class CSelHeroMorePvP : UIBasePanel {
         {
             if (q.Key == int.Parse(id))
             {
-                UI_SelHeroHeadUI ui = q.Value.HeroIconFrame;
-                return ui;
+                return q.Value.HeroIconFrame;
             }
         }
         return null;

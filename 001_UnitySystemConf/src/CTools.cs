@@ -301,8 +301,7 @@ public class CTools
             nType = 2;
         }
 
-        CData_MonthReward_Element element = CData_MonthReward.GetInstance().GetValue_ByTypeAndDays(nType, nDay);
-        return element;
+        return CData_MonthReward.GetInstance().GetValue_ByTypeAndDays(nType, nDay);
     }
 
     public DateTime GetTime(int nTime)
@@ -1289,8 +1288,7 @@ public class CTools
     {
         string strRespond = string.Empty;
         string strUnicode = ConvertUnicode2Chinese(res);
-        LoginModel model = GetLoginData(strUnicode);
-        return model;
+        return GetLoginData(strUnicode);
     }
 
     //解析登陆URL返回的信息Json
@@ -1300,8 +1298,7 @@ public class CTools
         // need to check code and msg.
         try
         {
-            LoginModel sdk = LitJson.JsonMapper.ToObject<LoginModel>(str);
-            return sdk;
+            return LitJson.JsonMapper.ToObject<LoginModel>(str);
         }
         catch (Exception e)
         {

@@ -1848,8 +1848,7 @@ internal class CVortex : UIBasePanel
 				kvp.Value.m_index == 1)
 			{
 				// The chapter's world config is looked up by the stage id of its first stage.
-				CData_EctypeWorldCfg_Element worldCfg = CData_EctypeWorldCfg.GetInstance().GetValue_ByID(kvp.Key);
-				return worldCfg;
+				return CData_EctypeWorldCfg.GetInstance().GetValue_ByID(kvp.Key);
 			}
 		}
 		return new CData_EctypeWorldCfg_Element();

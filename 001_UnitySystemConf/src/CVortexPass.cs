@@ -108,8 +108,7 @@ class CVortexPass : UIBasePanel
     
     private bool BeCanBattle()
     {
-        bool bCanB = true;
-        return bCanB;
+        return true;
     }
     
     private void RefreshShow()

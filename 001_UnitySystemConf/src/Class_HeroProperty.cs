@@ -614,8 +614,7 @@ public class Class_HeroProperty
     /// </summary>
     public static float FinalPro(float property, float grow, float lv, float percent)
     {
-        float heroFinalPro = (property + grow * lv) * (1 + percent/1000);
-        return heroFinalPro;
+        return (property + grow * lv) * (1 + percent/1000);
     }
 
     private void Count(PoolHeroDataDB pvpInfo=null)
