@@ -354,7 +354,7 @@ internal class CUnion : UIBasePanel
         msg.m_szName = new byte[ClientComm.m_MAXNAMELENGTH];
         bytes.CopyTo(msg.m_szName, 0);
 
-        AppInvoker.CallServer(1218, msg);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SEARCH_GROUP, msg);
         // Starts the search cooldown that Update counts down and shows on the button.
         isBtnWorking = true;
         isSearch = true;
@@ -444,7 +444,7 @@ internal class CUnion : UIBasePanel
                 msg.ucType = 1;
                 msg.ucPage = pageNum;
 
-                AppInvoker.CallServer(1216, msg);
+                AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_GROUP_INFO, msg);
             }
         }
     }
@@ -491,7 +491,7 @@ internal class CUnion : UIBasePanel
         CSMsgRequestJoinGroup msg = new CSMsgRequestJoinGroup();
         msg.m_usID = id;
 
-        AppInvoker.CallServer(1219, msg);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_JOIN_GROUP, msg);
     }
 
     public void ApplySuccess(GameObject applyObj, uint unionid)
@@ -529,7 +529,7 @@ internal class CUnion : UIBasePanel
         msg.ucType = 0;
         msg.ucPage = 0;
 
-        AppInvoker.CallServer(1216, msg);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_GROUP_INFO, msg);
     }
 
     public void SearchUnionList(List<GroupSimpleInfo> groupInfo)

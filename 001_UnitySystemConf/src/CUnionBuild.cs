@@ -236,19 +236,19 @@ class CUnionBuild : UIBasePanel
 
     void OnAgree(GameObject go)
     {
-        AppInvoker.CallServer(1226, new object[] { m_ApplyBtns[go], (byte)0 });
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_JOIN_GROUP_APPLY_PROCESS, new object[] { m_ApplyBtns[go], (byte)0 });
     }
 
     void OnRefuse(GameObject go)
     {
-        AppInvoker.CallServer(1226, new object[] { m_ApplyBtns[go], (byte)1 });
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_JOIN_GROUP_APPLY_PROCESS, new object[] { m_ApplyBtns[go], (byte)1 });
     }
 
     void OnApplyList(GameObject go)
     {
         UnionBuildInfo.m_GameObject_UnionPlayerList.SetActive(true);
         ShowApplyBtnRedPoint(false);
-        AppInvoker.CallServer(1225, new object[] { new CSMsgRequestJoinGroupApplyProc() });
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_GROUP_JOIN_LIST, new object[] { new CSMsgRequestJoinGroupApplyProc() });
     }
 
     void OnCloseApplyList(GameObject go)
@@ -269,7 +269,7 @@ class CUnionBuild : UIBasePanel
     void OnChangeDeclareConfirm(GameObject go)
     {
         string text = InputText(UnionBuildInfo.m_Label_UnionDec);
-        AppInvoker.CallServer(1227, new object[] { text });
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_MODIFY_GROUP_DECLARE, new object[] { text });
     }
 
     void OnChangeDeclareCancel(GameObject go)
@@ -298,7 +298,7 @@ class CUnionBuild : UIBasePanel
     void OnManifesteConfirm(GameObject go)
     {
         string text = InputText(UnionBuildInfo.m_Label_InputManifeste);
-        AppInvoker.CallServer(1228, new object[] { text });
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_MODIFY_GROUP_NOTICE, new object[] { text });
     }
 
     void OnCloseManifeste(GameObject go)
@@ -328,7 +328,7 @@ class CUnionBuild : UIBasePanel
     void OnUnionDyn(GameObject go)
     {
         UnionBuildInfo.m_GameObject_UnionDyn.SetActive(true);
-        AppInvoker.CallServer(1254, new object[0]);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_GROUP_NEWS_LIST, new object[0]);
     }
 
     void OnCloseDyn(GameObject go)
@@ -372,7 +372,7 @@ class CUnionBuild : UIBasePanel
 
     void OnQuitConfirm(GameObject go)
     {
-        AppInvoker.CallServer(1221, new object[0]);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_QUIT_GROUP, new object[0]);
     }
 
     void OnQuitCancel(GameObject go)
@@ -451,7 +451,7 @@ class CUnionBuild : UIBasePanel
     void OnPlayerList(GameObject go)
     {
         Mgr.UI.Active(FrameID.FRAME_UNIONPLAYERLIST);
-        AppInvoker.CallServer(1220, new object[0]);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_GROUP_MEMBERS, new object[0]);
     }
 
     void OnLevelup(GameObject go)
@@ -472,7 +472,7 @@ class CUnionBuild : UIBasePanel
     void OnSacred(GameObject go)
     {
         // The beast's info answer (ReceiveUnionBossInfo) opens FRAME_UNIONSACRED.
-        AppInvoker.CallServer(1266, new object[0]);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GROUP_BOSS_INFO, new object[0]);
     }
 
     void OnPvP1(GameObject go)

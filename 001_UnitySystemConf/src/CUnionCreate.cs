@@ -252,7 +252,7 @@ class CUnionCreate : UIBasePanel
         decl.CopyTo(request.m_szDeclare, 0);
         // Emblem indexes are 1-based here and are sent as a single byte.
         request.m_ucIcon = (byte)iconIndex;
-        AppInvoker.CallServer(1217, request);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_CREATE_GROUP, request);
     }
 
 

@@ -122,7 +122,7 @@ class CUnionLevelup : UIBasePanel
         m_UIInfo.m_GameObject_AddConfirm.SetActive(false);
         if (m_nPrayType < 0 || m_bPrayed)
             return;
-        AppInvoker.CallServer(1229, new object[] { (byte)m_nPrayType });
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_RES_GROUP_PRAY, new object[] { (byte)m_nPrayType });
     }
 
     void OnCloseConfirm(GameObject go)

@@ -266,7 +266,7 @@ class CUnionPVP : UIBasePanel
         msg.m_ucIndex = (byte)m_uiEnemyKey;
         msg.m_ucHeroNum = (byte)heros.Length;
         msg.m_arrHeros = heros;
-        AppInvoker.CallServer(1234, new object[] { msg });
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GROUP_BATTLE_START, new object[] { msg });
     }
 
     void OnBtnChallenge(GameObject go)
@@ -314,7 +314,7 @@ class CUnionPVP : UIBasePanel
             Mgr.UI.Active(FrameID.FRFRAME_MESSAGECONFIRM, Enum_RechargeRemind.NotEnougMoney, true, eUIPrioType.Prio_Default);
             return;
         }
-        AppInvoker.CallServer(1240, new object[] { new CSMsgReqBuyGroupBattle() });
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_BUY_GROUP_BATTLE, new object[] { new CSMsgReqBuyGroupBattle() });
     }
 
     void OnBtnCloseMoreTimes(GameObject go)

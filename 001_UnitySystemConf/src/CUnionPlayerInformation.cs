@@ -304,7 +304,7 @@ class CUnionPlayerInformation: UIBasePanel
             msgRequest.m_ucJob = (byte)unionPosition;
             // Request code 1223 is the appointment; the reply is expected to drive
             // OnAppointSuccess.
-            AppInvoker.CallServer(1223, msgRequest);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_APPOINT_GROUP_JOB, msgRequest);
         }
     }
 
@@ -313,7 +313,7 @@ class CUnionPlayerInformation: UIBasePanel
         CSMsgRequestKickGroupMember msgRequest = new CSMsgRequestKickGroupMember();
         msgRequest.m_uiAccountID = accountid;
         // Request code 1222 is the expulsion; the reply is expected to drive OnExpelSuccess.
-        AppInvoker.CallServer(1222, msgRequest);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_KICK_GROUP_MEMBER, msgRequest);
     }
 
     void OnCloseAppointPnl(GameObject go)

@@ -138,7 +138,7 @@ class CUnionPvPFinalTeamList : UIBasePanel
             msg.m_ucTeamID = (byte)team.Value;
             msg.m_ucAreaIndex = (byte)area;
             msg.m_ucPosIndex = (byte)pos;
-            AppInvoker.CallServer(1243, new object[] { msg });
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_DISPTEAM, new object[] { msg });
             pos++;
         }
         Mgr.UI.DeActive(frameID);

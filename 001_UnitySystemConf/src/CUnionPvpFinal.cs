@@ -41,11 +41,11 @@ class CUnionPvpFinal : UIBasePanel
         m_UIInfo.m_GameObject_PVPResult.SetActive(false);
         RefreshFinalOppoGroupView();
         RefreshPosInfo();
-        AppInvoker.CallServer(1253, new object[] { new CSMsgReqFinalOppoGroup() });
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_OPPOGROUP, new object[] { new CSMsgReqFinalOppoGroup() });
         SendMsgGetFinalPos(0);
         CSMsgReqFinalRank rank = new CSMsgReqFinalRank();
         rank.m_ucType = 0;
-        AppInvoker.CallServer(1258, new object[] { rank });
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_RANK, new object[] { rank });
     }
 
     /// <summary>
@@ -60,7 +60,7 @@ class CUnionPvpFinal : UIBasePanel
     {
         CSMsgReqFinalPos msg = new CSMsgReqFinalPos();
         msg.m_ucType = (byte)type;
-        AppInvoker.CallServer(1242, new object[] { msg });
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_POS, new object[] { msg });
     }
 
     public void ReceiveMsgFinalPos(Packet pack)

@@ -1117,7 +1117,7 @@ class CUnionPvpFinalEditTeam : UIBasePanel
         msg.m_TeamData.m_ucTeamNum = (byte)teamIdIndex;
 
         object[] p_value = { msg };
-        AppInvoker.CallServer(1251, p_value);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_SIGNTEAM, p_value);
 
         // Keeps the last message that was sent.
         _tempMsg = msg;

@@ -116,7 +116,7 @@ class CUnionPvpFinalMap : UIBasePanel {
             case TipShow.OneKeyDesignate:
                 CSMsgReqFinalKeyDispTeam Msg = new CSMsgReqFinalKeyDispTeam();
                 object[] arg = { Msg };
-                AppInvoker.CallServer(1252, arg);
+                AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_KEYDISPTEAM, arg);
                 break;
             case TipShow.AlreadyDesignate:
                 int StartBattlePos=-1;
@@ -196,7 +196,7 @@ class CUnionPvpFinalMap : UIBasePanel {
 
         _reqFinalDispPower.m_uiDispPower = (uint)powerNum;
         object[] arg = { _reqFinalDispPower };
-        AppInvoker.CallServer(1245, arg);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_DISPPOWER, arg);
         OnButtonEditPowerCloseClicked(null);
     }
 
@@ -258,7 +258,7 @@ class CUnionPvpFinalMap : UIBasePanel {
     {
         CSMsgReqFinalGetAllTeam _GetAllTeam = new CSMsgReqFinalGetAllTeam();
         object[] arg = { _GetAllTeam };
-        AppInvoker.CallServer(1249, arg);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_GET_ALLTEAM, arg);
     }
 
     public void ReceiveMsgGetAllTeam(Packet pack)
@@ -645,7 +645,7 @@ class CUnionPvpFinalMap : UIBasePanel {
     {
         CSMsgReqFinalUsedHero usedHeroMsg = new CSMsgReqFinalUsedHero();
         object[] arg = { usedHeroMsg };
-        AppInvoker.CallServer(1255, arg);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_USEDHERO, arg);
     }
 
     public void ReceiveMsgUsedHero(Packet pack)
@@ -826,7 +826,7 @@ class CUnionPvpFinalMap : UIBasePanel {
         msgFinalDispTeam.m_ucTeamID =(byte) teamID;
         msgFinalDispTeam.m_uiAccountID = uicurSendAccountID;
         object[] arg = { msgFinalDispTeam };
-        AppInvoker.CallServer(1243, arg);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_DISPTEAM, arg);
     }
 
     public void SendDelTeamInfo(int index)
@@ -850,7 +850,7 @@ class CUnionPvpFinalMap : UIBasePanel {
         msgCancelTeam.m_ucTeamID = (byte)TeamID;
         msgCancelTeam.m_uiAccountID = AccountID;
         object[] arg = { msgCancelTeam };
-        AppInvoker.CallServer(1250, arg);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_CANCELTEAM, arg);
     }
 
     public void RefreshPvpFinalMap()
@@ -1073,7 +1073,7 @@ class CUnionPvpFinalMap : UIBasePanel {
         reqFinalDisRole.m_ucPosIndex = (byte)curSelDesignatedAttactIndex;
         reqFinalDisRole.m_uiDispAccountID = accountID;
         object[] arg = { reqFinalDisRole };
-        AppInvoker.CallServer(1244, arg);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_DISPROLE, arg);
     }
 
     public void OnResFinalDisRoleReceived(CSMsgResFinalDispRole resFinalDisRole)

@@ -190,7 +190,7 @@ internal class CUnionPvpFinalShowTeam : UIBasePanel
 		{
 			protocolData
 		};
-		AppInvoker.CallServer(1248, arg);
+		AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_GET_MYTEAM, arg);
 	}
 
 	public void ReceiveMsgMyTeam(Packet pack)

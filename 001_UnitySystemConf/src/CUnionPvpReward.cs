@@ -220,7 +220,7 @@ class CUnionPvpReward : UIBasePanel
 		// 0 is sent.
 		reqGetMsg.m_ucIndex = (byte)reward;
 		object[] param = new object[] {reqGetMsg} ;
-		AppInvoker.CallServer(1239, param);
+		AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GROUP_BATTLE_POINT_REWARD, param);
 	}
 
 	public void ReceiveUnionPvpRewardGet(Packet stPacket)

@@ -130,7 +130,7 @@ class CUnionSearch : UIBasePanel
         stMsg.m_szName = new byte[ClientComm.m_MAXNAMELENGTH];
         message.CopyTo(stMsg.m_szName, 0);
         object[] param = new object[] { stMsg };
-        AppInvoker.CallServer(1218, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SEARCH_GROUP, param);
 
         // The cooldown starts once the request has been sent, whatever the reply.
         isBtnWorking = true;
@@ -145,6 +145,6 @@ class CUnionSearch : UIBasePanel
         // groupInfo is set only by a successful search and cleared by ClearData.
         stRequestJoinGroup.m_usID = groupInfo.m_usID;
         object[] param = new object[] { stRequestJoinGroup };
-        AppInvoker.CallServer(1219, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_JOIN_GROUP, param);
     }
 }
