@@ -50,7 +50,7 @@ public class CFriendSystem
         {
             req
         };
-        AppInvoker.CallServer(1330, args1);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FRIENDS_LIST, args1);
     }
 
     public void ReceiveMsgFriendList(Packet pack)
@@ -75,7 +75,7 @@ public class CFriendSystem
         {
             req
         };
-        AppInvoker.CallServer(1337, args1);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_OFFLINE_FRIEND_MSG, args1);
     }
 
     public void ReceiveMsgOfflineFriendMsg(Packet pack)
@@ -123,7 +123,7 @@ public class CFriendSystem
         {
             req
         };
-        AppInvoker.CallServer(1338, args1);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SEND_MSG_TO_FRIEND, args1);
     }
     //服务器返回发送结果，记录自己的聊天记录
     public void ReceiveMsgToFriendMsg(Packet pack)
@@ -215,7 +215,7 @@ public class CFriendSystem
         {
             req
         };
-        AppInvoker.CallServer(1331, args1);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_RECOM_NEW_FRIENDS, args1);
     }
 
     public void ReceiveMsgRecomNewFriends(Packet pack)
@@ -249,7 +249,7 @@ public class CFriendSystem
         {
             req
         };
-        AppInvoker.CallServer(1333, args1);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_ADD_FRIENDS_LIST, args1);
     }
 
     public void ReceiveMsgAddFriendsList(Packet pack)
@@ -282,7 +282,7 @@ public class CFriendSystem
         {
             req
         };
-        AppInvoker.CallServer(1332, args1);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_ADD_NEW_FRIEND, args1);
     }
 
     public void ReceiveMsgAddFriend(Packet pack)
@@ -351,7 +351,7 @@ public class CFriendSystem
         {
             req
         };
-        AppInvoker.CallServer(1334, args1);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_ACCEPT_ADD_FRIEND, args1);
     }
 
     public void ReceiveMsgAcceptAddFriend(Packet pack)
@@ -438,7 +438,7 @@ public class CFriendSystem
         {
             req
         };
-        AppInvoker.CallServer(1335, args1);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_DENY_ADD_FRIEND, args1);
     }
 
     public void ReceiveMsgDenyAddFriend(Packet pack)
@@ -491,7 +491,7 @@ public class CFriendSystem
         {
             req
         };
-        AppInvoker.CallServer(1336, args1);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_DEL_FRIEND, args1);
     }
 
     //删除好友响应
@@ -559,7 +559,7 @@ public class CFriendSystem
         {
             req
         };
-        AppInvoker.CallServer(1341, args1);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SEND_FRIEND_FATIGUE, args1);
     }
 
     //赠送体力响应
@@ -625,7 +625,7 @@ public class CFriendSystem
         {
             req
         };
-        AppInvoker.CallServer(1342, args1);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_FRIEND_FATIGUE, args1);
     }
 
     //领取赠送体力响应
@@ -667,7 +667,7 @@ public class CFriendSystem
         CCSMsgReqSearchFriendInfo pack = new CCSMsgReqSearchFriendInfo();
         pack.m_strSearch = friName;
         object[] args1 = new object[] { pack };
-        AppInvoker.CallServer(1340, args1);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SEARCH_FRIEND_INFO, args1);
     }
 
     /// <summary>

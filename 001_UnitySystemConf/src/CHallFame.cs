@@ -297,7 +297,7 @@ internal class CHallFame : UIBasePanel
             msgTmp.m_usRank = (short)selectRoleRank;
             msgTmp.m_uiAccountID = m_PlayerInfos[selectRoleRank].m_uiAccountID;
             object[] parameter ={ msgTmp };
-            AppInvoker.CallServer(1214, parameter);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_DOWNLOAD_FAME_VOICE, parameter);
         }
 
 
@@ -356,7 +356,7 @@ internal class CHallFame : UIBasePanel
         Array.Copy(dwData, pMsg.m_szVoiceData, dwLen);
 
         object[] parameter = { pMsg };
-        AppInvoker.CallServer(1213, parameter);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_UPLOAD_FAME_VOICE, parameter);
     }
 
     /// <summary>
@@ -827,7 +827,7 @@ internal class CHallFame : UIBasePanel
         Array.Copy(data, msg.m_szFameSign, copyLen);
         ////发送战宣请求
         object[] parameter = { msg };
-        AppInvoker.CallServer(1204, parameter);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_EDIT_FAME_SIGN, parameter);
 
         m_UIinfo.m_GameObject_InputWord.SetActive(false);
     }
@@ -872,7 +872,7 @@ internal class CHallFame : UIBasePanel
         CSMsgRequestAddKudo msg = new CSMsgRequestAddKudo();
         msg.m_uiAccountID = m_PlayerInfos[rank].m_uiAccountID;
         object[] parameter = { msg };
-        AppInvoker.CallServer(1297, parameter);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_ADD_KUDO, parameter);
 
 
     }

@@ -1057,7 +1057,7 @@ class CHeroCheats : UIBasePanel
         object[] arg = { pack };
         // The id passed to CallServer selects the upgrade request; ReceiveMsgUpCheats handles the
         // reply.
-        AppInvoker.CallServer(1273, arg);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_UP_HERO_CHEAT, arg);
     }
 
     /// <summary>
@@ -1241,7 +1241,7 @@ class CHeroCheats : UIBasePanel
         object[] arg = {pack};
         // The id passed to CallServer selects the reset request; ReceiveMsgCancelCheats handles
         // the reply.
-        AppInvoker.CallServer(1274, arg);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_CANCEL_HERO_CHEAT, arg);
     }
 
     public void ReceiveMsgCancelCheats(Packet pack)

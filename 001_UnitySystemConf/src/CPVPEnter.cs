@@ -394,14 +394,14 @@ internal class CPVPEnter : UIBasePanel
     {
         CSMsgRequestMultiPvpOpponent mReqPVPREQUESTOPPONENT = new CSMsgRequestMultiPvpOpponent();
         object[] parameters = new object[1] { mReqPVPREQUESTOPPONENT };
-        AppInvoker.CallServer(1206, parameters);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_MULTIPVP_OPPONENT, parameters);
     }
 
     public void SendGetGroupBattleHeroMsg()
     {
         CSMsgRequestGroupBattleOpponent mReqPVPREQUESTOPPONENT = new CSMsgRequestGroupBattleOpponent();
         object[] parameters = new object[1] { mReqPVPREQUESTOPPONENT };
-        AppInvoker.CallServer(1233, parameters);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GROUP_BATTLE_OPPONENT, parameters);
     }
 
     public void S2CMsgGetMoreHeroPVP(CSMsgResponseMultiPvpOpponent s)
@@ -422,7 +422,7 @@ internal class CPVPEnter : UIBasePanel
         mGetPVPReq.m_ucType = bType;
         mGetPVPReq.m_uiAccountID = uiAccountID;
         object[] parameters = new object[1] { mGetPVPReq };
-        AppInvoker.CallServer(1140, parameters);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_GetPVP, parameters);
     }
 
     /// <summary>

@@ -740,7 +740,7 @@ class CPvPMoreHero :UIBasePanel
         msg.m_arrHeros = btHeroInfoList;
         object[] param = new object[1];
         param[0] = msg;
-        AppInvoker.CallServer(1207, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_MULTIPVP_START, param);
     }
 
     public void OnBtnOpenReward(GameObject go)

@@ -250,7 +250,7 @@ class CRandomReward : UIBasePanel
         // instead.
         ReqTurnCardInfo.m_ucNum = (byte)(CurOpenNum + 1);
         object[] param = new object[] { ReqTurnCardInfo };
-        AppInvoker.CallServer(1178, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_TURN_CARD, param);
     }
 
     //翻所有牌
@@ -293,7 +293,7 @@ class CRandomReward : UIBasePanel
         // ShowAllReward.
         ReqTurnCardInfo.m_ucNum = (byte)0;
         object[] param = new object[] { ReqTurnCardInfo };
-        AppInvoker.CallServer(1178, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_TURN_CARD, param);
     }
 
     public override void DeActive()

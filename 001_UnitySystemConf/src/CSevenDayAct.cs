@@ -1373,7 +1373,7 @@ internal class CSevenDayAct : UIBasePanel
         msg.m_ucRewardType = (byte)eTypeSevenDayReward.eSDR_Achievement;
         msg.m_ucAchieveType = (byte)nIndex;
         object[] param = new object[] { msg };
-        AppInvoker.CallServer(1181, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SENVEN_DAY, param);
     }
 
     public void OnBtnGet_Free(GameObject go)
@@ -1385,7 +1385,7 @@ internal class CSevenDayAct : UIBasePanel
         msg.m_ucRewardType = (byte)eTypeSevenDayReward.eSDR_Free;
         msg.m_ucAchieveType = 0;
         object[] param = new object[] { msg };
-        AppInvoker.CallServer(1181, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SENVEN_DAY, param);
     }
 
     public void OnBtnGet_Cash(GameObject go)
@@ -1397,7 +1397,7 @@ internal class CSevenDayAct : UIBasePanel
         msg.m_ucRewardType = (byte)eTypeSevenDayReward.eSDR_Cash;
         msg.m_ucAchieveType = 0;
         object[] param = new object[] { msg };
-        AppInvoker.CallServer(1181, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SENVEN_DAY, param);
     }
 
     public void OnBtnGet_HalfBuy(GameObject go)
@@ -1421,7 +1421,7 @@ internal class CSevenDayAct : UIBasePanel
         msg.m_ucRewardType = (byte)eTypeSevenDayReward.eSDR_HalfBuy;
         msg.m_ucAchieveType = 0;
         object[] param = new object[] { msg };
-        AppInvoker.CallServer(1181, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SENVEN_DAY, param);
     }
 
     public void OnBtnCharge(GameObject go)

@@ -241,7 +241,7 @@ class CTutorial
             UnitySystemConf.SystemData.m_ucRookieStep = (byte)guideId;
             C2SReqSaveRookieStep pak = new C2SReqSaveRookieStep();
             pak.m_ucRookieStep = (byte)guideId;
-            AppInvoker.CallServer(1186, new object[] { pak });
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SAVE_ROOKIE_STEP, new object[] { pak });
         }
         if (first != null && first.m_affiliatedId > 0)
             Begin(first.m_affiliatedId, s_bm);

@@ -1354,7 +1354,7 @@ class CreatePlayerChat : UIBasePanel
 				{
 					msg
 				};
-			AppInvoker.CallServer(1006, param);
+			AppInvoker.CallServer((int)MessageKind.ID_C2S_REQUESTTALK, param);
             if (cs != ChatType.NewGet)
             {
 			    m_uiPlayerChat.m_Label_ChatInputbg.text = string.Empty;     //发送信息后显示框内容清空
