@@ -269,7 +269,7 @@ class CIntroduction : UIBasePanel
                 nRankFirst = value4.m_PackId;
             }
             // A value of 0 is IT_PVPRank.
-            if ((int)CurIntroductionType == 0)
+            if ((int)CurIntroductionType == (int)IntroductionType.IT_PVPRank)
             {
 
                 // When the rank sits on a band edge or between adjacent PackIds, a single-bound

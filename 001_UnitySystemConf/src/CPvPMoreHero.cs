@@ -689,7 +689,7 @@ class CPvPMoreHero :UIBasePanel
         // hero selection.
         m_nCurCompetitorRank = m_GetChallengeBtnInfos[go];
         // Type 3 tags the shared PvP state for this mode. Close sets it back to -1.
-        CPVPEnter.Instance().m_nPVPActTyp = 3;
+        CPVPEnter.Instance().m_nPVPActTyp = (int)PVPActType.PVPMoreHero;
         Mgr.UI.Active(FrameID.FRAME_SELHEROMOREPVP);
     }
 

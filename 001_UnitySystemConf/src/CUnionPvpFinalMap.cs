@@ -654,7 +654,7 @@ class CUnionPvpFinalMap : UIBasePanel {
         // The value 7 is written into m_nPVPActTyp before the hero-selection screen opens. The
         // used-hero list is copied into that screen first, so it is in place when the screen
         // activates.
-        CPVPEnter.Instance().m_nPVPActTyp = 7;
+        CPVPEnter.Instance().m_nPVPActTyp = (int)PVPActType.UnionPvpFinalAtt;
         CSelHeroMorePvP   selMorePvPFrame = Mgr.UI.GetPanel<CSelHeroMorePvP>(FrameID.FRAME_SELHEROMOREPVP);
         // Heroes already used in the final are handed to the selection screen.
         selMorePvPFrame.m_unionFinalUsedHero = new List<byte>(finalUsedHero.m_auHeroID);
