@@ -682,28 +682,28 @@ internal class CHallFame : UIBasePanel
             return;
         }
         //创建纸娃娃
-        int tempindex = nRankForModel - 1;
-        if (m_model.Length <= tempindex)
+        int modelIndex = nRankForModel - 1;
+        if (m_model.Length <= modelIndex)
         {
             return;
         }
         // An existing model is kept, but the chain still moves on to the next rank below. A null
         // asset leaves this slot empty and also continues.
-        if (m_model[tempindex] == null)
+        if (m_model[modelIndex] == null)
         {
             Vector3 scaler = Vector3.one * 0.8f;
             if (obj != null)
             {
                 Vector3 angle = new Vector3(0.0f, pElement.m_GetHeroModel360, 0.0f);
-                m_model[tempindex] = UnityEngine.Object.Instantiate(obj) as GameObject;
-                m_model[tempindex].transform.localScale = scaler;
-                m_model[tempindex].transform.parent = ModPos[tempindex].transform;
-                m_model[tempindex].transform.localPosition = new Vector3(0, -210, -50);
-                m_model[tempindex].transform.localEulerAngles = angle;
-                this.PlayModelAnimation(tempindex);
-                m_model[tempindex].name = (pElement.m_Name + pElement.m_UnitName);
+                m_model[modelIndex] = UnityEngine.Object.Instantiate(obj) as GameObject;
+                m_model[modelIndex].transform.localScale = scaler;
+                m_model[modelIndex].transform.parent = ModPos[modelIndex].transform;
+                m_model[modelIndex].transform.localPosition = new Vector3(0, -210, -50);
+                m_model[modelIndex].transform.localEulerAngles = angle;
+                this.PlayModelAnimation(modelIndex);
+                m_model[modelIndex].name = (pElement.m_Name + pElement.m_UnitName);
 
-                Transform[] ts = m_model[tempindex].GetComponentsInChildren<Transform>(true);
+                Transform[] ts = m_model[modelIndex].GetComponentsInChildren<Transform>(true);
                 int i;
                 for (i = 0; i < ts.Length; i++)
                 {
@@ -711,7 +711,7 @@ internal class CHallFame : UIBasePanel
                     ts[i].gameObject.layer = (int)GameLayer.GameUI;
                 }
 
-                ChangeRenderQueue.SetGoBeforeTarget(m_model[tempindex], m_UIinfo.m_Sprite_Bg);
+                ChangeRenderQueue.SetGoBeforeTarget(m_model[modelIndex], m_UIinfo.m_Sprite_Bg);
 
             }
         }
@@ -744,15 +744,15 @@ internal class CHallFame : UIBasePanel
             if (isclick)
                 pModel.animation.Play("specialidle");
 
-            string sTemp = string.Empty;
+            string idleName = string.Empty;
 
-            sTemp = "city_idle";
+            idleName = "city_idle";
             bool bPlay = false;
 
             //优先播放城镇待机
             foreach (AnimationState iter in pModel.animation)
             {
-                if (iter.name == sTemp)
+                if (iter.name == idleName)
                 {
                     bPlay = true;
                     break;
@@ -761,14 +761,14 @@ internal class CHallFame : UIBasePanel
             //如果没有就播放战斗待机
             if (bPlay == false)
             {
-                sTemp = "fight_idle";
+                idleName = "fight_idle";
             }
 
-            AnimationState pTmp = pModel.animation[sTemp];
+            AnimationState pTmp = pModel.animation[idleName];
             if (pTmp)
             {
                 pTmp.wrapMode = WrapMode.Loop;
-                pModel.animation.PlayQueued(sTemp);
+                pModel.animation.PlayQueued(idleName);
             }
         }
     }

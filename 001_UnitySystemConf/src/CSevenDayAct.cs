@@ -969,7 +969,7 @@ internal class CSevenDayAct : UIBasePanel
             {
                 pUI.m_ButtonGoto.SetActive(true);
 
-                int nTempPetLv = 0;
+                int nPetLv = 0;
 
                 // For the pet track, m_Value packs the pet id and the required level: m_Value /
                 // 100 is the pet and m_Value % 100 is the level. For example, 1305 means pet 13 at
@@ -979,13 +979,13 @@ internal class CSevenDayAct : UIBasePanel
                 if (!pet.GetError()
                     && isActive)
                 {
-                    nTempPetLv = pet.m_AttLv;
+                    nPetLv = pet.m_AttLv;
                 }
 
-                bool totalPetLv = (nTempPetLv >= (pAchievement.m_Value % 100));
-                pUI.m_ButtonGet.SetActive(totalPetLv && bCanGet);
-                pUI.m_NeedPre.SetActive(totalPetLv && !bCanGet && !bIsGet);
-                pUI.m_ButtonGoto.SetActive(!totalPetLv && !bIsGet);
+                bool bPetLvReached = (nPetLv >= (pAchievement.m_Value % 100));
+                pUI.m_ButtonGet.SetActive(bPetLvReached && bCanGet);
+                pUI.m_NeedPre.SetActive(bPetLvReached && !bCanGet && !bIsGet);
+                pUI.m_ButtonGoto.SetActive(!bPetLvReached && !bIsGet);
                 pUI.m_Sprite_Complete.gameObject.SetActive(bIsGet);
             }
             else if(nType == (int)AchType.Gun)
@@ -1178,19 +1178,19 @@ internal class CSevenDayAct : UIBasePanel
         }
         if (nType == (int)AchType.Pet)
         {
-            int nTempPetLv = 0;
+            int nPetLv = 0;
 
             bool isActive = LeadSummon.Instance().GetPetActive(pAchievement.m_Value / 100);
             CData_Pet_Element pet = LeadSummon.Instance().Pet(pAchievement.m_Value / 100);
             if (!pet.GetError()
                 && isActive)
             {
-                nTempPetLv = pet.m_AttLv;
+                nPetLv = pet.m_AttLv;
             }
 
-            bool totalPetLv = (nTempPetLv >= (pAchievement.m_Value % 100));
+            bool bPetLvReached = (nPetLv >= (pAchievement.m_Value % 100));
 
-            bNeedShowRedPoint = totalPetLv;
+            bNeedShowRedPoint = bPetLvReached;
         }
         else if (nType == (int)AchType.Gun)
         {
