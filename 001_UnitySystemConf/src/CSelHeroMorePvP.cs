@@ -412,8 +412,8 @@ internal class CSelHeroMorePvP : UIBasePanel {
     /// </summary>
     private void DefenceConfirm(UnityEngine.GameObject go)
     {
-        CData_EctypeCfg_Element cece = CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(PassID);
-        if (cece.GetError())
+        CData_EctypeCfg_Element ectypeCfg = CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(PassID);
+        if (ectypeCfg.GetError())
         {
             return;
         }
@@ -440,7 +440,7 @@ internal class CSelHeroMorePvP : UIBasePanel {
             return;
         }
 
-        if (cece.m_ComHeroID == 0)
+        if (ectypeCfg.m_ComHeroID == 0)
         {
             OnSetHeroSkill();
             SaveHeroList(strFirstHero, true);
@@ -1803,8 +1803,8 @@ internal class CSelHeroMorePvP : UIBasePanel {
             }
         }
 
-        CData_EctypeCfg_Element cece = CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(PassID);
-        if (cece.GetError())
+        CData_EctypeCfg_Element ectypeCfg = CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(PassID);
+        if (ectypeCfg.GetError())
         {
             return;
         }
@@ -1848,7 +1848,7 @@ internal class CSelHeroMorePvP : UIBasePanel {
             return;
         }
 
-        if (cece.m_ComHeroID == 0)
+        if (ectypeCfg.m_ComHeroID == 0)
         {
             OnSetHeroSkill();
             if (CPVPEnter.Instance().m_nPVPActTyp != (int)PVPActType.UnionPvpFinalAtt)

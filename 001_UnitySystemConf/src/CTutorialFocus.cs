@@ -139,13 +139,13 @@ class CTutorialFocus : UIBasePanel
     /// </summary>
     private GameObject CheckHaveGuideObj(Component cc, string ctrname)
     {
-        FieldInfo aa = cc.GetType().GetField(ctrname);
-        if (aa == null)
+        FieldInfo fieldInfo = cc.GetType().GetField(ctrname);
+        if (fieldInfo == null)
         {
             return null;
         }
 
-        object obj = aa.GetValue(cc);
+        object obj = fieldInfo.GetValue(cc);
         if (obj == null)
         {
             return null;
@@ -421,10 +421,10 @@ class CTutorialFocus : UIBasePanel
 
     private void OnClkBg(GameObject go)
     {
-        CData_Tutorial_Element tt = CData_Tutorial.GetInstance().GetValue_ByIDAndsubID(CTutorial.GetGuideId(), CTutorial.GetStepId());
+        CData_Tutorial_Element stepCfg = CData_Tutorial.GetInstance().GetValue_ByIDAndsubID(CTutorial.GetGuideId(), CTutorial.GetStepId());
         // m_condition holds string fields: [0] condition type, [1] pass ID, [2] battle tutorial
         // type. A matching battle click goes to the battle guide instead of the default sound.
-        if (!tt.GetError() && tt.m_condition.Length > 2 && int.Parse(tt.m_condition[0]) == (int)TutorialStepConditionEnum.Battle && int.Parse(tt.m_condition[1]) == Mgr.Prop.WorldMap.m_passID && int.Parse(tt.m_condition[2]) == (int)BattleTutorType.ClickToTurn)//引导中 战斗道具点击
+        if (!stepCfg.GetError() && stepCfg.m_condition.Length > 2 && int.Parse(stepCfg.m_condition[0]) == (int)TutorialStepConditionEnum.Battle && int.Parse(stepCfg.m_condition[1]) == Mgr.Prop.WorldMap.m_passID && int.Parse(stepCfg.m_condition[2]) == (int)BattleTutorType.ClickToTurn)//引导中 战斗道具点击
 	    {
             CTutorial.OnBattleGuideClick();
             return;

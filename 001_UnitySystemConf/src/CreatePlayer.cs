@@ -373,7 +373,7 @@ class CreatePlayer : UIBasePanel
         {
             return string.Empty;
         }
-        int nTemp = 0;
+        int nFirstIndex = 0;
         // Only iteration 500 draws, so each loop is one ro.Next call.
         for (int i = 0; i < 1000; i++)
         {
@@ -381,41 +381,41 @@ class CreatePlayer : UIBasePanel
             {
                 // Next's upper bound is exclusive, so the last entry of each list is never picked;
                 // with a single entry the result is always 1.
-                nTemp = ro.Next(1, nFirstNum);
+                nFirstIndex = ro.Next(1, nFirstNum);
             }
         }
         string strFirst = null;
         string strSecond = null;
         string strThird = null;
-        if (nTemp >= 1 && nTemp <= nFirstNum)
+        if (nFirstIndex >= 1 && nFirstIndex <= nFirstNum)
         {
-            strFirst = CData_PlayerName.GetInstance().GetValue_ByTypeAndIndex(1, nTemp).m_Name;
+            strFirst = CData_PlayerName.GetInstance().GetValue_ByTypeAndIndex(1, nFirstIndex).m_Name;
         }
 
-        int nTemp1 = 0;
+        int nSecondIndex = 0;
         for (int i = 0; i < 1000; i++)
         {
             if (i == 500)
             {
-                nTemp1 = ro.Next(1, nSecondNum);
+                nSecondIndex = ro.Next(1, nSecondNum);
             }
         }
-        if (nTemp1 >= 1 && nTemp1 <= nSecondNum)
+        if (nSecondIndex >= 1 && nSecondIndex <= nSecondNum)
         {
-            strSecond = CData_PlayerName.GetInstance().GetValue_ByTypeAndIndex(2, nTemp1).m_Name;
+            strSecond = CData_PlayerName.GetInstance().GetValue_ByTypeAndIndex(2, nSecondIndex).m_Name;
         }
 
-        int nTemp2 = 0;
+        int nThirdIndex = 0;
         for (int i = 0; i < 1000; i++)
         {
             if (i == 500)
             {
-                nTemp2 = ro.Next(1, nThirdNum);
+                nThirdIndex = ro.Next(1, nThirdNum);
             }
         }
-        if (nTemp2 >= 1 && nTemp2 <= nThirdNum)
+        if (nThirdIndex >= 1 && nThirdIndex <= nThirdNum)
         {
-            strThird = CData_PlayerName.GetInstance().GetValue_ByTypeAndIndex(3, nTemp2).m_Name;
+            strThird = CData_PlayerName.GetInstance().GetValue_ByTypeAndIndex(3, nThirdIndex).m_Name;
         }
         // A table entry of "0" becomes "." in the name.
         if (strThird == "0")

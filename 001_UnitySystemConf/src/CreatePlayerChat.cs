@@ -1003,9 +1003,9 @@ class CreatePlayerChat : UIBasePanel
         }
 		// Every row's block button starts hidden. SetLaHei then rescans the whole world list,
 		// because a new repeat can cross the threshold for older rows of the same sender.
-		GameObject hoder = go.transform.FindChild("GameObject_ChatInfos").FindChild("m_Button_AddBlack").gameObject;
-		UIEventListener.Get(hoder).onClick = OnWorldLaHeiClicked;
-        hoder.SetActive(false);
+		GameObject addBlackBtn = go.transform.FindChild("GameObject_ChatInfos").FindChild("m_Button_AddBlack").gameObject;
+		UIEventListener.Get(addBlackBtn).onClick = OnWorldLaHeiClicked;
+        addBlackBtn.SetActive(false);
 		//判斷是否需要显示拉黑按鈕
 		if (co == ChatOwner.OtherPeopleChat && chatType == ChatType.WorldChat)
 		{
@@ -1025,8 +1025,8 @@ class CreatePlayerChat : UIBasePanel
 	{
 		for (int i = 0; i < m_lWorldChat.Count; i++)
 		{
-			GameObject chd = m_lWorldChat[i].transform.FindChild("GameObject_ChatInfos").FindChild("m_Button_AddBlack").gameObject;
-			if (chd == go)
+			GameObject addBlackBtn = m_lWorldChat[i].transform.FindChild("GameObject_ChatInfos").FindChild("m_Button_AddBlack").gameObject;
+			if (addBlackBtn == go)
 			{
 				// 世界聊天保证了索引的ID
 				if (UnitySystemConf.SystemData.m_lWorldChatInfo.m_ChatMsg.Count > i)
@@ -1291,8 +1291,8 @@ class CreatePlayerChat : UIBasePanel
         {
             string str1 = CTools.Instance().GetStrTextTrim(strInput);
             // Text that trims to the input placeholder string counts as empty and is refused.
-            bool bflag = (str1 == DataHelper.GetValue_ByIndex_AttributeName("ChatInputbg").m_Name || strInput == string.Empty);
-            if (bflag)
+            bool bEmptyInput = (str1 == DataHelper.GetValue_ByIndex_AttributeName("ChatInputbg").m_Name || strInput == string.Empty);
+            if (bEmptyInput)
             {
                 MessageTip.Instance().Creat(Enum_MessageTipType.ShowMsg_Buy_Success, 10013);
                 return;
@@ -1770,8 +1770,8 @@ class CreatePlayerChat : UIBasePanel
 			{
 				if (num < m_lWorldChat.Count)
 				{
-					GameObject hoder = m_lWorldChat[num].transform.FindChild("GameObject_ChatInfos").FindChild("m_Button_AddBlack").gameObject;
-					hoder.SetActive(true);
+					GameObject addBlackBtn = m_lWorldChat[num].transform.FindChild("GameObject_ChatInfos").FindChild("m_Button_AddBlack").gameObject;
+					addBlackBtn.SetActive(true);
 				}
 			}
 			num++;
