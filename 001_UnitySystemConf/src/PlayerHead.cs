@@ -430,9 +430,9 @@ internal class PlayerHead : UIBasePanel
 		int NomalNum = 0;
 		int QualityNum = 0;
 		int LordNum = 0;
-		int num1 = 0;
-		int num2 = 0;
-		int num3 = 0;
+		int nomalIndex = 0;
+		int qualityIndex = 0;
+		int lordIndex = 0;
 		foreach (KeyValuePair<int, Dictionary<int, CData_PlayerHead_Element>> item in allplayhead)//切换界面 1：英雄头像 2：玩家边框
 		{
 			if(item.Key == 1)//如果是英雄头像
@@ -515,8 +515,8 @@ internal class PlayerHead : UIBasePanel
 		foreach( int key in NomalHeroHead.Keys)             
 		{
 			// Grid position for five columns 120 apart. Example: index 7 lands at x=240, y=-120.
-			NomalHeroHead[key].transform.localPosition = new Vector3(0+num1%5*120,0-((int)(num1/5)*120),0);
-			num1 ++;      
+			NomalHeroHead[key].transform.localPosition = new Vector3(0+nomalIndex%5*120,0-((int)(nomalIndex/5)*120),0);
+			nomalIndex ++;      
 		} 
 		// The section is shown only when it has entries, and SetActive is called only when the
 		// state actually changes.
@@ -527,8 +527,8 @@ internal class PlayerHead : UIBasePanel
 
 		foreach( int key in QulityHeroHead.Keys)             
 		{
-			QulityHeroHead[key].transform.localPosition = new Vector3(0+num2%5*120,0-((int)(num2/5)*120),0);
-			num2 ++;      
+			QulityHeroHead[key].transform.localPosition = new Vector3(0+qualityIndex%5*120,0-((int)(qualityIndex/5)*120),0);
+			qualityIndex ++;      
 		} 
 		if(m_PlayerHeadInfo.m_UI_PlayerHeadList3.activeSelf != (LordHeroHead.Count>0))
 		{
@@ -537,37 +537,37 @@ internal class PlayerHead : UIBasePanel
 		
 		foreach( int key in LordHeroHead.Keys)             
 		{
-			LordHeroHead[key].transform.localPosition = new Vector3(0+num3%5*120,0-((int)(num3/5)*120),0);
-			num3 ++;      
+			LordHeroHead[key].transform.localPosition = new Vector3(0+lordIndex%5*120,0-((int)(lordIndex/5)*120),0);
+			lordIndex ++;      
 		} 	
 
 		// This rounds the row count up for a five-column grid. Example: 7 heads need 2 rows and 10
 		// heads need 2 rows. The count drives how far the next section is pushed down.
-		if(num1%5 == 0)//是否刚好填充列表     NomalNum            个数除以5的余数 求出行数
+		if(nomalIndex%5 == 0)//是否刚好填充列表     NomalNum            个数除以5的余数 求出行数
 		{
-			NomalNum = num1/5;
+			NomalNum = nomalIndex/5;
 		}
 		else//如果不是  就再加一行
 		{
-			NomalNum = num1/5+1;
+			NomalNum = nomalIndex/5+1;
 		}
 		
-		if(num2%5 == 0)//是否刚好填充列表 QualityNum
+		if(qualityIndex%5 == 0)//是否刚好填充列表 QualityNum
 		{
-			QualityNum = num2/5;
+			QualityNum = qualityIndex/5;
 		}
 		else//如果不是  就再加一行
 		{
-			QualityNum = num2/5+1;
+			QualityNum = qualityIndex/5+1;
 		}
 		
-		if(num3%5 == 0)//是否刚好填充列表     LordNum            个数除以5的余数 求出行数
+		if(lordIndex%5 == 0)//是否刚好填充列表     LordNum            个数除以5的余数 求出行数
 		{
-			LordNum = num3/5;
+			LordNum = lordIndex/5;
 		}
 		else//如果不是  就再加一行
 		{
-			LordNum = num3/5+1;
+			LordNum = lordIndex/5+1;
 		}
 		
 		//头像排序位置

@@ -223,7 +223,7 @@ namespace Same
 				Object.Destroy(this.iconObjList[i]);
 			}
 			this.iconObjList.Clear();
-			// Creates the fixed pool of 60 icons; other code assumes this count, e.g. the num < 60
+			// Creates the fixed pool of 60 icons; other code assumes this count, e.g. the selIndex < 60
 			// check in ShowItemByIndex_1.
 			for (int i = 0; i < 60; i++)
 			{
@@ -382,73 +382,73 @@ namespace Same
 			// Rows to shift: scroll height in rows, minus a 5-row lead, minus the row already at
 			// the top of the pool. With spacing 106, y = 1060 and curItemNum 0 gives 10 - 5 - 0 =
 			// 5 rows.
-			int num = (int)(y / (float)this.spacing - 5f - (float)(this.curItemNum / this.maxColumns));
+			int shiftRows = (int)(y / (float)this.spacing - 5f - (float)(this.curItemNum / this.maxColumns));
 			// Clamps so the pool's last row does not pass the final row of items.
-			if (this.curItemNum / this.maxColumns + num + this.maxRows > this.curAllLine)
+			if (this.curItemNum / this.maxColumns + shiftRows + this.maxRows > this.curAllLine)
 			{
-				int num2 = this.curAllLine - this.curItemNum / this.maxColumns - num - this.maxRows;
-				num += num2;
+				int excess = this.curAllLine - this.curItemNum / this.maxColumns - shiftRows - this.maxRows;
+				shiftRows += excess;
 			}
 			// Clamps so the pool's first row does not go above row 0.
-			if (this.curItemNum / this.maxColumns + num < 0)
+			if (this.curItemNum / this.maxColumns + shiftRows < 0)
 			{
-				int num2 = num + this.curItemNum / this.maxColumns;
-				num -= num2;
+				int excess = shiftRows + this.curItemNum / this.maxColumns;
+				shiftRows -= excess;
 			}
-			if (num > 0 && this.curItemNum + this.iconObjList.Count < this.curItems.Count)
+			if (shiftRows > 0 && this.curItemNum + this.iconObjList.Count < this.curItems.Count)
 			{
-				for (int i = 0; i < num * this.maxColumns; i++)
+				for (int i = 0; i < shiftRows * this.maxColumns; i++)
 				{
-					int num2 = this.curItemNum + i + this.iconObjList.Count;
-					int num3 = (this.curObjNum + i) % this.iconObjList.Count;
-					this.iconObjList[num3].SetActive(true);
-					this.iconObjList[num3].GetComponent<UIEquipPro>().SetIconPos(num2 % this.maxColumns, num2 / this.maxColumns, this.padding, this.spacing);
+					int itemIndex = this.curItemNum + i + this.iconObjList.Count;
+					int iconIndex = (this.curObjNum + i) % this.iconObjList.Count;
+					this.iconObjList[iconIndex].SetActive(true);
+					this.iconObjList[iconIndex].GetComponent<UIEquipPro>().SetIconPos(itemIndex % this.maxColumns, itemIndex / this.maxColumns, this.padding, this.spacing);
 					// Slots past the end of the list are placed but hidden.
 					if (i + this.curItemNum + this.iconObjList.Count >= this.curItems.Count)
 					{
-						this.iconObjList[num3].SetActive(false);
+						this.iconObjList[iconIndex].SetActive(false);
 					}
 					else
 					{
-						this.iconObjList[num3].GetComponent<UIEquipPro>().SetInitialization(this.curItems[num2].itemID, this.curItems[num2].itemNum, this.infoPos, this.frameObj);
-						if (this.curItems[num2].itemNum <= 9999)
+						this.iconObjList[iconIndex].GetComponent<UIEquipPro>().SetInitialization(this.curItems[itemIndex].itemID, this.curItems[itemIndex].itemNum, this.infoPos, this.frameObj);
+						if (this.curItems[itemIndex].itemNum <= 9999)
 						{
-							this.iconObjList[num3].GetComponent<UIEquipPro>().numPos.GetComponent<UILabel>().text = this.curItems[num2].itemNum.ToString();
+							this.iconObjList[iconIndex].GetComponent<UIEquipPro>().numPos.GetComponent<UILabel>().text = this.curItems[itemIndex].itemNum.ToString();
 						}
 						else
 						{
-							this.iconObjList[num3].GetComponent<UIEquipPro>().numPos.GetComponent<UILabel>().text = "9999+";
+							this.iconObjList[iconIndex].GetComponent<UIEquipPro>().numPos.GetComponent<UILabel>().text = "9999+";
 						}
 					}
 				}
 				// Advance the start item and ring offset by the same number of slots so they stay
 				// in step.
-				this.curItemNum += num * this.maxColumns;
-				this.curObjNum = (this.curObjNum + num * this.maxColumns) % this.iconObjList.Count;
+				this.curItemNum += shiftRows * this.maxColumns;
+				this.curObjNum = (this.curObjNum + shiftRows * this.maxColumns) % this.iconObjList.Count;
 			}
-			else if (num < 0 && this.curItemNum > 0)
+			else if (shiftRows < 0 && this.curItemNum > 0)
 			{
 				// Scrolling back: refills the rows just before the current first item, taking them
 				// from the ring's end.
-				num = 0 - num;
-				for (int i = 0; i < num * this.maxColumns; i++)
+				shiftRows = 0 - shiftRows;
+				for (int i = 0; i < shiftRows * this.maxColumns; i++)
 				{
-					int num2 = this.curItemNum - num * this.maxColumns + i;
-					int num3 = (this.curObjNum + this.iconObjList.Count - num * this.maxColumns + i) % this.iconObjList.Count;
-					this.iconObjList[num3].SetActive(true);
-					this.iconObjList[num3].GetComponent<UIEquipPro>().SetIconPos(num2 % this.maxColumns, num2 / this.maxColumns, this.padding, this.spacing);
-					this.iconObjList[num3].GetComponent<UIEquipPro>().SetInitialization(this.curItems[num2].itemID, this.curItems[num2].itemNum, this.infoPos, this.frameObj);
-					if (this.curItems[num2].itemNum <= 9999)
+					int itemIndex = this.curItemNum - shiftRows * this.maxColumns + i;
+					int iconIndex = (this.curObjNum + this.iconObjList.Count - shiftRows * this.maxColumns + i) % this.iconObjList.Count;
+					this.iconObjList[iconIndex].SetActive(true);
+					this.iconObjList[iconIndex].GetComponent<UIEquipPro>().SetIconPos(itemIndex % this.maxColumns, itemIndex / this.maxColumns, this.padding, this.spacing);
+					this.iconObjList[iconIndex].GetComponent<UIEquipPro>().SetInitialization(this.curItems[itemIndex].itemID, this.curItems[itemIndex].itemNum, this.infoPos, this.frameObj);
+					if (this.curItems[itemIndex].itemNum <= 9999)
 					{
-						this.iconObjList[num3].GetComponent<UIEquipPro>().numPos.GetComponent<UILabel>().text = this.curItems[num2].itemNum.ToString();
+						this.iconObjList[iconIndex].GetComponent<UIEquipPro>().numPos.GetComponent<UILabel>().text = this.curItems[itemIndex].itemNum.ToString();
 					}
 					else
 					{
-						this.iconObjList[num3].GetComponent<UIEquipPro>().numPos.GetComponent<UILabel>().text = "9999+";
+						this.iconObjList[iconIndex].GetComponent<UIEquipPro>().numPos.GetComponent<UILabel>().text = "9999+";
 					}
 				}
-				this.curItemNum -= num * this.maxColumns;
-				this.curObjNum = (this.curObjNum + this.iconObjList.Count - num * this.maxColumns) % this.iconObjList.Count;
+				this.curItemNum -= shiftRows * this.maxColumns;
+				this.curObjNum = (this.curObjNum + this.iconObjList.Count - shiftRows * this.maxColumns) % this.iconObjList.Count;
 			}
 		}
 
@@ -558,7 +558,7 @@ namespace Same
 				this.curItems = this.otherItems;
 				break;
 			}
-			int num = -1;
+			int selIndex = -1;
 			for (int i = 0; i < this.iconObjList.Count; i++)
 			{
 				this.iconObjList[i].SetActive(false);
@@ -580,14 +580,14 @@ namespace Same
 						}
 						if (this.curItems[i + this.curItemNum].itemID == this.m_curItemID)
 						{
-							num = i;
+							selIndex = i;
 						}
 					}
 				}
 			}
-			if (num >= 0 && num < 60)
+			if (selIndex >= 0 && selIndex < 60)
 			{
-				this.iconObjList[num].GetComponent<UIEquipPro>().ClickEvent(this.iconObjList[num]);
+				this.iconObjList[selIndex].GetComponent<UIEquipPro>().ClickEvent(this.iconObjList[selIndex]);
 			}
 			if (this.curItems.Count > this.maxColumns * 5)
 			{
