@@ -758,9 +758,9 @@ public class EctypeCondition
             string Ti = "00:00";
             if (s_EcPassTm > 0)
             {
-                int dvm = s_EcPassTm / 60;
-                int mv = s_EcPassTm % 60;
-                Ti = String.Format("{0:D2}:{1:D2}", dvm, mv);
+                int minutes = s_EcPassTm / 60;
+                int seconds = s_EcPassTm % 60;
+                Ti = String.Format("{0:D2}:{1:D2}", minutes, seconds);
             }
             disp = s_strCondDes[idx] + Ti;
             // Shows 00:00 and counts as finished once the remaining time is zero or negative.

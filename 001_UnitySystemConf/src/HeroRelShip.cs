@@ -169,14 +169,14 @@ class HeroRelShip : UIBasePanel
 
             List<int> leveldic = new List<int>();
 
-            CData_RelationShip_Element tempRel1 = CData_RelationShip.GetInstance().GetValue_ByRelationIDAndRelationLv(id[j], 0);
+            CData_RelationShip_Element baseRelationship = CData_RelationShip.GetInstance().GetValue_ByRelationIDAndRelationLv(id[j], 0);
             // The level-0 record identifies the relation and its master. A relation with no such
             // record is skipped.
-            if (tempRel1.m_RelationID == 0)
+            if (baseRelationship.m_RelationID == 0)
             {
                 continue;
             }
-            int masterid = tempRel1.m_RelationMaster;
+            int masterid = baseRelationship.m_RelationMaster;
 
             // Rows are built only when the player owns the master hero, so the master lookups
             // further down cannot miss.
@@ -187,7 +187,7 @@ class HeroRelShip : UIBasePanel
             // leveldic always starts with the master's quality color. Owned companions are
             // appended after it.
             leveldic.Add(StaticMethod.GetQualityColor(UnitySystemConf.SystemData.m_heroInfos[masterid].m_heroQuality));
-            int[] ary = tempRel1.m_RelationHero;
+            int[] ary = baseRelationship.m_RelationHero;
 
             //添加Node
             mUI_HeroRelShipInfo = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroRelShipInfo,null);
@@ -300,8 +300,8 @@ class HeroRelShip : UIBasePanel
                             // The quality tip key is built from the next level. For example, level
                             // 2 gives "HeroQuality30". When that key does not exist, the max-level
                             // text is shown instead.
-                            string carty = "HeroQuality" + (level + 1) * 10;
-                            CData_AttributeName_Element quality_tip = DataHelper.GetValue_ByIndex_AttributeName(carty);
+                            string qualityTipKey = "HeroQuality" + (level + 1) * 10;
+                            CData_AttributeName_Element quality_tip = DataHelper.GetValue_ByIndex_AttributeName(qualityTipKey);
                             if (!quality_tip.GetError())
                             {
                                 mUI_HeroRelShipInfoUI.m_Label_RelShipLvlUpTip.text = str_lvup + quality_tip.m_Name;
@@ -364,17 +364,17 @@ class HeroRelShip : UIBasePanel
                             // An inactive bond counts as level 0 and previews the level-1 bonus.
                             level = 0;
                             mboo_IsActivate = false;
-                            CData_RelationShip_Element tether = CData_RelationShip.GetInstance().GetValue_ByRelationIDAndRelationLv(id[j], 1);
-                            if (!tether.GetError())
+                            CData_RelationShip_Element lv1Relationship = CData_RelationShip.GetInstance().GetValue_ByRelationIDAndRelationLv(id[j], 1);
+                            if (!lv1Relationship.GetError())
                             {
                                 string attrchang = string.Empty;
-                                string attrKey = ((CData_Hero_Element.emAttr)tether.m_attrtype1).ToString().Replace("EA_", string.Empty);
+                                string attrKey = ((CData_Hero_Element.emAttr)lv1Relationship.m_attrtype1).ToString().Replace("EA_", string.Empty);
                                 CData_AttributeName_Element CData_AttributeName1 = DataHelper.GetValue_ByIndex_AttributeName(attrKey);
                                 if (!CData_AttributeName1.GetError())
                                 {
                                     attrchang = CData_AttributeName1.m_Name;
                                 }
-                                mUI_HeroRelShipInfoUI.m_Label_ProUpValue.text = attrchang + "+" + tether.m_val1;
+                                mUI_HeroRelShipInfoUI.m_Label_ProUpValue.text = attrchang + "+" + lv1Relationship.m_val1;
                             }
                         }
 

@@ -127,7 +127,7 @@ public class Revision
         XMLParser parser = new XMLParser();
         XMLNode node = parser.Parse(strXmlData);
         XMLNode revisionNode = node.GetNode("Revision>0");
-        string sass = string.Empty;
+        string lastVersion = string.Empty;
         XMLNodeList revisionList = revisionNode.GetNodeList("Version");
         int nVersionCount = revisionList.Count;
         for (int i = 0; i < nVersionCount; ++i)
@@ -148,7 +148,7 @@ public class Revision
             element = versionNode.GetNode("degrade>0");
             rdata.degrade = RevisionFile.ParseData(element); //降级操作
             // Tracks the publicversion of the last kept entry in document order.
-            sass = rdata.publicversion;
+            lastVersion = rdata.publicversion;
 
             // On a duplicate prevversion, the later entry replaces the earlier one.
             if (revisionDict.ContainsKey(rdata.prevversion))
@@ -163,15 +163,15 @@ public class Revision
         }
 
        // 确保最后一个版本也有一个以它为key的起始记录
-        if (!revisionDict.ContainsKey(sass))
+        if (!revisionDict.ContainsKey(lastVersion))
         {
             // The closing entry lets the newest version be found as a start version. Its upgrade
             // and degrade are default structs, so fileName is null.
             RevisionData rdata = new RevisionData();
-            rdata.interversion = sass;
-            rdata.prevversion = sass;
+            rdata.interversion = lastVersion;
+            rdata.prevversion = lastVersion;
             rdata.publicversion = string.Empty;
-            revisionDict.Add(sass, rdata);
+            revisionDict.Add(lastVersion, rdata);
         }
     }
 }
