@@ -27,10 +27,10 @@ public class DataHelper
         // the shared element's m_Name, so later lookups of the same key see the replaced name.
         if (!elem.GetError() && InitServerConfig.bIosReview)
         {
-            CData_AttributeName_Element elemt = CData_AttributeName.GetInstance().GetValue_ByIndex("VipTempName");
-            if (!elemt.GetError())
+            CData_AttributeName_Element vipNameElem = CData_AttributeName.GetInstance().GetValue_ByIndex("VipTempName");
+            if (!vipNameElem.GetError())
             {
-                elem.m_Name = elem.m_Name.Replace("VIP", elemt.m_Name);
+                elem.m_Name = elem.m_Name.Replace("VIP", vipNameElem.m_Name);
                 
             }
         }

@@ -212,16 +212,16 @@ public class EmenyTeamAI : BaseUnitAI
 
             if (!isOnceLife && killer != null)
             {
-                BaseUnitAI gas = killer.GetComponent<BaseUnitAI>();
+                BaseUnitAI killerAI = killer.GetComponent<BaseUnitAI>();
                 // When the killer cannot finalise enemy deaths now, the death is queued with it
                 // for a later check.
-                if (gas.canYourEnemyReal2Die())
+                if (killerAI.canYourEnemyReal2Die())
                 {
                     real2Die();
                     return true;
                 }
 
-                gas.addDeadBeChecked(this.GetComponent<BaseUnitAI>());
+                killerAI.addDeadBeChecked(this.GetComponent<BaseUnitAI>());
                 Hitme(null);
             }
             else

@@ -323,10 +323,10 @@ public partial class GameAllEx : GameBaseAll
         //判断是否有可升级
         Mgr.UI.GetPanel<UI_CityMainLogic>(FrameID.FRAME_CITYMAIN).RefreshGunRedPoint();
 
-        UI_CityMainLogic uis = Mgr.UI.GetPanel<UI_CityMainLogic>(FrameID.FRAME_CITYMAIN);
-        if (uis.Actived)
+        UI_CityMainLogic cityMain = Mgr.UI.GetPanel<UI_CityMainLogic>(FrameID.FRAME_CITYMAIN);
+        if (cityMain.Actived)
         {
-            uis.RefreshRedSummon();
+            cityMain.RefreshRedSummon();
         }
 
         if (pFrame.Actived)

@@ -15,22 +15,22 @@ public partial class GameAllEx:GameBaseAll
     /// </summary>
     private void ReceiveApplyProcess(Packet stPacket)
     {
-        CSMsgResponseJoinGroupApplyProcRes log = (CSMsgResponseJoinGroupApplyProcRes)PackUtil.Unpack(typeof(CSMsgResponseJoinGroupApplyProcRes), stPacket);
-        if (log.m_ucRes == 1)
+        CSMsgResponseJoinGroupApplyProcRes stRes = (CSMsgResponseJoinGroupApplyProcRes)PackUtil.Unpack(typeof(CSMsgResponseJoinGroupApplyProcRes), stPacket);
+        if (stRes.m_ucRes == 1)
         {
-            CUnionBuild sen = Mgr.UI.GetPanel<CUnionBuild>(FrameID.FRAME_UNIONBUILD);
-            if (sen != null && sen.actived == true)
+            CUnionBuild unionBuild = Mgr.UI.GetPanel<CUnionBuild>(FrameID.FRAME_UNIONBUILD);
+            if (unionBuild != null && unionBuild.actived == true)
             {
                 // The server sends byte flags; only the exact value 1 counts as full. Any other
                 // value, including 2, counts as not full.
-                bool isFull = log.m_ucFull == 1 ? true : false;
+                bool isFull = stRes.m_ucFull == 1 ? true : false;
                 // Op 0 is passed as true to RemoveApplyList; every other op value is passed as
                 // false.
-                bool isAgreeOrReject = log.m_ucOp == 0 ? true : false;
-                sen.RemoveApplyList(log.m_ucAccountID, isFull, isAgreeOrReject);
+                bool isAgreeOrReject = stRes.m_ucOp == 0 ? true : false;
+                unionBuild.RemoveApplyList(stRes.m_ucAccountID, isFull, isAgreeOrReject);
             }
         }
-        else if (log.m_ucRes == 3)
+        else if (stRes.m_ucRes == 3)
         {
             //刷新申请列表
             CSMsgRequestJoinGroupApplyProc lg = new CSMsgRequestJoinGroupApplyProc();
@@ -676,12 +676,12 @@ public partial class GameAllEx:GameBaseAll
             if (msg.m_ucType == (int)ChatInfoType.PrivateChat)
             {
                 //...正在聊天界面显示时的格式显示
-                string cplp = CreatePlayerChat.GetInstance().GetPrivateChatPlayerName();
+                string privateChatName = CreatePlayerChat.GetInstance().GetPrivateChatPlayerName();
                 CData_AttributeName_Element attributeName = DataHelper.GetValue_ByIndex_AttributeName("chatWhisperTo");
                 if (!attributeName.GetError())
                 {
                     string writeContent = attributeName.m_Name + EscapeFormatBraces(info.m_szContent);
-                    string playerName = CTools.Instance().GetStrTextTrim(cplp);
+                    string playerName = CTools.Instance().GetStrTextTrim(privateChatName);
                     tmpCnt = string.Format(writeContent, playerName);
                 }
 

@@ -492,9 +492,9 @@ internal class LoginServer : UIBasePanel
 		UILabel label = obj.transform.FindChild ("Label_ServerBig").GetComponent<UILabel> ();
 		// The label assumes 10 servers per area. For example, area 2 reads "11 - 20".
 		string area = (m_nAreaInfoNum*10-9).ToString() + " - " + m_nAreaInfoNum*10;
-		CData_AttributeName_Element flvEel = DataHelper.GetValue_ByIndex_AttributeName("loginnum");
+		CData_AttributeName_Element loginNumElem = DataHelper.GetValue_ByIndex_AttributeName("loginnum");
 		if (label != null)
-			label.text = SystemTextManager.ModifyString(flvEel.m_Name, "%d", area);
+			label.text = SystemTextManager.ModifyString(loginNumElem.m_Name, "%d", area);
 		
 		UIEventListener.Get(obj).onClick = OnAreaBtnCloose;
 	}
