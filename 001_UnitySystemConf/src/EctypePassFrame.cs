@@ -263,21 +263,21 @@ class EctypePassFrame : UIBasePanel
 
     public bool IsReadyToEctype()
     {
-        CData_EctypeCfg_Element temp = Mgr.Prop.WorldMap.GetConfig(Mgr.Prop.WorldMap.PassID);
-        if (temp.GetError())
+        CData_EctypeCfg_Element passCfg = Mgr.Prop.WorldMap.GetConfig(Mgr.Prop.WorldMap.PassID);
+        if (passCfg.GetError())
         {
             return false;
         }
 
-        CData_EctypeStoryCfg_Element data = CData_EctypeStoryCfg.GetInstance().GetValue_ByEctypeID(temp.m_EctypeID);
+        CData_EctypeStoryCfg_Element data = CData_EctypeStoryCfg.GetInstance().GetValue_ByEctypeID(passCfg.m_EctypeID);
 
-        if (UnitySystemConf.SystemData.m_ucLevel < temp.m_EctypeLvLimit)
+        if (UnitySystemConf.SystemData.m_ucLevel < passCfg.m_EctypeLvLimit)
         {
             MessageTip.Instance().Creat(Enum_MessageTipType.EnterEctypeLeveNotEnought, 0, null);
             return false;
         }
 
-        int[] conditions = temp.m_Condition;
+        int[] conditions = passCfg.m_Condition;
         // The required hero is reset before the entry conditions run, since checkCon_Enter may set
         // it again.
         Mgr.Prop.WorldMap.MustSelHeroID = 0;
@@ -310,7 +310,7 @@ class EctypePassFrame : UIBasePanel
         }
 
         // 可进行扫荡的次数为0时(即行动力不足10点时)，弹出"行动力不足提示窗口(加油包)"
-        if (temp.m_NeedPower != 0 && UnitySystemConf.SystemData.m_ucFatigue / temp.m_NeedPower <= 0)
+        if (passCfg.m_NeedPower != 0 && UnitySystemConf.SystemData.m_ucFatigue / passCfg.m_NeedPower <= 0)
         {
             isReady = false;
             MusicPlayer.PlayGameMusic(MusicPlayer.MuscicType.MT_FOOT5);
@@ -585,11 +585,11 @@ class EctypePassFrame : UIBasePanel
     {
         int index = 0;
         int passID = Mgr.Prop.WorldMap.PassID;
-        CData_EctypeCfg_Element temp = Mgr.Prop.WorldMap.GetShowFlagPass(passID);
+        CData_EctypeCfg_Element passCfg = Mgr.Prop.WorldMap.GetShowFlagPass(passID);
 		
 		// A flag pass whose difficulty is not 1 closes the panel, yet the list is still built
 		// below.
-		if(temp.m_EctypeDifficulty != 1)
+		if(passCfg.m_EctypeDifficulty != 1)
 		{
 			DeActive();
 		}
@@ -625,7 +625,7 @@ class EctypePassFrame : UIBasePanel
         }
         Script.m_Button_PassItem.SetActive(false);
         // m_ButtonById must already hold the flag pass's ID; otherwise this lookup throws.
-        GameObject menuGO = m_ButtonById[temp.m_EctypeID];
+        GameObject menuGO = m_ButtonById[passCfg.m_EctypeID];
         ChangeEctypeID(menuGO);
     }
     void ItemList(int passID, int index)

@@ -490,7 +490,7 @@ class OpenHeroSuit : UIBasePanel
     {
         CData_Suit_Element mdata = CData_Suit.GetInstance().GetValue_BySuitID(SuitID);
 
-        Dictionary<string, int> temp = new Dictionary<string, int>();
+        Dictionary<string, int> attrValues = new Dictionary<string, int>();
 
         //详细信息名字
         m_SuitInfo.m_Label_CurSuitDetailName.text = mdata.m_SuitName;
@@ -508,7 +508,7 @@ class OpenHeroSuit : UIBasePanel
             // differ, because Dictionary.Add throws on a repeated key.
             string attType1 = ((CData_Hero_Element.emAttr)data.m_AttrType1).ToString().Remove(0, 3);
             string key1 = DataHelper.GetValue_ByIndex_AttributeName(attType1).m_Name;
-            temp.Add(key1, data.m_Val1);
+            attrValues.Add(key1, data.m_Val1);
         }
 
 
@@ -516,7 +516,7 @@ class OpenHeroSuit : UIBasePanel
         {
             string attType2 = ((CData_Hero_Element.emAttr)data.m_AttrType2).ToString().Remove(0, 3);
             string key2 = DataHelper.GetValue_ByIndex_AttributeName(attType2).m_Name;
-            temp.Add(key2, data.m_Val2);
+            attrValues.Add(key2, data.m_Val2);
         }
 
 
@@ -524,7 +524,7 @@ class OpenHeroSuit : UIBasePanel
         {
             string attType3 = ((CData_Hero_Element.emAttr)data.m_AttrType3).ToString().Remove(0, 3);
             string key3 = DataHelper.GetValue_ByIndex_AttributeName(attType3).m_Name;
-            temp.Add(key3, data.m_Val3);
+            attrValues.Add(key3, data.m_Val3);
         }
 
         //详细属性
@@ -536,22 +536,22 @@ class OpenHeroSuit : UIBasePanel
         int len = 1;
 
         // With no attributes the separator line is hidden, and the label stays empty.
-        if (temp.Count == 0)
+        if (attrValues.Count == 0)
         {
             m_SuitInfo.m_Sprite_SuitLine2.gameObject.SetActive(false);
         }
 
-        foreach (string t in temp.Keys)
+        foreach (string t in attrValues.Keys)
         {
 
-            if (len < temp.Count)
+            if (len < attrValues.Count)
             {
-                ui.m_Label_CurSuitDetailPro.text += t + " + " + temp[t] + "\n";
+                ui.m_Label_CurSuitDetailPro.text += t + " + " + attrValues[t] + "\n";
                 len++;
             }
             else
             {
-                ui.m_Label_CurSuitDetailPro.text += t + " + " + temp[t];
+                ui.m_Label_CurSuitDetailPro.text += t + " + " + attrValues[t];
             }
         }
 
@@ -773,7 +773,7 @@ class OpenHeroSuit : UIBasePanel
         // skipped.
         Dictionary<int, CData_Suit_Element> mdataall = CData_Suit.GetInstance().GetAll();
 
-        Dictionary<string, int> temp = new Dictionary<string, int>();
+        Dictionary<string, int> attrTotals = new Dictionary<string, int>();
 
         m_SuitInfo.m_Label_ProSuitValue.text = null;
 
@@ -803,13 +803,13 @@ class OpenHeroSuit : UIBasePanel
                     string attType1 = ((CData_Hero_Element.emAttr)data.m_AttrType1).ToString().Remove(0, 3);
                     string key1 = DataHelper.GetValue_ByIndex_AttributeName(attType1).m_Name;
 
-                    if (!temp.ContainsKey(key1))
+                    if (!attrTotals.ContainsKey(key1))
                     {
-                        temp.Add(key1, data.m_Val1);
+                        attrTotals.Add(key1, data.m_Val1);
                     }
                     else
                     {
-                        temp[key1] = temp[key1] + data.m_Val1;
+                        attrTotals[key1] = attrTotals[key1] + data.m_Val1;
                     }
 
 
@@ -822,13 +822,13 @@ class OpenHeroSuit : UIBasePanel
                     string attType2 = ((CData_Hero_Element.emAttr)data.m_AttrType2).ToString().Remove(0, 3);
                     string key2 = DataHelper.GetValue_ByIndex_AttributeName(attType2).m_Name;
 
-                    if (!temp.ContainsKey(key2))
+                    if (!attrTotals.ContainsKey(key2))
                     {
-                        temp.Add(key2, data.m_Val2);
+                        attrTotals.Add(key2, data.m_Val2);
                     }
                     else
                     {
-                        temp[key2] = temp[key2] + data.m_Val2;
+                        attrTotals[key2] = attrTotals[key2] + data.m_Val2;
                     }
 
                 }
@@ -840,21 +840,21 @@ class OpenHeroSuit : UIBasePanel
                     string attType3 = ((CData_Hero_Element.emAttr)data.m_AttrType3).ToString().Remove(0, 3);
                     string key3 = DataHelper.GetValue_ByIndex_AttributeName(attType3).m_Name;
 
-                    if (!temp.ContainsKey(key3))
+                    if (!attrTotals.ContainsKey(key3))
                     {
-                        temp.Add(key3, data.m_Val3);
+                        attrTotals.Add(key3, data.m_Val3);
                     }
                     else
                     {
-                        temp[key3] = temp[key3] + data.m_Val3;
+                        attrTotals[key3] = attrTotals[key3] + data.m_Val3;
                     }
 
                 }
             }
         }
-        foreach (string t in temp.Keys)
+        foreach (string t in attrTotals.Keys)
         {
-            m_SuitInfo.m_Label_ProSuitValue.text += t + "+" + temp[t] + "\n";
+            m_SuitInfo.m_Label_ProSuitValue.text += t + "+" + attrTotals[t] + "\n";
         }
     }
 
@@ -1222,26 +1222,26 @@ class OpenHeroSuit : UIBasePanel
         Transform objNormal = m_SuitInfo.m_NormalAddPos.transform;
 
         //根据Charm类型不同显示不同提示信息
-        string temptype = null;
+        string attrName = null;
         switch (index)
         {
             case 0x1:
-                temptype = "攻击力";
+                attrName = "攻击力";
                 break;
             case 0x02:
-                temptype = "生命值";
+                attrName = "生命值";
                 break;
 
             case 0x03:
-                temptype = "黎明防御";
+                attrName = "黎明防御";
                 break;
 
             case 0x04:
-                temptype = "黑暗防御";
+                attrName = "黑暗防御";
                 break;
         }
 
-        UINumber.CreatUINumber(objNormal, "" + temptype + "+" + (newvalue - oldvalue) + "", 0);
+        UINumber.CreatUINumber(objNormal, "" + attrName + "+" + (newvalue - oldvalue) + "", 0);
 
 
 
@@ -1252,11 +1252,11 @@ class OpenHeroSuit : UIBasePanel
         Game.ResourceManager.Instance.AddTaskLoad("common_ui_charmup", CreatEffectCallBack3);
 
 
-        TaskFrame tempframem = Mgr.UI.GetFrame(FrameID.TASK_FRAME) as TaskFrame;
-        if (null != tempframem)
+        TaskFrame taskFrame = Mgr.UI.GetFrame(FrameID.TASK_FRAME) as TaskFrame;
+        if (null != taskFrame)
         {
 
-            tempframem.RefreshTask(new int[] { 7 }, new int[] { 1 });
+            taskFrame.RefreshTask(new int[] { 7 }, new int[] { 1 });
 
         }
 
