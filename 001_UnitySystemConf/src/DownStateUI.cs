@@ -40,7 +40,7 @@ class DownStateUI
                 // Unlike the channel bar, this panel keeps UIPanel's default depth.
                 panelobj.AddComponent<UIPanel>();
             }
-            panelobj.layer = 12;
+            panelobj.layer = (int)GameLayer.hurtEffect;
             m_UIView = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_Battle_breakdown_combo, panelobj);
             DownRefreshBar bar = m_UIView.AddComponent<DownRefreshBar>();
             m_AllUI.Add(target, m_UIView);

@@ -85,7 +85,7 @@ internal class EctypeEliteAchieveWin : UIBasePanel
                     this.m_Model.transform.Rotate(0f, 105f, 0f);
                     foreach (Transform transform in this.m_Model.GetComponentsInChildren<Transform>(true))
                     {
-                        transform.gameObject.layer = 11;
+                        transform.gameObject.layer = (int)GameLayer.GameUI;
                     }
                     ChangeRenderQueue.SetGoBeforeTarget(this.m_Model, RenderQueueTar.GetComponent<UIWidget>());
                     // Started on Mgr so the coroutine does not depend on this panel's lifetime.

@@ -605,7 +605,7 @@ public class GunSkillModel
         for (int j = 0; j < tmpRender.Length; j++)
         {
             // Layer 11 is the UI switching layer, so the UI camera renders the model.
-            tmpRender[j].gameObject.layer = 11; //UI切换层
+            tmpRender[j].gameObject.layer = (int)GameLayer.GameUI; //UI切换层
             // Reading .material gives each renderer its own instance, so changing it does not
             // affect other users of the shared material.
             Material tmpMat;

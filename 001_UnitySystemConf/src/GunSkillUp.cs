@@ -185,7 +185,7 @@ class GunSkillUp:UIBasePanel
         for (int i = 0; i < renders.Length; i++)
         {
             // Layer 11 is the layer this panel's model view renders.
-            renders[i].gameObject.layer = 11; //固定值.显示枪械的位置.
+            renders[i].gameObject.layer = (int)GameLayer.GameUI; //固定值.显示枪械的位置.
             Material originalMat = renders[i].material;
             renders[i].material = GunSkillData.GetInstance().GetMaterialByActive(bgunHave, originalMat);
         }

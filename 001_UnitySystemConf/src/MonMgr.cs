@@ -44,7 +44,7 @@ internal class MonAttr
         SkinnedMeshRenderer[] tmpRender = mMon.GetComponentsInChildren<SkinnedMeshRenderer>();
         for (int i = 0; i < tmpRender.Length; ++i)
         {
-            tmpRender[i].gameObject.layer = 11;
+            tmpRender[i].gameObject.layer = (int)GameLayer.GameUI;
         }
         // Models start hidden; ShowAllMon decides visibility once every model in MonMgr has
         // loaded.

@@ -243,7 +243,7 @@ class OpenHeroSuit : UIBasePanel
 
         for (int i = 0; i < ts.Length; i++)
         {
-            ts[i].gameObject.layer = 11;
+            ts[i].gameObject.layer = (int)GameLayer.GameUI;
         }
     }
 
