@@ -807,7 +807,7 @@ class CunionSacred : UIBasePanel
                 // bag covers the per-feed cost. Otherwise the item-source screen opens.
                 msg.m_uiTime = (uint)(UnitySystemConf.SystemData.m_UnionSacredInfo.m_FeedNews.Count == 0 ? 0 : UnitySystemConf.SystemData.m_UnionSacredInfo.m_FeedNews[0].m_uiTime);
                 object[] param = new object[] { msg };
-                AppInvoker.CallServer(1267, param);
+                AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FEED_GROUP_BOSS, param);
             }
             else
             {
@@ -829,7 +829,7 @@ class CunionSacred : UIBasePanel
                     CSMsgReqUpGroupBossSkill msg = new CSMsgReqUpGroupBossSkill();
                     msg.m_usSkillType = (ushort)pair.Key;
                     object[] param = new object[] { msg };
-                    AppInvoker.CallServer(1268, param);
+                    AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_UP_GROUP_BOSS_SKILL, param);
                 }
             }
         }

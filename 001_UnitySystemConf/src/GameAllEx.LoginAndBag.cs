@@ -279,7 +279,7 @@ public partial class GameAllEx : GameBaseAll
             msgUseItem.m_usUseCount = 1;
             msgUseItem.m_uiItemID = msgData.m_bagMsgs[0].usItemID;
             object[] param = { msgUseItem };
-            AppInvoker.CallServer(1115, param);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_USE_ITEM, param);
         }
 
         //刷新吞噬英雄经验
@@ -408,7 +408,7 @@ public partial class GameAllEx : GameBaseAll
         msg.m_usUseCount = 1;
         msg.m_uiItemID = (UInt32)nItemID;
         object[] param = { msg };
-        AppInvoker.CallServer(1115, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_USE_ITEM, param);
     }
 
     public void ChangeMoney_ReceiveEvent(Packet stPacket)

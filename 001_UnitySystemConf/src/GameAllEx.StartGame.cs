@@ -157,35 +157,35 @@ public partial class GameAllEx : UnitySystemConf.GameBaseAll
     {
         CSMsgRequestHunterInfo msg = new CSMsgRequestHunterInfo();
         object[] param = new object[] { msg };
-        AppInvoker.CallServer(1202, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_HUNTER_INFO, param);
     }
 
     private void SendBarInfoMsg()
     {
         CSMsgReqDrawInfo msg = new CSMsgReqDrawInfo();
         object[] param = new object[] { msg };
-        AppInvoker.CallServer(1176, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_DRAWINFO, param);
     }
 
     private void SendUnionBossInSkillfo()
     {
         CSMsgReqGroupSkillInfo msg = new CSMsgReqGroupSkillInfo();
         object[] param = new object[] { msg };
-        AppInvoker.CallServer(1269, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GROUP_SKILL_INFO, param);
     }
 
     private void SendOpenFunctionInfo()
     {
         CSMsgReqOpenFunctionInfo msg = new CSMsgReqOpenFunctionInfo();
         object[] param = new object[] { msg };
-        AppInvoker.CallServer(1270, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_OPEN_FUNCTION_INFO, param);
     }
 
     public void SendLuckDrawHotInfo()
     {
         CSMsgReqLuckDrawHotInfo msg = new CSMsgReqLuckDrawHotInfo();
         object[] param = new object[] { msg };
-        AppInvoker.CallServer(1271, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_LUCK_DRAW_HOT_INFO, param);
     }
 
     /// <summary>
@@ -195,7 +195,7 @@ public partial class GameAllEx : UnitySystemConf.GameBaseAll
     {
         CSMsgReqEquipMoneys msg = new CSMsgReqEquipMoneys();
         object[] param = new object[] { msg };
-        AppInvoker.CallServer(1263, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_EQUIP_MONEYS, param);
     }
 
     public void SendGetsGetChargeListMsg()
@@ -267,19 +267,19 @@ public partial class GameAllEx : UnitySystemConf.GameBaseAll
         CSMsgRequestShare msg = new CSMsgRequestShare();
         msg.m_ucType = ucType;
         object[] param = new object[] { msg };
-        AppInvoker.CallServer(1298, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SHARE, param);
     }
 
     public void SendGetWorldRand()
     {
         object[] param = new object[] { };
-        AppInvoker.CallServer(1184, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_WORLD_RAND, param);
     }
 
     public void SendGetRankMatchNum()
     {
         object[] param = new object[] { };
-        AppInvoker.CallServer(1280, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_RANK_MATCH_NUM, param);
     }
 
     //发送军团信息
@@ -300,7 +300,7 @@ public partial class GameAllEx : UnitySystemConf.GameBaseAll
 
         object[] param = new object[] { msg };
 
-        AppInvoker.CallServer(1216, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_GROUP_INFO, param);
     }
 
     public void SendUnionFinalFlag()
@@ -309,7 +309,7 @@ public partial class GameAllEx : UnitySystemConf.GameBaseAll
 
         object[] param = new object[] { msg };
 
-        AppInvoker.CallServer(1260, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_OPEN_FLAG, param);
     }
 
     public void OnCommAtlasLoad(GameObject obj)

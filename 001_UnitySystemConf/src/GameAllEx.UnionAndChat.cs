@@ -38,7 +38,7 @@ public partial class GameAllEx:GameBaseAll
             // though it is the only argument.
             object[] op = new object[] { lg };
             // The request is sent with no fields set, so the list is fetched again whole.
-            AppInvoker.CallServer(1225, op);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_GROUP_JOIN_LIST, op);
         }
     }
 

@@ -768,7 +768,7 @@ public partial class GameAllEx : UnitySystemConf.GameBaseAll {
             {
                 SendUnionBossInSkillfo();
                 CSMsgReqGetGroupTip _req = new CSMsgReqGetGroupTip();
-                AppInvoker.CallServer(1256, _req);
+                AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_GROUP_TIP, _req);
             }
         }
 

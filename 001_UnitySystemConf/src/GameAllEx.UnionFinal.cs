@@ -548,7 +548,7 @@ public partial class GameAllEx : UnitySystemConf.GameBaseAll
                     C2SMsgChangePVPDefence msg = new C2SMsgChangePVPDefence();
                     msg.m_ucHeros = d;
                     msg.m_ucGunID = (byte)SystemData.m_GurPVPDefGunID;
-                    AppInvoker.CallServer(1154, msg);
+                    AppInvoker.CallServer((int)MessageKind.ID_C2S_ChangePVPDefence, msg);
                 }
             }
             Mgr.UI.GetPanel<GunSkillMain>(FrameID.FRAME_GUNSKILLMAIN).Refresh();

@@ -445,7 +445,7 @@ public partial class GameAllEx : UnitySystemConf.GameBaseAll
 
         object[] parms = new object[] { req };
 
-        AppInvoker.CallServer(1179, parms);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_PVP_INFO, parms);
     }
 
     public void SendGetGroupBattleInfoMsg()
@@ -454,7 +454,7 @@ public partial class GameAllEx : UnitySystemConf.GameBaseAll
 
         object[] parms = new object[] { req };
 
-        AppInvoker.CallServer(1238, parms);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GROUP_BATTLE_INFO, parms);
     }
     public int GetCurRankRewardIndex(int nRank)
     {

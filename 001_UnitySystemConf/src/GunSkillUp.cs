@@ -453,6 +453,6 @@ class GunSkillUp:UIBasePanel
         // The gun ID is sent as one byte, so IDs above 255 are truncated.
         obj.m_ucGunID = (byte)m_gunID;
         object[] t = { obj };
-        AppInvoker.CallServer(1194, t);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_UP_GUN, t);
     }
 }

@@ -653,7 +653,7 @@ class LordRank : UIBasePanel
 
         // Every request spends the fixed per-level item count from the next level's entry.
         tRequest.m_ucUseCount = (byte)tIDrank.m_OneTimeUseItemNum;
-        AppInvoker.CallServer(1160, tRequest);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_ADD_LORD_EXP_REQ, tRequest);
     }
 
     //通讯返回，将领升阶成功

@@ -710,7 +710,7 @@ class MapFrame : UIBasePanel
 
 	void RefreshWorldRandPoint()
 	{
-		AppInvoker.CallServer(1184);
+		AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_WORLD_RAND);
 	}
 
 	void ClickMonster()

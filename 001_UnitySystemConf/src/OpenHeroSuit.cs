@@ -901,7 +901,7 @@ class OpenHeroSuit : UIBasePanel
             req.m_ucFashionID = (byte)(suitid);
 
             object[] paramList = { req };
-            AppInvoker.CallServer(1162, paramList);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_CALL_FASHION_REQ, paramList);
         }
         else
         {
@@ -1009,7 +1009,7 @@ class OpenHeroSuit : UIBasePanel
 
         object[] paramList = { req };
 
-        AppInvoker.CallServer(1165, paramList);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_CHANGE_FASHION_REQ, paramList);
     }
 
     //界面上套装按钮绑定

@@ -299,7 +299,7 @@ class OpenStarReward : UIBasePanel
         {//已达成
             C2SMsgReceiveStarAward_Req pro = new C2SMsgReceiveStarAward_Req();
             pro.m_ucIndex = (UInt32)id;
-            AppInvoker.CallServer(1108, new object[] { pro });
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_RECEIVESTARAWARD, new object[] { pro });
 
         }
     }
