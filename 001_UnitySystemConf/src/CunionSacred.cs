@@ -805,7 +805,7 @@ class CunionSacred : UIBasePanel
                 // Sends the last known feed number and the newest log time. An empty log sends 0,
                 // which lets the server decide which entries are new. Nothing is sent unless the
                 // bag covers the per-feed cost. Otherwise the item-source screen opens.
-                msg.m_uiTime = (uint)(UnitySystemConf.SystemData.m_UnionSacredInfo.m_FeedNews.Count == 0 ? 0 : UnitySystemConf.SystemData.m_UnionSacredInfo.m_FeedNews[0].m_uiTime);
+                msg.m_uiTime = UnitySystemConf.SystemData.m_UnionSacredInfo.m_FeedNews.Count == 0 ? 0 : UnitySystemConf.SystemData.m_UnionSacredInfo.m_FeedNews[0].m_uiTime;
                 object[] param = new object[] { msg };
                 AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FEED_GROUP_BOSS, param);
             }

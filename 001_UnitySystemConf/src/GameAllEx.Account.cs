@@ -44,7 +44,7 @@ public partial class GameAllEx : GameBaseAll
         StaticMethod.SetCurPetID(stGroupBattleInfo1.m_ucPetID);
         // This runs after SetCurPetID so that the level is read for the new id. An id missing from
         // m_SummonInfo throws here.
-        SystemData.m_ucPetLv = LeadSummon.Instance().m_SummonInfo[(int)StaticMethod.GetCurPetID()].m_ucPetLevel;
+        SystemData.m_ucPetLv = LeadSummon.Instance().m_SummonInfo[StaticMethod.GetCurPetID()].m_ucPetLevel;
         SelHeroFrame stGroupBattleInfo2 = Mgr.UI.GetPanel<SelHeroFrame>(FrameID.SELHERO_FRAME);
         // The frame is refreshed only while it is shown. A hidden frame is expected to read the
         // new companion when it opens.

@@ -510,7 +510,7 @@ public partial class GameAllEx : GameBaseAll
 
         // Range over ints excludes the top, so the index lies in 0 to Count-1. The chapter must
         // have at least one standard point, or the list index below fails.
-        int nIndexBlood = (int)UnityEngine.Random.Range(0, arrayEctypeList.Count);
+        int nIndexBlood = UnityEngine.Random.Range(0, arrayEctypeList.Count);
         // Each record is "id/point/chapter/", so records chain as groups of three fields.
         String strDefaultPointKeyBlood = SystemData.m_WorldRand.m_uiBloodParty +
                                         "/" +
@@ -562,17 +562,17 @@ public partial class GameAllEx : GameBaseAll
 
     private void StarAwardAddOrUpdate(Packet stPacket)
     {
-        Mgr.RPC.Client.StarAwardAddOrUpdate((byte)stPacket.GetByte(), (uint)stPacket.GetUInt());
+        Mgr.RPC.Client.StarAwardAddOrUpdate(stPacket.GetByte(), stPacket.GetUInt());
     }
 
     private void AchieveAwardAddOrUpdate(Packet stPacket)
     {
-        Mgr.RPC.Client.AchieveAwardAddOrUpdate((byte)stPacket.GetByte(), (byte)stPacket.GetByte());
+        Mgr.RPC.Client.AchieveAwardAddOrUpdate(stPacket.GetByte(), stPacket.GetByte());
     }
 
     private void ComleteTaskAddOrUpdate(Packet stPacket)
     {
-        Mgr.RPC.Client.ComleteTaskAddOrUpdate((byte)stPacket.GetByte(), (int)stPacket.GetInt());
+        Mgr.RPC.Client.ComleteTaskAddOrUpdate(stPacket.GetByte(), stPacket.GetInt());
     }
 
     private void AcceptTaskAddOrUpdate(Packet stPacket)

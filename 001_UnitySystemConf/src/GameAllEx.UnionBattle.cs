@@ -822,7 +822,7 @@ public partial class GameAllEx : UnitySystemConf.GameBaseAll {
                     }
                 }
             }
-            _Union.ApplySuccess(_applyBtn, (uint)_rev.m_uiID);
+            _Union.ApplySuccess(_applyBtn, _rev.m_uiID);
         }
     }
 

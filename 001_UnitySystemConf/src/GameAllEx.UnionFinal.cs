@@ -66,7 +66,7 @@ public partial class GameAllEx : UnitySystemConf.GameBaseAll
     public void GetLimitFlagRet(Packet stPacket)
     {
         CSMsgNotifyLimitFlag stRet = (CSMsgNotifyLimitFlag)PackUtil.Unpack(typeof(CSMsgNotifyLimitFlag), stPacket);
-        SystemData.m_uiLimitFlag = (uint)stRet.m_uiLimitFlag;
+        SystemData.m_uiLimitFlag = stRet.m_uiLimitFlag;
     }
 
     public void ReceiveMsgCancelCheats(Packet stPacket)

@@ -173,7 +173,7 @@ public class GameUtility
     {
         CData_ActiveID_Element value_ByActiveID = CData_ActiveID.GetInstance().GetValue_ByActiveID(1);
         // Treated as open when the activity config entry is missing.
-        return value_ByActiveID.GetError() || (int)UnitySystemConf.SystemData.m_ucLevel >= (int)value_ByActiveID.m_Limitelevel;
+        return value_ByActiveID.GetError() || (int)UnitySystemConf.SystemData.m_ucLevel >= value_ByActiveID.m_Limitelevel;
     }
 
     /// <summary>

@@ -47,7 +47,7 @@ class GetItemNew : UIBasePanel
 		// state.
 		if(availableNum == 0)
 		{
-			Treasure treasurePanel = Mgr.UI.GetPanel<Treasure>(FrameID.FRAME_TREASURE) as Treasure;
+			Treasure treasurePanel = Mgr.UI.GetPanel<Treasure>(FrameID.FRAME_TREASURE);
 			treasurePanel.RefreshToProperTreasureState();
 		}
 

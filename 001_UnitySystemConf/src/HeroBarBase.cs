@@ -68,7 +68,7 @@ class HeroBarBase
         }
         level = binLvel;
         // Target total experience is the base plus the change, e.g. 900 + 250 = 1150.
-        uint changevalue = (uint)m_data.m_iChangeNum + (uint)m_data.m_uiBaseNum;
+        uint changevalue = (uint)m_data.m_iChangeNum + m_data.m_uiBaseNum;
         m_orgLv =StaticMethod.GetNowLevelByExp(m_data.m_uiBaseNum, m_type);      
 
         level = StaticMethod.GetNowLevelByExp(changevalue, m_type);

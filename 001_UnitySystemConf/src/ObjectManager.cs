@@ -13,7 +13,7 @@ public class ObjectManager
     /// <returns></returns>
     public static GameObject OnCreateCamera()
     {
-        GameObject objSceneCamera = (GameObject)GameObject.FindGameObjectWithTag("PlayerCamera");
+        GameObject objSceneCamera = GameObject.FindGameObjectWithTag("PlayerCamera");
         if (objSceneCamera == null)
         {
             ILog.Warn("查找不到PlayerCamera");

@@ -269,7 +269,7 @@ class OpenHeroSuit : UIBasePanel
         int itemnum = StaticMethod.GetItemNumInBag(needitem);
 
         //ExpType 1 英雄经验
-        m_CharmMaxLv = (int)CData_Exp.GetInstance().GetValue_BytypeAndLevel(1, UnitySystemConf.SystemData.m_ucLevel).m_SuitCharmLv;
+        m_CharmMaxLv = CData_Exp.GetInstance().GetValue_BytypeAndLevel(1, UnitySystemConf.SystemData.m_ucLevel).m_SuitCharmLv;
 
 
         //套装点击事件

@@ -207,14 +207,14 @@ class OpenStarReward : UIBasePanel
             // item. Two rewards with the same key would make Add throw.
             if (tmpElement.m_ItemReward1[0] != 0)
             {
-                dic.Add((int)tmpElement.m_ItemReward1[0], (int)tmpElement.m_ItemReward1[1]);
+                dic.Add(tmpElement.m_ItemReward1[0], tmpElement.m_ItemReward1[1]);
             }
             if (tmpElement.m_ItemReward2[0] != 0)
             {
-                dic.Add((int)tmpElement.m_ItemReward2[0], (int)tmpElement.m_ItemReward2[1]);
+                dic.Add(tmpElement.m_ItemReward2[0], tmpElement.m_ItemReward2[1]);
             }
             // Only one or two rewards get icons; more than two display nothing.
-            switch ((int)dic.Count)
+            switch (dic.Count)
             {
                 case 0:
                     break;
@@ -223,7 +223,7 @@ class OpenStarReward : UIBasePanel
                     foreach (int tmpId in dic.Keys)
                     {
                         m_StarRewardItemInfo.m_GameObject_RewardItem1.SetActive(false);
-                        RefreshIcon((int)tmpId);
+                        RefreshIcon(tmpId);
                         m_StarRewardItemInfo.m_RewardNum_1.text = dic[tmpId].ToString();
                     }
 
@@ -234,12 +234,12 @@ class OpenStarReward : UIBasePanel
                     // fills the first slot.
                     dic.Keys.CopyTo(tmpArr, 0);
                     m_StarRewardItemInfo.m_GameObject_RewardItem1.SetActive(false);
-                    RefreshIcon((int)tmpArr[0]);
+                    RefreshIcon(tmpArr[0]);
                     m_StarRewardItemInfo.m_RewardNum_1.text = dic[tmpArr[0]].ToString();
 
 
                     m_StarRewardItemInfo.m_GameObject_RewardItem2.SetActive(false);
-                    RefreshIcon2((int)tmpArr[1]);
+                    RefreshIcon2(tmpArr[1]);
                     m_StarRewardItemInfo.m_RewardNum_2.text = dic[tmpArr[1]].ToString();
                     break;
                 default:
@@ -465,13 +465,13 @@ class OpenStarReward : UIBasePanel
         }
         if (Element.m_ItemReward1[0] != 0)
         {
-            dic.Add((int)Element.m_ItemReward1[0], (int)Element.m_ItemReward1[1]);
+            dic.Add(Element.m_ItemReward1[0], Element.m_ItemReward1[1]);
         }
         if (Element.m_ItemReward2[0] != 0)
         {
-            dic.Add((int)Element.m_ItemReward2[0], (int)Element.m_ItemReward2[1]);
+            dic.Add(Element.m_ItemReward2[0], Element.m_ItemReward2[1]);
         }
-        switch ((int)dic.Count)
+        switch (dic.Count)
         {
             case 0:
                 break;
@@ -480,7 +480,7 @@ class OpenStarReward : UIBasePanel
                 foreach (int tmpId in dic.Keys)
                 {
                     m_StarRewardItemInfo.m_GameObject_RewardItem1.SetActive(false);
-                    RefreshIcon((int)tmpId);
+                    RefreshIcon(tmpId);
                     m_StarRewardItemInfo.m_RewardNum_1.text = dic[tmpId].ToString();
                 }
 
@@ -489,12 +489,12 @@ class OpenStarReward : UIBasePanel
                 int[] tmpArr = new int[2];
                 dic.Keys.CopyTo(tmpArr, 0);
                 m_StarRewardItemInfo.m_GameObject_RewardItem1.SetActive(false);
-                RefreshIcon((int)tmpArr[0]);
+                RefreshIcon(tmpArr[0]);
                 m_StarRewardItemInfo.m_RewardNum_1.text = dic[tmpArr[0]].ToString();
 
 
                 m_StarRewardItemInfo.m_GameObject_RewardItem2.SetActive(false);
-                RefreshIcon2((int)tmpArr[1]);
+                RefreshIcon2(tmpArr[1]);
                 m_StarRewardItemInfo.m_RewardNum_2.text = dic[tmpArr[1]].ToString();
                 break;
             default:

@@ -515,7 +515,7 @@ internal class PlayerHead : UIBasePanel
 		foreach( int key in NomalHeroHead.Keys)             
 		{
 			// Grid position for five columns 120 apart. Example: index 7 lands at x=240, y=-120.
-			NomalHeroHead[key].transform.localPosition = new Vector3(0+nomalIndex%5*120,0-((int)(nomalIndex/5)*120),0);
+			NomalHeroHead[key].transform.localPosition = new Vector3(0+nomalIndex%5*120,0-((nomalIndex/5)*120),0);
 			nomalIndex ++;      
 		} 
 		// The section is shown only when it has entries, and SetActive is called only when the
@@ -527,7 +527,7 @@ internal class PlayerHead : UIBasePanel
 
 		foreach( int key in QulityHeroHead.Keys)             
 		{
-			QulityHeroHead[key].transform.localPosition = new Vector3(0+qualityIndex%5*120,0-((int)(qualityIndex/5)*120),0);
+			QulityHeroHead[key].transform.localPosition = new Vector3(0+qualityIndex%5*120,0-((qualityIndex/5)*120),0);
 			qualityIndex ++;      
 		} 
 		if(m_PlayerHeadInfo.m_UI_PlayerHeadList3.activeSelf != (LordHeroHead.Count>0))
@@ -537,7 +537,7 @@ internal class PlayerHead : UIBasePanel
 		
 		foreach( int key in LordHeroHead.Keys)             
 		{
-			LordHeroHead[key].transform.localPosition = new Vector3(0+lordIndex%5*120,0-((int)(lordIndex/5)*120),0);
+			LordHeroHead[key].transform.localPosition = new Vector3(0+lordIndex%5*120,0-((lordIndex/5)*120),0);
 			lordIndex ++;      
 		} 	
 

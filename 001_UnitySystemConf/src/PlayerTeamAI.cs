@@ -44,7 +44,7 @@ public class PlayerTeamAI : BaseUnitAI
 			{
 				if( unit )
 				{
-					BaseUnitAI baseUnit = (BaseUnitAI)unit;
+					BaseUnitAI baseUnit = unit;
 					if( baseUnit != null && !baseUnit.isDead() && !baseUnit.IsSummon)
 					{
 						iPlayerCount++;
@@ -73,7 +73,7 @@ public class PlayerTeamAI : BaseUnitAI
 						{
 							continue;
 						}
-						BaseUnitAI baseUnit = (BaseUnitAI)unit;
+						BaseUnitAI baseUnit = unit;
 						if (baseUnit == null || baseUnit.isDead() || baseUnit.IsSummon)
 						{
 							continue;

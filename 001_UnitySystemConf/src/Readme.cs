@@ -352,7 +352,7 @@ public class CData_Readme : CData_VirBase
     {   
         foreach (KeyValuePair<int, CData_Readme_Element> _mID in m_Data)
         {
-            (_mID.Value as CData_Readme_Element).Serialize(ref sPack);
+            _mID.Value.Serialize(ref sPack);
         }        
     }
 }

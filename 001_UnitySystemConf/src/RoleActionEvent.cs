@@ -190,7 +190,7 @@ public class RoleActionEvent : UnityEngine.MonoBehaviour {
                         continue;
                     }
                     
-                    BaseUnitAI ai = (BaseUnitAI)m_RoleArray[i].GetComponent<BaseUnitAI>();
+                    BaseUnitAI ai = m_RoleArray[i].GetComponent<BaseUnitAI>();
                     ai.isTouchSkillState = false;
                     OnRoleAction(m_RoleArray[i].gameObject, true);
                 }

@@ -663,8 +663,8 @@ namespace Game
                     // skill slot, when a pet is equipped. It uses the pet's level.
                     if (heroList[i].nHeroId == Data_HeroProperty.MainHeroID && j == 1 && StaticMethod.GetCurPetID() > 0)
                     {
-                        int petLv = LeadSummon.Instance().m_SummonInfo[(int)StaticMethod.GetCurPetID()].m_ucPetLevel;
-                        CData_Pet_Element petData = LeadSummon.Instance().Pet((int)StaticMethod.GetCurPetID());
+                        int petLv = LeadSummon.Instance().m_SummonInfo[StaticMethod.GetCurPetID()].m_ucPetLevel;
+                        CData_Pet_Element petData = LeadSummon.Instance().Pet(StaticMethod.GetCurPetID());
 
                         if (!petData.GetError())
                         {
