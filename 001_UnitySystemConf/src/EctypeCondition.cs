@@ -379,7 +379,7 @@ public class EctypeCondition
                         // A duplicate combo condition is skipped, and its slot is forced to true
                         // so it cannot block IsAllGoalReached; the 101 offset must stay equal to
                         // GoalCondBegin or this indexes the wrong flag.
-                        s_IsCondReached[condel.m_ConditionType - 101] = true;
+                        s_IsCondReached[condel.m_ConditionType - (byte)EctypeConditionType.GoalCondBegin] = true;
                         continue;
                     }
                     s_WatchType = (byte)condel.m_ConditionType;
@@ -415,7 +415,7 @@ public class EctypeCondition
             {
                 // Same 101 offset as GoalCondBegin; any goal type listed for the stage starts
                 // unreached, including ones not shown on screen.
-                s_IsCondReached[condel.m_ConditionType - 101] = false;
+                s_IsCondReached[condel.m_ConditionType - (byte)EctypeConditionType.GoalCondBegin] = false;
                 s_HasGoalCond = true;
             }
 
