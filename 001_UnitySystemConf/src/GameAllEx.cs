@@ -510,25 +510,25 @@ public partial class GameAllEx : UnitySystemConf.GameBaseAll
     }
     bool IsSpecialUI(int nItemID)
     {
-        bool bFlage = false;
-        bFlage = Mgr.UI.GetPanel<CBusPresentCode>(FrameID.FRAME_BUSPRESENTCODE).bViewShow;
+        bool bSpecial = false;
+        bSpecial = Mgr.UI.GetPanel<CBusPresentCode>(FrameID.FRAME_BUSPRESENTCODE).bViewShow;
         SweepInfo tSweepInfo = Mgr.UI.GetPanel<SweepInfo>(FrameID.FRAME_ECTYPESWEEPINFO);
         if (tSweepInfo != null)
         {
             // Item 51 is suppressed only while a sweep is in progress. Item 62 is suppressed only
             // while the union level-up panel is shown.
-            bFlage |= (tSweepInfo.GetItemFlag && nItemID == 51);
+            bSpecial |= (tSweepInfo.GetItemFlag && nItemID == 51);
         }
         SpringHuntingSweep tSpringHuntingSweep = Mgr.UI.GetPanel<SpringHuntingSweep>(FrameID.FRAME_SPRINGHUNTINGSWEEP);
         if (tSpringHuntingSweep != null)
         {
             bool tSpringHuntingSweepStartFlag = tSpringHuntingSweep.springHuntingSweepStart;
-            bFlage |= (tSpringHuntingSweepStartFlag && nItemID == 51);
+            bSpecial |= (tSpringHuntingSweepStartFlag && nItemID == 51);
         }
-        bFlage |= Mgr.UI.GetPanel<CBusShotTurntable>(FrameID.FRAME_BUSSHOTTURNTABLE).actived;
-        bFlage |= Mgr.UI.GetPanel<CUnionLevelup>(FrameID.FRAME_UNIONLEVELUP).actived && nItemID == 62;
-        bFlage |= Mgr.UI.GetPanel<CVortexPass>(FrameID.FRAME_VORTEXBATTLEINFO).actived;
-        return bFlage;
+        bSpecial |= Mgr.UI.GetPanel<CBusShotTurntable>(FrameID.FRAME_BUSSHOTTURNTABLE).actived;
+        bSpecial |= Mgr.UI.GetPanel<CUnionLevelup>(FrameID.FRAME_UNIONLEVELUP).actived && nItemID == 62;
+        bSpecial |= Mgr.UI.GetPanel<CVortexPass>(FrameID.FRAME_VORTEXBATTLEINFO).actived;
+        return bSpecial;
     }
     public void PlayItemNumEffect()
     {

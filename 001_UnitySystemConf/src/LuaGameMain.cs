@@ -33,8 +33,8 @@ public class LuaGameMain : MonoBehaviour
 		string path = Util.LuaPath();
 		// Extraction is skipped only when the script folder, the manifest and both marker scripts
 		// exist; if any one is missing, a full pass runs.
-		bool flag = Directory.Exists(path) && File.Exists(Util.DataPath + "files.txt") && File.Exists(Util.DataPath + "lua/zzzluaend.lua") && File.Exists(Util.DataPath + "lua/StoryDeduction/zhucheng.lua");
-		if (flag)
+		bool bExtracted = Directory.Exists(path) && File.Exists(Util.DataPath + "files.txt") && File.Exists(Util.DataPath + "lua/zzzluaend.lua") && File.Exists(Util.DataPath + "lua/StoryDeduction/zhucheng.lua");
+		if (bExtracted)
 		{
 			base.StartCoroutine(this.OnExtractResComplete());
 		}

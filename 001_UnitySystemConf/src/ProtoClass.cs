@@ -844,12 +844,12 @@ class CCSMsgResponseActShopInfo : Wrapper
                 temp.Add(pack.GetUShort());
             }
             actShopTempInfo.m_BuyCnt = temp;
-            bool flag = false;
+            bool bFound = false;
             for (int m = 0; m < UnitySystemConf.SystemData.m_ActShopListInfo.Count; m++)
             {
                 if (actShopTempInfo.m_ucShopID == UnitySystemConf.SystemData.m_ActShopListInfo[m].m_ucShopID)
                 {
-                    flag = true;
+                    bFound = true;
                     // Buy counts are overwritten by index, so the stored list must have at least
                     // as many entries as the reply or the indexer throws.
                     for (int n = 0; n < actShopTempInfo.m_BuyCnt.Count && m < UnitySystemConf.SystemData.m_ActShopListInfo.Count; n++)
@@ -859,7 +859,7 @@ class CCSMsgResponseActShopInfo : Wrapper
                     break;
                 }
             }
-            if (!flag)
+            if (!bFound)
             {
                 UnitySystemConf.SystemData.m_ActShopListInfo.Add(actShopTempInfo);
             }
