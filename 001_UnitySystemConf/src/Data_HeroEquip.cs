@@ -881,8 +881,7 @@ public class CData_HeroEquip : CData_VirBase
             }
         }
         // This fallback element is not stored, so each miss gets a separate instance.
-        CData_HeroEquip_Element tid = new CData_HeroEquip_Element();
-        return tid;
+        return new CData_HeroEquip_Element();
     }
 
     /// <summary>
@@ -895,8 +894,7 @@ public class CData_HeroEquip : CData_VirBase
         {
             return m_Data[ID];
         }
-        Dictionary<int, CData_HeroEquip_Element> tid = new Dictionary<int, CData_HeroEquip_Element>();
-        return tid;
+        return new Dictionary<int, CData_HeroEquip_Element>();
     }
 
     //二进制数据包读取

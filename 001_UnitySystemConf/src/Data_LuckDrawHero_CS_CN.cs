@@ -264,8 +264,7 @@ public class CData_LuckDrawHero : CData_VirBase
         {
             return m_Data[HotID];
         }
-        CData_LuckDrawHero_Element element = new CData_LuckDrawHero_Element();		
-       	return element;
+        return new CData_LuckDrawHero_Element();
     }
     
 

@@ -351,8 +351,7 @@ public class CData_Luckdraw : CData_VirBase
 		{
 			return m_Data[LuckdrawType];
 		}
-		CData_Luckdraw_Element element = new CData_Luckdraw_Element();		
-	   	return element;
+		return new CData_Luckdraw_Element();
 	}
 	
 		

@@ -789,8 +789,7 @@ public class CData_EctypeCfg : CData_VirBase
         // GetError.
         if (m_Data.ContainsKey(EctypeID))
             return m_Data[EctypeID];
-        CData_EctypeCfg_Element element = new CData_EctypeCfg_Element();
-        return element;
+        return new CData_EctypeCfg_Element();
     }
 
     /// <summary>

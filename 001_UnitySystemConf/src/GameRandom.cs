@@ -64,7 +64,6 @@ public class GameRandom
         {
             return nMaxRange;
         }
-        int num = (int)GameRandom.Random((uint)(nMaxRange - nMinRange)) + nMinRange;
-        return num;
+        return (int)GameRandom.Random((uint)(nMaxRange - nMinRange)) + nMinRange;
     }
 }

@@ -647,8 +647,7 @@ public class CData_Item : CData_VirBase
 		{
 			return m_Data[ItemID];
 		}
-		CData_Item_Element result = new CData_Item_Element();
-		return result;
+		return new CData_Item_Element();
 	}
 
 	/// <summary>
@@ -928,8 +927,7 @@ public class CData_LanguageChange : CData_VirBase
 		{
 			return m_Data[LanguageID];
 		}
-		CData_LanguageChange_Element result = new CData_LanguageChange_Element();
-		return result;
+		return new CData_LanguageChange_Element();
 	}
 
 	/// <summary>
@@ -1308,8 +1306,7 @@ public class CData_LeadHero : CData_VirBase
 		{
 			return m_Data[heroID];
 		}
-		CData_LeadHero_Element result = new CData_LeadHero_Element();
-		return result;
+		return new CData_LeadHero_Element();
 	}
 
 	/// <summary>

@@ -390,8 +390,7 @@ public class CData_HeroAdd : CData_VirBase
 		}
 		
 		
-		CData_HeroAdd_Element tmp = new CData_HeroAdd_Element( );
-		return tmp;
+		return new CData_HeroAdd_Element( );
 	}
 
 	/// <summary>

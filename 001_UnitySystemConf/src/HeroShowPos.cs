@@ -327,8 +327,7 @@ public class CData_HeroShowPos:CData_VirBase
 		}
 	    else
         {
-		    CData_HeroShowPos_Element element = new CData_HeroShowPos_Element();
-		    return element;
+		    return new CData_HeroShowPos_Element();
         }
 	}
     /// <summary>

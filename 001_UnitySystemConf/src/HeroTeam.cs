@@ -204,8 +204,7 @@ public class CData_HeroTeam:CData_VirBase
 		}
 	    else
         {
-		    CData_HeroTeam_Element element = new CData_HeroTeam_Element();
-		    return element;
+		    return new CData_HeroTeam_Element();
         }
 	}
     /// <summary>

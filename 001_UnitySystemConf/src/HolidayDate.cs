@@ -300,8 +300,7 @@ public class CData_HolidayDate:CData_VirBase
 		}
 	    else
         {
-		    CData_HolidayDate_Element element = new CData_HolidayDate_Element();
-		    return element;
+		    return new CData_HolidayDate_Element();
         }
 	}
     /// <summary>

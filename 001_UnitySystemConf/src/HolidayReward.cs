@@ -272,8 +272,7 @@ public class CData_HolidayReward:CData_VirBase
 			    return subDict[Value];
 		    }
         }
-	    CData_HolidayReward_Element element = new CData_HolidayReward_Element();
-		return element;
+	    return new CData_HolidayReward_Element();
 	}
     /// <summary>
     /// An unknown Type gives a fresh empty dictionary that is not stored. Adding to it changes
@@ -285,8 +284,7 @@ public class CData_HolidayReward:CData_VirBase
         {
 			return m_Data[Type];
         }
-	    Dictionary<int,CData_HolidayReward_Element> element = new Dictionary<int, CData_HolidayReward_Element>();
-		return element;
+	    return new Dictionary<int, CData_HolidayReward_Element>();
 	}
     /// <summary>
     /// Duplicate pairs in binary data are logged and skipped, and reading continues.

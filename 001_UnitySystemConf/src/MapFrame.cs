@@ -669,8 +669,7 @@ class MapFrame : UIBasePanel
 			TimeSpan oneday = new TimeSpan(24, 0, 0);
 			nextTime = nextTime.Add(oneday);
 		}
-		TimeSpan countdown = nextTime - serverTime;
-		return countdown;
+		return nextTime - serverTime;
 	}
 
 	void RefreshTime()

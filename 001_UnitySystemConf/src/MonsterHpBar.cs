@@ -74,8 +74,7 @@ public class MonsterHpBar
         {
             return null;
         }
-        HpBarShow _c = go.AddComponent<HpBarShow>();
-        return _c;
+        return go.AddComponent<HpBarShow>();
     }
 
     //获取血条

@@ -576,8 +576,7 @@ public class CData_Pet : CData_VirBase
                 return value[AttLv];
             }
         }
-        CData_Pet_Element value1 = new CData_Pet_Element();
-        return value1;
+        return new CData_Pet_Element();
     }
     /// <summary>
     /// When PetID is missing it returns a new empty dictionary that is not stored, so adding to it
@@ -589,8 +588,7 @@ public class CData_Pet : CData_VirBase
         {
             return m_Data[PetID];
         }
-        Dictionary<int, CData_Pet_Element> value = new Dictionary<int, CData_Pet_Element>();
-        return value;
+        return new Dictionary<int, CData_Pet_Element>();
     }
 
     /// <summary>
@@ -814,8 +812,7 @@ public class CData_PetExp : CData_VirBase
         {
             return m_Data[PetLv];
         }
-        CData_PetExp_Element value = new CData_PetExp_Element();
-        return value;
+        return new CData_PetExp_Element();
     }
 
     override public void LoadData(byte[] bytes)

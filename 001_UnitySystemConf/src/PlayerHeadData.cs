@@ -269,8 +269,7 @@ public class CData_PlayerHead : CData_VirBase
                 return value[HeadID];
             }
         }
-        CData_PlayerHead_Element value1 = new CData_PlayerHead_Element();
-        return value1;
+        return new CData_PlayerHead_Element();
     }
     /// <summary>
     /// A missing type returns a fresh empty dictionary that is not stored in the table.
@@ -281,8 +280,7 @@ public class CData_PlayerHead : CData_VirBase
         {
             return m_Data[HeadType];
         }
-        Dictionary<int, CData_PlayerHead_Element> value = new Dictionary<int, CData_PlayerHead_Element>();
-        return value;
+        return new Dictionary<int, CData_PlayerHead_Element>();
     }
 
     override public void LoadData(byte[] bytes)

@@ -200,8 +200,7 @@ public class CData_PlayerName : CData_VirBase
                 return value[Index];
             }
         }
-        CData_PlayerName_Element value1 = new CData_PlayerName_Element();
-        return value1;
+        return new CData_PlayerName_Element();
     }
     /// <summary>
     /// A missing type returns an unstored empty dictionary.
@@ -212,8 +211,7 @@ public class CData_PlayerName : CData_VirBase
         {
             return m_Data[Type];
         }
-        Dictionary<int, CData_PlayerName_Element> value = new Dictionary<int, CData_PlayerName_Element>();
-        return value;
+        return new Dictionary<int, CData_PlayerName_Element>();
     }
 
     override public void LoadData(byte[] bytes)

@@ -325,8 +325,7 @@ public class CData_Readme : CData_VirBase
         }
         
         // A miss returns a new element with m_bError true and null strings and arrays.
-        CData_Readme_Element emptyElement = new CData_Readme_Element();
-        return emptyElement;
+        return new CData_Readme_Element();
     }
     
     ///////////////////////////////////////////////////////////////////////////////////////
