@@ -264,10 +264,10 @@ internal class PlayerHead : UIBasePanel
 		string unionName = string.Empty;
 		// The guild text defaults to the "Nulltext" entry and is replaced only when union info
 		// exists.
-		CData_AttributeName_Element name3 = CData_AttributeName.GetInstance().GetValue_ByIndex("Nulltext");	
-		if ( !name3.GetError())
+		CData_AttributeName_Element nullTextElem = CData_AttributeName.GetInstance().GetValue_ByIndex("Nulltext");	
+		if ( !nullTextElem.GetError())
 		{
-			unionName = name3.m_Name;
+			unionName = nullTextElem.m_Name;
 		}
 		if(UnitySystemConf.SystemData.m_UnionInfo!=null)//如果军团名称不为空 则赋值
 			unionName = UnitySystemConf.SystemData.m_UnionInfo.m_szName;
