@@ -398,28 +398,28 @@ internal class UIShop : UIBasePanel
                     // Example: 40 paid for 2 items at 25 each gives 40/50×10 = 8, shown as 8 or "-
                     // 20 %". When tItemNum is 0, the divisor is 0, so the float result is infinity
                     // or NaN.
-                    float tTemp = (float)SystemGlobal.ShopData[m_shopId].m_vecShopItem[i].uiMoneyNum / ((float)tMoneySale * tItemNum) * 10.0f;
+                    float tDiscount = (float)SystemGlobal.ShopData[m_shopId].m_vecShopItem[i].uiMoneyNum / ((float)tMoneySale * tItemNum) * 10.0f;
 
                     //"神秘商店刷出来的东西，其价格就是原价 * （购买当前物品的次数+1） /10"
                     if (m_shopId == 1)
                     {
                         // For shop 1, the discount is the purchase counter (m_uiTime) plus one, in
                         // tenths. This matches the price formula below.
-                        tTemp = (float)SystemGlobal.ShopData[m_shopId].m_uiTime + 1;
+                        tDiscount = (float)SystemGlobal.ShopData[m_shopId].m_uiTime + 1;
                     }
                     // Discounts at or below 0.1 are clamped to 0.1. At 10 or more there is no
                     // saving, so the sale badge is hidden.
-                    if (tTemp <= 0.1)
-                        tTemp = 0.1f;
-                    else if (tTemp >= 10)
+                    if (tDiscount <= 0.1)
+                        tDiscount = 0.1f;
+                    else if (tDiscount >= 10)
                         tshopItemUI.m_GameObject_Sale.SetActive(false);
-                    string fttttteemp = tTemp.ToString();
+                    string strDiscount = tDiscount.ToString();
                     // The text is cut to at most three characters, for example "8.5" from "8.53".
                     // A whole number shows only its first digit, so 10 shows as "1".
-                    if (fttttteemp.Length >= 3)
-                        tshopItemUI.m_Label_SaleNum.text = tTemp.ToString().Substring(0, 3); //表示折扣
+                    if (strDiscount.Length >= 3)
+                        tshopItemUI.m_Label_SaleNum.text = tDiscount.ToString().Substring(0, 3); //表示折扣
                     else
-                        tshopItemUI.m_Label_SaleNum.text = tTemp.ToString().Substring(0, 1); //表示折扣
+                        tshopItemUI.m_Label_SaleNum.text = tDiscount.ToString().Substring(0, 1); //表示折扣
 
                     tshopItemUI.m_Label_Sale.gameObject.SetActive(false);
                     if (CLanguage.m_CurLanguageID == 6)	// 当前为韩语，进行特殊处理
@@ -428,12 +428,12 @@ internal class UIShop : UIBasePanel
                     }
                     else
                     {
-                        if (tTemp >= 0.1 && tTemp <= 10)
+                        if (tDiscount >= 0.1 && tDiscount <= 10)
                         {
                             // Outside the Korean layout, the label is rewritten as a percentage
                             // off. Example: 8 gives "- 20 %". This overwrites the text set just
                             // above.
-                            tshopItemUI.m_Label_SaleNum.text = "- " + (100 - tTemp * 10) + " %";
+                            tshopItemUI.m_Label_SaleNum.text = "- " + (100 - tDiscount * 10) + " %";
 
 
                         }
@@ -961,7 +961,7 @@ internal class UIShop : UIBasePanel
 
         ModelTheLastName = name;
         float x360 = element.m_Model360;
-        float ccy = element.m_Modelcicun;
+        float modelSize = element.m_Modelcicun;
 
         // The model is created only once. Later calls just restart its looping idle.
         if ((!m_Model))
@@ -969,7 +969,7 @@ internal class UIShop : UIBasePanel
             m_Model = UnityEngine.Object.Instantiate(obj, m_ModelPos.position, Quaternion.Euler(new Vector3(0, x360, 0))) as GameObject;
             m_Model.transform.parent = m_ModelPos;
             m_Model.transform.localPosition = Vector3.zero;
-            m_Model.transform.localScale = new Vector3(ccy * m_Model.transform.localScale.x, ccy * m_Model.transform.localScale.y, ccy * m_Model.transform.localScale.z);
+            m_Model.transform.localScale = new Vector3(modelSize * m_Model.transform.localScale.x, modelSize * m_Model.transform.localScale.y, modelSize * m_Model.transform.localScale.z);
             SkinnedMeshRenderer[] renders = m_Model.GetComponentsInChildren<SkinnedMeshRenderer>();
             for (int i2 = 0; i2 < renders.Length; i2++)
             {
