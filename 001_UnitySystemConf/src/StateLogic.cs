@@ -2540,9 +2540,9 @@ public class StateLogic
                     dtReal = d;
                 }
 
-                Vector3 vv = curStateAcc.targetPos;
-                vv.y = curStateAcc.movetarget.position.y;
-                curStateAcc.movetarget.position = Vector3.MoveTowards(curStateAcc.movetarget.position, vv, dtReal);
+                Vector3 flatTargetPos = curStateAcc.targetPos;
+                flatTargetPos.y = curStateAcc.movetarget.position.y;
+                curStateAcc.movetarget.position = Vector3.MoveTowards(curStateAcc.movetarget.position, flatTargetPos, dtReal);
             }
             else
             {
@@ -2957,10 +2957,10 @@ public class StateLogic
 			        }
                     break;
                 case (int)Enum_Special.buckup:
-                    Vector3 vvv = curStateAcc.enemy.transform.position;
-                    vvv.y = 0;
+                    Vector3 groundPos = curStateAcc.enemy.transform.position;
+                    groundPos.y = 0;
 
-                    Vector3 Tarpos = vvv + new Vector3(0, 0.7f, 0);
+                    Vector3 Tarpos = groundPos + new Vector3(0, 0.7f, 0);
                     // Buckup lifts the unit 0.7 over 0.42 s with an ease-out curve, then plays
                     // back down.
                     TweenPosition.Begin(curStateAcc.enemy.gameObject, 0.42f, Tarpos);
@@ -2969,7 +2969,7 @@ public class StateLogic
                     {
                         TPB.enabled = true;
                     }
-                    TPB.from = vvv;
+                    TPB.from = groundPos;
                     TPB.animationCurve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.1f, 0.19f), new Keyframe(0.2f, 0.36f), new Keyframe(0.25f, 0.45f), new Keyframe(0.3f, 0.508f), new Keyframe(0.4f, 0.64f), new Keyframe(0.5f, 0.75f), new Keyframe(0.6f, 0.84f), new Keyframe(0.7f, 0.909f), new Keyframe(0.75f, 0.94f), new Keyframe(0.8f, 0.96f), new Keyframe(0.9f, 0.99f), new Keyframe(1, 1));
                     TPB.AddOnFinished(new EventDelegate(TPB, "PlayReverse"));
 
