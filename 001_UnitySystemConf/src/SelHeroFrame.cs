@@ -441,13 +441,13 @@ class SelHeroFrame : UIBasePanel
     {
         int column = 0;
         int row = 0;
-        foreach (var temp in UnitySystemConf.SystemData.m_heroInfos.Keys)
+        foreach (var heroId in UnitySystemConf.SystemData.m_heroInfos.Keys)
         {
             GameObject temObject = null;
             Vector3 pos = new Vector3(-1000, 0, 0);
             // While m_MustLeader is set, the leader is left out of the grid. Its icon stays at x =
             // -1000 and it gets no HeroIconFrame, so later code must check HeroIconFrame for null.
-            if ((!m_MustLeader) || (temp != Data_HeroProperty.MainHeroID))
+            if ((!m_MustLeader) || (heroId != Data_HeroProperty.MainHeroID))
             {
                 if (column >= m_Row)
                 {
@@ -461,9 +461,9 @@ class SelHeroFrame : UIBasePanel
             temObject.transform.localPosition = pos;
 
             HeroIconProp prop = new HeroIconProp();
-            prop.Config = CData_Hero.GetInstance().GetValue_ByID(temp);
+            prop.Config = CData_Hero.GetInstance().GetValue_ByID(heroId);
             prop.Object = temObject;
-            if ((!m_MustLeader) || (temp != Data_HeroProperty.MainHeroID))
+            if ((!m_MustLeader) || (heroId != Data_HeroProperty.MainHeroID))
             {
                 prop.HeroIconFrame = temObject.GetComponent<UI_SelHeroHeadUI>();
                 prop.HeroIconFrame.m_HP.gameObject.SetActive(false);
@@ -472,17 +472,17 @@ class SelHeroFrame : UIBasePanel
                 prop.HeroIconFrame.m_Hero_HeadIcon.spriteName = prop.Config.m_HeadPic;
 
                 // Sprite names are zero-based on stage. Example: stage 3 uses "battleUI_star_2".
-                prop.HeroIconFrame.m_Sprite_StarLv.spriteName = "battleUI_star_" + (UnitySystemConf.SystemData.m_heroInfos[temp].m_heroStage - 1);
-                prop.HeroIconFrame.m_Sprite_quality.spriteName = StaticMethod.QualityRimName(UnitySystemConf.SystemData.m_heroInfos[temp].m_heroQuality);
-                prop.HeroIconFrame.m_Label_lv.text = UnitySystemConf.SystemData.m_heroInfos[temp].m_heroLevel.ToString();
-                string colorStr = StaticMethod.QualityColor(UnitySystemConf.SystemData.m_heroInfos[temp].m_heroQuality);
+                prop.HeroIconFrame.m_Sprite_StarLv.spriteName = "battleUI_star_" + (UnitySystemConf.SystemData.m_heroInfos[heroId].m_heroStage - 1);
+                prop.HeroIconFrame.m_Sprite_quality.spriteName = StaticMethod.QualityRimName(UnitySystemConf.SystemData.m_heroInfos[heroId].m_heroQuality);
+                prop.HeroIconFrame.m_Label_lv.text = UnitySystemConf.SystemData.m_heroInfos[heroId].m_heroLevel.ToString();
+                string colorStr = StaticMethod.QualityColor(UnitySystemConf.SystemData.m_heroInfos[heroId].m_heroQuality);
                 prop.HeroIconFrame.m_Label_HeroName.text = colorStr + (prop.Config.m_Name) + "[-]";
-                prop.HeroIconFrame.m_Label_HeroPower.text = Data_HeroProperty.GetData().m_Data[temp].GetFinalAbility().ToString();
+                prop.HeroIconFrame.m_Label_HeroPower.text = Data_HeroProperty.GetData().m_Data[heroId].GetFinalAbility().ToString();
 
                 prop.HeroIconFrame.m_heroskilltype.spriteName = prop.Config.m_PowerSkillTypePic;
-                CData_Hero_Element elementStarLv = CData_Hero.GetInstance().GetValue_ByID(temp);
+                CData_Hero_Element elementStarLv = CData_Hero.GetInstance().GetValue_ByID(heroId);
                 prop.HeroIconFrame.m_Sprite_LvS.spriteName = "HeroLogoStar" + elementStarLv.m_StarHeroLogo;
-                bool isMainHero = temp == Data_HeroProperty.MainHeroID;
+                bool isMainHero = heroId == Data_HeroProperty.MainHeroID;
                 prop.HeroIconFrame.m_Sprite_LvMain.gameObject.SetActive(isMainHero);
                 prop.HeroIconFrame.m_Sprite_LvS.gameObject.SetActive(!isMainHero);
 
@@ -495,7 +495,7 @@ class SelHeroFrame : UIBasePanel
                     // gradient colours are left unset and the build goes on.
                     if (iarr.Length != 6)
                     {
-                        ILog.WarnFormat("color error,heroId={0}", temp);
+                        ILog.WarnFormat("color error,heroId={0}", heroId);
                     }
                     else
                     {
@@ -521,36 +521,36 @@ class SelHeroFrame : UIBasePanel
                 }
 
                 // 英雄press详情
-                StaticMethod.PressHeroIcon(prop.HeroIconFrame.gameObject, temp);
+                StaticMethod.PressHeroIcon(prop.HeroIconFrame.gameObject, heroId);
 
                 prop.HeroIconFrame.m_HeroDead.SetActive(false);
                 prop.HeroIconFrame.m_HPv.gameObject.SetActive(false);
-                EctypeType isBoss18 = Mgr.Prop.WorldMap.Difficulty;
-                if (isBoss18 == EctypeType.Activity18) // boss18 血量显示
+                EctypeType difficulty = Mgr.Prop.WorldMap.Difficulty;
+                if (difficulty == EctypeType.Activity18) // boss18 血量显示
                 {
                     UISlider sliderBlood = prop.HeroIconFrame.m_HPv.GetComponent<UISlider>();
                     if (sliderBlood)
                     {
-                        float MaxHP = Class_HeroProperty.MaxHP(temp);
-                        int uiture = UnitySystemConf.SystemData.m_heroInfos[temp].m_uiBossTowerHurtHP;
+                        float MaxHP = Class_HeroProperty.MaxHP(heroId);
+                        int bossTowerHurt = UnitySystemConf.SystemData.m_heroInfos[heroId].m_uiBossTowerHurtHP;
                         if (MaxHP != 0)
                         {
-                            if (uiture == 0)
+                            if (bossTowerHurt == 0)
                             {
                                 sliderBlood.value = 1;
                             }
                             // Damage is kept on a scale of 1000. Example: 250 gives a bar value of
                             // 0.75. Any value of 1000 or more counts as dead.
-                            sliderBlood.value = 1 - (uiture / 1000.0f);
+                            sliderBlood.value = 1 - (bossTowerHurt / 1000.0f);
                         }
                         // In this mode a hero shows either the dead mark or the health bar, never
                         // both.
-                        prop.HeroIconFrame.m_HeroDead.SetActive(1000 <= uiture && isBoss18 == EctypeType.Activity18);
-                        prop.HeroIconFrame.m_HPv.gameObject.SetActive(1000 > uiture && isBoss18 == EctypeType.Activity18);
+                        prop.HeroIconFrame.m_HeroDead.SetActive(1000 <= bossTowerHurt && difficulty == EctypeType.Activity18);
+                        prop.HeroIconFrame.m_HPv.gameObject.SetActive(1000 > bossTowerHurt && difficulty == EctypeType.Activity18);
                     }
                 }
             }
-            m_Total.Add(temp, prop);
+            m_Total.Add(heroId, prop);
         }
         SortHero();
         ShowButtonEnable(HeroPosType.all);
@@ -1044,16 +1044,16 @@ class SelHeroFrame : UIBasePanel
                         if (sliderBlood)
                         {
                             float MaxHP = Class_HeroProperty.MaxHP(HeroProp.Config.m_ID);
-                            int uiture = UnitySystemConf.SystemData.m_heroInfos[HeroProp.Config.m_ID].m_uiBossTowerHurtHP;
+                            int bossTowerHurt = UnitySystemConf.SystemData.m_heroInfos[HeroProp.Config.m_ID].m_uiBossTowerHurtHP;
                             if (MaxHP != 0)
                             {
-                                if (uiture == 0)
+                                if (bossTowerHurt == 0)
                                 {
                                     sliderBlood.value = 1;
                                 }
-                                sliderBlood.value = 1 - (uiture / 1000.0f);
+                                sliderBlood.value = 1 - (bossTowerHurt / 1000.0f);
                             }
-                            damageHeroIconUI.m_HPv.gameObject.SetActive((1000 > uiture));
+                            damageHeroIconUI.m_HPv.gameObject.SetActive((1000 > bossTowerHurt));
                         }
                     }
                 }
@@ -1203,19 +1203,19 @@ class SelHeroFrame : UIBasePanel
     void SetHeroSkill()
     {
         List<int> Sortkey = new List<int>();
-        Dictionary<int, HeroIconProp> temp1 = new Dictionary<int, HeroIconProp>();
-        List<int> temp2 = new List<int>(); ;
+        Dictionary<int, HeroIconProp> heroBySort = new Dictionary<int, HeroIconProp>();
+        List<int> sortKeys = new List<int>(); ;
         foreach (var sortKey in m_DstDic.Keys)
         {
             int nKey = m_DstDic[sortKey].Config.m_Sort;
-            temp2.Add(nKey);
-            temp1.Add(nKey, m_DstDic[sortKey]);
+            sortKeys.Add(nKey);
+            heroBySort.Add(nKey, m_DstDic[sortKey]);
         }
-        temp2.Sort();
+        sortKeys.Sort();
 
-        for (int i = 0; i < temp2.Count; i++)
+        for (int i = 0; i < sortKeys.Count; i++)
         {
-            int nKey = temp1[temp2[i]].Config.m_ID;
+            int nKey = heroBySort[sortKeys[i]].Config.m_ID;
 
             Sortkey.Add(nKey);
         }
@@ -1227,19 +1227,19 @@ class SelHeroFrame : UIBasePanel
     void OnSetHeroSkill()
     {
         SystemGlobal.GetInstance().m_BattleHero.Clear();
-        Dictionary<int, HeroIconProp> temp1 = new Dictionary<int, HeroIconProp>();
-        List<int> temp2 = new List<int>(); ;
+        Dictionary<int, HeroIconProp> heroBySort = new Dictionary<int, HeroIconProp>();
+        List<int> sortKeys = new List<int>(); ;
         foreach (var sortKey in m_DstDic.Keys)
         {
             int nKey = m_DstDic[sortKey].Config.m_Sort;
-            temp2.Add(nKey);
-            temp1.Add(nKey, m_DstDic[sortKey]);
+            sortKeys.Add(nKey);
+            heroBySort.Add(nKey, m_DstDic[sortKey]);
         }
-        temp2.Sort();
+        sortKeys.Sort();
 
-        for (int i = 0; i < temp2.Count; i++)
+        for (int i = 0; i < sortKeys.Count; i++)
         {
-            int heroid = temp1[temp2[i]].Config.m_ID;
+            int heroid = heroBySort[sortKeys[i]].Config.m_ID;
             SystemGlobal.stBattleHero battle = new SystemGlobal.stBattleHero();
             battle.nHeroId = heroid;
             battle.listSkil = new List<SystemGlobal.stHeroSkillInfo>();
@@ -1439,33 +1439,33 @@ class SelHeroFrame : UIBasePanel
             arrHeros[i] = 0;
         int count = 0;
 
-        Dictionary<int, int> fortemp = new Dictionary<int, int>();
-        foreach (var temp in m_DstDic.Keys)
+        Dictionary<int, int> heroIdBySort = new Dictionary<int, int>();
+        foreach (var heroId in m_DstDic.Keys)
         {
-            CData_Hero_Element element = CData_Hero.GetInstance().GetValue_ByID(temp);
+            CData_Hero_Element element = CData_Hero.GetInstance().GetValue_ByID(heroId);
             if (!element.GetError())
             {
                 // Each selected hero must have a distinct m_Sort, because it is the dictionary key
                 // here. Dictionary.Add throws on a duplicate key.
-                fortemp.Add(element.m_Sort, temp);
+                heroIdBySort.Add(element.m_Sort, heroId);
             }
         }
-        List<KeyValuePair<int, int>> temp1 = new List<KeyValuePair<int, int>>(fortemp);
+        List<KeyValuePair<int, int>> sortedHeroIds = new List<KeyValuePair<int, int>>(heroIdBySort);
         // This sorts by m_Sort in descending order, so the defence array holds the highest sort
         // first. Example: sorts 3, 9 and 5 are sent in the order 9, 5, 3.
-        temp1.Sort((s1, s2) =>
+        sortedHeroIds.Sort((s1, s2) =>
         {
             return s2.Key.CompareTo(s1.Key);
         });
 
-        foreach (var temp2 in temp1)
+        foreach (var pair in sortedHeroIds)
         {
             // At most five heroes are written. Any array slots left over keep the zero set above.
             if (count >= 5)
                 continue;
 
-            arrHeros[count++] = (byte)temp2.Value;
-            heroListStr += temp2.Value + "/";
+            arrHeros[count++] = (byte)pair.Value;
+            heroListStr += pair.Value + "/";
         }
         MusicPlayer.StartPlayMusic("Sounds/UI/enterbattle", false, 1.0f);
 
@@ -1678,7 +1678,7 @@ class SelHeroFrame : UIBasePanel
                 List<SystemGlobal.stBattleHero> BattleHero = SystemGlobal.GetInstance().m_BattleHero; 
 
                 BattleHero.Clear();
-                Dictionary<int, int> temp1 = new Dictionary<int, int>();
+                Dictionary<int, int> heroIdBySort = new Dictionary<int, int>();
                 List<int> sortTemp = new List<int>();
                 CData_Hero_Element temphero = CData_Hero.GetInstance().GetValue_ByID((int)Data_HeroProperty.MainHeroID);
                 foreach (var temp in arrHeros)
@@ -1693,13 +1693,13 @@ class SelHeroFrame : UIBasePanel
                     sortTemp.Add(temphero.m_Sort);
                     // The sort order is again the key, so two heroes with the same m_Sort make Add
                     // throw.
-                    temp1.Add(temphero.m_Sort, temp);
+                    heroIdBySort.Add(temphero.m_Sort, temp);
                 }
                 sortTemp.Sort();
 
                 for (int i = 0; i < sortTemp.Count; i++)
                 {
-                    int heroid = temp1[sortTemp[i]];
+                    int heroid = heroIdBySort[sortTemp[i]];
                     SystemGlobal.stBattleHero battle;
                     battle = new SystemGlobal.stBattleHero();
                     battle.nHeroId = heroid;
