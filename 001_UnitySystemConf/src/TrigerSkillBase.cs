@@ -1033,7 +1033,7 @@ public class TrigerSkillBase : MonoBehaviour
                 var tr = IsTrigerAttackBase(nextTriger.m_TriggerSkillID);
                 if (tr != null)
                 {
-                    bool dotrue = false;
+                    bool stateMatched = false;
                     if (IsHaveSaveId(nextTriger.m_TriggerSkillID))
                     {
                         return;
@@ -1047,9 +1047,9 @@ public class TrigerSkillBase : MonoBehaviour
                         // enough. The roll is taken before this check.
                         if ((m_stateTypeList.Contains(type1) && type1 != 9) || m_stateList.Contains(state))
                         {
-                            dotrue = true;
+                            stateMatched = true;
                         }
-                        if (dotrue)
+                        if (stateMatched)
                         {
                             TrigerBase newTriger = new TrigerBase();
                             newTriger.skillid = nextTriger.m_TriggerSkillID;

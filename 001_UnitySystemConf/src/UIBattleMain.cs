@@ -1315,17 +1315,17 @@ internal class UIBattleMain : UIBasePanel
     public void RefreshMorePvpBackUpTitle(int deadHeroId)
     {
         CData_Hero_Element Hero = CData_Hero.GetInstance().GetValue_ByID(deadHeroId);
-        CData_AttributeName_Element temp = CData_AttributeName.GetInstance().GetValue_ByIndex("BattleBackupHeroListTitle");
+        CData_AttributeName_Element titleText = CData_AttributeName.GetInstance().GetValue_ByIndex("BattleBackupHeroListTitle");
 
-        CData_AttributeName_Element temp2 = CData_AttributeName.GetInstance().GetValue_ByIndex("BattlePos" + Hero.m_Pose);
+        CData_AttributeName_Element posText = CData_AttributeName.GetInstance().GetValue_ByIndex("BattlePos" + Hero.m_Pose);
 
         // The title template must contain two "%s" markers. The position name goes before the
         // first part, and the hero name goes between the parts.
-        if (temp.GetError() || temp2.GetError()) return;
-        string[] str = temp.m_Name.Split(new string[] { 
+        if (titleText.GetError() || posText.GetError()) return;
+        string[] str = titleText.m_Name.Split(new string[] { 
 				"%s"
 			}, StringSplitOptions.RemoveEmptyEntries);
-        m_UIInfo.m_Label_backupTitleText.text = temp2.m_Name + str[0] + Hero.m_Name + str[1];
+        m_UIInfo.m_Label_backupTitleText.text = posText.m_Name + str[0] + Hero.m_Name + str[1];
     }
 
     /// <summary>
@@ -1591,15 +1591,15 @@ internal class UIBattleMain : UIBasePanel
         m_boss = null;
         int[] cfg = Mgr.Prop.WorldMap.Config.m_MonsterCfg;
         // curreWave is 1-based. A config entry of 0 for the wave means there is no boss bar.
-        int temp = cfg[m_BetterMain.curreWave - 1];
-        if (temp == 0)
+        int monsterIndex = cfg[m_BetterMain.curreWave - 1];
+        if (monsterIndex == 0)
             return;
 
         //EctypeMonster.CSV
-        CData_EctypeMonster_Element modelCfg = CData_EctypeMonster.GetInstance().GetValue_ByIndex(temp);
+        CData_EctypeMonster_Element modelCfg = CData_EctypeMonster.GetInstance().GetValue_ByIndex(monsterIndex);
         if (modelCfg.GetError())
         {
-            ILog.Debug("EctypeMonster.CSV cannot find MonsterCfg, monsterid: " + temp + "--------ectypeId=" + Mgr.Prop.WorldMap.MapID);
+            ILog.Debug("EctypeMonster.CSV cannot find MonsterCfg, monsterid: " + monsterIndex + "--------ectypeId=" + Mgr.Prop.WorldMap.MapID);
             return;
         }
         bossId = 0;
@@ -2370,12 +2370,12 @@ internal class UIBattleMain : UIBasePanel
         int cfgLen = null != m_gunSkillCfg ? m_gunSkillCfg.Length : 0;
         // m_curGunSkillIndex only grows or wraps, so it is reduced modulo the owned-gun count each
         // time it is read. With 3 guns and an index of 7, the selected entry is 1.
-        int temp = m_curGunSkillIndex % hvGunCnt;
-        if (temp >= cfgLen)
+        int cfgIdx = m_curGunSkillIndex % hvGunCnt;
+        if (cfgIdx >= cfgLen)
         {
             return;
         }
-        if (null == m_gunSkillCfg[temp])
+        if (null == m_gunSkillCfg[cfgIdx])
         {
             return;
         }
@@ -2737,26 +2737,26 @@ internal class UIBattleMain : UIBasePanel
 
     void SetDragOverEvent()
     {
-        int temp = 0;
+        int gunIdx = 0;
         GunSkillData gunData = GunSkillData.GetInstance();
         int hvGunCnt = gunData.GetHaveGunCount();
         if (gunData.GetBeHaveGun())
         {
             // The modulo runs only when a gun is owned, which prevents a division by a zero gun
             // count.
-            temp = m_curGunSkillIndex % hvGunCnt;
+            gunIdx = m_curGunSkillIndex % hvGunCnt;
         }
-        if (!m_gunSkillIndex.ContainsKey(temp))
+        if (!m_gunSkillIndex.ContainsKey(gunIdx))
         {
             return;
         }
         // The stored value is the raw slot index. Adding 1 turns it into the 1-based gun id used
         // by the gun config table and by GetGunLvByID.
-        int gunId = m_gunSkillIndex[temp] + 1;
+        int gunId = m_gunSkillIndex[gunIdx] + 1;
         string picName = string.Empty;
-        if (m_gunSkillCfg[temp] != null)
+        if (m_gunSkillCfg[gunIdx] != null)
         {
-            picName = m_gunSkillCfg[temp].m_SkillIcon;
+            picName = m_gunSkillCfg[gunIdx].m_SkillIcon;
         }
         CData_Gunskill_Element gunCfg = CData_Gunskill.GetInstance().GetValue_ByGunID(gunId);
 
@@ -2772,7 +2772,7 @@ internal class UIBattleMain : UIBasePanel
         for (int i = 0; i < m_gunList.Length; i++)
         {
             string corStr = "Gun_NoSel";
-            if (i == m_gunSkillIndex[temp])
+            if (i == m_gunSkillIndex[gunIdx])
             {
                 corStr = "Gun_Sel";
             }

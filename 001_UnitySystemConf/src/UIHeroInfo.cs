@@ -56,18 +56,18 @@ public class UIHeroInfo : MonoBehaviour
         // Each string is base text plus a growth value, padded to 28 characters. The padding
         // counts the colour tags too, so the visible width is shorter than 28.
         string show = DataHelper.GetValue_ByIndex_AttributeName("HeroAddText").m_Name;
-        string temp1 = wordColor1 + show + ":[-]" + wordColor2;
-        string showHP = temp1 + m_basePro.m_HpPer + "[-]";
+        string growPrefix = wordColor1 + show + ":[-]" + wordColor2;
+        string showHP = growPrefix + m_basePro.m_HpPer + "[-]";
         showHP = showHP.PadRight(28);
 
 
-        string showAtt = temp1 + m_basePro.m_AttPer + "[-]";
+        string showAtt = growPrefix + m_basePro.m_AttPer + "[-]";
         showAtt = showAtt.PadRight(28);
 
-        string showLightDef = temp1 + m_basePro.m_LightDefPer + "[-]";
+        string showLightDef = growPrefix + m_basePro.m_LightDefPer + "[-]";
         showLightDef = showLightDef.PadRight(28);
 
-        string showDarkDef = temp1 + m_basePro.m_DarkDefPer + "[-]";
+        string showDarkDef = growPrefix + m_basePro.m_DarkDefPer + "[-]";
         showDarkDef = showDarkDef.PadRight(28);
     }
 

@@ -93,41 +93,41 @@ internal class UIItemCompound : UIBasePanel
         // its stack is big enough, with no recursion. A material missing from the bag counts if it
         // can itself be composed. A recipe with no materials, or with no table entry, returns
         // false.
-        bool temp = false;
+        bool canCompose = false;
         CData_Compose_Element compElement = CData_Compose.GetInstance().GetValue_ByID(itemId);
         if (!compElement.GetError())
         {
             // Starts at -1 so that the first ++ gives index 0, keeping m_MaterialNum in step with
             // m_MaterialEquipID.
             int count = -1;
-            foreach (int ss in compElement.m_MaterialEquipID)
+            foreach (int materialId in compElement.m_MaterialEquipID)
             {
                 count++;
-                if (bagData.ContainsKey(ss))
+                if (bagData.ContainsKey(materialId))
                 {
                     //材料不足
-                    if (bagData[ss] < compElement.m_MaterialNum[count])
+                    if (bagData[materialId] < compElement.m_MaterialNum[count])
                     {
-                        temp = false;
+                        canCompose = false;
                         break;
                     }
                 }
                 else
                 {
-                    if (!ShowCanCompose(ss, bagData))
+                    if (!ShowCanCompose(materialId, bagData))
                     {
-                        temp = false;
+                        canCompose = false;
                         break;
                     }
                 }
-                temp = true;
+                canCompose = true;
             }
-            return temp;
+            return canCompose;
         }
         else
         {
-            temp = false;
-            return temp;
+            canCompose = false;
+            return canCompose;
         }
     }
 
@@ -187,14 +187,14 @@ internal class UIItemCompound : UIBasePanel
         m_compoundTipShowIndex = -1;
         m_ItemIcons[0].GetComponent<UIEquipPro>().SetItemPro(itemId);
         //显示材料个数
-        CData_Compose_Element temp = CData_Compose.GetInstance().GetValue_ByID(itemId);
-        if (temp.GetError())
+        CData_Compose_Element composeCfg = CData_Compose.GetInstance().GetValue_ByID(itemId);
+        if (composeCfg.GetError())
         {
             return;
         }
         // Shows the connector sprite that matches the material count. Counts outside 1 to 4 leave
         // the connector sprites as they were.
-        switch (temp.m_MaterialEquipID.Length)
+        switch (composeCfg.m_MaterialEquipID.Length)
         {
             case 1:
                 m_Channel1.gameObject.SetActive(true);
@@ -228,7 +228,7 @@ internal class UIItemCompound : UIBasePanel
         int flagNum = 0;
         for (int i = 0; i < m_ItemPos2.Length; i++)
         {
-            if (i<temp.m_MaterialEquipID.Length)
+            if (i<composeCfg.m_MaterialEquipID.Length)
             {
                 m_ItemPos2[i].SetActive(true);
                 //生成材料
@@ -239,33 +239,33 @@ internal class UIItemCompound : UIBasePanel
                     m_ItemIcons[i + 1].SetActive(true);
                 }
 
-                m_ItemIcons[i + 1].GetComponent<UIEquipPro>().SetItemPro(temp.m_MaterialEquipID[i]);
+                m_ItemIcons[i + 1].GetComponent<UIEquipPro>().SetItemPro(composeCfg.m_MaterialEquipID[i]);
                 //测试需要材料合成
-                CData_Compose_Element iElement = CData_Compose.GetInstance().GetValue_ByID(temp.m_MaterialEquipID[i]);
+                CData_Compose_Element iElement = CData_Compose.GetInstance().GetValue_ByID(composeCfg.m_MaterialEquipID[i]);
                 // A material that has its own recipe opens a deeper recipe page. Any other
                 // material opens the source view instead.
                 if (!iElement.GetError())
                 {
                     UIEventListener.Get(m_ItemIcons[i + 1]).onClick = OpenMaterialCompoundView;
                     //显示合成需要个数
-                    if (UnitySystemConf.SystemData.m_BagData.ContainsKey(temp.m_MaterialEquipID[i]) && UnitySystemConf.SystemData.m_BagData[temp.m_MaterialEquipID[i]] >= temp.m_MaterialNum[i])
+                    if (UnitySystemConf.SystemData.m_BagData.ContainsKey(composeCfg.m_MaterialEquipID[i]) && UnitySystemConf.SystemData.m_BagData[composeCfg.m_MaterialEquipID[i]] >= composeCfg.m_MaterialNum[i])
                     {
-                        m_materialNum[i].text = UnitySystemConf.SystemData.m_BagData[temp.m_MaterialEquipID[i]] + "[-]" + "/" + temp.m_MaterialNum[i] + "[-]";
+                        m_materialNum[i].text = UnitySystemConf.SystemData.m_BagData[composeCfg.m_MaterialEquipID[i]] + "[-]" + "/" + composeCfg.m_MaterialNum[i] + "[-]";
                         flagNum++;
                     }
                     else
                     {
-                        if (UnitySystemConf.SystemData.m_BagData.ContainsKey(temp.m_MaterialEquipID[i]))
+                        if (UnitySystemConf.SystemData.m_BagData.ContainsKey(composeCfg.m_MaterialEquipID[i]))
                         {
-                            m_materialNum[i].text = "[ff0000]" + UnitySystemConf.SystemData.m_BagData[temp.m_MaterialEquipID[i]] + "[-]" + "/" + temp.m_MaterialNum[i] + "[-]";
+                            m_materialNum[i].text = "[ff0000]" + UnitySystemConf.SystemData.m_BagData[composeCfg.m_MaterialEquipID[i]] + "[-]" + "/" + composeCfg.m_MaterialNum[i] + "[-]";
                         }
                         else
                         {
-                            m_materialNum[i].text = "[ff0000]0[-]" + "/" + temp.m_MaterialNum[i]+"[-]";
+                            m_materialNum[i].text = "[ff0000]0[-]" + "/" + composeCfg.m_MaterialNum[i]+"[-]";
                         }
                         // The slot is recorded only while the index is still negative, so the
                         // first qualifying slot wins.
-                        if (ShowCanCompose(temp.m_MaterialEquipID[i], UnitySystemConf.SystemData.m_BagData)&&m_compoundTipShowIndex<0)
+                        if (ShowCanCompose(composeCfg.m_MaterialEquipID[i], UnitySystemConf.SystemData.m_BagData)&&m_compoundTipShowIndex<0)
                         {
                             m_compoundTipShowIndex = i;
                         }
@@ -275,18 +275,18 @@ internal class UIItemCompound : UIBasePanel
                 {
                     UIEventListener.Get(m_ItemIcons[i + 1]).onClick = OpenItemFromView;
                     //显示合成需要个数
-                    if (UnitySystemConf.SystemData.m_BagData.ContainsKey(temp.m_MaterialEquipID[i]) && UnitySystemConf.SystemData.m_BagData[temp.m_MaterialEquipID[i]] >= temp.m_MaterialNum[i])
+                    if (UnitySystemConf.SystemData.m_BagData.ContainsKey(composeCfg.m_MaterialEquipID[i]) && UnitySystemConf.SystemData.m_BagData[composeCfg.m_MaterialEquipID[i]] >= composeCfg.m_MaterialNum[i])
                     {
-                        m_materialNum[i].text = UnitySystemConf.SystemData.m_BagData[temp.m_MaterialEquipID[i]] + "/" + temp.m_MaterialNum[i] + "[-]";
+                        m_materialNum[i].text = UnitySystemConf.SystemData.m_BagData[composeCfg.m_MaterialEquipID[i]] + "/" + composeCfg.m_MaterialNum[i] + "[-]";
                         flagNum++;
                     }
-                    else if (UnitySystemConf.SystemData.m_BagData.ContainsKey(temp.m_MaterialEquipID[i]))
+                    else if (UnitySystemConf.SystemData.m_BagData.ContainsKey(composeCfg.m_MaterialEquipID[i]))
                     {
-                        m_materialNum[i].text = "[ff0000]" + UnitySystemConf.SystemData.m_BagData[temp.m_MaterialEquipID[i]] + "[-]" + "/" + temp.m_MaterialNum[i] + "[-]";
+                        m_materialNum[i].text = "[ff0000]" + UnitySystemConf.SystemData.m_BagData[composeCfg.m_MaterialEquipID[i]] + "[-]" + "/" + composeCfg.m_MaterialNum[i] + "[-]";
                     }
                     else
                     {
-                        m_materialNum[i].text = "[ff0000]0[-]" + "/" + temp.m_MaterialNum[i] + "[-]";
+                        m_materialNum[i].text = "[ff0000]0[-]" + "/" + composeCfg.m_MaterialNum[i] + "[-]";
                     }
                 }
                 
@@ -297,7 +297,7 @@ internal class UIItemCompound : UIBasePanel
             }
         }
         //需要判断所需的材料是否足够？
-        if (flagNum < temp.m_MaterialEquipID.Length)
+        if (flagNum < composeCfg.m_MaterialEquipID.Length)
         {
             m_CanCompound = false;
         }
@@ -306,18 +306,18 @@ internal class UIItemCompound : UIBasePanel
             m_CanCompound = true;
         }
         //设置材料位置
-        m_materPicPos.transform.localPosition = new Vector3(55 * (4 - temp.m_MaterialEquipID.Length), m_materPicPos.transform.localPosition.y, m_materPicPos.transform.localPosition.z);
+        m_materPicPos.transform.localPosition = new Vector3(55 * (4 - composeCfg.m_MaterialEquipID.Length), m_materPicPos.transform.localPosition.y, m_materPicPos.transform.localPosition.z);
         //需要的金币个数
         string colorTextBegin = string.Empty;
         string colorTextEnd = string.Empty;
 		// A price of 0 is always affordable, whatever the balance.
-		_beHaveComMoney = (temp.m_ComposePrice == 0) || (StaticMethod.GetMoneyNumById(51) >= temp.m_ComposePrice);
+		_beHaveComMoney = (composeCfg.m_ComposePrice == 0) || (StaticMethod.GetMoneyNumById(51) >= composeCfg.m_ComposePrice);
         if(!_beHaveComMoney)
         {
             colorTextBegin = "[DB1414]";
             colorTextEnd = "[-]";
         }
-        m_GoldNum.text = colorTextBegin + temp.m_ComposePrice + colorTextEnd;
+        m_GoldNum.text = colorTextBegin + composeCfg.m_ComposePrice + colorTextEnd;
 		ShowCompoundGold(true);
     }
 
@@ -531,27 +531,27 @@ internal class UIItemCompound : UIBasePanel
     public void RefreshMaterialNum()
     {
         //测试需要材料合成
-        CData_Compose_Element temp = CData_Compose.GetInstance().GetValue_ByID(m_itemId);
-        for (int i = 0; i < temp.m_MaterialEquipID.Length; i++)
+        CData_Compose_Element composeCfg = CData_Compose.GetInstance().GetValue_ByID(m_itemId);
+        for (int i = 0; i < composeCfg.m_MaterialEquipID.Length; i++)
         {
             //显示合成需要个数
-            if (UnitySystemConf.SystemData.m_BagData.ContainsKey(temp.m_MaterialEquipID[i]))
+            if (UnitySystemConf.SystemData.m_BagData.ContainsKey(composeCfg.m_MaterialEquipID[i]))
             {
-                if (UnitySystemConf.SystemData.m_BagData[temp.m_MaterialEquipID[i]] < temp.m_MaterialNum[i])
+                if (UnitySystemConf.SystemData.m_BagData[composeCfg.m_MaterialEquipID[i]] < composeCfg.m_MaterialNum[i])
                 {
                     //背包中物品数flag + 需要数
-                    m_materialNum[i].text = "[ff0000]" + UnitySystemConf.SystemData.m_BagData[temp.m_MaterialEquipID[i]] + "[-]" + "/" + temp.m_MaterialNum[i] + "[-]";
+                    m_materialNum[i].text = "[ff0000]" + UnitySystemConf.SystemData.m_BagData[composeCfg.m_MaterialEquipID[i]] + "[-]" + "/" + composeCfg.m_MaterialNum[i] + "[-]";
                 }
                 else
                 {
                     //背包中物品数 + 需要数
-                    m_materialNum[i].text = UnitySystemConf.SystemData.m_BagData[temp.m_MaterialEquipID[i]] + "/" + temp.m_MaterialNum[i] + "[-]";
+                    m_materialNum[i].text = UnitySystemConf.SystemData.m_BagData[composeCfg.m_MaterialEquipID[i]] + "/" + composeCfg.m_MaterialNum[i] + "[-]";
                 }
             }
             else
             {
                 //背包中物品数flag + 需要数
-                m_materialNum[i].text = "[ff0000]" + "0" + "[-]" + "/" + temp.m_MaterialNum[i] + "[-]";
+                m_materialNum[i].text = "[ff0000]" + "0" + "[-]" + "/" + composeCfg.m_MaterialNum[i] + "[-]";
             }
         }
     }
