@@ -1487,7 +1487,7 @@ class SelHeroFrame : UIBasePanel
         msg.m_ucHeros = arrHeros;
         msg.m_ucGunID = (byte)UnitySystemConf.SystemData.m_GurPVPDefGunID;
         msg.m_ucPetID = (byte)UnitySystemConf.SystemData.m_GurPVPDefPetID;
-        AppInvoker.CallServer(1154, msg);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_ChangePVPDefence, msg);
         // The PvP mode is reset only after the message is built, because the steps above still
         // read it.
         CPVPEnter.Instance().m_nPVPActTyp = -1;

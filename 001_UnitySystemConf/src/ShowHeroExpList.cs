@@ -511,7 +511,7 @@ internal class ShowHeroExpList : UIBasePanel
         sendMsg.m_ucHeroID = (byte)heroId;
         sendMsg.m_usUseCount = (byte)(num);
         sendMsg.m_uiItemID = (uint)itemID;
-        AppInvoker.CallServer(1115, sendMsg);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_USE_ITEM, sendMsg);
     }
 
     /// <summary>

@@ -136,7 +136,7 @@ class ShowSell : UIBasePanel
         info.m_usItemNum = (ushort)m_i;
 
         object[] _table = { info };
-        AppInvoker.CallServer(1138, _table);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_SELL_ITEM, _table);
 
     }
 

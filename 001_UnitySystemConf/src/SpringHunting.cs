@@ -213,7 +213,7 @@ class SpringHunting : UIBasePanel
             panelSweep.springHuntingSweepStart = true;
         CSMsgReqCrusadeSweep reqmsg = new CSMsgReqCrusadeSweep();
         object[] parameter = new object[1] { reqmsg };
-        AppInvoker.CallServer(1191, parameter);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_CRUSADE_SWEEP, parameter);
     }
 
     // 看当前是否是最后一关
@@ -259,7 +259,7 @@ class SpringHunting : UIBasePanel
 
         CSMsgRequestCrusadeRestart reqmsg = new CSMsgRequestCrusadeRestart();
         object[] parameter = new object[1] { reqmsg };
-        AppInvoker.CallServer(1189, parameter);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_CRUSADE_RESTART, parameter);
     }
 
     /// <summary>
@@ -758,7 +758,7 @@ class SpringHunting : UIBasePanel
         C2SMsgReceiveCrusadeEctypeAward_Req c2smsg = new C2SMsgReceiveCrusadeEctypeAward_Req();
         c2smsg.m_ucProgressID = SystemGlobal.m_activity.m_NowProgress;
         object[] parameter = new object[1] { c2smsg };
-        AppInvoker.CallServer(1169, parameter);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_RECEIVE_CRUSADE_AWARD_REQ, parameter);
 
         // The button is hidden and the flag set right after sending, so a second tap cannot send
         // the request again before the reply.

@@ -208,13 +208,13 @@ class TaskDailyAward : UIBasePanel
             C2SMsgReceiveTaskActivityAward_Req SendData = new C2SMsgReceiveTaskActivityAward_Req();
             // The award id is sent as a byte, so nNums must fit in 0 to 255.
             SendData.m_ucAwardID = (byte)m_nCurTaskDailyAwardID;
-            AppInvoker.CallServer(1166, new object[] { SendData });
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_RECTASKACTYVITY_AWARD_REQ, new object[] { SendData });
         }
         else
         {
             CSMsgRequireGetGroupPrayReward req = new CSMsgRequireGetGroupPrayReward();
             req.m_ucRewardType = (byte)m_nIndex;
-            AppInvoker.CallServer(1232, new object[] { req });
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_GROUP_PRAY_REWARD, new object[] { req });
         }
 
         // The panel closes right after the request is sent; the displayed state is rebuilt on the

@@ -1807,7 +1807,7 @@ class TaskFrame : UIBasePanel
 		req.m_ucID = (byte)3;
 
 		object[] param = { req };
-		AppInvoker.CallServer(1168, param);
+		AppInvoker.CallServer((int)MessageKind.ID_C2S_RECEIVE_FATIGUE_REQ, param);
 	}
 	
 	/// <summary>
@@ -1823,7 +1823,7 @@ class TaskFrame : UIBasePanel
         req.m_ucID = (byte)m_GameAllEx.m_nCurAddPowerType;
 
 		object[] param = { req };
-		AppInvoker.CallServer(1168, param);
+		AppInvoker.CallServer((int)MessageKind.ID_C2S_RECEIVE_FATIGUE_REQ, param);
 	}
 	
 	/// <summary>

@@ -1030,7 +1030,7 @@ internal class Territory : UIBasePanel
         // Territory id is sent as a byte, which is enough for the five-slot layout.
         killMsg.m_ucID = (byte)territoryID;
         object[] parameters = new object[] { killMsg };
-        AppInvoker.CallServer(1212, parameters);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_TERRITORY_REWARD, parameters);
     }
 
     public void ReqForTerritory(int territoryID)
@@ -1041,7 +1041,7 @@ internal class Territory : UIBasePanel
         // Patrol type is the duration choice: 1 for one hour, 2 for two hours.
         cssMsgRequestBeginTerritoryPatrol.m_ucPatrolType = (byte)this.m_curSelExploreType;
         object[] parameters = new object[] { cssMsgRequestBeginTerritoryPatrol };
-        AppInvoker.CallServer(1211, parameters);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_BEGIN_TERRITORY_PATROL, parameters);
 
 
         this.m_uiTerritory.m_Label_MapTime.text = this.m_territoryEnd;

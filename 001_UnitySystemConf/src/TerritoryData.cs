@@ -459,7 +459,7 @@ public class TerritoryData
         reqFlag = true;
         CSMsgRequestGetTerritoryInfo request = new CSMsgRequestGetTerritoryInfo();
         object[] parameter = { request };
-        AppInvoker.CallServer(1210, parameter);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_TERRITORY_INFO, parameter);
     }
 
     public bool IsTerritoryExploring(int territoryID)

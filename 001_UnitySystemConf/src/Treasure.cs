@@ -1246,7 +1246,7 @@ internal class Treasure : UIBasePanel
         C2SMsgUpTreasureLevel_Req c2SMsgUpTreasureLevel_Req = new C2SMsgUpTreasureLevel_Req();
         // The server takes the one-based treasure id as a single byte.
         c2SMsgUpTreasureLevel_Req.m_ucTreasureID = (byte)(this.m_curSelTreasure + 1);
-        AppInvoker.CallServer(1167, new object[]
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_UP_TREASURE_LEVEL_REQ, new object[]
         {
             c2SMsgUpTreasureLevel_Req
         });

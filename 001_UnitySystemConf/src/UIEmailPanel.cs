@@ -344,7 +344,7 @@ internal class UIEmailPanel : UIBasePanel
                     {
                         CSMsgDeleteMail cSMsgDeleteMail = new CSMsgDeleteMail();
                         cSMsgDeleteMail.m_uiMailID = cMail[i].m_uiMailID;
-                        AppInvoker.CallServer(1153, new object[]
+                        AppInvoker.CallServer((int)MessageKind.ID_C2S_DEL_MAIL, new object[]
 						{
 							cSMsgDeleteMail
 						});
@@ -719,7 +719,7 @@ internal class UIEmailPanel : UIBasePanel
         {
             CSMsgDeleteMail cSMsgDeleteMail = new CSMsgDeleteMail();
             cSMsgDeleteMail.m_uiMailID = this.m_EmailInfo[this.m_DeleteMail].m_uiMailID;
-            AppInvoker.CallServer(1153, new object[]
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_DEL_MAIL, new object[]
 			{
 				cSMsgDeleteMail
 			});

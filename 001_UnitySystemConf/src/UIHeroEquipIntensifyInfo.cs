@@ -629,7 +629,7 @@ class UIHeroEquipIntensifyInfo : UIBasePanel
         request.m_ucHeroID = (byte)m_heroID;
         request.m_ucGridID = (byte)m_CurIndex;
         object[] pvParam = { request };
-        AppInvoker.CallServer(1103, pvParam);  
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_UPGRID_LEVEL, pvParam);  
     }
 	
 	// 强化返回

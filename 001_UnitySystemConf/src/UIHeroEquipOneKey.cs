@@ -314,7 +314,7 @@ internal class UIHeroEquipOneKey : UIBasePanel
         }
         sendMsg.m_vecItem = tempCompound;
         object[] param = new object[] { sendMsg };
-        AppInvoker.CallServer(1159, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_ONE_KEY_COMPOSEEQUIP_REQ, param);
     }
     /// <summary>
     /// Equipping is requested only after crafting returns, so the newly crafted items exist when
@@ -331,7 +331,7 @@ internal class UIHeroEquipOneKey : UIBasePanel
         // The hero id is narrowed to a byte for the message, so ids above 255 would wrap.
         sendMsg.m_HeroID = (byte)m_heroId;
         object[] param = new object[] { sendMsg };
-        AppInvoker.CallServer(1158, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_ONE_KEY_EQUIP_REQ, param);
     }
     private void ComfirmWear(GameObject go)
     {

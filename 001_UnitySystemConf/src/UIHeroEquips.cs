@@ -565,7 +565,7 @@ class UIHeroEquips : UIBasePanel
                 Send_UpdateQuality sendQuality = new Send_UpdateQuality();
 				sendQuality.m_ucType = (byte)1;
                 sendQuality.m_ucHeroID = (byte)(UnitySystemConf.SystemData.m_heroInfos[m_HeroId].m_heroID);
-                AppInvoker.CallServer(1102, sendQuality);
+                AppInvoker.CallServer((int)MessageKind.ID_C2S_UPDATEQUALITY, sendQuality);
             }
         }
         else

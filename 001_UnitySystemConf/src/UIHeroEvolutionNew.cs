@@ -1056,7 +1056,7 @@ class UIHeroEvolutionNew : UIBasePanel
         // The hero id is sent as a byte.
         tempSend.m_ucHeroID = (byte)m_heroId;
         object[] parameter = new object[1] {tempSend};
-        AppInvoker.CallServer(1102, parameter);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_UPDATEQUALITY, parameter);
     }
 
     public void SetUpBtnState(bool bCan)
@@ -1676,7 +1676,7 @@ class UIHeroEvolutionNew : UIBasePanel
         msg.m_uiItemID = (byte)soulMatId;
         msg.m_usUseCount = (byte)soulNum;
         object[] parameter = new object[1] { msg };
-        AppInvoker.CallServer(1115, parameter);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_USE_ITEM, parameter);
     }
 
     #endregion

@@ -241,7 +241,7 @@ internal class UIHeroSkills : UIBasePanel
         // single-upgrade path sends 0.
         temp.m_ucIsLevelToMax = 1; // 一键升级
         object[] param = new object[] {temp};
-        AppInvoker.CallServer(1106, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_UP_SKILL_LEVEL, param);
     }
 
     public void SkillLevelUp(GameObject go)
@@ -275,7 +275,7 @@ internal class UIHeroSkills : UIBasePanel
         temp.m_uiSkillID = (uint)m_HeroIndexSkill[index]; 
         temp.m_ucIsLevelToMax = 0; 
         object[] param = new object[] {temp};
-        AppInvoker.CallServer(1106, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_UP_SKILL_LEVEL, param);
     }
 
     #endregion

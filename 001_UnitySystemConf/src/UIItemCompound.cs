@@ -476,7 +476,7 @@ internal class UIItemCompound : UIBasePanel
             C2SMsgComposeEquip_Req cer = new C2SMsgComposeEquip_Req();
             cer.m_uiItemID = (uint)m_itemId;
             object[] param = { cer };
-            AppInvoker.CallServer(1109, param);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_COMPOSEEQUIP, param);
         }
         else
         {

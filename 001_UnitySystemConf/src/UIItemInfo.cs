@@ -378,7 +378,7 @@ class UIItemInfo : UIBasePanel
         object[] para = {
 		                msg				                
 	                };
-        AppInvoker.CallServer(1101, para);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_WEAREQUIP, para);
     }
 
     public void WearEquip_ReceiveEvent(Receive_WearHeroEquip temp_msg)
@@ -689,7 +689,7 @@ class UIItemInfo : UIBasePanel
         objMsg.m_usUseCount = 1;
         objMsg.m_uiItemID = (uint)_ItemShowInfo.itemId;
         object[] para = { objMsg };
-        AppInvoker.CallServer(1115, para);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_USE_ITEM, para);
     }
     private void UseItem(UnityEngine.GameObject go)
     {

@@ -218,7 +218,7 @@ class UIOpenGift : UIBasePanel
             req.m_usUseCount = 1;
             req.m_uiItemID = (uint)m_curGiftID;
             // Message 1115 is the use-item request.
-            AppInvoker.CallServer(1115, req);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_USE_ITEM, req);
         }
     }
 

@@ -1480,7 +1480,7 @@ class UISummon : UIBasePanel
         C2SMsgReqOpenPet request = new C2SMsgReqOpenPet();
         request.m_ucPetID = (byte)m_CurSummonInfo.m_PetID;
         object[] args = new object[] { request };
-        AppInvoker.CallServer(1182, args);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_OPEN_PET, args);
     }
 
     /// <summary>

@@ -594,7 +594,7 @@ internal class UISummonLvUp : UIBasePanel
 		{
 			c2SMsgUseItem
 		};
-        AppInvoker.CallServer(1115, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_USE_ITEM, param);
     }
 
     private void ShowSummonInfo()
