@@ -3486,7 +3486,7 @@ internal class UIBattleMain : UIBasePanel
             UIPanel panel = UIPanel.AddComponent<UIPanel>();
             panel.depth = -10;
         }
-        UIPanel.layer = 12;
+        UIPanel.layer = (int)GameLayer.hurtEffect;
         GameObject Enter = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_PvPMoreHeroNewHeroIn, UIPanel);
         UI_PvPMoreHeroNewHeroInUI comp = Enter.GetComponent<UI_PvPMoreHeroNewHeroInUI>();
         if (bePlayer)

@@ -138,7 +138,7 @@ public class UINumber : MonoBehaviour
 
         // Performance level 1 is treated as low quality. The low-quality title is shown and the
         // tweens are not replayed.
-        bool _isLowPerformance = PreformanceStrategy.Instance.customPreformanceLv == (ePreformanceLv)1;
+        bool _isLowPerformance = PreformanceStrategy.Instance.customPreformanceLv == ePreformanceLv.Low;
 
         if (null != s_scptSkillNameUI)
         {
@@ -195,7 +195,7 @@ public class UINumber : MonoBehaviour
         {
             s_scptSkillNameUI = s_objShowSkillName.GetComponent<UI_ShowSkillNameUI>();
 
-            bool _isLowPerformance = PreformanceStrategy.Instance.customPreformanceLv == (ePreformanceLv)1;
+            bool _isLowPerformance = PreformanceStrategy.Instance.customPreformanceLv == ePreformanceLv.Low;
 
             s_arySkillNTween = s_scptSkillNameUI.GetComponentsInChildren<UITweener>();
             

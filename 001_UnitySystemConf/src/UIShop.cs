@@ -973,7 +973,7 @@ internal class UIShop : UIBasePanel
             SkinnedMeshRenderer[] renders = m_Model.GetComponentsInChildren<SkinnedMeshRenderer>();
             for (int i2 = 0; i2 < renders.Length; i2++)
             {
-                renders[i2].gameObject.layer = 11;
+                renders[i2].gameObject.layer = (int)GameLayer.GameUI;
             }
 
             if (m_uiShop.m_Sprite_bg)

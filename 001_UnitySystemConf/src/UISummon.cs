@@ -579,7 +579,7 @@ class UISummon : UIBasePanel
         {
             // Layer 11 is set on every child so that the whole model is rendered by the camera
             // that draws this UI's 3D models.
-            item2.gameObject.layer = 11;
+            item2.gameObject.layer = (int)GameLayer.GameUI;
         }
         // List models are drawn at 0.82 of the table scale, smaller than in the detail view.
         summon.transform.localScale = Vector3.one * petInfo.m_ModelScale * 0.82f;
@@ -1059,7 +1059,7 @@ class UISummon : UIBasePanel
         summon.name = obj.name;
         foreach (var item in summon.GetComponentsInChildren<Transform>())
         {
-            item.gameObject.layer = 11;
+            item.gameObject.layer = (int)GameLayer.GameUI;
         }
         summon.transform.localScale = Vector3.one * m_CurSummonInfo.m_ModelScale;
         summon.transform.parent = m_UIInfo.m_GameObject_SummonModel.transform;
@@ -1146,7 +1146,7 @@ class UISummon : UIBasePanel
         effect.name = obj.name;
         foreach (var item in effect.GetComponentsInChildren<Transform>())
         {
-            item.gameObject.layer = 11;
+            item.gameObject.layer = (int)GameLayer.GameUI;
         }
         effect.transform.parent = m_UIInfo.m_GameObject_SummonModel.transform;
         effect.transform.localPosition = Vector3.zero;

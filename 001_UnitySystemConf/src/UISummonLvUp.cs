@@ -744,7 +744,7 @@ internal class UISummonLvUp : UIBasePanel
         {
             Transform transform = componentsInChildren[i];
             // Layer 11 is set on every child so the whole model uses the same camera layer.
-            transform.gameObject.layer = 11;
+            transform.gameObject.layer = (int)GameLayer.GameUI;
         }
         this.m_model.transform.localScale = this.m_UIInfo.transform.localScale * this.m_curSummonCfg.m_ModelScale;
         this.m_model.transform.parent = this.m_UIInfo.m_GameObject_SummonModel.transform;
@@ -776,7 +776,7 @@ internal class UISummonLvUp : UIBasePanel
         for (int i = 0; i < componentsInChildren.Length; i++)
         {
             Transform transform = componentsInChildren[i];
-            transform.gameObject.layer = 11;
+            transform.gameObject.layer = (int)GameLayer.GameUI;
         }
         this.m_effect.transform.parent = this.m_UIInfo.m_GameObject_SummonModel.transform;
         this.m_effect.transform.localPosition = Vector3.zero;
