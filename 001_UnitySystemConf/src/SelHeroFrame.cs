@@ -992,7 +992,7 @@ class SelHeroFrame : UIBasePanel
                 int count = 0;
                 foreach (var temp in m_DstDic.Values)
                 {
-                    if (m_MustLeader && temp.Config.m_ID == (int)Data_HeroProperty.MainHeroID)     //必须出战的主角
+                    if (m_MustLeader && temp.Config.m_ID == Data_HeroProperty.MainHeroID)     //必须出战的主角
                     {
                         continue;
                     }
@@ -1094,7 +1094,7 @@ class SelHeroFrame : UIBasePanel
 
             foreach (var temp in m_DstDic.Values)
             {
-                if (m_MustLeader && temp.Config.m_ID == (int)Data_HeroProperty.MainHeroID)     //必须出战的主角
+                if (m_MustLeader && temp.Config.m_ID == Data_HeroProperty.MainHeroID)     //必须出战的主角
                 {
                     continue;
                 }
@@ -1680,7 +1680,7 @@ class SelHeroFrame : UIBasePanel
                 BattleHero.Clear();
                 Dictionary<int, int> heroIdBySort = new Dictionary<int, int>();
                 List<int> sortTemp = new List<int>();
-                CData_Hero_Element temphero = CData_Hero.GetInstance().GetValue_ByID((int)Data_HeroProperty.MainHeroID);
+                CData_Hero_Element temphero = CData_Hero.GetInstance().GetValue_ByID(Data_HeroProperty.MainHeroID);
                 foreach (var temp in arrHeros)
                 {
                     if (temp == 0)

@@ -80,7 +80,7 @@ internal class ShowHeroExpList : UIBasePanel
     protected override void InitView()
     {
         base.InitView();
-        m_UIInfo = (UI_heroAddExpUI)FrameObj.GetComponent<UI_heroAddExpUI>();
+        m_UIInfo = FrameObj.GetComponent<UI_heroAddExpUI>();
         UIEventListener.Get(m_UIInfo.m_CloseButton).onClick = ClosedView;
     }
     private void ClosedView(GameObject go)
@@ -489,7 +489,7 @@ internal class ShowHeroExpList : UIBasePanel
         true, true, ResMgr.Resource.UFResUseType.Prefab_PersistantArt) as GameObject;
         if (effectObj)
         {
-            GameObject effect = BaseGenerate.CreateObject(effectObj, dic_HeroID[_heroId].transform.position,null) as GameObject;
+            GameObject effect = BaseGenerate.CreateObject(effectObj, dic_HeroID[_heroId].transform.position,null);
             effect.transform.parent = dic_HeroID[_heroId].m_Sprite_quality.transform;
             effect.transform.localPosition = new Vector3(0, 0, 0);
             Transform parentTransform = dic_HeroID[_heroId].m_Hero_HeadIcon.transform;

@@ -326,7 +326,7 @@ public class StateLogic
                     sb.m_effectInfo.m_Value0 == (float)StateLogic.Enum_Special.down)
                 {
                     sb.chanTatolTime += ((float)value * 0.001f);
-                    if (sb.chanTatolTime > ((float)sb.m_effectInfo.m_Value1) * 0.001f)
+                    if (sb.chanTatolTime > sb.m_effectInfo.m_Value1 * 0.001f)
                     {
                         sb.chanTatolTime = sb.m_effectInfo.m_Value1 * 0.001f;
                     }
@@ -344,7 +344,7 @@ public class StateLogic
                     sb.m_effectInfo.m_Value0 == (float)StateLogic.Enum_Special.crane)
                 {
                     sb.chanTatolTime += ((float)value * 0.001f);
-                    if (sb.chanTatolTime > ((float)sb.m_effectInfo.m_Value1) * 0.001f)
+                    if (sb.chanTatolTime > sb.m_effectInfo.m_Value1 * 0.001f)
                     {
                         sb.chanTatolTime = sb.m_effectInfo.m_Value1 * 0.001f;
                     }
@@ -703,7 +703,7 @@ public class StateLogic
     /// <returns></returns>
     private float ElementChange(float f)
     {
-        return (1 - f / (float)1000f);
+        return (1 - f / 1000f);
     }
     /// <summary>
     /// 元素伤害计算

@@ -813,13 +813,13 @@ public class StaticMethod : MonoBehaviour {
                 moneyNum = SystemData.m_ucFatigue;
                 break;
             case MoneyID.Money_ID_ArenaGold:
-                moneyNum = (int)SystemData.m_uiArenaGold;
+                moneyNum = SystemData.m_uiArenaGold;
                 break;
             case MoneyID.Money_ID_BossGold:
-                moneyNum = (int)SystemData.m_uiCursadeGold;
+                moneyNum = SystemData.m_uiCursadeGold;
                 break;
             case MoneyID.Money_ID_MedalGold:
-                moneyNum = (int)SystemData.m_uiMedalGold;
+                moneyNum = SystemData.m_uiMedalGold;
                 break;
             case MoneyID.Money_ID_EquipMoney1:
                 moneyNum = (int)SystemData.m_uiEquipMoney1;

@@ -247,8 +247,8 @@ class UIHeroCard : UIBasePanel
 
         CData_Hero_Element heroEle = CData_Hero.GetInstance().GetValue_ByID(this.m_heroId);
 
-        float modelScale = (float)heroEle.m_Modelcicun;
-        Vector3 modelRotateV3 = new Vector3(0, (float)heroEle.m_Model360, 0);
+        float modelScale = heroEle.m_Modelcicun;
+        Vector3 modelRotateV3 = new Vector3(0, heroEle.m_Model360, 0);
 
         string actionName = string.Empty;
         if (this.m_heroId == Data_HeroProperty.MainHeroID)

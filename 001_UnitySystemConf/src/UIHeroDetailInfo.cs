@@ -195,7 +195,7 @@ class UIHeroDetailInfo : UIBasePanel
         CloseLastView();
 
         m_curShowIndex = (int)Enum_page.UIHeroSkills;
-        m_button_page[(int)m_curShowIndex].isEnabled = false;
+        m_button_page[m_curShowIndex].isEnabled = false;
         Mgr.UI.Active(FrameID.FRAME_HEROSKILLS, heroIndex);
 
         RefreshCardEff();
@@ -211,7 +211,7 @@ class UIHeroDetailInfo : UIBasePanel
         CloseLastView();
 
         m_curShowIndex = (int)Enum_page.UIHeroEquips;
-        m_button_page[(int)m_curShowIndex].isEnabled = false;
+        m_button_page[m_curShowIndex].isEnabled = false;
         Mgr.UI.Active(FrameID.FRAME_HEROEQUIPS, heroIndex);
 
         RefreshCardEff();
@@ -235,12 +235,12 @@ class UIHeroDetailInfo : UIBasePanel
         CloseLastView();
 
         m_curShowIndex = (int)Enum_page.UIHeroEvolutionNew;
-        m_button_page[(int)m_curShowIndex].isEnabled = false;
+        m_button_page[m_curShowIndex].isEnabled = false;
         Mgr.UI.Active(FrameID.FRAME_HEROEVOLUTIONNEW, heroIndex);
         // The view is recorded the first time only, so that CloseLastView knows this page exists.
-        if (m_infoPage[(int)m_curShowIndex] == null)
+        if (m_infoPage[m_curShowIndex] == null)
         {
-            m_infoPage[(int)m_curShowIndex] = UIHeroEvolutionNew.Instance().m_UIView;
+            m_infoPage[m_curShowIndex] = UIHeroEvolutionNew.Instance().m_UIView;
         }
         SelEvolutionButtonEffect(true);
 
@@ -254,12 +254,12 @@ class UIHeroDetailInfo : UIBasePanel
         CloseLastView();
 
         m_curShowIndex = (int)Enum_page.UIHeroIntensify;
-        m_button_page[(int)m_curShowIndex].isEnabled = false;
+        m_button_page[m_curShowIndex].isEnabled = false;
 
         Mgr.UI.Active(FrameID.FRAME_HEROEQUIPINTENSIFYINFO, heroIndex);
-        if (m_infoPage[(int)m_curShowIndex] == null)
+        if (m_infoPage[m_curShowIndex] == null)
         {
-            m_infoPage[(int)m_curShowIndex] = UIHeroEquipIntensifyInfo.Instance().m_UIView;
+            m_infoPage[m_curShowIndex] = UIHeroEquipIntensifyInfo.Instance().m_UIView;
         }
 
         RefreshCardEff();
@@ -275,14 +275,14 @@ class UIHeroDetailInfo : UIBasePanel
         CloseLastView();
 
         m_curShowIndex = (int)Enum_page.UIHeroCheats;
-        m_button_page[(int)m_curShowIndex].isEnabled = false;
+        m_button_page[m_curShowIndex].isEnabled = false;
 
         // Assumes the cheats panel comes back as a CHeroCheats. A null result would fail when
         // m_UIInfo is read.
         CHeroCheats cheats = Mgr.UI.Active(FrameID.FRAME_HEROCHEATS, heroIndex) as CHeroCheats;
-        if (m_infoPage[(int)m_curShowIndex] == null)
+        if (m_infoPage[m_curShowIndex] == null)
         {
-            m_infoPage[(int)m_curShowIndex] = cheats.m_UIInfo.gameObject;
+            m_infoPage[m_curShowIndex] = cheats.m_UIInfo.gameObject;
         }
 
         RefreshCardEff();
@@ -341,7 +341,7 @@ class UIHeroDetailInfo : UIBasePanel
             m_curShowIndex = 0;
         // m_infoPage only has entries for pages that have been opened at least once, so an empty
         // slot means there is nothing to close and the tab button is left as it is.
-        if (m_infoPage[(int)m_curShowIndex] != null)
+        if (m_infoPage[m_curShowIndex] != null)
         {
             switch (m_curShowIndex)
             {
@@ -376,7 +376,7 @@ class UIHeroDetailInfo : UIBasePanel
             }
             // Turns the old tab back on only after its page has been closed. Each Open method
             // turns its own tab off, so the current tab cannot be clicked again.
-            m_button_page[(int)m_curShowIndex].isEnabled = true;
+            m_button_page[m_curShowIndex].isEnabled = true;
         }
     }
 
@@ -448,7 +448,7 @@ class UIHeroDetailInfo : UIBasePanel
         CloseLastView();
 
         m_curShowIndex = (int)Enum_page.HeroRelShip;
-        m_button_page[(int)m_curShowIndex].isEnabled = false;
+        m_button_page[m_curShowIndex].isEnabled = false;
 
         // The relationship panel receives the hero's relationship data, not the hero id.
         CData_Hero_Element attr = CData_Hero.GetInstance().GetValue_ByID(heroIndex);

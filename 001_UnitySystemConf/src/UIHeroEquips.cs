@@ -558,7 +558,7 @@ class UIHeroEquips : UIBasePanel
     {
         // The gold check uses the cost of the current stage row loaded by Show; the server request
         // is sent only if gold covers it.
-        int m_needGold = (int)Instance().m_HeroEquipCSV.m_Money;
+        int m_needGold = Instance().m_HeroEquipCSV.m_Money;
         if (UnitySystemConf.SystemData.m_uiGold >= m_needGold)
         {
             {
@@ -610,7 +610,7 @@ class UIHeroEquips : UIBasePanel
                     // Adds bit i to the worn mask for each slot the equip-all panel marked worn.
                     // This is addition, not OR, so it assumes bit i was clear; a slot already worn
                     // would carry into the next bit.
-                    UnitySystemConf.SystemData.m_heroInfos[temp.m_HeroID].m_heroEquips +=  ((int)1 << (i & 0x1f));
+                    UnitySystemConf.SystemData.m_heroInfos[temp.m_HeroID].m_heroEquips +=  (1 << (i & 0x1f));
                 }
             }
             m_UIHeroEquipsEffect.PlayWearEquipEffect();

@@ -103,7 +103,7 @@ class UIPreLoading : BaseFrame
     public void ActiveUpdateLoading(bool bReInstall, bool bReUpdate, bool bChangVersion, long totalSize = 0)
     {
         // Resets the notice flag so the notice shows again after the version changes.
-        PlayerPrefs.SetInt(JsonHashIDs.NotifyScheduled2, (int)0);//每个版本第一次显示公告
+        PlayerPrefs.SetInt(JsonHashIDs.NotifyScheduled2, 0);//每个版本第一次显示公告
         CSystemTip.Instance.ResetView();
         string strTip;
         string ver = InitServerConfig.LastVersion;

@@ -1275,7 +1275,7 @@ class UISummon : UIBasePanel
                 if (j == 0)
                 {
                     go = m_UIInfo.m_Att1;
-                    AddPro temp = (AddPro)go.AddComponent<AddPro>();
+                    AddPro temp = go.AddComponent<AddPro>();
                     temp.m_nextPro = m_UIInfo.m_Label_AttAddName1;
                     temp.m_nextNum = m_UIInfo.m_Label_AttAddNum1;
                     temp.m_pro = m_UIInfo.m_Label_AttName1;

@@ -361,7 +361,7 @@ internal class UISummonLvUp : UIBasePanel
             CData_PetExp_Element value_ByPetLv2 = CData_PetExp.GetInstance().GetValue_ByPetLv((int)(this.m_petInfo.m_ucPetLevel + 1));
             // Feeding is blocked when the current level needs a higher account level, or when no
             // next-level row exists (maximum level); each case shows its own tip.
-            bool flag = value_ByPetLv.m_AccountLvLimit > (int)UnitySystemConf.SystemData.m_ucLevel;
+            bool flag = value_ByPetLv.m_AccountLvLimit > UnitySystemConf.SystemData.m_ucLevel;
             if (flag || value_ByPetLv2.GetError())
             {
                 this.bePress = false;
@@ -604,7 +604,7 @@ internal class UISummonLvUp : UIBasePanel
         CData_PetExp_Element value_ByPetLv = CData_PetExp.GetInstance().GetValue_ByPetLv((int)this.m_petInfo.m_ucPetLevel);
         CData_PetExp_Element value_ByPetLv2 = CData_PetExp.GetInstance().GetValue_ByPetLv((int)(this.m_petInfo.m_ucPetLevel + 1));
         bool flag = false;
-        bool flag2 = value_ByPetLv.m_AccountLvLimit > (int)UnitySystemConf.SystemData.m_ucLevel;
+        bool flag2 = value_ByPetLv.m_AccountLvLimit > UnitySystemConf.SystemData.m_ucLevel;
         // At the cap the next row is replaced by the current one, so the needed exp becomes 0 and
         // the next-level parts are hidden.
         if (flag2 || value_ByPetLv2.GetError())

@@ -56,7 +56,7 @@ class UITotalPower : UIBasePanel
     {
         
         m_UIInfo = FrameObj.GetComponent<UI_TotalPowerUI>();
-        nOldPower = (int)_Num;
+        nOldPower = _Num;
         m_UIInfo.m_Label_TotalPowerNum1.text = nOldPower.ToString();
         m_UIInfo.m_Label_TotalPowerNum2.text = nOldPower.ToString();
 

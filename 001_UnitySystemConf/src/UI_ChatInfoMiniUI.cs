@@ -23,14 +23,14 @@ public class UI_ChatInfoMiniUI : UIScriptInfo
 		}
 		// FindChild returns null for a missing path, and reading .gameObject then throws, stopping
 		// the remaining lookups.
-		m_uipos = gameObject.transform.FindChild("m_uipos").gameObject as GameObject;
-		m_GameObject_ChatInfoMini = gameObject.transform.FindChild("m_uipos/m_GameObject_ChatInfoMini").gameObject as GameObject;
-		m_ChatInfoMinixx = gameObject.transform.FindChild("m_uipos/m_GameObject_ChatInfoMini/m_ChatInfoMinixx").gameObject as GameObject;
+		m_uipos = gameObject.transform.FindChild("m_uipos").gameObject;
+		m_GameObject_ChatInfoMini = gameObject.transform.FindChild("m_uipos/m_GameObject_ChatInfoMini").gameObject;
+		m_ChatInfoMinixx = gameObject.transform.FindChild("m_uipos/m_GameObject_ChatInfoMini/m_ChatInfoMinixx").gameObject;
 		// GetComponent yields null when the child lacks a UILabel, so this field can be null
 		// without any error here.
 		m_ChatInfoMini = gameObject.transform.FindChild("m_uipos/m_GameObject_ChatInfoMini/m_ChatInfoMinixx/m_ChatInfoMini").GetComponent<UILabel>();
 		m_Sprite_ChannelBG = gameObject.transform.FindChild("m_uipos/m_GameObject_ChatInfoMini/m_ChatInfoMinixx/m_Sprite_ChannelBG").GetComponent<UISprite>();
 		m_ChatChannel = gameObject.transform.FindChild("m_uipos/m_GameObject_ChatInfoMini/m_ChatInfoMinixx/m_Sprite_ChannelBG/m_ChatChannel").GetComponent<UILabel>();
-		m_Button_ChatAct = gameObject.transform.FindChild("m_uipos/m_Button_ChatAct").gameObject as GameObject;
+		m_Button_ChatAct = gameObject.transform.FindChild("m_uipos/m_Button_ChatAct").gameObject;
 	}
 }

@@ -30,7 +30,7 @@ public class UI_ChatPlayerInfoUI : UIScriptInfo
 		}
 		// The buttons sit directly under the root while the header widgets sit under "Playerinfo",
 		// so moving a child into another branch changes its path.
-		m_Button_close = gameObject.transform.FindChild("m_Button_close").gameObject as GameObject;
+		m_Button_close = gameObject.transform.FindChild("m_Button_close").gameObject;
 		// A missing path throws here, while a missing UISprite only leaves the field null.
 		m_Playerinfo_HeadIcon = gameObject.transform.FindChild("Playerinfo/m_Playerinfo_HeadIcon").GetComponent<UISprite>();
 		m_Playerinfo_HeadWide = gameObject.transform.FindChild("Playerinfo/m_Playerinfo_HeadIcon/m_Playerinfo_HeadWide").GetComponent<UISprite>();
@@ -42,8 +42,8 @@ public class UI_ChatPlayerInfoUI : UIScriptInfo
 		m_Label_theplayername = gameObject.transform.FindChild("Playerinfo/m_Label_theplayername").GetComponent<UILabel>();
 		m_Label_theplayerlevel = gameObject.transform.FindChild("Playerinfo/m_Label_theplayerlevel").GetComponent<UILabel>();
 		m_Label_theplayerjuntuan = gameObject.transform.FindChild("Playerinfo/m_Label_theplayerjuntuan").GetComponent<UILabel>();
-		m_Button_FriendAdd = gameObject.transform.FindChild("m_Button_FriendAdd").gameObject as GameObject;
-		m_Button_siliao = gameObject.transform.FindChild("m_Button_siliao").gameObject as GameObject;
-		m_Button_lahei = gameObject.transform.FindChild("m_Button_lahei").gameObject as GameObject;
+		m_Button_FriendAdd = gameObject.transform.FindChild("m_Button_FriendAdd").gameObject;
+		m_Button_siliao = gameObject.transform.FindChild("m_Button_siliao").gameObject;
+		m_Button_lahei = gameObject.transform.FindChild("m_Button_lahei").gameObject;
 	}
 }

@@ -13,8 +13,8 @@ public class UI_ChatSoloActUI : UIScriptInfo
 		{
 			return;
 		}
-		m_uipos = gameObject.transform.FindChild("m_uipos").gameObject as GameObject;
+		m_uipos = gameObject.transform.FindChild("m_uipos").gameObject;
 		// A renamed or missing child throws here.
-		m_Button_ChatSoloAct = gameObject.transform.FindChild("m_uipos/m_Button_ChatSoloAct").gameObject as GameObject;
+		m_Button_ChatSoloAct = gameObject.transform.FindChild("m_uipos/m_Button_ChatSoloAct").gameObject;
 	}
 }
