@@ -598,8 +598,7 @@ class TaskFrame : UIBasePanel
 		// The id must be an integer string, because int.Parse throws on anything else.
 		if(taskDic.ContainsKey(int.Parse(id)))
 		{
-			UI_TaskInfoUI taskUI= taskDic[int.Parse(id)].taskobj.GetComponent<UI_TaskInfoUI>();
-			return taskUI;
+			return taskDic[int.Parse(id)].taskobj.GetComponent<UI_TaskInfoUI>();
 		}
 
 		//按钮;
