@@ -1145,86 +1145,86 @@ class TaskFrame : UIBasePanel
 			AddListSort(state);
 		}
 
-		int num1 = 0;
-		int num2 = 0;
-		int num3 = 0;
-		int num4 = 0;
+		int canGetRow = 0;
+		int notGetRow = 0;
+		int hasGetRow = 0;
+		int topRowCount = 0;
 		AddPower();
 		AddMonthCardList();
 		// Rows stack downward from origin, one lineWidth (120) apart. With 2 finished tasks they
-		// sit at y 0 and -120, and num4 becomes 2.
+		// sit at y 0 and -120, and topRowCount becomes 2.
 		for (int i = 0; i < finishList.Count; i++)
 		{
 			finishList[i].sort = i;
 			finishList[i].taskobj.transform.localPosition = origin - new Vector3(0,finishList[i].sort*lineWidth,0);
-			num4 = finishList.Count;
+			topRowCount = finishList.Count;
 		}
 
 		// The claimable stamina row and the paid refill row come right after the finished tasks.
-		// With 2 finished tasks and both rows present, they land at -240 and -360, and num4 ends
+		// With 2 finished tasks and both rows present, they land at -240 and -360, and topRowCount ends
 		// at 4.
 		if (AddPowerUI)
 		{
-			AddPowerUI.transform.localPosition = origin - new Vector3(0,num4*lineWidth,0);
-			num4++;
+			AddPowerUI.transform.localPosition = origin - new Vector3(0,topRowCount*lineWidth,0);
+			topRowCount++;
 		}
 
 		if (AddPowerUI2)
 		{
-			AddPowerUI2.transform.localPosition = origin - new Vector3(0,lineWidth*num4,0);
-			num4++;
+			AddPowerUI2.transform.localPosition = origin - new Vector3(0,lineWidth*topRowCount,0);
+			topRowCount++;
 		}
 
         // The order below is: claimable cards, unclaimed cards, daily and weekly tasks, story
-        // tasks, then claimed cards. Each block's start index is num4 plus the counts of all
+        // tasks, then claimed cards. Each block's start index is topRowCount plus the counts of all
         // earlier blocks.
         for (int i = 0; i < MonthCardCanGetList.Count; i++)
         {
-            num1 = i + num4;
-            MonthCardCanGetList[i].transform.localPosition = origin - new Vector3(0, num1 * lineWidth, 0);
+            canGetRow = i + topRowCount;
+            MonthCardCanGetList[i].transform.localPosition = origin - new Vector3(0, canGetRow * lineWidth, 0);
         }
         for (int i = 0; i < MonthCardNotGetList.Count; i++)
         {
-            num2 = i + num4 + MonthCardCanGetList.Count;
-            MonthCardNotGetList[i].transform.localPosition = origin - new Vector3(0, num2 * lineWidth, 0);
+            notGetRow = i + topRowCount + MonthCardCanGetList.Count;
+            MonthCardNotGetList[i].transform.localPosition = origin - new Vector3(0, notGetRow * lineWidth, 0);
         }
         for (int i = 0; i < dayList.Count; i++)
         {
-            dayList[i].sort = i + num4 + MonthCardCanGetList.Count + MonthCardNotGetList.Count;
+            dayList[i].sort = i + topRowCount + MonthCardCanGetList.Count + MonthCardNotGetList.Count;
             dayList[i].taskobj.transform.localPosition = origin - new Vector3(0, dayList[i].sort * lineWidth, 0);
         }
         for (int i = 0; i < storyList.Count; i++)
         {
-            storyList[i].sort = i + num4 + MonthCardCanGetList.Count + MonthCardNotGetList.Count + dayList.Count;
+            storyList[i].sort = i + topRowCount + MonthCardCanGetList.Count + MonthCardNotGetList.Count + dayList.Count;
             storyList[i].taskobj.transform.localPosition = origin - new Vector3(0, storyList[i].sort * lineWidth, 0);
         }
         for (int i = 0; i < MonthCardHasGetList.Count; i++)
         {
-            num3 = i + num4 + MonthCardCanGetList.Count + MonthCardNotGetList.Count + dayList.Count + storyList.Count;
-            MonthCardHasGetList[i].transform.localPosition = origin - new Vector3(0, num3 * lineWidth, 0);
+            hasGetRow = i + topRowCount + MonthCardCanGetList.Count + MonthCardNotGetList.Count + dayList.Count + storyList.Count;
+            MonthCardHasGetList[i].transform.localPosition = origin - new Vector3(0, hasGetRow * lineWidth, 0);
         }
 
-		// The time-window preview rows always go last, after every task and card row. num5 counts
+		// The time-window preview rows always go last, after every task and card row. previewCount counts
 		// only the previews placed so far, so any one of them can be missing without leaving a
 		// gap.
-		int num5 = 0;
+		int previewCount = 0;
 		if (AddPowerUI_Moon)
 		{
-            int num6 = num5 + num4 + MonthCardCanGetList.Count + MonthCardNotGetList.Count + dayList.Count + storyList.Count + MonthCardHasGetList.Count;
-            AddPowerUI_Moon.transform.localPosition = origin - new Vector3(0, num6 * lineWidth, 0);
-			num5++;
+            int previewRow = previewCount + topRowCount + MonthCardCanGetList.Count + MonthCardNotGetList.Count + dayList.Count + storyList.Count + MonthCardHasGetList.Count;
+            AddPowerUI_Moon.transform.localPosition = origin - new Vector3(0, previewRow * lineWidth, 0);
+			previewCount++;
 		}
 		if (AddPowerUI_Night)
 		{
-            int num6 = num5 + num4 + MonthCardCanGetList.Count + MonthCardNotGetList.Count + dayList.Count + storyList.Count + MonthCardHasGetList.Count;
-            AddPowerUI_Night.transform.localPosition = origin - new Vector3(0, num6 * lineWidth, 0);
-			num5++;
+            int previewRow = previewCount + topRowCount + MonthCardCanGetList.Count + MonthCardNotGetList.Count + dayList.Count + storyList.Count + MonthCardHasGetList.Count;
+            AddPowerUI_Night.transform.localPosition = origin - new Vector3(0, previewRow * lineWidth, 0);
+			previewCount++;
 		}
 		if (AddPowerUI_Supper)
 		{
-            int num6 = num5 + num4 + MonthCardCanGetList.Count + MonthCardNotGetList.Count + dayList.Count + storyList.Count + MonthCardHasGetList.Count;
-            AddPowerUI_Supper.transform.localPosition = origin - new Vector3(0, num6 * lineWidth, 0);
-			num5++;
+            int previewRow = previewCount + topRowCount + MonthCardCanGetList.Count + MonthCardNotGetList.Count + dayList.Count + storyList.Count + MonthCardHasGetList.Count;
+            AddPowerUI_Supper.transform.localPosition = origin - new Vector3(0, previewRow * lineWidth, 0);
+			previewCount++;
 		}
 
 		(Script.m_ScrollBar.GetComponent<UIScrollBar> () as UIProgressBar).value = 0;

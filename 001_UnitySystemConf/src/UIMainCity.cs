@@ -111,10 +111,10 @@ public class UIMainCity : MonoBehaviour
 		}
 		this.m_Allhero.Clear();
 		// Holds ids moved to free spots. Only the first 3 entries are ever filled.
-		int[] array = new int[5];
+		int[] freeHeroIds = new int[5];
 		// A nonzero entry means that fixed spot is still open. It is set to 0 once a hero takes
 		// it.
-		int[] array2 = new int[]
+		int[] openSpots = new int[]
 		{
 			1,
 			2,
@@ -122,28 +122,28 @@ public class UIMainCity : MonoBehaviour
 			4,
 			5
 		};
-		int num = 0;
+		int freeHeroCount = 0;
 		for (int i = 0; i < this.m_HeroIds.Length; i++)
 		{
-			int num2 = this.m_HeroIds[i];
-			CData_HeroShowPos_Element value_ByID = CData_HeroShowPos.GetInstance().GetValue_ByID(num2);
+			int heroId = this.m_HeroIds[i];
+			CData_HeroShowPos_Element value_ByID = CData_HeroShowPos.GetInstance().GetValue_ByID(heroId);
 			if (!value_ByID.m_bError && value_ByID.m_PosID <= 5)
 			{
 				// Stops the whole scan once 3 heroes wait for free spots, so later heroes get no
 				// figure at all.
-				if (num >= 3)
+				if (freeHeroCount >= 3)
 				{
 					break;
 				}
 				// That spot is already taken, so this hero moves to a free spot.
-				if (array2[value_ByID.m_PosID - 1] == 0)
+				if (openSpots[value_ByID.m_PosID - 1] == 0)
 				{
-					array[num] = num2;
-					num++;
+					freeHeroIds[freeHeroCount] = heroId;
+					freeHeroCount++;
 				}
 				else
 				{
-					bool flag = false;
+					bool movedToFree = false;
 					// A later hero with the same spot and a lower PosSort claims the spot, and
 					// this one moves to a free spot.
 					for (int j = i + 1; j < this.m_HeroIds.Length; j++)
@@ -155,34 +155,34 @@ public class UIMainCity : MonoBehaviour
 							{
 								if (value_ByID2.m_PosSort < value_ByID.m_PosSort)
 								{
-									flag = true;
-									array[num] = num2;
-									num++;
+									movedToFree = true;
+									freeHeroIds[freeHeroCount] = heroId;
+									freeHeroCount++;
 									break;
 								}
 								if (value_ByID2.m_PosSort == value_ByID.m_PosSort)
 								{
 									// Random.Range with ints excludes the upper bound, so this
 									// gives 1 or 2, a 50% chance.
-									flag = (UnityEngine.Random.Range(1, 3) == 2);
-									if (flag)
+									movedToFree = (UnityEngine.Random.Range(1, 3) == 2);
+									if (movedToFree)
 									{
-										array[num] = num2;
-										num++;
+										freeHeroIds[freeHeroCount] = heroId;
+										freeHeroCount++;
 										break;
 									}
 								}
 							}
 						}
 					}
-					if (!flag)
+					if (!movedToFree)
 					{
-						CData_Hero_Element value_ByID3 = CData_Hero.GetInstance().GetValue_ByID(num2);
+						CData_Hero_Element value_ByID3 = CData_Hero.GetInstance().GetValue_ByID(heroId);
 						if (!value_ByID3.m_bError)
 						{
 							string str = value_ByID3.m_UnitName;
 							// With a fashion worn, the main hero uses the MainHeroName prefab.
-							if (num2 == Data_HeroProperty.MainHeroID && UnitySystemConf.SystemData.m_stFashion.m_ucFashionID > 0)
+							if (heroId == Data_HeroProperty.MainHeroID && UnitySystemConf.SystemData.m_stFashion.m_ucFashionID > 0)
 							{
 								str = Data_HeroProperty.MainHeroName;
 							}
@@ -200,7 +200,7 @@ public class UIMainCity : MonoBehaviour
 								// again.
 								if (!this.m_Unitname2PosCfg.ContainsKey(str))
 								{
-									CHeroPosCfg value = new CHeroPosCfg(value_ByID.m_PosCoordinate, value_ByID.m_HeroScale, value_ByID.m_MainPosAction, value_ByID.m_FreePosAction, value_ByID.m_RotationFix, value_ByID.m_MainPosRandAction, value_ByID.m_FreePosPressAction, num2, value_ByID3.m_Name, false)
+									CHeroPosCfg value = new CHeroPosCfg(value_ByID.m_PosCoordinate, value_ByID.m_HeroScale, value_ByID.m_MainPosAction, value_ByID.m_FreePosAction, value_ByID.m_RotationFix, value_ByID.m_MainPosRandAction, value_ByID.m_FreePosPressAction, heroId, value_ByID3.m_Name, false)
 									{
 										isfreepos = (value_ByID.m_ID >= 1000)
 									};
@@ -210,9 +210,9 @@ public class UIMainCity : MonoBehaviour
 							}
 							else
 							{
-								this.createOnePlayerShow(x, value_ByID.m_PosCoordinate, value_ByID.m_HeroScale, value_ByID.m_MainPosAction, value_ByID.m_FreePosAction, value_ByID.m_RotationFix, value_ByID.m_MainPosRandAction, value_ByID.m_FreePosPressAction, num2, value_ByID3.m_Name, false, value_ByID.m_ID >= 1000);
+								this.createOnePlayerShow(x, value_ByID.m_PosCoordinate, value_ByID.m_HeroScale, value_ByID.m_MainPosAction, value_ByID.m_FreePosAction, value_ByID.m_RotationFix, value_ByID.m_MainPosRandAction, value_ByID.m_FreePosPressAction, heroId, value_ByID3.m_Name, false, value_ByID.m_ID >= 1000);
 							}
-							array2[value_ByID.m_PosID - 1] = 0;
+							openSpots[value_ByID.m_PosID - 1] = 0;
 						}
 					}
 				}
@@ -221,22 +221,22 @@ public class UIMainCity : MonoBehaviour
 		// At the excellent performance level, no heroes are placed at free spots.
 		if (PreformanceStrategy.Instance.memoryPreformanceLv == ePreformanceLv.Low || PreformanceStrategy.Instance.customPreformanceLv == ePreformanceLv.Low)
 		{
-			if (num > 0)
+			if (freeHeroCount > 0)
 			{
-				num = 0;
+				freeHeroCount = 0;
 			}
 		}
 		// Indexes the free-position rows 1000, 1001 and so on. It moves on only when a hero is
 		// placed, so a failed hero does not use up a position.
-		int num3 = 0;
-		for (int k = 0; k < num; k++)
+		int freePosIndex = 0;
+		for (int k = 0; k < freeHeroCount; k++)
 		{
-			int num4 = array[k];
-			CData_HeroShowPos_Element value_ByID4 = CData_HeroShowPos.GetInstance().GetValue_ByID(num3 + 1000);
-			CData_HeroShowPos_Element value_ByID5 = CData_HeroShowPos.GetInstance().GetValue_ByID(num4);
+			int freeHeroId = freeHeroIds[k];
+			CData_HeroShowPos_Element value_ByID4 = CData_HeroShowPos.GetInstance().GetValue_ByID(freePosIndex + 1000);
+			CData_HeroShowPos_Element value_ByID5 = CData_HeroShowPos.GetInstance().GetValue_ByID(freeHeroId);
 			if (!value_ByID4.m_bError && value_ByID4.m_PosID < 5)
 			{
-				CData_Hero_Element value_ByID6 = CData_Hero.GetInstance().GetValue_ByID(num4);
+				CData_Hero_Element value_ByID6 = CData_Hero.GetInstance().GetValue_ByID(freeHeroId);
 				if (!value_ByID6.m_bError)
 				{
 					string unitname = value_ByID6.m_UnitName;
@@ -247,7 +247,7 @@ public class UIMainCity : MonoBehaviour
 						{
 							// Position, scale and rotation come from the free-position row.
 							// Animations come from the hero's own row.
-							CHeroPosCfg value2 = new CHeroPosCfg(value_ByID4.m_PosCoordinate, value_ByID4.m_HeroScale, value_ByID5.m_MainPosAction, value_ByID5.m_FreePosAction, value_ByID4.m_RotationFix, value_ByID5.m_MainPosRandAction, value_ByID5.m_FreePosPressAction, num4, value_ByID6.m_Name, true)
+							CHeroPosCfg value2 = new CHeroPosCfg(value_ByID4.m_PosCoordinate, value_ByID4.m_HeroScale, value_ByID5.m_MainPosAction, value_ByID5.m_FreePosAction, value_ByID4.m_RotationFix, value_ByID5.m_MainPosRandAction, value_ByID5.m_FreePosPressAction, freeHeroId, value_ByID6.m_Name, true)
 							{
 								isfreepos = (value_ByID4.m_ID >= 1000)
 							};
@@ -257,9 +257,9 @@ public class UIMainCity : MonoBehaviour
 					}
 					else
 					{
-						this.createOnePlayerShow(x2, value_ByID4.m_PosCoordinate, value_ByID4.m_HeroScale, value_ByID5.m_MainPosAction, value_ByID5.m_FreePosAction, value_ByID4.m_RotationFix, value_ByID5.m_MainPosRandAction, value_ByID5.m_FreePosPressAction, num4, value_ByID6.m_Name, true, value_ByID4.m_ID >= 1000);
+						this.createOnePlayerShow(x2, value_ByID4.m_PosCoordinate, value_ByID4.m_HeroScale, value_ByID5.m_MainPosAction, value_ByID5.m_FreePosAction, value_ByID4.m_RotationFix, value_ByID5.m_MainPosRandAction, value_ByID5.m_FreePosPressAction, freeHeroId, value_ByID6.m_Name, true, value_ByID4.m_ID >= 1000);
 					}
-					num3++;
+					freePosIndex++;
 				}
 			}
 		}
