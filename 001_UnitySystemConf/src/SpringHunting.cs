@@ -396,12 +396,12 @@ class SpringHunting : UIBasePanel
     {
         int iMapID = 0;
         // 若当前不是在小宝箱处于激活状态，那么就地图ID就需要加1
-        int don = bNextRoad == true ? 1 : 0;
+        int roadOffset = bNextRoad == true ? 1 : 0;
         // 如果是最后一关，地图ID肯定保持当前路上的，就是进度除掉3
-        don = IsLastSpringHuntingEctype() ? 0 : don;
+        roadOffset = IsLastSpringHuntingEctype() ? 0 : roadOffset;
         // There are three stages per map. With progress 4 and the next road wanted, the map is 4 /
         // 3 + 1 = 2. On the last stage the map stays at progress / 3.
-        iMapID = SystemGlobal.m_activity.m_NowProgress / 3 + don;
+        iMapID = SystemGlobal.m_activity.m_NowProgress / 3 + roadOffset;
 
         return iMapID;
     }
@@ -411,8 +411,8 @@ class SpringHunting : UIBasePanel
         int iRoadGroup = 0;
         // The road moves to the next map unless this road's chest has been taken. If the map
         // lookup fails, road group 1 is used.
-        int don = m_MonMgr.IsThisRoadChestGet() == true ? 0 : 1;
-        iRoadGroup = SystemGlobal.m_activity.m_NowProgress / 3 + don;
+        int roadOffset = m_MonMgr.IsThisRoadChestGet() == true ? 0 : 1;
+        iRoadGroup = SystemGlobal.m_activity.m_NowProgress / 3 + roadOffset;
 
         CData_SpringHuntingMapCfg_Element eleCfg = CData_SpringHuntingMapCfg.GetInstance().GetValue_ByID(iRoadGroup);
         if (eleCfg.GetError())
@@ -568,8 +568,8 @@ class SpringHunting : UIBasePanel
         if (!m_uiActSpringHunting)
             return;
 
-        bool don = IsHaveChestGet();
-        int MapId = GetMapID(!don);
+        bool bChestGot = IsHaveChestGet();
+        int MapId = GetMapID(!bChestGot);
         CData_SpringHuntingMapCfg_Element eleCfg = CData_SpringHuntingMapCfg.GetInstance().GetValue_ByID(MapId);
         if (eleCfg.GetError())
             return;
@@ -974,11 +974,11 @@ class SpringHunting : UIBasePanel
         if (!m_uiActSpringHunting)
             return;
 
-        int don = SystemGlobal.m_activity.m_NowProgress;
+        int progress = SystemGlobal.m_activity.m_NowProgress;
         Vector3 vec = Vector3.zero;
         // Progress % 3 chooses which of the three monster slots gets the battle effect and button.
         // For example, progress 4 uses slot 2.
-        switch (don % 3)
+        switch (progress % 3)
         {
             case 0:
                 vec = m_uiActSpringHunting.m_MonsterPos1.transform.localPosition;

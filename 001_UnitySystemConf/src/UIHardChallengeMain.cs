@@ -452,8 +452,8 @@ class UIHardChallengeMain : UIBasePanel
 				// the world to reach in the tip, and the selection is left unchanged.
 				if (ectypeIni.m_AchieveEctype > eMapID)
 				{
-                    CData_EctypeCfg_Element neExct = CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(ectypeIni.m_AchieveEctype);
-                    CData_EctypeWorldCfg_Element ewcfg = CData_EctypeWorldCfg.GetInstance().GetValue_ByID(neExct.m_EctypeWorldCfgID);
+                    CData_EctypeCfg_Element achieveEctype = CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(ectypeIni.m_AchieveEctype);
+                    CData_EctypeWorldCfg_Element ewcfg = CData_EctypeWorldCfg.GetInstance().GetValue_ByID(achieveEctype.m_EctypeWorldCfgID);
 					MessageTip.Instance().Creat(Enum_MessageTipType.ShowMsg_Buy_Success, 10086, new object[] { ewcfg.m_EctypeGName });
 					return;
 				}
@@ -469,10 +469,10 @@ class UIHardChallengeMain : UIBasePanel
 				}
 			}
 
-			GameObject Ados = obj.transform.FindChild("Sprite_FlagOn").gameObject;
-			if (Ados != null)
+			GameObject flagOn = obj.transform.FindChild("Sprite_FlagOn").gameObject;
+			if (flagOn != null)
 			{
-				Ados.SetActive(true);
+				flagOn.SetActive(true);
 			}
 			m_curBtn = obj;
 

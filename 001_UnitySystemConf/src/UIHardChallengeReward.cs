@@ -151,7 +151,7 @@ class UIHardChallengeReward : UIBasePanel
 
 		// Only the first icon overall, currency or item, gets the larger 1.2 scale and the
 		// item-get effect.
-		bool aff = true;
+		bool bFirstIcon = true;
 		int i = 0;
 		foreach(var num in m_GoldDic.Keys)
 		{
@@ -177,9 +177,9 @@ class UIHardChallengeReward : UIBasePanel
 			TweenScale tween = obj.AddComponent<TweenScale>();
 			obj.transform.localScale = Vector3.zero;
 			tween.from = Vector3.zero;
-			if(aff)
+			if(bFirstIcon)
 			{
-				aff = false;
+				bFirstIcon = false;
 				tween.to = Vector3.one * 1.2f;
 				m_firstItem = obj;
 
@@ -228,9 +228,9 @@ class UIHardChallengeReward : UIBasePanel
 			obj.transform.localScale = Vector3.zero;
 			tween.from = Vector3.zero;
 
-			if(aff)
+			if(bFirstIcon)
 			{
-				aff = false;
+				bFirstIcon = false;
 				tween.to = Vector3.one * 1.2f;
 				m_firstItem = obj;
                 Game.ResourceManager.Instance.AddTaskLoad(m_getEffectName, CreaateGetEffect);

@@ -101,19 +101,19 @@ public class UIHeroListInfo : MonoBehaviour
     public ulong GetLvQuaSta()
     {
         //拥有该英雄
-        ulong gist = (ulong)m_heroID;
+        ulong sortKey = (ulong)m_heroID;
         if (Data_HeroProperty.GetData().m_Data.ContainsKey(m_heroID))
         {
-            gist = Data_HeroProperty.GetData().m_Data[m_heroID].m_ListSort;
+            sortKey = Data_HeroProperty.GetData().m_Data[m_heroID].m_ListSort;
         }
         else
         {
             // Unowned heroes sort by id plus shard progress times 10000. For example, id 12 with
             // 30/60 shards gives 12 + 5000 = 5012. A ready hero (30/30) gets +10000. Owned heroes
             // use their own m_ListSort instead.
-            gist = gist + (ulong)(((float)m_int_SoulNum / (float)m_int_needSoulNum) * 10000.0F);
+            sortKey = sortKey + (ulong)(((float)m_int_SoulNum / (float)m_int_needSoulNum) * 10000.0F);
         }
-        return gist;
+        return sortKey;
     }
     void GetCurInfo()
     {

@@ -795,11 +795,11 @@ internal class UIItemFrom : UIBasePanel
 
 
 
-        CData_EctypeStoryCfg_Element dStroy = CData_EctypeStoryCfg.GetInstance().GetValue_ByEctypeID(this.m_PassID);
+        CData_EctypeStoryCfg_Element storyCfg = CData_EctypeStoryCfg.GetInstance().GetValue_ByEctypeID(this.m_PassID);
 
         // If the chapter map data is not loaded yet, it is requested from the server and the stage
         // to open is stored for when it arrives; otherwise the stage view opens at once.
-        if (!Mgr.Prop.WorldMap.m_worldMapData.ContainsKey(dStroy.m_ChapterID))
+        if (!Mgr.Prop.WorldMap.m_worldMapData.ContainsKey(storyCfg.m_ChapterID))
 
         {
 
@@ -807,7 +807,7 @@ internal class UIItemFrom : UIBasePanel
 
             Mgr.Prop.WorldMap.SetPassID(m_PassID);
 
-            Mgr.RPC.Remote.worldMap(dStroy.m_ChapterID);
+            Mgr.RPC.Remote.worldMap(storyCfg.m_ChapterID);
 
         }
 
