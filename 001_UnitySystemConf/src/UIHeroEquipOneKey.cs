@@ -77,10 +77,10 @@ internal class UIHeroEquipOneKey : UIBasePanel
                 // are reused.
                 if (nIconCount >= m_ItemIcons.Count)
                 {
-                    GameObject etemp = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, m_UIInfo.m_ItemIcon_List);
-                    etemp.AddComponent<UIEquipPro>();
+                    GameObject itemIcon = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, m_UIInfo.m_ItemIcon_List);
+                    itemIcon.AddComponent<UIEquipPro>();
 
-                    m_ItemIcons.Add(etemp);
+                    m_ItemIcons.Add(itemIcon);
                 }
                 m_ItemIcons[nIconCount].GetComponent<UIEquipPro>().SetItemPro(m_UIHeroEquips.m_heroEquips[i].m_ItemID);
                 int needcoin = StaticMethod.GoldByCompound(m_UIHeroEquips.m_heroEquips[i].m_ItemID);
@@ -98,10 +98,10 @@ internal class UIHeroEquipOneKey : UIBasePanel
         m_UIInfo.m_Labell_NeedGold.text = nGold.ToString();
         for (int i = 0; i < nIconCount; i++)
         {
-            // Centres the icons 100 units apart around x = 0. With 3 icons, temp is -100, giving x
+            // Centres the icons 100 units apart around x = 0. With 3 icons, startX is -100, giving x
             // = -100, 0, 100.
-            int temp = 50 - 50 * nIconCount;
-            m_ItemIcons[i].transform.localPosition = new Vector3(temp + 50 * 2 * i, 0, 0);
+            int startX = 50 - 50 * nIconCount;
+            m_ItemIcons[i].transform.localPosition = new Vector3(startX + 50 * 2 * i, 0, 0);
             if (!m_ItemIcons[i].activeSelf)
             {
                 m_ItemIcons[i].SetActive(true);
@@ -117,18 +117,18 @@ internal class UIHeroEquipOneKey : UIBasePanel
         }
         // The title and gold sprite are shown when any slot is wearable, and the empty-state text
         // otherwise.
-        bool temp2 = false;
+        bool anyWearable = false;
         for (int i = 0; i < bWear.Length; i++)
         {
             if (bWear[i] == true)
             {
-                temp2 = true;
+                anyWearable = true;
                 break;
             }
         }
-        m_UIInfo.m_Label_textbg1.gameObject.SetActive(!temp2);
-        m_UIInfo.m_Label_titletext.gameObject.SetActive(temp2);
-        m_UIInfo.m_Sprite_SellGold.gameObject.SetActive(temp2);
+        m_UIInfo.m_Label_textbg1.gameObject.SetActive(!anyWearable);
+        m_UIInfo.m_Label_titletext.gameObject.SetActive(anyWearable);
+        m_UIInfo.m_Sprite_SellGold.gameObject.SetActive(anyWearable);
     }
     private bool[] RefreshWearData()
     {
@@ -244,7 +244,7 @@ internal class UIHeroEquipOneKey : UIBasePanel
     /// </summary>
     public bool ShowCanCompose(int itemId)
     {
-        bool temp = true;
+        bool canCompose = true;
         CData_Compose_Element _element = CData_Compose.GetInstance().GetValue_ByID(itemId);                     //装备合成数据对象
         Dictionary<int, int> MaterialData = new Dictionary<int, int>();
         if (_element.GetError() == false)
@@ -262,7 +262,7 @@ internal class UIHeroEquipOneKey : UIBasePanel
                         MaterialData.Add(matEquipID, UnitySystemConf.SystemData.m_BagData[matEquipID] - _element.m_MaterialNum[nMatEquipIndex]);
                         if (MaterialData[matEquipID] < 0)
                         {
-                            temp = false; break;
+                            canCompose = false; break;
                         }
                     }
                     else//如果存储的键值已经存在，则扣除合成一个武器所需材料
@@ -270,7 +270,7 @@ internal class UIHeroEquipOneKey : UIBasePanel
                         MaterialData[matEquipID] -= _element.m_MaterialNum[nMatEquipIndex];
                         if (MaterialData[matEquipID] < 0)
                         {
-                            temp = false; break;
+                            canCompose = false; break;
                         }
                     }
                 }
@@ -282,14 +282,14 @@ internal class UIHeroEquipOneKey : UIBasePanel
                         m_needCompoundItem.Insert(0, (UInt16)matEquipID);
                         continue;
                     }
-                    temp = false;
+                    canCompose = false;
                     break;
                 }
             }
         }
         else
-        { temp = false; }
-        return temp;
+        { canCompose = false; }
+        return canCompose;
     }
     public void ClosedView(GameObject go = null)
     {

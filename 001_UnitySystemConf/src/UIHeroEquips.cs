@@ -157,7 +157,7 @@ class UIHeroEquips : UIBasePanel
 		m_equips = UnitySystemConf.SystemData.m_heroInfos[m_HeroId].m_heroEquips;
 		m_heroStage = UnitySystemConf.SystemData.m_heroInfos[m_HeroId].m_heroStage;
 		m_HeroEquipCSV = CData_HeroEquip.GetInstance().GetValue_ByIDAndLevel(UnitySystemConf.SystemData.m_heroInfos[m_HeroId].m_heroID, m_heroStage);
-		int[] temp = { m_HeroEquipCSV.m_EquipID1, m_HeroEquipCSV.m_EquipID2, m_HeroEquipCSV.m_EquipID3, m_HeroEquipCSV.m_EquipID4, m_HeroEquipCSV.m_EquipID5 };
+		int[] equipIds = { m_HeroEquipCSV.m_EquipID1, m_HeroEquipCSV.m_EquipID2, m_HeroEquipCSV.m_EquipID3, m_HeroEquipCSV.m_EquipID4, m_HeroEquipCSV.m_EquipID5 };
         curEquipNum = 0;
 		for (int i = 0; i < m_intensifyLvs.Length; i++)
 		{
@@ -198,7 +198,7 @@ class UIHeroEquips : UIBasePanel
 					m_ButtonsIntensify[i].GetComponent<UIButton>().isEnabled = false;
 				}
 			}
-			m_heroEquips[i] = CData_Item.GetInstance().GetValue_ByItemID(temp[i]);
+			m_heroEquips[i] = CData_Item.GetInstance().GetValue_ByItemID(equipIds[i]);
 			if(m_needLv[i].gameObject.activeSelf)
 			{
 				m_needLv[i].gameObject.SetActive(false);
@@ -376,8 +376,8 @@ class UIHeroEquips : UIBasePanel
 	private void ShowCanUpEffect()
 	{
 		int maxStage = 0;
-		CData_ParameterConfig_Element temp = CData_ParameterConfig.GetInstance().GetValue_ByIndex("MaxStageLevel");
-		int.TryParse(temp.m_Value, out maxStage);
+		CData_ParameterConfig_Element maxStageCfg = CData_ParameterConfig.GetInstance().GetValue_ByIndex("MaxStageLevel");
+		int.TryParse(maxStageCfg.m_Value, out maxStage);
 		
         // The stage-upgrade button appears only when all five slots are worn and the stage is
         // below the configured maximum. If "MaxStageLevel" fails to parse, maxStage stays 0 and

@@ -841,9 +841,9 @@ internal class UIItemFrom : UIBasePanel
 
     {
 
-        bool temp = Mgr.UI.Actived(FrameID.FRAME_ITEMCOMPOUND);
+        bool bCompoundOpen = Mgr.UI.Actived(FrameID.FRAME_ITEMCOMPOUND);
 
-        if (!temp) { return; }
+        if (!bCompoundOpen) { return; }
 
 
 

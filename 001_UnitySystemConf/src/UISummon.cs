@@ -1070,14 +1070,14 @@ class UISummon : UIBasePanel
 
         ChangeRenderQueue.SetGoBeforeTarget(summon, m_UIInfo.m_Label_SummonName);
         int reggedSummonId = m_CurSummonInfo.m_PetID;
-        SummonModel temp = new SummonModel();
-        temp.m_model = summon;
-        temp.m_Material = summon.GetComponent<ObjectOption>().renderObject[0].renderer.material;
+        SummonModel summonModel = new SummonModel();
+        summonModel.m_model = summon;
+        summonModel.m_Material = summon.GetComponent<ObjectOption>().renderObject[0].renderer.material;
         // If a model is already registered for this ID, the new instance is not added to the
         // dictionary.
         if (!m_SummonModel.ContainsKey(reggedSummonId))
         {
-            m_SummonModel.Add(reggedSummonId, temp);
+            m_SummonModel.Add(reggedSummonId, summonModel);
         }
 
         SetActiveShader(reggedSummonId);
@@ -1275,11 +1275,11 @@ class UISummon : UIBasePanel
                 if (j == 0)
                 {
                     go = m_UIInfo.m_Att1;
-                    AddPro temp = go.AddComponent<AddPro>();
-                    temp.m_nextPro = m_UIInfo.m_Label_AttAddName1;
-                    temp.m_nextNum = m_UIInfo.m_Label_AttAddNum1;
-                    temp.m_pro = m_UIInfo.m_Label_AttName1;
-                    temp.m_proNum = m_UIInfo.m_Label_AttNum1;
+                    AddPro newPro = go.AddComponent<AddPro>();
+                    newPro.m_nextPro = m_UIInfo.m_Label_AttAddName1;
+                    newPro.m_nextNum = m_UIInfo.m_Label_AttAddNum1;
+                    newPro.m_pro = m_UIInfo.m_Label_AttName1;
+                    newPro.m_proNum = m_UIInfo.m_Label_AttNum1;
                 }
                 else
                 {
@@ -1608,12 +1608,12 @@ class UISummon : UIBasePanel
         }
      
         int index = Random.Range(0, m_CurSummonInfo.m_PlayAnim.Length);
-        string temp = m_CurSummonInfo.m_PlayAnim[index];
-        AnimationState state = model.animation[temp];
+        string animName = m_CurSummonInfo.m_PlayAnim[index];
+        AnimationState state = model.animation[animName];
         if (state)
         {
             state.wrapMode = WrapMode.Once;
-            model.animation.Play(temp);
+            model.animation.Play(animName);
 
             string name = "fight_idle";
             AnimationState rest = model.animation[name];
