@@ -26,9 +26,9 @@ public class UIherohead : MonoBehaviour
 			return 0f;
 		}
 		m_heroId = id;
-		bool flag = id == Data_HeroProperty.MainHeroID;
+		bool isMainHero = id == Data_HeroProperty.MainHeroID;
 		CData_Hero_Element value_ByID = CData_Hero.GetInstance().GetValue_ByID(id);
-		if (flag && showPlayerIcon)
+		if (isMainHero && showPlayerIcon)
 		{
 			StaticMethod.SetPlayHeadPic(component.m_Hero_HeadIcon, UnitySystemConf.SystemData.m_ucHeadID);
 		}
@@ -49,23 +49,23 @@ public class UIherohead : MonoBehaviour
 				base.GetComponent<BoxCollider>().size = new Vector3((float)atlasSprite.width, (float)atlasSprite.height, 0f);
 			}
 		}
-		int num = 0;
-		int num2 = 0;
-		int num3 = 0;
+		int stage = 0;
+		int quality = 0;
+		int level = 0;
 		// Heroes not in m_heroInfos are tinted black, with stage, quality and level at 0.
 		Color color = Color.black;
 		if (UnitySystemConf.SystemData.m_heroInfos.ContainsKey(id))
 		{
-			num = UnitySystemConf.SystemData.m_heroInfos[id].m_heroStage;
-			num2 = UnitySystemConf.SystemData.m_heroInfos[id].m_heroQuality;
-			num3 = UnitySystemConf.SystemData.m_heroInfos[id].m_heroLevel;
+			stage = UnitySystemConf.SystemData.m_heroInfos[id].m_heroStage;
+			quality = UnitySystemConf.SystemData.m_heroInfos[id].m_heroQuality;
+			level = UnitySystemConf.SystemData.m_heroInfos[id].m_heroLevel;
 			color = Color.white;
 		}
 		component.m_Hero_HeadIcon.color = color;
 		// Stage 1 maps to "battleUI_star_0". Stage 0 gives "battleUI_star_-1".
-		component.m_Sprite_StarLv.spriteName = "battleUI_star_" + (num - 1);
-		component.m_Sprite_quality.spriteName = StaticMethod.QualityRimName(num2);
-		component.m_Label_lv.text = num3.ToString();
+		component.m_Sprite_StarLv.spriteName = "battleUI_star_" + (stage - 1);
+		component.m_Sprite_quality.spriteName = StaticMethod.QualityRimName(quality);
+		component.m_Label_lv.text = level.ToString();
 		component.m_heroskilltype.spriteName = value_ByID.m_PowerSkillTypePic;
 		UILabel m_Label_PowerSkillInfoText = component.m_Label_PowerSkillInfoText;
 		m_Label_PowerSkillInfoText.text = value_ByID.m_PowerSkillTypeText;
@@ -83,8 +83,8 @@ public class UIherohead : MonoBehaviour
 		string spriteName = (value_ByID.m_CampType != 1) ? ("herologolight_" + value_ByID.m_HeroSing) : ("herologodark_" + value_ByID.m_HeroSing);
 		component.m_Sprite_HeroOc.spriteName = spriteName;
 		component.m_Sprite_LvS.spriteName = "HeroLogoStar" + value_ByID.m_StarHeroLogo;
-		component.m_Sprite_LvMain.gameObject.SetActive(flag);
-		component.m_Sprite_LvS.gameObject.SetActive(!flag);
+		component.m_Sprite_LvMain.gameObject.SetActive(isMainHero);
+		component.m_Sprite_LvS.gameObject.SetActive(!isMainHero);
 		// SetActive is called only when the state actually changes.
 		if (component.m_heroskilltype.gameObject.activeSelf != skillType)
 		{
@@ -92,10 +92,10 @@ public class UIherohead : MonoBehaviour
 		}
 		if (consumeHP > 0)
 		{
-			float num4 = (float)Class_HeroProperty.MaxHP(id);
-			float num5 = (num4 - (float)consumeHP) / num4;
-			component.m_HP.value = num5;
-			return num5;
+			float maxHP = Class_HeroProperty.MaxHP(id);
+			float hpFraction = (maxHP - (float)consumeHP) / maxHP;
+			component.m_HP.value = hpFraction;
+			return hpFraction;
 		}
 		// Only portraits without an HP bar get the long-press handler.
 		NGUITools.SetActive(component.m_HP.gameObject, false);
@@ -128,18 +128,18 @@ public class UIherohead : MonoBehaviour
 				base.GetComponent<BoxCollider>().size = new Vector3((float)atlasSprite.width, (float)atlasSprite.height, 0f);
 			}
 		}
-		int num = 0;
-		int num2 = 0;
-		int num3 = 0;
+		int stage = 0;
+		int quality = 0;
+		int level = 0;
 		Color color = Color.black;
-		num = HeroInfo.m_heroStage;
-		num2 = HeroInfo.m_heroQuality;
-		num3 = HeroInfo.m_heroLevel;
+		stage = HeroInfo.m_heroStage;
+		quality = HeroInfo.m_heroQuality;
+		level = HeroInfo.m_heroLevel;
 		color = Color.white;
 		component.m_Hero_HeadIcon.color = color;
-		component.m_Sprite_StarLv.spriteName = "battleUI_star_" + (num - 1);
-		component.m_Sprite_quality.spriteName = StaticMethod.QualityRimName(num2);
-		component.m_Label_lv.text = num3.ToString();
+		component.m_Sprite_StarLv.spriteName = "battleUI_star_" + (stage - 1);
+		component.m_Sprite_quality.spriteName = StaticMethod.QualityRimName(quality);
+		component.m_Label_lv.text = level.ToString();
 		component.m_heroskilltype.spriteName = value_ByID.m_PowerSkillTypePic;
 		UILabel m_Label_PowerSkillInfoText = component.m_Label_PowerSkillInfoText;
 		m_Label_PowerSkillInfoText.text = value_ByID.m_PowerSkillTypeText;
@@ -152,14 +152,14 @@ public class UIherohead : MonoBehaviour
 		}
 		m_Label_PowerSkillInfoText.gradientTop = new Color((float)m_PowerSkillTypeColar[0] / 255f, (float)m_PowerSkillTypeColar[1] / 255f, (float)m_PowerSkillTypeColar[2] / 255f);
 		m_Label_PowerSkillInfoText.gradientBottom = new Color((float)m_PowerSkillTypeColar[3] / 255f, (float)m_PowerSkillTypeColar[4] / 255f, (float)m_PowerSkillTypeColar[5] / 255f);
-		string text = (value_ByID.m_CampType != 1) ? ("herologolight_" + value_ByID.m_HeroSing) : ("herologodark_" + value_ByID.m_HeroSing);
-		component.m_Sprite_HeroOc.spriteName = text;
+		string spriteName = (value_ByID.m_CampType != 1) ? ("herologolight_" + value_ByID.m_HeroSing) : ("herologodark_" + value_ByID.m_HeroSing);
+		component.m_Sprite_HeroOc.spriteName = spriteName;
 		component.m_Sprite_HeroOc.gameObject.SetActive(false);
 		component.m_Sprite_LvS.spriteName = "HeroLogoStar" + value_ByID.m_StarHeroLogo;
 		// Ids 1 and 2 get the main-hero badge here, whatever MainHeroID is.
-		bool flag = 1 == heroID || 2 == heroID;
-		component.m_Sprite_LvMain.gameObject.SetActive(flag);
-		component.m_Sprite_LvS.gameObject.SetActive(!flag);
+		bool isMainHero = 1 == heroID || 2 == heroID;
+		component.m_Sprite_LvMain.gameObject.SetActive(isMainHero);
+		component.m_Sprite_LvS.gameObject.SetActive(!isMainHero);
 		component.m_heroskilltype.gameObject.SetActive(false);
 		component.m_HP.gameObject.SetActive(false);
 		return 0f;
