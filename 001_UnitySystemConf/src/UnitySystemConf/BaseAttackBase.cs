@@ -73,12 +73,12 @@ namespace UnitySystemConf
 			// Integer scaling by att_cd_xi per mille: a grouptime of 2000 with att_cd_xi 50 gives
 			// 2000 * 50 / 1000 = 100. The cast binds to grouptime before the multiply, and the
 			// division truncates.
-			return (int)this.m_ActionsList[currt].grouptime * att_cd_xi / 1000;
+			return this.m_ActionsList[currt].grouptime * att_cd_xi / 1000;
 		}
 
 		public int GetAttCdXi_sk(int currt)
 		{
-			return (int)this.CurActSkillAction.grouptime * att_cd_xi / 1000;
+			return this.CurActSkillAction.grouptime * att_cd_xi / 1000;
 		}
 
 		public int GetSingTime(int currt)
@@ -93,12 +93,12 @@ namespace UnitySystemConf
 
 		public int GetSingTimeXi(int currt)
 		{
-			return (int)this.m_ActionsList[currt].m_Actions[this.m_ActionsList[currt].currentSk].sing_time * att_cd_xi / 1000;
+			return this.m_ActionsList[currt].m_Actions[this.m_ActionsList[currt].currentSk].sing_time * att_cd_xi / 1000;
 		}
 		
 		public int GetSingTimeXi_sk(int currt)
 		{
-			return (int)this.CurActSkillAction.m_Actions[this.CurActSkillAction.currentSk].sing_time * att_cd_xi / 1000;
+			return this.CurActSkillAction.m_Actions[this.CurActSkillAction.currentSk].sing_time * att_cd_xi / 1000;
 		}
 		
 		public void BK_UpdateAtCd()
@@ -231,24 +231,24 @@ namespace UnitySystemConf
 		public void InitAttCd(int currt)
 		{
 			HeroProperty hero_pro = gameObject.GetComponent<HeroProperty>();
-			float xisu = 1f;
+			float speedFactor = 1f;
 			
 			// Attack speed only applies above 100 and is read per mille: m_AttSpeed 1500 gives a
 			// factor of 1.5. Without a HeroProperty, or at 100 or less, the factor stays 1.
 			if ((hero_pro) && (hero_pro.m_AttSpeed > 100f)) {
-				xisu = hero_pro.m_AttSpeed / 1000f;
+				speedFactor = hero_pro.m_AttSpeed / 1000f;
 			}
 			
 			// Only the group cooldown is scaled by attack speed: 2000 * 50 / 1000 = 100, then 100
 			// * 1.5 = 150, truncated to an int. Cast time and attack cooldown use att_cd_xi alone.
-			m_ActionsList[currt].grouptime_temp = (int)m_ActionsList[currt].grouptime * this.att_cd_xi / 1000;
-			float fTemp = xisu * m_ActionsList[currt].grouptime_temp;
-			m_ActionsList[currt].grouptime_temp = (int)fTemp;
+			m_ActionsList[currt].grouptime_temp = m_ActionsList[currt].grouptime * this.att_cd_xi / 1000;
+			float scaledGroupTime = speedFactor * m_ActionsList[currt].grouptime_temp;
+			m_ActionsList[currt].grouptime_temp = (int)scaledGroupTime;
 			m_ActionsList[currt].currentSk = 0;
 			
 			foreach (RoleAttackBase actions in m_ActionsList[currt].m_Actions) {
-				actions.sing_time_temp = (int)actions.sing_time * this.att_cd_xi / 1000;
-				actions.attack_cd_temp = (int)actions.attack_cd * this.att_cd_xi / 1000;
+				actions.sing_time_temp = actions.sing_time * this.att_cd_xi / 1000;
+				actions.attack_cd_temp = actions.attack_cd * this.att_cd_xi / 1000;
 				// Clears isDaduan on every step, so a reset attack starts uninterrupted.
 				actions.isDaduan = false;
 			}
@@ -261,21 +261,21 @@ namespace UnitySystemConf
 		public void AllInitAttCd()
 		{
 			HeroProperty hero_pro = gameObject.GetComponent<HeroProperty>();
-			float xisu = 1f;
+			float speedFactor = 1f;
 			
 			if ((hero_pro) && (hero_pro.m_AttSpeed > 100f)) {
-				xisu = hero_pro.m_AttSpeed / 1000f;
+				speedFactor = hero_pro.m_AttSpeed / 1000f;
 			}
 			
 			foreach (UnitSkillBase beha in m_ActionsList) {
-				beha.grouptime_temp = (int)beha.grouptime * this.att_cd_xi / 1000;
-				float fTemp = beha.grouptime_temp * xisu;
-				beha.grouptime_temp = (int)fTemp;
+				beha.grouptime_temp = beha.grouptime * this.att_cd_xi / 1000;
+				float scaledGroupTime = beha.grouptime_temp * speedFactor;
+				beha.grouptime_temp = (int)scaledGroupTime;
 				beha.currentSk = 0;
 				
 				foreach (RoleAttackBase actions in beha.m_Actions) {
-					actions.sing_time_temp = (int)actions.sing_time * this.att_cd_xi / 1000;
-					actions.attack_cd_temp = (int)actions.attack_cd * this.att_cd_xi / 1000;
+					actions.sing_time_temp = actions.sing_time * this.att_cd_xi / 1000;
+					actions.attack_cd_temp = actions.attack_cd * this.att_cd_xi / 1000;
 					actions.isDaduan = false;
 				}
 			}
@@ -289,20 +289,20 @@ namespace UnitySystemConf
 		public void InitAttCd_sk()
 		{
 			HeroProperty hero_pro = gameObject.GetComponent<HeroProperty>();
-			float xisu = 1f;
+			float speedFactor = 1f;
 			
 			if ((hero_pro) && (hero_pro.m_AttSpeed > 100f)) {
-				xisu = hero_pro.m_AttSpeed / 1000f;
+				speedFactor = hero_pro.m_AttSpeed / 1000f;
 			}
 			
-			CurActSkillAction.grouptime_temp = (int)CurActSkillAction.grouptime * this.att_cd_xi / 1000;
-			float fTemp = xisu * CurActSkillAction.grouptime_temp;
-			CurActSkillAction.grouptime_temp = (int)fTemp;
+			CurActSkillAction.grouptime_temp = CurActSkillAction.grouptime * this.att_cd_xi / 1000;
+			float scaledGroupTime = speedFactor * CurActSkillAction.grouptime_temp;
+			CurActSkillAction.grouptime_temp = (int)scaledGroupTime;
 			CurActSkillAction.currentSk = 0;
 			
 			foreach (RoleAttackBase actions in CurActSkillAction.m_Actions) {
-				actions.sing_time_temp = (int)actions.sing_time * this.att_cd_xi / 1000;
-				actions.attack_cd_temp = (int)actions.attack_cd * this.att_cd_xi / 1000;
+				actions.sing_time_temp = actions.sing_time * this.att_cd_xi / 1000;
+				actions.attack_cd_temp = actions.attack_cd * this.att_cd_xi / 1000;
 			}
 			
 			BetterMainBase bm = GameObject.FindGameObjectWithTag("GameController").GetComponent<BetterMainBase>();
@@ -317,20 +317,20 @@ namespace UnitySystemConf
 		{
 			HeroProperty hero_pro = gameObject.GetComponent<HeroProperty>();
 			
-			float xisu = 1f;
+			float speedFactor = 1f;
 			
 			if ((hero_pro) && (hero_pro.m_AttSpeed > 100f)) {
-				xisu = hero_pro.m_AttSpeed / 1000f;
+				speedFactor = hero_pro.m_AttSpeed / 1000f;
 			}
 			UnitSkillBase unitSkillBase = m_GunActionsList[currt];
-			unitSkillBase.grouptime_temp = (int)unitSkillBase.grouptime * this.att_cd_xi / 1000;
-			float fTemp = xisu * unitSkillBase.grouptime_temp;
-			unitSkillBase.grouptime_temp = (int)fTemp;
+			unitSkillBase.grouptime_temp = unitSkillBase.grouptime * this.att_cd_xi / 1000;
+			float scaledGroupTime = speedFactor * unitSkillBase.grouptime_temp;
+			unitSkillBase.grouptime_temp = (int)scaledGroupTime;
 			unitSkillBase.currentSk = 0;
 			
 			foreach (RoleAttackBase actions in unitSkillBase.m_Actions) {
-				actions.sing_time_temp = (int)actions.sing_time * this.att_cd_xi / 1000;
-				actions.attack_cd_temp = (int)actions.attack_cd * this.att_cd_xi / 1000;
+				actions.sing_time_temp = actions.sing_time * this.att_cd_xi / 1000;
+				actions.attack_cd_temp = actions.attack_cd * this.att_cd_xi / 1000;
 			}
 			
 			BetterMainBase bm = GameObject.FindGameObjectWithTag("GameController").GetComponent<BetterMainBase>();
