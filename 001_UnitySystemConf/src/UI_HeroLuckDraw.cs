@@ -411,11 +411,11 @@ internal class UI_HeroLuckDraw : UIBasePanel
     /// </summary>
     public void ShowRedPoint()
     {
-        bool btn0 = false;
-        bool btn1 = false;
+        bool bGoldFreeReady = false;
+        bool bDiamondFreeReady = false;
         if (NormalFreeCount == 0)
         {
-            btn0 = false;
+            bGoldFreeReady = false;
             if (heroLuckDraw)
             {
                 heroLuckDraw.m_Sprite_goldFreeReadyPoint.gameObject.SetActive(false);
@@ -425,7 +425,7 @@ internal class UI_HeroLuckDraw : UIBasePanel
         }
         else if (gameTimeList.ContainsKey((int)BarType.BT_MONEY))
         {
-            btn0 = false;
+            bGoldFreeReady = false;
             if (heroLuckDraw)
             {
                 heroLuckDraw.m_Sprite_goldFreeReadyPoint.gameObject.SetActive(false);
@@ -435,7 +435,7 @@ internal class UI_HeroLuckDraw : UIBasePanel
         }
         else
         {
-            btn0 = true;
+            bGoldFreeReady = true;
             if (heroLuckDraw)
             {
                 heroLuckDraw.m_Sprite_goldFreeReadyPoint.gameObject.SetActive(true);
@@ -449,7 +449,7 @@ internal class UI_HeroLuckDraw : UIBasePanel
 
         if (gameTimeList.ContainsKey((int)BarType.BT_DIAMAND))
         {
-            btn1 = false;
+            bDiamondFreeReady = false;
             if (heroLuckDraw)
             {
                 heroLuckDraw.m_Sprite_diamandFreeReadyPoint.gameObject.SetActive(false);
@@ -459,7 +459,7 @@ internal class UI_HeroLuckDraw : UIBasePanel
         }
         else
         {
-            btn1 = true;
+            bDiamondFreeReady = true;
             if (heroLuckDraw)
             {
                 heroLuckDraw.m_Label_diamandBuy1TimeFreeLeft_Out.gameObject.SetActive(false);
@@ -470,10 +470,10 @@ internal class UI_HeroLuckDraw : UIBasePanel
                 heroLuckDraw.m_Label_diamandBuy1TimeFree_Out.text = buttonFreeCntLeftTxt + GetData(BarType.BT_DIAMAND).m_Freetime + "/" + GetData(BarType.BT_DIAMAND).m_Freetime;
             }
         }
-        bool btn2 = CTools.Instance().IsOpenFunction(4);
+        bool bVipBoxOpen = CTools.Instance().IsOpenFunction(4);
         // The city red dot is lit when either chest has a free draw ready.
-        UI_CityMainLogic.Instance().SetPointVisible((btn0 || btn1));
-        UI_CityMainLogic.Instance().SetHotHeroPointVisible(btn2);
+        UI_CityMainLogic.Instance().SetPointVisible((bGoldFreeReady || bDiamondFreeReady));
+        UI_CityMainLogic.Instance().SetHotHeroPointVisible(bVipBoxOpen);
         return;
     }
 	/// <summary>
@@ -491,7 +491,7 @@ internal class UI_HeroLuckDraw : UIBasePanel
         this.GoldFreeLastTIme = barinfo.m_uiGoldFreeLastTIme;
         this.GoldNextLuckyCnt = barinfo.m_ucGoldNextLuckyCnt;
 
-        TimeBase temp = null;
+        TimeBase timeBase = null;
         // The gold countdown runs only when there are free counts left to wait for. A remaining
         // time with a zero count starts no timer.
         if (NormalFreeLastTime > 0 && NormalFreeCount > 0)
@@ -500,20 +500,20 @@ internal class UI_HeroLuckDraw : UIBasePanel
             // many seconds.
             System.DateTime finishTime = startDT.AddSeconds((double)NormalFreeLastTime).ToLocalTime();
             GameTimeMgr.Instance.SetTimeBase(this.frameObj, OnTime, OnTimeOver, (int)BarType.BT_MONEY, finishTime);
-            temp = new TimeBase();
-            temp.needTime = (int)NormalFreeLastTime;
-            temp.TimeType = (int)BarType.BT_MONEY;
-            temp.finishtime = finishTime;
+            timeBase = new TimeBase();
+            timeBase.needTime = (int)NormalFreeLastTime;
+            timeBase.TimeType = (int)BarType.BT_MONEY;
+            timeBase.finishtime = finishTime;
 
             // Replaces any older entry of the same type, so each bar type holds at most one
             // running timer. Presence of a key in gameTimeList means "free draw on cooldown".
-            if (!this.gameTimeList.ContainsKey(temp.TimeType))
+            if (!this.gameTimeList.ContainsKey(timeBase.TimeType))
             {
-                this.gameTimeList.Add(temp.TimeType, temp);
+                this.gameTimeList.Add(timeBase.TimeType, timeBase);
             }
             else
             {
-                this.gameTimeList[temp.TimeType] = temp;
+                this.gameTimeList[timeBase.TimeType] = timeBase;
             }
         }
 
@@ -521,18 +521,18 @@ internal class UI_HeroLuckDraw : UIBasePanel
         {
             System.DateTime finishTime = startDT.AddSeconds((double)GoldFreeLastTIme).ToLocalTime();
             GameTimeMgr.Instance.SetTimeBase(this.frameObj, OnTime, OnTimeOver, (int)BarType.BT_DIAMAND, finishTime);
-            temp = new TimeBase();
-            temp.needTime = (int)GoldFreeLastTIme;
-            temp.TimeType = (int)BarType.BT_DIAMAND;
-            temp.finishtime = finishTime;
+            timeBase = new TimeBase();
+            timeBase.needTime = (int)GoldFreeLastTIme;
+            timeBase.TimeType = (int)BarType.BT_DIAMAND;
+            timeBase.finishtime = finishTime;
 
-            if (!this.gameTimeList.ContainsKey(temp.TimeType))
+            if (!this.gameTimeList.ContainsKey(timeBase.TimeType))
             {
-                this.gameTimeList.Add(temp.TimeType, temp);
+                this.gameTimeList.Add(timeBase.TimeType, timeBase);
             }
             else
             {
-                this.gameTimeList[temp.TimeType] = temp;
+                this.gameTimeList[timeBase.TimeType] = timeBase;
             }
         }
 
@@ -2644,7 +2644,7 @@ internal class UI_HeroLuckDraw : UIBasePanel
             Transform[] trans = m_model1.GetComponentsInChildren<Transform>();
             foreach (Transform _obj in trans)
             {
-                _obj.gameObject.layer = 11; //UI层
+                _obj.gameObject.layer = (int)GameLayer.GameUI; //UI层
             }
         }
     }
@@ -2701,7 +2701,7 @@ internal class UI_HeroLuckDraw : UIBasePanel
             Transform[] trans = m_model2.GetComponentsInChildren<Transform>();
             foreach (Transform _obj in trans)
             {
-                _obj.gameObject.layer = 11; //UI层
+                _obj.gameObject.layer = (int)GameLayer.GameUI; //UI层
             }
         }
     }
