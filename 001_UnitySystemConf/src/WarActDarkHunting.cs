@@ -210,7 +210,7 @@ internal class WarActDarkHunting : UIBasePanel
         }
 
         //判定副本是否通关，通关则返回
-        bool bFlag = false;
+        bool bUnfinished = false;
         // The dungeon is entered only if a hunt record with this ID exists and its flag is 0 (not
         // finished). A missing record is treated the same as a finished one.
         for (int i = 0; i < UnitySystemConf.SystemData.m_vecDarkHunt.Count; i++)
@@ -219,12 +219,12 @@ internal class WarActDarkHunting : UIBasePanel
             {
                 if (UnitySystemConf.SystemData.m_vecDarkHunt[i].ucFlag == 0)
                 {
-                    bFlag = true;
+                    bUnfinished = true;
                     break;
                 }
             }
         }
-        if (!bFlag)
+        if (!bUnfinished)
         {
             return;
         }
@@ -289,7 +289,7 @@ internal class WarActDarkHunting : UIBasePanel
                 //保存副本ID， 显示副本介绍界面
                 m_iCurSelEctypeId = (int)UnitySystemConf.SystemData.m_vecDarkHunt[i].uiEctypeID;
                 xCfg = CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(m_iCurSelEctypeId);
-                bool bFlag = UnitySystemConf.SystemData.m_vecDarkHunt[i].ucFlag == 0;
+                bool bUnfinished = UnitySystemConf.SystemData.m_vecDarkHunt[i].ucFlag == 0;
 
                 // When the config lookup fails, the method returns before the battle button or the
                 // rewards change, so the previous panel state stays on screen.
@@ -300,8 +300,8 @@ internal class WarActDarkHunting : UIBasePanel
 
 
                 // A finished dungeon shows the finished label in place of the battle button.
-                m_uiWarActDarkHunting.m_Button_Battle.SetActive( bFlag );
-                m_uiWarActDarkHunting.m_Label_BattleFinished.gameObject.SetActive(!bFlag);
+                m_uiWarActDarkHunting.m_Button_Battle.SetActive( bUnfinished );
+                m_uiWarActDarkHunting.m_Label_BattleFinished.gameObject.SetActive(!bUnfinished);
 
                 //副本描述
                 String EctypeDesc = xCfg.m_EctypeGroupDescript;
