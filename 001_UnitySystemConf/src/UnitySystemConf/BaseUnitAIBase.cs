@@ -302,7 +302,7 @@ namespace UnitySystemConf {
                 for (int i = 0; i < rs.stateList.Count; i++) {
                     StateBase state = rs.stateList [i];
                     int spckind = (int)state.m_effectInfo.m_Value0;
-                    if (state.m_effectInfo.m_OperEnum == 9 && spckind == 30) {
+                    if (state.m_effectInfo.m_OperEnum == (int)OperateType.OT_STATE && spckind == (int)StateLogic.Enum_Special.flight) {
                         if (state.chanTatolTime > 0.02f) {
                             state.chanTatolTime = 0.02f;
                         }
