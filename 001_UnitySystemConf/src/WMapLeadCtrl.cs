@@ -565,13 +565,13 @@ public class WMapLeadCtrl : MonoBehaviour
         {
             Color curTintColor = item.GetColor("_TintColor");
             // Alpha drops by 0.005 each frame, so a cloud at alpha 1 takes 200 frames to vanish.
-            float temp = curTintColor.a - 0.005f;
-            temp = Mathf.Clamp(temp, 0, 1);
-            Color tintColor = new Color(curTintColor.r, curTintColor.g, curTintColor.b, temp);
+            float alpha = curTintColor.a - 0.005f;
+            alpha = Mathf.Clamp(alpha, 0, 1);
+            Color tintColor = new Color(curTintColor.r, curTintColor.g, curTintColor.b, alpha);
             item.SetColor("_TintColor", tintColor);
             Debug.Log(tintColor);
             // One material still visible keeps the fade going.
-            if (temp > 0)
+            if (alpha > 0)
             {
                 bPlayingCloud = true;
             }
@@ -663,12 +663,12 @@ public class WMapLeadCtrl : MonoBehaviour
                     CData_EctypeWorldCfg_Element formerCfg = CData_EctypeWorldCfg.GetInstance().GetValue_ByID(m_nextGridId - 1);
                     // Expected stars are three per index step; e.g. index 4 after index 3 gives 3,
                     // which is all stars for the previous grid.
-                    int num = (currentCfg.m_index - formerCfg.m_index) * 3;
-                    int temp = Mgr.Prop.WorldMap.GetFlagStarCountByFlag(formerCfg.m_ID);
+                    int fullStars = (currentCfg.m_index - formerCfg.m_index) * 3;
+                    int starCount = Mgr.Prop.WorldMap.GetFlagStarCountByFlag(formerCfg.m_ID);
                     Animation ani = map.m_MapPointDic[m_nextGridId - 1].animation;
                     // A previous grid with full stars plays the activity clip, otherwise it just
                     // idles.
-                    if (temp > 0 && temp == num)
+                    if (starCount > 0 && starCount == fullStars)
                     {
                         StaticMethod.PlayAnimation(this, ani, "activity", "idle_1");
                     }

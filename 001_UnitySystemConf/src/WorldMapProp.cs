@@ -560,15 +560,15 @@ class WorldMapProp
         }
         else
         {
-            int tempIndex = 0;
+            int lastEctypeId = 0;
 
             foreach (KeyValuePair<int, CData_EctypeCfg_Element> item in passDic)
             {
                 // Keys are ectype IDs, so this keeps the last ectype ID in the group.
-                tempIndex = item.Key;
+                lastEctypeId = item.Key;
             }
 
-            ret = CData_EctypeStoryCfg.GetInstance().GetValue_ByEctypeID(tempIndex);
+            ret = CData_EctypeStoryCfg.GetInstance().GetValue_ByEctypeID(lastEctypeId);
 
         }
         return ret;

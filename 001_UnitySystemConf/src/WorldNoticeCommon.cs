@@ -180,11 +180,11 @@ class WorldNoticeCommon : BaseWorldNotice
         string s = CTools.Instance().GetStrTextTrim(s1);
         if (s1.Contains("|"))
         {
-            string[] tmp = s1.Split('|');
-            if (tmp.Length >= 2)
+            string[] parts = s1.Split('|');
+            if (parts.Length >= 2)
             {
-                s = tmp[0];
-                append = tmp[1];
+                s = parts[0];
+                append = parts[1];
 
                 append = CTools.Instance().GetStrTextTrim(append);
             }
