@@ -31,8 +31,7 @@ namespace UnitySystemConf
 
         public bool IsConnet()
         {
-            bool bTrue = true;
-            return m_clientSocket != null && m_clientSocket.Connected == bTrue;
+            return m_clientSocket != null && m_clientSocket.Connected == true;
         }
 
 
@@ -415,8 +414,8 @@ namespace UnitySystemConf
 
                 // Keep-alive and start-info sends do not clear the pending-message window; every
                 // other completed send does.
-                bool other_test = (iMsgId == (int)MessageKind.ID_C2S_REQUESTHELLO);
-                if (bytesSend > 0 && other_test == false)
+                bool bIsHello = (iMsgId == (int)MessageKind.ID_C2S_REQUESTHELLO);
+                if (bytesSend > 0 && bIsHello == false)
                 {
                     CMsgCDWindow window = Mgr.UI.GetPanel<CMsgCDWindow>(FrameID.FRAME_MSGCDWINDOW);
                     if (window != null)
