@@ -593,7 +593,7 @@ internal class WarActDarkHunting : UIBasePanel
             // Difficulty decides the slot. 14 is gold daily (slot 0) and 15 is experience daily
             // (slot 1). 16 is the random gold pair (slots 2 and 3) and 17 is the random experience
             // pair (slots 4 and 5).
-            switch ((int)xCfg.m_EctypeDifficulty)
+            switch (xCfg.m_EctypeDifficulty)
             {
                 case 14:
                     //金钱事务所

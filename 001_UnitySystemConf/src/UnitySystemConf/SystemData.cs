@@ -524,7 +524,7 @@ namespace UnitySystemConf
                 }
                 // This writes into the existing array of length 3. If MAX_RELATION_COUNT were
                 // raised above 3, this index would throw.
-                for (int i = 0; i < (int)MAX_RELATION_COUNT; ++i)
+                for (int i = 0; i < MAX_RELATION_COUNT; ++i)
                 {
                     m_ucRelationLevel[i] = pack.GetByte();
                 }

@@ -33,7 +33,7 @@ namespace UnitySystemConf
 			// The multiplication happens before the integer division. For example, 10000*75 =
 			// 750000, and 750000/1000 = 750. Large grouptime values can overflow int before the
 			// division.
-			grouptime_temp = (int)grouptime*att_cd_xi/1000;
+			grouptime_temp = grouptime*att_cd_xi/1000;
 		}
 		
 		/// <summary>
