@@ -24,7 +24,7 @@ public class UI_Friend_Dlg : UIBasePanel
     List<GameObject> _recomList = new List<GameObject>();
     List<GameObject> _addList = new List<GameObject>();
 
-    public UI_Friend_Dlg(FrameID id, Enum_PrefabName resName, eUIPrioType impower = (eUIPrioType)0) :
+    public UI_Friend_Dlg(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default) :
         base(id, resName, impower)
     {
 
