@@ -111,14 +111,14 @@ namespace UnitySystemConf
 			}
 		}
 		/// <summary>
-		/// Returns a list holding idex zero vectors, so later code can assign slots by index
+		/// Returns a list holding count zero vectors, so later code can assign slots by index
 		/// without calling Add.
 		/// </summary>
-		public  GameRunOption.Vec3List InitListPos(int idex)
+		public  GameRunOption.Vec3List InitListPos(int count)
 		{
 			GameRunOption.Vec3List v3 = new GameRunOption.Vec3List();
 			v3.listPos = new List<Vector3>();
-			for(int i = 0;i < idex;i++)
+			for(int i = 0;i < count;i++)
 			{
 				v3.listPos.Add(Vector3.zero);
 			}

@@ -40,7 +40,7 @@ namespace UnitySystemConf
 		public static int g_nServerZoneID = 0;
 		public int m_ErrorCount = 0;
 		private int m_ErrorLimit = 0;
-        public virtual void ChangeScenes(int indexss)
+        public virtual void ChangeScenes(int sceneIndex)
         { }
 		/// <summary>
 		/// A saved DebugLog preference always wins; the argument only decides the default when
