@@ -159,9 +159,9 @@ public class UI_Friend_Dlg : UIBasePanel
     void UI_Friend_OnClick_Button_Seek(GameObject go)
     {
         string accName = m_UIInfo.m_Label_Seek.text;
-        CData_AttributeName_Element default1 = CData_AttributeName.GetInstance().GetValue_ByIndex("ChatInputbg");
+        CData_AttributeName_Element seekHint = CData_AttributeName.GetInstance().GetValue_ByIndex("ChatInputbg");
         // An empty search box, or one still showing the hint text, sends no search.
-        if (!(string.IsNullOrEmpty(accName)) && accName != default1.m_Name)
+        if (!(string.IsNullOrEmpty(accName)) && accName != seekHint.m_Name)
         {
             CFriendSystem.Instance.SendMsgSearchFriend(accName);
         }
@@ -314,10 +314,10 @@ public class UI_Friend_Dlg : UIBasePanel
                 // FriendText2.
                 CFriendSystem.Instance.SendMsgSendFriendFatigue(accId);
 
-                CData_AttributeName_Element default1 = CData_AttributeName.GetInstance().GetValue_ByIndex("FriendText1");
-                if (!(default1.GetError()))
+                CData_AttributeName_Element chatText = CData_AttributeName.GetInstance().GetValue_ByIndex("FriendText1");
+                if (!(chatText.GetError()))
                 {
-                    CFriendSystem.Instance.SendMsgToFriendMsg(accId, default1.m_Name);
+                    CFriendSystem.Instance.SendMsgToFriendMsg(accId, chatText.m_Name);
                 }
             };
 
@@ -325,10 +325,10 @@ public class UI_Friend_Dlg : UIBasePanel
             {
                 CFriendSystem.Instance.SendMsgGetFriendFatigue(accId);
 
-                CData_AttributeName_Element default1 = CData_AttributeName.GetInstance().GetValue_ByIndex("FriendText2");
-                if (!(default1.GetError()))
+                CData_AttributeName_Element chatText = CData_AttributeName.GetInstance().GetValue_ByIndex("FriendText2");
+                if (!(chatText.GetError()))
                 {
-                    CFriendSystem.Instance.SendMsgToFriendMsg(accId, default1.m_Name);
+                    CFriendSystem.Instance.SendMsgToFriendMsg(accId, chatText.m_Name);
                 }
             };
 

@@ -31,7 +31,7 @@ namespace UnitySystemConf
 
         public bool m_bShowBugList = false;
         public bool m_bChangBugList = false;
-        private Vector2 bScrollPt;
+        private Vector2 scrollPos;
         private string strBugInfo;
 		public static bool m_bStartReconnect;
 		public static bool m_bIsReconnect;
@@ -178,7 +178,7 @@ namespace UnitySystemConf
 			gUIStyle.fontSize = 20;
 			if (num > 0)
 			{
-				this.bScrollPt = GUILayout.BeginScrollView(this.bScrollPt, new GUILayoutOption[]
+				this.scrollPos = GUILayout.BeginScrollView(this.scrollPos, new GUILayoutOption[]
 				{
 					GUILayout.Width((float)Screen.width),
 					GUILayout.Height((float)Screen.height)
