@@ -54,15 +54,15 @@ class WorldNoticeGlobal : BaseWorldNotice
 
         FrameObj.transform.gameObject.SetActive(false);
         
-        UIPanel up = FrameObj.GetComponent<UIPanel>();
-        UIPanel up1 = FrameObj.transform.FindChild("ChatPanel").GetComponent<UIPanel>();
-        if (up)
+        UIPanel framePanel = FrameObj.GetComponent<UIPanel>();
+        UIPanel chatPanel = FrameObj.transform.FindChild("ChatPanel").GetComponent<UIPanel>();
+        if (framePanel)
         {
-            up.depth = 12200;
+            framePanel.depth = 12200;
         }
-        if (up1)
+        if (chatPanel)
         {
-            up1.depth = 12201;
+            chatPanel.depth = 12201;
         }
 
         base.InitView();

@@ -50,17 +50,17 @@ class WorldNoticeCommon : BaseWorldNotice
 
         // The frame starts hidden; the update loop shows it when a notice is ready.
         FrameObj.transform.gameObject.SetActive(false);
-        UIPanel up = FrameObj.GetComponent<UIPanel>();
-        UIPanel up1 = FrameObj.transform.FindChild("ChatPanel").GetComponent<UIPanel>();
-        if (up)
+        UIPanel framePanel = FrameObj.GetComponent<UIPanel>();
+        UIPanel chatPanel = FrameObj.transform.FindChild("ChatPanel").GetComponent<UIPanel>();
+        if (framePanel)
         {
             // The child ChatPanel must sit one depth above the frame panel so the text draws over
             // the background. Any change to one of these values has to keep that order.
-            up.depth = 12200;
+            framePanel.depth = 12200;
         }
-        if (up1)
+        if (chatPanel)
         {
-            up1.depth = 12201;
+            chatPanel.depth = 12201;
         }
 
         base.InitView();

@@ -71,8 +71,8 @@ public class GUIRoot
 
     public void InitUIBg()//设置ui上下黑色区域
     {
-        Transform transform1 = ui_bg_Camera.transform.FindChild("BG_Up");
-        Transform transform2 = ui_bg_Camera.transform.FindChild("BG_Bottom");
+        Transform bgUp = ui_bg_Camera.transform.FindChild("BG_Up");
+        Transform bgBottom = ui_bg_Camera.transform.FindChild("BG_Bottom");
 
         Camera camera = ui_2D_Camera.GetComponent<Camera>();
         float height = camera.pixelHeight;
@@ -80,12 +80,12 @@ public class GUIRoot
 
         // Scales 320 by the camera's share of the screen height. For example, 540 of 1080 pixels
         // gives 160, so the bars sit at 220 and -220.
-        float orthsize = height * (float)(320.0f) / (float)(screen_height);
+        float orthsize = height * 320.0f / screen_height;
 
-        transform1.localPosition = new Vector3(ui_bg_Camera.transform.localPosition.x,
+        bgUp.localPosition = new Vector3(ui_bg_Camera.transform.localPosition.x,
             orthsize + 60, 0);
 
-        transform2.localPosition = new Vector3(ui_bg_Camera.transform.localPosition.x,
+        bgBottom.localPosition = new Vector3(ui_bg_Camera.transform.localPosition.x,
             -orthsize - 60, 0);
     }
 
