@@ -57,9 +57,7 @@ class WarEnter : UIBasePanel
 		{
             return base.GetGuideComponent(id, name);
 		}
-        UI_WarChoiceUI warChoiceUI = m_lActicity[int.Parse(id)].GetComponent<UI_WarChoiceUI>();
-
-		return warChoiceUI;
+        return m_lActicity[int.Parse(id)].GetComponent<UI_WarChoiceUI>();
     }
 
 	public override void Active(object arg)

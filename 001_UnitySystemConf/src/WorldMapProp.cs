@@ -789,8 +789,7 @@ class WorldMapProp
     public int GetEctypeEnterNum(int passId)
     {
         CData_EctypeCfg_Element tempPassCfg = CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(passId);
-        int enterNum = tempPassCfg.m_EnterNum;
-        return enterNum;
+        return tempPassCfg.m_EnterNum;
     }
 
     public int GetEctypeEnterCount(int passId)

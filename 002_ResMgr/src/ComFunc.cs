@@ -122,8 +122,7 @@ public class ComFunc
 
     static int getMaxCpuFreq()
     {
-        int iFreq = InstanceActivity.Call<int>("getMaxCpuFreq");
-        return iFreq;
+        return InstanceActivity.Call<int>("getMaxCpuFreq");
     }
 
     static void ReStart()

@@ -66,8 +66,7 @@ namespace ResMgr.Resource
                     break;
             }
 
-            UFResourceObject resObj = objPool.GetResourceObject(strKey);
-            return resObj;
+            return objPool.GetResourceObject(strKey);
         }
 
         public static bool IsLoadTaskExisted(UFResourceObject resObj)
@@ -306,8 +305,7 @@ namespace ResMgr.Resource
             if (objPool == null)
                 return null;
 
-            UFResourceObject resObj = objPool.GetResourceObject(strKey);
-            return resObj;
+            return objPool.GetResourceObject(strKey);
 
         }
 
