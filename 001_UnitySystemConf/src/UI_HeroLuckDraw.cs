@@ -584,7 +584,7 @@ internal class UI_HeroLuckDraw : UIBasePanel
         CSMsgReqDrawInfo msg = new CSMsgReqDrawInfo();
         object[] args = new object[] { msg };
         // Asks the server to resend draw info; the reply arrives in S2CBarInfo.
-        AppInvoker.CallServer(1176, args);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_DRAWINFO, args);
     }
 
     public void S2CluckDraw(bool bOK, bool bHot = false)
@@ -1940,7 +1940,7 @@ internal class UI_HeroLuckDraw : UIBasePanel
         CSMsgReqLuckDrawHot msg = new CSMsgReqLuckDrawHot();
         msg.m_ucDrawType = (int)BarType.BT_VIP;
         object[] args = new object[] { msg };
-        AppInvoker.CallServer(1272, args);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_LUCK_DRAW_HOT, args);
     }
 
     void ClickUltimateBuy10(GameObject go)
@@ -1954,7 +1954,7 @@ internal class UI_HeroLuckDraw : UIBasePanel
         CSMsgReqLuckDrawHot msg = new CSMsgReqLuckDrawHot();
         msg.m_ucDrawType = 22;
         object[] args = new object[] { msg };
-        AppInvoker.CallServer(1272, args);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_LUCK_DRAW_HOT, args);
     }
 
     void ClickDiamandBuy1(GameObject go)
@@ -2079,7 +2079,7 @@ internal class UI_HeroLuckDraw : UIBasePanel
             msg.m_ucDrawID = (byte)bType;
             msg.m_bFree = haveFree;
             object[] args = new object[] { msg };
-            AppInvoker.CallServer(1177, args);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_LUCKDRAW, args);
         }
     }
     private void CheckMnyColor()

@@ -69,7 +69,7 @@ public class UishopMessage
         c2sOpen.m_ucType = (byte)m_type;
 
         object[] objs = new object[] { c2sOpen };
-        AppInvoker.CallServer(1112, objs);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_PLAYERSHOPITEM, objs);
     }
     /// <summary>
     /// 成就商店物品信息

@@ -68,7 +68,7 @@ class UnionShop : UIBasePanel
     /// </summary>
     public void ReqForUnionMoney()
     {
-        AppInvoker.CallServer(1236, new object[0]);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_GROUP_MONEY, new object[0]);
     }
 
     public void ReceiveMessageForUnionMoney(CSMsgResponseGetGroupMoney res)

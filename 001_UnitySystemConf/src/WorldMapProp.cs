@@ -865,7 +865,7 @@ class WorldMapProp
         CSMsgRequestEliteFlag tempMsg = new CSMsgRequestEliteFlag();
         object[] param = { tempMsg };
         // 1192 is the request ID this call sends. The reply is expected to fill m_EliteAchFlag.
-        AppInvoker.CallServer(1192, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_ELITE_FLAG, param);
     }
 
     public CSMsgResponseEliteFlag m_EliteAchFlag = new CSMsgResponseEliteFlag();

@@ -341,7 +341,7 @@ namespace UnitySystemConf
 				stLogin.m_strExtInfo = string.Empty;
 			}
             object[] parames = new object[1] { stLogin };
-            AppInvoker.CallServer(1008, parames);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQUESTVERIFYTOKEN, parames);
 
 			ILog.Warn ("SDKLogin End: " + stLogin);
 
@@ -365,7 +365,7 @@ namespace UnitySystemConf
 		
 
 			object[] parames = new object[1] { stLogin };
-            AppInvoker.CallServer(1008, parames);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQUESTVERIFYTOKEN, parames);
 		}
 
 		private uint GetNewClientVersion()
@@ -391,7 +391,7 @@ namespace UnitySystemConf
 			stLogin.m_strExtInfo = string.Empty;
 
             object[] parames = new object[1] { stLogin };
-            AppInvoker.CallServer(1008, parames);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQUESTVERIFYTOKEN, parames);
             return;
         }
         
@@ -400,7 +400,7 @@ namespace UnitySystemConf
         {
             CSMsgRequestHello stHello = new CSMsgRequestHello();
             object[] parames = new object[1] { stHello };
-            AppInvoker.CallServer(1005, parames);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQUESTHELLO, parames);
         }
 
         // 连接成功触发回调
