@@ -15,47 +15,47 @@ public class UishopMessage
     /// <summary>
     ///  商店道具信息
     /// </summary>
-    public void ShopInfo_ReceiveEvent(ShopReceiveWrap temp)
+    public void ShopInfo_ReceiveEvent(ShopReceiveWrap shopInfo)
     {
-        if (SystemGlobal.ShopData.ContainsKey(temp.m_ucShopID))
+        if (SystemGlobal.ShopData.ContainsKey(shopInfo.m_ucShopID))
         {
             // An existing shop entry is replaced only when the new data has items; an empty reply
             // keeps the old items. The refresh time below is updated in either case.
-            if (temp.m_vecShopItem.Length > 0)
+            if (shopInfo.m_vecShopItem.Length > 0)
             {
-                SystemGlobal.ShopData[temp.m_ucShopID] = temp;
+                SystemGlobal.ShopData[shopInfo.m_ucShopID] = shopInfo;
             }
         }
         else
         {
             // The first reply for a shop is always stored, even when it has no items.
-            SystemGlobal.ShopData.Add(temp.m_ucShopID, temp);
+            SystemGlobal.ShopData.Add(shopInfo.m_ucShopID, shopInfo);
         }
-        if (SystemGlobal.ShopLastRefreshTime.ContainsKey(temp.m_ucShopID))
+        if (SystemGlobal.ShopLastRefreshTime.ContainsKey(shopInfo.m_ucShopID))
         {
-            SystemGlobal.ShopLastRefreshTime[temp.m_ucShopID] = CTools.Instance().GetSeverTime();
+            SystemGlobal.ShopLastRefreshTime[shopInfo.m_ucShopID] = CTools.Instance().GetSeverTime();
         }
         else
         {
             uint time = CTools.Instance().GetSeverTime();
-            SystemGlobal.ShopLastRefreshTime.Add(temp.m_ucShopID, time);
+            SystemGlobal.ShopLastRefreshTime.Add(shopInfo.m_ucShopID, time);
         }
 
-        OnShopInfoReceived(temp);
+        OnShopInfoReceived(shopInfo);
     }
 
-    public void OnShopInfoReceived(ShopReceiveWrap temp)
+    public void OnShopInfoReceived(ShopReceiveWrap shopInfo)
     {
-        byte ucShopID = temp.m_ucShopID;
+        byte ucShopID = shopInfo.m_ucShopID;
         switch (ucShopID)
         {
             // Shop 8 is routed to the union shop panel; every other ID goes to the general shop
             // panel.
             case 8://公会商店
-                Mgr.UI.GetPanel<UnionShop>(FrameID.FRAME_UNIONSHOP).OnShopDataReceived(temp);
+                Mgr.UI.GetPanel<UnionShop>(FrameID.FRAME_UNIONSHOP).OnShopDataReceived(shopInfo);
                 break;
             default:
-                Mgr.UI.GetPanel<UIShop>(FrameID.FRAME_SHOP).OnShopInfoReceived(temp);
+                Mgr.UI.GetPanel<UIShop>(FrameID.FRAME_SHOP).OnShopInfoReceived(shopInfo);
                 break;
         }
     }
@@ -74,19 +74,19 @@ public class UishopMessage
     /// <summary>
     /// 成就商店物品信息
     /// </summary>
-    public void AchevementItemsInfo_ReceiveEvent(S2CMsgResBuyAchieveShopItem temp)
+    public void AchevementItemsInfo_ReceiveEvent(S2CMsgResBuyAchieveShopItem buyInfo)
     {
         // Sets the flag for item m_Num in the byte array of achievement purchases.
-        UnitySystemConf.SystemData.m_AchevementItemsInfo = CTools.Instance().SetFlagStateForByteArray(UnitySystemConf.SystemData.m_AchevementItemsInfo, temp.m_Num);
-        OnAchievementInfoReceived(temp);
+        UnitySystemConf.SystemData.m_AchevementItemsInfo = CTools.Instance().SetFlagStateForByteArray(UnitySystemConf.SystemData.m_AchevementItemsInfo, buyInfo.m_Num);
+        OnAchievementInfoReceived(buyInfo);
     }
 
-    public void OnAchievementInfoReceived(S2CMsgResBuyAchieveShopItem temp)
+    public void OnAchievementInfoReceived(S2CMsgResBuyAchieveShopItem buyInfo)
     {
         // Both shop panels are notified whether or not they are open. Only the union build panel
         // checks Actived before its red dot is refreshed.
-        Mgr.UI.GetPanel<UnionShop>(FrameID.FRAME_UNIONSHOP).AchevementItemsInfo_ReceiveEvent(temp);
-        Mgr.UI.GetPanel<UIShop>(FrameID.FRAME_SHOP).AchevementItemsInfo_ReceiveEvent(temp);
+        Mgr.UI.GetPanel<UnionShop>(FrameID.FRAME_UNIONSHOP).AchevementItemsInfo_ReceiveEvent(buyInfo);
+        Mgr.UI.GetPanel<UIShop>(FrameID.FRAME_SHOP).AchevementItemsInfo_ReceiveEvent(buyInfo);
         if (Mgr.UI.GetPanel<CUnionBuild>(FrameID.FRAME_UNIONBUILD).Actived) Mgr.UI.GetPanel<CUnionBuild>(FrameID.FRAME_UNIONBUILD).RefreshUnionShopRedPoint();
     }
 }
