@@ -68,14 +68,14 @@ public class ComFunc
         {
             float angey = Mathf.Atan(Mathf.Abs(dif_y / dif_x));
             // Degrees per radian.
-            angey *= 57.29578f;
+            angey *= Mathf.Rad2Deg;
             if (dif_y < 0)
             {
                 angey = -angey;
             }
 
             float angez = Mathf.Atan(Mathf.Abs(dif_z / dif_x));
-            angez *= 57.29578f;
+            angez *= Mathf.Rad2Deg;
 
             if (dif_x < 0)
             {
