@@ -868,7 +868,7 @@ public static class Union
         int[] contributions = { row.m_1contribute, row.m_2contribute, row.m_3contribute, row.m_10contribute };
         byte crit = (byte)Modes.Draw(rates, Random.Shared);
         BossFeed feed = new BossFeed();
-        feed.No = (uint)(u.BossNews.Count == 0 ? 1 : u.BossNews[u.BossNews.Count - 1].No + 1);
+        feed.No = u.BossNews.Count == 0 ? 1 : u.BossNews[u.BossNews.Count - 1].No + 1;
         feed.Name = me.Name;
         feed.Time = GameServer.Now();
         feed.Crit = crit;
@@ -1377,7 +1377,7 @@ public static class Union
         int finalDay = (Parameter("UnionFinalDay", 6) + 6) % 7;
         if (day != finalDay)
         {
-            return (byte)(day < finalDay ? FinalStageSign : FinalStageEnd);
+            return day < finalDay ? FinalStageSign : FinalStageEnd;
         }
         CData_ParameterConfig_Element row = ServerTables.Get<CData_ParameterConfig>().GetValue_ByIndex("UnionFinalStageMinutes");
         int minute = (int)(time % 86400u / 60u);

@@ -391,7 +391,7 @@ return h
     {
         KeraLua.Lua state = KeraLua.Lua.FromIntPtr(L);
         CheckTable(state, index, typeof(T).Name + "[]");
-        int n = (int)state.RawLen(index);
+        int n = state.RawLen(index);
         T[] array = new T[n];
         for (int i = 0; i < n; i++)
         {
@@ -407,7 +407,7 @@ return h
     {
         KeraLua.Lua state = KeraLua.Lua.FromIntPtr(L);
         CheckTable(state, index, "string[]");
-        int n = (int)state.RawLen(index);
+        int n = state.RawLen(index);
         string[] array = new string[n];
         for (int i = 0; i < n; i++)
         {
