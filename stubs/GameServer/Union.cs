@@ -788,7 +788,7 @@ public static class Union
                 items.Add(new KeyValuePair<int, int>(ids[i], nums[i]));
             }
         }
-        ChangeItems(session, a, items, 2);
+        ChangeItems(session, a, items, BagGift);
     }
 
     /// <summary>Adds (or with negative counts takes) items and sends 5021 with that reason.</summary>
