@@ -62,7 +62,7 @@ public static class Heroes
         hero.Quality = quality;
         hero.Stage = 0;
         hero.SkillLevels.AddRange(new byte[] { 1, 0, 0, 0 });
-        hero.EquipLevels.AddRange(new byte[5]);
+        hero.EquipLevels.AddRange(new byte[Login.EquipSlots]);
         hero.Awakes.AddRange(new ushort[2]);
         int[] born = ServerTables.Get<CData_Hero>().GetValue_ByID(heroId).m_BornSkill;
         hero.SkillId = born.Length > 1 ? (uint)born[1] : 0u;
@@ -122,7 +122,7 @@ public static class Heroes
     /// <summary>Why the slot can't be worn now, or WearOk: the item of the slot in the bag and the hero at its level.</summary>
     static byte CanWear(Account a, HeroRecord hero, int slot)
     {
-        if (slot < 0 || slot >= 5) { return WearError; }
+        if (slot < 0 || slot >= Login.EquipSlots) { return WearError; }
         if ((hero.EquipMask & (1 << slot)) != 0) { return WearHasEquip; }
         int itemId = SlotItem(hero, slot);
         if (itemId == 0 || a.ItemCount(itemId) < 1) { return WearNoEquip; }
@@ -167,7 +167,7 @@ public static class Heroes
         HeroRecord hero = Hero(s, heroId);
         if (hero != null)
         {
-            for (int slot = 0; slot < 5; slot++)
+            for (int slot = 0; slot < Login.EquipSlots; slot++)
             {
                 if (CanWear(s.Account, hero, slot) == WearOk) { Wear(s, hero, slot); }
             }

@@ -1122,7 +1122,7 @@ public static class Pvp
         p.PutByte(hero.Quality);
         p.PutByte(hero.Stage);
         p.PutByte(hero.EquipMask);
-        PutFixed(p, hero.EquipLevels, 5);
+        PutFixed(p, hero.EquipLevels, Login.EquipSlots);
         PutFixed(p, hero.SkillLevels, 4);
         PutFixed(p, new List<byte>(), 3);
         PutFixed(p, hero.CheatSkills, cheats);
