@@ -947,16 +947,16 @@ public class BulletTriggerAoe : BulletHurt
             if (Mathf.Abs(offV1) > 0.05f)
             {
                 // Atan of the absolute ratios gives angles of 0 to 90 degrees; the signs then pick
-                // the quadrant. 57.29578 converts radians to degrees.
+                // the quadrant.
                 float angleZ = Mathf.Atan(Mathf.Abs(offV3 / offV1));
-                angleZ = angleZ * 57.29578f;
+                angleZ = angleZ * Mathf.Rad2Deg;
                 if (offV3 < 0)
                 {
                     angleZ = -angleZ;
                 }
 
                 float angleY = Mathf.Atan(Mathf.Abs(offV2 / offV1));
-                angleY = angleY * 57.29578f;
+                angleY = angleY * Mathf.Rad2Deg;
                 if (offV1 < 0.0)
                 {
                     if (offV2 < 0)

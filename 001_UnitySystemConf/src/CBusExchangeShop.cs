@@ -404,7 +404,7 @@ class CBusExchangeShop : UIBasePanel
                     // Shop ID and slot are sent as bytes, so values above 255 wrap.
                     actInfo.m_ucShopID = (byte)m_CurShopID;
                     actInfo.m_ucIndex = (byte)shopIndex;
-                    AppInvoker.CallServer(1196, new object[] { actInfo });
+                    AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_BUY_ACT_SHOP, new object[] { actInfo });
                 }
                 break;
             }
@@ -415,7 +415,7 @@ class CBusExchangeShop : UIBasePanel
     {
         CSMsgRequestActShopInfo actInfo = new CSMsgRequestActShopInfo();
         actInfo.m_ucShopID = (byte)nShopType;
-        AppInvoker.CallServer(1197, new object[] { actInfo });
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_ACT_SHOP_INFO, new object[] { actInfo });
     }
 
     public void ClearUIListInfos()

@@ -377,8 +377,7 @@ public class EctypeCondition
                     {///重复
                         ILog.Warn("Comb Error");
                         // A duplicate combo condition is skipped, and its slot is forced to true
-                        // so it cannot block IsAllGoalReached; the 101 offset must stay equal to
-                        // GoalCondBegin or this indexes the wrong flag.
+                        // so it cannot block IsAllGoalReached.
                         s_IsCondReached[condel.m_ConditionType - (byte)EctypeConditionType.GoalCondBegin] = true;
                         continue;
                     }

@@ -420,7 +420,7 @@ public partial class GameAllEx : UnitySystemConf.GameBaseAll
     /// <summary>
     /// The scene index is ignored; every change restarts the whole StartGame sequence.
     /// </summary>
-    public override void ChangeScenes(int indexss)
+    public override void ChangeScenes(int sceneIndex)
     {
         StartCoroutine(StartGame());
     }

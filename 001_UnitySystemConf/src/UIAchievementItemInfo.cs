@@ -233,7 +233,7 @@ class UIAchievementItemInfo : UIBasePanel
         msg.m_ucGoodsId = (byte)m_ItemData.index;
         object[] arg = { msg };
         // 1187 is the message id for this request passed to the server call.
-        AppInvoker.CallServer(1187, arg);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_BUY_ACHIEVE_SHOP_ITEM, arg);
     }
     public void BuyAchievementGoods_ReceiveEvent(S2CMsgResBuyAchieveShopItem tempWrap)
     {

@@ -597,7 +597,7 @@ class UIItemInfo : UIBasePanel
         object[] para = {
 		                buyAchievementGoods		                
 	                };
-        AppInvoker.CallServer(1187, para);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_BUY_ACHIEVE_SHOP_ITEM, para);
     }
 
     public void BuyAchievementGoods_ReceiveEvent(S2CMsgResBuyAchieveShopItem tempWrap)
@@ -620,7 +620,7 @@ class UIItemInfo : UIBasePanel
         object[] para = {
 		                buyInfo		                
 	                };
-        AppInvoker.CallServer(1113, para);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_BUYPLAYERSHOPITEM, para);
     }
 
     /// <summary>

@@ -62,11 +62,11 @@ internal class UIShop : UIBasePanel
         tPosZ = m_UI_posVec3.z;
         m_uiShop.m_UI_pos.transform.localPosition = new Vector3(tPosX, tPosY, tPosZ);
     }
-    public void OnShopInfoReceived(ShopReceiveWrap temp)
+    public void OnShopInfoReceived(ShopReceiveWrap shopInfo)
     {
         // This indexes ShopData directly, so the server reply must already have stored an entry
         // for m_ucShopID.
-        ShopReceiveWrap.ShopItem[] tShowItems = SystemGlobal.ShopData[temp.m_ucShopID].m_vecShopItem;
+        ShopReceiveWrap.ShopItem[] tShowItems = SystemGlobal.ShopData[shopInfo.m_ucShopID].m_vecShopItem;
 
         if (tShowItems.Length > 0)
         {
@@ -83,16 +83,16 @@ internal class UIShop : UIBasePanel
             }
         }
 
-        m_RefreshCount = temp.m_ucRefreshCount;
+        m_RefreshCount = shopInfo.m_ucRefreshCount;
         m_UI_BuyShopRefresh.SetActive(false);
         // Every tab of this shop is marked as loaded with the new count. m_bFreeRefresh is
         // re-armed so the timer in SendRefreshItem can request the next slot.
         for (int i = 0; i < m_Tips.Count; i++)
         {
-            if (m_Tips[i].m_ShopInfo.m_ShopType == temp.m_ucShopID)
+            if (m_Tips[i].m_ShopInfo.m_ShopType == shopInfo.m_ucShopID)
             {
                 m_Tips[i].m_bGet = true;
-                m_Tips[i].m_TipRefreshCount = temp.m_ucRefreshCount;
+                m_Tips[i].m_TipRefreshCount = shopInfo.m_ucRefreshCount;
                 m_Tips[i].m_bCouldRefresh = false;
                 m_Tips[i].m_bFreeRefresh = true;
             }
@@ -102,7 +102,7 @@ internal class UIShop : UIBasePanel
         
     }
 
-    public void AchevementItemsInfo_ReceiveEvent(S2CMsgResBuyAchieveShopItem temp)
+    public void AchevementItemsInfo_ReceiveEvent(S2CMsgResBuyAchieveShopItem buyInfo)
     {
         if (Actived && m_AchievementObj != null)
         {
