@@ -344,8 +344,7 @@ using System.Collections.Generic;
 					 return (CData_Achievement_Element)pData1[Index];
 				}
 			}
-			CData_Achievement_Element element = new CData_Achievement_Element();
-			return element;
+			return new CData_Achievement_Element();
 		}
 		/// <summary>
 		/// A miss returns a new empty dictionary that is not stored, so adding to it does not
@@ -357,8 +356,7 @@ using System.Collections.Generic;
 			{
 				 return (Dictionary<int, CData_Achievement_Element>)m_Data[Type];
 			}
-			Dictionary<int, CData_Achievement_Element> dictionary1 = new Dictionary<int, CData_Achievement_Element>();
-			return dictionary1;
+			return new Dictionary<int, CData_Achievement_Element>();
 		}
 
 

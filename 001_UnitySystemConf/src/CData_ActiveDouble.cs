@@ -183,8 +183,7 @@ using System.Collections.Generic;
 			{
 				return (CData_ActiveDouble_Element)m_Data[ActiveID];
 			}
-			CData_ActiveDouble_Element element = new CData_ActiveDouble_Element();
-			return element;
+			return new CData_ActiveDouble_Element();
 		}
 
 

@@ -194,8 +194,7 @@ using System.Collections.Generic;
 			{
 				return (CData_ActiveID_Element)m_Data[ActiveID];
 			}
-			CData_ActiveID_Element element = new CData_ActiveID_Element();
-			return element;
+			return new CData_ActiveID_Element();
 		}
 
 

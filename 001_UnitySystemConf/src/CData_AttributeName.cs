@@ -154,8 +154,7 @@ using System.Collections.Generic;
 			{
 				return (CData_AttributeName_Element)m_Data[Index];
 			}
-			CData_AttributeName_Element element = new CData_AttributeName_Element();
-			return element;
+			return new CData_AttributeName_Element();
 		}
 
 

@@ -293,8 +293,7 @@ public class CData_AutoRecoveryCfg : CData_VirBase
 						return m_Data[ID];
 				}
 
-				CData_AutoRecoveryCfg_Element element = new CData_AutoRecoveryCfg_Element();
-				return element;
+				return new CData_AutoRecoveryCfg_Element();
 		}
 
 		/// <summary>

@@ -142,8 +142,7 @@ using System.Collections.Generic;
 			{
 				return (CData_BattlePosCfg_Element)m_Data[PosID];
 			}
-			CData_BattlePosCfg_Element element = new CData_BattlePosCfg_Element();
-			return element;
+			return new CData_BattlePosCfg_Element();
 		}
 
 

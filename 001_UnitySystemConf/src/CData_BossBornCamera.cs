@@ -275,8 +275,7 @@ public class CData_BossBornCamera : CData_VirBase
 		if(m_Data.ContainsKey(BornCameraID))
 			return m_Data[BornCameraID];
 
-		CData_BossBornCamera_Element ret = new CData_BossBornCamera_Element();
-		return ret;
+		return new CData_BossBornCamera_Element();
 	}
 
 	/// <summary>

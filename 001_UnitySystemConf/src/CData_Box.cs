@@ -170,8 +170,7 @@ public class CData_Box : CData_VirBase
 		if(m_Data.ContainsKey(ID))
 			return m_Data[ID];
 
-		CData_Box_Element ret = new CData_Box_Element();
-		return ret;
+		return new CData_Box_Element();
 	}
 
 	/// <summary>

@@ -222,8 +222,7 @@ public class CData_BusAct : CData_VirBase
 		if(m_Data.ContainsKey(WellID))
 			return m_Data[WellID];
 
-		CData_BusAct_Element ret = new CData_BusAct_Element();
-		return ret;
+		return new CData_BusAct_Element();
 	}
 
 	/// <summary>

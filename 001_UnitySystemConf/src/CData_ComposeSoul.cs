@@ -175,8 +175,7 @@ public class CData_ComposeSoul : CData_VirBase
 		{
 			return m_Data[SoulID];
 		}
-		CData_ComposeSoul_Element element = new CData_ComposeSoul_Element();
-		return element;
+		return new CData_ComposeSoul_Element();
 	}
 
 	/// <summary>

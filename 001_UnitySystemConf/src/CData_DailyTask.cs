@@ -277,8 +277,7 @@ public class CData_DailyTask : CData_VirBase
 				return data[Nums];
 			}
 		}
-		CData_DailyTask_Element element = new CData_DailyTask_Element();
-		return element;
+		return new CData_DailyTask_Element();
 	}
 
 	/// <summary>

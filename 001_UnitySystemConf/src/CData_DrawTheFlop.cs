@@ -410,8 +410,7 @@ public class CData_DrawTheFlop : CData_VirBase
 				return data[Lv];
 			}
 		}
-		CData_DrawTheFlop_Element element = new CData_DrawTheFlop_Element();
-		return element;
+		return new CData_DrawTheFlop_Element();
 	}
 
 	/// <summary>

@@ -419,8 +419,7 @@ public class CData_EctypeActIndex : CData_VirBase
         // tell a miss apart from a real row by a null check.
         if (m_Data.ContainsKey(EctypeID))
             return m_Data[EctypeID];
-        CData_EctypeActIndex_Element element = new CData_EctypeActIndex_Element();
-        return element;
+        return new CData_EctypeActIndex_Element();
     }
 
     /// <summary>

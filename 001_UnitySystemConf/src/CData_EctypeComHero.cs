@@ -204,8 +204,7 @@ public class CData_EctypeComHero : CData_VirBase
         // callers can tell it apart from a loaded row.
         if(m_Data.ContainsKey(ComHeroID) == true)
             return m_Data[ComHeroID];	        
-        CData_EctypeComHero_Element element = new CData_EctypeComHero_Element();		
-        return element;		
+        return new CData_EctypeComHero_Element();		
     }
 	    
 	 //二进制转换	

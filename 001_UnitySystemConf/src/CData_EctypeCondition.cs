@@ -210,8 +210,7 @@ public class CData_EctypeCondition : CData_VirBase
         // Unknown keys get a new element whose m_bError is still true.
         if(m_Data.ContainsKey(ConditionIndex) == true)
             return m_Data[ConditionIndex];	        
-        CData_EctypeCondition_Element element = new CData_EctypeCondition_Element();		
-        return element;		
+        return new CData_EctypeCondition_Element();		
     }
 	    
 	 //二进制转换	

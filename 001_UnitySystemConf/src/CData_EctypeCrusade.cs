@@ -128,8 +128,7 @@ public class CData_EctypeCrusade : CData_VirBase
         // Missing IDs return a new element with m_bError still true.
         if(m_Data.ContainsKey(ID) == true)
             return m_Data[ID];	        
-        CData_EctypeCrusade_Element element = new CData_EctypeCrusade_Element();		
-        return element;		
+        return new CData_EctypeCrusade_Element();		
     }
 	    
 	 //二进制转换	

@@ -218,8 +218,7 @@ public class CData_EctypeCrusadeReward : CData_VirBase
         // Unknown keys get a fresh element with m_bError still true.
         if(m_Data.ContainsKey(IndexID) == true)
             return m_Data[IndexID];	        
-        CData_EctypeCrusadeReward_Element element = new CData_EctypeCrusadeReward_Element();		
-        return element;		
+        return new CData_EctypeCrusadeReward_Element();		
     }
 	    
 	 //二进制转换	

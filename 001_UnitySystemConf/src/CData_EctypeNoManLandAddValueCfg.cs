@@ -476,8 +476,7 @@ public class CData_EctypeNoManLandAddValueCfg : CData_VirBase
 		{
 			return m_Data[AddValueID];
 		}		
-		CData_EctypeNoManLandAddValueCfg_Element element = new CData_EctypeNoManLandAddValueCfg_Element();
-		return element;
+		return new CData_EctypeNoManLandAddValueCfg_Element();
 	}
 
 

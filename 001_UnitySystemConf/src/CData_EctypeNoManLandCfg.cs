@@ -254,8 +254,7 @@ public class CData_EctypeNoManLandCfg : CData_VirBase
 		{
 			return m_Data[LV];
 		}		
-		CData_EctypeNoManLandCfg_Element element = new CData_EctypeNoManLandCfg_Element();
-		return element;
+		return new CData_EctypeNoManLandCfg_Element();
 	}
 
 

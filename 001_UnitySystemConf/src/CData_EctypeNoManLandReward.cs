@@ -330,8 +330,7 @@ public class CData_EctypeNoManLandReward : CData_VirBase
 				return tmData[Rank];
 			}
 		}		
-		CData_EctypeNoManLandReward_Element element = new CData_EctypeNoManLandReward_Element();
-		return element;
+		return new CData_EctypeNoManLandReward_Element();
 	}
 
 	/// <summary>
@@ -344,8 +343,7 @@ public class CData_EctypeNoManLandReward : CData_VirBase
 		{
 			return m_Data[MatchType];
 		}		
-		Dictionary<Int32, CData_EctypeNoManLandReward_Element> Data = new Dictionary<Int32, CData_EctypeNoManLandReward_Element>();
-		return Data;
+		return new Dictionary<Int32, CData_EctypeNoManLandReward_Element>();
 	}
 
 

@@ -258,8 +258,7 @@ public class CData_EctypeScene : CData_VirBase
         {
             return m_Data[ID];
         }
-        CData_EctypeScene_Element tmp = new CData_EctypeScene_Element();
-        return tmp;
+        return new CData_EctypeScene_Element();
     }
     //UnSerialize
     

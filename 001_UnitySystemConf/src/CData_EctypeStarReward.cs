@@ -343,8 +343,7 @@ public class CData_EctypeStarReward : CData_VirBase
         {
             return m_Data[ID];
         }
-        CData_EctypeStarReward_Element tmp = new CData_EctypeStarReward_Element();
-        return tmp;
+        return new CData_EctypeStarReward_Element();
     }
     //UnSerialize
     

@@ -402,8 +402,7 @@ public class CData_EctypeStoryCfg : CData_VirBase
         {
             return m_Data[EctypeID];
         }
-        CData_EctypeStoryCfg_Element tmp = new CData_EctypeStoryCfg_Element();
-        return tmp;
+        return new CData_EctypeStoryCfg_Element();
     }
     //UnSerialize
     

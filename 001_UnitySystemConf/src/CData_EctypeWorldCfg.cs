@@ -415,8 +415,7 @@ public class CData_EctypeWorldCfg : CData_VirBase
         {
             return m_Data[ID];
         }
-        CData_EctypeWorldCfg_Element NullValue = new CData_EctypeWorldCfg_Element();
-        return NullValue;
+        return new CData_EctypeWorldCfg_Element();
     }
 
     /// <summary>

@@ -756,8 +756,7 @@ public class CData_Equip : CData_VirBase
             {
                 return m_Data[EquipID];
             }
-            CData_Equip_Element element = new CData_Equip_Element();
-            return element;
+            return new CData_Equip_Element();
     }
         
 

@@ -1036,8 +1036,7 @@ public class CData_EquipIntensify : CData_VirBase
         }
 
         // 错误的保护
-        CData_EquipIntensify_Element element = new CData_EquipIntensify_Element();
-        return element;
+        return new CData_EquipIntensify_Element();
     }
 
     /// <summary>
@@ -1051,8 +1050,7 @@ public class CData_EquipIntensify : CData_VirBase
             return m_Data[Type];
         }
 
-        Dictionary<int, CData_EquipIntensify_Element> tempData = new Dictionary<int, CData_EquipIntensify_Element>();
-        return tempData;
+        return new Dictionary<int, CData_EquipIntensify_Element>();
     }
 
     /// <summary>

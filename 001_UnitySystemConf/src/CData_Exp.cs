@@ -342,8 +342,7 @@ public class CData_Exp : CData_VirBase
             if (_data.ContainsKey(Level))
                 return _data[Level];
         }
-        CData_Exp_Element element = new CData_Exp_Element();
-        return element;
+        return new CData_Exp_Element();
     }
     /// <summary>
     /// Unknown types yield a new empty dictionary, not the stored one, so adding to it changes
@@ -353,8 +352,7 @@ public class CData_Exp : CData_VirBase
     {
         if (m_Data.ContainsKey(type))
             return m_Data[type];
-        Dictionary<int, CData_Exp_Element> element = new Dictionary<int, CData_Exp_Element>();
-        return element;
+        return new Dictionary<int, CData_Exp_Element>();
     }
 	/// <summary>
 	/// 加载二进制文件

@@ -298,8 +298,7 @@ public class CData_GetGold : CData_VirBase
     {
         if (m_Data.ContainsKey(Time))
             return m_Data[Time];
-        CData_GetGold_Element element = new CData_GetGold_Element();
-        return element;
+        return new CData_GetGold_Element();
     }   
 	/// <summary>
 	/// 加载二进制文件

@@ -247,8 +247,7 @@ public class CData_GunSkillLevel : CData_VirBase
 		{
 			return m_Data[GunID];
 		}
-		Dictionary<int, CData_GunSkillLevel_Element> tempElement = new Dictionary<int, CData_GunSkillLevel_Element>();
-		return tempElement;
+		return new Dictionary<int, CData_GunSkillLevel_Element>();
 	}
 	
 	

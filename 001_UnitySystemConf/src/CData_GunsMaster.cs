@@ -809,8 +809,7 @@ public class CData_GunsMaster : CData_VirBase
 		}
 		else
 		{
-            CData_GunsMaster_Element element = new CData_GunsMaster_Element();
-			return element;
+            return new CData_GunsMaster_Element();
 		}
     }
 	

@@ -309,8 +309,7 @@ public class CData_Gunskill : CData_VirBase
     {
         if (m_Data.ContainsKey(GunID))
             return m_Data[GunID];
-        CData_Gunskill_Element element = new CData_Gunskill_Element();
-        return element;
+        return new CData_Gunskill_Element();
     }   
 	/// <summary>
 	/// 加载二进制文件

@@ -246,8 +246,7 @@ public class CData_HardChallengeCfg : CData_VirBase
 		}
 		else
 		{
-            CData_HardChallengeCfg_Element element = new CData_HardChallengeCfg_Element();
-			return element;
+            return new CData_HardChallengeCfg_Element();
 		}
     }
 	

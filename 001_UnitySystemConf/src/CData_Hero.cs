@@ -1518,8 +1518,7 @@ public class CData_Hero : CData_VirBase {
 
         // The default record is not stored, so each miss allocates a fresh one, and changes to it
         // are lost.
-        CData_Hero_Element element = new CData_Hero_Element();
-        return element;
+        return new CData_Hero_Element();
     }
 
     /// <summary>

@@ -1022,8 +1022,7 @@ public class CData_HeroCheats : CData_VirBase
 		}
 
 		// Each miss allocates a new element, and it is not stored in m_Data.
-		CData_HeroCheats_Element temp2 = new CData_HeroCheats_Element();
-		return temp2;
+		return new CData_HeroCheats_Element();
 	}
 
 	/// <summary>
@@ -1036,8 +1035,7 @@ public class CData_HeroCheats : CData_VirBase
 			return m_Data[HeroId];
 		}
 
-		Dictionary<int,CData_HeroCheats_Element> temp = new Dictionary<int,CData_HeroCheats_Element>();
-		return temp;
+		return new Dictionary<int,CData_HeroCheats_Element>();
 	}
 
 	

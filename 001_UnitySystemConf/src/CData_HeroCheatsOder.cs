@@ -849,8 +849,7 @@ element.AddEnumAttr((int)CData_HeroCheatsOder_Element.emAttr.EA_DevilHurtSub, el
                 return m_Temp[CheatsOderLv];
             }
 		}
-        CData_HeroCheatsOder_Element element = new CData_HeroCheatsOder_Element();
-		return element;
+        return new CData_HeroCheatsOder_Element();
 	}
     /// <summary>
     /// On a miss, returns a new empty dictionary that is not stored. Adding to it does not change
@@ -862,8 +861,7 @@ element.AddEnumAttr((int)CData_HeroCheatsOder_Element.emAttr.EA_DevilHurtSub, el
         {
             return m_Data[HeroId];
         }
-        Dictionary<int, CData_HeroCheatsOder_Element> element = new Dictionary<int, CData_HeroCheatsOder_Element>();
-        return element;
+        return new Dictionary<int, CData_HeroCheatsOder_Element>();
     }
 
     /// <summary>

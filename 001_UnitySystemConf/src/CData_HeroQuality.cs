@@ -984,8 +984,7 @@ public class CData_HeroQuality : CData_VirBase
                 return subItemByID[QualityLv];
             }
         }
-        CData_HeroQuality_Element curElement = new CData_HeroQuality_Element();
-        return curElement;
+        return new CData_HeroQuality_Element();
     }
 
     /// <summary>
@@ -998,8 +997,7 @@ public class CData_HeroQuality : CData_VirBase
         {
             return m_Data[ID];
         }
-        Dictionary<int, CData_HeroQuality_Element> r_data = new Dictionary<int, CData_HeroQuality_Element>();
-        return r_data;
+        return new Dictionary<int, CData_HeroQuality_Element>();
     }
 
     private Dictionary<int, Dictionary<int, CData_HeroQuality_Element>> m_Data = new Dictionary<int, Dictionary<int, CData_HeroQuality_Element>>();

@@ -1252,8 +1252,7 @@ public class CData_Lords : CData_VirBase
         {
             return m_Data[LordLv];
         }
-        CData_Lords_Element element = new CData_Lords_Element();
-        return element;
+        return new CData_Lords_Element();
     }
 
     /// <summary>

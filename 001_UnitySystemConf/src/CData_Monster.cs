@@ -1049,8 +1049,7 @@ public class CData_Monster : CData_VirBase
         {
             return m_Data[ID];
         }
-        CData_Monster_Element data = new CData_Monster_Element();
-        return data;
+        return new CData_Monster_Element();
     }
 
     /// <summary>

@@ -380,8 +380,7 @@ public class CData_MonsterModle : CData_VirBase
             return m_Data[ModleID];
         } 
 	
-	CData_MonsterModle_Element returnVal = new CData_MonsterModle_Element(  );
-	return returnVal;
+	return new CData_MonsterModle_Element(  );
     }
 
     //加载二进制

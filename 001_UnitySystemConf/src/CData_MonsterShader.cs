@@ -232,8 +232,7 @@ public class CData_MonsterShader : CData_VirBase
             return m_Data[ShaderID];
         } 
 	
-	CData_MonsterShader_Element returnVal = new CData_MonsterShader_Element(  );
-	return returnVal;
+	return new CData_MonsterShader_Element(  );
     }
 
     //加载二进制

@@ -256,8 +256,7 @@ public class CData_MonstermMurgalized : CData_VirBase
         {
             return m_Data[MurgalizedID];
         }
-        CData_MonstermMurgalized_Element data = new CData_MonstermMurgalized_Element();
-        return data;
+        return new CData_MonstermMurgalized_Element();
     }
 
     /// <summary>

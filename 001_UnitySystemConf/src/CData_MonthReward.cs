@@ -254,8 +254,7 @@ public class CData_MonthReward : CData_VirBase
 	    }
         } 
 	
-	CData_MonthReward_Element returnVal = new CData_MonthReward_Element(  );
-	return returnVal;
+	return new CData_MonthReward_Element(  );
     }
 
         //根据key获取该表值
@@ -267,8 +266,7 @@ public class CData_MonthReward : CData_VirBase
             return m_Data[Type];
         } 
 	
-	Dictionary<int, CData_MonthReward_Element> returnVal = new Dictionary<int, CData_MonthReward_Element>(  );
-	return returnVal;
+	return new Dictionary<int, CData_MonthReward_Element>(  );
     }
 
     //加载二进制

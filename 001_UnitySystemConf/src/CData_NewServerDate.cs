@@ -298,8 +298,7 @@ public class CData_NewServerDate : CData_VirBase
 	    }
         } 
 	
-	CData_NewServerDate_Element returnVal = new CData_NewServerDate_Element(  );
-	return returnVal;
+	return new CData_NewServerDate_Element(  );
     }
 
         //根据key获取该表值
@@ -311,8 +310,7 @@ public class CData_NewServerDate : CData_VirBase
             return m_Data[Weekend];
         } 
 	
-	Dictionary<int, CData_NewServerDate_Element> returnVal = new Dictionary<int, CData_NewServerDate_Element>(  );
-	return returnVal;
+	return new Dictionary<int, CData_NewServerDate_Element>(  );
     }
 
     //加载二进制

@@ -160,8 +160,7 @@ public class CData_NoticeCfg : CData_VirBase
         {
             return m_Data[EctypeID];
         }
-        CData_NoticeCfg_Element element = new CData_NoticeCfg_Element();
-        return element;
+        return new CData_NoticeCfg_Element();
     }
 
     //从BIN中初始化

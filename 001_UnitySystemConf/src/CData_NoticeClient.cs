@@ -243,8 +243,7 @@ public class CData_NoticeClient : CData_VirBase
         {
             return m_Data[NoticeID];
         }
-        CData_NoticeClient_Element element = new CData_NoticeClient_Element();
-        return element;
+        return new CData_NoticeClient_Element();
     }
 
     //从BIN中初始化

@@ -241,8 +241,7 @@ public class CData_NoticeText : CData_VirBase
         {
             return m_Data[NoticeType];
         }
-        CData_NoticeText_Element element = new CData_NoticeText_Element();
-        return element;
+        return new CData_NoticeText_Element();
     }
 
     //从BIN中初始化

@@ -163,8 +163,7 @@ public class CData_PVPIntegralReward : CData_VirBase
         {
             return m_Data[PackId];
         }
-        CData_PVPIntegralReward_Element element = new CData_PVPIntegralReward_Element();
-        return element;
+        return new CData_PVPIntegralReward_Element();
     }
     
     /// <summary>

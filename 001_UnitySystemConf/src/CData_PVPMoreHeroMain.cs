@@ -314,8 +314,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
         {
             return m_Data[MainLv];
         }
-        CData_PVPMoreHeroMain_Element element = new CData_PVPMoreHeroMain_Element();
-        return element;
+        return new CData_PVPMoreHeroMain_Element();
     }
     
     /// <summary>

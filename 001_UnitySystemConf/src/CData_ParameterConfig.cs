@@ -177,8 +177,7 @@ public class CData_ParameterConfig : CData_VirBase
         {
             return m_Data[Index];
         }
-        CData_ParameterConfig_Element element = new CData_ParameterConfig_Element();
-        return element;
+        return new CData_ParameterConfig_Element();
     }
 
     //从BIN中初始化

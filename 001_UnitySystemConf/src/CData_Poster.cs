@@ -172,8 +172,7 @@ public class CData_Poster : CData_VirBase
         {
             return m_Data[ID];
         }
-        CData_Poster_Element element = new CData_Poster_Element();
-        return element;
+        return new CData_Poster_Element();
     }
 
     /// <summary>

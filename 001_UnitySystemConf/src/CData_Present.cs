@@ -334,8 +334,7 @@ public class CData_Present : CData_VirBase
         {
             return m_Data[ItemId];
         }
-        CData_Present_Element element = new CData_Present_Element();
-        return element;
+        return new CData_Present_Element();
     }
     
     /// <summary>

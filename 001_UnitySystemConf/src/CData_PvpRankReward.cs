@@ -445,8 +445,7 @@ public class CData_PvpRankReward : CData_VirBase
         
         // A miss returns a new element instead of null; its m_bError stays true, so callers can
         // detect a miss through GetError.
-        CData_PvpRankReward_Element emptyElement = new CData_PvpRankReward_Element();
-        return emptyElement;
+        return new CData_PvpRankReward_Element();
     }
     
     public Dictionary<int, CData_PvpRankReward_Element> GetValue_ByPackType(
@@ -458,8 +457,7 @@ public class CData_PvpRankReward : CData_VirBase
         
         // A miss returns a new empty dictionary that is not stored in the table, so adding to it
         // has no effect on the table.
-        Dictionary<int, CData_PvpRankReward_Element> _mData1 = new Dictionary<int, CData_PvpRankReward_Element>();
-        return _mData1;
+        return new Dictionary<int, CData_PvpRankReward_Element>();
     }
     
     ///////////////////////////////////////////////////////////////////////////////////////

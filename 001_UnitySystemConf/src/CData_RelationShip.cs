@@ -262,8 +262,7 @@ public class CData_RelationShip : CData_VirBase
             }
 
         }
-        CData_RelationShip_Element sRet = new CData_RelationShip_Element();
-        return sRet;
+        return new CData_RelationShip_Element();
     }
 	/// <summary>
 	/// 通過ID 得到 所有級別
@@ -274,8 +273,7 @@ public class CData_RelationShip : CData_VirBase
         {
             return m_Data[RelationID];
         }
-        Dictionary<int, CData_RelationShip_Element> sRet = new Dictionary<int, CData_RelationShip_Element>();
-        return sRet;
+        return new Dictionary<int, CData_RelationShip_Element>();
     }
      
     /// <summary>

@@ -277,8 +277,7 @@ public class CData_SevenDayAchievement : CData_VirBase
             }
 
         }
-        CData_SevenDayAchievement_Element sRet = new CData_SevenDayAchievement_Element();
-        return sRet;
+        return new CData_SevenDayAchievement_Element();
     }
 	/// <summary>
 	/// 通過類型 得到 所有序號
@@ -289,8 +288,7 @@ public class CData_SevenDayAchievement : CData_VirBase
         {
             return m_Data[Type];
         }
-        Dictionary<int, CData_SevenDayAchievement_Element> sRet = new Dictionary<int, CData_SevenDayAchievement_Element>();
-        return sRet;
+        return new Dictionary<int, CData_SevenDayAchievement_Element>();
     }
      
     /// <summary>

@@ -323,8 +323,7 @@ public class CData_SevenDayCfg : CData_VirBase
         {
             return m_Data[Day];
         }
-        CData_SevenDayCfg_Element sRet = new CData_SevenDayCfg_Element();
-        return sRet;
+        return new CData_SevenDayCfg_Element();
     }
      
     /// <summary>

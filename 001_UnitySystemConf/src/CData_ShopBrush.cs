@@ -350,8 +350,7 @@ public class CData_ShopBrush : CData_VirBase
         if (m_Data.ContainsKey(ShopType))
             return m_Data[ShopType];
 
-        CData_ShopBrush_Element element = new CData_ShopBrush_Element();
-        return element;
+        return new CData_ShopBrush_Element();
     }
 
     /// <summary>

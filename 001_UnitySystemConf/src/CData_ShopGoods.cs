@@ -304,8 +304,7 @@ public class CData_ShopGoods : CData_VirBase
                 return _Dicttemp[GoodsID];
         }
 
-        CData_ShopGoods_Element element = new CData_ShopGoods_Element();
-        return element;
+        return new CData_ShopGoods_Element();
     }
 
     /// <summary>
@@ -317,8 +316,7 @@ public class CData_ShopGoods : CData_VirBase
         if (m_Data.ContainsKey(ShopType))
             return m_Data[ShopType];
 
-        Dictionary<int, CData_ShopGoods_Element> _Dicttemp = new Dictionary<int, CData_ShopGoods_Element>();
-        return _Dicttemp;
+        return new Dictionary<int, CData_ShopGoods_Element>();
     }
 
     /// <summary>

@@ -170,8 +170,7 @@ public class CData_ShowMessage : CData_VirBase
         if (m_Data.ContainsKey(ID))
             return m_Data[ID];
 
-        CData_ShowMessage_Element element = new CData_ShowMessage_Element();
-        return element;
+        return new CData_ShowMessage_Element();
     }
 
     /// <summary>

@@ -878,8 +878,7 @@ public class CData_Skill : CData_VirBase
         {
             return this.m_Data[SkillID];
         }
-        CData_Skill_Element element = new CData_Skill_Element();
-        return element;
+        return new CData_Skill_Element();
     }
 
     /// <summary>

@@ -401,8 +401,7 @@ public class CData_SkillCameraEffect : CData_VirBase
         {
             return m_Data[SkillCameraID];
         }
-        CData_SkillCameraEffect_Element temp = new CData_SkillCameraEffect_Element();
-        return temp;
+        return new CData_SkillCameraEffect_Element();
     }
 
 	/// <summary>

@@ -171,8 +171,7 @@ public class CData_SpaceMazeEctypeCfg : CData_VirBase
 						return m_Data[Floor];
 				}
 
-				CData_SpaceMazeEctypeCfg_Element element = new CData_SpaceMazeEctypeCfg_Element();
-				return element;
+				return new CData_SpaceMazeEctypeCfg_Element();
 		}
 
 		/// <summary>

@@ -428,8 +428,7 @@ public class CData_SpaceMazeMainCfg : CData_VirBase
 						return m_Data[AreaID];
 				}
 
-				CData_SpaceMazeMainCfg_Element element = new CData_SpaceMazeMainCfg_Element();
-				return element;
+				return new CData_SpaceMazeMainCfg_Element();
 		}
 
 		/// <summary>

@@ -351,8 +351,7 @@ public class CData_SpaceMazeQualityCfg : CData_VirBase
 						return m_Data[QualityID];
 				}
 
-				CData_SpaceMazeQualityCfg_Element element = new CData_SpaceMazeQualityCfg_Element();
-				return element;
+				return new CData_SpaceMazeQualityCfg_Element();
 		}
 
 		/// <summary>

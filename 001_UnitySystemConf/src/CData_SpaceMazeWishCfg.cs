@@ -182,8 +182,7 @@ public class CData_SpaceMazeWishCfg : CData_VirBase
         {
             return m_Data[EffectID];
         }
-        CData_SpaceMazeWishCfg_Element element = new CData_SpaceMazeWishCfg_Element();
-		return  element;
+        return new CData_SpaceMazeWishCfg_Element();
     }
 	
 	 #region Bin序列化

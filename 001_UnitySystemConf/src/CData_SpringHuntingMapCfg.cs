@@ -728,8 +728,7 @@ public class CData_SpringHuntingMapCfg : CData_VirBase
         {
             return m_Data[ID];
         }
-        CData_SpringHuntingMapCfg_Element temp = new CData_SpringHuntingMapCfg_Element();
-        return temp;
+        return new CData_SpringHuntingMapCfg_Element();
     }
 
 	/// <summary>

@@ -490,8 +490,7 @@ public class CData_SpringHuntingRoadGroup : CData_VirBase
         {
             return m_Data[ID];
         }
-        CData_SpringHuntingRoadGroup_Element temp = new CData_SpringHuntingRoadGroup_Element();
-        return temp;
+        return new CData_SpringHuntingRoadGroup_Element();
     }
 
 	/// <summary>

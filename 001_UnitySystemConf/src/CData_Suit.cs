@@ -311,8 +311,7 @@ public class CData_Suit : CData_VirBase
 	{
 		if (m_Data.ContainsKey(SuitID))
 			return m_Data[SuitID];
-		CData_Suit_Element element = new CData_Suit_Element();
-		return element;
+		return new CData_Suit_Element();
 	}
 
 	/// <summary>

@@ -419,8 +419,7 @@ public class CData_SuitCharm : CData_VirBase
 	{
 		if (m_Data.ContainsKey(Lv))
 			return m_Data[Lv];
-		CData_SuitCharm_Element element = new CData_SuitCharm_Element();
-		return element;
+		return new CData_SuitCharm_Element();
 	}
 
 	/// <summary>

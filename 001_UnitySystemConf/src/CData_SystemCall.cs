@@ -186,8 +186,7 @@ public class CData_SystemCall : CData_VirBase
 	{
 		if (m_Data.ContainsKey(ID))
 			return m_Data[ID];
-		CData_SystemCall_Element element = new CData_SystemCall_Element();
-		return element;
+		return new CData_SystemCall_Element();
 	}
 
 	/// <summary>

@@ -356,8 +356,7 @@ public class CData_Talk : CData_VirBase
 				return temp[TalkStage];
 			}
 		}
-        CData_Talk_Element element = new CData_Talk_Element();
-        return element;
+        return new CData_Talk_Element();
     }
 	/// <summary>
 	/// A missing TalkID yields a new empty dictionary, not null. Adding to it does not change the
@@ -369,8 +368,7 @@ public class CData_Talk : CData_VirBase
 		{
 			return m_Data[TalkID];
 		}
-        Dictionary<int, CData_Talk_Element> element = new Dictionary<int, CData_Talk_Element>();
-        return element;
+        return new Dictionary<int, CData_Talk_Element>();
     }
 	
 	// 使用序列化

@@ -166,8 +166,7 @@ public class CData_TerritoryEvent : CData_VirBase
 		{
 			return m_Data[EventID];
 		}
-        CData_TerritoryEvent_Element element = new CData_TerritoryEvent_Element();
-        return element;
+        return new CData_TerritoryEvent_Element();
     }
 	
 	// 使用序列化

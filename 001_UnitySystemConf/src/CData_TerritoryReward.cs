@@ -346,8 +346,7 @@ public class CData_TerritoryReward : CData_VirBase
 				return temp[HeroNum];
 			}
 		}
-        CData_TerritoryReward_Element element = new CData_TerritoryReward_Element();
-        return element;
+        return new CData_TerritoryReward_Element();
     }
 	/// <summary>
 	/// An unknown ID returns a new empty dictionary that is not stored in the table.
@@ -358,8 +357,7 @@ public class CData_TerritoryReward : CData_VirBase
 		{
 			return m_Data[ID];
 		}
-        Dictionary<int, CData_TerritoryReward_Element> element = new Dictionary<int, CData_TerritoryReward_Element>();
-        return element;
+        return new Dictionary<int, CData_TerritoryReward_Element>();
     }
 	
 	// 使用序列化

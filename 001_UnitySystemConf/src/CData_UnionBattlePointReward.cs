@@ -243,8 +243,7 @@ public class CData_UnionBattlePointReward : CData_VirBase//数据类名
 	        return m_Data[RewardID];
 	    else
 	    {
-	        CData_UnionBattlePointReward_Element empty = new CData_UnionBattlePointReward_Element();
-	        return empty;
+	        return new CData_UnionBattlePointReward_Element();
 	    }
 	}
 

@@ -246,8 +246,7 @@ public class CData_UnionExp : CData_VirBase//数据类名
 	        return m_Data[UnionLevel];
 	    else
 	    {
-	        CData_UnionExp_Element empty = new CData_UnionExp_Element();
-	        return empty;
+	        return new CData_UnionExp_Element();
 	    }
 	}
 

@@ -403,8 +403,7 @@ public class CData_UnionFinalMatchMain : CData_VirBase//数据类名
 	        return m_Data[AreaType];
 	    else
 	    {
-	        CData_UnionFinalMatchMain_Element empty = new CData_UnionFinalMatchMain_Element();
-	        return empty;
+	        return new CData_UnionFinalMatchMain_Element();
 	    }
 	}
 

@@ -385,8 +385,7 @@ public class CData_UnionGVGMap : CData_VirBase
         {
             return m_Data[ID];
         }
-        CData_UnionGVGMap_Element element = new CData_UnionGVGMap_Element();
-		return  element;
+        return new CData_UnionGVGMap_Element();
     }
 	
 	 #region Bin序列化

@@ -211,8 +211,7 @@ public class CData_UnionGVGPersonReward : CData_VirBase
         {
             return m_Data[ID];
         }
-        CData_UnionGVGPersonReward_Element element = new CData_UnionGVGPersonReward_Element();
-		return  element;
+        return new CData_UnionGVGPersonReward_Element();
     }
 	
 	 #region Bin序列化

@@ -249,8 +249,7 @@ public class CData_UnionGVGRankReward : CData_VirBase
         {
             return m_Data[ID];
         }
-        CData_UnionGVGRankReward_Element element = new CData_UnionGVGRankReward_Element();
-		return  element;
+        return new CData_UnionGVGRankReward_Element();
     }
 	
 	 #region Bin序列化

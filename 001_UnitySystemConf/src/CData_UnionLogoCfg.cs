@@ -186,8 +186,7 @@ public class CData_UnionLogoCfg : CData_VirBase//数据类名
 	        return m_Data[Index];
 	    else
 	    {
-	        CData_UnionLogoCfg_Element empty = new CData_UnionLogoCfg_Element();
-	        return empty;
+	        return new CData_UnionLogoCfg_Element();
 	    }
 	}
 

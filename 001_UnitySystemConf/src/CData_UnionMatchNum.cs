@@ -183,8 +183,7 @@ public class CData_UnionMatchNum : CData_VirBase//数据类名
 	        return m_Data[MainLv];
 	    else
 	    {
-	        CData_UnionMatchNum_Element empty = new CData_UnionMatchNum_Element();
-	        return empty;
+	        return new CData_UnionMatchNum_Element();
 	    }
 	}
 

@@ -378,8 +378,7 @@ public class CData_UnionMatchReward : CData_VirBase
 			}
 		}
 		
-		CData_UnionMatchReward_Element	element = new CData_UnionMatchReward_Element();
-		return element;
+		return new CData_UnionMatchReward_Element();
 	}
 	/// <summary>
 	/// A missing match type returns a new empty dictionary that is not stored, so adding to it does
@@ -393,8 +392,7 @@ public class CData_UnionMatchReward : CData_VirBase
 			return m_Data[MatchType];
 		}
 
-		Dictionary< int, CData_UnionMatchReward_Element >	element = new Dictionary<int,CData_UnionMatchReward_Element>();
-		return element;
+		return new Dictionary<int,CData_UnionMatchReward_Element>();
 	}
 
 	 

@@ -488,8 +488,7 @@ public class CData_UnionSacred : CData_VirBase
 		}
 		 
 		
-		CData_UnionSacred_Element	element = new CData_UnionSacred_Element();
-		return element;
+		return new CData_UnionSacred_Element();
 	}
 
 	 

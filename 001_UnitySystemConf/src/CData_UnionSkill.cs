@@ -359,8 +359,7 @@ public class CData_UnionSkill : CData_VirBase
                 return tlv[lv];
             }
         }
-        CData_UnionSkill_Element element = new CData_UnionSkill_Element();
-        return element;
+        return new CData_UnionSkill_Element();
     }
 
     /// <summary>
@@ -373,8 +372,7 @@ public class CData_UnionSkill : CData_VirBase
         {
             return m_Data[type];
         }
-        Dictionary<int, CData_UnionSkill_Element> element = new Dictionary<int, CData_UnionSkill_Element>();
-        return element;
+        return new Dictionary<int, CData_UnionSkill_Element>();
     }
     /// <summary>
     /// Reads elements until the packet is used up. Here a duplicate is logged and dropped, but

@@ -488,8 +488,7 @@ public class CData_BusActWell : CData_VirBase
 	            return result_1[ WellID];
 	         }
         }
-	    CData_BusActWell_Element element = new CData_BusActWell_Element();
-        return element;
+	    return new CData_BusActWell_Element();
     }
 
     /// <summary>
@@ -502,8 +501,7 @@ public class CData_BusActWell : CData_VirBase
         {
 	        return m_Data[WellType];
         }
-	    Dictionary<int, CData_BusActWell_Element> element = new Dictionary<int, CData_BusActWell_Element>();
-        return element;
+	    return new Dictionary<int, CData_BusActWell_Element>();
     }
 
     /// <summary>
@@ -731,8 +729,7 @@ public class CData_BuyPrice : CData_VirBase
         {
 	        return m_Data[Type];
         }
-	    CData_BuyPrice_Element element = new CData_BuyPrice_Element();
-        return element;
+	    return new CData_BuyPrice_Element();
     }
 
     public override void LoadData(byte[] bytes)
@@ -1078,8 +1075,7 @@ public class CData_CityLine : CData_VirBase
         {
 	        return m_Data[LineID];
         }
-	    CData_CityLine_Element element = new CData_CityLine_Element();
-        return element;
+	    return new CData_CityLine_Element();
     }
 
     public override void LoadData(byte[] bytes)
@@ -1310,8 +1306,7 @@ public class CData_Compose : CData_VirBase
         {
 	        return m_Data[ID];
         }
-	    CData_Compose_Element element = new CData_Compose_Element();
-        return element;
+	    return new CData_Compose_Element();
     }
 
     public override void LoadData(byte[] bytes)

@@ -214,8 +214,7 @@ public class CData_WarEnterCfg : CData_VirBase
         {
             return m_Data[WarID];
         }
-        CData_WarEnterCfg_Element element = new CData_WarEnterCfg_Element();
-        return element;
+        return new CData_WarEnterCfg_Element();
     }
     /// <summary>
     /// Reads until the packet ends. Duplicate IDs are logged and skipped.

@@ -319,8 +319,7 @@ public class CData_WorldCamera : CData_VirBase
         {
             return m_Data[ID];
         }
-        CData_WorldCamera_Element t = new CData_WorldCamera_Element();
-        return t;
+        return new CData_WorldCamera_Element();
     }
 
     #endregion

@@ -409,8 +409,7 @@ public class CData_task : CData_VirBase
 		{
 			return m_Data[TaskID];
 		}
-        CData_task_Element element = new CData_task_Element();
-        return element;
+        return new CData_task_Element();
     }
 	
 	// 使用序列化

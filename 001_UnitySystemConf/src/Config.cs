@@ -251,8 +251,7 @@ public class CData_EctypeHunterExp : CData_VirBase
         {
             return m_Data[Level];
         }
-        CData_EctypeHunterExp_Element element = new CData_EctypeHunterExp_Element();
-        return element;
+        return new CData_EctypeHunterExp_Element();
     }
     /// <summary>
     /// Binary load reads elements back to back until the packet is used up. Here a duplicate key is
@@ -516,8 +515,7 @@ public class CData_EctypeHunterReward : CData_VirBase
         {
             return m_Data[ID];
         }
-        CData_EctypeHunterReward_Element element = new CData_EctypeHunterReward_Element();
-        return element;
+        return new CData_EctypeHunterReward_Element();
     }
     public override void LoadData(byte[] bytes)
     {
@@ -859,8 +857,7 @@ public class CData_EctypeMonster : CData_VirBase
         {
             return m_Data[Index];
         }
-        CData_EctypeMonster_Element element = new CData_EctypeMonster_Element();
-        return element;
+        return new CData_EctypeMonster_Element();
     }
     /// <summary>
     /// Reads elements until the packet is used up. Duplicate indexes are skipped, and reading goes
