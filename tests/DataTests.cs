@@ -144,7 +144,7 @@ public class DataTests
         {
             root = Path.GetDirectoryName(root.TrimEnd('/'));
         }
-        string tables = Path.Combine(root, "001_UnitySystemConf/Tables");
+        string tables = Path.Combine(root, "UnitySystemConf/Tables");
         string bundles = Path.Combine(TestPlayer.Root, "table-bundles");
         Assert.Empty(BuildTables.Build(tables, bundles));
 

@@ -432,7 +432,7 @@ public class HeroAttributeTests : IDisposable
             foreach (Type t in s_tables)
             {
                 CData_VirBase table = (CData_VirBase)t.GetMethod("GetInstance").Invoke(null, null);
-                table.LoadData(File.ReadAllText(Path.Combine(TestPlayer.Repo, "001_UnitySystemConf/Tables", t.Name.Substring("CData_".Length) + ".txt")));
+                table.LoadData(File.ReadAllText(Path.Combine(TestPlayer.Repo, "UnitySystemConf/Tables", t.Name.Substring("CData_".Length) + ".txt")));
             }
         }
         finally

@@ -254,7 +254,7 @@ public class ScreenTests
         // its view binding (the name plus UI, in any case) and the row's field of it, the control whose click closes the screen (a
         // name that misses any of them stops the back key with an exception).
         CData_UIButtonCloseList table = new CData_UIButtonCloseList();
-        table.LoadData(File.ReadAllText(Path.Combine(TestPlayer.Repo, "001_UnitySystemConf/Tables/UIButtonCloseList.txt")));
+        table.LoadData(File.ReadAllText(Path.Combine(TestPlayer.Repo, "UnitySystemConf/Tables/UIButtonCloseList.txt")));
         Assert.Contains("UI_herolist", table.GetAll().Keys);
         Assert.Contains("UI_Bag", table.GetAll().Keys);
         foreach (CData_UIButtonCloseList_Element row in table.GetAll().Values)

@@ -31,7 +31,7 @@ public class StartTests
         {
             TestPlayer.Ship(server.HttpPort);
             // A download of the English texts that broke off halfway: the start reads the downloaded copy before the shipped one.
-            string texts = File.ReadAllText(Path.Combine(TestPlayer.Repo, "001_UnitySystemConf/StreamingAssets/version/android/transedchstr-en.xml"));
+            string texts = File.ReadAllText(Path.Combine(TestPlayer.Repo, "UnitySystemConf/StreamingAssets/version/android/transedchstr-en.xml"));
             TestPlayer.Write(ResPathMgr.GetLocalPersistentAssetPath(ResPathMgr.VersionPath, "transedchstr-en.xml"), texts.Substring(0, texts.Length / 2));
             string screen = TestPlayer.Play("wait 600\nscreen\n");
 

@@ -47,7 +47,7 @@ public sealed class TasksFixture : IDisposable
     public void Dispose()
     {
         Server.Dispose();
-        // The resource loader (002_ResMgr) outlives the scene: the next start makes its own.
+        // The resource loader (ResMgr) outlives the scene: the next start makes its own.
         ResMgr.Resource.UFResource.DeInit();
     }
 }

@@ -131,9 +131,9 @@ public static class TestPlayer
             if (Directory.Exists(Path.Combine(Root, folder))) { Directory.Delete(Path.Combine(Root, folder), true); }
         }
         Reset();
-        // The resource loader (002_ResMgr) outlives a scene: each start makes its own.
+        // The resource loader (ResMgr) outlives a scene: each start makes its own.
         ResMgr.Resource.UFResource.DeInit();
-        string shipped = Path.Combine(Repo, "001_UnitySystemConf");
+        string shipped = Path.Combine(Repo, "UnitySystemConf");
         string address = "127.0.0.1:" + GameServer.DefaultHttpPort;
         foreach (string file in Directory.GetFiles(Path.Combine(shipped, "StreamingAssets"), "*", SearchOption.AllDirectories))
         {

@@ -1,5 +1,5 @@
 // Stand-in for the game's server: the game rules it needs (prices, costs, drops, pools) come from the same
-// table texts that the client ships (001_UnitySystemConf/Tables, copied beside the program), read with the
+// table texts that the client ships (UnitySystemConf/Tables, copied beside the program), read with the
 // game's own parsers.
 using System;
 using System.Collections.Generic;
