@@ -177,10 +177,10 @@ public class LoginTests : IClassFixture<LoginFixture>
     public void ALostConnectionGoesOnWithTheSignOf9008AndTheHeartbeatIsAnswered()
     {
         int from = m_start.LogCount;
-        foreach (Session session in m_start.Server.Sessions)
-        {
-            session.Close();
-        }
+        // The player's own link is the newest. The link of an earlier login in this class stays open too (GetSocket makes a
+        // new UnitySocket without closing the old one); cutting that as well raced the reconnect and sometimes killed it.
+        List<Session> open = m_start.Server.Sessions;
+        open[open.Count - 1].Close();
         // The reconnect screen retries at once, and again after ten seconds of the game's clock: frames of their real
         // length (33 ms) give the reply those seconds, as on a device, however busy the machine.
         int pace = Player.FrameMilliseconds;
