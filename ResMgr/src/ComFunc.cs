@@ -67,7 +67,6 @@ public class ComFunc
         if (Mathf.Abs(dif_x) > 0.0005f)
         {
             float angey = Mathf.Atan(Mathf.Abs(dif_y / dif_x));
-            // Degrees per radian.
             angey *= Mathf.Rad2Deg;
             if (dif_y < 0)
             {

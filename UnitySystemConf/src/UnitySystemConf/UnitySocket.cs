@@ -31,7 +31,7 @@ namespace UnitySystemConf
 
         public bool IsConnet()
         {
-            return m_clientSocket != null && m_clientSocket.Connected == true;
+            return m_clientSocket != null && m_clientSocket.Connected;
         }
 
 
