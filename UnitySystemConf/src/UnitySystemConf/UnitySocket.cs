@@ -82,9 +82,9 @@ namespace UnitySystemConf
         }
 
         /// <summary>
-        /// The socket and its address family are chosen only on the first call; later calls
-        /// reconnect the same socket. Always returns 0, and the connect result is reported through
-        /// the callback.
+        /// The socket and its address family are chosen on the first call and again after Closed
+        /// has cleared the socket; other calls reconnect the same socket. Always returns 0, and the
+        /// connect result is reported through the callback.
         /// </summary>
         public int ConnectServer(ConnectCallBack callBack)
         {
@@ -186,6 +186,16 @@ namespace UnitySystemConf
 
         private void ReceiveCallback(IAsyncResult asyncReceive)
         {
+            // A read still pending on a socket that Disconnect or Closed has closed ends here, so it
+            // cannot close the link connected after it; the lock waits for that close to finish.
+            lock (SystemData.m_msgQueue)
+            {
+                if (asyncReceive.AsyncState != this.m_clientSocket)
+                {
+                    return;
+                }
+            }
+
             if (this.IsConnet() == false)
             {
                 this.Closed();
@@ -535,10 +545,15 @@ namespace UnitySystemConf
 
             try
             {
-                m_clientSocket.Disconnect(false);
-                m_clientSocket.Shutdown(SocketShutdown.Both);
-                ILog.Debug("Disconnect socket close");
-                Closed();
+                // Shutdown needs the connection, so it comes before Disconnect. The lock holds back
+                // the read that this ends until the socket is closed and cleared.
+                lock (SystemData.m_msgQueue)
+                {
+                    m_clientSocket.Shutdown(SocketShutdown.Both);
+                    m_clientSocket.Disconnect(false);
+                    ILog.Debug("Disconnect socket close");
+                    Closed();
+                }
             }
             catch (SocketException e)
             {
