@@ -626,17 +626,18 @@ internal class AchievementFrame : UIBasePanel
         {
             Dictionary<int, CData_Achievement_Element> dicAchieve = CData_Achievement.GetInstance().GetValue_ByType(type);
             // The table is keyed 1..Count, so the key equal to Count is the last tier; the
-            // reported progress is raised to at least that tier's value, e.g. number 30 with a
-            // last tier of 100 sends 100.
+            // reported progress is capped at that tier's value, e.g. number 130 with a last tier
+            // of 100 sends 100, and number 30 sends 30.
             int maxValue = dicAchieve[dicAchieve.Count].m_Value;//奖赏必须领到最后一个才会结束
             UnitySystemConf.SystemData.AchievesInfo data = UnitySystemConf.SystemData.achievesInfo[type - 1];
-            data.uiNowNum = number >= maxValue ? number : maxValue;
+            data.uiNowNum = number >= maxValue ? maxValue : number;
 
             if (data.ucIsReceive == 1 && data.ucIndex + 1 < dicAchieve.Count)
             {
                 data.ucIndex += 1;
                 data.ucIsReceive = 0;
             }
+            UnitySystemConf.SystemData.achievesInfo[type - 1] = data;
             Mgr.RPC.Remote.achieveAwardData((byte)type, UnitySystemConf.SystemData.achievesInfo[type - 1].uiNowNum);
         }
     }
