@@ -714,6 +714,26 @@ public class HeroSuitTests : IClassFixture<HeroesSuitStart>
             Assert.Equal(10, m_start.Account.ItemCount(104));
         }
     }
+
+    [Fact]
+    public void ATenDrawsSecondNewHeroIsNotShownAsTurnedIntoSoulStonesOnceTheFirstIsClosed()
+    {
+        const string Bar = "uiRoot/UI_BarPrefab/m_uipos/";
+        const string Name = "uiRoot/UI_HeroGet/m_uipos/m_GameObject_heroinfo/m_Label_heroNameinfo \"";
+        lock (m_start.Server.Lock) { m_start.Account.Diamond = 450; }
+        TestPlayer.Continue("click uiRoot/UI_HeroDetailInfo/m_TopTitle/m_CloseButton\nwait 50\nclick uiRoot/UI_herolist/View/m_TopTitle/m_CloseButton\nwait 50\n" +
+            TestPlayer.LogOutAndInCommands + TestPlayer.ClosePopOutsCommands);
+        // Luckdraw 12's ten picks with this seed: Brann (5), then Sela (6), both new, then the two again.
+        Items.Random = new Random(3);
+        TestPlayer.Continue("click uiRoot/UI_CityMain/uipos_CityMain/m_ConsumePos/m_Button_Bar\nwait 100\nclick " + Bar + "m_Button_diamandBox\nwait 60\n" +
+            "click " + Bar + "m_DiamondBuy/m_Button_DiamondBuy10Time\n");
+        Assert.Contains(Name + "Brann\"", TestPlayer.WaitFor(Name + "Brann\""));
+        // Closed, the popup shows Sela, queued meanwhile: a new hero, without the tip that she was turned into stones.
+        TestPlayer.Continue("click uiRoot/UI_HeroGet/m_uipos/m_Button_Close\n");
+        string sela = TestPlayer.WaitFor(Name + "Sela\"");
+        Assert.Contains(Name + "Sela\"", sela);
+        Assert.DoesNotContain("m_Label_changesoultip", sela);
+    }
 }
 
 /// <summary>

@@ -182,10 +182,11 @@ internal class CGetHero : UIBasePanel
             effObj2 = null;
         }
 
-        DeActive();
-
-        // NewHero is cleared even when DeActive moved on to a queued hero whose flag it just set.
+        // NewHero is cleared before DeActive, so a queued hero that DeActive moves on to keeps the
+        // flag it sets for ShowSoulTxt.
         NewHero = false;
+
+        DeActive();
 
         // Reopens the resource bar that ShowUI closes.
         Mgr.UI.Active(FrameID.FRAME_RESOURCEBAR, null, true);
