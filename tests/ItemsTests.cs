@@ -634,3 +634,57 @@ public class ItemsDrawTests : IClassFixture<ItemsCity>
         Assert.DoesNotContain(Icon + " [click] sprite=icon_hero", screen);
     }
 }
+
+/// <summary>
+/// The General Store as a shop of two refresh hours, 5 and 21 (its ShopBrush row so edited), opened at 03:00 UTC,
+/// before the day's first hour, by a new player "Dawn".
+/// </summary>
+public sealed class ShopHoursCity : IDisposable
+{
+    public readonly List<string> Log = new List<string>();
+    public readonly GameServer Server;
+
+    public ShopHoursCity()
+    {
+        Server = TestPlayer.StartServer(Log);
+        GameServer.Now = () => TestPlayer.Noon - 9 * 3600 + (uint)UnityEngine.Time.realtimeSinceStartup;
+        TestPlayer.Ship(Server.HttpPort);
+        string tables = System.IO.Path.Combine(TestPlayer.Root, "tables");
+        string file = System.IO.Path.Combine(tables, "ShopBrush.txt");
+        System.IO.File.WriteAllText(file, System.IO.File.ReadAllText(file).Replace("\t0\t50\t0;9;10;", "\t5;21\t50\t0;9;10;"));
+        Assert.Empty(BuildTables.Build(tables, System.IO.Path.Combine(UnityEngine.Application.streamingAssetsPath, "Document/android")));
+        TestPlayer.Play(TestPlayer.NewPlayerCommands("Dawn") + ItemsCity.OpenStore);
+    }
+
+    public int Count(string start)
+    {
+        lock (Log) { return Log.Count(line => line.StartsWith(start)); }
+    }
+
+    public void Dispose()
+    {
+        GameServer.Now = TestPlayer.Clock;
+        Server.Dispose();
+        TestPlayer.Reset();
+    }
+}
+
+[Collection("Player")]
+public class ShopHoursTests : IClassFixture<ShopHoursCity>
+{
+    readonly ShopHoursCity city;
+
+    public ShopHoursTests(ShopHoursCity city)
+    {
+        this.city = city;
+    }
+
+    [Fact]
+    public void BeforeTheFirstRefreshHourTheOpenStoreAsksForNoNewGoods()
+    {
+        int opened = city.Count("shop 2 open: ");
+        TestPlayer.Continue("wait 150\n");
+        Assert.True(opened > 0);
+        Assert.Equal(opened, city.Count("shop 2 open: "));
+    }
+}

@@ -1254,13 +1254,14 @@ internal class UIShop : UIBasePanel
         if (tTimecurIndex == 0)
         {
             tLastUpdateIndex = tTimeArr.Length - 1;
-            tIntTime.AddDays(-1);
+            if (tHour < tTimeArr[0])
+                tIntTime = tIntTime.AddDays(-1);
         }
 
-        // When the current hour is at or past the last slot, the index wraps to 0 and the previous
-        // slot becomes the last entry of m_Time. The date still comes from the current day,
-        // because the AddDays result is discarded. The seconds field is 3, so the computed moment
-        // lands three seconds after the hour.
+        // When the current hour is at or past the last slot, or before the first, the index wraps
+        // to 0 and the previous slot becomes the last entry of m_Time: today's in the first case,
+        // yesterday's in the second. The seconds field is 3, so the computed moment lands three
+        // seconds after the hour.
         DateTime tDateTime = new DateTime(tIntTime.Year, tIntTime.Month, tIntTime.Day, tTimeArr[tLastUpdateIndex], 0, 3);
  
         uint tLastTime = CTools.Instance().GenerateTimeStamp_Int64(tDateTime);
