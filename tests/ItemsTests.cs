@@ -636,22 +636,24 @@ public class ItemsDrawTests : IClassFixture<ItemsCity>
 }
 
 /// <summary>
-/// The General Store as a shop of two refresh hours, 5 and 21 (its ShopBrush row so edited), opened at 03:00 UTC,
-/// before the day's first hour, by a new player "Dawn".
+/// The General Store as a shop of two refresh hours, 5 and 21, whose paid refresh costs gold (its ShopBrush row so
+/// edited for the client and the stand-in), opened at 03:00 UTC, before the day's first hour, by a new player "Dawn".
 /// </summary>
 public sealed class ShopHoursCity : IDisposable
 {
     public readonly List<string> Log = new List<string>();
     public readonly GameServer Server;
+    readonly CData_ShopBrush_Element brush = ServerTables.Get<CData_ShopBrush>().GetValue_ByShopType(2);
 
     public ShopHoursCity()
     {
         Server = TestPlayer.StartServer(Log);
         GameServer.Now = () => TestPlayer.Noon - 9 * 3600 + (uint)UnityEngine.Time.realtimeSinceStartup;
+        brush.m_MoneyID = (int)MoneyID.Money_ID_Gold;
         TestPlayer.Ship(Server.HttpPort);
         string tables = System.IO.Path.Combine(TestPlayer.Root, "tables");
         string file = System.IO.Path.Combine(tables, "ShopBrush.txt");
-        System.IO.File.WriteAllText(file, System.IO.File.ReadAllText(file).Replace("\t0\t50\t0;9;10;", "\t5;21\t50\t0;9;10;"));
+        System.IO.File.WriteAllText(file, System.IO.File.ReadAllText(file).Replace("\t0\t50\t0;9;10;", "\t5;21\t51\t0;9;10;"));
         Assert.Empty(BuildTables.Build(tables, System.IO.Path.Combine(UnityEngine.Application.streamingAssetsPath, "Document/android")));
         TestPlayer.Play(TestPlayer.NewPlayerCommands("Dawn") + ItemsCity.OpenStore);
     }
@@ -663,6 +665,7 @@ public sealed class ShopHoursCity : IDisposable
 
     public void Dispose()
     {
+        brush.m_MoneyID = (int)MoneyID.Money_ID_Diamond;
         GameServer.Now = TestPlayer.Clock;
         Server.Dispose();
         TestPlayer.Reset();
@@ -686,5 +689,15 @@ public class ShopHoursTests : IClassFixture<ShopHoursCity>
         TestPlayer.Continue("wait 150\n");
         Assert.True(opened > 0);
         Assert.Equal(opened, city.Count("shop 2 open: "));
+    }
+
+    [Fact]
+    public void APaidRefreshInGoldIsSentWhenThePlayerHasTheGold()
+    {
+        const string Refresh = "uiRoot/UI_Shop/GameObject_Tips/m_UI_BuyShopRefresh/m_button_BuyShopRefresh/";
+        string shown = TestPlayer.Continue("click uiRoot/UI_Shop/m_UI_pos/m_GameObject_ShopBanner/m_Button_Refresh\nwait 10\nscreen\nclick " + Refresh + "m_Button_BuyConfirm\nwait 100\nscreen\n");
+        Assert.Contains(Refresh + "m_Label_BuyConfirmText \"Refresh the goods for 10Gold?\"", shown);
+        Assert.DoesNotContain("Not enough money", shown);
+        Assert.Equal(1, city.Count("shop 2 refresh #1 money 51 -10: "));
     }
 }

@@ -780,12 +780,13 @@ internal class UIShop : UIBasePanel
             }
         }
         int mUserNowMoney = 0;
-        // This switch has no case for gold (51), so a gold-priced refresh compares against 0 and
-        // succeeds only when the cost is 0. IsRefresh does check gold, so the two can disagree.
         switch (m_ShopBrush_CSV.m_MoneyID)
         {
             case (int)MoneyID.Money_ID_Diamond:       // 星石
                 mUserNowMoney = UnitySystemConf.SystemData.m_uiDamond;
+                break;
+            case (int)MoneyID.Money_ID_Gold:
+                mUserNowMoney = UnitySystemConf.SystemData.m_uiGold;
                 break;
             case (int)MoneyID.Money_ID_ArenaGold:       // 决斗场金币
                 mUserNowMoney = UnitySystemConf.SystemData.m_uiArenaGold;
