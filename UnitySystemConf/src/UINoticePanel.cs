@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 using ResMgr;
 using Resource = ResMgr.Resource;
 
@@ -115,9 +116,9 @@ class UINoticePanel : UIBasePanel
 			Downloader downLoader = Mgr.Instance.initServer.m_downLoader;
 			strPath = ResPathMgr.m_LocalPersistentPath;
 			
-			// The download always uses the activity url list and image name, whatever url and
-			// fileName were passed in.
-			downLoader.StartDownload(noticeData.actBgUrlList, strPath , noticeData.strActBgName, "img/", eDownloadType.Type_Texture, 
+			// The activity image is tried at every server of the activity url list, the bulletin
+			// image at the url passed in; the file is the fileName passed in.
+			downLoader.StartDownload(loadImgState == eState.State_LoadAct ? noticeData.actBgUrlList : new List<string> { url }, strPath , fileName, "img/", eDownloadType.Type_Texture, 
 			LoadRemoteImgCompelte, LoadRemoteImgFail, false);
 			
 			// One step here starts the download; Update keeps stepping it while the load state
