@@ -308,4 +308,22 @@ public class ScreenTests
         GameAllEx.Instance = null;
         Assert.Equal("bulletin_1", shown.mainTexture != null ? shown.mainTexture.name : null);
     }
+
+    /// <summary>A model as the art gives it (not a stand-in, which makes any clip asked for) with one clip, and its RoleAnimation.</summary>
+    static RoleAnimation Model()
+    {
+        GameObject model = new GameObject("model");
+        model.AddComponent<Animation>().AddClip(new AnimationClip { length = 1f }, "idle");
+        return model.AddComponent<RoleAnimation>();
+    }
+
+    [Fact]
+    public void AOnceAnimationThatTheModelLacksPlaysNothing()
+    {
+        // As the union's sacred beast and the hero draw name a clip: one the model lacks.
+        RoleAnimation role = Model();
+        role.PlayOnceAnimation("touch");
+        Assert.False(role.animation.IsPlaying("touch"));
+    }
+
 }

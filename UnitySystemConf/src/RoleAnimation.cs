@@ -240,10 +240,10 @@ public class RoleAnimation : MonoBehaviour
             gameObject.animation[animation].wrapMode = mode;
             gameObject.animation.Play(animation);
         }
-        else
+        else if (gameObject.animation[animation])
         {
             // Already playing: it is stopped and restarted from the beginning. A missing clip
-            // reaches this branch too, and indexing it then fails.
+            // plays nothing.
             gameObject.animation.Stop();
             gameObject.animation[animation].wrapMode = mode;
             gameObject.animation.Play(animation);            
