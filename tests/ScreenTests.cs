@@ -326,4 +326,16 @@ public class ScreenTests
         Assert.False(role.animation.IsPlaying("touch"));
     }
 
+    [Fact]
+    public void TheShopLoopGoesOnWhenTheModelLacksItsSecondClip()
+    {
+        // As the shop's PlayIdle starts it, with a second clip the model lacks; the loop holds the first clip.
+        RoleAnimation role = Model();
+        string thrown = null;
+        Application.RegisterLogCallback((message, stack, type) => { if (type == LogType.Exception) thrown = message; });
+        role.PlaySpecialAnimation("idle", "special");
+        TestPlayer.RunUntil(() => thrown != null, 150);
+        Assert.Null(thrown);
+        Assert.True(role.animation.IsPlaying("idle"));
+    }
 }

@@ -347,8 +347,8 @@ public class RoleAnimation : MonoBehaviour
                 gameObject.animation.CrossFade(mainIdle);
             }
 
-            // Indexing runs even when mainIdle is missing, outside the check above.
-            yield return new WaitForSeconds(gameObject.animation[mainIdle].length);
+            // A missing mainIdle waits no time, so the loop still yields once a frame.
+            yield return new WaitForSeconds(gameObject.animation[mainIdle] ? gameObject.animation[mainIdle].length : 0f);
         }
     }
     #endregion
