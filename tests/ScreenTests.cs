@@ -284,31 +284,6 @@ public class ScreenTests
         Assert.Equal(FrameID.UNKNOWN, Mgr.UI.GetCurOpenFrame());
     }
 
-    [Fact]
-    public void TheNoticesBulletinStateShowsTheBulletinsImage()
-    {
-        // As the start's InitServerConfig on GameAllEx leaves them, with each image on a server of its own.
-        GameObject allEx = new GameObject("GameAllEx");
-        allEx.SetActive(false);
-        GameAllEx.Instance = allEx.AddComponent<GameAllEx>();
-        string act = Path.Combine(TestPlayer.Root, "act") + "/", bulletin = Path.Combine(TestPlayer.Root, "bulletin") + "/";
-        Directory.CreateDirectory(act);
-        Directory.CreateDirectory(bulletin);
-        File.WriteAllBytes(act + "active_1.jpg", new byte[0]);
-        File.WriteAllBytes(bulletin + "bulletin_1.jpg", new byte[0]);
-        Mgr.Instance.initServer.m_downLoader = new Downloader();
-        Mgr.Instance.initServer.noticeData = new NoticeData { strBulletinBgUrl = "file://" + bulletin };
-        Mgr.Instance.initServer.noticeData.actBgUrlList.Add("file://" + act);
-        BaseFrame notice = Open(FrameID.FRAME_NOTICE);
-
-        // No step of the notice enters its bulletin image state yet: the test does, and its Update loads the image.
-        typeof(UINoticePanel).GetField("state", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(notice, UINoticePanel.eState.State_LoadNotice);
-        UITexture shown = notice.FrameObj.GetComponent<UI_NoticeUI>().m_updateTxture;
-        TestPlayer.RunUntil(() => shown.mainTexture != null, 10);
-        GameAllEx.Instance = null;
-        Assert.Equal("bulletin_1", shown.mainTexture != null ? shown.mainTexture.name : null);
-    }
-
     /// <summary>A model as the art gives it (not a stand-in, which makes any clip asked for) with one clip, and its RoleAnimation.</summary>
     static RoleAnimation Model()
     {

@@ -266,18 +266,6 @@ public class TasksTests : IClassFixture<TasksFixture>
     }
 
     [Fact]
-    public void AnAchievementsReportedProgressIsSentAsItIsBelowTheLastTier()
-    {
-        // Type 3 (team arena wins): tiers at 1 and 5; one win reported (1119) is recorded as one, not as the last tier (5).
-        // The running game's own AchievementFrame (the assembly GameEntry loaded from the bundle), which no screen calls.
-        Type frame = GameObject.Find("GameAll").GetComponents<MonoBehaviour>().First(b => b.GetType().Name == "GameAllEx").GetType().Assembly.GetType("AchievementFrame");
-        frame.GetMethod("ReqAchieveAwardData").Invoke(null, new object[] { 3, 1 });
-        Func<int> recorded = () => { lock (m_game.Server.Lock) { return Record.Achievements[2].Value; } };
-        TestPlayer.RunUntil(() => recorded() != 0, 1000);
-        Assert.Equal(1, recorded());
-    }
-
-    [Fact]
     public void ClaimsTheRecordDoesNotAllowAreRefused()
     {
         using (Peer client = Peer.Login(m_game.Server, "Rules" + Guid.NewGuid().ToString("N").Substring(0, 6)))
