@@ -179,13 +179,13 @@ public class CFriendChatSystem
             m_friendMsg.Remove(userId);
             foreach (var item in m_friendMsg)
             {
-                // Trimming runs only when the conversation count went over 50. It keeps the first
-                // 50 messages, which are the earliest appended, so newer ones are lost. For
-                // example, 60 messages become messages 0 to 49.
+                // Trimming runs only when the conversation count went over 50. It keeps the last
+                // 50 messages, which are the latest appended, so the oldest ones go. For
+                // example, 60 messages become messages 10 to 59.
                 if (item.Value.m_vecOfflineMsgs.Count > 50)
                 {
                     List<ChatMsgClient> keptMsgs=new List<ChatMsgClient>();
-                    for (int i = 0; i < 50; i++)
+                    for (int i = item.Value.m_vecOfflineMsgs.Count - 50; i < item.Value.m_vecOfflineMsgs.Count; i++)
                     {
                         keptMsgs.Add(item.Value.m_vecOfflineMsgs[i]);
                     }
