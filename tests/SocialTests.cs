@@ -312,6 +312,31 @@ public class SocialTests : IClassFixture<SocialCity>
     }
 
     [Fact]
+    public void OverFiftyChatsTheOneLastHeardFromLongestAgoGoesAndALongOneKeepsItsNewestFiftyLines()
+    {
+        // Offline lines from 52 friends, as CFriendSystem hands them over at login: friend k's at time k, but friend 2's
+        // 60 lines at time 100. The 51st chat drops friend 1's, the 52nd friend 3's; friend 2's keeps its last 50.
+        CFriendChatSystem chats = new CFriendChatSystem();
+        for (uint friend = 1; friend <= 52; friend++)
+        {
+            CCSMsgResOfflineFriendMsg msg = new CCSMsgResOfflineFriendMsg();
+            msg.m_friendBaseData.m_uiAccountID = friend;
+            for (int i = 0; i < (friend == 2 ? 60 : 1); i++)
+            {
+                msg.m_vecOfflineMsgs.Add(new ChatMsgClient { m_szChatMsg = "line " + i, m_uiTimeStamp = friend == 2 ? 100 : friend });
+            }
+            chats.AddNewMsgOffLine(msg);
+        }
+        Assert.Equal(50, chats.m_friendMsg.Count);
+        Assert.False(chats.m_friendMsg.ContainsKey(1) || chats.m_friendMsg.ContainsKey(3));
+        Assert.True(chats.m_friendMsg.ContainsKey(52));
+        List<ChatMsgClient> kept = chats.m_friendMsg[2].m_vecOfflineMsgs;
+        Assert.Equal(50, kept.Count);
+        Assert.Equal("line 10", kept[0].m_szChatMsg);
+        Assert.Equal("line 59", kept[49].m_szChatMsg);
+    }
+
+    [Fact]
     public void EachRankTabRanksThePlayersByItsValueInTheirRecords()
     {
         const string Tabs = "uiRoot/UI_RankList/m_uipos/RankType/TypePanel/";

@@ -172,10 +172,20 @@ public class CFriendChatSystem
     {
         if (m_friendMsg.Count > 50)
         {
-            // Once more than 50 conversations are stored, the first key in dictionary enumeration
-            // order is dropped. Dictionary<TKey,TValue> does not guarantee insertion order, so
-            // this is not reliably the oldest conversation.
-            uint userId = new List<uint>(m_friendMsg.Keys)[0];
+            // Once more than 50 conversations are stored, the one whose last message is oldest is
+            // dropped. Dictionary order is no guide: a new entry takes the slot a removed one freed.
+            uint userId = 0;
+            uint lastTime = uint.MaxValue;
+            foreach (var item in m_friendMsg)
+            {
+                List<ChatMsgClient> msgs = item.Value.m_vecOfflineMsgs;
+                uint time = msgs.Count > 0 ? msgs[msgs.Count - 1].m_uiTimeStamp : 0;
+                if (time < lastTime)
+                {
+                    lastTime = time;
+                    userId = item.Key;
+                }
+            }
             m_friendMsg.Remove(userId);
             foreach (var item in m_friendMsg)
             {
