@@ -312,6 +312,29 @@ public class SocialTests : IClassFixture<SocialCity>
     }
 
     [Fact]
+    public void ClaimAllTakesAMailThatWasOpenedAndClosedWithoutClaimingIt()
+    {
+        // Annie's only mail is this one (another still there is held aside and given back after).
+        List<MailRecord> others;
+        lock (m_city.Server.Lock)
+        {
+            others = new List<MailRecord>(m_city.Annie.Mails);
+            m_city.Annie.Mails.Clear();
+            Social.SendMail(m_city.Server, m_city.Annie, "Supplies", "For the road.", new Dictionary<int, int> { { 51, 500 } });
+        }
+        int gold = m_city.Annie.Gold;
+        m_city.Type("click uiRoot/UI_CityMain/uipos_CityMain/m_Button_Mail\n");
+        m_city.Screen("\"Supplies\"");
+        m_city.Type("click " + Mail + "Emailinfo_panel/m_Panel/UI_EmailInfo\nwait 5\nclick uiRoot/UI_EMailContent/m_uipos/m_Button_CloseEmail\nwait 1\nclick " + Mail + "m_Button_GetAll\n");
+        // Its claim goes out and the gold comes (the reward pop-up), where the closed mail's row went unclaimed and claim-all hung.
+        Assert.Contains("Label_Item \"Gold × 500\"", m_city.Screen("× 500\""));
+        Assert.Equal(gold + 500, m_city.Annie.Gold);
+        Assert.Empty(m_city.Annie.Mails);
+        m_city.Type("click " + Mail + "m_Back_SystemEmail\nwait 5\n");
+        lock (m_city.Server.Lock) { m_city.Annie.Mails.AddRange(others); }
+    }
+
+    [Fact]
     public void OverFiftyChatsTheOneLastHeardFromLongestAgoGoesAndALongOneKeepsItsNewestFiftyLines()
     {
         // Offline lines from 52 friends, as CFriendSystem hands them over at login: friend k's at time k, but friend 2's

@@ -173,6 +173,8 @@ internal class UIEmailPanel : UIBasePanel
     {
         this.m_uiEmailContent.m_Button_GetItem.gameObject.SetActive(true);
         this.m_EmailContent.SetActive(false);
+        // Closed unclaimed, the mail is no longer selected: claim-all removes a selected row from the list.
+        this.m_DeleteMail = null;
     }
     public void GetAllMailReward(GameObject go)
     {
