@@ -330,6 +330,14 @@ public class SocialTests : IClassFixture<SocialCity>
         Assert.Contains("Label_Item \"Gold × 500\"", m_city.Screen("× 500\""));
         Assert.Equal(gold + 500, m_city.Annie.Gold);
         Assert.Empty(m_city.Annie.Mails);
+
+        // The same when the back key leaves the mail screen with the mail still open and it is opened again.
+        lock (m_city.Server.Lock) { Social.SendMail(m_city.Server, m_city.Annie, "More", "Again.", new Dictionary<int, int> { { 51, 300 } }); }
+        m_city.Type("click " + Mail + "m_Back_SystemEmail\nwait 5\nclick uiRoot/UI_CityMain/uipos_CityMain/m_Button_Mail\n");
+        m_city.Screen("\"More\"");
+        m_city.Type("click " + Mail + "Emailinfo_panel/m_Panel/UI_EmailInfo\nwait 5\nkey Escape\nwait 5\nclick uiRoot/UI_CityMain/uipos_CityMain/m_Button_Mail\nwait 5\nclick " + Mail + "m_Button_GetAll\n");
+        Assert.Contains("Label_Item \"Gold × 300\"", m_city.Screen("× 300\""));
+        Assert.Empty(m_city.Annie.Mails);
         m_city.Type("click " + Mail + "m_Back_SystemEmail\nwait 5\n");
         lock (m_city.Server.Lock) { m_city.Annie.Mails.AddRange(others); }
     }

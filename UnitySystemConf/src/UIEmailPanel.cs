@@ -166,6 +166,11 @@ internal class UIEmailPanel : UIBasePanel
         {
             MusicPlayer.StartPlayMusic(CTools.Instance().GetMusicNameByType(BtnMusicType.BtnMusic_back), false, 1f, true);
         }
+        // A mail still shown is closed unclaimed, as by its own close button.
+        if (this.m_EmailContent.activeSelf)
+        {
+            this.m_DeleteMail = null;
+        }
         this.m_EmailContent.SetActive(false);
         base.DeActive();
     }
