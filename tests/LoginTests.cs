@@ -236,6 +236,14 @@ public class LoginRefusalTests
             string after = screen.Substring(screen.LastIndexOf("== screen", StringComparison.Ordinal));
             Assert.Contains(TestPlayer.GuestButton + " [click]", after);
             Assert.DoesNotContain("UI_SystemTip/m_uipos", after);
+
+            // Tried again, the sign-in drops that link (UnitySocket.Disconnect), goes out on a new one and is refused again.
+            string again = TestPlayer.Continue("click " + TestPlayer.GuestButton + "\nwait 100\nscreen\n");
+            Assert.Contains("m_Label_Tip \"Sign-in failed: the token is not valid. Please sign in again.\"", again);
+            lock (log)
+            {
+                Assert.Equal(2, log.FindAll(line => line.StartsWith("-> 9002", StringComparison.Ordinal)).Count);
+            }
         }
     }
 }

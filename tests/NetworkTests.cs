@@ -390,32 +390,4 @@ public class NetworkTests : IDisposable
         Assert.Equal(token, Encoding.ASCII.GetString(body, at + 2, 1500));
         Assert.Equal(0, body[at + 2 + 1500]);
     }
-
-    [Fact]
-    public void ASignInTriedAgainAfterARefusalGoesOutOnANewLinkAndIsRefusedAgain()
-    {
-        System.Collections.Generic.List<string> log = new System.Collections.Generic.List<string>();
-        using (GameServer server = TestPlayer.StartServer(log))
-        {
-            // With no sign-in address the stand-in refuses the guest (as in LoginRefusalTests).
-            TestPlayer.Ship(server.HttpPort);
-            string tables = Path.Combine(TestPlayer.Root, "tables");
-            string parameters = Path.Combine(tables, "ParameterConfig.txt");
-            string text = File.ReadAllText(parameters);
-            int at = text.IndexOf("GuestLoginServerAdd\t", StringComparison.Ordinal);
-            File.WriteAllText(parameters, text.Substring(0, at) + "GuestLoginServerAdd\t" + text.Substring(text.IndexOf('\r', at)));
-            Assert.Empty(BuildTables.Build(tables, Path.Combine(Application.streamingAssetsPath, "Document/android")));
-
-            // The refusal's OK keeps the login screen and its link; the guest button again drops that link
-            // (UnitySocket.Disconnect) and signs in on a new one.
-            string screen = TestPlayer.Play("wait 400\nclick " + TestPlayer.GuestButton + "\nwait 100\n"
-                + "click uiRoot/UI_SystemTip/m_uipos/m_Button_confirm\nwait 100\nclick " + TestPlayer.GuestButton + "\nwait 100\nscreen\n");
-
-            Assert.Contains("m_Label_Tip \"Sign-in failed: the token is not valid. Please sign in again.\"", screen);
-            lock (log)
-            {
-                Assert.Equal(2, log.FindAll(line => line.StartsWith("-> 9002", StringComparison.Ordinal)).Count);
-            }
-        }
-    }
 }
